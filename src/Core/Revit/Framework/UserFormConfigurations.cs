@@ -1,0 +1,32 @@
+using System;
+
+namespace alleBex.Core.Revit.Framework
+{
+    /// <summary>
+    /// Holds the saved placement of every form; each entry keeps its Name, location, size and
+    /// maximized state.
+    /// </summary>
+    [Serializable]
+    public class UserFormConfigurations
+    {
+        public UserFormConfigurationData[] Data { get; set; }
+        public string Version { get; set; }
+
+    }
+
+    [Serializable]
+    public class UserFormConfigurationData
+    {
+        public string Name { get; set; }
+
+        public int LocationX { get; set; }
+
+        public int LocationY { get; set; }
+
+        public bool SizeIsMaximized { get; set; }
+
+        public int SizeHeight { get; set; }
+
+        public int SizeWidth { get; set; }
+    }
+}

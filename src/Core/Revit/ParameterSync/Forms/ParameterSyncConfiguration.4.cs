@@ -1,0 +1,22 @@
+using Autodesk.Revit.DB;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using System.Windows.Forms;
+
+namespace alleBex.Core.Revit.ParameterSync.Forms
+{
+    internal partial class ParameterSyncConfiguration<TConfigData> : ParameterSyncConfiguration, IConfigurable<TConfigData>, ICommandItem where TConfigData : ParameterSyncData, new()
+    {
+    }
+
+    /// <summary>
+    /// Non-generic base of the generic configuration form, so code can refer to the form without
+    /// naming a data type.
+    /// </summary>
+    internal class ParameterSyncConfiguration : ValidatedForm
+    {
+        public ParameterSyncConfiguration()
+        {
+        }
+    }
+}

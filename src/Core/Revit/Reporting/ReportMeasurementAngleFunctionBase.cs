@@ -1,0 +1,14 @@
+using alleBex.Core.Revit.Localization;
+using alleBex.Core.Revit.Localization.Properties;
+
+namespace alleBex.Core.Revit.Reporting
+{
+    public abstract class ReportMeasurementAngleFunctionBase : ReportMeasurementFunctionBase
+    {
+        /// <summary>
+        /// Angle measurement, with the display or value direction left to subclasses.
+        /// </summary>
+        protected override UnitSettings Unit => UnitSettings.ForgeAngle;
+        protected override string MeasurementName => ParameterIds.GetString(119176);
+    }
+}

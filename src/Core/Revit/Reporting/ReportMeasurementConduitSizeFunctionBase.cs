@@ -1,0 +1,14 @@
+using alleBex.Core.Revit.Localization;
+using alleBex.Core.Revit.Localization.Properties;
+
+namespace alleBex.Core.Revit.Reporting
+{
+    public abstract class ReportMeasurementConduitSizeFunctionBase : ReportMeasurementFunctionBase
+    {
+        /// <summary>
+        /// Conduit size measurement, with the display or value direction left to subclasses.
+        /// </summary>
+        protected override UnitSettings Unit => UnitSettings.ForgeConduitSize;
+        protected override string MeasurementName => ParameterIds.GetString(119223);
+    }
+}

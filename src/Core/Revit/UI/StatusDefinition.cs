@@ -1,0 +1,60 @@
+using System;
+using System.Drawing;
+using System.Xml.Serialization;
+
+namespace alleBex.Core.Revit.UI
+{
+    /// <summary>
+    /// Holds a status name and colour; the colour is stored through ColorValue as text, since Color
+    /// itself is excluded from XML.
+    /// </summary>
+    [Serializable]
+    public class StatusDefinition : INamedColor, IStatusProvider
+    {
+        public virtual string Name { get; set; }
+
+        [XmlIgnore]
+        public Color Color { get; set; } = Color.Transparent;
+
+        /// <summary>
+        /// Serialized form of Color; setting it replaces Color with the colour parsed from the
+        /// text.
+        /// </summary>
+        public string ColorValue
+        {
+            get { return Color.ToNet().GetDescription(); }
+            set { Color = value.GetColorFromDesignation(); }
+        }
+
+        public ChangeTracker StatusInfo
+        {
+            get { return _statusInfoBindingList; }
+        }
+
+        /// <summary>
+        /// Excluded from serialization, so it is rebuilt only by the constructor.
+        /// </summary>
+        [NonSerialized]
+        private readonly ChangeTracker _statusInfoBindingList;
+
+        public StatusDefinition()
+        {
+            _statusInfoBindingList = new ChangeTracker(true, GetValidationError);
+        }
+
+        /// <summary>
+        /// Returns a message naming the Name property when Name is null or empty, otherwise null
+        /// meaning valid.
+        /// </summary>
+        protected virtual string GetValidationError()
+        {
+            if (Name.IsNullOrEmpty())
+            {
+                return string.Empty.AddString(this.GetPropertyDisplayName(s => s.Name));
+            }
+
+            return null;
+        }
+
+    }
+}

@@ -1,0 +1,213 @@
+using System; // EventHandler, EventArgs, InvalidOperationException
+using Autodesk.Revit.UI; // All Revit's Uidocument viewer
+using Autodesk.Revit.DB; // All Revit's database types.
+using System.Collections.Generic; // .NET's List type
+using System.Linq; // .NET's List extensions
+
+namespace alleBex
+{
+    partial class ElementUpdater : IUpdater
+    {
+        /// <summary>
+        /// Set once from the constructor; every getter below reads the builder's settings through
+        /// this object.
+        /// </summary>
+        private DocumentUpdater configuration;
+        private readonly UpdaterId updaterId;
+        private FailureDefinitionId failureDefinitionId;
+        private static readonly Dictionary<Guid, HashSet<string>> executionErrorCount = new Dictionary<Guid, HashSet<string>>();
+
+        public ElementUpdater(DocumentUpdater configuration)
+        {
+            Configuration = configuration;
+            // A failure definition is created only when both the failure id and the failure text
+            // are present; otherwise FailureDefinitionId stays null.
+            if (!StringExtensions.IsNullOrEmpty(Configuration.FailureId))
+            {
+                if (!StringExtensions.IsNullOrEmpty(Configuration.FailureText))
+                {
+                    // The failure id must be a valid Guid string, or the Guid constructor throws
+                    // before the updater id is made.
+                    FailureDefinitionId = new FailureDefinitionId(new Guid(Configuration.FailureId));
+                    FailureDefinition.CreateFailureDefinition(FailureDefinitionId, FailureSeverity.Warning, Configuration.FailureText);
+                }
+            }
+            // The updater id pairs the shared add-in id with the configured Guid, so two updaters
+            // built with the same id collide in the registry.
+            updaterId = new UpdaterId(UpdaterRegistry.UpdaterAddInId, Configuration.Id);
+        }
+
+        public event EventHandler<UpdaterData> Changed;
+
+        public DocumentUpdater Configuration // Property name / return type
+        {
+            get { return configuration; }
+            set { configuration = value; }
+        }
+
+        private UpdaterId UpdaterId // Private property.
+        {
+            get { return updaterId; }
+        }
+
+        public bool IsEnabled // Enabled readonly property.
+        {
+            get { return Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterEnabled(UpdaterId); }
+        }
+
+        public bool IsPending // Registered readonly property.
+        {
+            get { return Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterRegistered(UpdaterId); }
+        }
+
+        public FailureDefinitionId FailureDefinitionId
+        {
+            get { return failureDefinitionId; }
+            set { failureDefinitionId = value; }
+        }
+
+        // Unregisters the updater's triggers when any condition fails.
+        public bool AllConditionsMet()
+        {
+            // With no conditions, All returns true and the updater is always treated as ready.
+            if (Configuration.Conditions.All(condition => condition()))
+                return true;
+
+            // A failed condition strips the triggers but leaves the updater registered, so
+            // IsPending stays true.
+            Flush();
+            return false;
+        }
+
+        private static Dictionary<Guid, HashSet<string>> ExecutionErrorCount
+        {
+            get { return executionErrorCount; }
+        }
+
+        private string Name
+        {
+            get { return Configuration.Name; }
+        }
+
+        public string GetAdditionalInformation()
+        {
+            return Configuration.AdditionalInformation;
+        }
+
+        public ChangePriority GetChangePriority()
+        {
+            return Configuration.ChangePriority;
+        }
+
+        public UpdaterId GetUpdaterId()
+        {
+            return UpdaterId;
+        }
+
+        public string GetUpdaterIdText()
+        {
+            return GetUpdaterId().GetGUID().ToString();
+        }
+
+        public string GetUpdaterName()
+        {
+            return Name;
+        }
+
+        /// <summary>
+        /// Encapsulation of execution pattern for a batch of work.
+        /// </summary>
+        /// <param name="action">Caller's batch of work as an action.</param>
+        public void RunGuarded(Action action)
+        {
+            // The state is captured before BeginScope disables the updater, so an updater that was
+            // already off stays off afterwards.
+            var wasEnabled = IsEnabled;
+            try
+            {
+                // Disabling comes before the null check, so a null action still passes through the
+                // finally block and restores the state.
+                BeginScope();          // Safely encapsulate
+                if (action == null)
+                    return;
+                action();          // Caller's code.
+            }
+            finally
+            {
+                // Runs even when the action throws, so the updater is never left disabled by a
+                // failing batch it had enabled.
+                if (wasEnabled)
+                    EndScope();   // Enable the updater again.
+            }
+        }
+
+        public void EndScope()
+        {
+            // The IsEnabled check makes repeated calls harmless.
+            if (!IsEnabled) Autodesk.Revit.DB.UpdaterRegistry.EnableUpdater(UpdaterId);    // Resume.
+        }
+
+        public void BeginScope()
+        {
+            if (IsEnabled) Autodesk.Revit.DB.UpdaterRegistry.DisableUpdater(UpdaterId); // Suspend.
+        }
+
+        /// <summary>
+        /// Register this updater when all its conditions are met, for the given document
+        /// or for all documents, and add its triggers.
+        /// </summary>
+        /// <param name="document">Document to register the updater in, or null for all documents.</param>
+        public void Register(Document document = null)
+        {
+            // Calling AllConditionsMet here also removes triggers when a condition fails.
+            if (AllConditionsMet()) // All conditions met.
+            {
+                // Registration and triggers are added only once; a second call while registered
+                // adds no duplicate triggers.
+                if (!IsPending) // Not registered,
+                {
+                    // A given document limits the registration to that project; null registers for
+                    // all projects.
+                    if (document != null) // Doc gets precedence.
+                        Autodesk.Revit.DB.UpdaterRegistry.RegisterUpdater(this, document, true); // Register.
+                    else Autodesk.Revit.DB.UpdaterRegistry.RegisterUpdater(this, true); // Register.
+
+                    // Triggers are added with the same document scope as the registration.
+                    Queue(document);
+                }
+            }
+        }
+
+        public void Flush()
+        {
+            // Removing triggers is attempted only for a registered updater.
+            if (IsPending)
+                Autodesk.Revit.DB.UpdaterRegistry.RemoveAllTriggers(UpdaterId);
+        }
+
+        /// <summary>
+        /// Add this updater's triggers for a specific document
+        /// or, in case of null, for all documents.
+        /// </summary>
+        /// <param name="document">Document the triggers apply to.</param>
+        public void Queue(Autodesk.Revit.DB.Document document = null)
+        {
+            // Triggers are added in list order; an empty list leaves the updater registered with
+            // nothing to fire it.
+            Configuration.Triggers.ForEach(trigger => trigger.RegisterTrigger(UpdaterId, document));
+        }
+
+        // Unregister this updater from a specific document or, in case of null, from all documents.
+        public void UnregisterUpdater(Document document = null)
+        {
+            // Unregistering from one document leaves any registration in other documents in place.
+            if (document != null)
+            {
+                Autodesk.Revit.DB.UpdaterRegistry.UnregisterUpdater(UpdaterId, document);
+                return;
+            }
+
+            Autodesk.Revit.DB.UpdaterRegistry.UnregisterUpdater(UpdaterId);
+        }
+    }
+}

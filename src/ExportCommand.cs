@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Media.Media3D;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+
+namespace alleBex
+{
+    [Transaction(TransactionMode.Manual), Regeneration(RegenerationOption.Manual)]
+    internal partial class ExportCommand : IExternalCommand
+    {
+        internal const string ExportButtonText = "ZenbeRia\nExport";
+
+        internal const string HelpUrl = "https://help.example/article/coboi1edsc";
+
+        private static readonly Dictionary<string, string> ModelToProjectLookup = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Replacing the newline turns the two-line button text into a one-line title.
+        /// </summary>
+        internal static string CommandTitle => StringExtensions.SplitJoinWords(ExportButtonText, " ").Replace("\n", " ");
+
+        internal static Stream IconStream => IconLoader.GetResourceStream(typeof(ExportCommand).Assembly, "zenberia.small.ico");
+
+        internal static Point3D ToPoint3D(XYZ Point)
+        {
+            return new Point3D(Point.X, Point.Y, Point.Z);
+        }
+
+        private static PSJSONContract.PS_JSON_Part getElevationPart(XYZ point, XYZ endPoint, FabricationPart element, Dictionary<string,string> allProperties)
+        {
+            // Any display unit system other than imperial is exported as Millimeters, not only
+            // metric.
+            PSJSONContract.enum_Units units =
+                element.Document.DisplayUnitSystem != DisplayUnit.IMPERIAL
+                    ? PSJSONContract.enum_Units.Millimeters
+                    : PSJSONContract.enum_Units.Feet;
+
+            // Points go through the same factor as diameter and length, so coordinates and sizes
+            // in one part stay in the same unit.
+            XYZ BipToExportedPoint(XYZ location) => location.Multiply(convertRevitUnitsToInches(units));
+
+            PSJSONContract.PS_JSON_Part part = new PSJSONContract.PS_JSON_Part();
+            // UniqueId is used as the part id, so exporting the same element again gives the same
+            // id.
+            part.id = element.UniqueId;
+            part.created = DateTime.Now;
+            part.pipesys = "Other";
+            part.project_number = element.Document.ProjectInformation.get_Parameter(BuiltInParameter.PROJECT_NUMBER).AsString();
+            part.model = Path.GetFileNameWithoutExtension(element.Document.PathName);
+            part.units = units;
+
+            PSJSONContract.PS_JSON_PartEnd start = new PSJSONContract.PS_JSON_PartEnd();
+            start.location = ToPoint3D(BipToExportedPoint(point));
+            part.start = start;
+
+            PSJSONContract.PS_JSON_PartEnd end = new PSJSONContract.PS_JSON_PartEnd();
+            end.location = ToPoint3D(BipToExportedPoint(endPoint));
+            part.end = end;
+
+            // Math.Round uses banker's rounding by default, so a value of 2.5 becomes 2 and 3.5
+            // becomes 4. Results are whole numbers in the exported unit.
+            part.diameter = Math.Round(element.get_Parameter(BuiltInParameter.FABRICATION_PART_DIAMETER_IN).AsDouble() * convertRevitUnitsToInches(units));
+            part.length = Math.Round(GetElementLength(element) * convertRevitUnitsToInches(units));
+            // Scaling the difference vector before taking its length gives the same result as
+            // scaling the length, because every axis uses the same factor.
+            part.cl_length = Math.Round(BipToExportedPoint(endPoint - point).GetLength());
+
+            // The empty string passed here is the default for any property missing from
+            // allProperties.
+            part.design_group = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.DesignGroup, "");
+            part.notes = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Notes, "");
+            part.mark = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Mark, "");
+            part.material_type = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.MaterialType, "");
+            part.name = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Name, "");
+            part.job = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Job, "");
+            part.part_spool_id = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.PartSpoolId, "");
+            part.spool_sheet = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.SpoolSheet, "");
+            part.custom_field_1 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField1, "");
+            part.custom_field_2 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField2, "");
+            part.custom_field_3 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField3, "");
+            part.custom_field_4 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField4, "");
+            part.custom_field_5 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField5, "");
+
+            return part;
+        }
+
+        internal static double GetElementLength(Element element)
+        {
+            double param1 = element.get_Parameter(BuiltInParameter.RBS_CALCULATED_SIZE).AsDouble();
+            double param2 = element.get_Parameter(BuiltInParameter.RBS_MAX_LENGTH_PARAM).AsDouble();
+            // Difference of the two parameters scaled by 144. For example, 1.5 and 0.5 give 144.0.
+            return 144.0 * (param2 - param1);
+        }
+
+        private static double convertRevitUnitsToInches(PSJSONContract.enum_Units units)
+        {
+            // Feet gives 12.0, so 2.5 becomes 30. Every other unit gives 1/25.4, so 25.4 becomes
+            // 1.
+            return units == PSJSONContract.enum_Units.Feet ? 12.0 : 1.0 / 25.4;
+        }
+
+        /// <summary>
+        /// These values are also read by reflection at startup and registered as parameters.
+        /// Renaming one changes both the registered name and the lookup key.
+        /// </summary>
+        internal static class ParameterNames
+        {
+            public const string DesignGroup = "Design Group";
+            public const string Notes = "Notes";
+            public const string Mark = "Mark";
+            public const string MaterialType = "Material Type";
+            public const string Name = "Name";
+            public const string Job = "Job";
+            public const string PartSpoolId = "Part Spool ID";
+            public const string SpoolSheet = "Spool Sheet";
+            public const string CustomField1 = "Custom Field 1";
+            public const string CustomField2 = "Custom Field 2";
+            public const string CustomField3 = "Custom Field 3";
+            public const string CustomField4 = "Custom Field 4";
+            public const string CustomField5 = "Custom Field 5";
+        }
+    }
+}

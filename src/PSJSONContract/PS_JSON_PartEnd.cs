@@ -1,0 +1,49 @@
+using alleBex;
+using System;
+using System.Windows.Media.Media3D;
+
+namespace PSJSONContract
+{
+    public class PS_JSON_PartEnd : PS_JSON_Cut
+    {
+        /// <summary>
+        /// Relative path, so it resolves against the working directory at run time.
+        /// </summary>
+        public const String schemaFileGCode = "Validation Files\\PartEndSchema.jschema";
+
+        #region Private Members
+        /// <summary>
+        /// Nullable fields keep "not given" apart from false or zero.
+        /// </summary>
+        private Nullable<bool> _createMateHole;
+        private Point3D _endPoint;
+        private Nullable<double> _teeSetInDistFromOD;
+        #endregion
+
+        #region Constructors
+        public PS_JSON_PartEnd() : base() { }
+        #endregion
+
+        #region Public Members
+        /// <summary>
+        /// EndPoint is a Point3D struct, so it is never null; an unset end point is read as the
+        /// origin (0,0,0).
+        /// </summary>
+        [PropertyRequirement(Required = ExecutionMode.Three, DefaultValueHandling = ModeFlags.AlphaBeta)]
+        public Point3D EndPoint { get => _endPoint; set => _endPoint = value; }
+
+        /// <summary>
+        /// A public field, not a property, unlike the other members.
+        /// </summary>
+        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        public PS_JSON_Cut HoleCut_Info;
+
+        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        public Nullable<bool> CreateMateHole { get => _createMateHole; set => _createMateHole = value; }
+
+        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        public Nullable<double> TeeSetInDistFromOD { get => _teeSetInDistFromOD; set => _teeSetInDistFromOD = value; }
+        #endregion
+
+    }
+}

@@ -1,0 +1,88 @@
+#region Namespaces
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.ExtensibleStorage;
+using Autodesk.Revit.DB.Mechanical;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Events;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.Wrappers;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using XtraGrid = DevExpress.XtraGrid;
+#endregion
+
+namespace alleBex
+{
+    internal class PropertiesPanelApplication : IStartupHook
+    {
+        internal static Dictionary<string, (KeyValuePair<ParameterViewKey, DataProfileDefinition>[], KeyValuePair<ParameterViewKey, DataProfileDefinition>[])> DocumentParameterViewCache { get; } = new Dictionary<string, (KeyValuePair<ParameterViewKey, DataProfileDefinition>[], KeyValuePair<ParameterViewKey, DataProfileDefinition>[])>();
+
+        public void HandleShutdown(UIControlledApplication uiControlledApplication)
+        {
+            // Handlers must be removed on shutdown so the host keeps no references to the panel.
+            PpbaAddInEntry.Current.ControlledApplication.DocumentChanged -= ElementPropertiesPanel.ElementLimit;
+
+            PpbaAddInEntry.Current.ControlledApplication.DocumentClosing -= ElementPropertiesPanel.TimeoutSeconds;
+        }
+
+        internal static (KeyValuePair<ParameterViewKey, DataProfileDefinition>[], KeyValuePair<ParameterViewKey, DataProfileDefinition>[]) BuildProfileViews(Autodesk.Revit.DB.Document document)
+        {
+
+            // Work only when the active add-in is the properties panel; a null id or another
+            // add-in yields (null, null) and the cache is left untouched.
+            if (!(PpbaDeclarations.PropertiesPanelAddInId?.Equals((document.Application as Autodesk.Revit.ApplicationServices.Application).ActiveAddInId) ?? false))
+            {
+                return (null, null);
+            }
+
+            UsageLog.Current?.Write(string.Concat("", ResourceSource.ExtensionIdentifier));
+
+            PropertiesPanelProfileData[] profiles = document.GetConfiguration<PropertiesPanelConfigurationData>().Profiles;
+
+            // Only shown profiles are kept, ordered by Sequence, and equal Sequence values fall
+            // back to ProfileName so the order stays stable.
+            var ProfilesData = profiles.Where(p => p.Show).OrderBy(p => p.Sequence).ThenBy(p => p.ProfileName).ToArray();
+
+            var defs = document.GetConfiguration<DataProfilesConfigurationData>().DataProfiles
+                .Where(d => d.Status == DataProfileStatus.Active)
+                .Where(d => ProfilesData.Any(p => p.ProfileName.ContainsInvariant(d.ProfileName)))
+                .Apply(d => { _ = d.CreateSelectionFilter(); })
+                .ToArray();
+
+            var cache = DocumentParameterViewCache;
+
+            string documentKey = document.GetDocumentKey();
+
+            // Each visible profile is paired with the first active definition whose name contains
+            // this profile's name; with no match the value is null, so the entry is still kept and
+            // readers must handle a null definition.
+            var data = ProfilesData.Select(v => new KeyValuePair<ParameterViewKey, DataProfileDefinition>(new ParameterViewKey(v.HeaderText, v.CommonParameter, v.CategoryInclusive), defs.FirstOrDefault(d => d.ProfileName.ContainsInvariant(v.ProfileName)))).ToArray();
+
+            (KeyValuePair<ParameterViewKey, DataProfileDefinition>[], KeyValuePair<ParameterViewKey, DataProfileDefinition>[]) views = (data, Array.Empty<KeyValuePair<ParameterViewKey, DataProfileDefinition>>());
+
+            // Rebuilding replaces the document's earlier entry; the second array is always empty.
+            cache[documentKey] = views;
+
+            return views;
+
+        }
+
+        internal record ParameterViewKey(string HeaderText, bool ShowOnlyCommon, bool HideEmpty);
+
+        internal class PropertiesDockablePane : DockablePaneHost<PropertiesPanel1Control>
+        {
+            internal static string PaneIdValue { get; set; }
+            public override string Label => "";
+            public override string PaneName => $"{new PpbaAddInEntry().Namespace}.{nameof(PropertiesPanel1Control)}";
+            public override string PaneTitle => new PropertiesPanel1Command().Title;
+            public override DockPosition DockPosition => DockPosition.Tabbed;
+            public override DockablePaneId PaneId => PpbaDeclarations.DockablePanePropertiesPanel1;
+        }
+    }
+}

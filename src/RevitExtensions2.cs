@@ -1,0 +1,289 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Plumbing;
+using System.Windows;
+using System.Windows.Forms;
+using alleBex.Data_Model;
+using alleBex.Core.DataManagers;
+using MessageBox = System.Windows.Forms.MessageBox;
+using Autodesk.Revit.DB.ExtensibleStorage;
+using alleBex.Core.Extensions;
+using alleBex.Core.Utilities;
+using System.Windows.Input;
+using UIFramework;
+using UIFrameworkServices;
+using MouseButtonState = System.Windows.Input.MouseButtonState;
+using Key = System.Windows.Input.Key;
+using DataGridColumn = System.Windows.Controls.DataGridColumn;
+using QueryString = alleBex.Core.Common.QueryString;
+using alleBex.DataAccess.DataManagers;
+using alleBex.OperationalBusinessObjects;
+using View = Autodesk.Revit.DB.View;
+using MessageBoxButton = System.Windows.MessageBoxButton;
+using ComboBox = System.Windows.Controls.ComboBox;
+
+using alleBex.SpoolPlanning.VM;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Settings;
+using Asti.Autodesk.Revit.PublicDefinitions;
+using Autodesk.Revit.Exceptions;
+
+namespace alleBex
+{
+    #region RevitExtensions2 Class
+
+    /// <summary>
+    ///     Contains the assembly, sheet and view helper methods for the application.
+    /// </summary>
+    internal static class RevitExtensions2
+    {
+        #region public methods
+
+        [Serializable]
+        public class SpoolingException : System.Exception
+        {
+            public SpoolingException(string message) : base(message)
+            {
+                
+            }
+        }
+
+        /// <summary>
+        ///     Writes the assembly name to the fabrication parts of the assembly.
+        /// </summary>
+        public static void SetFabricationParameter(this AssemblyInstance assemblyInstance)
+        {
+            SetFabricationParameter(RevitExtensions.GetMemberElements(assemblyInstance), assemblyInstance.Name);
+
+        }
+        public static void SetFabricationParameter(this IEnumerable<Element> elems,string text)
+        {
+            // Only FabricationPart members receive the name; other elements are skipped.
+            elems.OfType<FabricationPart>().ForEach(e =>
+            {
+                e.SpoolName = text;
+
+            });
+
+
+        }
+        public static IEnumerable<FabricationPart> GetFabricationParts(this AssemblyInstance assemblyInstance)
+        {
+            return RevitExtensions.GetMemberElements(assemblyInstance).OfType<FabricationPart>();
+        }
+        /// <summary>
+        ///     Returns the sorted, distinct parameter names of the document.
+        /// </summary>
+        public static string[] GetParameterNames(Document doc)
+        {
+            return RevitExtensions.EncloseSortedDistinct(EnumerateParameterNames(doc)).ToArray();
+        }
+
+        public static IEnumerable<string> EnumerateParameterNames(Document doc)
+        {
+            SelectionFilter filter;
+            SelectionConfigurationManager.Instance.GetConfiguration(doc).TryGetFilter(
+                SelectionConfigurationFeatures.IncludeAssembliesOnly | SelectionConfigurationFeatures.ExcludeChildrenElements,
+                out filter);
+            // Names are gathered per built-in category of the assemblies-only filter. Names
+            // repeated across categories are removed by the Distinct below.
+            var results = filter.GetBuiltInCategories().SelectMany(
+                bic => RevitExtensions.GetParameterNames(doc, CollectionHelper.Yield(bic), ParameterScope.All, true));
+            return results.OrderBy(x => x).Distinct();
+
+        }
+
+        /// <summary>
+        /// Nested elements are included and those with an invalid category are dropped. When ids
+        /// repeat, DistinctBy keeps the first element.
+        /// </summary>
+        internal static Element[] CollectMatchingElementIds(IEnumerable<Element> elements)
+        {
+            return elements.SelectMany(e => RevitExtensions.GetNestedElements(e, true))
+                .Where(e => RevitExtensions.GetCategory(e) != BuiltInCategory.INVALID)
+                .DistinctBy(x => x.Id)
+                .ToArray();
+        }
+
+        public static bool ActivateSheets(UIDocument uiDoc, ViewSheet[] views)
+        {
+            const int revitMaxOpenViews = 15;
+            int viewsToOpenCount =views.Count();
+            // Above 15 sheets the user must confirm. Declining returns false and opens nothing.
+            // Confirming requests every sheet in the array.
+            if (viewsToOpenCount > revitMaxOpenViews)
+            {
+
+                if (MessageBox.Show(
+                        $@"{viewsToOpenCount} won't be able to open in Revit. {Environment.NewLine}Do you want to preview the first {revitMaxOpenViews} sheets on the list ",
+                        @"Error", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                {
+                    return false;
+                }
+
+            }
+
+            views.ForEach(view => uiDoc.RequestViewChange(view));
+
+            return true;
+        }
+
+        /// <summary>
+        ///     Renames the assembly instance and carries the new name to its parts, sheets and views.
+        /// </summary>
+        public static void UpdateSheetParameter(this AssemblyInstance instance, string text)
+        {
+            var doc =instance.Document;
+            // This holds the name from before the rename. Every sheet and view match below uses
+            // it.
+            var assemblyName = instance.Name;
+
+
+
+            // When the name is unchanged, the parts, sheets and views are all left untouched.
+            if (assemblyName == text)
+            {
+                return;
+            }
+
+            instance.AssemblyTypeName = text;
+
+            // This runs after AssemblyTypeName is set, so the parts receive instance.Name as it
+            // reads after that assignment.
+            instance.SetFabricationParameter();
+
+            var sheet = instance.FindSheetForAssembly();
+
+            // The sheet is renamed only when its name holds the old assembly name. Replace swaps
+            // every occurrence, so "P1 - P1" renamed from P1 to P2 becomes "P2 - P2".
+            if (sheet != null && sheet.Name.Contains(assemblyName))
+            {
+                sheet.Name = sheet.Name.Replace(assemblyName, text);
+            }
+
+            var views = new FilteredElementCollector(doc).OfClass(typeof(View)).Cast<View>()
+                .Where(v => v.AssociatedAssemblyInstanceId == instance.Id);
+            var sheets = doc.GetAllSheets().Where(s => s.SheetNumber == assemblyName);
+
+            // A sheet tied to the assembly can come from both sequences. On the second visit its
+            // number no longer equals the old name, so it is not renumbered twice.
+            foreach (var elem in views.Concat(sheets))
+            {
+
+                var viewSheet = elem as ViewSheet;
+                if (viewSheet != null)
+                {
+                    // The sheet number changes only on an exact match, while names below change
+                    // wherever the old name appears inside them.
+                    if(viewSheet.SheetNumber == assemblyName)
+                    {
+                        viewSheet.SheetNumber = text;
+                    }
+                }
+
+                if (elem.Name.Contains(assemblyName))
+                {
+                    elem.Name = elem.Name.Replace(assemblyName, text);
+                }
+            }
+
+        }
+
+        /// <summary>
+        ///     Returns the name of the assembly instance.
+        /// </summary>
+        public static string GetAssemblyName(this AssemblyInstance instance)
+        {
+            return Identity(instance.Name);
+        }
+
+
+        public static string Identity(string drawingCode)
+        {
+            return drawingCode;
+        }
+
+        public static IEnumerable<ViewSheet> GetAllSheets(this Document doc)
+        {
+            return new FilteredElementCollector(doc).OfClass(typeof(ViewSheet))
+                .Cast<ViewSheet>();
+        }
+
+        public static ViewSheet FindSheetForAssembly(this AssemblyInstance instance)
+        {
+            if (instance == null)
+            {
+                return null;
+            }
+
+            return FindSheetByNumber(instance.Document, GetAssemblyName(instance));
+        }
+        public static ViewSheet FindSheetByNumber(this Document doc, string sheetNumber)
+        {
+            // This is a prefix match that takes the first sheet in collector order, so "P1" also
+            // matches a sheet numbered "P10".
+            return GetAllSheets(doc).FirstOrDefault(s => s.SheetNumber.StartsWith(sheetNumber));
+        }
+        
+        public static void ReassignSheetElements(this AssemblyInstance instance)
+        {
+            if (instance == null)
+            {
+                return;
+            }
+
+            MoveElementToSheet(instance.Document, GetAssemblyName(instance), instance.Id);
+
+        }
+
+        /// <summary>
+        /// This deletes the first sheet whose number starts with sheetNumber, then every assembly
+        /// view tied to elementId. It moves nothing.
+        /// </summary>
+        public static void MoveElementToSheet(Document doc, string sheetNumber, ElementId elementId)
+        {
+            var targetSheet = FindSheetByNumber(doc, sheetNumber);
+            if (targetSheet != null)
+            {
+                doc.Delete(targetSheet.Id);
+            }
+
+            var viewIds = new FilteredElementCollector(doc).OfClass(typeof(View)).Cast<View>()
+                .Where(w => w.IsAssemblyView)
+                .Where(w => w.AssociatedAssemblyInstanceId == elementId)
+                .Select(s => s.Id).ToList();
+
+            viewIds.ForEach(x => doc.Delete(x));
+
+        }
+
+        /// <summary>
+        ///     Returns the level of the assembly instance, or else the most common level of its members.
+        /// </summary>
+        public static Level GetAssemblyLevel(this AssemblyInstance instance)
+        {
+            if (instance == null) return null;
+
+            var projectDoc = instance.Document;
+
+            // The assembly's own level wins. Otherwise members without a level are dropped and the
+            // most common LevelId is taken, so members on L1, L1, L2 give L1.
+            if (RevitExtensions.IsValidElementId(instance.LevelId))
+            {
+                return projectDoc.GetElement(instance.LevelId) as Level;
+            }
+
+            return CollectionHelper.MostCommonBy(
+                CollectionHelper.WhereNotNull(
+                    RevitExtensions.GetMemberElements(instance).Select(e => RevitExtensions.GetLevel(e))),
+                l => l.LevelId);
+
+        }
+        #endregion
+
+    }
+    #endregion
+}

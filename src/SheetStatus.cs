@@ -1,0 +1,9 @@
+using System;
+namespace alleBex
+{
+    /// <summary>
+    /// None is zero, so a default SheetStatus means no flags are set.
+    /// </summary>
+    [Flags]
+    internal enum SheetStatus { None, Draft, Issued, Archived }
+}

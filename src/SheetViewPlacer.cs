@@ -1,0 +1,204 @@
+using Autodesk.Revit.DB;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace alleBex
+{
+    // Places the schedules, 3D views, plans and sections of an assembly on a sheet
+    internal class SheetViewPlacer : PlacementViewBase<SheetCreator2, SheetViewPlacer>
+    {
+        internal SheetViewPlacer(SheetCreator2 creator)
+            : base(creator, ParameterIds.GetString(22149))
+        {
+        }
+
+        /// <summary>
+        /// Each stage runs in its own transaction, so views exist in the document before
+        /// visibility, hiding and release steps touch them; viewport placement runs outside any
+        /// transaction shown here.
+        /// </summary>
+        public void PlaceViewsOnSheet(
+            ViewSheet sheet,
+            LbsLocation location,
+            BoundingBoxXYZ boundingBox,
+            ElementId levelId,
+            Element element)
+        {
+            // Sheet center is derived from the configured sheet width and height, and is passed to
+            // every plan builder.
+            XYZ center = new XYZ(
+                Creator.Settings.SheetWidth / ConstantTable.GetDouble(31772),
+                Creator.Settings.SheetHeight / ConstantTable.GetDouble(31780),
+                ConstantTable.GetDouble(31788));
+
+            TryGetViews<PlanViewBuilder>(ParameterIds.GetString(22218), context => new PlanViewBuilder(), ConstantTable.GetInt(31796) != 0, out PlanViewBuilder[] planBuilders);
+            TryGetViews<SectionViewCreator>(ParameterIds.GetString(22193), context => new SectionViewCreator(), ConstantTable.GetInt(31800) != 0, out SectionViewCreator[] sectionBuilders);
+
+            // Capacity is the number of schedule builders, since at most one schedule is kept per
+            // builder.
+            List<(ViewSchedule Schedule, ViewBuilderBase Builder)> schedules = new List<(ViewSchedule Schedule, ViewBuilderBase Builder)>(ScheduleBuilders.Length);
+
+            // Schedules
+            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138119), () =>
+            {
+                // Every schedule builder is cast to AreaViewSetup; a builder of another type makes
+                // this loop throw.
+                foreach (AreaViewSetup setup in ScheduleBuilders.Cast<AreaViewSetup>())
+                {
+                    ViewSchedule schedule = setup.CreateSchedule(Creator.Document, location.Element.Id, Array.Empty<Element>());
+                    // A builder that returns no schedule is skipped, so the list can be shorter
+                    // than the builder count.
+                    if (schedule != null)
+                    {
+                        schedule = Creator.ResolveViewName(
+                            schedule,
+                            location,
+                            string.Concat(setup.Name, ParameterIds.GetString(4661), Creator.Settings.ScheduleNameSuffix),
+                            Creator.Settings.ScheduleNameConflictOption);
+                        schedules.Add((schedule, (ViewBuilderBase)setup));
+                    }
+                }
+
+                // Schedules from disabled builders are still created and named, but only enabled
+                // ones are placed on the sheet.
+                foreach ((ViewSchedule schedule, ViewBuilderBase builder) in schedules.Where(item => item.Builder.IsEnabled))
+                {
+                    ScheduleSheetInstance.Create(Creator.Document, sheet.Id, schedule.Id, builder.SheetPosition);
+                }
+            });
+
+            // 3D views
+            (View3D View, ThreeDViewBuilder Builder)[] views3D = Array.Empty<(View3D View, ThreeDViewBuilder Builder)>();
+            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138156), () =>
+            {
+                // ToArray forces creation inside the transaction; a lazy query would create the
+                // views after it closed.
+                views3D = OrthoViews.Cast<ThreeDViewBuilder>()
+                    .Select(builder => (
+                        Creator.ResolveViewName(
+                            builder.CreateThreeDView(Creator.Document, location, Creator.Settings.Orientation),
+                            location,
+                            string.Concat(Creator.Settings.ViewNamePrefix, builder.Name),
+                            Creator.Settings.ViewNameConflictOption),
+                        builder))
+                    .ToArray();
+            });
+
+            // Plan views
+            (ViewPlan View, PlanViewBuilder Builder)[] plans = Array.Empty<(ViewPlan View, PlanViewBuilder Builder)>();
+            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138185), () =>
+            {
+                // Plans are materialized inside the transaction for the same reason as the 3D
+                // views.
+                plans = planBuilders.Select(builder => (CreatePlan(builder), builder)).ToArray();
+            });
+
+            // Sections
+            (ViewSection View, SectionViewCreator Builder)[] sections = Array.Empty<(ViewSection View, SectionViewCreator Builder)>();
+            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138224), () =>
+            {
+                sections = sectionBuilders.Select(builder => (CreateSectionView(builder), builder)).ToArray();
+            });
+
+            // Element hiding runs after all three view kinds exist and before any of them is
+            // placed on the sheet.
+            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138259), () =>
+            {
+                plans.ForEach(item => HideElementsInView(item.View));
+                views3D.ForEach(item => HideElementsInView(item.View));
+                sections.ForEach(item => HideElementsInView(item.View));
+            });
+
+            ElementType planViewportType = Creator.Settings.GetPlanViewportType(Creator.Document);
+            // A missing viewport type becomes InvalidElementId rather than null, so placement
+            // always receives an id.
+            ElementId planViewportTypeId = planViewportType == null ? ElementId.InvalidElementId : planViewportType.Id;
+            plans.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, planViewportTypeId));
+
+            ElementType view3DViewportType = Creator.Settings.Get3DViewportType(Creator.Document);
+            ElementId view3DViewportTypeId = view3DViewportType == null ? ElementId.InvalidElementId : view3DViewportType.Id;
+            views3D.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, view3DViewportTypeId));
+
+            ElementType sectionViewportType = Creator.Settings.GetSectionViewportType(Creator.Document);
+            ElementId sectionViewportTypeId = sectionViewportType == null ? ElementId.InvalidElementId : sectionViewportType.Id;
+            sections.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, sectionViewportTypeId));
+
+            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138292), () =>
+            {
+                // Only builders whose HiddenElementId is valid get a visibility change; the same
+                // settings value applies to plans, 3D views and sections.
+                plans.Where(item => RevitExtensions.IsValid(item.Builder.HiddenElementId))
+                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Creator.Settings.ElementVisibility));
+                views3D.Where(item => RevitExtensions.IsValid(item.Builder.HiddenElementId))
+                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Creator.Settings.ElementVisibility));
+                sections.Where(item => RevitExtensions.IsValid(item.Builder.HiddenElementId))
+                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Creator.Settings.ElementVisibility));
+            });
+
+            // Sections have no hide option here; only 3D views and plans are hidden, each under
+            // its own setting.
+            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138345), () =>
+            {
+                if (Creator.Settings.Hide3DViews)
+                {
+                    views3D.ForEach(item => item.Builder.Hide(item.View, DefaultUvHolder.DefaultUv));
+                }
+                if (Creator.Settings.HidePlanViews)
+                {
+                    plans.ForEach(item => item.Builder.Hide(item.View, DefaultUvHolder.DefaultUv));
+                }
+            });
+
+            // Release is called for 3D and plan builders only, after hiding, since hiding uses the
+            // views they hold.
+            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138368), () =>
+            {
+                views3D.ForEach(item => item.Builder.Release());
+                plans.ForEach(item => item.Builder.Release());
+            });
+
+            // Local function so it can reuse the method's bounding box, level, location, center
+            // and element.
+            ViewPlan CreatePlan(PlanViewBuilder builder)
+            {
+                ViewPlan plan = builder.CreatePlanView(Creator.Document, boundingBox, levelId, location, center, Creator.Settings.CropPlanViews, element);
+                return Creator.ResolveViewName(
+                    plan,
+                    location,
+                    string.Concat(Creator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.Name),
+                    Creator.Settings.ViewNameConflictOption);
+            }
+
+            ViewSection CreateSectionView(SectionViewCreator builder)
+            {
+                ViewSection section = builder.CreateSection(Creator.Document, boundingBox);
+                // Array size and index come from the constant table; the location element is
+                // written at that index and the rest stay null.
+                ElementId[] isolatedIds = new ElementId[ConstantTable.GetInt(76488)];
+                isolatedIds[ConstantTable.GetInt(76492)] = location.Element.Id;
+                // Temporary isolation is applied before naming, on the newly created section.
+                section.IsolateElementsTemporary(isolatedIds);
+                return Creator.ResolveViewName(
+                    section,
+                    location,
+                    string.Concat(Creator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.DirectionName),
+                    Creator.Settings.ViewNameConflictOption);
+            }
+        }
+
+        /// <summary>
+        /// Every schedule builder is an AreaViewSetup, which PlaceViewsOnSheet relies on when it
+        /// casts.
+        /// </summary>
+        protected override ScheduleBuilder CreateScheduleView(ElementContext context)
+        {
+            return new AreaViewSetup(Creator.Settings);
+        }
+
+        protected override Func<ElementContext, ViewBuilderBase> GetOrtho3dFactory()
+        {
+            return context => new ThreeDViewBuilder();
+        }
+    }
+}
