@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using ParameterScope = Asti.Autodesk.Revit.PublicDefinitions.ParameterScope;
+using ParameterScope = Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope;
 
 namespace alleBex
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
-using alleBex.Core.Revit.LorbenixApi.Responses;
+using static alleBex.Core.Revit.LorbenixApi.Responses;
 
 namespace alleBex
 {

@@ -14,7 +14,7 @@ namespace alleBex
     using Amazon.Extensions.CognitoAuthentication;
     using Amazon.Runtime;
     using Autodesk.Revit.UI;
-    using global::alleBex.Core.Revit.LorbenixApi.Responses;
+    using static global::alleBex.Core.Revit.LorbenixApi.Responses;
     using global::alleBex.Core.Revit.ProductInfo.Forms;
     using global::alleBex.Core.Revit.User;
     using global::alleBex.RevitRenmetecBuilder.Properties;
@@ -240,8 +240,8 @@ namespace alleBex
                 response.EnsureSuccessStatusCode();
 
                 User user = response.Content.ReadAsStringAsync().Result.FromJson<User>();
-                LorbenixClient.UserId = user?.UserId;
-                LorbenixClient.FirmId = user?.FirmId;
+                LorbenixClient.UserId = user?.userId;
+                LorbenixClient.FirmId = user?.companyId;
                 Logger.Instance?.LogDebug(string.Concat(Resource.UserIdMessage, LorbenixClient.UserId));
                 Logger.Instance?.LogDebug(string.Concat(Resource.FirmIdMessage, LorbenixClient.FirmId));
             }
@@ -266,7 +266,7 @@ namespace alleBex
                 response.EnsureSuccessStatusCode();
 
                 Entitlement data = response.Content.ReadAsStringAsync().Result.FromJson<Entitlement>();
-                EntitlementInfo result = data?.Payload.FirstOrDefault();
+                EntitlementInfo result = data?.data.FirstOrDefault();
 
                 if (result != null)
                 {
@@ -296,7 +296,7 @@ namespace alleBex
                 if (verifier.VerifyData(Encoding.UTF8.GetBytes(entitlement.Data), new SHA1CryptoServiceProvider(), Convert.FromBase64String(entitlement.Signature)))
                 {
                     EntitlementData data = StringExtensions.DecodeBase64(entitlement.Data, ConstantTable.GetInt32(30104) != 0).FromJson<EntitlementData>();
-                    if (data != null && data.MachineKey == MachineKey && DateTime.TryParse(data.Expires, out expires))
+                    if (data != null && data.ClientId == MachineKey && DateTime.TryParse(data.ExpirationDate, out expires))
                     {
                         results = (expires, entitlement.Data, entitlement.Signature);
                         if (updateCustomData)
@@ -328,9 +328,9 @@ namespace alleBex
                     Logger.Instance?.LogInfo(string.Concat(Resource.EndpointChangedMessage, LorbenixClient.Endpoint));
                 }
 
-                if (customData.IgnoreMachineName != IgnoreMachineName)
+                if (customData.licensingIgnoreMachineName != IgnoreMachineName)
                 {
-                    IgnoreMachineName = customData.IgnoreMachineName;
+                    IgnoreMachineName = customData.licensingIgnoreMachineName;
                     Logger.Instance?.LogInfo(string.Format(Resource.SettingChangedFormat, Resource.IgnoreMachineNameLabel, IgnoreMachineName));
                     _machineKey = null;
                     TransactionWrapper.CachedKey = null;

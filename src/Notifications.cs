@@ -1,7 +1,7 @@
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using alleBex.Core.Revit.LorbenixApi.Responses;
+using static alleBex.Core.Revit.LorbenixApi.Responses;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBex.Core.Revit.Utility;
@@ -158,22 +158,22 @@ namespace alleBex
                     // Sorted by date so LatestNotificationTime only moves forward and lands on the
                     // newest date seen.
                     foreach (Notification notification in notifications
-                        .Where(n => n.PublishDate > NotificationService.LatestNotificationTime).OrderBy(n => n.PublishDate))
+                        .Where(n => n.createdOn > NotificationService.LatestNotificationTime).OrderBy(n => n.createdOn))
                     {
                         var nSettings = NotificationService.NotificationSettings;
                         // 1. Determine if the popup should be displayed:
                         if (nSettings.Item3) // <-- If Display Popups is true, then we need to decide which popups to display.
                         {
                             // With the include-normal flag off, only notifications that pass
-                            // IsInformational get pop-ups.
-                            if (nSettings.Item4 || notification.IsInformational()) // <-- if user wants notifications of every message type, then we must add it to the collection.
+                            // IsHighPriority get pop-ups.
+                            if (nSettings.Item4 || notification.IsHighPriority) // <-- if user wants notifications of every message type, then we must add it to the collection.
                             {
                                 popups.Add(notification);
                             }
                         }
                         // Advanced even for skipped ones, so turning pop-ups on later does not
                         // replay old notifications.
-                        NotificationService.LatestNotificationTime = notification.PublishDate;
+                        NotificationService.LatestNotificationTime = notification.createdOn;
                     }
                     if (popups.Any())
                     {
@@ -186,7 +186,7 @@ namespace alleBex
                             popups.ForEach(popup =>
                             {
                                 string caption = string.Format(Strings.NotificationAlertCaption, LorbenixClient.ProductName);
-                                AlertForm.ShowAlert(caption, popup.Subject, () =>
+                                AlertForm.ShowAlert(caption, popup.subject, () =>
                                 {
                                     string helpMessage = string.Empty;
                                     new HelpCommand().Execute(null, ref helpMessage, new Autodesk.Revit.DB.ElementSet());
@@ -200,7 +200,7 @@ namespace alleBex
                     {
                         if (!NotificationService.NotificationSettings.Item2)
                         {
-                            return n.IsInformational();
+                            return n.IsHighPriority;
                         }
                         return true;
                     });

@@ -4,7 +4,7 @@ using System.Linq;
 
 using Autodesk.Revit.DB;
 
-using Asti.Autodesk.Revit.PublicDefinitions;
+using Talnelia.Autodesk.Revit.PublicDefinitions;
 
 namespace alleBex
 {

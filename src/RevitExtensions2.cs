@@ -28,7 +28,7 @@ using ComboBox = System.Windows.Controls.ComboBox;
 using alleBex.SpoolPlanning.VM;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
-using Asti.Autodesk.Revit.PublicDefinitions;
+using Talnelia.Autodesk.Revit.PublicDefinitions;
 using Autodesk.Revit.Exceptions;
 
 namespace alleBex

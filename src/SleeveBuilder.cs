@@ -1,4 +1,4 @@
-using Asti.Autodesk.Revit.PublicDefinitions;
+using Talnelia.Autodesk.Revit.PublicDefinitions;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using alleBex.Core.Revit.Sleeves;

@@ -1,7 +1,7 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using alleBex.Core.Revit;
-using alleBex.Core.Revit.LorbenixApi.Responses;
+using static alleBex.Core.Revit.LorbenixApi.Responses;
 using alleBex.Core.Revit.Framework;
 using alleBex.Core.Revit.ProductInfo;
 using System;

@@ -22,6 +22,11 @@ using alleBexMechanical.Pipes;
 using System.Net.Http;
 using alleBexMechanical.MEP;
 using alleBexMechanical.Shapes;
+using Newtonsoft.Json;
+using PropertyRequirement = Newtonsoft.Json.JsonPropertyAttribute;
+using EnumSource = Newtonsoft.Json.JsonConverterAttribute;
+using ImportIgnore = Newtonsoft.Json.JsonIgnoreAttribute;
+using EnumLocalizationSource = Newtonsoft.Json.Converters.StringEnumConverter;
 
 
 
@@ -52,7 +57,7 @@ namespace PSJSONContract
         /// CutTemplateName has no DbName, so anything that maps columns by that attribute has no
         /// column name for it.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CutTemplateName { get; set; }
 
 
@@ -78,7 +83,7 @@ namespace PSJSONContract
         /// CutType is the only enum setting that is not nullable; a new instance holds the enum's
         /// zero value until it is set.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [EnumSource(typeof(EnumLocalizationSource))]
         [DbName(CUTTPrefix + "CutType")]
         public enum_CutType  CutType
@@ -101,7 +106,7 @@ namespace PSJSONContract
         /// present. With 0 as the lower bound, zero itself is accepted.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("BaseDiameter")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
@@ -114,7 +119,7 @@ namespace PSJSONContract
         /// the number is not passed through unit conversion.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("BevelAngle")]
         public decimal? BevelAngle { get; set; }
 
@@ -123,24 +128,24 @@ namespace PSJSONContract
         /// unlike BevelAngle. Both must be zero or more when set.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("BevelEndRotation")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public decimal? BevelEndRotation { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("BevelIsFixed")]
         public bool? BevelIsFixed { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("BevelStartRotation")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public decimal? BevelStartRotation { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("C_BlendThroughZero")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
@@ -154,7 +159,7 @@ namespace PSJSONContract
         /// moment.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("ConeHeight")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
@@ -164,14 +169,14 @@ namespace PSJSONContract
 
 
         [MeasureUnitType(enum_MeasureUnitType.Percentage)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("CutCompletionPercent")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public decimal? CutCompletionPercent { get; set; }
 
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("CutName")]
         public string CutName { get; set; }
 
@@ -179,24 +184,24 @@ namespace PSJSONContract
         /// CutOrder may be zero but not negative. Whether zero is the first cut is left to the code
         /// that sorts by it.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("CutOrder")]
         [System.ComponentModel.DataAnnotations.Range(0, int.MaxValue)]
         public int? CutOrder { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Percentage)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("CutStartPercent")]
         [System.ComponentModel.DataAnnotations.Range(0, double.MaxValue)]
         public decimal? CutStartPercent { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("CutSurface")]
         [EnumSource(typeof(EnumLocalizationSource))]
         public enum_CutSurface? CutSurface { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("CutterComp")]
         [EnumSource(typeof(EnumLocalizationSource))]
         public enum_CutComp? CutterComp { get; set; }
@@ -206,12 +211,12 @@ namespace PSJSONContract
         /// The property is named CutEnd, but its stored column is "Salvage", so a rename on either
         /// side breaks the mapping. IsAnEndCut reads this value.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("Salvage")]
         [EnumSource(typeof(EnumLocalizationSource))]
         public enum_RightLeft? CutEnd { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("DihedralOptimize")]
         public bool? DihedralOptimize { get; set; }
 
@@ -220,7 +225,7 @@ namespace PSJSONContract
         /// "DummyLegCenterLineOffset". With no Range, a negative offset is allowed.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("DummyLegCenterLineOffset")]
         public decimal? ElbowSupportCenterLineOffset { get; set; }
@@ -228,7 +233,7 @@ namespace PSJSONContract
         /// <summary>
         /// ExternalSource uses the CUTT_ prefix, so its column is "CUTT_ExternalSource".
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName(CUTTPrefix + "ExternalSource")]
         public string ExternalSource { get; set; }
 
@@ -237,13 +242,13 @@ namespace PSJSONContract
         /// feed rate passes. The same lower bound applies below to the lead-in and lead-out
         /// overrides, line width and Mate1Diameter.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("FeedRate")]
         [System.ComponentModel.DataAnnotations.Range(0.0001, Double.MaxValue)]
         public decimal? FeedRate { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("FeedRate")]
         public bool? IsEndCut;
@@ -251,31 +256,31 @@ namespace PSJSONContract
         /// <summary>
         /// The column is "CUTT_KerfOffsetClockwise" because of the prefix.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName(CUTTPrefix + "KerfOffsetClockwise")]
         public bool? KerfOffsetClockwise { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("LeadIn")]
         [EnumSource(typeof(EnumLocalizationSource))]
         public enum_OnOff? LeadIn { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("LeadInDistOverride")]
         [System.ComponentModel.DataAnnotations.Range(0.0001, Double.MaxValue)]
         public decimal? LeadInDistOverride { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("LeadOutStartDistOverride")]
         [System.ComponentModel.DataAnnotations.Range(0.0001, Double.MaxValue)]
         public decimal? LeadOutStartDistOverride { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("LineWidth")]
         [System.ComponentModel.DataAnnotations.Range(0.0001, Double.MaxValue)]
@@ -286,7 +291,7 @@ namespace PSJSONContract
         /// -180 fails, so a half-turn has to be given as 179 or -179.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("Mate1Angle")]
         [System.ComponentModel.DataAnnotations.Range(-179d, 179d)]
         public decimal? Mate1Angle { get; set; }
@@ -295,7 +300,7 @@ namespace PSJSONContract
 
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1CornerRadius")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
@@ -306,7 +311,7 @@ namespace PSJSONContract
         /// zero.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1Diameter")]
         [System.ComponentModel.DataAnnotations.Range(0.0001, Double.MaxValue)]
@@ -316,26 +321,26 @@ namespace PSJSONContract
         /// The offset and the X and Y sizes have no Range, so negative values pass validation.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1Offset")]
         public decimal? Mate1Offset { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1SweepRadius")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public decimal? Mate1SweepRadius { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1XWidth")]
         public decimal? Mate1XWidth { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1YLength")]
         public decimal? Mate1YLength { get; set; }
@@ -344,20 +349,20 @@ namespace PSJSONContract
         /// <summary>
         /// Like CutTemplateName, this setting has no DbName.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string MateHoleTemplateName { get; set; }
 
         /// <summary>
         /// A step count that is still marked for unit conversion. No Range is set, so negative
         /// values are not rejected here.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("MaxStepsOverride")]
         public int? MaxStepsOverride { get; set; }
 
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("MinFeedRate")]
         public decimal? MinFeedRate { get; set; }
@@ -366,18 +371,18 @@ namespace PSJSONContract
         /// No Range is set, so this limit's sign is not checked here.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("NegBevelLimit")]
         public decimal? NegBevelLimit { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("Note")]
         public string Note { get; set; }
 
         /// <summary>
         /// Zero tabs is valid and differs from an unset value. Negative counts fail.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("NumTabs")]
         [System.ComponentModel.DataAnnotations.Range(0, int.MaxValue)]
         public int? NumTabs { get; set; }
@@ -386,25 +391,25 @@ namespace PSJSONContract
         /// The step-count overrides accept zero. An unset value (null) is how "no override" can be
         /// told apart from an override of zero.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("NumLeadInOutStepsOverride")]
         [System.ComponentModel.DataAnnotations.Range(0, int.MaxValue)]
         public int? NumLeadInOutStepsOverride { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("NumStepsOverride")]
         [System.ComponentModel.DataAnnotations.Range(0, int.MaxValue)]
         public int? NumStepsOverride { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("PierceAngleOverride")]
         [System.ComponentModel.DataAnnotations.Range(0, int.MaxValue)]
         public decimal? PierceAngleOverride { get; set; }
 
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("RootGap")]
         public decimal? RootGap { get; set; }
@@ -414,7 +419,7 @@ namespace PSJSONContract
         /// For example, 45 passes and 45.5 fails.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("RotAboutYStart")]
         [System.ComponentModel.DataAnnotations.Range(-45d, 45d)]
         public decimal? RotAboutYStart { get; set; }
@@ -424,41 +429,41 @@ namespace PSJSONContract
         /// labels.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("RotateAround")]
         [EnumSource(typeof(EnumLocalizationSource))]
         public enum_CutSurface? RotateAround { get; set; }
 
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("SizeOnSize")]
         public bool? SizeOnSize { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("SkipCut")]
         public bool? SkipCut { get; set; }
 
         /// <summary>
         /// The smoothing counts have no Range, so negative values are not rejected by validation.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("SmoothingPasses")]
         public int? SmoothingPasses { get; set; }
 
 
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("SmoothingSteps")]
         public int? SmoothingSteps { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("SwitchPathSides")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public bool? SwitchPathSides { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("TabLength")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
@@ -467,7 +472,7 @@ namespace PSJSONContract
         /// <summary>
         /// The property is Through, but its column is "ThroughHole".
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("ThroughHole")]
         public bool? Through { get; set; }
 
@@ -476,7 +481,7 @@ namespace PSJSONContract
         /// unit conversion.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Tilt")]
         [System.ComponentModel.DataAnnotations.Range(-179d, 179d)]
@@ -487,52 +492,52 @@ namespace PSJSONContract
         /// allowed, which gives a pointed top.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("TopDiameter")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public decimal? TopDiameter { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("TorchType")]
         [EnumSource(typeof(EnumLocalizationSource))]
         public enum_TorchType? TorchType { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("TransitionBevel")]
         public bool? TransitionBevel { get; set; }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("UsePierceOverride")]
         public bool? UsePierceOverride { get; set; }
 
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("Verify")]
         public bool? Verify { get; set; }
 
 
 
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("XAngleStart")]
         public decimal? XAngleStart { get; set; }
 
 
 
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("YBranchAngle")]
         public decimal? YBranchAngle { get; set; }
 
         /// <summary>
-        /// YStart is the only non-nullable measurement here and uses DefaultValueHandling None,
-        /// unlike the Alpha used elsewhere. It is always present, with 0 on a new instance, and
+        /// YStart is the only non-nullable measurement here and uses DefaultValueHandling Include,
+        /// unlike the Ignore used elsewhere. It is always present, with 0 on a new instance, and
         /// cannot be left unset.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.None)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Include)]
         [UnitsConvertRequired(true)]
         [DbName("YStart")]
         public decimal YStart { set; get; }
@@ -540,10 +545,10 @@ namespace PSJSONContract
 
         /// <summary>
         /// The column name comes from nameof, so renaming the property also renames the stored
-        /// column. This is the only setting marked AlphaBeta. A null array and an empty array are
+        /// column. This is the only setting marked IgnoreAndPopulate. A null array and an empty array are
         /// different values.
         /// </summary>
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.AlphaBeta)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
         [DbName(nameof(GCodes))]
         public PS_JSON_GCodeStep[] GCodes { get; set; }
 

@@ -7,6 +7,12 @@ using DevExpress.XtraVerticalGrid.Rows;
 using Autodesk.Revit.DB.Plumbing;
 using System.Windows.Media.Media3D;
 using alleBex;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using PropertyRequirement = Newtonsoft.Json.JsonPropertyAttribute;
+using EnumSource = Newtonsoft.Json.JsonConverterAttribute;
+using ImportIgnore = Newtonsoft.Json.JsonIgnoreAttribute;
+using ChoiceKind01 = Newtonsoft.Json.Formatting;
 
 
 namespace PSJSONContract
@@ -51,7 +57,7 @@ namespace PSJSONContract
 			initWith.CopyTo(this);
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public string Comment
 		{
 			get
@@ -64,7 +70,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		[EnumSource(typeof(StringEnumConverter))]
 		public PS_JSON_GCodeStep.CoordinateSystem? CoordSystem
 		{
@@ -78,7 +84,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		[EnumSource(typeof(StringEnumConverter))]
 		public enum_CutSurface? CutSurface
 		{
@@ -92,7 +98,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		[EnumSource(typeof(StringEnumConverter))]
 		public enum_CutComp? CutterComp
 		{
@@ -106,7 +112,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public double? Feedrate
 		{
 			get
@@ -119,7 +125,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public bool? TorchOn
 		{
 			get
@@ -132,7 +138,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public bool? Leadin
 		{
 			get
@@ -162,7 +168,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public int? NumTabs
 		{
 			get
@@ -175,7 +181,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public Vector3D? Scale
 		{
 			get
@@ -188,7 +194,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public int? stepNumber
 		{
 			get
@@ -201,7 +207,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		[EnumSource(typeof(StringEnumConverter))]
 		public enum_TorchType? TorchType
 		{
@@ -218,7 +224,7 @@ namespace PSJSONContract
 		/// <summary>
 		/// Stored in JSON under the name U_Ang.
 		/// </summary>
-		[PropertyRequirement(PropertyName="U_Ang", Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(PropertyName="U_Ang", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public double? UAngle
 		{
 			get
@@ -234,7 +240,7 @@ namespace PSJSONContract
 		/// <summary>
 		/// Stored in JSON under the name V_Ang.
 		/// </summary>
-		[PropertyRequirement(PropertyName="V_Ang", Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(PropertyName="V_Ang", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public double? VAngle
 		{
 			get
@@ -250,7 +256,7 @@ namespace PSJSONContract
 		/// <summary>
 		/// Stored in JSON under the name XYZ.
 		/// </summary>
-		[PropertyRequirement(PropertyName="XYZ", Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(PropertyName="XYZ", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public Point3D? Position
 		{
 			get
@@ -267,7 +273,7 @@ namespace PSJSONContract
 		/// Stored in JSON under the name XYZ2. The centring shift moves it only together with
 		/// Position.
 		/// </summary>
-		[PropertyRequirement(PropertyName="XYZ2", Required=ExecutionMode.Zero, DefaultValueHandling=ModeFlags.Alpha)]
+		[PropertyRequirement(PropertyName="XYZ2", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public Point3D? AuxPosition
 		{
 			get

@@ -7,6 +7,12 @@ using System.Windows.Media.Media3D;
 using alleBex;
 using alleBexMechanical;
 using Application = alleBex.Application;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using PropertyRequirement = Newtonsoft.Json.JsonPropertyAttribute;
+using EnumSource = Newtonsoft.Json.JsonConverterAttribute;
+using ImportIgnore = Newtonsoft.Json.JsonIgnoreAttribute;
+using ChoiceKind01 = Newtonsoft.Json.Formatting;
 
 namespace PSJSONContract
 {
@@ -86,14 +92,14 @@ namespace PSJSONContract
             Units = enum_Units.Feet0_Inches1;
         }
 
-        [DbName("BarCode"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("BarCode"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string BarCode {
             get { return _BarCode; }
             set { _BarCode = value; }
         }
 
-        [DbName("CADImportID"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("CADImportID"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string CADImportID {
             get { return _CADImportID; }
@@ -107,38 +113,38 @@ namespace PSJSONContract
         }
 
         [MaxLength(255)]
-        [DbName("Customer"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("Customer"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string Customer {
             get { return _Customer; }
             set { _Customer = value; }
         }
 
-        [DbName("CutTimeMinutes"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("CutTimeMinutes"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? CutTimeMinutes {
             get { return _CutTimeMinutes; }
             set { _CutTimeMinutes = value; }
         }
 
-        [DbName("CutDate"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("CutDate"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public DateTime? CutDate {
             get { return _CutDate; }
             set { _CutDate = value; }
         }
 
-        [DbName("DateCreated"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("DateCreated"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public DateTime DateCreated {
             get { return _DateCreated; }
             set { _DateCreated = value; }
         }
 
         [MaxLength(255)]
-        [DbName("DesignGroup"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("DesignGroup"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string DesignGroup {
             get { return _DesignGroup; }
             set { _DesignGroup = value; }
         }
 
-        [DbName("DueDate"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("DueDate"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public DateTime DueDate {
             get { return _DueDate; }
             set { _DueDate = value; }
@@ -151,26 +157,26 @@ namespace PSJSONContract
         }
 
         [MaxLength(255)]
-        [DbName("ImportedFrom"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("ImportedFrom"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string ImportedFrom {
             get { return _ImportedFrom; }
             set { _ImportedFrom = value; }
         }
 
-        [DbName("Job"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("Job"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string Job {
             get { return _Job; }
             set { _Job = value; }
         }
 
-        [DbName("LabelTemplateName"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("LabelTemplateName"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string LabelTemplateName {
             get { return _LabelTemplateName; }
             set { _LabelTemplateName = value; }
         }
 
-        [DbName("LastModified"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("LastModified"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public DateTime? LastModified {
             get { return _LastModified; }
             set { _LastModified = value; }
@@ -216,19 +222,19 @@ namespace PSJSONContract
             set { _Length = value; }
         }
 
-        [DbName("LockPartSeamOnPipeSeam"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("LockPartSeamOnPipeSeam"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public bool LockPartSeamOnPipeSeam {
             get { return _LockPartSeamOnPipeSeam; }
             set { _LockPartSeamOnPipeSeam = value; }
         }
 
-        [DbName("ManualCutOrder"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("ManualCutOrder"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public bool ManualCutOrder {
             get { return _ManualCutOrder; }
             set { _ManualCutOrder = value; }
         }
 
-        [DbName("Manufacturer"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("Manufacturer"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string Manufacturer {
             get { return _Manufacturer; }
@@ -236,13 +242,13 @@ namespace PSJSONContract
         }
 
         [MaxLength(255)]
-        [DbName("Markings"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("Markings"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string Markings {
             get { return _Markings; }
             set { _Markings = value; }
         }
 
-        [DbName("MaterialType"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("MaterialType"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string MaterialType {
             get { return _MaterialType; }
@@ -255,13 +261,13 @@ namespace PSJSONContract
             set { _Metadata = value; }
         }
 
-        [DbName("Name"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("Name"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string Name {
             get { return _Name; }
             set { _Name = value; }
         }
 
-        [DbName("Notes"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("Notes"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string Notes {
             get { return _Notes; }
@@ -274,14 +280,14 @@ namespace PSJSONContract
         }
 
         [Range(0, Int32.MaxValue)]
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public int? NumScheduledParts {
             get { return _NumScheduledParts; }
             set { _NumScheduledParts = value; }
         }
 
         [Range(0.0, Double.MaxValue)]
-        [DbName("OuterDiameter"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("OuterDiameter"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
         public decimal OuterDiameter {
             get { return _OuterDiameter; }
@@ -289,7 +295,7 @@ namespace PSJSONContract
         }
 
         [MaxLength(255)]
-        [DbName("PartClass"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("PartClass"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string PartClass {
             get { return _PartClass; }
             set { _PartClass = value; }
@@ -306,20 +312,20 @@ namespace PSJSONContract
             set { _PartID = value; }
         }
 
-        [DbName("PartSpoolID"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("PartSpoolID"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string PartSpoolID {
             get { return _PartSpoolID; }
             set { _PartSpoolID = value; }
         }
 
-        [DbName("PartType"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("PartType"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string PartType {
             get { return _PartType; }
             set { _PartType = value; }
         }
 
-        [DbName("Priority"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("Priority"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? Priority {
             get { return _Priority; }
             set { _Priority = value; }
@@ -331,7 +337,7 @@ namespace PSJSONContract
             set { _Schedule = value; }
         }
 
-        [DbName("SeamAng"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("SeamAng"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
         public decimal? SeamAng {
             get { return _SeamAng; }
@@ -339,13 +345,13 @@ namespace PSJSONContract
         }
 
         [MaxLength(255)]
-        [DbName("SpoolSheet"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("SpoolSheet"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string SpoolSheet {
             get { return _SpoolSheet; }
             set { _SpoolSheet = value; }
         }
 
-        [DbName("SpoolSheetUrl"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("SpoolSheetUrl"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(2048)]
         public string SpoolSheetUrl {
             get { return _SpoolSheetUrl; }
@@ -353,13 +359,13 @@ namespace PSJSONContract
         }
 
         [MaxLength(255)]
-        [DbName("Supplier"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("Supplier"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string Supplier {
             get { return _Supplier; }
             set { _Supplier = value; }
         }
 
-        [DbName("ProjectUrl"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("ProjectUrl"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(2048)]
         public string ProjectUrl {
             get { return _ProjectUrl; }
@@ -373,14 +379,14 @@ namespace PSJSONContract
             set { _Units = value; }
         }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.AlphaBeta)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
         public PS_JSON_Cut[] Cuts {
             get { return _Cuts; }
             set { _Cuts = value; }
         }
 
         [Range(0.0, Double.MaxValue)]
-        [DbName("WallThickness"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("WallThickness"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
         public decimal WallThickness {
             get { return _WallThickness; }
@@ -388,71 +394,71 @@ namespace PSJSONContract
         }
 
         [MaxLength(2048)]
-        [DbName("CustomField1"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("CustomField1"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CustomField1 {
             get { return _CustomField1; }
             set { _CustomField1 = value; }
         }
 
         [MaxLength(2048)]
-        [DbName("CustomField2"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("CustomField2"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CustomField2 {
             get { return _CustomField2; }
             set { _CustomField2 = value; }
         }
 
         [MaxLength(2048)]
-        [DbName("CustomField3"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("CustomField3"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CustomField3 {
             get { return _CustomField3; }
             set { _CustomField3 = value; }
         }
 
         [MaxLength(2048)]
-        [DbName("CustomField4"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("CustomField4"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CustomField4 {
             get { return _CustomField4; }
             set { _CustomField4 = value; }
         }
 
         [MaxLength(2048)]
-        [DbName("CustomField5"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("CustomField5"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CustomField5 {
             get { return _CustomField5; }
             set { _CustomField5 = value; }
         }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public bool? IsSetIn {
             get { return _IsSetIn; }
             set { _IsSetIn = value; }
         }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public PS_JSON_PartEnd PartEnd1 {
             get { return _PartEnd1; }
             set { _PartEnd1 = value; }
         }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public PS_JSON_PartEnd PartEnd2 {
             get { return _PartEnd2; }
             set { _PartEnd2 = value; }
         }
 
-        [PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public bool? CreateAsPart {
             get { return _CreateAsPart; }
             set { _CreateAsPart = value; }
         }
 
-        [DbName("VendorId"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("VendorId"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string VendorId {
             get { return _VendorId; }
             set { _VendorId = value; }
         }
 
-        [DbName("VendorData"), PropertyRequirement(Required = ExecutionMode.Zero, DefaultValueHandling = ModeFlags.Alpha)]
+        [DbName("VendorData"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string VendorData {
             get { return _VendorData; }
             set { _VendorData = value; }

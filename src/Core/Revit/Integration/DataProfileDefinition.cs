@@ -78,7 +78,7 @@ namespace alleBex.Core.Revit.Integration
         /// Nested is removed from All when ExpansionOption is None; any other option leaves All
         /// unchanged.
         /// </summary>
-        internal ParameterScope ApplicableParameterScope { get { return (ParameterScope)((byte)ParameterScope.All & ~(byte)(ExpansionOption != ExpansionOption.None ? ParameterScope.None : ParameterScope.Nested)); } }
+        internal ParameterScope ParameterScope { get { return (ParameterScope)((byte)ParameterScope.All & ~(byte)(ExpansionOption != ExpansionOption.None ? ParameterScope.None : ParameterScope.Nested)); } }
 
         private alleBex.Core.Revit.SelectionFilter.SelectionFilter _executeSelectionFilter;
 

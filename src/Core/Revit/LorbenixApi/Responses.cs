@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace alleBex.Core.Revit.LorbenixApi
 {
     /// <summary>
-    /// Reply shapes for the web service; property names stay lower camel case because the
-    /// serializer matches them to JSON keys, so renaming a property silently leaves it unset.
+    /// Reply shapes for the web service; property names stay as the JSON keys (or name them in
+    /// JsonProperty) because the serializer matches them, so renaming a property silently leaves it unset.
     /// </summary>
     public static class Responses
     {
@@ -82,11 +83,13 @@ namespace alleBex.Core.Revit.LorbenixApi
             public string productPoolId { get; set; }
             public ProductPool productPool { get; set; }
             /// <summary>
-            /// Kept as the raw string from the reply; secureSignature travels alongside it so both
+            /// Kept as the raw string from the reply; Signature travels alongside it so both
             /// can be checked together before the content is read.
             /// </summary>
-            public string secureData { get; set; }
-            public string secureSignature { get; set; }
+            [JsonProperty("secureData")]
+            public string Data { get; set; }
+            [JsonProperty("secureSignature")]
+            public string Signature { get; set; }
 
             #endregion Public Properties
         }
@@ -130,6 +133,8 @@ namespace alleBex.Core.Revit.LorbenixApi
 
             public bool statsOptOut { get; set; }
             public string statsOverrideKey { get; set; }
+            public bool DebugMode { get; set; }
+            public string Endpoint { get; set; }
 
             #endregion Public Properties
         }
@@ -180,8 +185,10 @@ namespace alleBex.Core.Revit.LorbenixApi
 
             #region Public Properties
 
-            public string projectId { get; set; }
-            public string projectName { get; set; }
+            [JsonProperty("projectId")]
+            public string Id { get; set; }
+            [JsonProperty("projectName")]
+            public string Name { get; set; }
             public string companyId { get; set; }
             public string adminUserId { get; set; }
 
@@ -372,6 +379,28 @@ namespace alleBex.Core.Revit.LorbenixApi
             public bool hasChildren { get; set; }
             public LocationPhase[] locationPhases { get; set; }
 
+            // The job schedule's columns, as the location table reads them.
+            [JsonProperty("entity_code")]
+            public string EntityCode { get; set; }
+            [JsonProperty("phase_abbrevation")]
+            public string PhaseAbbreviation { get; set; }
+            [JsonProperty("phase_code")]
+            public string PhaseName { get; set; }
+            [JsonProperty("step_type")]
+            public string Stage { get; set; }
+            public string ScheduledWorkdays { get; set; }
+            [JsonProperty("condition_code")]
+            public string ConditionCode { get; set; }
+            [JsonProperty("condition_description")]
+            public string ConditionDescription { get; set; }
+            [JsonProperty("assembly_needed")]
+            public bool AssemblyResourceNeeded { get; set; }
+            [JsonProperty("Location")]
+            public string Code { get; set; }
+            [JsonProperty("laydown_needed")]
+            public bool LaydownResourceNeeded { get; set; }
+            public string Id { get; set; }
+
             #endregion Public Properties
         }
 
@@ -498,6 +527,14 @@ namespace alleBex.Core.Revit.LorbenixApi
             public string projectId { get; set; }
             public int sortOrder { get; set; }
             public bool hasLocationPhases { get; set; }
+
+            // The job phases' columns, as the work phase table reads them.
+            public string entity_code { get; set; }
+            public string phase_abbrevation { get; set; }
+            public string phase_code { get; set; }
+            public string step_type { get; set; }
+            public string location { get; set; }
+            public string Id { get; set; }
 
             #endregion Public Properties
         }

@@ -1,4 +1,4 @@
-using Asti.Autodesk.Revit.PublicDefinitions;
+using Talnelia.Autodesk.Revit.PublicDefinitions;
 using Autodesk.Revit.DB;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using alleBex.Core.Revit.LorbenixApi.Responses;
+using static alleBex.Core.Revit.LorbenixApi.Responses;
 using Project = alleBex.Core.Revit.LorbenixApi.Responses.Project;
 
 namespace alleBex.Core.Revit.ProductInfo.Forms

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraEditors.Controls;
-using Asti.Autodesk.Revit.PublicDefinitions;
+using Talnelia.Autodesk.Revit.PublicDefinitions;
 using DevExpress.XtraTreeList.Columns;
 using System.ComponentModel;
 

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using static Talnelia.Autodesk.Revit.PublicDefinitions;
+using Talnelia.Autodesk.Revit.PublicDefinitions;
 using static alleBex.RevitExtensions;
 
 namespace alleBex.Core.Revit.Spooling.Forms
