@@ -8,7 +8,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using alleBex.Core.Extensions;
 using alleBex.Core.Revit.UI.Forms;
-using alleBexMechanical.Utilities;
 using DialogResult = System.Windows.Forms.DialogResult;
 using FolderBrowserDialog = System.Windows.Forms.FolderBrowserDialog;
 

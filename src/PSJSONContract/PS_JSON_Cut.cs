@@ -4,7 +4,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Windows.Interop;
-using alleBexMechanical.Hangers;
 using System.Windows.Media.Animation;
 using Autodesk.Revit.DB;
 using System.Linq.Expressions;
@@ -18,10 +17,7 @@ using System.Runtime.Hosting;
 
 
 using Autodesk.Revit.UI;
-using alleBexMechanical.Pipes;
 using System.Net.Http;
-using alleBexMechanical.MEP;
-using alleBexMechanical.Shapes;
 using Newtonsoft.Json;
 using PropertyRequirement = Newtonsoft.Json.JsonPropertyAttribute;
 using EnumSource = Newtonsoft.Json.JsonConverterAttribute;

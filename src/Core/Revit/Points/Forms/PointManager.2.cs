@@ -3,7 +3,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using alleBex.Core.Revit.Points;
-using alleBexMechanical.MEP.Core.Points;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using alleBexMechanical.Revit.Sleeves;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 
