@@ -254,7 +254,7 @@ namespace alleBex
                     // used as the tooltip key, so the tip refreshes when the row changes.
                     if (gridView.GetRow(hitinfo.RowHandle) is not IPowerShellOptions options) return;
 
-                    e.Info = new ToolTipControlInfo(options, options.Script);
+                    e.Info = new ToolTipControlInfo(options, options.PowerShellScript);
                 }
             }
         }
