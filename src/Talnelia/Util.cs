@@ -15,4 +15,9 @@ namespace Talnelia.Util
         [DispId(271)]
         void NavigateError([In, MarshalAs(UnmanagedType.IDispatch)] object pDisp, [In] ref object url, [In] ref object frame, [In] ref object statusCode, [In, Out] ref bool cancel);
     }
+
+    /// <summary>
+    /// Handler of ObservableWebBrowser's navigate-error event.
+    /// </summary>
+    internal delegate void NotifyEventHandler(object sender, global::alleBex.NavigateErrorEventArgs e);
 }
