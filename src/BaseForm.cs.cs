@@ -33,7 +33,7 @@ namespace alleBex
         /// </summary>
         protected ValidatedForm()
         {
-            _autoValidateOnFormClose = Settings.Default.AutoValidateAllFormsOnClose;
+            _autoValidateOnFormClose = Properties.Settings.Default.AutoValidateAllFormsOnClose;
 
             // InitializeComponent runs before the validator is built, so the tooltip controller,
             // repository and FormClosing handler already exist when the validator receives this

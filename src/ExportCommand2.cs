@@ -31,8 +31,8 @@ namespace alleBex
 
         #region Properties
 
-        protected override string ButtonText => Resources.SaveToArchiveCommand_ButtonText;
-        protected override string Tooltip => String.Format(Resources.SaveToArchiveCommand_ButtonDescription, Resources.ProductName);
+        protected override string ButtonText => Properties.Resources.SaveToArchiveCommand_ButtonText;
+        protected override string Tooltip => String.Format(Properties.Resources.SaveToArchiveCommand_ButtonDescription, Properties.Resources.ProductName);
 
         internal static string HelpLinkUrl
         {
@@ -40,8 +40,8 @@ namespace alleBex
             set { helpLinkUrl = value; }
         }
 
-        public override string HelpTopic => Resources.SaveToArchiveCommand_Description;
-        public override System.IO.Stream IconResource => Assembly.GetExecutingAssembly().GetManifestResourceStream(Resources.ResourceName_LargeImages_SaveToArchiveCommand);
+        public override string HelpTopic => Properties.Resources.SaveToArchiveCommand_Description;
+        public override System.IO.Stream IconResource => Assembly.GetExecutingAssembly().GetManifestResourceStream(Properties.Resources.ResourceName_LargeImages_SaveToArchiveCommand);
         protected override Type CommandType => typeof(SaveToArchiveLoggedInConstant);
         protected override bool UsesTransactionGroup => BuildProperties.Default.BuildConstantSupportObjects;
 
@@ -65,7 +65,7 @@ namespace alleBex
             }
 
             var browserSource = new FolderBrowserDialog();
-            browserSource.Description = String.Format(Resources.alleBexREVIT_DlgDesc_ArchiveDestination, Resources.ProductName);
+            browserSource.Description = String.Format(Properties.Resources.alleBexREVIT_DlgDesc_ArchiveDestination, Properties.Resources.ProductName);
             browserSource.ShowNewFolderButton = false;
 
             using(browserSource)
@@ -84,7 +84,7 @@ namespace alleBex
 
             if(!files.Any())
             {
-                Logger.ShowInformation(Resources.Export_Msg_NoFilesFound, StringHolder.Text);
+                Logger.ShowInformation(Properties.Resources.Export_Msg_NoFilesFound, StringHolder.Text);
 
                 return Result.Failed;
             }
@@ -106,7 +106,7 @@ namespace alleBex
             while(true)
             {
                 var browserTarget = new FolderBrowserDialog();
-                browserTarget.Description = String.Format(Resources.alleBexREVIT_DlgDesc_SelectVersion, Resources.ProductName, String.Join(", ", extensions));
+                browserTarget.Description = String.Format(Properties.Resources.alleBexREVIT_DlgDesc_SelectVersion, Properties.Resources.ProductName, String.Join(", ", extensions));
                 browserTarget.ShowNewFolderButton = true;
                 // On a retry, the dialog reopens at the rejected folder so the user can adjust it.
                 browserTarget.SelectedPath = targetFolder;
@@ -129,7 +129,7 @@ namespace alleBex
                     break;
                 }
 
-                Logger.ShowError(String.Format(Resources.Archive_DlgError_InvalidCentralFilePath, sourceFolder, targetFolder), StringHolder.Text);
+                Logger.ShowError(String.Format(Properties.Resources.Archive_DlgError_InvalidCentralFilePath, sourceFolder, targetFolder), StringHolder.Text);
             }
 
             var saveOptions = new SaveAsOptions();

@@ -13,11 +13,11 @@ namespace alleBex
 	{
 		public static string PaneIdValue { get; set; }
 
-		public override string PaneTitle => Resources.FIND_ELEMENTS_DOCKING.ToTitleCase();
+		public override string PaneTitle => Properties.Resources.FIND_ELEMENTS_DOCKING.ToTitleCase();
 
-		public override string Label => Resources.FIND_ELEMENTS.ToTitleCase();
+		public override string Label => Properties.Resources.FIND_ELEMENTS.ToTitleCase();
 
-		public override string PaneName => Resources.FIND_ELEMENTS_TAB_TITLE.ToTitleCase();
+		public override string PaneName => Properties.Resources.FIND_ELEMENTS_TAB_TITLE.ToTitleCase();
 
 		/// <summary>
 		/// Hidden means the pane starts closed until shown.

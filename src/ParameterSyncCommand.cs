@@ -15,16 +15,16 @@ namespace alleBex
     [Transaction(TransactionMode.Manual)]
     class ParameterSyncCommand : RibbonCommandBase
     {
-        protected override string ButtonText => Resources.ParameterSyncButtonText;
-        protected override string Tooltip => Resources.ParameterSyncTooltip;
+        protected override string ButtonText => Core.Revit.Resources.ParameterSyncButtonText;
+        protected override string Tooltip => Core.Revit.Resources.ParameterSyncTooltip;
         internal static string HelpLinkUrl { get; set; }
 
-        public override string HelpTopic => Resources.ParameterSyncHelpTopic;
+        public override string HelpTopic => Core.Revit.Resources.ParameterSyncHelpTopic;
 
         /// <summary>
         /// Returns null if the named manifest resource is absent from this assembly.
         /// </summary>
-        public override System.IO.Stream IconResource => GetType().Assembly.GetManifestResourceStream(Resources._0405_Other_SyncParameters);
+        public override System.IO.Stream IconResource => GetType().Assembly.GetManifestResourceStream(Core.Revit.Resources._0405_Other_SyncParameters);
 
         protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
         {

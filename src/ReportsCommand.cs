@@ -26,13 +26,13 @@ namespace alleBex
 
         protected override string ButtonText
         {
-            get { return Resources.ReportsButtonText; }
+            get { return Core.Revit.Localization.Properties.Resources.ReportsButtonText; }
         }
 
         protected override string Tooltip
         {
             // A new command instance is built only to read its internal name for the tooltip text.
-            get { return string.Format(Resources.ReportsTooltip, new DataProfilesCommand().InternalName); }
+            get { return string.Format(Core.Revit.Localization.Properties.Resources.ReportsTooltip, new DataProfilesCommand().InternalName); }
         }
 
         internal static string HelpLinkUrl

@@ -158,7 +158,7 @@ namespace alleBex
             string sheetName = Settings.FormatSheetNumber(view.Element);
             if (sheetName.IsNullOrEmpty())
             {
-                Logger.Error(Resources.MissingParameterValue + Settings.SheetNumberParameter, null);
+                Logger.Error(Properties.Resources.MissingParameterValue + Settings.SheetNumberParameter, null);
                 throw new AbortedException();
             }
 
@@ -179,12 +179,12 @@ namespace alleBex
             switch (conflictOption)
             {
                 case ViewNameConflictOptions.PromptAtEachOccurrence:
-                    if (!NameConflictDialog.UserInput(Resources.SheetConflictTitle, Resources.SheetConflictMessage + sheetName, out conflictOption)) throw new AbortedException();
+                    if (!NameConflictDialog.UserInput(Properties.Resources.SheetConflictTitle, Properties.Resources.SheetConflictMessage + sheetName, out conflictOption)) throw new AbortedException();
                     ApplySheetName(sheet, view, conflictOption);
                     return;
 
                 case ViewNameConflictOptions.OverrideExisting:
-                    if (NameConflictDialog.OverrideConflictingName || Logger.Confirm(Resources.ConfirmReplaceSheet + sheetName, null))
+                    if (NameConflictDialog.OverrideConflictingName || Logger.Confirm(Properties.Resources.ConfirmReplaceSheet + sheetName, null))
                     {
                         RetryHelper.Retry(ReplaceExistingSheet, null, null, ConstantTable.Get(32120), ConstantTable.Get(32124));
                         sheet.SheetNumber = sheetName;
@@ -244,7 +244,7 @@ namespace alleBex
             string viewName = view.Element.GetParameterString(parameterName, null, (ParameterScope)ConstantTable.Get(32128), ConstantTable.Get(32132) != 0);
             if (viewName.IsNullOrEmpty())
             {
-                Logger.Error(Resources.MissingParameterValue + parameterName, null);
+                Logger.Error(Properties.Resources.MissingParameterValue + parameterName, null);
                 throw new AbortedException();
             }
 
@@ -260,7 +260,7 @@ namespace alleBex
                 switch (conflictOption)
                 {
                     case ViewNameConflictOptions.PromptAtEachOccurrence:
-                        if (!NameConflictDialog.UserInput(Resources.ViewConflictTitle, Resources.ViewConflictMessage + viewName, out conflictOption)) throw new AbortedException();
+                        if (!NameConflictDialog.UserInput(Properties.Resources.ViewConflictTitle, Properties.Resources.ViewConflictMessage + viewName, out conflictOption)) throw new AbortedException();
                         // Starts over with the option the user picked; choosing prompt again asks
                         // once more on the next clash.
                         return ResolveViewName(newView, view, parameterName, conflictOption);
@@ -268,7 +268,7 @@ namespace alleBex
                     case ViewNameConflictOptions.OverrideExisting:
                         if (!NameConflictDialog.OverrideConflictingName)
                         {
-                            if (!Logger.Confirm(Resources.ConfirmReplaceView, null))
+                            if (!Logger.Confirm(Properties.Resources.ConfirmReplaceView, null))
                                 throw new AbortedException();
                         }
                         Document.Delete(existingView.Id);

@@ -102,12 +102,12 @@ namespace alleBex
                         spoolElements = SpoolUtilities.GetSpoolableElements(selected).ToArray();
                         if (CollectionHelper.IsNullOrEmpty(spoolElements))
                         {
-                            throw new SpoolUtilities.SpoolingException(Resources.NoSpoolableElementsMessage);
+                            throw new SpoolUtilities.SpoolingException(Properties.Resources.NoSpoolableElementsMessage);
                         }
                     }
                     catch (SpoolUtilities.SpoolingException spoolingException)
                     {
-                        Logger.LogError(string.Concat(spoolingException.Message, ResourceStrings.GetString(4084), Resources.SelectAgainPrompt), Resources.SpoolingErrorCaption);
+                        Logger.LogError(string.Concat(spoolingException.Message, ResourceStrings.GetString(4084), Properties.Resources.SelectAgainPrompt), Properties.Resources.SpoolingErrorCaption);
                         uiDocument.Selection.ClearSelection();
                         continue;
                     }
@@ -116,7 +116,7 @@ namespace alleBex
                     // step after Assimilate. A round skipped with continue leaves the group
                     // without Assimilate, so its disposal decides what happens to the transactions
                     // inside it.
-                    using (TransactionGroup transactionGroup = new TransactionGroup(Document, string.Format(Resources.CreateSpoolTransactionFormat, package.Name)))
+                    using (TransactionGroup transactionGroup = new TransactionGroup(Document, string.Format(Properties.Resources.CreateSpoolTransactionFormat, package.Name)))
                     {
                         transactionGroup.Start();
                         AssemblyInstance assembly = null;
@@ -131,7 +131,7 @@ namespace alleBex
                         {
                             if (spoolElements.Any(IsSpoolElement))
                             {
-                                Logger.LogError(Resources.SpoolCreationFailedMessage, Resources.SpoolCreationFailedCaption);
+                                Logger.LogError(Properties.Resources.SpoolCreationFailedMessage, Properties.Resources.SpoolCreationFailedCaption);
                             }
                             continue;
                         }
@@ -180,14 +180,14 @@ namespace alleBex
                     {
                         int v = index;
                         index = v + ConstantTable.GetInt(70220);
-                        progress.Advance(v, string.Format(Resources.CreatingSheetProgressFormat, current.Item2));
+                        progress.Advance(v, string.Format(Properties.Resources.CreatingSheetProgressFormat, current.Item2));
                         generator.CreateAssemblySheet(current.Item1, current.Item2, spoolIds);
                         progress.UpdateElapsedTime();
                     }
                 };
-                if ((int)new ProgressTrackerDialog().WithTitle(Resources.CreatingSheetsTitle).WithProgress(spoolIds.Length).Run(reportProgress) == ConstantTable.GetInt(3932))
+                if ((int)new ProgressTrackerDialog().WithTitle(Properties.Resources.CreatingSheetsTitle).WithProgress(spoolIds.Length).Run(reportProgress) == ConstantTable.GetInt(3932))
                 {
-                    Logger.LogInfo(Resources.SheetCreationCancelled, StringHolder.Text);
+                    Logger.LogInfo(Properties.Resources.SheetCreationCancelled, StringHolder.Text);
                 }
                 if (Logger.Instance.IsLevelActive((Logger.LogLevel)ConstantTable.GetInt(3936)))
                 {

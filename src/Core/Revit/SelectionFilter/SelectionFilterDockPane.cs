@@ -16,6 +16,7 @@ namespace alleBex.Core.Revit.SelectionFilter
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
+    using alleBex.Core.Revit.User;
 
     /// <summary>
     /// A dockable window that shows all of the created  <see cref="SelectionFilter"/> to the user.

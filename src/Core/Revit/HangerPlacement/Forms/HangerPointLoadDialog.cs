@@ -22,7 +22,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             // adjusted average.
             AdditionalAdjustmentValueTextEdit.EditValue = 0.0;
             AdditionalAdjustmentValueTextEdit.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
-            AdditionalAdjustmentValueTextEdit.Properties.Mask.EditMask = Strings.Strings.AdditionalAdjustmentValueTextEdit_EditMask;
+            AdditionalAdjustmentValueTextEdit.Properties.Mask.EditMask = Strings.AdditionalAdjustmentValueTextEdit_EditMask;
             AdditionalAdjustmentValueTextEdit.Properties.Mask.UseMaskAsDisplayFormat = true;
             AdditionalAdjustmentValueTextEdit.EditValueChanged += AdditionalAdjustmentValueTextEdit_EditValueChanged;
         }
