@@ -85,11 +85,6 @@ namespace alleBex.Core.Revit
         internal static string CouldNotRetrieveLorbenixProjects => nameof(CouldNotRetrieveLorbenixProjects);
         internal static string LorbenixProjectNotFound => nameof(LorbenixProjectNotFound);
         internal static string LorbenixProjectCreated => nameof(LorbenixProjectCreated);
-        internal static string Message_BulkUpdate_GridMustContainRow => nameof(Message_BulkUpdate_GridMustContainRow);
-        internal static string Validation_SelectionRequired => nameof(Validation_SelectionRequired);
-        internal static string Exception_ValueCannotBeEmptyOrNull => nameof(Exception_ValueCannotBeEmptyOrNull);
-        internal static string Exception_SpecifiedValueAndTypeRequirmentMismatch => nameof(Exception_SpecifiedValueAndTypeRequirmentMismatch);
-        internal static string Label_UnitOfMeasure => nameof(Label_UnitOfMeasure);
 
         internal static class Titles
         {
