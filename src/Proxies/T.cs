@@ -1,0 +1,281 @@
+// Proxy classes: each wraps one real member, its receiver first.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Macros;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Alerter;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Microsoft.VisualBasic.CompilerServices;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.HangerPlacement;
+using alleBex.Core.Revit.ProductInfo;
+using alleBex.Core.Revit.RunAlignment;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Sleeves;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+
+namespace alleBex
+{
+    internal static class TableIndexer
+    {
+        internal static DXMenuItemCollection Invoke(DXPopupMenu menu) => menu.Items;
+    }
+
+    internal static class TamarackHolder
+    {
+        internal static void Call(HotKeyBinding binding, string familyId) => binding.FamilyId = familyId;
+    }
+
+    internal static class TaskScheduler2
+    {
+        internal static bool Invoke<T>(HashSet<T> set, T item) => set.Contains(item);
+    }
+
+    internal static class TetherCord
+    {
+        internal static void Call(HotKeyBinding binding, string key) => binding.Key = key;
+    }
+
+    internal static class TextMatcher
+    {
+        internal static bool Invoke(string text, string value, StringComparison comparisonType) => text.StartsWith(value, comparisonType);
+    }
+
+    internal static class ThemeManager
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.AreaForce;
+    }
+
+    internal static class ThreadContext
+    {
+        internal static int Invoke() => Environment.CurrentManagedThreadId;
+    }
+
+    internal static class Tier1Selector
+    {
+        internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier1;
+    }
+
+    internal static class TimeZoneMap
+    {
+        internal static Process Invoke(string fileName) => Process.Start(fileName);
+    }
+
+    internal static class TimerFactory
+    {
+        internal static System.Windows.Forms.Timer Invoke() => new System.Windows.Forms.Timer();
+    }
+
+    internal static class TimerPool
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.HVACViscosity;
+    }
+
+    internal static class TimerService
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.Slope;
+    }
+
+    internal static class Token001
+    {
+        internal static GridColumn Invoke(ColumnBinding binding) => binding.Column;
+    }
+
+    internal static class Token020
+    {
+        internal static bool Execute(NotificationInfo info) => info.IncludeNormalInIndicator;
+    }
+
+    internal static class Token028
+    {
+        internal static CryptoStream Invoke(Stream stream, ICryptoTransform transform, CryptoStreamMode mode) => new CryptoStream(stream, transform, mode);
+    }
+
+    internal static class Token030
+    {
+        internal static bool Invoke<T>(HashSet<T> set, T item) => set.Add(item);
+    }
+
+    internal static class Token032
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.HVACPressure;
+    }
+
+    internal static class Token042
+    {
+        internal static void Invoke(HttpRequestHeaders headers, AuthenticationHeaderValue value) => headers.Authorization = value;
+    }
+
+    internal static class Token045
+    {
+        internal static void Call(SpoolSheetManager.SpoolSheetTask task, string messageId) => task.MessageId = messageId;
+    }
+
+    internal static class Token049
+    {
+        internal static GridOptionsBehavior Invoke(GridView view) => view.OptionsBehavior;
+    }
+
+    internal static class Token057
+    {
+        internal static int Call(int a, int b) => Math.Min(a, b);
+        internal static int Invoke(int a, int b) => Math.Min(a, b);
+    }
+
+    internal static class Token058
+    {
+        internal static bool Invoke(SheetCreator creator) => creator.AssignTemplate;
+    }
+
+    internal static class Token060
+    {
+        internal static bool Apply(Element element) => element.Pinned;
+        internal static bool Invoke(Element element) => element.Pinned;
+    }
+
+    internal static class Token061
+    {
+        internal static bool Invoke(ElementContext context) => context.IsSchedule;
+    }
+
+    internal static class Token089
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.SectionModulus;
+    }
+
+    internal static class Token092
+    {
+        internal static UnitSettings GetUnit(UnitFieldHandler handler) => handler.Unit;
+    }
+
+    internal static class Token093
+    {
+        internal static Document Invoke(SheetSetPrinter printer) => printer.Document;
+    }
+
+    internal static class Token104
+    {
+        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.locationIdentifier;
+    }
+
+    internal static class Token120
+    {
+        internal static FamilySymbol[] Invoke(HangerPlacementBase hanger) => hanger.Symbols;
+    }
+
+    internal static class Token122
+    {
+        internal static InsulationSegment[] Get(LineElements line) => line.Elements;
+        internal static InsulationSegment[] Invoke(LineElements line) => line.Elements;
+    }
+
+    internal static class Token126
+    {
+        internal static string Get() => ResourceSource.RevitVersion;
+    }
+
+    internal static class Token135
+    {
+        internal static T Invoke<T>(IEnumerator<T> enumerator) => enumerator.Current;
+    }
+
+    internal static class Token137
+    {
+        internal static string Invoke(string text, char oldChar, char newChar) => text.Replace(oldChar, newChar);
+    }
+
+    internal static class TransactionGroupRollback
+    {
+        internal static TransactionStatus Invoke(TransactionGroup group) => group.RollBack();
+    }
+
+    internal static class TransactionGroupStarter
+    {
+        internal static TransactionStatus Call(TransactionGroup group) => group.Start();
+        internal static TransactionStatus Invoke(TransactionGroup group) => group.Start();
+        internal static TransactionStatus Run(TransactionGroup group) => group.Start();
+    }
+
+    internal static class TransactionNameProvider
+    {
+        internal static Selection Apply(UIDocument uiDocument) => uiDocument.Selection;
+        internal static Selection Call(UIDocument uiDocument) => uiDocument.Selection;
+        internal static Selection Get(UIDocument uiDocument) => uiDocument.Selection;
+        internal static Selection Invoke(UIDocument uiDocument) => uiDocument.Selection;
+    }
+
+    internal static class TransformAxisHolder
+    {
+        internal static XYZ Apply(Transform transform) => transform.BasisX;
+        internal static XYZ Call(Transform transform) => transform.BasisX;
+    }
+
+    internal static class TransformAxisReader
+    {
+        internal static XYZ Invoke(Transform transform) => transform.BasisZ;
+    }
+
+    internal static class TransformBuilder
+    {
+        internal static ViewOrientation3D Invoke(XYZ eyePosition, XYZ upDirection, XYZ forwardDirection) => new ViewOrientation3D(eyePosition, upDirection, forwardDirection);
+    }
+
+    internal static class TransformHolder
+    {
+        internal static Transform Call(Transform transform) => transform.Inverse;
+        internal static Transform Matrix => Transform.Identity;
+    }
+
+    internal static class TransformOriginHolder
+    {
+        internal static XYZ Invoke(Transform transform) => transform.Origin;
+    }
+
+    internal static class TypeArrayFactory
+    {
+        internal static Type[] CreateArray(int length) => new Type[length];
+    }
+
+    internal static class TypeDuplicator
+    {
+        internal static SleevePlacementDefinition Invoke(SleevePlacement placement) => placement.Definition;
+    }
+}
