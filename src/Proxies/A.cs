@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+
+namespace alleBex
+{
+    internal static class AcaciaHolder
+    {
+        internal static void Invoke(Connector connector, double width) => connector.Width = width;
+    }
+
+    internal static class ActionBinder
+    {
+        internal static void Call(ActionEventHandler handler, Action<Autodesk.Revit.UI.UIApplication> action) => handler.ExecuteAction = action;
+    }
+
+    internal static class ActivityLogger
+    {
+        internal static int Invoke(System.Windows.Forms.MouseEventArgs args) => args.X;
+    }
+
+    internal static class AdServer
+    {
+        internal static void Invoke(string path, IEnumerable<string> contents) => System.IO.File.WriteAllLines(path, contents);
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class AlderHolder
+    {
+        internal static string Call() => nameof(AlderHolder);
+    }
+
+    internal static class AlertBanner
+    {
+        internal static bool Invoke(BindingMap map, Definition key, Autodesk.Revit.DB.Binding item) => map.ReInsert(key, item);
+    }
+
+    internal static class AlternateSectionFactory
+    {
+        internal static ViewSection Invoke(Document document, ElementId viewFamilyTypeId, BoundingBoxXYZ sectionBox) => ViewSection.CreateSection(document, viewFamilyTypeId, sectionBox);
+    }
+
+    internal static class AmberCradle
+    {
+        internal static FamilyInstance Invoke(Autodesk.Revit.Creation.Document document, Connector connector, Connector connector2) => document.NewUnionFitting(connector, connector2);
+    }
+
+    internal static class AmberLantern2
+    {
+        internal static Definition Invoke(DefinitionBindingMapIterator iterator) => iterator.Key;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class AmberLedger
+    {
+        internal static string Get() => nameof(AmberLedger);
+    }
+
+    internal static class AmberMeadow
+    {
+        internal static ConnectorRoute[] Call(RunPlacement run) => run.Elements;
+    }
+
+    internal static class AmberStore
+    {
+        internal static bool Invoke(string first, string second) => string.Equals(first, second);
+    }
+
+    internal static class AmberVault
+    {
+        internal static string Apply(global::alleBex.Core.Revit.HangerPlacement.HangerPlacementConfigurationData configuration) => configuration.PlacementProfileName;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class AnchorPoint
+    {
+        internal static string Invoke() => nameof(AnchorPoint);
+    }
+
+    internal static class ArcadeBay
+    {
+        internal static bool Call<T>(ref T? value) where T : struct => value.HasValue;
+    }
+
+    internal static class ArchiveWriter
+    {
+        internal static int ec8891c8d34aaa140386e906e3845576110(int value) => Math.Sign(value);
+    }
+
+    internal static class AreaReader
+    {
+        internal static double Invoke(PartGeometry geometry) => geometry.Length;
+    }
+
+    internal static class ArrayHelper
+    {
+        internal static int GetLength<T>(T[] array) => array.Length;
+    }
+
+    internal static class ArrayLengthReader
+    {
+        internal static int GetLength<T>(T[] array) => array.Length;
+    }
+
+    internal static class AshHolder
+    {
+        internal static global::alleBex.Core.Revit.Utilities.PowerShellTestRule Invoke() => new global::alleBex.Core.Revit.Utilities.PowerShellTestRule();
+    }
+
+    // Real member not shown by the call sites.
+    internal static class AssemblyGuard
+    {
+        internal static void Check(AssemblyInstance assembly) => throw new NotImplementedException(nameof(AssemblyGuard));
+    }
+
+    internal static class AssemblyMemberQuery
+    {
+        internal static ICollection<ElementId> Invoke(AssemblyInstance assemblyInstance) => assemblyInstance.GetMemberIds();
+    }
+
+    internal static class AttributePresence
+    {
+        internal static bool Invoke(System.Xml.Linq.XElement element) => element.HasAttributes;
+    }
+
+    internal static class AudioMixer
+    {
+        internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsView options, DevExpress.XtraGrid.Views.Grid.NewItemRowPosition position) => options.NewItemRowPosition = position;
+    }
+
+    internal static class AxisScaler
+    {
+        internal static double Call(XYZ point) => point.Y;
+    }
+}

@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+
+namespace alleBex
+{
+    internal static class BadgeVault
+    {
+        internal static string Invoke(string path) => System.IO.File.ReadAllText(path);
+    }
+
+    internal static class BandedViewCommand
+    {
+        internal static void Invoke(DevExpress.XtraGrid.Views.BandedGrid.BandedGridView view) => view.ShowCustomization();
+    }
+
+    internal static class BankAReader
+    {
+        internal static ScheduleItem[] Call(FabricationJoiner joiner) => joiner.BankA;
+    }
+
+    internal static class BankAccessor
+    {
+        internal static Flag Invoke(ScheduleItem item) => item.Bank;
+    }
+
+    internal static class BankBReader
+    {
+        internal static ScheduleItem[] Call(FabricationJoiner joiner) => joiner.BankB;
+    }
+
+    internal static class BankFlagReader
+    {
+        internal static Flag Invoke(ScheduleItem item) => item.Bank;
+    }
+
+    internal static class BarItemBinder
+    {
+        internal static void Invoke(DevExpress.XtraBars.BarItem item, string caption) => item.Caption = caption;
+    }
+
+    internal static class BarItemClickBinder
+    {
+        internal static void Invoke(DevExpress.XtraBars.BarItem item, DevExpress.XtraBars.ItemClickEventHandler handler) => item.ItemClick += handler;
+    }
+
+    internal static class BarItemHelper
+    {
+        internal static string Invoke(DevExpress.XtraBars.BarItem item) => item.Caption;
+    }
+
+    internal static class BaseNameSetter
+    {
+        internal static void Invoke(ElementContext context, string name) => context.Name = name;
+    }
+
+    internal static class BasilArchive
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.HVACAirflow;
+    }
+
+    internal static class BasilHub
+    {
+        internal static TKey Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Key;
+    }
+
+    internal static class BasilVault
+    {
+        internal static ScheduleFilterType Apply(global::alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.ScheduleFilterCondition;
+    }
+
+    internal static class BayHolder
+    {
+        internal static void Call<T>(List<T> list, IEnumerable<T> collection) => list.AddRange(collection);
+    }
+
+    internal static class BeaconHolder
+    {
+        internal static void Apply(BoundingBoxXYZ box, XYZ min) => box.Min = min;
+        internal static void Call(BoundingBoxXYZ box, XYZ min) => box.Min = min;
+        internal static void Invoke(BoundingBoxXYZ box, XYZ min) => box.Min = min;
+    }
+
+    internal static class BeamOffsetConverter
+    {
+        internal static double Get(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.BeamOffsetDistance;
+        internal static double Invoke(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.BeamOffsetDistance;
+    }
+
+    internal static class BehaviorOptionSetter
+    {
+        internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior options, DevExpress.Utils.DefaultBoolean value) => options.AllowAddRows = value;
+    }
+
+    internal static class BitmapCodec
+    {
+        internal static OverrideGraphicSettings Call(View view, ElementId elementId) => view.GetElementOverrides(elementId);
+    }
+
+    internal static class BluffHolder
+    {
+        internal static System.Text.StringBuilder Invoke(System.Text.StringBuilder builder, string value) => builder.Append(value);
+        internal static System.Text.StringBuilder Run(System.Text.StringBuilder builder, string value) => builder.Append(value);
+    }
+
+    internal static class BoolArrayFactory
+    {
+        internal static bool[] CreateArray(int length) => new bool[length];
+    }
+
+    internal static class BoolTypeHandle
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(bool).TypeHandle;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class BottomNameHolder
+    {
+        internal static string Invoke() => nameof(BottomNameHolder);
+    }
+
+    internal static class BoundingBoxReader
+    {
+        internal static ScheduleItem[] Call(FabricationJoiner joiner) => joiner.AllElements;
+    }
+
+    internal static class BoxMaxSetter
+    {
+        internal static void Apply(BoundingBoxXYZ box, XYZ max) => box.Max = max;
+        internal static void Call(BoundingBoxXYZ box, XYZ max) => box.Max = max;
+        internal static void Invoke(BoundingBoxXYZ box, XYZ max) => box.Max = max;
+    }
+
+    internal static class BramblePylon
+    {
+        internal static bool Invoke<T>(HashSet<T> set, T item) => set.Contains(item);
+    }
+
+    internal static class BrickBond
+    {
+        internal static T Invoke<T>(IEnumerator<T> enumerator) => enumerator.Current;
+    }
+
+    internal static class BriskAnchor
+    {
+        internal static XYZ Invoke(View view) => view.UpDirection;
+    }
+
+    // Real member not shown by the call sites.
+    internal static class BriskConduit
+    {
+        internal static Lazy<string> Apply<T>(T source) => throw new NotImplementedException(nameof(BriskConduit));
+    }
+
+    internal static class BriskCradle
+    {
+        internal static System.Xml.Linq.XAttribute Call(System.Xml.Linq.XName name, object value) => new System.Xml.Linq.XAttribute(name, value);
+    }
+
+    internal static class BriskLantern
+    {
+        internal static int Invoke(string text) => int.Parse(text);
+    }
+
+    internal static class BriskSpindle
+    {
+        internal static T Call<T>(Func<T> function) => function();
+    }
+
+    internal static class BuilderAppender
+    {
+        internal static System.Text.StringBuilder Invoke(System.Text.StringBuilder builder, string oldValue, string newValue) => builder.Replace(oldValue, newValue);
+    }
+
+    internal static class ButtonAccessor
+    {
+        internal static DevExpress.XtraBars.BarItemImageOptions Invoke(DevExpress.XtraBars.BarItem item) => item.ImageOptions;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class ButtonCaption
+    {
+        internal static string Get() => nameof(ButtonCaption);
+    }
+
+    internal static class ButtonEditBinder
+    {
+        internal static void Invoke(SelectionFilterEditRepositoryItem item, string dialogTitle) => item.DialogTitle = dialogTitle;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class ButtonTextHolder
+    {
+        internal static string Get() => nameof(ButtonTextHolder);
+        internal static string Invoke() => nameof(ButtonTextHolder);
+    }
+
+    internal static class ByteArrayLength
+    {
+        internal static int GetLength<T>(T[] array) => array.Length;
+    }
+
+    internal static class ByteFormatter
+    {
+        internal static string Invoke(ref byte value, string format) => value.ToString(format);
+    }
+
+    internal static class BytesToStringProxy
+    {
+        internal static string Run(System.Text.Encoding encoding, byte[] bytes) => encoding.GetString(bytes);
+    }
+}

@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+
+namespace alleBex
+{
+    internal static class EagerConduit
+    {
+        internal static bool Invoke(Parameter parameter, ElementId value) => parameter.Set(value);
+    }
+
+    internal static class EagerHarbor
+    {
+        internal static Guid Invoke() => Guid.NewGuid();
+    }
+
+    internal static class EagerLantern
+    {
+        internal static void Apply(Element element, string name) => element.Name = name;
+        internal static void Invoke(Element element, string name) => element.Name = name;
+        internal static void Run(Element element, string name) => element.Name = name;
+    }
+
+    internal static class EditorFactoryBinder
+    {
+        internal static void Invoke(ColumnBinding binding, Func<object, DevExpress.XtraEditors.Repository.RepositoryItem> editorFactory) => binding.EditorFactory = editorFactory;
+    }
+
+    internal static class ElbowFittingCreator
+    {
+        internal static FamilyInstance Invoke(Autodesk.Revit.Creation.Document document, Connector connector, Connector connector2) => document.NewElbowFitting(connector, connector2);
+    }
+
+    internal static class ElementAppender
+    {
+        internal static void Invoke(System.Xml.Linq.XElement element, object content) => element.Add(content);
+    }
+
+    internal static class ElementArrayConverter
+    {
+        internal static T[] Apply<T>(IEnumerable<T> source) => source.ToArray();
+    }
+
+    internal static class ElementCollectorFactory
+    {
+        internal static FilteredElementCollector Invoke(FilteredElementCollector collector, Type type) => collector.OfClass(type);
+        internal static FilteredElementCollector ec8891c8d34aaa140386e906e3845576110(FilteredElementCollector collector, Type type) => collector.OfClass(type);
+    }
+
+    internal static class ElementDeleter
+    {
+        internal static ICollection<ElementId> Execute(Document document, ElementId elementId) => document.Delete(elementId);
+        internal static ICollection<ElementId> Invoke(Document document, ElementId elementId) => document.Delete(elementId);
+    }
+
+    internal static class ElementDisposer
+    {
+        internal static void Execute(Element element) => element.Dispose();
+    }
+
+    internal static class ElementIdConverter
+    {
+        internal static int Invoke(ElementId id) => id.IntegerValue;
+    }
+
+    internal static class ElementIdReader
+    {
+        internal static int GetLength<T>(T[] array) => array.Length;
+    }
+
+    internal static class ElementIdValueGetter
+    {
+        internal static FamilyInstance Apply(LbsLocation location) => location.Instance;
+    }
+
+    internal static class ElementIdValueReader
+    {
+        internal static int Invoke(ElementId id) => id.IntegerValue;
+    }
+
+    internal static class ElementListFactory
+    {
+        internal static List<Element> Invoke() => new List<Element>();
+    }
+
+    internal static class ElementPicker
+    {
+        internal static T[] Apply<T>(List<T> list) => list.ToArray();
+        internal static Reference Call(Autodesk.Revit.UI.Selection.Selection selection, Autodesk.Revit.UI.Selection.ObjectType objectType, Autodesk.Revit.UI.Selection.ISelectionFilter selectionFilter, string statusPrompt) => selection.PickObject(objectType, selectionFilter, statusPrompt);
+    }
+
+    // Real member not shown by the call sites.
+    internal static class ElementSource
+    {
+        internal static IEnumerable<ElementUpdater> Call<T>(T source) => throw new NotImplementedException(nameof(ElementSource));
+    }
+
+    internal static class EllipseShape
+    {
+        internal static object Invoke(System.Reflection.PropertyInfo property, object obj) => property.GetValue(obj);
+    }
+
+    internal static class ElmRebate
+    {
+        internal static bool ec8891c8d34aaa140386e906e3845576110(object expression) => Microsoft.VisualBasic.Information.IsNumeric(expression);
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class EmailSender
+    {
+        internal static string Get() => nameof(EmailSender);
+    }
+
+    internal static class EmptyHolder05
+    {
+        internal static DevExpress.XtraEditors.Controls.RadioGroupItem Call(object value, string description) => new DevExpress.XtraEditors.Controls.RadioGroupItem(value, description);
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class EmptyHolder16
+    {
+        internal static string Invoke() => nameof(EmptyHolder16);
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class EmptyHolder22
+    {
+        internal static string Call() => nameof(EmptyHolder22);
+        internal static string Get() => nameof(EmptyHolder22);
+    }
+
+    internal static class EmptyHolder39
+    {
+        internal static System.Text.StringBuilder Invoke() => new System.Text.StringBuilder();
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class EmptyHolder50
+    {
+        internal static string GetMessage() => nameof(EmptyHolder50);
+    }
+
+    internal static class EmptyHolder57
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.StructuralVelocity;
+    }
+
+    internal static class EmptyHolder58
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.ReinforcementLength;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class EmptyHolder60
+    {
+        internal static string Invoke() => nameof(EmptyHolder60);
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class EmptySelectionText
+    {
+        internal static string Get() => nameof(EmptySelectionText);
+    }
+
+    internal static class EncodingConverter
+    {
+        internal static string Run(System.Text.Encoding encoding, byte[] bytes) => encoding.GetString(bytes);
+    }
+
+    internal static class EndsWithProxy
+    {
+        internal static bool Run(string text, string value, StringComparison comparisonType) => text.EndsWith(value, comparisonType);
+    }
+
+    internal static class EnergyAnalyzer
+    {
+        internal static T Call<T>(ref T? value) where T : struct => value.Value;
+    }
+
+    internal static class EnumeratorAccess
+    {
+        internal static T Invoke<T>(IEnumerator<T> enumerator) => enumerator.Current;
+    }
+
+    internal static class EnumeratorDisposer
+    {
+        internal static void Apply(IDisposable disposable) => disposable.Dispose();
+    }
+
+    internal static class EnumeratorSource
+    {
+        internal static IEnumerator<T> Invoke<T>(IEnumerable<T> source) => source.GetEnumerator();
+    }
+
+    internal static class ErrorMessageReader
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Error error) => error.title;
+    }
+
+    internal static class ErrorReporter4
+    {
+        internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior options, DevExpress.Utils.EditorShowMode mode) => options.EditorShowMode = mode;
+    }
+
+    // Real member not shown by the call sites.
+    internal static class ExportCheckHolder
+    {
+        internal static bool Invoke<T>(T owner) => throw new NotImplementedException(nameof(ExportCheckHolder));
+    }
+
+    internal static class ExternalEventRaiser
+    {
+        internal static Autodesk.Revit.UI.ExternalEventRequest Call(Autodesk.Revit.UI.ExternalEvent externalEvent) => externalEvent.Raise();
+    }
+
+    internal static class ExtraTextSetter
+    {
+        internal static void Invoke(ElementContext context, string viewTypeName) => context.ViewTypeName = viewTypeName;
+    }
+}

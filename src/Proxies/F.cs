@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+
+namespace alleBex
+{
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class FailedParameterText
+    {
+        internal static string Get() => nameof(FailedParameterText);
+    }
+
+    // Real member not shown by the call sites.
+    internal static class FamiliesConfigurationLoader
+    {
+        internal static global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationDataBase Apply<T>(T configuration, Document document) => throw new NotImplementedException(nameof(FamiliesConfigurationLoader));
+    }
+
+    internal static class FamilyEqualityComparer
+    {
+        internal static ElementIdComparer<Family> Create() => ElementIdComparer<Family>.Instance;
+    }
+
+    // Real member not shown by the call sites.
+    internal static class FamilyLoadSource
+    {
+        internal static object Invoke() => throw new NotImplementedException(nameof(FamilyLoadSource));
+    }
+
+    internal static class FamilyLoadingDocumentAccessor
+    {
+        internal static Document Call(Autodesk.Revit.DB.Events.FamilyLoadingIntoDocumentEventArgs args) => args.Document;
+    }
+
+    internal static class FamilySizeReader
+    {
+        internal static string Invoke(FamilySizeTable table, int row, int column) => table.AsValueString(row, column);
+    }
+
+    internal static class FamilySymbolHandles
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(FamilySymbol).TypeHandle;
+    }
+
+    internal static class FathomBuoy
+    {
+        internal static double Call(XYZ point, XYZ source) => point.DistanceTo(source);
+        internal static double Invoke(XYZ point, XYZ source) => point.DistanceTo(source);
+    }
+
+    internal static class FeatureToggle
+    {
+        internal static bool Apply(FabricationPart part) => part.IsAStraight();
+    }
+
+    internal static class FennelIndex
+    {
+        internal static int Invoke(string text, char value) => text.IndexOf(value);
+    }
+
+    internal static class FernHolder
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.HVACRoughness;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class FileFilterHolder
+    {
+        internal static string Invoke() => nameof(FileFilterHolder);
+    }
+
+    internal static class FileInfoFactory
+    {
+        internal static System.IO.FileInfo Call(string fileName) => new System.IO.FileInfo(fileName);
+    }
+
+    internal static class FileSnapshot
+    {
+        internal static double ec8891c8d34aaa140386e906e3845576110(object value) => Microsoft.VisualBasic.CompilerServices.Conversions.ToDouble(value);
+    }
+
+    internal static class FileStreamFactory
+    {
+        internal static System.IO.FileStream Call(string path, System.IO.FileMode mode, System.IO.FileAccess access) => new System.IO.FileStream(path, mode, access);
+    }
+
+    internal static class FileWatcher3
+    {
+        internal static void Call(DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit item, DevExpress.XtraEditors.Controls.TextEditStyles style) => item.TextEditStyle = style;
+        internal static void Execute(DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit item, DevExpress.XtraEditors.Controls.TextEditStyles style) => item.TextEditStyle = style;
+        internal static void Invoke(DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit item, DevExpress.XtraEditors.Controls.TextEditStyles style) => item.TextEditStyle = style;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class FirHolder
+    {
+        internal static string GetMessage() => nameof(FirHolder);
+    }
+
+    internal static class FittingFactory
+    {
+        internal static XYZ Call(FabricationJoiner joiner) => joiner.BankADirectionVector;
+    }
+
+    internal static class FlagProxy
+    {
+        internal static bool Invoke(RunPathFinder finder) => finder.AvoidedConnector;
+    }
+
+    internal static class FlagSetter
+    {
+        internal static void Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key, TValue value) => dictionary[key] = value;
+    }
+
+    internal static class FlushProxy
+    {
+        internal static void Run(System.Security.Cryptography.CryptoStream stream) => stream.FlushFinalBlock();
+    }
+
+    internal static class FolderPathProvider
+    {
+        internal static string Call(Environment.SpecialFolder folder) => Environment.GetFolderPath(folder);
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class FontLoader
+    {
+        internal static string Get() => nameof(FontLoader);
+    }
+
+    internal static class FontRasterizer
+    {
+        internal static DevExpress.XtraEditors.Repository.RepositoryItemTextEdit Invoke(DevExpress.XtraEditors.TextEdit edit) => edit.Properties;
+    }
+
+    internal static class FormClosingSubscriber
+    {
+        internal static void Invoke(System.Windows.Forms.Form form, System.Windows.Forms.FormClosingEventHandler handler) => form.FormClosing += handler;
+    }
+
+    internal static class FormFieldBinder
+    {
+        internal static void Invoke(string name, IEnumerable<string> fieldColumnNames) => global::alleBex.Core.Revit.Integration.API.RegisterFieldColumnNamesSelectionList(name, fieldColumnNames);
+    }
+
+    internal static class FormFlagSetter
+    {
+        internal static void Invoke(System.Windows.Forms.Form form, bool showInTaskbar) => form.ShowInTaskbar = showInTaskbar;
+    }
+
+    internal static class FormInitializer
+    {
+        internal static void Invoke(System.Windows.Forms.Control control) => control.SuspendLayout();
+    }
+
+    internal static class FormOwnerHelper
+    {
+        internal static void Execute(System.Windows.Forms.Form form, System.Windows.Forms.IWin32Window owner) => form.Show(owner);
+    }
+
+    internal static class FormSizeReader
+    {
+        internal static System.Drawing.Size Invoke(System.Windows.Forms.Control control) => control.Size;
+    }
+
+    internal static class FrostyIsle
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.HVACTemperature;
+    }
+}

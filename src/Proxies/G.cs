@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+
+namespace alleBex
+{
+    internal static class GZipStreamFactory
+    {
+        internal static System.IO.Compression.GZipStream Invoke(System.IO.Stream stream, System.IO.Compression.CompressionLevel compressionLevel) => new System.IO.Compression.GZipStream(stream, compressionLevel);
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class GarnetArchive
+    {
+        internal static string Call() => nameof(GarnetArchive);
+    }
+
+    internal static class GarnetBoard
+    {
+        internal static TResult Invoke<T, TResult>(Func<T, TResult> function, T arg) => function(arg);
+    }
+
+    internal static class GarnetRoster
+    {
+        internal static void Invoke(SpoolSheetManager.PackagePreFabTask task, SheetRecord packageData) => task.PackageData = packageData;
+    }
+
+    internal static class GarnetStore
+    {
+        internal static string Call(string format, object[] args) => string.Format(format, args);
+    }
+
+    internal static class GarnetTable
+    {
+        internal static void Apply(DevExpress.XtraGrid.GridControl control, object dataSource) => control.DataSource = dataSource;
+    }
+
+    internal static class GaugeMeter
+    {
+        internal static void Invoke(ColumnBinding binding, bool markColumn) => binding.MarkColumn = markColumn;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class GentleEmber
+    {
+        internal static string Invoke() => nameof(GentleEmber);
+    }
+
+    internal static class GentleHarbor
+    {
+        internal static FamilySymbol Invoke(SheetCreator creator) => creator.TitleBlockType;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class GentleIsle
+    {
+        internal static string Invoke() => nameof(GentleIsle);
+    }
+
+    internal static class GeometryCache
+    {
+        internal static string Invoke(Definition definition) => definition.Name;
+    }
+
+    internal static class GinkgoHolder
+    {
+        internal static TValue Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
+    }
+
+    internal static class GladeHolder
+    {
+        internal static string[] Invoke(System.Reflection.Assembly assembly) => assembly.GetManifestResourceNames();
+    }
+
+    internal static class GlassPane
+    {
+        internal static double Apply(double value) => Math.Abs(value);
+        internal static double Call(double value) => Math.Abs(value);
+        internal static double Invoke(double value) => Math.Abs(value);
+    }
+
+    internal static class GlobalUserSettingsDataBaseTypeHandle
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(global::alleBex.Core.Revit.GlobalUserSettingsDataBase).TypeHandle;
+    }
+
+    // Resource text; the call site does not show which resource: returns its own name.
+    internal static class GorgeHolder
+    {
+        internal static string Get() => nameof(GorgeHolder);
+    }
+
+    internal static class GridLayout2
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.Framework.ConfigurationDataBase configuration) => configuration.DefaultConfigurationFileName;
+    }
+
+    internal static class GridStateKeySetter
+    {
+        internal static void Invoke(GridState state, string name) => state.Name = name;
+    }
+}
