@@ -1,0 +1,151 @@
+// Proxies: each class calls the one real member that its call sites imply, its receiver first.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.AssignLevel;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.FamilyBrowser.Forms;
+using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.HangerPlacement;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.Integration.Forms;
+using alleBex.Core.Revit.LocationArea;
+using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.MultiRun;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.ParameterSync.Forms;
+using alleBex.Core.Revit.Points;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.RunAlignment;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Settings;
+using alleBex.Core.Revit.Settings.Forms;
+using alleBex.Core.Revit.Sheets;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Shortcuts;
+using alleBex.Core.Revit.Sleeves;
+using alleBex.Core.Revit.Sleeves.Forms;
+using alleBex.Core.Revit.Spooling;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.Utilities.Forms;
+
+namespace alleBex
+{
+    internal static class NameMatcher
+    {
+        internal static bool Invoke(string first, string second) => first == second;
+
+        internal static bool Call(string first, string second) => first == second;
+
+        internal static bool Get(string first, string second) => first == second;
+
+        internal static bool ec8891c8d34aaa140386e906e3845576110(string first, string second) => first == second;
+    }
+
+    internal static class NaveButtress
+    {
+        internal static DevExpress.XtraGrid.Views.Grid.GridOptionsView Invoke(DevExpress.XtraGrid.Views.Grid.GridView view) => view.OptionsView;
+
+        internal static DevExpress.XtraGrid.Views.Grid.GridOptionsView Apply(DevExpress.XtraGrid.Views.Grid.GridView view) => view.OptionsView;
+    }
+
+    internal static class NavigatorButtonEnabler
+    {
+        internal static void Invoke(DevExpress.XtraEditors.NavigatorButton button, bool enabled) => button.Enabled = enabled;
+    }
+
+    internal static class NimbusTunnel
+    {
+        internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsSelection options, DevExpress.Utils.DefaultBoolean value) => options.ShowCheckBoxSelectorInColumnHeader = value;
+    }
+
+    internal static class NodeCheckSetter
+    {
+        internal static void Invoke(DevExpress.XtraTreeList.Nodes.TreeListNode node, bool check) => node.Checked = check;
+    }
+
+    internal static class NodeListFactory
+    {
+        internal static List<INode> Call() => new List<INode>();
+    }
+
+    internal static class NoneElementIdProvider
+    {
+        internal static ElementId Invoke() => ElementId.InvalidElementId;
+
+        internal static ElementId Get() => ElementId.InvalidElementId;
+    }
+
+    internal static class NotchCutter
+    {
+        internal static string Invoke(string text) => text.ToUpper();
+
+        internal static string Apply(string text) => text.ToUpper();
+    }
+
+    internal static class NotificationArrayLength
+    {
+        internal static int GetLength(Array array) => array.Length;
+    }
+
+    internal static class NotificationCenter
+    {
+        internal static string Get() => alleBex.Properties.Resources.NotificationCenter;
+    }
+
+    internal static class NotificationFlagWriter
+    {
+        internal static void Execute(alleBex.Core.Revit.ProductInfo.NotificationInfo info, bool value) => info.DisplayPopup = value;
+    }
+
+    internal static class NotificationStateReader
+    {
+        internal static bool Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Notification notification) => notification.IsHighPriority;
+    }
+
+    internal static class NotifyHub
+    {
+        internal static string Call(alleBex.Core.Revit.LorbenixApi.Responses.MaterialsBatchStart start) => start.externalSourceImportId;
+    }
+
+    internal static class NudgeStep
+    {
+        internal static bool Invoke(FabricationPart part) => part.IsAHanger();
+    }
+
+    internal static class NullableAccessor
+    {
+        internal static bool Invoke<T>(ref T? value) where T : struct => value.HasValue;
+    }
+
+    internal static class NullableCheckHolder
+    {
+        internal static bool Invoke<T>(ref T? value) where T : struct => value.HasValue;
+    }
+
+    internal static class NullableStorageReader
+    {
+        internal static T Call<T>(ref T? value) where T : struct => value.Value;
+    }
+
+    internal static class NullableTupleReader
+    {
+        internal static T Invoke<T>(ref T? value) where T : struct => value.Value;
+    }
+}

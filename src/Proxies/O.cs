@@ -1,0 +1,238 @@
+// Proxies: each class calls the one real member that its call sites imply, its receiver first.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.AssignLevel;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.FamilyBrowser.Forms;
+using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.HangerPlacement;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.Integration.Forms;
+using alleBex.Core.Revit.LocationArea;
+using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.MultiRun;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.ParameterSync.Forms;
+using alleBex.Core.Revit.Points;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.RunAlignment;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Settings;
+using alleBex.Core.Revit.Settings.Forms;
+using alleBex.Core.Revit.Sheets;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Shortcuts;
+using alleBex.Core.Revit.Sleeves;
+using alleBex.Core.Revit.Sleeves.Forms;
+using alleBex.Core.Revit.Spooling;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.Utilities.Forms;
+
+namespace alleBex
+{
+    internal static class OakHolder
+    {
+        internal static XYZ Get(Line line) => line.Direction;
+
+        internal static XYZ Invoke(Line line) => line.Direction;
+
+        internal static XYZ Apply(Line line) => line.Direction;
+    }
+
+    internal static class ObjectArrayFactory
+    {
+        internal static object[] CreateArray(int length) => new object[length];
+    }
+
+    internal static class ObjectHolder002
+    {
+        internal static ElementId ec7a59ad40f5a883eaa70a722c8e5266cb0(Element element) => element.Id;
+    }
+
+    internal static class ObjectHolder009
+    {
+        internal static string Invoke() => Environment.UserName;
+    }
+
+    internal static class ObjectHolder032
+    {
+        internal static Autodesk.Revit.UI.ExternalEvent Invoke() => EventDispatcher2.RevitExternalEvent;
+    }
+
+    internal static class ObjectHolder033
+    {
+        internal static GeometryElement GetGeometry(GeometryInstance instance) => instance.GetInstanceGeometry();
+    }
+
+    internal static class ObjectHolder050
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.CrackWidth;
+    }
+
+    internal static class ObjectHolder052
+    {
+        internal static string Call(FamilyEntry entry) => entry.Name;
+    }
+
+    internal static class ObjectHolder064
+    {
+        internal static System.Linq.Expressions.ParameterExpression Invoke(Type type, string name) => System.Linq.Expressions.Expression.Parameter(type, name);
+    }
+
+    internal static class ObjectHolder066
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.NumberOfPoles;
+    }
+
+    internal static class ObjectHolder071
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.HVACSpecificHeat;
+    }
+
+    internal static class ObjectHolder072
+    {
+        internal static bool Invoke(FabricationServiceButton button) => button.IsAHanger;
+    }
+
+    internal static class ObjectHolder082
+    {
+        internal static System.Text.StringBuilder Invoke(string value) => new System.Text.StringBuilder(value);
+
+        internal static System.Text.StringBuilder Get(string value) => new System.Text.StringBuilder(value);
+    }
+
+    internal static class ObjectHolder088
+    {
+        internal static OpaqueComparableType Call(ElementCluster cluster) => cluster.InsulatedAreaInformation;
+    }
+
+    internal static class ObjectHolder089
+    {
+        internal static string Get(SleevePlacementDefinition definition) => definition.RuleName;
+    }
+
+    internal static class ObjectHolder090
+    {
+        internal static string Invoke(System.Reflection.Assembly assembly) => assembly.Location;
+    }
+
+    internal static class ObjectHolder095
+    {
+        internal static bool Call<T>(HashSet<T> set, T item) => set.Remove(item);
+    }
+
+    internal static class ObjectHolder096
+    {
+        internal static void Call(FabricationJoiner joiner, XYZ direction) => joiner.BankBDirectionVector = direction;
+
+        internal static void Invoke(ProfileMap map, XYZ direction) => map.SecondDirection = direction;
+    }
+
+    internal static class ObjectHolder107
+    {
+        internal static System.Windows.Forms.Form Invoke(System.Windows.Forms.Control control) => control.FindForm();
+    }
+
+    internal static class ObjectHolder110
+    {
+        internal static string Get() => alleBex.Core.Revit.RunAlignment.RunAlignmentResources.SelectEdgeForAlignmentPrompt;
+    }
+
+    internal static class ObjectHolder116
+    {
+        internal static T Invoke<T>(IEnumerator<T> enumerator) => enumerator.Current;
+    }
+
+    internal static class ObjectHolder117
+    {
+        internal static bool Invoke(Element element) => element.IsValidObject;
+
+        internal static bool Call(Element element) => element.IsValidObject;
+
+        internal static bool Apply(Element element) => element.IsValidObject;
+    }
+
+    internal static class ObjectHolder118
+    {
+        internal static void Invoke(PartGeometry geometry, double value) => geometry.FullWidth = value;
+    }
+
+    internal static class ObjectHolder119
+    {
+        internal static string Invoke() => alleBex.Properties.Resources.ObjectHolder119;
+    }
+
+    internal static class ObjectHolder121
+    {
+        internal static TValue Invoke<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
+    }
+
+    internal static class ObjectJaggedArrayFactory
+    {
+        internal static object[][] CreateArray(int length) => new object[length][];
+    }
+
+    internal static class ObjectJaggedArrayLength
+    {
+        internal static int GetLength(Array array) => array.Length;
+    }
+
+    internal static class ObjectPicker
+    {
+        internal static IList<Reference> Invoke(Autodesk.Revit.UI.Selection.Selection selection, Autodesk.Revit.UI.Selection.ObjectType objectType, Autodesk.Revit.UI.Selection.ISelectionFilter filter, string statusPrompt) => selection.PickObjects(objectType, filter, statusPrompt);
+    }
+
+    internal static class OffsetReader
+    {
+        internal static double Invoke(alleBex.Core.Revit.RunAlignment.AlignmentAndSpacingPreferences preferences) => preferences.OffsetValue;
+    }
+
+    internal static class OpaqueItemArrayLength
+    {
+        internal static int GetLength(Array array) => array.Length;
+    }
+
+    internal static class OpaqueTypeHandleB
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(CommandAvailability).TypeHandle;
+    }
+
+    internal static class OpaqueTypeHandleC
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(UserSettingsCommand).TypeHandle;
+    }
+
+    internal static class OrielBracket
+    {
+        internal static string Create() => alleBex.Properties.Resources.OrielBracket;
+
+        internal static string Invoke() => alleBex.Properties.Resources.OrielBracket;
+    }
+
+    internal static class OsierTrestle
+    {
+        internal static string Create() => alleBex.Properties.Resources.OsierTrestle;
+    }
+
+    internal static class OwnerFlagHolder
+    {
+        internal static bool Run(AssemblySheetBuilder builder) => builder.AssignTemplate;
+    }
+}

@@ -1,0 +1,160 @@
+// Proxies: each class calls the one real member that its call sites imply, its receiver first.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.AssignLevel;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.FamilyBrowser.Forms;
+using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.HangerPlacement;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.Integration.Forms;
+using alleBex.Core.Revit.LocationArea;
+using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.MultiRun;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.ParameterSync.Forms;
+using alleBex.Core.Revit.Points;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.RunAlignment;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Settings;
+using alleBex.Core.Revit.Settings.Forms;
+using alleBex.Core.Revit.Sheets;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Shortcuts;
+using alleBex.Core.Revit.Sleeves;
+using alleBex.Core.Revit.Sleeves.Forms;
+using alleBex.Core.Revit.Spooling;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.Utilities.Forms;
+
+namespace alleBex
+{
+    internal static class RadiusSetter
+    {
+        internal static void Invoke(Connector connector, double radius) => connector.Radius = radius;
+    }
+
+    internal static class RampartSextant
+    {
+        internal static List<alleBex.Core.Revit.LorbenixApi.Responses.Location> Call() => new List<alleBex.Core.Revit.LorbenixApi.Responses.Location>();
+    }
+
+    internal static class RebarMapper
+    {
+        internal static string Invoke() => alleBex.Properties.Resources.RebarMapper;
+    }
+
+    internal static class ReceiptPrinter
+    {
+        internal static Document Call(FabricationJoiner joiner) => joiner.Document;
+    }
+
+    internal static class RecordArrayLength
+    {
+        internal static int GetLength(Array array) => array.Length;
+    }
+
+    internal static class RecordSizeSetter
+    {
+        internal static void Invoke(SheetRecord record, string titleBlockType) => record.TitleBlockType = titleBlockType;
+    }
+
+    internal static class RedoStack2
+    {
+        internal static string Invoke(IntPtr pointer) => System.Runtime.InteropServices.Marshal.PtrToStringUni(pointer);
+    }
+
+    internal static class RedwoodHolder
+    {
+        internal static alleBex.Core.Revit.RunAlignment.AlignmentType Invoke(alleBex.Core.Revit.RunAlignment.AlignmentAndSpacingPreferences preferences) => preferences.ElevationAlignmentType;
+    }
+
+    internal static class ReefHolder
+    {
+        internal static PropertiesPanelConfigurationData Invoke() => new PropertiesPanelConfigurationData();
+    }
+
+    internal static class ReferenceFactory
+    {
+        internal static Reference Get(Element element) => new Reference(element);
+    }
+
+    internal static class ReportBuilder
+    {
+        internal static Element[] Call(ConnectivityAnalyzer analyzer) => analyzer.InitialSelection;
+
+        internal static Element[] Apply(ConnectivityAnalyzer analyzer) => analyzer.InitialSelection;
+    }
+
+    internal static class RequestUriReader
+    {
+        internal static Uri Invoke(System.Net.Http.HttpRequestMessage request) => request.RequestUri;
+    }
+
+    internal static class ResetExceptionFactory
+    {
+        internal static NotSupportedException Invoke() => new NotSupportedException();
+    }
+
+    internal static class ReturnDesk
+    {
+        internal static void Invoke(RunPathFinder finder, double offset) => finder.CurrentOffset = offset;
+    }
+
+    internal static class RevisionTracker
+    {
+        internal static System.Windows.Forms.Form Call(DevExpress.XtraEditors.XtraMessageShowingArgs args) => args.Form;
+
+        internal static System.Windows.Forms.Form Execute(DevExpress.XtraEditors.XtraMessageShowingArgs args) => args.Form;
+
+        internal static System.Windows.Forms.Form Invoke(DevExpress.XtraEditors.XtraMessageShowingArgs args) => args.Form;
+    }
+
+    internal static class RotorHub
+    {
+        internal static ConduitSizeSettings Invoke(Document document) => ConduitSizeSettings.GetConduitSizeSettings(document);
+    }
+
+    internal static class RowEntryArrayFactory
+    {
+        internal static ConnectorPair[] CreateArray(int length) => new ConnectorPair[length];
+    }
+
+    internal static class RuleArrayLength
+    {
+        internal static int GetLength(Array array) => array.Length;
+    }
+
+    internal static class RunOriginHolder
+    {
+        internal static XYZ Call(ElementCluster cluster) => cluster.CenterPoint;
+    }
+
+    internal static class RunRegistryHolder
+    {
+        internal static Dictionary<ElementId, RunPlacement> Get(ConnectivityAnalyzer analyzer) => analyzer.PlacementDataByElement;
+    }
+
+    internal static class RunbookLibrary
+    {
+        internal static string Invoke(ref int value) => value.ToString();
+    }
+}
