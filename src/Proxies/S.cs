@@ -31,12 +31,14 @@ using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Macros;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
@@ -49,6 +51,7 @@ using alleBex.Core.Revit.HangerPlacement;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
@@ -57,6 +60,11 @@ namespace alleBex
     internal static class SaveFileDialogTypeHandleProvider
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(XtraSaveFileDialog).TypeHandle;
+    }
+
+    internal static class ScheduleSheetInstanceTypeHandleProvider
+    {
+        internal static RuntimeTypeHandle GetScheduleSheetInstanceTypeHandle() => typeof(ScheduleSheetInstance).TypeHandle;
     }
 
     internal static class ScheduleTypeAssigner
@@ -112,6 +120,21 @@ namespace alleBex
     internal static class SegmentSource
     {
         internal static TResult Apply<T1, T2, TResult>(Func<T1, T2, TResult> function, T1 arg1, T2 arg2) => function(arg1, arg2);
+    }
+
+    internal static class SelectionChangedArgsHolder
+    {
+        internal static Autodesk.Revit.UI.Events.SelectionChangedEventArgs SelectionChangedArgs => null;
+    }
+
+    internal static class SelectionFilterHolder2
+    {
+        internal static ISelectionFilter SelectionFilter => null;
+    }
+
+    internal static class SelectionHolder
+    {
+        internal static QueuedEvent DefaultSelection => null;
     }
 
     internal static class SelectionSetter
@@ -508,6 +531,11 @@ namespace alleBex
         internal static void Invoke(XtraFolderBrowserDialog dialog, string path) => dialog.SelectedPath = path;
     }
 
+    internal static class SentinelHolder81
+    {
+        internal static HttpMethod Call() => HttpMethod.Get;
+    }
+
     internal static class SentinelHolder82
     {
         internal static void Invoke(ContainerControl control, SizeF dimensions) => control.AutoScaleDimensions = dimensions;
@@ -548,6 +576,11 @@ namespace alleBex
     internal static class SettingsHolder
     {
         internal static IReadOnlyDictionary<string, ElementContext[]> Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.ViewPlacementInfos;
+    }
+
+    internal static class SettingsMigrator
+    {
+        internal static SpoolSheetsCommand.DelegateCache Call() => new SpoolSheetsCommand.DelegateCache();
     }
 
     internal static class SharedHolder02
@@ -808,6 +841,11 @@ namespace alleBex
         internal static bool Invoke(Parameter parameter) => parameter.IsReadOnly;
     }
 
+    internal static class SharedHolder982
+    {
+        internal static object Instance => null;
+    }
+
     internal static class SharedHolder99
     {
         internal static RadioGroupItemCollection Invoke(RepositoryItemRadioGroup properties) => properties.Items;
@@ -816,6 +854,11 @@ namespace alleBex
     internal static class SharedParameterHandle
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(SharedParameterElement).TypeHandle;
+    }
+
+    internal static class SharedParameterHolder
+    {
+        internal static Parameter SharedParameter => null;
     }
 
     internal static class SharedValueHolder10
@@ -1025,15 +1068,5 @@ namespace alleBex
     internal static class SingletonHolder0154
     {
         internal static ParameterSpec GetValue() => ParameterSpec.BarDiameter;
-    }
-
-    internal static class SingletonHolder0173
-    {
-        internal static ParameterSpec GetValue() => ParameterSpec.HVACDuctSize;
-    }
-
-    internal static class SingletonHolder021
-    {
-        internal static int Run(Stream stream, byte[] buffer, int offset, int count) => stream.Read(buffer, offset, count);
     }
 }

@@ -31,12 +31,14 @@ using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Macros;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
@@ -49,11 +51,22 @@ using alleBex.Core.Revit.HangerPlacement;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
 namespace alleBex
 {
+    internal static class SingletonHolder0173
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.HVACDuctSize;
+    }
+
+    internal static class SingletonHolder021
+    {
+        internal static int Run(Stream stream, byte[] buffer, int offset, int count) => stream.Read(buffer, offset, count);
+    }
+
     internal static class SingletonHolder0211
     {
         internal static void Call(SpoolSheetManager.SpoolSheetTask task, string spoolNumber) => task.SpoolNumber = spoolNumber;
@@ -272,7 +285,7 @@ namespace alleBex
 
     internal static class SingletonHolder0852
     {
-        internal static DataTable Invoke(CmdConfigureTables.TableInfo table) => table.DataTable;
+        internal static DataTable Invoke(alleBex.Core.Revit.Reporting.TableInfo table) => table.DataTable;
     }
 
     internal static class SingletonHolder0873
@@ -427,7 +440,7 @@ namespace alleBex
 
     internal static class SingletonHolder1135
     {
-        internal static Dictionary<HardwareSize, string> Invoke(HangerFamiliesConfigurationBase form) => form.HangerSizeLookup;
+        internal static Dictionary<HardwareSize, string> Invoke(alleBex.Core.Revit.HangerPlacement.Forms.HangerFamiliesConfigurationBase form) => form.HangerSizeLookup;
     }
 
     internal static class SingletonHolder1142
@@ -795,6 +808,11 @@ namespace alleBex
         internal static double Invoke(FabricationPart part) => part.CenterlineLength;
     }
 
+    internal static class SingletonHolder715
+    {
+        internal static T Invoke<T>(IEnumerator<T> enumerator) => enumerator.Current;
+    }
+
     internal static class SingletonHolder723
     {
         internal static MultiRunPlacementMode Apply(MultiRunConfiguration configuration) => configuration.PlacementMode;
@@ -937,6 +955,16 @@ namespace alleBex
         internal static SleevePlacement Invoke(ref SleeveDimensions dimensions) => dimensions.Placement;
     }
 
+    internal static class SleeveParametersCaster
+    {
+        internal static alleBex.Core.Revit.Sleeves.Forms.ISleeveParameters AsSleeveParameters(object value) => value as alleBex.Core.Revit.Sleeves.Forms.ISleeveParameters;
+    }
+
+    internal static class SleevePlacementHolder
+    {
+        internal static SleevePlacementDefinition DefaultSleevePlacement => null;
+    }
+
     internal static class Slot001
     {
         internal static void Call(FamilyBrowserRememberedData data, string[] favorites) => data.Favorites = favorites;
@@ -960,6 +988,11 @@ namespace alleBex
     internal static class Slot023
     {
         internal static double Invoke(ViewBuilderBase builder) => builder.Height;
+    }
+
+    internal static class Slot035
+    {
+        internal static bool Invoke(Responses.Location location) => location.hasChildren;
     }
 
     internal static class Slot039

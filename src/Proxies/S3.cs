@@ -31,12 +31,14 @@ using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Macros;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
@@ -49,6 +51,7 @@ using alleBex.Core.Revit.HangerPlacement;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
@@ -523,7 +526,7 @@ namespace alleBex
 
     internal static class StaticHolder0604
     {
-        internal static void Invoke(Control control, Color color) => control.BackColor = color;
+        internal static void Invoke(Control control, System.Drawing.Color color) => control.BackColor = color;
     }
 
     internal static class StaticHolder062
@@ -554,7 +557,7 @@ namespace alleBex
 
     internal static class StaticHolder0674
     {
-        internal static GridHitInfo Invoke(GridView view, Point point) => view.CalcHitInfo(point);
+        internal static GridHitInfo Invoke(GridView view, System.Drawing.Point point) => view.CalcHitInfo(point);
     }
 
     internal static class StaticHolder0684
@@ -985,6 +988,11 @@ namespace alleBex
         internal static bool Call(AssemblyScheduleViewCreator creator) => creator.AssignTemplate;
     }
 
+    internal static class StreamHolder2
+    {
+        internal static Stream Stream => null;
+    }
+
     internal static class StringArrayFactory
     {
         internal static string[] CreateArray(int length) => new string[length];
@@ -995,15 +1003,50 @@ namespace alleBex
         internal static int GetLength(string[] array) => array.Length;
     }
 
+    internal static class StringCaster
+    {
+        internal static string AsString(object value) => value as string;
+    }
+
+    internal static class StringCaster2
+    {
+        internal static string Cast(object value) => (string)value;
+    }
+
     internal static class StringFactory
     {
         internal static string Invoke(char[] value) => new string(value);
+    }
+
+    internal static class StringHolder
+    {
+        internal static string Text => string.Empty;
+    }
+
+    internal static class StringListCaster
+    {
+        internal static List<string> AsStringList(object value) => value as List<string>;
     }
 
     internal static class StringManagerCommon
     {
         // A missing resource class: each key reads as its own name.
         internal static string GetString(string key) => key;
+    }
+
+    internal static class StringPredicateHolder
+    {
+        internal static Func<string, bool> Predicate => null;
+    }
+
+    internal static class StringProviderHolder
+    {
+        internal static Func<string> StringProvider => null;
+    }
+
+    internal static class StringSequenceHolder
+    {
+        internal static IEnumerable<string> Sequence => null;
     }
 
     internal static class StringTypeHandle

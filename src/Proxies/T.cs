@@ -31,12 +31,14 @@ using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Macros;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
@@ -49,14 +51,30 @@ using alleBex.Core.Revit.HangerPlacement;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
 namespace alleBex
 {
+    internal static class TableDefinitionHolder
+    {
+        internal static RunPlacement DefaultTableDefinition => null;
+    }
+
     internal static class TableIndexer
     {
         internal static DXMenuItemCollection Invoke(DXPopupMenu menu) => menu.Items;
+    }
+
+    internal static class TableRow
+    {
+        internal static Responses.Location[] Invoke(Responses.Locations page) => page.data;
+    }
+
+    internal static class TagStyleCaster
+    {
+        internal static ValidatedForm CastToTagStyle(object value) => (ValidatedForm)value;
     }
 
     internal static class TamarackHolder
@@ -117,6 +135,11 @@ namespace alleBex
     internal static class Token001
     {
         internal static GridColumn Invoke(ColumnBinding binding) => binding.Column;
+    }
+
+    internal static class Token011
+    {
+        internal static int GetHash(string text) => text.GetHashCode();
     }
 
     internal static class Token020
@@ -196,6 +219,14 @@ namespace alleBex
         internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.locationIdentifier;
     }
 
+    internal static class Token114
+    {
+        internal static MEPConnectorInfo Apply(Connector connector) => connector.GetMEPConnectorInfo();
+        internal static MEPConnectorInfo Call(Connector connector) => connector.GetMEPConnectorInfo();
+        internal static MEPConnectorInfo GetConnectorInfo(Connector connector) => connector.GetMEPConnectorInfo();
+        internal static MEPConnectorInfo Invoke(Connector connector) => connector.GetMEPConnectorInfo();
+    }
+
     internal static class Token120
     {
         internal static FamilySymbol[] Invoke(HangerPlacementBase hanger) => hanger.Symbols;
@@ -220,6 +251,11 @@ namespace alleBex
     internal static class Token137
     {
         internal static string Invoke(string text, char oldChar, char newChar) => text.Replace(oldChar, newChar);
+    }
+
+    internal static class TransactionGroupHolder
+    {
+        internal static TransactionGroup Group => null;
     }
 
     internal static class TransactionGroupRollback
@@ -274,8 +310,23 @@ namespace alleBex
         internal static Type[] CreateArray(int length) => new Type[length];
     }
 
+    internal static class TypeArrayHolder
+    {
+        internal static Type[] Types => null;
+    }
+
+    internal static class TypeBindingCaster
+    {
+        internal static TypeBinding AsTypeBinding(Binding binding) => binding as TypeBinding;
+    }
+
     internal static class TypeDuplicator
     {
         internal static SleevePlacementDefinition Invoke(SleevePlacement placement) => placement.Definition;
+    }
+
+    internal static class TypedElementArrayLengthHelper
+    {
+        internal static int GetTypedElementArrayLength<T>(T[] array) => array.Length;
     }
 }

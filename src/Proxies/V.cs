@@ -31,12 +31,14 @@ using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Macros;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
@@ -49,6 +51,7 @@ using alleBex.Core.Revit.HangerPlacement;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
@@ -62,6 +65,16 @@ namespace alleBex
     internal static class ValidationRule4
     {
         internal static ParameterSpec GetValue() => ParameterSpec.PipingVelocity;
+    }
+
+    internal static class ValueEqualityChecker
+    {
+        internal static bool AreEqual(RunPlacement left, RunPlacement right) => left != right;
+    }
+
+    internal static class ValueEqualityHelper
+    {
+        internal static bool AreEqual(ParameterSpec left, ParameterSpec right) => left == right;
     }
 
     internal static class ValueHolder
@@ -186,6 +199,11 @@ namespace alleBex
         internal static ScheduleBuilder[] Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.ScheduleViews;
     }
 
+    internal static class ValueTupleArrayLength
+    {
+        internal static int GetValueTupleCount<T>(T[] array) => array.Length;
+    }
+
     internal static class ValueWriter
     {
         internal static void Invoke<T>(ICollection<T> collection, T item) => collection.Add(item);
@@ -201,9 +219,19 @@ namespace alleBex
         internal static XYZ Invoke(XYZ vector, double value) => vector.Multiply(value);
     }
 
+    internal static class View3DHolder
+    {
+        internal static View3D View3D => null;
+    }
+
     internal static class ViewAxisReader
     {
         internal static XYZ Invoke(View view) => view.RightDirection;
+    }
+
+    internal static class ViewFamilyTypeCaster
+    {
+        internal static ViewFamilyType CastToViewFamilyType(Element element) => (ViewFamilyType)element;
     }
 
     internal static class ViewFamilyTypeHandle
@@ -216,6 +244,11 @@ namespace alleBex
         internal static bool Invoke(AlignmentAndSpacingPreferences preferences) => preferences.RunHorizontalSpacing;
     }
 
+    internal static class ViewHolder
+    {
+        internal static View CurrentView => null;
+    }
+
     internal static class ViewLegendWriter
     {
         internal static bool Call<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary.ContainsKey(key);
@@ -224,6 +257,16 @@ namespace alleBex
     internal static class ViewNavigator
     {
         internal static object Invoke(Func<object> factory) => factory();
+    }
+
+    internal static class ViewSheetHolder
+    {
+        internal static ViewSheet DefaultViewSheet => null;
+    }
+
+    internal static class ViewSheetSequenceHolder
+    {
+        internal static IEnumerable<ViewSheet> Sheets => null;
     }
 
     internal static class ViewSheetSetTypeHandle

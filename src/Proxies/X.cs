@@ -31,12 +31,14 @@ using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Macros;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
@@ -49,11 +51,17 @@ using alleBex.Core.Revit.HangerPlacement;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
 namespace alleBex
 {
+    internal static class XElementConverter
+    {
+        internal static XElement Cast(object value) => (XElement)value;
+    }
+
     internal static class XRayView
     {
         internal static bool Call<T>(HashSet<T> set, T item) => set.Add(item);
@@ -76,6 +84,11 @@ namespace alleBex
         internal static XYZ Get(double x, double y, double z) => new XYZ(x, y, z);
         internal static XYZ Invoke(double x, double y, double z) => new XYZ(x, y, z);
         internal static XYZ ec8891c8d34aaa140386e906e3845576110(double x, double y, double z) => new XYZ(x, y, z);
+    }
+
+    internal static class XyzHolder
+    {
+        internal static XYZ Origin => null;
     }
 
     internal static class XyzTupleArrayCounter
