@@ -1462,7 +1462,7 @@ namespace alleBex
 
     internal static class InstanceHolder1328
     {
-        internal static string Call(alleBex.Core.Revit.LorbenixApi.Responses.Project project) => project.projectName;
+        internal static string Call(alleBex.Core.Revit.LorbenixApi.Responses.Project project) => project.Name;
     }
 
     internal static class InstanceHolder1333
@@ -2131,9 +2131,9 @@ namespace alleBex
 
     internal static class InstanceHolder803
     {
-        internal static void Invoke(object instance, Type type, string memberName, object[] arguments, string[] argumentNames, Type[] typeArguments, bool optimisticSet, bool rValueBase) => Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateSet(instance, type, memberName, arguments, argumentNames, typeArguments, optimisticSet, rValueBase);
+        internal static void Invoke(object instance, Type type, string memberName, object[] arguments, string[] argumentNames, Type[] typeArguments, bool optimisticSet, bool rValueBase) => Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateSetComplex(instance, type, memberName, arguments, argumentNames, typeArguments, optimisticSet, rValueBase);
 
-        internal static void ec8891c8d34aaa140386e906e3845576110(object instance, Type type, string memberName, object[] arguments, string[] argumentNames, Type[] typeArguments, bool optimisticSet, bool rValueBase) => Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateSet(instance, type, memberName, arguments, argumentNames, typeArguments, optimisticSet, rValueBase);
+        internal static void ec8891c8d34aaa140386e906e3845576110(object instance, Type type, string memberName, object[] arguments, string[] argumentNames, Type[] typeArguments, bool optimisticSet, bool rValueBase) => Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateSetComplex(instance, type, memberName, arguments, argumentNames, typeArguments, optimisticSet, rValueBase);
     }
 
     internal static class InstanceHolder812
