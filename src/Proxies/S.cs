@@ -1069,4 +1069,9 @@ namespace alleBex
     {
         internal static ParameterSpec GetValue() => ParameterSpec.BarDiameter;
     }
+
+    internal static class SingletonHolder0173
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.HVACDuctSize;
+    }
 }

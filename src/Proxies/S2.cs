@@ -57,11 +57,6 @@ using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
 namespace alleBex
 {
-    internal static class SingletonHolder0173
-    {
-        internal static ParameterSpec GetValue() => ParameterSpec.HVACDuctSize;
-    }
-
     internal static class SingletonHolder021
     {
         internal static int Run(Stream stream, byte[] buffer, int offset, int count) => stream.Read(buffer, offset, count);
@@ -246,6 +241,11 @@ namespace alleBex
         internal static void Invoke(ConnectivityAnalyzer analyzer, double value) => analyzer.PlacementFromStart = value;
     }
 
+    internal static class SingletonHolder0773
+    {
+        internal static alleBex.Core.Revit.Renumber.Forms.RenumberConfiguration Create() => new alleBex.Core.Revit.Renumber.Forms.RenumberConfiguration();
+    }
+
     internal static class SingletonHolder0774
     {
         internal static SetComparisonResult Call(Curve curve, Curve other, ref IntersectionResultArray results) => curve.Intersect(other, out results);
@@ -291,6 +291,11 @@ namespace alleBex
     internal static class SingletonHolder0873
     {
         internal static Categories Invoke(Settings settings) => settings.Categories;
+    }
+
+    internal static class SingletonHolder0911
+    {
+        internal static alleBex.Core.Revit.Renumber.Forms.RenumberDialog Create() => new alleBex.Core.Revit.Renumber.Forms.RenumberDialog();
     }
 
     internal static class SingletonHolder0913
