@@ -497,7 +497,7 @@ namespace alleBex
 
     internal static class InstanceHolder0321
     {
-        internal static void Invoke(DevExpress.Utils.ImageOptions options, System.Drawing.Image image) => options.Image = image;
+        internal static void Invoke(DevExpress.XtraBars.BarItemImageOptions options, System.Drawing.Image image) => options.Image = image;
     }
 
     internal static class InstanceHolder033
@@ -1618,7 +1618,7 @@ namespace alleBex
 
     internal static class InstanceHolder223
     {
-        internal static double Call(RunPlacement run) => run.End;
+        internal static double Call(RunPlacement run) => run.PlacementEnd;
     }
 
     internal static class InstanceHolder226
@@ -1739,7 +1739,7 @@ namespace alleBex
 
     internal static class InstanceHolder337
     {
-        internal static TValue Apply<TKey, TValue>(IDictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
+        internal static TResult Apply<T, TResult>(Func<T, TResult> function, T arg) => function(arg);
     }
 
     internal static class InstanceHolder35

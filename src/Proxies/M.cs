@@ -111,7 +111,7 @@ namespace alleBex
 
     internal static class Marker084
     {
-        internal static double Call(RunPlacement run) => run.End;
+        internal static double Call(RunPlacement run) => run.PlacementEnd;
     }
 
     internal static class Marker088
