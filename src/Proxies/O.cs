@@ -162,11 +162,11 @@ namespace alleBex
 
     internal static class ObjectHolder117
     {
-        internal static bool Invoke(Element element) => element.IsValidObject;
+        internal static ElementId Invoke(Element element) => element.AssemblyInstanceId;
 
-        internal static bool Call(Element element) => element.IsValidObject;
+        internal static ElementId Call(Element element) => element.AssemblyInstanceId;
 
-        internal static bool Apply(Element element) => element.IsValidObject;
+        internal static ElementId Apply(Element element) => element.AssemblyInstanceId;
     }
 
     internal static class ObjectHolder118
