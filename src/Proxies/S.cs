@@ -72,6 +72,11 @@ namespace alleBex
         internal static void Invoke(ViewBuilderBase builder, ViewFamilyType viewType) => builder.ViewType = viewType;
     }
 
+    internal static class SchemaCatalog
+    {
+        internal static void Apply(MultiRunConfiguration configuration, double spacing) => configuration.Spacing = spacing;
+    }
+
     internal static class ScopeManager
     {
         internal static void Invoke(FabricationPart part, Connector connector, double length, bool flag) => part.AdjustEndLength(connector, length, flag);
@@ -422,6 +427,11 @@ namespace alleBex
     internal static class SentinelHolder112
     {
         internal static Responses.Error Call() => new Responses.Error();
+    }
+
+    internal static class SentinelHolder1122
+    {
+        internal static double Apply(MultiRunConfiguration configuration) => configuration.EndDistance;
     }
 
     internal static class SentinelHolder1132
@@ -944,6 +954,11 @@ namespace alleBex
     internal static class SharedValueHolder42
     {
         internal static XYZ Call(Transform transform) => transform.Origin;
+    }
+
+    internal static class SharedValueHolder62
+    {
+        internal static void Apply(PlacementContext context, bool finish) => context.ManuallyFinishAllPlacements = finish;
     }
 
     internal static class SharedValueHolder64

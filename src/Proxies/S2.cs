@@ -100,6 +100,11 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACCoefficientOfHeatTransfer;
     }
 
+    internal static class SingletonHolder027
+    {
+        internal static RevitCommandId Invoke(string name) => RevitCommandId.LookupCommandId(name);
+    }
+
     internal static class SingletonHolder0273
     {
         internal static Type Call(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
@@ -283,6 +288,11 @@ namespace alleBex
         internal static FabricationCustomDataType Call(FabricationConfiguration configuration, int index) => configuration.GetPartCustomDataType(index);
     }
 
+    internal static class SingletonHolder0844
+    {
+        internal static System.Drawing.Color Invoke(string htmlColor) => ColorTranslator.FromHtml(htmlColor);
+    }
+
     internal static class SingletonHolder0852
     {
         internal static DataTable Invoke(alleBex.Core.Revit.Reporting.TableInfo table) => table.DataTable;
@@ -296,6 +306,11 @@ namespace alleBex
     internal static class SingletonHolder0911
     {
         internal static alleBex.Core.Revit.Renumber.Forms.RenumberDialog Create() => new alleBex.Core.Revit.Renumber.Forms.RenumberDialog();
+    }
+
+    internal static class SingletonHolder0912
+    {
+        internal static Dictionary<ElementId, LineElements> Call(ConnectivityAnalyzer analyzer) => analyzer.Runs;
     }
 
     internal static class SingletonHolder0913
@@ -326,6 +341,11 @@ namespace alleBex
     internal static class SingletonHolder0944
     {
         internal static T Invoke<T>(IEnumerator<T> enumerator) => enumerator.Current;
+    }
+
+    internal static class SingletonHolder096
+    {
+        internal static string Get(HangerFamiliesConfigurationDataBase data) => data.ClashHighlightColor;
     }
 
     internal static class SingletonHolder0962
@@ -665,6 +685,11 @@ namespace alleBex
         internal static ulong Invoke(string text) => ulong.Parse(text);
     }
 
+    internal static class SingletonHolder324
+    {
+        internal static double Apply(HangerFamiliesConfigurationProfileBase profile) => profile.EndDistance;
+    }
+
     internal static class SingletonHolder333
     {
         internal static CultureInfo Call() => CultureInfo.InvariantCulture;
@@ -787,6 +812,11 @@ namespace alleBex
         internal static string Call(HangerFamiliesConfigurationProfileBase profile) => profile.HangerFamilySymbolId;
     }
 
+    internal static class SingletonHolder653
+    {
+        internal static int Invoke(OperationTriple<SelectionFilterOperation, int, int, int> triple) => triple.Item3;
+    }
+
     internal static class SingletonHolder66
     {
         internal static TransactionStatus Run(Transaction transaction) => transaction.Commit();
@@ -820,8 +850,8 @@ namespace alleBex
 
     internal static class SingletonHolder723
     {
-        internal static MultiRunPlacementMode Apply(MultiRunConfiguration configuration) => configuration.PlacementMode;
-        internal static MultiRunPlacementMode Call(MultiRunConfiguration configuration) => configuration.PlacementMode;
+        internal static alleBex.Core.Revit.MultiRun.MultiRunActionModes Apply(MultiRunConfiguration configuration) => configuration.PlacementMode;
+        internal static alleBex.Core.Revit.MultiRun.MultiRunActionModes Call(MultiRunConfiguration configuration) => configuration.PlacementMode;
     }
 
     internal static class SingletonHolder755
@@ -842,7 +872,7 @@ namespace alleBex
 
     internal static class SingletonHolder83
     {
-        internal static void Invoke(PartGeometry geometry, double value) => geometry.FullWidth = value;
+        internal static void Invoke(PartGeometry geometry, double value) => geometry.Height = value;
     }
 
     internal static class SingletonHolder832
@@ -1062,20 +1092,5 @@ namespace alleBex
     internal static class Slot127
     {
         internal static void Execute<T>(List<T> list, T item) => list.Add(item);
-    }
-
-    internal static class Slot128
-    {
-        internal static ParameterSpec GetValue() => ParameterSpec.HVACTemperatureDifference;
-    }
-
-    internal static class Slot133
-    {
-        internal static Parameter Call(Element element, string name) => element.LookupParameter(name);
-    }
-
-    internal static class SocketBroker
-    {
-        internal static IList<FabricationDimensionDefinition> Call(FabricationPart part) => part.GetDimensions();
     }
 }

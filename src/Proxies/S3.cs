@@ -57,6 +57,21 @@ using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
 namespace alleBex
 {
+    internal static class Slot128
+    {
+        internal static ParameterSpec GetValue() => ParameterSpec.HVACTemperatureDifference;
+    }
+
+    internal static class Slot133
+    {
+        internal static Parameter Call(Element element, string name) => element.LookupParameter(name);
+    }
+
+    internal static class SocketBroker
+    {
+        internal static IList<FabricationDimensionDefinition> Call(FabricationPart part) => part.GetDimensions();
+    }
+
     internal static class SocketGate
     {
         internal static bool Invoke(AlignmentAndSpacingPreferences preferences) => preferences.RunElevationAlignment;
@@ -258,6 +273,11 @@ namespace alleBex
         internal static bool Invoke(string a, string b, StringComparison comparisonType) => string.Equals(a, b, comparisonType);
     }
 
+    internal static class StateHolder121
+    {
+        internal static double Invoke(SpacingSettings settings) => settings.VerticalSpacing;
+    }
+
     internal static class StateHolder125
     {
         internal static string Run(StringExtensions.StringTransform transform, string text) => transform(text);
@@ -270,7 +290,7 @@ namespace alleBex
 
     internal static class StateHolder39
     {
-        internal static void Invoke(PartGeometry geometry, double value) => geometry.NominalWidth = value;
+        internal static void Invoke(PartGeometry geometry, double value) => geometry.NominalHeight = value;
     }
 
     internal static class StateHolder46

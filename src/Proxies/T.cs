@@ -142,6 +142,11 @@ namespace alleBex
         internal static int GetHash(string text) => text.GetHashCode();
     }
 
+    internal static class Token016
+    {
+        internal static double Get(HangerPlacementConfigurationData configuration) => configuration.DistanceBelowLevel;
+    }
+
     internal static class Token020
     {
         internal static bool Execute(NotificationInfo info) => info.IncludeNormalInIndicator;
