@@ -91,7 +91,7 @@ namespace alleBex
 
             // The centre is recomputed relative to the base point, which depends on the tolerance
             // passed in.
-            center = ContextHolder079.Get(InstanceHolder0223.Get(SingletonHolder843.Invoke(center, OakHolder.Get(Slot108.Get(run)), basePoint)));
+            center = ContextHolder079.Get(InstanceHolder0223.Get(SingletonHolder843.Invoke(center, OakHolder.Get(Slot108.Get(run))), basePoint));
 
             (double, double) xRange = default;
             InstanceHolder007.Invoke(ref xRange, sw, nw);
