@@ -49,7 +49,13 @@ namespace Autodesk.Revit.ApplicationServices
 
         public string SharedParametersFilename { get; set; } = string.Empty;
 
+        public string VersionNumber { get; set; } = "2024";
+
+        public string VersionBuild { get; set; } = "stand-in";
+
         public IList<Document> Documents => documents.ToList();
+
+        public event EventHandler<ApplicationInitializedEventArgs> ApplicationInitialized;
 
         public event EventHandler<DocumentChangedEventArgs> DocumentChanged;
 
@@ -99,6 +105,9 @@ namespace Autodesk.Revit.ApplicationServices
             return document;
         }
 
+        /// <summary>Tells the add-ins that the host has started (the UI stand-in calls this after OnStartup).</summary>
+        internal void RaiseApplicationInitialized() => ApplicationInitialized?.Invoke(this, new ApplicationInitializedEventArgs());
+
         internal void CloseDocument(Document document, bool saveModified)
         {
             DocumentClosing?.Invoke(this, new DocumentClosingEventArgs(document));
@@ -145,6 +154,12 @@ namespace Autodesk.Revit.ApplicationServices
         }
 
         public LanguageType Language => application.Language;
+
+        public string VersionNumber => application.VersionNumber;
+
+        public string VersionBuild => application.VersionBuild;
+
+        public event EventHandler<ApplicationInitializedEventArgs> ApplicationInitialized { add => application.ApplicationInitialized += value; remove => application.ApplicationInitialized -= value; }
 
         public event EventHandler<DocumentChangedEventArgs> DocumentChanged { add => application.DocumentChanged += value; remove => application.DocumentChanged -= value; }
 

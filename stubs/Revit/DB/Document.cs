@@ -76,6 +76,8 @@ namespace Autodesk.Revit.DB
 
         internal HashSet<ElementId> CheckedOut { get; } = new HashSet<ElementId>();
 
+        internal Dictionary<string, List<string>> MacroModules { get; } = new Dictionary<string, List<string>>();
+
         internal FabricationConfiguration FabricationConfiguration { get; } = new FabricationConfiguration();
 
         internal Electrical.ConduitSizeSettings ConduitSizeSettings { get; } = new Electrical.ConduitSizeSettings();

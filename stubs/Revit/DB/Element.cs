@@ -93,6 +93,8 @@ namespace Autodesk.Revit.DB
 
         public ElementId GetTypeId() => TypeId;
 
+        public bool IsHidden(View view) => view.hiddenIds.Contains(Id);
+
         public ElementId ChangeTypeId(ElementId typeId)
         {
             ElementId old = TypeId;
@@ -107,6 +109,9 @@ namespace Autodesk.Revit.DB
 
         public Parameter get_Parameter(BuiltInParameter parameterId) =>
             parameterList.FirstOrDefault(p => (p.Definition as InternalDefinition)?.BuiltInParameter == parameterId);
+
+        public Parameter GetParameter(ForgeTypeId parameterTypeId) =>
+            parameterList.FirstOrDefault(p => (p.Definition as InternalDefinition)?.ParameterTypeId == parameterTypeId);
 
         public Parameter get_Parameter(Guid guid) => parameterList.FirstOrDefault(p => p.IsShared && p.GUID == guid);
 
@@ -382,6 +387,8 @@ namespace Autodesk.Revit.DB
                 point = value;
             }
         }
+
+        public XYZ Origin => Point;
 
         public double Rotation { get; internal set; }
 

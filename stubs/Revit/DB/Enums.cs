@@ -147,6 +147,10 @@ namespace Autodesk.Revit.DB
         METRIC,
     }
 
+    public enum ConnectorDomainType
+    {
+    }
+
     public enum FailureSeverity
     {
         Warning,

@@ -10,6 +10,10 @@ namespace Autodesk.Revit.DB.Events
     {
     }
 
+    public class ApplicationInitializedEventArgs : RevitAPIEventArgs
+    {
+    }
+
     /// <summary>The ids that a committed transaction added, changed and deleted.</summary>
     public class DocumentChangedEventArgs : RevitAPIEventArgs
     {

@@ -113,6 +113,10 @@ namespace Autodesk.Revit.DB
 
         public static UV operator *(UV left, double value) => new UV(left.U * value, left.V * value);
 
+        public static UV operator *(double value, UV right) => right * value;
+
+        public static UV operator /(UV left, double value) => new UV(left.U / value, left.V / value);
+
         public override string ToString() => $"({U}, {V})";
     }
 

@@ -41,6 +41,8 @@ namespace Autodesk.Revit.DB
 
         public ConnectorProfileType Shape { get; internal set; }
 
+        public ConnectorProfileType ProfileType => Shape;
+
         public double Radius { get; internal set; }
 
         public double Width { get; internal set; }

@@ -20,6 +20,7 @@ namespace Autodesk.Revit.DB
     ///   "defaultTypes": { "ViewType3D": 40 },                               // ElementTypeGroup -> type id
     ///   "worksets": [ { "id": 1, "name": "Shared", "guid": "..." } ],
     ///   "conduitSizes": { "EMT": [ [ nominal, inner, outer ] ] },
+    ///   "macros": { "Module1": [ "Macro1" ] },
     ///   "fabrication": { "layouts": [ "..." ], "conditions": [ "..." ],
     ///                    "services": [ { "id": 1, "name": "Piping", "palettes": [ [
     ///                      { "name": "Pipe", "straight": true, "connectors": 2, "conditions": [ "All" ], "confirm": [ false ] } ] ] } ] },
@@ -29,7 +30,7 @@ namespace Autodesk.Revit.DB
     ///     "point": [ x, y, z ], "rotation": 0, "curve": [ [ x, y, z ], [ x, y, z ] ], "box": [ [ min ], [ max ] ],
     ///     "elevation": 0, "active": true, "partType": "Elbow", "sheetNumber": "A1", "width": 0.5, "shared": false,
     ///     "service": 1, "straight": true, "rods": [ { "end": [ x, y, z ], "length": 1 } ], "link": "other.json",
-    ///     "parameters": [ { "name": "Comments", "builtIn": "ALL_MODEL_FAMILY_NAME", "guid": "...", "spec": "Length",
+    ///     "parameters": [ { "name": "Comments", "builtIn": "ALL_MODEL_FAMILY_NAME", "parameterTypeId": "InstanceLengthParam", "guid": "...", "spec": "Length",
     ///                       "storage": "Double", "value": 1.5, "readOnly": false } ],
     ///     "instanceParameters": [ ... ],                                   // a family symbol's template for its instances
     ///     "sizeTables": { "name": [ [ "header", "..." ], [ "value", "..." ] ] },
@@ -67,6 +68,8 @@ namespace Autodesk.Revit.DB
                 document.ConduitSizeSettings.standards[standard.Name] = sizes;
             }
             ReadFabrication(document.FabricationConfiguration, model["fabrication"] as JObject);
+            foreach (JProperty module in (model["macros"] as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
+                document.MacroModules[module.Name] = module.Value.Select(m => (string)m).ToList();
 
             var items = Items(model["elements"]).ToList();
             foreach (JObject item in items)
@@ -90,8 +93,9 @@ namespace Autodesk.Revit.DB
 
         private static ElementId Id(JToken token) => token == null ? ElementId.InvalidElementId : new ElementId((int)token);
 
+        // Only the DB namespaces are searched: under Mono, looking at the UI types would load WPF.
         private static readonly Dictionary<string, Type> classes = typeof(Element).Assembly.GetTypes()
-            .Where(t => typeof(Element).IsAssignableFrom(t) && !t.IsAbstract)
+            .Where(t => t.Namespace != null && t.Namespace.StartsWith("Autodesk.Revit.DB") && typeof(Element).IsAssignableFrom(t) && !t.IsAbstract)
             .ToDictionary(t => t.Name);
 
         private static Element Create(Document document, JObject item)
@@ -198,6 +202,8 @@ namespace Autodesk.Revit.DB
             {
                 var builtIn = ParseEnum<BuiltInParameter>((string)item["builtIn"]);
                 definition = new InternalDefinition(name ?? builtIn.ToString(), spec, new ElementId(builtIn), builtIn, Guid.Empty);
+                if (item["parameterTypeId"] != null)
+                    definition.ParameterTypeId = new ForgeTypeId("parameter:" + (string)item["parameterTypeId"]);
             }
             else
             {

@@ -129,6 +129,9 @@ namespace Autodesk.Revit.DB
         public BuiltInParameter BuiltInParameter { get; }
 
         internal Guid Guid { get; }
+
+        /// <summary>The parameter's type id (e.g. ParameterTypeId.InstanceLengthParam), when the model file names one.</summary>
+        internal ForgeTypeId ParameterTypeId { get; set; }
     }
 
     public class ExternalDefinition : Definition

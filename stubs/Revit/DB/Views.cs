@@ -38,6 +38,8 @@ namespace Autodesk.Revit.DB
 
         public ElementId AssociatedAssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
 
+        public bool IsAssemblyView => AssociatedAssemblyInstanceId != ElementId.InvalidElementId;
+
         public void HideElements(ICollection<ElementId> elementIds)
         {
             List<ElementId> added = elementIds.Where(hiddenIds.Add).ToList();
