@@ -40,6 +40,11 @@ namespace Autodesk.Revit.UI
         }
 
         public UIApplication Application { get; }
+
+        /// <summary>
+        /// The active view of the active document.
+        /// </summary>
+        public View View => Application.ActiveUIDocument?.ActiveView;
     }
 
     /// <summary>
@@ -53,9 +58,12 @@ namespace Autodesk.Revit.UI
         readonly Dictionary<string, List<RibbonPanel>> tabs = new Dictionary<string, List<RibbonPanel>>();
         readonly Dictionary<DockablePaneId, DockablePane> panes = new Dictionary<DockablePaneId, DockablePane>();
 
-        public UIControlledApplication(ControlledApplication controlledApplication)
+        readonly Application application;
+
+        public UIControlledApplication(Application application)
         {
-            ControlledApplication = controlledApplication;
+            this.application = application;
+            ControlledApplication = new ControlledApplication(application);
             All.Add(this);
         }
 
@@ -73,6 +81,14 @@ namespace Autodesk.Revit.UI
         public event EventHandler<DockableFrameFocusChangedEventArgs> DockableFrameFocusChanged;
 
         public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
+
+        /// <summary>
+        /// The host calls this once every add-in has started, as Revit does.
+        /// </summary>
+        public void RaiseApplicationInitialized()
+        {
+            application.RaiseApplicationInitialized();
+        }
 
         public void CreateRibbonTab(string tabName)
         {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.UI.Selection;
 
 namespace Autodesk.Revit.UI
 {
@@ -27,7 +28,7 @@ namespace Autodesk.Revit.UI
 
         public Application Application { get; }
 
-        public UIDocument ActiveUIDocument => activeDocument == null ? null : new UIDocument(activeDocument);
+        public UIDocument ActiveUIDocument => Application.Documents.Contains(activeDocument) ? new UIDocument(activeDocument) : null;
 
         /// <summary>
         /// There is no host window, so the handle is zero.
@@ -40,7 +41,7 @@ namespace Autodesk.Revit.UI
         /// </summary>
         public UIDocument OpenAndActivateDocument(string mainModelPath)
         {
-            var document = Application.Documents.Cast<Document>().FirstOrDefault(candidate => candidate.PathName == mainModelPath)
+            var document = Application.Documents.FirstOrDefault(candidate => candidate.PathName == mainModelPath)
                 ?? Application.OpenDocumentFile(mainModelPath);
             activeDocument = document;
             foreach (var application in UIControlledApplication.All)
@@ -79,6 +80,38 @@ namespace Autodesk.Revit.UI
         /// </summary>
         public void ShowElements(ICollection<ElementId> elementIds)
         {
+        }
+
+        public void RequestViewChange(View view)
+        {
+            Document.ActiveView = view;
+        }
+
+        /// <summary>
+        /// Each point answered from the selection's picks places one instance, in a transaction of
+        /// its own; the prompt ends cancelled when no answer is left.
+        /// </summary>
+        public void PromptForFamilyInstancePlacement(FamilySymbol familySymbol)
+        {
+            PromptForFamilyInstancePlacement(familySymbol, new PromptForFamilyInstancePlacementOptions());
+        }
+
+        public void PromptForFamilyInstancePlacement(FamilySymbol familySymbol, PromptForFamilyInstancePlacementOptions options)
+        {
+            while (true)
+            {
+                var point = Selection.PickPoint(ObjectSnapTypes.Intersections, null);
+                using (var transaction = new Transaction(Document, familySymbol.Name))
+                {
+                    transaction.Start();
+                    if (!familySymbol.IsActive)
+                    {
+                        familySymbol.Activate();
+                    }
+                    FamilyInstance.Place(Document, familySymbol, point, null);
+                    transaction.Commit();
+                }
+            }
         }
 
         public void SaveAndClose()

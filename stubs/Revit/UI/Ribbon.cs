@@ -1,6 +1,10 @@
 // Stand-in of the Revit API (ribbon panels, buttons and their data) for building and running alleBex without Revit.
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Input;
 using System.Windows.Media;
+using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.UI
 {
@@ -141,9 +145,40 @@ namespace Autodesk.Revit.UI
             : base(data, new Autodesk.Windows.RibbonButton())
         {
             ClassName = data.ClassName;
+            GetRibbonItem().CommandHandler = new ExternalCommandHandler(data.AssemblyName, data.ClassName);
         }
 
         public string ClassName { get; }
+    }
+
+    /// <summary>
+    /// What a click on a push button does: create the button's command class and execute it.
+    /// </summary>
+    class ExternalCommandHandler : ICommand
+    {
+        readonly string assemblyName;
+        readonly string className;
+
+        public ExternalCommandHandler(string assemblyName, string className)
+        {
+            this.assemblyName = assemblyName;
+            this.className = className;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter)
+        {
+            return true;
+        }
+
+        public void Execute(object parameter)
+        {
+            var command = (IExternalCommand)Activator.CreateInstance(Assembly.LoadFrom(assemblyName).GetType(className, true));
+            string message = null;
+            var result = command.Execute(new ExternalCommandData(UIApplication.Current), ref message, new ElementSet());
+            Console.WriteLine(className + ": " + result + (string.IsNullOrEmpty(message) ? "" : " " + message));
+        }
     }
 
     public class PulldownButton : RibbonButton
