@@ -95,7 +95,7 @@ namespace Autodesk.Revit.UI
     }
 
     /// <summary>
-    /// An item on a panel, made from its data; the AdWindows item behind it is kept alongside.
+    /// An item on a panel, made from its data.
     /// </summary>
     public abstract class RibbonItem
     {
@@ -120,6 +120,9 @@ namespace Autodesk.Revit.UI
         }
     }
 
+    /// <summary>
+    /// A button keeps the AdWindows item that draws it.
+    /// </summary>
     public abstract class RibbonButton : RibbonItem
     {
         readonly Autodesk.Windows.RibbonButton ribbonItem;
@@ -190,8 +193,6 @@ namespace Autodesk.Revit.UI
         {
         }
 
-        internal int SeparatorCount { get; private set; }
-
         public PushButton AddPushButton(PushButtonData buttonData)
         {
             var button = new PushButton(buttonData);
@@ -199,9 +200,11 @@ namespace Autodesk.Revit.UI
             return button;
         }
 
+        /// <summary>
+        /// A separator only draws a line between the items; there is nothing to keep.
+        /// </summary>
         public void AddSeparator()
         {
-            SeparatorCount++;
         }
 
         public IList<PushButton> GetItems()
