@@ -19,14 +19,17 @@ namespace Autodesk.Revit.DB
             elements = document.Elements;
         }
 
-        /// <summary>The elements that the view shows: not types, not owned by another view, not hidden in it.</summary>
+        /// <summary>
+        /// The elements that the view shows: not types, views or other non-graphic elements, not
+        /// owned by another view, not hidden in it, and the isolated ones while it isolates some.
+        /// </summary>
         public FilteredElementCollector(Document document, ElementId viewId)
             : this(document)
         {
             var view = document.GetElement(viewId) as View;
-            elements = elements.Where(e => !(e is ElementType) && e.Id != viewId
+            elements = elements.Where(e => !(e is ElementType || e is View || e is ParameterElement || e is ExtensibleStorage.DataStorage || e is Family)
                 && (e.OwnerViewId == ElementId.InvalidElementId || e.OwnerViewId == viewId)
-                && (view == null || !view.hiddenIds.Contains(e.Id)));
+                && (view == null || view.Shows(e.Id)));
         }
 
         public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)

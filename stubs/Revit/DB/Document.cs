@@ -233,6 +233,7 @@ namespace Autodesk.Revit.DB
             elements[id] = element;
             Journal(() => elements.Remove(id));
             CurrentChanges?.Added.Add(element.Id);
+            ParameterBindings.Apply(element);
             return element;
         }
 

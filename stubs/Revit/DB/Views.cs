@@ -57,6 +57,8 @@ namespace Autodesk.Revit.DB
 
         public bool IsInTemporaryViewMode(TemporaryViewMode mode) => isolatedIds != null;
 
+        internal bool Shows(ElementId id) => !hiddenIds.Contains(id) && (isolatedIds == null || isolatedIds.Contains(id));
+
         public void DisableTemporaryViewMode(TemporaryViewMode mode) => isolatedIds = null;
 
         /// <summary>Hides for good what the temporary isolation hid.</summary>
