@@ -168,6 +168,8 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Schema Schema { get; }
 
+        internal IReadOnlyDictionary<string, object> Values => values;
+
         public bool IsValid() => Schema != null;
 
         public T Get<T>(string fieldName) => values.TryGetValue(fieldName, out object value) ? (T)value : default(T);

@@ -365,6 +365,14 @@ namespace Autodesk.Revit.DB
             if (element.BoundingBox != null)
                 item["box"] = new JArray(Array(element.BoundingBox.Min), Array(element.BoundingBox.Max));
             item["parameters"] = new JArray(element.parameterList.Select(WriteParameter));
+            item["entities"] = new JArray(element.entities.Values.Select(entity => new JObject
+            {
+                ["schema"] = entity.Schema.GUID.ToString(),
+                ["name"] = entity.Schema.SchemaName,
+                ["vendor"] = entity.Schema.VendorId,
+                ["values"] = new JObject(entity.Values.Where(v => v.Value != null && valueTypes.Contains(v.Value.GetType()))
+                    .Select(v => new JProperty(v.Key, new JArray(v.Value.GetType().Name, JToken.FromObject(v.Value))))),
+            }));
             if (element is FamilySymbol symbol)
             {
                 Id("family", symbol.FamilyId);
