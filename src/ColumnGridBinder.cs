@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Layout;
-using UIFrameworkServices;
 using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.Attributes;

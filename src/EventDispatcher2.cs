@@ -4,7 +4,6 @@ using alleBexMechanical;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using UIFrameworkServices;
 using UIFramework;
 
 

@@ -9,7 +9,6 @@ using Group = Autodesk.Revit.DB.Group;
 using MessageBox = System.Windows.MessageBox;
 using Autodesk.Revit.UI.Events;
 using System.Windows.Media.Media3D;
-using UIFrameworkServices;
 
 namespace alleBex
 {

@@ -14,7 +14,6 @@ using alleBex.Core.Extensions;
 using alleBex.Core.Utilities;
 using System.Windows.Input;
 using UIFramework;
-using UIFrameworkServices;
 using MouseButtonState = System.Windows.Input.MouseButtonState;
 using Key = System.Windows.Input.Key;
 using DataGridColumn = System.Windows.Controls.DataGridColumn;
