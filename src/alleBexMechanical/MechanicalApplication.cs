@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+
+using alleBex;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.Framework;
+
+namespace alleBexMechanical
+{
+    /// <summary>
+    /// The add-in's start: its ribbon tab, the hooks that start with it and the ribbon commands.
+    /// </summary>
+    public class MechanicalApplication : ApplicationBase
+    {
+        /// <summary>
+        /// Created once, so startup and shutdown see the same hooks in the same order.
+        /// </summary>
+        private readonly IStartupHook[] hooks =
+        {
+            new StartupApplication(),
+            new StartupApplication2(),
+            new StartupApplication3(),
+            new FamilyBrowserStartup(),
+            new ParameterSyncApplication(),
+            new PointStatusApplication(),
+            new ReportingApplication(),
+            new PropertiesPanelApplication(),
+        };
+
+        /// <summary>
+        /// The tab that ZenbeRia's application adds its button to.
+        /// </summary>
+        internal override string TabName => alleBex.ZenbeRia.Revit.Application.MechanicalTabTitle;
+
+        internal override IEnumerable<IStartupHook> GetRibbonCommands()
+        {
+            return hooks;
+        }
+
+        internal override void InitializeRibbon(UIControlledApplication application, string tabName)
+        {
+        }
+
+        internal override void PopulateRibbonPanel(RibbonPanel ribbonPanel)
+        {
+            ribbonPanel.AddButton<LoginCommand>();
+            ribbonPanel.AddPushButtons<AboutCommand, HelpCommand, HelpCommand2>();
+            ribbonPanel.AddPushButtons<IdeasCommand, SupportCommand, NotificationsCommand>();
+            ribbonPanel.AddPushButtons<EulaAcceptanceCommand, UserSettingsCommand>();
+            ribbonPanel.AddButton<OpenSettingsCommand>();
+            ribbonPanel.AddButton<ConfigurationButton>();
+            ribbonPanel.AddButton<ExportConfigurationsCommand>();
+            ribbonPanel.AddButton<ShortcutSettingsCommand>();
+            ribbonPanel.AddButton<HangerPlacementCommand>();
+            ribbonPanel.AddButton<PlaceSleevesCommand>();
+            ribbonPanel.AddButton<ManualSleevesCommand>();
+            ribbonPanel.AddButton<SleevePlacementCommand>();
+            ribbonPanel.AddButton<SleevesCommand>();
+            ribbonPanel.AddButton<SpoolManagerCommand>();
+            ribbonPanel.AddButton<SpoolSheetsCommand>();
+            ribbonPanel.AddButton<ExportSheetsCommand>();
+            ribbonPanel.AddButton<AllebexRibbonCommand>();
+            ribbonPanel.AddButton<FlowSequenceCommand>();
+            ribbonPanel.AddButton<ConnectedElementsCommand>();
+            ribbonPanel.AddPushButtons<ConnectorJoinCommand, TrimConnectorsCommand>();
+            ribbonPanel.AddButton<AssignLocationCommand>();
+            ribbonPanel.AddButton<LocationBreakdownCommand>();
+            ribbonPanel.AddButton<LocationConfigurationCommand>();
+            ribbonPanel.AddButton<FamilyPlacementCommand>();
+            ribbonPanel.AddButton<PlacePointCommand>();
+            ribbonPanel.AddButton<RenumberCommand>();
+            ribbonPanel.AddButton<RenumberCommand2>();
+            ribbonPanel.AddButton<ParameterSyncCommand>();
+            ribbonPanel.AddButton<ColorizerCommand>();
+            ribbonPanel.AddButton<MacroExecutionCommand>();
+            ribbonPanel.AddButton<WorksetManagerCommand>();
+            ribbonPanel.AddButton<PowerShellScriptCommand>();
+            ribbonPanel.AddButton<DataProfilesCommand>();
+            ribbonPanel.AddButton<ExportCommand2>();
+            ribbonPanel.AddButton<ReportsCommand>();
+            ribbonPanel.AddButton<ConfigureTablesCommand>();
+            ribbonPanel.AddButton<ShowFindElementsCommand>();
+            ribbonPanel.AddButton<SelectionFilterCommand>();
+            ribbonPanel.AddButton<SelectionFilterCommand2>();
+            ribbonPanel.AddButton<ShowFamilyBrowserCommand>();
+            ribbonPanel.AddButton<PropertiesPanelCommand>();
+            ribbonPanel.AddButton<PropertiesPanel1Command>();
+            ribbonPanel.AddButton<ProjectParametersCommand>();
+            ribbonPanel.AddButton<ElementVisibilityCommand>();
+            ribbonPanel.AddButton<SketchPlaneSelectionCommand>();
+            ribbonPanel.AddButton<PostCommandCommand>();
+            ribbonPanel.AddButton<ViewGridCommand>();
+        }
+
+        private protected override GlobalUserSettingsDataBase LoadUserSettingsData()
+        {
+            return UserSettingsDataCore = GlobalUserSettingsDataBase.Load<UserSettingsData>();
+        }
+
+        private protected override void SaveUserSettingsData()
+        {
+            GlobalUserSettingsDataBase.Save(UserSettingsDataCore);
+        }
+
+        private protected override void LoadSharedParameters(Document document)
+        {
+        }
+
+        /// <summary>
+        /// The user settings kept beside the add-in.
+        /// </summary>
+        public sealed class UserSettingsData : GlobalUserSettingsDataBase
+        {
+        }
+    }
+}
