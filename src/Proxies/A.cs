@@ -29,10 +29,9 @@ namespace alleBex
         internal static void Invoke(string path, IEnumerable<string> contents) => System.IO.File.WriteAllLines(path, contents);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class AlderHolder
     {
-        internal static string Call() => nameof(AlderHolder);
+        internal static string Call() => alleBex.Properties.Resources.AlderHolder;
     }
 
     internal static class AlertBanner
@@ -55,10 +54,9 @@ namespace alleBex
         internal static Definition Invoke(DefinitionBindingMapIterator iterator) => iterator.Key;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class AmberLedger
     {
-        internal static string Get() => nameof(AmberLedger);
+        internal static string Get() => FamilyPlacementCommand.HelpLinkUrl;
     }
 
     internal static class AmberMeadow
@@ -76,10 +74,9 @@ namespace alleBex
         internal static string Apply(global::alleBex.Core.Revit.HangerPlacement.HangerPlacementConfigurationData configuration) => configuration.PlacementProfileName;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class AnchorPoint
     {
-        internal static string Invoke() => nameof(AnchorPoint);
+        internal static string Invoke() => alleBex.Properties.Resources.AnchorPoint;
     }
 
     internal static class ArcadeBay

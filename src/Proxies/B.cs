@@ -118,10 +118,9 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(bool).TypeHandle;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class BottomNameHolder
     {
-        internal static string Invoke() => nameof(BottomNameHolder);
+        internal static string Invoke() => alleBex.Properties.Resources.BottomNameHolder;
     }
 
     internal static class BoundingBoxReader
@@ -182,10 +181,9 @@ namespace alleBex
         internal static DevExpress.XtraBars.BarItemImageOptions Invoke(DevExpress.XtraBars.BarItem item) => item.ImageOptions;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class ButtonCaption
     {
-        internal static string Get() => nameof(ButtonCaption);
+        internal static string Get() => alleBex.Properties.Resources.ButtonCaption;
     }
 
     internal static class ButtonEditBinder
@@ -193,11 +191,10 @@ namespace alleBex
         internal static void Invoke(SelectionFilterEditRepositoryItem item, string dialogTitle) => item.DialogTitle = dialogTitle;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class ButtonTextHolder
     {
-        internal static string Get() => nameof(ButtonTextHolder);
-        internal static string Invoke() => nameof(ButtonTextHolder);
+        internal static string Get() => alleBex.Properties.Resources.ButtonTextHolder;
+        internal static string Invoke() => alleBex.Properties.Resources.ButtonTextHolder;
     }
 
     internal static class ByteArrayLength

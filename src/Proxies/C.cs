@@ -101,10 +101,9 @@ namespace alleBex
         internal static System.Windows.Forms.CloseReason[] CreateArray(int length) => new System.Windows.Forms.CloseReason[length];
     }
 
-    // Real member not shown by the call sites.
     internal static class CloverHub
     {
-        internal static Guid Invoke() => throw new NotImplementedException(nameof(CloverHub));
+        internal static Guid Invoke() => global::alleBex.Core.Revit.Utilities.PropertiesPanelConfigurationData.RevitStorageSchemaGuidValue;
     }
 
     internal static class CobbleCourse
@@ -159,10 +158,9 @@ namespace alleBex
         internal static DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit Invoke(DevExpress.XtraEditors.LookUpEdit edit) => edit.Properties;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class CommandBus
     {
-        internal static string Get() => nameof(CommandBus);
+        internal static string Get() => alleBex.Properties.Resources.CommandBus;
     }
 
     // Real member not shown by the call sites.
@@ -267,10 +265,9 @@ namespace alleBex
         internal static bool Invoke<T>(ref List<T>.Enumerator enumerator) => enumerator.MoveNext();
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class CoralRelay
     {
-        internal static string Invoke() => nameof(CoralRelay);
+        internal static string Invoke() => alleBex.Properties.Resources.CoralRelay;
     }
 
     internal static class CountProxy
@@ -278,10 +275,9 @@ namespace alleBex
         internal static int Call<T>(HashSet<T> set) => set.Count;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class CrashHandler
     {
-        internal static string Call() => nameof(CrashHandler);
+        internal static string Call() => alleBex.Properties.Resources.CrashHandler;
     }
 
     internal static class CropRegionHolder

@@ -19,10 +19,9 @@ namespace alleBex
         internal static Document Invoke(HangerPlacementBase placement) => placement.Document;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class DahliaVault
     {
-        internal static string Invoke() => nameof(DahliaVault);
+        internal static string Invoke() => PropertiesPanelCommand.HelpLinkUrl;
     }
 
     internal static class DateFormatter
@@ -153,10 +152,9 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(double).TypeHandle;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class DriftHolder
     {
-        internal static string Invoke() => nameof(DriftHolder);
+        internal static string Invoke() => alleBex.Properties.Resources.DriftHolder;
     }
 
     internal static class DualHolder123

@@ -94,10 +94,9 @@ namespace alleBex
         internal static Reference Call(Autodesk.Revit.UI.Selection.Selection selection, Autodesk.Revit.UI.Selection.ObjectType objectType, Autodesk.Revit.UI.Selection.ISelectionFilter selectionFilter, string statusPrompt) => selection.PickObject(objectType, selectionFilter, statusPrompt);
     }
 
-    // Real member not shown by the call sites.
     internal static class ElementSource
     {
-        internal static IEnumerable<ElementUpdater> Call<T>(T source) => throw new NotImplementedException(nameof(ElementSource));
+        internal static IEnumerable<ElementUpdater> Call(PaneRegistrar source) => source.Updaters;
     }
 
     internal static class EllipseShape
@@ -110,10 +109,9 @@ namespace alleBex
         internal static bool ec8891c8d34aaa140386e906e3845576110(object expression) => Microsoft.VisualBasic.Information.IsNumeric(expression);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class EmailSender
     {
-        internal static string Get() => nameof(EmailSender);
+        internal static string Get() => alleBex.Properties.Resources.EmailSender;
     }
 
     internal static class EmptyHolder05
@@ -121,17 +119,15 @@ namespace alleBex
         internal static DevExpress.XtraEditors.Controls.RadioGroupItem Call(object value, string description) => new DevExpress.XtraEditors.Controls.RadioGroupItem(value, description);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class EmptyHolder16
     {
-        internal static string Invoke() => nameof(EmptyHolder16);
+        internal static string Invoke() => alleBex.Properties.Resources.EmptyHolder16;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class EmptyHolder22
     {
-        internal static string Call() => nameof(EmptyHolder22);
-        internal static string Get() => nameof(EmptyHolder22);
+        internal static string Call() => alleBex.Properties.Resources.EmptyHolder22;
+        internal static string Get() => alleBex.Properties.Resources.EmptyHolder22;
     }
 
     internal static class EmptyHolder39
@@ -139,10 +135,9 @@ namespace alleBex
         internal static System.Text.StringBuilder Invoke() => new System.Text.StringBuilder();
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class EmptyHolder50
     {
-        internal static string GetMessage() => nameof(EmptyHolder50);
+        internal static string GetMessage() => alleBex.Properties.Resources.EmptyHolder50;
     }
 
     internal static class EmptyHolder57
@@ -155,16 +150,14 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.ReinforcementLength;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class EmptyHolder60
     {
-        internal static string Invoke() => nameof(EmptyHolder60);
+        internal static string Invoke() => alleBex.Properties.Resources.EmptyHolder60;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class EmptySelectionText
     {
-        internal static string Get() => nameof(EmptySelectionText);
+        internal static string Get() => alleBex.Properties.Resources.EmptySelectionText;
     }
 
     internal static class EncodingConverter

@@ -9,10 +9,9 @@ using alleBex.Core.Revit.UI.Forms;
 
 namespace alleBex
 {
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class FailedParameterText
     {
-        internal static string Get() => nameof(FailedParameterText);
+        internal static string Get() => alleBex.Properties.Resources.FailedParameterText;
     }
 
     // Real member not shown by the call sites.
@@ -68,10 +67,9 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACRoughness;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class FileFilterHolder
     {
-        internal static string Invoke() => nameof(FileFilterHolder);
+        internal static string Invoke() => alleBex.Properties.Resources.FileFilterHolder;
     }
 
     internal static class FileInfoFactory
@@ -96,10 +94,9 @@ namespace alleBex
         internal static void Invoke(DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit item, DevExpress.XtraEditors.Controls.TextEditStyles style) => item.TextEditStyle = style;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class FirHolder
     {
-        internal static string GetMessage() => nameof(FirHolder);
+        internal static string GetMessage() => alleBex.Properties.Resources.FirHolder;
     }
 
     internal static class FittingFactory
@@ -127,10 +124,9 @@ namespace alleBex
         internal static string Call(Environment.SpecialFolder folder) => Environment.GetFolderPath(folder);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class FontLoader
     {
-        internal static string Get() => nameof(FontLoader);
+        internal static string Get() => alleBex.Properties.Resources.FontLoader;
     }
 
     internal static class FontRasterizer

@@ -14,10 +14,9 @@ namespace alleBex
         internal static System.IO.Compression.GZipStream Invoke(System.IO.Stream stream, System.IO.Compression.CompressionLevel compressionLevel) => new System.IO.Compression.GZipStream(stream, compressionLevel);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class GarnetArchive
     {
-        internal static string Call() => nameof(GarnetArchive);
+        internal static string Call() => alleBex.Properties.Resources.GarnetArchive;
     }
 
     internal static class GarnetBoard
@@ -42,13 +41,12 @@ namespace alleBex
 
     internal static class GaugeMeter
     {
-        internal static void Invoke(ColumnBinding binding, bool markColumn) => binding.MarkColumn = markColumn;
+        internal static void Invoke(ColumnBinding binding, bool marked) => binding.IsMarked = marked;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class GentleEmber
     {
-        internal static string Invoke() => nameof(GentleEmber);
+        internal static string Invoke() => alleBex.Properties.Resources.GentleEmber;
     }
 
     internal static class GentleHarbor
@@ -56,10 +54,9 @@ namespace alleBex
         internal static FamilySymbol Invoke(SheetCreator creator) => creator.TitleBlockType;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class GentleIsle
     {
-        internal static string Invoke() => nameof(GentleIsle);
+        internal static string Invoke() => alleBex.Properties.Resources.GentleIsle;
     }
 
     internal static class GeometryCache
@@ -89,10 +86,9 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(global::alleBex.Core.Revit.GlobalUserSettingsDataBase).TypeHandle;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class GorgeHolder
     {
-        internal static string Get() => nameof(GorgeHolder);
+        internal static string Get() => alleBex.Properties.Resources.GorgeHolder;
     }
 
     internal static class GridLayout2

@@ -39,22 +39,19 @@ namespace alleBex
         internal static void Invoke(RunPathFinder finder, bool avoidedConnector) => finder.AvoidedConnector = avoidedConnector;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class HelpTopicHolder
     {
-        internal static string Get() => nameof(HelpTopicHolder);
+        internal static string Get() => RenumberCommand.HelpLinkUrl;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class HelpTopicSource
     {
-        internal static string Invoke() => nameof(HelpTopicSource);
+        internal static string Invoke() => FlowSequenceCommand.HelpLinkUrl;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder001
     {
-        internal static string Invoke() => nameof(Holder001);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder001;
     }
 
     internal static class Holder0013
@@ -113,10 +110,9 @@ namespace alleBex
         internal static QueuedEvent Invoke() => EventDispatcher2.CurrentEvent;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder007
     {
-        internal static string GetString() => nameof(Holder007);
+        internal static string GetString() => alleBex.Properties.Resources.Holder007;
     }
 
     internal static class Holder0082
@@ -161,10 +157,9 @@ namespace alleBex
         internal static double Invoke(PartGeometry geometry) => geometry.InsulationWidth;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0117
     {
-        internal static string GetValue() => nameof(Holder0117);
+        internal static string GetValue() => alleBex.Properties.Resources.Holder0117;
     }
 
     internal static class Holder0124
@@ -179,16 +174,14 @@ namespace alleBex
         internal static void Call(ConnectivityAnalyzer analyzer, Dictionary<ElementId, RunPlacement> placementData) => analyzer.PlacementDataByElement = placementData;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0147
     {
-        internal static string Invoke() => nameof(Holder0147);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder0147;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0166
     {
-        internal static string Invoke() => nameof(Holder0166);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder0166;
     }
 
     internal static class Holder017
@@ -196,10 +189,9 @@ namespace alleBex
         internal static void Invoke(System.Windows.Forms.Control control, object tag) => control.Tag = tag;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0172
     {
-        internal static string Invoke() => nameof(Holder0172);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder0172;
     }
 
     // Real member not shown by the call sites.
@@ -214,10 +206,9 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACPermeability;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0192
     {
-        internal static string Get() => nameof(Holder0192);
+        internal static string Get() => alleBex.Properties.Resources.Holder0192;
     }
 
     internal static class Holder0193
@@ -232,10 +223,9 @@ namespace alleBex
         internal static Location Invoke(Element element) => element.Location;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0233
     {
-        internal static string GetMessage() => nameof(Holder0233);
+        internal static string GetMessage() => alleBex.Properties.Resources.Holder0233;
     }
 
     internal static class Holder0234
@@ -275,16 +265,14 @@ namespace alleBex
         internal static void Invoke<T>(HashSet<T> set, IEnumerable<T> other) => set.IntersectWith(other);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0295
     {
-        internal static string Invoke() => nameof(Holder0295);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder0295;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder03
     {
-        internal static string Get() => nameof(Holder03);
+        internal static string Get() => alleBex.Properties.Resources.Holder03;
     }
 
     internal static class Holder030
@@ -292,10 +280,9 @@ namespace alleBex
         internal static double Get(ConnectivityAnalyzer analyzer) => analyzer.PlacementFromStart;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0303
     {
-        internal static string Invoke() => nameof(Holder0303);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder0303;
     }
 
     internal static class Holder031
@@ -324,10 +311,9 @@ namespace alleBex
         internal static void Invoke(System.Windows.Forms.Control control, bool performLayout) => control.ResumeLayout(performLayout);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder033
     {
-        internal static string Invoke() => nameof(Holder033);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder033;
     }
 
     internal static class Holder0335
@@ -338,10 +324,9 @@ namespace alleBex
         internal static Logger Invoke() => global::alleBex.Core.Revit.Framework.ApplicationBase.DebugLog;
     }
 
-    // Real member not shown by the call sites.
     internal static class Holder0337
     {
-        internal static bool Invoke() => throw new NotImplementedException(nameof(Holder0337));
+        internal static bool Invoke() => StartupApplication._Cache_IsValidatedLicenese_AutomatedAccess;
     }
 
     internal static class Holder0344
@@ -355,16 +340,14 @@ namespace alleBex
         internal static global::alleBex.Core.Revit.LorbenixApi.Responses.MaterialsBatchElement[] Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.MaterialsBatch batch) => batch.Elements;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder037
     {
-        internal static string Invoke() => nameof(Holder037);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder037;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0385
     {
-        internal static string Invoke() => nameof(Holder0385);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder0385;
     }
 
     internal static class Holder0394
@@ -373,10 +356,9 @@ namespace alleBex
         internal static void Run(ViewSheet sheet, string sheetNumber) => sheet.SheetNumber = sheetNumber;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0396
     {
-        internal static string Get() => nameof(Holder0396);
+        internal static string Get() => alleBex.Properties.Resources.Holder0396;
     }
 
     internal static class Holder0413
@@ -406,16 +388,15 @@ namespace alleBex
         internal static Element Invoke(ScheduleItem item) => item.Element;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0442
     {
-        internal static string Get() => nameof(Holder0442);
-        internal static string Invoke() => nameof(Holder0442);
+        internal static string Get() => alleBex.Properties.Resources.Holder0442;
+        internal static string Invoke() => alleBex.Properties.Resources.Holder0442;
     }
 
     internal static class Holder0445
     {
-        internal static void Invoke(FabricationPart part, string insulationType) => part.InsulationType = insulationType;
+        internal static void Invoke(FabricationPart part, ElementId insulationSpecification) => part.InsulationSpecification = insulationSpecification;
     }
 
     internal static class Holder0453
@@ -512,10 +493,9 @@ namespace alleBex
         internal static double Invoke(XYZ point) => point.Y;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0626
     {
-        internal static string Call() => nameof(Holder0626);
+        internal static string Call() => alleBex.Properties.Resources.Holder0626;
     }
 
     internal static class Holder0627
@@ -554,10 +534,9 @@ namespace alleBex
         internal static Autodesk.Revit.Creation.FamilyInstanceCreationData Invoke(XYZ location, FamilySymbol symbol, Element host, Level level, Autodesk.Revit.DB.Structure.StructuralType structuralType) => new Autodesk.Revit.Creation.FamilyInstanceCreationData(location, symbol, host, level, structuralType);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0706
     {
-        internal static string Call() => nameof(Holder0706);
+        internal static string Call() => alleBex.Properties.Resources.Holder0706;
     }
 
     internal static class Holder0707
@@ -594,10 +573,9 @@ namespace alleBex
         internal static string Slice(string text, int startIndex) => text.Substring(startIndex);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0784
     {
-        internal static string Get() => nameof(Holder0784);
+        internal static string Get() => alleBex.Properties.Resources.Holder0784;
     }
 
     internal static class Holder079
@@ -642,10 +620,9 @@ namespace alleBex
         internal static string Invoke(global::alleBex.Core.Revit.Sleeves.SleevesConfigurationData data) => data.PlacementStatus;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0877
     {
-        internal static string Invoke() => nameof(Holder0877);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder0877;
     }
 
     internal static class Holder0884
@@ -658,16 +635,14 @@ namespace alleBex
         internal static DevExpress.XtraEditors.Mask.MaskProperties Invoke(DevExpress.XtraEditors.Repository.RepositoryItemTextEdit item) => item.Mask;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0886
     {
-        internal static string Get() => nameof(Holder0886);
+        internal static string Get() => alleBex.Properties.Resources.Holder0886;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder089
     {
-        internal static string Get() => nameof(Holder089);
+        internal static string Get() => alleBex.Properties.Resources.Holder089;
     }
 
     internal static class Holder0897
@@ -686,16 +661,14 @@ namespace alleBex
         internal static System.IO.Stream Invoke(SheetSetPrinter printer) => printer.IconResource;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0903
     {
-        internal static string Get() => nameof(Holder0903);
+        internal static string Get() => alleBex.Properties.Resources.Holder0903;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0914
     {
-        internal static string Call() => nameof(Holder0914);
+        internal static string Call() => ExportConfigurationsCommand.HelpLinkUrl;
     }
 
     internal static class Holder0915
@@ -704,10 +677,9 @@ namespace alleBex
         internal static Curve Invoke(LocationCurve location) => location.Curve;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0926
     {
-        internal static string Invoke() => nameof(Holder0926);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder0926;
     }
 
     internal static class Holder094
@@ -726,17 +698,15 @@ namespace alleBex
         internal static int GetKind(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => throw new NotImplementedException(nameof(Holder095));
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0954
     {
-        internal static string Invoke() => nameof(Holder0954);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder0954;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder096
     {
-        internal static string GetAssemblyCategoryName() => nameof(Holder096);
-        internal static string Invoke() => nameof(Holder096);
+        internal static string GetAssemblyCategoryName() => alleBex.Properties.Resources.Holder096;
+        internal static string Invoke() => alleBex.Properties.Resources.Holder096;
     }
 
     internal static class Holder0965
@@ -754,10 +724,9 @@ namespace alleBex
         internal static ElementId Invoke(Element element, ElementId typeId) => element.ChangeTypeId(typeId);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder0985
     {
-        internal static string Get() => nameof(Holder0985);
+        internal static string Get() => alleBex.Properties.Resources.Holder0985;
     }
 
     internal static class Holder0987
@@ -765,16 +734,14 @@ namespace alleBex
         internal static object Invoke(DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit item) => item.ValueUnchecked;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1002
     {
-        internal static string Call() => nameof(Holder1002);
+        internal static string Call() => ShowFamilyBrowserCommand.HelpLinkUrl;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1003
     {
-        internal static string Invoke() => nameof(Holder1003);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder1003;
     }
 
     internal static class Holder1005
@@ -787,10 +754,9 @@ namespace alleBex
         internal static bool Call(ConnectivityAnalyzer analyzer) => analyzer.TraverseBackwards;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1018
     {
-        internal static string Invoke() => nameof(Holder1018);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder1018;
     }
 
     internal static class Holder1023
@@ -806,14 +772,13 @@ namespace alleBex
 
     internal static class Holder1025
     {
-        internal static double Get(LineSegment segment) => segment.Width;
-        internal static double Invoke(LineSegment segment) => segment.Width;
+        internal static double Get(LineSegment segment) => segment.OriginToTop;
+        internal static double Invoke(LineSegment segment) => segment.OriginToTop;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1028
     {
-        internal static string Invoke() => nameof(Holder1028);
+        internal static string Invoke() => ConfigurableCommandBase.HelpLinkUrl;
     }
 
     internal static class Holder1036
@@ -843,10 +808,9 @@ namespace alleBex
         internal static string Call() => Environment.UserName;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1054
     {
-        internal static string Call() => nameof(Holder1054);
+        internal static string Call() => alleBex.Properties.Resources.Holder1054;
     }
 
     internal static class Holder1065
@@ -895,10 +859,9 @@ namespace alleBex
         internal static double Get(ConnectivityAnalyzer analyzer) => analyzer.PlacementFromEnd;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1096
     {
-        internal static string Call() => nameof(Holder1096);
+        internal static string Call() => alleBex.Properties.Resources.Holder1096;
     }
 
     internal static class Holder1098
@@ -929,10 +892,9 @@ namespace alleBex
         internal static System.Windows.Forms.DialogResult Invoke(DevExpress.XtraEditors.XtraFolderBrowserDialog dialog, System.Windows.Forms.IWin32Window owner) => dialog.ShowDialog(owner);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1133
     {
-        internal static string Get() => nameof(Holder1133);
+        internal static string Get() => alleBex.Properties.Resources.Holder1133;
     }
 
     internal static class Holder1139
@@ -983,10 +945,9 @@ namespace alleBex
         internal static double Invoke(Connector connector) => connector.Width;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1198
     {
-        internal static string GetMessage() => nameof(Holder1198);
+        internal static string GetMessage() => alleBex.Properties.Resources.Holder1198;
     }
 
     internal static class Holder120
@@ -1014,16 +975,14 @@ namespace alleBex
         internal static void Invoke(ConnectivityAnalyzer analyzer, double offset) => analyzer.PlacementOffset = offset;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1228
     {
-        internal static string Invoke() => nameof(Holder1228);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder1228;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1235
     {
-        internal static string Invoke() => nameof(Holder1235);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder1235;
     }
 
     internal static class Holder1236
@@ -1041,22 +1000,19 @@ namespace alleBex
         internal static bool Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary.ContainsKey(key);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1253
     {
-        internal static string GetMessage() => nameof(Holder1253);
+        internal static string GetMessage() => alleBex.Properties.Resources.Holder1253;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1255
     {
-        internal static string Invoke() => nameof(Holder1255);
+        internal static string Invoke() => SleevesCommand.HelpLinkUrl;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1258
     {
-        internal static string Call() => nameof(Holder1258);
+        internal static string Call() => ParameterCopyCommandBase.HelpLinkUrl;
     }
 
     internal static class Holder1268
@@ -1104,10 +1060,9 @@ namespace alleBex
         internal static void Call(FabricationPart part, int dataId, int value) => part.SetPartCustomDataInteger(dataId, value);
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder1322
     {
-        internal static string Get() => nameof(Holder1322);
+        internal static string Get() => alleBex.Properties.Resources.Holder1322;
     }
 
     internal static class Holder1333
@@ -1156,10 +1111,9 @@ namespace alleBex
         internal static DevExpress.XtraGrid.Columns.GridColumn Invoke(DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo) => hitInfo.Column;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder22
     {
-        internal static string Invoke() => nameof(Holder22);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder22;
     }
 
     internal static class Holder222
@@ -1179,10 +1133,9 @@ namespace alleBex
         internal static global::alleBex.Core.Revit.HangerPlacement.StrutTierData Call(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier3;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder31
     {
-        internal static string Invoke() => nameof(Holder31);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder31;
     }
 
     internal static class Holder352
@@ -1195,16 +1148,14 @@ namespace alleBex
         internal static void Call(Transform transform, XYZ origin) => transform.Origin = origin;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder37
     {
-        internal static string Invoke() => nameof(Holder37);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder37;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder382
     {
-        internal static string Call() => nameof(Holder382);
+        internal static string Call() => alleBex.Properties.Resources.Holder382;
     }
 
     internal static class Holder432
@@ -1212,16 +1163,14 @@ namespace alleBex
         internal static double Get(Curve curve) => curve.Length;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder47
     {
-        internal static string Invoke() => nameof(Holder47);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder47;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder502
     {
-        internal static string Invoke() => nameof(Holder502);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder502;
     }
 
     internal static class Holder512
@@ -1303,10 +1252,9 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.PipeMass;
     }
 
-    // Resource text; the call site does not show which resource: returns its own name.
     internal static class Holder942
     {
-        internal static string Invoke() => nameof(Holder942);
+        internal static string Invoke() => alleBex.Properties.Resources.Holder942;
     }
 
     // Real member not shown by the call sites.
@@ -1345,10 +1293,9 @@ namespace alleBex
         internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation[] Invoke(global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => operation.Children;
     }
 
-    // Real member not shown by the call sites.
     internal static class HotKeyBindingFactory
     {
-        internal static object Invoke() => throw new NotImplementedException(nameof(HotKeyBindingFactory));
+        internal static HotKeyBinding Invoke() => new HotKeyBinding();
     }
 
     internal static class HoverCard
