@@ -166,7 +166,7 @@ namespace alleBex
     // Real member not shown by the call sites.
     internal static class CommandDispatcher
     {
-        internal static IEnumerable<FabricationPart> Invoke<T>(FabricationConfiguration configuration, T part) => throw new NotImplementedException(nameof(CommandDispatcher));
+        internal static IList<int> Invoke(FabricationConfiguration configuration, FabricationPart part) => throw new NotImplementedException(nameof(CommandDispatcher));
     }
 
     internal static class CommandFactoryInvoker

@@ -94,6 +94,11 @@ namespace alleBex
         internal static void Invoke(DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit item, DevExpress.XtraEditors.Controls.TextEditStyles style) => item.TextEditStyle = style;
     }
 
+    internal static class FilterActionRunner
+    {
+        internal static int Apply(global::alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter, global::alleBex.Core.Revit.SelectionFilter.SelectionFilterAction action, Action onCompleteAction) => selectionFilter.Execute(action, onCompleteAction);
+    }
+
     internal static class FirHolder
     {
         internal static string GetMessage() => alleBex.Properties.Resources.FirHolder;
