@@ -110,12 +110,11 @@ namespace Autodesk.Revit.ApplicationServices
 
         internal void CloseDocument(Document document, bool saveModified)
         {
-            DocumentClosing?.Invoke(this, new DocumentClosingEventArgs(document));
+            DocumentClosing?.Invoke(this, new DocumentClosingEventArgs(document, document.GetHashCode()));
             if (saveModified && document.IsModified)
                 document.Save();
-            int id = documents.IndexOf(document);
             documents.Remove(document);
-            DocumentClosed?.Invoke(this, new DocumentClosedEventArgs(id));
+            DocumentClosed?.Invoke(this, new DocumentClosedEventArgs(document.GetHashCode()));
         }
 
         internal void RaiseSaving(Document document, string path, bool before)

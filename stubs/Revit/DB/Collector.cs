@@ -155,6 +155,24 @@ namespace Autodesk.Revit.DB
         internal override bool Matches(Element element) => element.Category?.Id == categoryId;
     }
 
+    public class ElementOwnerViewFilter : ElementFilter
+    {
+        private readonly ElementId viewId;
+
+        public ElementOwnerViewFilter(ElementId viewId)
+            : this(viewId, false)
+        {
+        }
+
+        public ElementOwnerViewFilter(ElementId viewId, bool inverted)
+            : base(inverted)
+        {
+            this.viewId = viewId;
+        }
+
+        internal override bool Matches(Element element) => element.OwnerViewId == viewId;
+    }
+
     public class LogicalOrFilter : ElementFilter
     {
         private readonly List<ElementFilter> filters;

@@ -316,6 +316,13 @@ namespace Autodesk.Revit.DB
             return new Plane(origin, x, n.CrossProduct(x));
         }
 
+        public static Plane CreateByThreePoints(XYZ point1, XYZ point2, XYZ point3)
+        {
+            XYZ x = (point2 - point1).Normalize();
+            XYZ normal = x.CrossProduct(point3 - point1).Normalize();
+            return new Plane(point1, x, normal.CrossProduct(x));
+        }
+
         public static Plane CreateByOriginAndBasis(XYZ origin, XYZ basisX, XYZ basisY) => new Plane(origin, basisX.Normalize(), basisY.Normalize());
 
         /// <summary>The point's coordinates in the plane and its (unsigned) distance from it.</summary>

@@ -80,6 +80,8 @@ namespace Autodesk.Revit.DB
 
         public ElementId OwnerViewId { get; internal set; } = ElementId.InvalidElementId;
 
+        public bool Pinned { get; set; }
+
         /// <summary>The element that this one depends on (insulation on its host, a sub-component on its parent).</summary>
         internal ElementId HostId { get; set; } = ElementId.InvalidElementId;
 
@@ -248,6 +250,8 @@ namespace Autodesk.Revit.DB
 
         public bool AllowsBoundParameters { get; internal set; } = true;
 
+        public bool IsVisibleInUI { get; internal set; } = true;
+
         internal List<Category> subCategories = new List<Category>();
 
         public CategoryNameMap SubCategories => new CategoryNameMap(subCategories);
@@ -365,6 +369,13 @@ namespace Autodesk.Revit.DB
         internal Element Owner { get; set; }
 
         public virtual bool Move(XYZ translation) => false;
+
+        /// <summary>Turns the location about the axis, as ElementTransformUtils.RotateElement does.</summary>
+        public bool Rotate(Line axis, double angle)
+        {
+            ElementTransformUtils.RotateElement(Owner.Document, Owner.Id, axis, angle);
+            return true;
+        }
     }
 
     public class LocationPoint : Location

@@ -70,10 +70,22 @@ namespace Autodesk.Revit.DB
 
         public Plane GetPlane() => plane;
 
+        public Reference GetPlaneReference() => new Reference(this);
+
         public static SketchPlane Create(Document document, Plane plane)
         {
             var sketchPlane = new SketchPlane { plane = plane };
             return document.AddElement(sketchPlane);
+        }
+
+        /// <summary>A sketch plane on the referenced reference plane, sketch plane or planar face.</summary>
+        public static SketchPlane Create(Document document, Reference reference)
+        {
+            Element element = document.GetElement(reference);
+            Plane plane = (element as ReferencePlane)?.GetPlane() ?? (element as SketchPlane)?.GetPlane();
+            if (plane == null && element?.GetGeometryObjectFromReference(reference) is PlanarFace face)
+                plane = Plane.CreateByOriginAndBasis(face.Origin, face.XVector, face.YVector);
+            return Create(document, plane ?? Plane.CreateByNormalAndOrigin(XYZ.BasisZ, XYZ.Zero));
         }
     }
 

@@ -57,10 +57,13 @@ namespace Autodesk.Revit.DB.Events
 
     public class DocumentClosingEventArgs : DocumentEventArgs
     {
-        internal DocumentClosingEventArgs(Document document)
+        internal DocumentClosingEventArgs(Document document, int documentId)
             : base(document)
         {
+            DocumentId = documentId;
         }
+
+        public int DocumentId { get; }
     }
 
     public class DocumentCreatedEventArgs : DocumentEventArgs

@@ -24,6 +24,92 @@ namespace Autodesk.Revit.DB
 
         internal double RodHangerOffset { get; set; }
 
+        internal bool Hanger { get; set; }
+
+        internal Dictionary<string, double> Dimensions { get; } = new Dictionary<string, double>();
+
+        internal Dictionary<int, object> CustomData { get; } = new Dictionary<int, object>();
+
+        internal List<FabricationAncillaryUsage> Ancillaries { get; } = new List<FabricationAncillaryUsage>();
+
+        public ConnectorDomainType Domain { get; internal set; }
+
+        public int ServiceType { get; internal set; }
+
+        public int ProductListEntry { get; set; } = -1;
+
+        public bool HasInsulation => !string.IsNullOrEmpty(InsulationType);
+
+        public string InsulationType { get; set; }
+
+        public ElementId InsulationSpecification { get; internal set; } = ElementId.InvalidElementId;
+
+        public bool IsAHanger() => Hanger;
+
+        public bool IsStraight() => Straight;
+
+        public IList<FabricationDimensionDefinition> GetDimensions() => Dimensions.Keys.Select(name => new FabricationDimensionDefinition(name)).ToList();
+
+        public double GetDimensionValue(FabricationDimensionDefinition dimension) => Dimensions.TryGetValue(dimension.Name, out double value) ? value : 0;
+
+        public IList<FabricationAncillaryUsage> GetPartAncillaryUsage() => Ancillaries.ToList();
+
+        /// <summary>Whether the configuration defines custom data of that id.</summary>
+        public bool HasCustomData(int customId) => Document.FabricationConfiguration.customDataTypes.ContainsKey(customId);
+
+        public void SetPartCustomDataText(int customId, string value) => SetCustomData(customId, value);
+
+        public void SetPartCustomDataInteger(int customId, int value) => SetCustomData(customId, value);
+
+        public void SetPartCustomDataReal(int customId, double value) => SetCustomData(customId, value);
+
+        private void SetCustomData(int customId, object value)
+        {
+            CustomData.TryGetValue(customId, out object old);
+            Document?.Change(this, () => CustomData[customId] = old);
+            CustomData[customId] = value;
+        }
+
+        /// <summary>Moves the part to the service (its name follows).</summary>
+        public void ChangeService(int serviceId)
+        {
+            int old = ServiceId;
+            Document?.Change(this, () => ServiceId = old);
+            ServiceId = serviceId;
+            ServiceName = Document?.FabricationConfiguration.GetService(serviceId)?.Name;
+        }
+
+        /// <summary>A straight's ends can be moved; other parts keep their length.</summary>
+        public bool CanAdjustEndLength(Connector connector) => Straight && connector.CurveEnd >= 0;
+
+        /// <summary>Moves the connector's end of the straight along it by the length (outwards when positive).</summary>
+        public void AdjustEndLength(Connector connector, double length, bool allowToAdjustConnectedPart)
+        {
+            var location = (LocationCurve)Location;
+            XYZ start = location.Curve.GetEndPoint(0), end = location.Curve.GetEndPoint(1);
+            XYZ direction = (end - start).Normalize();
+            location.Curve = connector.CurveEnd == 0
+                ? Line.CreateBound(start - direction * length, end)
+                : Line.CreateBound(start, end + direction * length);
+        }
+
+        /// <summary>Moves the connector's part so that the connector meets the fixed one, facing it.</summary>
+        public static void AlignPartByConnectors(Document document, Connector connector, Connector fixedConnector, double rotation)
+        {
+            ElementTransformUtils.MoveElement(document, connector.Owner.Id, fixedConnector.Origin - connector.Origin);
+        }
+
+        public static void ConnectAndCouple(Document document, Connector connector1, Connector connector2) => connector1.ConnectTo(connector2);
+
+        /// <summary>Places the tap's part on the main connector's part at the distance along it, and connects them.</summary>
+        public static void PlaceAsTap(Document document, Connector tapConnector, Connector mainConnector, double distance, double primaryAxisRotation, double secondaryAxisRotation)
+        {
+            Curve main = (mainConnector.Owner.Location as LocationCurve)?.Curve;
+            XYZ point = main == null ? mainConnector.Origin : main.Evaluate(main.GetEndParameter(0) + distance, false);
+            ElementTransformUtils.MoveElement(document, tapConnector.Owner.Id, point - tapConnector.Origin);
+            tapConnector.ConnectTo(mainConnector);
+        }
+
         public XYZ Origin => Location is LocationPoint point ? point.Point : (Location as LocationCurve)?.Curve.GetEndPoint(0) ?? XYZ.Zero;
 
         public double CenterlineLength => (Location as LocationCurve)?.Curve.Length ?? 0;
@@ -46,6 +132,7 @@ namespace Autodesk.Revit.DB
                 ServiceId = button.Service.ServiceId,
                 ServiceName = button.Service.Name,
                 Straight = button.IsStraight,
+                Hanger = button.IsAHanger,
                 LevelId = levelId,
                 Location = new LocationPoint(XYZ.Zero, 0),
             };
@@ -80,6 +167,22 @@ namespace Autodesk.Revit.DB
         public int RodCount => part.RodEnds.Count;
 
         public XYZ GetRodEndPosition(int rodIndex) => part.RodEnds[rodIndex];
+
+        public bool CanRodsBeHosted { get; set; } = true;
+
+        public bool IsAttachedToStructure { get; private set; }
+
+        /// <summary>Attaches the rods when they may be hosted.</summary>
+        public void AttachToStructure() => IsAttachedToStructure = CanRodsBeHosted;
+
+        /// <summary>Sets a rod's length; false when the rod is attached to structure or there is no such rod.</summary>
+        public bool SetRodLength(int rodIndex, double length)
+        {
+            if (IsAttachedToStructure || rodIndex < 0 || rodIndex >= part.RodLengths.Count)
+                return false;
+            part.RodLengths[rodIndex] = length;
+            return true;
+        }
     }
 
     /// <summary>The fabrication services, layouts and conditions that the model file names.</summary>
@@ -88,6 +191,10 @@ namespace Autodesk.Revit.DB
         internal readonly List<FabricationService> services = new List<FabricationService>();
         internal readonly List<string> layoutNames = new List<string>();
         internal readonly List<string> conditionNames = new List<string>();
+        internal readonly Dictionary<int, FabricationCustomDataType> customDataTypes = new Dictionary<int, FabricationCustomDataType>();
+
+        public FabricationCustomDataType GetPartCustomDataType(int customId) =>
+            customDataTypes.TryGetValue(customId, out FabricationCustomDataType type) ? type : FabricationCustomDataType.NoCustomData;
 
         public static FabricationConfiguration GetFabricationConfiguration(Document document) => document.FabricationConfiguration;
 
@@ -136,9 +243,15 @@ namespace Autodesk.Revit.DB
 
         public string Name { get; }
 
-        internal bool IsStraight { get; set; }
+        public bool IsStraight { get; internal set; }
+
+        public bool IsAHanger { get; internal set; }
 
         internal int ConnectorCount { get; set; } = 2;
+
+        internal List<FabricationPartType> PartTypes { get; } = new List<FabricationPartType>();
+
+        public bool ContainsFabricationPartType(FabricationPartType partType) => PartTypes.Contains(partType);
 
         public int ConditionCount => conditions.Count;
 
@@ -163,6 +276,18 @@ namespace Autodesk.Revit.DB
 
     public enum FabricationCustomDataType
     {
+        NoCustomData,
+        Text,
+        Integer,
+        Real,
+    }
+
+    /// <summary>Kinds of fabrication part; Elbow has PartType.Elbow's number, since src casts one to the other.</summary>
+    public enum FabricationPartType
+    {
+        Fitting,
+        Accessory,
+        Elbow,
     }
 
     public enum FabricationDimensionType

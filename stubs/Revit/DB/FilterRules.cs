@@ -188,8 +188,46 @@ namespace Autodesk.Revit.DB
         internal override bool Matches(Element element) => !inner.Matches(element);
     }
 
+    /// <summary>Passes elements that have the parameter, with a value or without one.</summary>
+    internal class FilterHasValueRule : FilterRule
+    {
+        private readonly ParameterValueProvider provider;
+        private readonly bool hasValue;
+
+        internal FilterHasValueRule(ElementId parameter, bool hasValue)
+        {
+            provider = new ParameterValueProvider(parameter);
+            this.hasValue = hasValue;
+        }
+
+        internal override bool Matches(Element element)
+        {
+            Parameter parameter = provider.Find(element);
+            return parameter != null && parameter.HasValue == hasValue;
+        }
+    }
+
+    /// <summary>Passes elements that have a shared parameter of that name.</summary>
+    internal class SharedParameterApplicableRule : FilterRule
+    {
+        private readonly string parameterName;
+
+        internal SharedParameterApplicableRule(string parameterName)
+        {
+            this.parameterName = parameterName;
+        }
+
+        internal override bool Matches(Element element) => element.parameterList.Any(p => p.IsShared && p.Definition.Name == parameterName);
+    }
+
     public static class ParameterFilterRuleFactory
     {
+        public static FilterRule CreateHasValueParameterRule(ElementId parameter) => new FilterHasValueRule(parameter, true);
+
+        public static FilterRule CreateHasNoValueParameterRule(ElementId parameter) => new FilterHasValueRule(parameter, false);
+
+        public static FilterRule CreateSharedParameterApplicableRule(string parameterName) => new SharedParameterApplicableRule(parameterName);
+
         private static FilterRule Rule(ElementId parameter, FilterStringRuleEvaluator evaluator, string value) =>
             new FilterStringRule(new ParameterValueProvider(parameter), evaluator, value);
 

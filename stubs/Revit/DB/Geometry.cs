@@ -69,6 +69,15 @@ namespace Autodesk.Revit.DB
             return Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(source) / lengths)));
         }
 
+        /// <summary>The angle from this vector to the right one, counter-clockwise about the normal, from 0 to 2 pi.</summary>
+        public double AngleOnPlaneTo(XYZ right, XYZ normal)
+        {
+            XYZ n = normal.Normalize();
+            XYZ a = this - n * DotProduct(n), b = right - n * right.DotProduct(n);
+            double angle = Math.Atan2(n.DotProduct(a.CrossProduct(b)), a.DotProduct(b));
+            return angle < 0 ? angle + 2 * Math.PI : angle;
+        }
+
         public bool IsAlmostEqualTo(XYZ source) => IsAlmostEqualTo(source, Tolerance);
 
         public bool IsAlmostEqualTo(XYZ source, double tolerance) =>

@@ -36,9 +36,18 @@ namespace Autodesk.Revit.DB.Macros
 
         public string Name { get; }
 
+        /// <summary>The modules of the model file are built.</summary>
+        public MacroStatus Status => MacroStatus.Success;
+
         public IEnumerator<Macro> GetEnumerator() => macros.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public enum MacroStatus
+    {
+        NotBuilt,
+        Success,
     }
 
     /// <summary>A macro; its code is not part of the model file, so running it only reports that it ran.</summary>

@@ -32,6 +32,8 @@ namespace Autodesk.Revit.DB
 
         public int Id { get; }
 
+        public bool IsValidObject => Owner.IsValidObject;
+
         /// <summary>The curve end (0 or 1) that the connector sits on, or -1.</summary>
         internal int CurveEnd { get; set; } = -1;
 

@@ -21,15 +21,18 @@ namespace Autodesk.Revit.DB
     ///   "worksets": [ { "id": 1, "name": "Shared", "guid": "..." } ],
     ///   "conduitSizes": { "EMT": [ [ nominal, inner, outer ] ] },
     ///   "macros": { "Module1": [ "Macro1" ] },
-    ///   "fabrication": { "layouts": [ "..." ], "conditions": [ "..." ],
+    ///   "fabrication": { "layouts": [ "..." ], "conditions": [ "..." ], "customData": { "1": "Text" },
     ///                    "services": [ { "id": 1, "name": "Piping", "palettes": [ [
-    ///                      { "name": "Pipe", "straight": true, "connectors": 2, "conditions": [ "All" ], "confirm": [ false ] } ] ] } ] },
+    ///                      { "name": "Pipe", "straight": true, "hanger": false, "connectors": 2, "conditions": [ "All" ],
+    ///                        "confirm": [ false ], "partTypes": [ "Fitting" ] } ] ] } ] },
     ///   "elements": [ {
     ///     "id": 100, "class": "Pipe", "category": "OST_PipeCurves", "name": "Pipe 1",
     ///     "type": 30, "family": 20, "level": 10, "host": 5, "superComponent": 7, "assembly": 8, "group": 9, "ownerView": 3,
     ///     "point": [ x, y, z ], "rotation": 0, "curve": [ [ x, y, z ], [ x, y, z ] ], "box": [ [ min ], [ max ] ],
     ///     "elevation": 0, "active": true, "partType": "Elbow", "sheetNumber": "A1", "width": 0.5, "shared": false,
-    ///     "service": 1, "straight": true, "rods": [ { "end": [ x, y, z ], "length": 1 } ], "link": "other.json",
+    ///     "service": 1, "straight": true, "hanger": false, "rods": [ { "end": [ x, y, z ], "length": 1 } ], "domain": 0,
+    ///     "serviceType": 0, "productListEntry": -1, "insulationType": "...", "dimensions": { "Length": 1 }, "customData": { "1": "text" },
+    ///     "link": "other.json",
     ///     "parameters": [ { "name": "Comments", "builtIn": "ALL_MODEL_FAMILY_NAME", "parameterTypeId": "InstanceLengthParam", "guid": "...", "spec": "Length",
     ///                       "storage": "Double", "value": 1.5, "readOnly": false } ],
     ///     "instanceParameters": [ ... ],                                   // a family symbol's template for its instances
@@ -160,6 +163,15 @@ namespace Autodesk.Revit.DB
                     part.ServiceId = (int?)item["service"] ?? -1;
                     part.ServiceName = document.FabricationConfiguration.GetService(part.ServiceId)?.Name;
                     part.Straight = (bool?)item["straight"] ?? part.Location is LocationCurve;
+                    part.Hanger = (bool?)item["hanger"] ?? false;
+                    part.Domain = (ConnectorDomainType)((int?)item["domain"] ?? 0);
+                    part.ServiceType = (int?)item["serviceType"] ?? 0;
+                    part.ProductListEntry = (int?)item["productListEntry"] ?? -1;
+                    part.InsulationType = (string)item["insulationType"];
+                    foreach (JProperty dimension in (item["dimensions"] as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
+                        part.Dimensions[dimension.Name] = (double)dimension.Value;
+                    foreach (JProperty data in (item["customData"] as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
+                        part.CustomData[int.Parse(data.Name)] = ((JValue)data.Value).Value;
                     foreach (JObject rod in Items(item["rods"]))
                     {
                         part.RodEnds.Add(Point(rod["end"]));
@@ -290,6 +302,8 @@ namespace Autodesk.Revit.DB
                 return;
             configuration.layoutNames.AddRange((item["layouts"] as JArray)?.Select(t => (string)t) ?? Enumerable.Empty<string>());
             configuration.conditionNames.AddRange((item["conditions"] as JArray)?.Select(t => (string)t) ?? Enumerable.Empty<string>());
+            foreach (JProperty data in (item["customData"] as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
+                configuration.customDataTypes[int.Parse(data.Name)] = ParseEnum<FabricationCustomDataType>((string)data.Value);
             foreach (JObject serviceItem in Items(item["services"]))
             {
                 var service = new FabricationService((int)serviceItem["id"], (string)serviceItem["name"]);
@@ -300,10 +314,12 @@ namespace Autodesk.Revit.DB
                         var button = new FabricationServiceButton(service, (string)b["name"])
                         {
                             IsStraight = (bool?)b["straight"] ?? false,
+                            IsAHanger = (bool?)b["hanger"] ?? false,
                             ConnectorCount = (int?)b["connectors"] ?? 2,
                         };
                         button.conditions.AddRange((b["conditions"] as JArray)?.Select(t => (string)t) ?? Enumerable.Empty<string>());
                         button.needsConfirmation.AddRange((b["confirm"] as JArray)?.Select(t => (bool)t) ?? Enumerable.Empty<bool>());
+                        button.PartTypes.AddRange((b["partTypes"] as JArray)?.Select(t => ParseEnum<FabricationPartType>((string)t)) ?? Enumerable.Empty<FabricationPartType>());
                         return button;
                     }).ToList());
                 }

@@ -437,18 +437,13 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    /// <summary>
-    /// The project parameters of a document. Binding a definition makes its parameter element and
-    /// gives the parameter to every element (instances or types) of the bound categories.
-    /// </summary>
-    public class BindingMap
+    /// <summary>Definitions and their bindings, read in order.</summary>
+    public class DefinitionBindingMap
     {
-        private readonly Document document;
         internal readonly List<KeyValuePair<InternalDefinition, ElementBinding>> entries = new List<KeyValuePair<InternalDefinition, ElementBinding>>();
 
-        internal BindingMap(Document document)
+        internal DefinitionBindingMap()
         {
-            this.document = document;
         }
 
         public int Size => entries.Count;
@@ -459,6 +454,24 @@ namespace Autodesk.Revit.DB
         {
             int index = IndexOf(key);
             return index < 0 ? null : entries[index].Value;
+        }
+
+        public DefinitionBindingMapIterator ForwardIterator() => new DefinitionBindingMapIterator(entries);
+
+        internal int IndexOf(Definition key) => entries.FindIndex(e => e.Key.Name == key.Name);
+    }
+
+    /// <summary>
+    /// The project parameters of a document. Binding a definition makes its parameter element and
+    /// gives the parameter to every element (instances or types) of the bound categories.
+    /// </summary>
+    public class BindingMap : DefinitionBindingMap
+    {
+        private readonly Document document;
+
+        internal BindingMap(Document document)
+        {
+            this.document = document;
         }
 
         public bool Insert(Definition key, Binding item)
@@ -491,10 +504,6 @@ namespace Autodesk.Revit.DB
             document.Journal(() => entries.Insert(index, entry));
             return true;
         }
-
-        public DefinitionBindingMapIterator ForwardIterator() => new DefinitionBindingMapIterator(entries);
-
-        private int IndexOf(Definition key) => entries.FindIndex(e => e.Key.Name == key.Name);
 
         private void Put(int index, InternalDefinition definition, ElementBinding binding)
         {

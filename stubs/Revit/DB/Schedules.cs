@@ -294,8 +294,13 @@ namespace Autodesk.Revit.DB
         public IEnumerator GetEnumerator() => views.GetEnumerator();
     }
 
+    public interface IViewSheetSet
+    {
+        ViewSet Views { get; set; }
+    }
+
     /// <summary>A saved set of views to print.</summary>
-    public class ViewSheetSet : Element
+    public class ViewSheetSet : Element, IViewSheetSet
     {
         public ViewSet Views { get; set; } = new ViewSet();
     }
@@ -321,7 +326,7 @@ namespace Autodesk.Revit.DB
             this.document = document;
         }
 
-        public ViewSheetSet CurrentViewSheetSet { get; set; } = new ViewSheetSet();
+        public IViewSheetSet CurrentViewSheetSet { get; set; } = new ViewSheetSet();
 
         /// <summary>Saves the current views as a new sheet set element of that name.</summary>
         public bool SaveAs(string newName)

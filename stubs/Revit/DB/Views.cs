@@ -14,7 +14,15 @@ namespace Autodesk.Revit.DB
         private HashSet<ElementId> isolatedIds;
         private ICollection<ElementId> nonControlledTemplateParameterIds = new List<ElementId>();
 
+        public ViewType ViewType { get; internal set; }
+
         public bool IsTemplate { get; internal set; }
+
+        public bool CanBePrinted => !IsTemplate;
+
+        internal bool WorkPlaneShown { get; private set; }
+
+        public void ShowActiveWorkPlane() => WorkPlaneShown = true;
 
         public ElementId ViewTemplateId { get; set; } = ElementId.InvalidElementId;
 
@@ -115,10 +123,10 @@ namespace Autodesk.Revit.DB
 
         public void SetNonControlledTemplateParameterIds(ICollection<ElementId> newSet) => nonControlledTemplateParameterIds = newSet.ToList();
 
-        internal static T Create<T>(Document document, ElementId typeId, string name)
+        internal static T Create<T>(Document document, ElementId typeId, string name, ViewType viewType)
             where T : View, new()
         {
-            var view = new T { TypeId = typeId };
+            var view = new T { TypeId = typeId, ViewType = viewType };
             view.Name = name;
             return document.AddElement(view);
         }
@@ -132,7 +140,7 @@ namespace Autodesk.Revit.DB
 
         public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
         {
-            var view = Create<View3D>(document, viewFamilyTypeId, "3D View");
+            var view = Create<View3D>(document, viewFamilyTypeId, "3D View", ViewType.ThreeD);
             view.ViewDirection = new XYZ(-1, 1, -1).Normalize();
             view.RightDirection = new XYZ(1, 1, 0).Normalize();
             view.UpDirection = view.RightDirection.CrossProduct(view.ViewDirection).Negate().Normalize();
@@ -146,15 +154,75 @@ namespace Autodesk.Revit.DB
         }
 
         public BoundingBoxXYZ GetSectionBox() => sectionBox;
+
+        public bool IsLocked { get; private set; }
+
+        public void SaveOrientationAndLock() => IsLocked = true;
+
+        /// <summary>Looks along the forward direction from the eye, with the up direction up.</summary>
+        public void SetOrientation(ViewOrientation3D newViewOrientation3D)
+        {
+            Origin = newViewOrientation3D.EyePosition;
+            ViewDirection = newViewOrientation3D.ForwardDirection.Negate().Normalize();
+            UpDirection = newViewOrientation3D.UpDirection.Normalize();
+            RightDirection = UpDirection.CrossProduct(ViewDirection).Normalize();
+        }
+    }
+
+    public class ViewOrientation3D
+    {
+        public ViewOrientation3D(XYZ eyePosition, XYZ upDirection, XYZ forwardDirection)
+        {
+            EyePosition = eyePosition;
+            UpDirection = upDirection;
+            ForwardDirection = forwardDirection;
+        }
+
+        public XYZ EyePosition { get; }
+
+        public XYZ UpDirection { get; }
+
+        public XYZ ForwardDirection { get; }
+    }
+
+    public enum ViewType
+    {
+        Undefined,
+        FloorPlan,
+        ThreeD,
+        Schedule,
+        DrawingSheet,
+        Section,
     }
 
     public class ViewPlan : View
     {
         public Level GenLevel => Document?.GetElement(LevelId) as Level;
+
+        /// <summary>A plan of the level, looking down.</summary>
+        public static ViewPlan Create(Document document, ElementId viewFamilyTypeId, ElementId levelId)
+        {
+            var level = document.GetElement(levelId) as Level;
+            var plan = Create<ViewPlan>(document, viewFamilyTypeId, level?.Name ?? "Plan", ViewType.FloorPlan);
+            plan.LevelId = levelId;
+            plan.Origin = new XYZ(0, 0, level?.Elevation ?? 0);
+            return plan;
+        }
     }
 
     public class ViewSection : View
     {
+        /// <summary>A section whose box gives the crop; it looks along the box's -Z.</summary>
+        public static ViewSection CreateSection(Document document, ElementId viewFamilyTypeId, BoundingBoxXYZ sectionBox)
+        {
+            var section = Create<ViewSection>(document, viewFamilyTypeId, "Section", ViewType.Section);
+            section.CropBox = sectionBox;
+            section.Origin = sectionBox.Transform.Origin;
+            section.RightDirection = sectionBox.Transform.BasisX;
+            section.UpDirection = sectionBox.Transform.BasisY;
+            section.ViewDirection = sectionBox.Transform.BasisZ;
+            return section;
+        }
     }
 
     public class ViewSheet : View
@@ -164,12 +232,15 @@ namespace Autodesk.Revit.DB
         /// <summary>A sheet with an instance of the title block on it.</summary>
         public static ViewSheet Create(Document document, ElementId titleBlockTypeId)
         {
-            var sheet = Create<ViewSheet>(document, ElementId.InvalidElementId, "Unnamed");
+            var sheet = Create<ViewSheet>(document, ElementId.InvalidElementId, "Unnamed", ViewType.DrawingSheet);
             sheet.SheetNumber = (document.Elements.OfType<ViewSheet>().Count()).ToString();
             if (document.GetElement(titleBlockTypeId) is FamilySymbol titleBlock)
                 FamilyInstance.Place(document, titleBlock, XYZ.Zero, sheet.Id);
             return sheet;
         }
+
+        public ISet<ElementId> GetAllPlacedViews() =>
+            new HashSet<ElementId>(Document.Elements.OfType<Viewport>().Where(v => v.SheetId == Id).Select(v => v.ViewId));
     }
 
     public class ViewSchedule : View
@@ -178,7 +249,7 @@ namespace Autodesk.Revit.DB
 
         public static ViewSchedule CreateSchedule(Document document, ElementId categoryId)
         {
-            var schedule = Create<ViewSchedule>(document, ElementId.InvalidElementId, "Schedule");
+            var schedule = Create<ViewSchedule>(document, ElementId.InvalidElementId, "Schedule", ViewType.Schedule);
             schedule.Definition = new ScheduleDefinition(categoryId);
             return schedule;
         }
@@ -305,10 +376,44 @@ namespace Autodesk.Revit.DB
         public OverrideGraphicSettings SetSurfaceTransparency(int transparency) => With(() => Transparency = transparency);
     }
 
+    /// <summary>Views of an assembly: each is tied to the assembly and shows only its members.</summary>
+    public static class AssemblyViewUtils
+    {
+        private static T ForAssembly<T>(T view, Document document, ElementId assemblyInstanceId, ElementId viewTemplateId, bool isAssigned)
+            where T : View
+        {
+            var assembly = (AssemblyInstance)document.GetElement(assemblyInstanceId);
+            view.AssociatedAssemblyInstanceId = assemblyInstanceId;
+            view.Name = assembly.Name + " " + view.Name;
+            if (isAssigned)
+                view.ViewTemplateId = viewTemplateId;
+            else if (document.GetElement(viewTemplateId) is View template)
+                view.ApplyViewTemplateParameters(template);
+            ICollection<ElementId> members = assembly.GetMemberIds();
+            view.HideElements(document.Elements.Where(e => !members.Contains(e.Id) && e.Id != view.Id).Select(e => e.Id).ToList());
+            return view;
+        }
+
+        public static ViewSection CreateDetailSection(Document document, ElementId assemblyInstanceId, AssemblyDetailViewOrientation viewOrientation, ElementId viewTemplateId, bool isAssigned) =>
+            ForAssembly(View.Create<ViewSection>(document, ElementId.InvalidElementId, viewOrientation.ToString(), ViewType.Section), document, assemblyInstanceId, viewTemplateId, isAssigned);
+
+        public static View3D Create3DOrthographic(Document document, ElementId assemblyInstanceId, ElementId viewTemplateId, bool isAssigned) =>
+            ForAssembly(View3D.CreateIsometric(document, ElementId.InvalidElementId), document, assemblyInstanceId, viewTemplateId, isAssigned);
+
+        public static ViewSchedule CreatePartList(Document document, ElementId assemblyInstanceId, ElementId viewTemplateId, bool isAssigned) =>
+            ForAssembly(ViewSchedule.CreateSchedule(document, ElementId.InvalidElementId), document, assemblyInstanceId, viewTemplateId, isAssigned);
+    }
+
     public static class ElementTransformUtils
     {
         public static void MoveElement(Document document, ElementId elementToMove, XYZ translation) =>
             document.GetElement(elementToMove).Location?.Move(translation);
+
+        public static void RotateElements(Document document, ICollection<ElementId> elementsToRotate, Line axis, double angle)
+        {
+            foreach (ElementId id in elementsToRotate)
+                RotateElement(document, id, axis, angle);
+        }
 
         /// <summary>Turns the element's location about the axis.</summary>
         public static void RotateElement(Document document, ElementId elementToRotate, Line axis, double angle)
@@ -355,5 +460,6 @@ namespace Autodesk.Revit.DB
 
     public class DWGExportOptions
     {
+        public bool MergedViews { get; set; }
     }
 }
