@@ -423,6 +423,11 @@ namespace Autodesk.Revit.DB
 
     public class InstanceBinding : ElementBinding
     {
+        public InstanceBinding()
+            : base(null)
+        {
+        }
+
         public InstanceBinding(CategorySet categories)
             : base(categories)
         {
@@ -431,6 +436,11 @@ namespace Autodesk.Revit.DB
 
     public class TypeBinding : ElementBinding
     {
+        public TypeBinding()
+            : base(null)
+        {
+        }
+
         public TypeBinding(CategorySet categories)
             : base(categories)
         {
@@ -488,8 +498,7 @@ namespace Autodesk.Revit.DB
             int index = IndexOf(key);
             if (index < 0)
                 return Insert(key, item);
-            InternalDefinition definition = entries[index].Key;
-            entries.RemoveAt(index);
+            InternalDefinition definition = Unbind(index, (ElementBinding)item);
             Put(index, definition, (ElementBinding)item);
             return true;
         }
@@ -499,11 +508,29 @@ namespace Autodesk.Revit.DB
             int index = IndexOf(key);
             if (index < 0)
                 return false;
+            Unbind(index, null);
+            return true;
+        }
+
+        /// <summary>Drops the entry, and its parameter from the elements that the next binding (if any) leaves out.</summary>
+        private InternalDefinition Unbind(int index, ElementBinding next)
+        {
             var entry = entries[index];
             entries.RemoveAt(index);
             document.Journal(() => entries.Insert(index, entry));
-            return true;
+            foreach (Element element in document.Elements.Where(e => next == null || !Binds(next, e)))
+            {
+                Parameter parameter = element.parameterList.FirstOrDefault(p => p.Definition.Name == entry.Key.Name);
+                if (parameter == null)
+                    continue;
+                element.parameterList.Remove(parameter);
+                document.Journal(() => element.parameterList.Add(parameter));
+            }
+            return entry.Key;
         }
+
+        private static bool Binds(ElementBinding binding, Element element) =>
+            element.Category != null && binding.Categories.Contains(element.Category) && (element is ElementType) == (binding is TypeBinding);
 
         private void Put(int index, InternalDefinition definition, ElementBinding binding)
         {
@@ -531,8 +558,7 @@ namespace Autodesk.Revit.DB
 
         private static void Apply(Element element, InternalDefinition definition, ElementBinding binding)
         {
-            bool forTypes = binding is TypeBinding;
-            if (element.Category == null || !binding.Categories.Contains(element.Category) || (element is ElementType) != forTypes)
+            if (!Binds(binding, element))
                 return;
             if (element.parameterList.Any(p => p.Definition.Name == definition.Name))
                 return;
