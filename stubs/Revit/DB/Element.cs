@@ -307,6 +307,23 @@ namespace Autodesk.Revit.DB
             return category;
         }
 
+        /// <summary>The category that a model file names: a BuiltInCategory name or number, or another name that gets an id of its own.</summary>
+        internal Category Add(string name)
+        {
+            if (int.TryParse(name, out int number))
+                return Add((BuiltInCategory)number);
+            if (Enum.TryParse(name, out BuiltInCategory builtIn))
+                return Add(builtIn);
+            string shown = name.StartsWith("OST_") ? name.Substring(4) : name;
+            Category category = get_Item(shown);
+            if (category == null)
+            {
+                category = Add((BuiltInCategory)(-3000000 - byId.Count));
+                category.Name = shown;
+            }
+            return category;
+        }
+
         internal static string DefaultName(BuiltInCategory builtIn)
         {
             string name = builtIn.ToString();

@@ -59,7 +59,7 @@ namespace Autodesk.Revit.DB
             if ((bool?)model["metric"] == true)
                 document.DisplayUnitSystem = DisplayUnit.METRIC;
             foreach (JProperty category in (model["categories"] as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
-                document.Categories.get_Item(ParseEnum<BuiltInCategory>(category.Name)).Name = (string)category.Value;
+                document.Categories.Add(category.Name).Name = (string)category.Value;
             foreach (JProperty type in (model["defaultTypes"] as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
                 document.DefaultTypes[ParseEnum<ElementTypeGroup>(type.Name)] = new ElementId((int)type.Value);
             foreach (JObject workset in Items(model["worksets"]))
@@ -114,7 +114,7 @@ namespace Autodesk.Revit.DB
         {
             element.Name = (string)item["name"] ?? string.Empty;
             if (item["category"] != null)
-                element.Category = document.Categories.Add(ParseEnum<BuiltInCategory>((string)item["category"]));
+                element.Category = document.Categories.Add((string)item["category"]);
             element.TypeId = Id(item["type"]);
             element.LevelId = Id(item["level"]);
             element.HostId = Id(item["host"]);
@@ -264,7 +264,13 @@ namespace Autodesk.Revit.DB
 
         private static Connector ReadConnector(Element owner, JObject item)
         {
+            // A curve's connector without an "end" sits on the curve end nearest its origin.
             int end = (int?)item["end"] ?? -1;
+            if (item["end"] == null && owner.Location is LocationCurve curve && item["origin"] != null)
+            {
+                XYZ origin = Point(item["origin"]);
+                end = curve.Curve.GetEndPoint(0).IsAlmostEqualTo(origin, 1e-6) ? 0 : curve.Curve.GetEndPoint(1).IsAlmostEqualTo(origin, 1e-6) ? 1 : -1;
+            }
             var connector = new Connector(owner, (int?)item["id"] ?? 0, Point(item["origin"]), Point(item["direction"]))
             {
                 CurveEnd = end,
