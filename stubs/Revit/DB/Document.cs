@@ -269,10 +269,7 @@ namespace Autodesk.Revit.DB
         internal void CommitFrame(TransactionFrame frame, bool isTransaction)
         {
             if (isTransaction)
-            {
                 UpdaterRegistry.RunUpdaters(this, frame.Changes);
-                Application.RaiseDocumentChanged(this, frame.Changes);
-            }
             frames.Remove(frame);
             if (frames.Count > 0)
             {
@@ -280,6 +277,8 @@ namespace Autodesk.Revit.DB
                 parent.Undo.AddRange(frame.Undo);
                 parent.Changes.Merge(frame.Changes);
             }
+            if (isTransaction)
+                Application.RaiseDocumentChanged(this, frame.Changes);
         }
 
         internal void RollBackFrame(TransactionFrame frame)
