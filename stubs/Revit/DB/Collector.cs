@@ -79,8 +79,6 @@ namespace Autodesk.Revit.DB
 
         public Element FirstElement() => elements.FirstOrDefault();
 
-        public ElementId FirstElementId() => elements.FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
-
         public int GetElementCount() => elements.Count();
 
         /// <summary>A snapshot, so that the document may change while the caller walks it.</summary>
@@ -338,8 +336,6 @@ namespace Autodesk.Revit.DB
         public Guid UniqueId { get; }
 
         public WorksetKind Kind { get; }
-
-        public bool IsOpen => true;
     }
 
     public class WorksetId

@@ -100,8 +100,6 @@ namespace Autodesk.Revit.DB
             return new IntersectionResult(PointAt(best), best, bestDistance);
         }
 
-        public double Distance(XYZ point) => Project(point).Distance;
-
         public virtual IList<XYZ> Tessellate()
         {
             var points = new List<XYZ>();
@@ -116,7 +114,7 @@ namespace Autodesk.Revit.DB
 
         public void MakeUnbound() => isBound = false;
 
-        public void MakeBound(double startParameter, double endParameter)
+        internal void MakeBound(double startParameter, double endParameter)
         {
             start = startParameter;
             end = endParameter;
@@ -344,10 +342,6 @@ namespace Autodesk.Revit.DB
             loop.curves.AddRange(curves);
             return loop;
         }
-
-        public void Append(Curve curve) => curves.Add(curve);
-
-        public int NumberOfCurves() => curves.Count;
 
         public IEnumerator<Curve> GetEnumerator() => curves.GetEnumerator();
 

@@ -186,10 +186,6 @@ namespace Autodesk.Revit.DB
 
         public static ChangeType GetChangeTypeElementAddition() => ChangeType.Addition;
 
-        public static ChangeType GetChangeTypeElementDeletion() => ChangeType.Deletion;
-
-        public static ChangeType GetChangeTypeParameter(ElementId parameterId) => ChangeType.OfParameter(parameterId);
-
         public void Dispose()
         {
         }
@@ -247,8 +243,6 @@ namespace Autodesk.Revit.DB
         public bool IsTagCategory { get; internal set; }
 
         public Category Parent { get; internal set; }
-
-        public bool AllowsBoundParameters { get; internal set; } = true;
 
         public bool IsVisibleInUI { get; internal set; } = true;
 

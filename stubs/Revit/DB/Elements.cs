@@ -48,16 +48,12 @@ namespace Autodesk.Revit.DB
 
     public class GraphicsStyle : Element
     {
-        public Category GraphicsStyleCategory => Category;
-
         public GraphicsStyleType GraphicsStyleType { get; internal set; }
     }
 
     public class ReferencePlane : Element
     {
         public XYZ BubbleEnd { get; internal set; } = XYZ.Zero;
-
-        public XYZ FreeEnd { get; internal set; } = XYZ.BasisX;
 
         public XYZ Normal { get; internal set; } = XYZ.BasisY;
 
@@ -134,8 +130,6 @@ namespace Autodesk.Revit.DB
     public class ModelCurve : Element
     {
         internal ElementId SketchPlaneId { get; set; } = ElementId.InvalidElementId;
-
-        public Curve GeometryCurve => (Location as LocationCurve)?.Curve;
 
         public SketchPlane SketchPlane => Document?.GetElement(SketchPlaneId) as SketchPlane;
     }

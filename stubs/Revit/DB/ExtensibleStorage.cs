@@ -6,13 +6,6 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
-    public enum AccessLevel
-    {
-        Public,
-        Vendor,
-        Application,
-    }
-
     /// <summary>A named set of typed fields; schemas live for the session, found by their GUID.</summary>
     public class Schema
     {
@@ -30,23 +23,11 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public string VendorId { get; internal set; }
 
-        public AccessLevel ReadAccessLevel { get; internal set; }
-
-        public AccessLevel WriteAccessLevel { get; internal set; }
-
         public static Schema Lookup(Guid guid) => schemas.TryGetValue(guid, out Schema schema) ? schema : null;
-
-        public static IList<Schema> ListSchemas() => schemas.Values.ToList();
 
         internal static void Register(Schema schema) => schemas[schema.GUID] = schema;
 
         public Field GetField(string name) => fields.FirstOrDefault(f => f.FieldName == name);
-
-        public IList<Field> ListFields() => fields.ToList();
-
-        public bool ReadAccessGranted() => true;
-
-        public bool WriteAccessGranted() => true;
     }
 
     public class SchemaBuilder
@@ -70,28 +51,10 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             return this;
         }
 
-        public SchemaBuilder SetReadAccessLevel(AccessLevel accessLevel)
+        public FieldBuilder AddSimpleField(string fieldName, Type fieldType)
         {
-            schema.ReadAccessLevel = accessLevel;
-            return this;
-        }
-
-        public SchemaBuilder SetWriteAccessLevel(AccessLevel accessLevel)
-        {
-            schema.WriteAccessLevel = accessLevel;
-            return this;
-        }
-
-        public FieldBuilder AddSimpleField(string fieldName, Type fieldType) => Add(new Field(schema, fieldName, fieldType, null, null));
-
-        public FieldBuilder AddArrayField(string fieldName, Type fieldType) => Add(new Field(schema, fieldName, fieldType, typeof(IList<>), null));
-
-        public FieldBuilder AddMapField(string fieldName, Type keyType, Type valueType) => Add(new Field(schema, fieldName, valueType, typeof(IDictionary<,>), keyType));
-
-        private FieldBuilder Add(Field field)
-        {
-            schema.fields.Add(field);
-            return new FieldBuilder(field);
+            schema.fields.Add(new Field(schema, fieldName));
+            return new FieldBuilder();
         }
 
         public Schema Finish()
@@ -103,42 +66,22 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
     public class FieldBuilder
     {
-        private readonly Field field;
-
-        internal FieldBuilder(Field field)
+        internal FieldBuilder()
         {
-            this.field = field;
-        }
-
-        public FieldBuilder SetDocumentation(string documentation)
-        {
-            field.Documentation = documentation;
-            return this;
         }
     }
 
     public class Field
     {
-        internal Field(Schema schema, string fieldName, Type valueType, Type containerType, Type keyType)
+        internal Field(Schema schema, string fieldName)
         {
             Schema = schema;
             FieldName = fieldName;
-            ValueType = valueType;
-            ContainerType = containerType;
-            KeyType = keyType;
         }
 
         public Schema Schema { get; }
 
         public string FieldName { get; }
-
-        public Type ValueType { get; }
-
-        public Type KeyType { get; }
-
-        internal Type ContainerType { get; }
-
-        public string Documentation { get; internal set; }
     }
 
     /// <summary>The values of one schema's fields; an element keeps a copy per schema.</summary>
@@ -155,11 +98,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             Schema = schema;
         }
 
-        public Entity(Guid schemaGuid)
-            : this(Schema.Lookup(schemaGuid))
-        {
-        }
-
         internal Entity(Entity source)
         {
             Schema = source.Schema;
@@ -174,18 +112,12 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public T Get<T>(string fieldName) => values.TryGetValue(fieldName, out object value) ? (T)value : default(T);
 
-        public T Get<T>(Field field) => Get<T>(field.FieldName);
-
         public void Set<T>(string fieldName, T value)
         {
             if (Schema?.GetField(fieldName) == null)
                 throw new Autodesk.Revit.Exceptions.ArgumentException("The schema has no field named " + fieldName + ".");
             values[fieldName] = value;
         }
-
-        public void Set<T>(Field field, T value) => Set(field.FieldName, value);
-
-        public void Clear(string fieldName) => values.Remove(fieldName);
     }
 
     /// <summary>An element that only holds entities.</summary>

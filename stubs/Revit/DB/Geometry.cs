@@ -158,10 +158,6 @@ namespace Autodesk.Revit.DB
 
         public XYZ Origin { get; set; }
 
-        public bool IsIdentity =>
-            BasisX.IsAlmostEqualTo(XYZ.BasisX) && BasisY.IsAlmostEqualTo(XYZ.BasisY) &&
-            BasisZ.IsAlmostEqualTo(XYZ.BasisZ) && Origin.IsAlmostEqualTo(XYZ.Zero);
-
         public static Transform CreateTranslation(XYZ vector) =>
             new Transform(XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ, vector);
 
@@ -210,8 +206,6 @@ namespace Autodesk.Revit.DB
         public XYZ Max { get; set; } = XYZ.Zero;
 
         public Transform Transform { get; set; } = Transform.Identity;
-
-        public bool Enabled { get; set; } = true;
     }
 
     public class BoundingBoxUV
@@ -252,10 +246,5 @@ namespace Autodesk.Revit.DB
             point.X >= MinimumPoint.X - tolerance && point.X <= MaximumPoint.X + tolerance &&
             point.Y >= MinimumPoint.Y - tolerance && point.Y <= MaximumPoint.Y + tolerance &&
             point.Z >= MinimumPoint.Z - tolerance && point.Z <= MaximumPoint.Z + tolerance;
-
-        public bool Intersects(Outline other, double tolerance) =>
-            other.MinimumPoint.X <= MaximumPoint.X + tolerance && other.MaximumPoint.X >= MinimumPoint.X - tolerance &&
-            other.MinimumPoint.Y <= MaximumPoint.Y + tolerance && other.MaximumPoint.Y >= MinimumPoint.Y - tolerance &&
-            other.MinimumPoint.Z <= MaximumPoint.Z + tolerance && other.MaximumPoint.Z >= MinimumPoint.Z - tolerance;
     }
 }

@@ -175,8 +175,6 @@ namespace Autodesk.Revit.DB
 
         public ConnectorSet Connectors => new ConnectorSet(connectors);
 
-        public ConnectorSet UnusedConnectors => new ConnectorSet(connectors.Where(c => !c.IsConnected));
-
         public Connector Lookup(int index) => connectors.FirstOrDefault(c => c.Id == index);
     }
 

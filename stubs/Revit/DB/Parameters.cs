@@ -622,8 +622,6 @@ namespace Autodesk.Revit.DB
             return formatOptions;
         }
 
-        public void SetFormatOptions(ForgeTypeId specTypeId, FormatOptions formatOptions) => options[specTypeId.TypeId] = formatOptions;
-
         internal static bool IsLength(ForgeTypeId specTypeId) =>
             new[] { SpecTypeId.Length, SpecTypeId.PipeSize, SpecTypeId.PipeDimension, SpecTypeId.HvacDuctSize, SpecTypeId.PipeInsulationThickness,
                     SpecTypeId.HvacDuctInsulationThickness, SpecTypeId.HvacDuctLiningThickness, SpecTypeId.ElectricalConduitSize,

@@ -109,9 +109,6 @@ namespace Autodesk.Revit.DB
 
     public class TableCellCombinedParameterData
     {
-        public ElementId ParamId { get; set; } = ElementId.InvalidElementId;
-
-        public string Separator { get; set; }
     }
 
     public class TableCellStyle

@@ -96,8 +96,6 @@ namespace Autodesk.Revit.DB
 
         public TransactionStatus GetStatus() => state.Status;
 
-        public bool HasStarted() => state.Status == TransactionStatus.Started;
-
         public TransactionStatus Start()
         {
             if (state.Document.HasOpenTransaction)
@@ -159,8 +157,6 @@ namespace Autodesk.Revit.DB
         }
 
         public TransactionStatus GetStatus() => state.Status;
-
-        public bool HasStarted() => state.Status == TransactionStatus.Started;
 
         public TransactionStatus Start()
         {

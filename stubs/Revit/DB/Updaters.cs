@@ -121,8 +121,6 @@ namespace Autodesk.Revit.DB
         public ICollection<ElementId> GetModifiedElementIds() => changes.Modified.ToList();
 
         public ICollection<ElementId> GetDeletedElementIds() => changes.Deleted.ToList();
-
-        public bool IsChangeTriggered(ElementId id, ChangeType changeType) => triggers.Any(t => t.Item2.Equals(changeType)) && changeType.Covers(changes, id);
     }
 
     /// <summary>The registered updaters, their triggers, and running them when a transaction commits.</summary>

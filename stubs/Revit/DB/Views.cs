@@ -153,8 +153,6 @@ namespace Autodesk.Revit.DB
             IsSectionBoxActive = true;
         }
 
-        public BoundingBoxXYZ GetSectionBox() => sectionBox;
-
         public bool IsLocked { get; private set; }
 
         public void SaveOrientationAndLock() => IsLocked = true;
@@ -197,8 +195,6 @@ namespace Autodesk.Revit.DB
 
     public class ViewPlan : View
     {
-        public Level GenLevel => Document?.GetElement(LevelId) as Level;
-
         /// <summary>A plan of the level, looking down.</summary>
         public static ViewPlan Create(Document document, ElementId viewFamilyTypeId, ElementId levelId)
         {
@@ -278,8 +274,6 @@ namespace Autodesk.Revit.DB
             var viewport = new Viewport { SheetId = viewSheetId, ViewId = viewId, center = point, OwnerViewId = viewSheetId };
             return document.AddElement(viewport);
         }
-
-        public XYZ GetBoxCenter() => center;
 
         public void SetBoxCenter(XYZ point)
         {
