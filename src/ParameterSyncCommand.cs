@@ -1,6 +1,7 @@
 using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using alleBex.Core.Revit;
 using alleBex.Core.Revit.ParameterSync;

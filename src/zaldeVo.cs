@@ -13,7 +13,6 @@ using alleBex.Core.Revit;
 using RvtApp = Autodesk.Revit.ApplicationServices;
 using RvtDb = Autodesk.Revit.DB;
 using RvtUI = Autodesk.Revit.UI;
-using RvtArch = Autodesk.Revit.DB.Architecture;
 using RvtElectrical = Autodesk.Revit.DB.Electrical;
 using RvtMechanical = Autodesk.Revit.DB.Mechanical;
 
