@@ -211,6 +211,8 @@ namespace DevExpress.XtraBars
 
         public bool Visible { get; set; } = true;
 
+        public bool AllowQuickCustomization { get; set; } = true;
+
         public StandaloneBarDockControl StandaloneBarDockControl { get; set; }
 
         public BarOptions OptionsBar { get; } = new BarOptions();
@@ -696,7 +698,7 @@ namespace DevExpress.XtraBars
 
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 
-        public PersistentRepository Repository { get; set; }
+        public RepositoryItemCollection Repository { get; } = new RepositoryItemCollection();
 
         public Control Form { get; set; }
 
@@ -866,7 +868,7 @@ namespace DevExpress.XtraBars
     /// <summary>
     /// A context menu of bar items, shown as a ContextMenuStrip.
     /// </summary>
-    public class PopupMenu : Component
+    public class PopupMenu : Component, ISupportInitialize
     {
         private ContextMenuStrip menu;
 
@@ -912,6 +914,14 @@ namespace DevExpress.XtraBars
         public void ClearLinks()
         {
             LinksPersistInfo.Clear();
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         /// <summary>

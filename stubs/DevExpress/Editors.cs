@@ -1573,13 +1573,6 @@ namespace DevExpress.XtraEditors
         Panel2
     }
 
-    public enum SplitFixedPanel
-    {
-        None,
-        Panel1,
-        Panel2
-    }
-
     /// <summary>
     /// Two panels over a WinForms SplitContainer; Horizontal puts them side by side.
     /// </summary>
@@ -1621,9 +1614,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public SplitFixedPanel FixedPanel2 { get; set; }
-
-        public SplitterPanel Panel1Control => Panel1;
+        public new BorderStyles BorderStyle { get; set; }
     }
 
     public class VScrollBar : System.Windows.Forms.VScrollBar

@@ -73,7 +73,13 @@ namespace DevExpress.XtraGrid
             Table = new GridTable { Dock = DockStyle.Fill };
             EmbeddedNavigator = new ControlNavigator { Dock = DockStyle.Bottom, Visible = false };
             EmbeddedNavigator.DefaultAction += (sender, e) => (mainView as ColumnView)?.DoNavigatorAction(e.Button);
+            FindPanel = new Panel { Dock = DockStyle.Top, Height = 26, Visible = false };
+            FindTextBox = new TextBox { Dock = DockStyle.Fill };
+            FindTextBox.TextChanged += (sender, e) => (mainView as ColumnView)?.SetFindText(FindTextBox.Text);
+            FindPanel.Controls.Add(FindTextBox);
+            FindPanel.Controls.Add(new Label { Text = "Find", Dock = DockStyle.Left, Width = 40, TextAlign = ContentAlignment.MiddleLeft });
             Controls.Add(Table);
+            Controls.Add(FindPanel);
             Controls.Add(EmbeddedNavigator);
             Size = new Size(400, 200);
         }
@@ -81,6 +87,10 @@ namespace DevExpress.XtraGrid
         public event EventHandler DataSourceChanged;
 
         internal GridTable Table { get; }
+
+        internal Panel FindPanel { get; }
+
+        internal TextBox FindTextBox { get; }
 
         public ControlNavigator EmbeddedNavigator { get; }
 
@@ -104,7 +114,7 @@ namespace DevExpress.XtraGrid
             set
             {
                 toolTipController = value;
-                value?.AttachPerPosition(Table);
+                value?.AttachPerPosition(this, Table);
             }
         }
 
@@ -163,6 +173,13 @@ namespace DevExpress.XtraGrid
                 dataMember = value ?? string.Empty;
                 OnDataSourceChanged();
             }
+        }
+
+        public bool IsDesignMode => DesignMode;
+
+        public void CloseEditor()
+        {
+            (mainView as ColumnView)?.CloseEditor();
         }
 
         /// <summary>
@@ -477,6 +494,8 @@ namespace DevExpress.XtraGrid.Columns
 
         internal bool IsUnbound => UnboundType != UnboundColumnType.Bound;
 
+        public bool ReadOnly => OptionsColumn.ReadOnly;
+
         internal void SetVisibleState(int index)
         {
             visibleIndex = index;
@@ -495,6 +514,14 @@ namespace DevExpress.XtraGrid.Columns
         public string GetTextCaption()
         {
             return GetCaption();
+        }
+
+        /// <summary>
+        /// Groups the view by this column; the stand-in keeps the group index and shows the rows ungrouped.
+        /// </summary>
+        public void Group()
+        {
+            GroupIndex = 0;
         }
 
         public void BestFit()
@@ -560,6 +587,13 @@ namespace DevExpress.XtraGrid.Columns
         {
             GridColumn column = view.CreateColumn();
             column.FieldName = fieldName;
+            Add(column);
+            return column;
+        }
+
+        public GridColumn AddNew()
+        {
+            GridColumn column = view.CreateColumn();
             Add(column);
             return column;
         }
@@ -657,9 +691,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridControl GridControl { get; set; }
 
-        public AppearanceObject Appearance { get; } = new GridViewAppearances();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
 
-        public AppearanceObject AppearancePrint { get; } = new GridViewAppearances();
+        public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
 
         public bool IsLoading => updateCount > 0;
 
@@ -794,7 +828,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public bool AllowPixelScrolling { get; set; }
 
-        public DefaultBoolean AllowSmoothScrolling { get; set; }
+        public bool AllowSmoothScrolling { get; set; }
 
         public bool AutoPopulateColumns { get; set; } = true;
 
@@ -1121,6 +1155,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event SelectionChangedEventHandler SelectionChanged;
 
+        public event FilterPopupExcelPrepareTemplateEventHandler FilterPopupExcelPrepareTemplate;
+
         public GridColumnCollection Columns { get; }
 
         public GridColumnReadOnlyCollection VisibleColumns => new GridColumnReadOnlyCollection(visibleColumns.ToList());
@@ -1142,6 +1178,32 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnViewOptionsNavigation OptionsNavigation { get; } = new ColumnViewOptionsNavigation();
 
         public ColumnViewOptionsEditForm OptionsEditForm { get; } = new ColumnViewOptionsEditForm();
+
+        private bool findPanelVisible;
+
+        private string findText = string.Empty;
+
+        internal bool IsFindPanelVisible => findPanelVisible || OptionsFind.AlwaysVisible;
+
+        public void ShowFindPanel()
+        {
+            findPanelVisible = true;
+            UpdateFindPanel();
+        }
+
+        internal void SetFindText(string text)
+        {
+            findText = text ?? string.Empty;
+            RefreshData();
+        }
+
+        private void UpdateFindPanel()
+        {
+            if (GridControl != null && GridControl.MainView == this)
+            {
+                GridControl.FindPanel.Visible = IsFindPanelVisible;
+            }
+        }
 
         public bool ActiveFilterEnabled { get; set; } = true;
 
@@ -1605,6 +1667,21 @@ namespace DevExpress.XtraGrid.Views.Base
             return true;
         }
 
+        /// <summary>
+        /// Checks the editor's value through ValidatingEditor without saving it.
+        /// </summary>
+        public bool ValidateEditor()
+        {
+            if (activeEditor == null)
+            {
+                return true;
+            }
+            BaseContainerValidateEditorEventArgs args = new BaseContainerValidateEditorEventArgs(activeEditor.EditValue);
+            ValidatingEditor?.Invoke(this, args);
+            activeEditor.ErrorText = args.Valid ? null : args.ErrorText;
+            return args.Valid;
+        }
+
         public bool CloseEditor()
         {
             if (!PostEditor())
@@ -1921,6 +1998,10 @@ namespace DevExpress.XtraGrid.Views.Base
                 };
                 order.Sort(comparison);
             }
+            if (findText.Length > 0)
+            {
+                order = order.Where(index => visibleColumns.Any(column => GetDisplayTextByIndex(column, index).IndexOf(findText, StringComparison.CurrentCultureIgnoreCase) >= 0)).ToList();
+            }
             if (focusedRowHandle >= order.Count)
             {
                 focusedRowHandle = order.Count - 1;
@@ -1959,6 +2040,19 @@ namespace DevExpress.XtraGrid.Views.Base
                 return comparable.CompareTo(value2);
             }
             return string.Compare(value1.ToString(), value2.ToString(), StringComparison.CurrentCulture);
+        }
+
+        private string GetDisplayTextByIndex(GridColumn column, int index)
+        {
+            object value = GetValueByIndex(column, index);
+            string text = column.ColumnEdit != null ? column.ColumnEdit.GetDisplayText(value) : column.DisplayFormat.GetDisplayText(value);
+            if (CustomColumnDisplayText != null)
+            {
+                CustomColumnDisplayTextEventArgs args = new CustomColumnDisplayTextEventArgs(column, value, text, index, false);
+                CustomColumnDisplayText(this, args);
+                text = args.DisplayText;
+            }
+            return text ?? string.Empty;
         }
 
         private object GetValueByIndex(GridColumn column, int index)
@@ -2043,6 +2137,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             }
             HideEditor();
+            UpdateFindPanel();
             syncing = true;
             try
             {
@@ -2526,6 +2621,21 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
 
+    public class FilterPopupExcelPrepareTemplateEventArgs : EventArgs
+    {
+        public FilterPopupExcelPrepareTemplateEventArgs(GridColumn column, Control template)
+        {
+            Column = column;
+            Template = template;
+        }
+
+        public GridColumn Column { get; }
+
+        public Control Template { get; }
+    }
+
+    public delegate void FilterPopupExcelPrepareTemplateEventHandler(object sender, FilterPopupExcelPrepareTemplateEventArgs e);
+
     public class InitNewRowEventArgs : EventArgs
     {
         public InitNewRowEventArgs(int rowHandle)
@@ -2594,8 +2704,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowHeight { get; set; } = -1;
 
-        public bool IsFindPanelVisible { get; private set; }
-
         public GridHitInfo CalcHitInfo(Point point)
         {
             return CalcHitInfoCore(point);
@@ -2624,14 +2732,48 @@ namespace DevExpress.XtraGrid.Views.Grid
             return GridControl.InvalidRowHandle;
         }
 
-        public void ShowFindPanel()
+        /// <summary>
+        /// Shows a print preview of the visible columns and rows as a table of text.
+        /// </summary>
+        public void ShowPrintPreview()
         {
-            IsFindPanelVisible = true;
-        }
-
-        public void HideFindPanel()
-        {
-            IsFindPanelVisible = false;
+            GridColumn[] columns = VisibleColumns.ToArray();
+            int nextRow = 0;
+            using (System.Drawing.Printing.PrintDocument document = new System.Drawing.Printing.PrintDocument())
+            using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = document })
+            {
+                document.BeginPrint += (sender, e) => nextRow = 0;
+                document.PrintPage += (sender, e) =>
+                {
+                    Font font = GridControl?.Font ?? SystemFonts.DefaultFont;
+                    Rectangle bounds = e.MarginBounds;
+                    int totalWidth = Math.Max(1, columns.Sum(column => column.Width));
+                    float lineHeight = font.GetHeight(e.Graphics) + 4;
+                    float y = bounds.Top;
+                    void DrawLine(Func<GridColumn, string> text, Font lineFont)
+                    {
+                        float x = bounds.Left;
+                        foreach (GridColumn column in columns)
+                        {
+                            float width = bounds.Width * column.Width / (float)totalWidth;
+                            e.Graphics.DrawString(text(column), lineFont, Brushes.Black, new RectangleF(x, y, width - 4, lineHeight));
+                            x += width;
+                        }
+                        y += lineHeight;
+                    }
+                    using (Font bold = new Font(font, FontStyle.Bold))
+                    {
+                        DrawLine(column => column.GetCaption(), bold);
+                    }
+                    while (nextRow < RowCount && y + lineHeight <= bounds.Bottom)
+                    {
+                        int row = nextRow++;
+                        DrawLine(column => GetRowCellDisplayText(row, column), font);
+                    }
+                    e.HasMorePages = nextRow < RowCount;
+                };
+                dialog.ShowDialog(GridControl?.FindForm());
+            }
         }
 
         public void ClearColumnsFilter()

@@ -111,6 +111,13 @@ namespace DevExpress.XtraEditors
             : base(NavigatorButtonType.Custom)
         {
         }
+
+        public event EventHandler Click;
+
+        internal void RaiseClick()
+        {
+            Click?.Invoke(this, EventArgs.Empty);
+        }
     }
 
     public class NavigatorCustomButtons : Collection<NavigatorCustomButton>
@@ -255,6 +262,7 @@ namespace DevExpress.XtraEditors
         /// </summary>
         public void PerformClick(NavigatorButtonBase button)
         {
+            (button as NavigatorCustomButton)?.RaiseClick();
             NavigatorButtonClickEventArgs args = new NavigatorButtonClickEventArgs(button);
             ButtonClick?.Invoke(this, args);
             if (!args.Handled)

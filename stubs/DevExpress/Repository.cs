@@ -57,6 +57,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool AutoHeight { get; set; } = true;
 
+        public bool AutoWidth { get; set; }
+
         public bool AllowFocused { get; set; } = true;
 
         public bool AllowMouseWheel { get; set; } = true;
@@ -847,7 +849,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public char EditValueSeparatorChar { get; set; } = ',';
 
-        public bool ShowRemoveTokenButtons { get; set; }
+        public DefaultBoolean ShowRemoveTokenButtons { get; set; }
 
         /// <summary>
         /// The tokens of a typed text: the known tokens, and the words that ValidateToken accepts.

@@ -342,18 +342,18 @@ namespace DevExpress.Utils
         }
 
         /// <summary>
-        /// Makes a control ask GetActiveObjectInfo for its tooltip at the mouse position.
+        /// Makes a control ask GetActiveObjectInfo for its tooltip at the mouse position; the
+        /// owner is the control that the handlers are told of, source the part that has the mouse.
         /// </summary>
-        public void AttachPerPosition(Control control)
+        public void AttachPerPosition(Control owner, Control source)
         {
-            control.MouseMove -= OnPerPositionMouseMove;
-            control.MouseMove += OnPerPositionMouseMove;
+            source.MouseMove += (sender, e) => OnPerPositionMouseMove(owner, source, e);
         }
 
-        private void OnPerPositionMouseMove(object sender, MouseEventArgs e)
+        private void OnPerPositionMouseMove(Control owner, Control control, MouseEventArgs e)
         {
-            Control control = (Control)sender;
-            ToolTipControllerGetActiveObjectInfoEventArgs args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, e.Location);
+            Point position = owner == control ? e.Location : owner.PointToClient(control.PointToScreen(e.Location));
+            ToolTipControllerGetActiveObjectInfoEventArgs args = new ToolTipControllerGetActiveObjectInfoEventArgs(owner, position);
             GetActiveObjectInfo?.Invoke(this, args);
             string text = args.Info == null ? null : string.IsNullOrEmpty(args.Info.Title) ? args.Info.Text : args.Info.Title + Environment.NewLine + args.Info.Text;
             lastText.TryGetValue(control, out string previous);
@@ -438,6 +438,20 @@ namespace DevExpress.Utils
             base.OnControlAdded(e);
             e.Control.Click += (sender, args) => FlyoutPanel?.HidePopup();
         }
+    }
+}
+
+namespace DevExpress.Utils.Drawing
+{
+    internal static class NamespaceDoc
+    {
+    }
+}
+
+namespace DevExpress.Utils.Extensions
+{
+    internal static class NamespaceDoc
+    {
     }
 }
 
