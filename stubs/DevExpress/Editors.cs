@@ -469,6 +469,10 @@ namespace DevExpress.XtraEditors
                     Width = Math.Max(22, current.Width),
                     Height = Math.Max(20, Height),
                     Margin = Padding.Empty,
+                    Padding = Padding.Empty,
+                    TextAlign = ContentAlignment.MiddleCenter,
+                    FlatStyle = FlatStyle.Flat,
+                    Font = new Font(Font.FontFamily, 7F),
                     Tag = current
                 };
                 button.Click += (sender, e) => OnClickButton(new EditorButtonObjectInfoArgs(current));
@@ -730,11 +734,6 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class CheckedComboBoxEdit : ButtonEdit
     {
-        public CheckedComboBoxEdit()
-        {
-            Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
-        }
-
         public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)base.Properties;
 
         public override string EditorTypeName => "CheckedComboBoxEdit";
@@ -901,7 +900,7 @@ namespace DevExpress.XtraEditors
                 upDown.Minimum = limited ? properties.MinValue : decimal.MinValue;
                 upDown.Maximum = limited ? properties.MaxValue : decimal.MaxValue;
                 upDown.Increment = properties.Increment;
-                upDown.DecimalPlaces = properties.IsFloatValue ? Math.Max(2, properties.DecimalPlaces) : 0;
+                upDown.DecimalPlaces = properties.IsFloatValue ? properties.DecimalPlaces : 0;
                 upDown.ReadOnly = properties.ReadOnly;
             });
             base.OnPropertiesChanged();
@@ -971,17 +970,10 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
-            checkBox.CheckStateChanged += (sender, e) =>
-            {
-                if (IsUpdatingInner)
-                {
-                    return;
-                }
-                if (!SetEditValueFromUser(checkBox.CheckState == CheckState.Indeterminate ? null : (object)checkBox.Checked))
-                {
-                    return;
-                }
-            };
+            // Both events are taken, as hosts differ in which one a change of Checked raises;
+            // the second finds the value already taken.
+            checkBox.CheckedChanged += (sender, e) => OnInnerCheckChanged();
+            checkBox.CheckStateChanged += (sender, e) => OnInnerCheckChanged();
             InnerControl = checkBox;
             Size = new Size(75, 20);
             base.EditValue = false;
@@ -1022,6 +1014,14 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem()
         {
             return new RepositoryItemCheckEdit();
+        }
+
+        private void OnInnerCheckChanged()
+        {
+            if (!IsUpdatingInner)
+            {
+                SetEditValueFromUser(checkBox.CheckState == CheckState.Indeterminate ? null : (object)checkBox.Checked);
+            }
         }
 
         protected override void OnPropertiesChanged()
