@@ -279,8 +279,6 @@ namespace DevExpress.XtraBars
 
         public ImageOptions ImageOptions { get; } = new ImageOptions();
 
-        public StateAppearances ItemAppearance { get; } = new StateAppearances();
-
         public StateAppearances ItemInMenuAppearance { get; } = new StateAppearances();
 
         public string Caption
@@ -326,14 +324,6 @@ namespace DevExpress.XtraBars
         public override string ToString()
         {
             return caption;
-        }
-
-        /// <summary>
-        /// Clicks the item as the user would.
-        /// </summary>
-        public void PerformClick()
-        {
-            OnClick();
         }
 
         protected virtual void OnClick()
@@ -434,16 +424,6 @@ namespace DevExpress.XtraBars
         }
 
         public object DropDownControl { get; set; }
-
-        public BarButtonStyle ButtonStyle { get; set; }
-    }
-
-    public enum BarButtonStyle
-    {
-        Default,
-        Check,
-        DropDown,
-        CheckDropDown
     }
 
     /// <summary>
@@ -522,8 +502,6 @@ namespace DevExpress.XtraBars
         public event EventHandler EditValueChanged;
 
         public int EditWidth { get; set; } = 100;
-
-        public int EditHeight { get; set; }
 
         public BarItemContentAlignment ContentHorizontalAlignment { get; set; }
 
@@ -704,13 +682,9 @@ namespace DevExpress.XtraBars
 
         public Bar MainMenu { get; set; }
 
-        public Bar StatusBar { get; set; }
-
         public int MaxItemId { get; set; }
 
         public object Images { get; set; }
-
-        public object LargeImages { get; set; }
 
         public bool AllowCustomization { get; set; } = true;
 
@@ -732,11 +706,6 @@ namespace DevExpress.XtraBars
                 initCount--;
             }
             Rebuild();
-        }
-
-        public int GetNewItemId()
-        {
-            return MaxItemId++;
         }
 
         internal void RaiseItemClick(ItemClickEventArgs e)
@@ -859,10 +828,6 @@ namespace DevExpress.XtraBars
         {
             DockStyle = BarDockStyle.Standalone;
         }
-
-        public bool AutoSize2 { get; set; }
-
-        public bool IsVertical { get; set; }
     }
 
     /// <summary>
@@ -886,10 +851,6 @@ namespace DevExpress.XtraBars
             container.Add(this);
         }
 
-        public event EventHandler Popup;
-
-        public event EventHandler CloseUp;
-
         public BarManager Manager { get; set; }
 
         public string Name { get; set; }
@@ -911,11 +872,6 @@ namespace DevExpress.XtraBars
             }
         }
 
-        public void ClearLinks()
-        {
-            LinksPersistInfo.Clear();
-        }
-
         public void BeginInit()
         {
         }
@@ -932,14 +888,7 @@ namespace DevExpress.XtraBars
             menu?.Dispose();
             menu = new ContextMenuStrip();
             BarItem.AddLinks(menu.Items, LinksPersistInfo, true);
-            menu.Closed += (sender, e) => CloseUp?.Invoke(this, EventArgs.Empty);
-            Popup?.Invoke(this, EventArgs.Empty);
             menu.Show(position);
-        }
-
-        public void HidePopup()
-        {
-            menu?.Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -1050,12 +999,6 @@ namespace DevExpress.XtraBars.Navigation
     public class NavigationPageBase : TabPage
     {
         public string Caption
-        {
-            get => Text;
-            set => Text = value;
-        }
-
-        public string PageText
         {
             get => Text;
             set => Text = value;

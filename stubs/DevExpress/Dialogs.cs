@@ -438,12 +438,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             return invalidControls.ToArray();
         }
 
-        public void RemoveControlError(Control control)
-        {
-            invalidControls.Remove(control);
-            errorProvider.SetError(control, string.Empty);
-        }
-
         private void OnControlValidating(object sender, CancelEventArgs e)
         {
             if (ValidationMode == ValidationMode.Auto)

@@ -206,8 +206,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public object OldEditValue { get; private set; }
-
         public bool IsModified { get; set; }
 
         public bool ReadOnly
@@ -269,7 +267,6 @@ namespace DevExpress.XtraEditors
                 ShowEditValue();
                 return false;
             }
-            OldEditValue = editValue;
             editValue = args.NewValue;
             OnEditValueChanged();
             return true;
@@ -316,14 +313,6 @@ namespace DevExpress.XtraEditors
             if (InnerControl is ComboBox comboBox)
             {
                 comboBox.DroppedDown = true;
-            }
-        }
-
-        public void ClosePopup()
-        {
-            if (InnerControl is ComboBox comboBox)
-            {
-                comboBox.DroppedDown = false;
             }
         }
 
@@ -440,7 +429,6 @@ namespace DevExpress.XtraEditors
                 box.ReadOnly = properties.ReadOnly || properties.TextEditStyle == TextEditStyles.DisableTextEditor;
                 box.UseSystemPasswordChar = properties.UseSystemPasswordChar;
                 box.MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
-                box.CharacterCasing = properties.CharacterCasing;
             }
             InnerControl.Visible = properties.TextEditStyle != TextEditStyles.HideTextEditor;
             UpdateButtons();
@@ -487,14 +475,6 @@ namespace DevExpress.XtraEditors
         {
             ButtonPressedEventArgs args = new ButtonPressedEventArgs(buttonInfo.Button);
             ((RepositoryItemButtonEdit)base.Properties).RaiseButtonClick(this, args);
-        }
-
-        /// <summary>
-        /// Clicks the editor's button as the user would.
-        /// </summary>
-        public void PerformClick(EditorButton button)
-        {
-            OnClickButton(new EditorButtonObjectInfoArgs(button));
         }
     }
 
@@ -634,12 +614,6 @@ namespace DevExpress.XtraEditors
             set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null;
         }
 
-        public object SelectedItem
-        {
-            get => SelectedIndex >= 0 ? EditValue : null;
-            set => EditValue = value;
-        }
-
         protected override RepositoryItem CreateRepositoryItem()
         {
             return new RepositoryItemComboBox();
@@ -689,21 +663,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
 
         public override string EditorTypeName => "LookUpEdit";
-
-        public int ItemIndex
-        {
-            get => Properties.GetIndexByKeyValue(EditValue);
-            set
-            {
-                IList rows = Properties.GetRows();
-                EditValue = value >= 0 && value < rows.Count ? Properties.GetKeyValue(rows[value]) : null;
-            }
-        }
-
-        public object GetSelectedDataRow()
-        {
-            return Properties.GetDataSourceRowByKeyValue(EditValue);
-        }
 
         protected override RepositoryItem CreateRepositoryItem()
         {
@@ -764,25 +723,6 @@ namespace DevExpress.XtraEditors
                 Properties.SetCheckedFromText(value?.ToString());
                 base.EditValue = value;
             }
-        }
-
-        public void SetEditValue(object value)
-        {
-            EditValue = value;
-        }
-
-        public void CheckAll()
-        {
-            foreach (CheckedListBoxItem item in Properties.Items)
-            {
-                item.CheckState = CheckState.Checked;
-            }
-            SetEditValueFromUser(Properties.GetCheckedText());
-        }
-
-        public void RefreshEditValue()
-        {
-            SetEditValueFromUser(Properties.GetCheckedText());
         }
 
         protected override void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
@@ -900,7 +840,7 @@ namespace DevExpress.XtraEditors
                 upDown.Minimum = limited ? properties.MinValue : decimal.MinValue;
                 upDown.Maximum = limited ? properties.MaxValue : decimal.MaxValue;
                 upDown.Increment = properties.Increment;
-                upDown.DecimalPlaces = properties.IsFloatValue ? properties.DecimalPlaces : 0;
+                upDown.DecimalPlaces = properties.IsFloatValue ? 2 : 0;
                 upDown.ReadOnly = properties.ReadOnly;
             });
             base.OnPropertiesChanged();
@@ -1028,7 +968,6 @@ namespace DevExpress.XtraEditors
         {
             checkBox.Text = Properties.Caption;
             checkBox.AutoCheck = !Properties.ReadOnly;
-            checkBox.ThreeState = Properties.AllowGrayed;
             base.OnPropertiesChanged();
         }
 
@@ -1041,16 +980,6 @@ namespace DevExpress.XtraEditors
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
-            if (Checked && Properties.RadioGroupIndex >= 0 && Parent != null)
-            {
-                foreach (CheckEdit other in Parent.Controls.OfType<CheckEdit>())
-                {
-                    if (other != this && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
-                    {
-                        other.Checked = false;
-                    }
-                }
-            }
             CheckedChanged?.Invoke(this, EventArgs.Empty);
             CheckStateChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -1215,11 +1144,6 @@ namespace DevExpress.XtraEditors
             Position += value;
         }
 
-        public void PerformStep()
-        {
-            Position += Properties.Step;
-        }
-
         protected override RepositoryItem CreateRepositoryItem()
         {
             return new RepositoryItemProgressBar();
@@ -1259,8 +1183,6 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
-        public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 
         public LabelAutoSizeMode AutoSizeMode { get; set; }
@@ -1273,8 +1195,6 @@ namespace DevExpress.XtraEditors
 
         public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
 
-        public LabelLineOrientation LineOrientation { get; set; }
-
         public ImageOptions ImageOptions { get; } = new ImageOptions();
 
         public new BorderStyles BorderStyle { get; set; }
@@ -1285,36 +1205,16 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public enum LabelLineOrientation
-    {
-        Default,
-        Horizontal,
-        Vertical
-    }
-
     /// <summary>
-    /// A label over a LinkLabel; a click on the link raises HyperlinkClick.
+    /// A label over a LinkLabel.
     /// </summary>
     public class HyperlinkLabelControl : LabelControl
     {
-        public event HyperlinkClickEventHandler HyperlinkClick;
-
         protected override Label CreateLabel()
         {
-            LinkLabel label = new LinkLabel { AutoEllipsis = true };
-            label.LinkClicked += (sender, e) => HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Text = Text, Link = e.Link.LinkData as string });
-            return label;
+            return new LinkLabel { AutoEllipsis = true };
         }
     }
-
-    public class HyperlinkClickEventArgs : EventArgs
-    {
-        public string Text { get; set; }
-
-        public string Link { get; set; }
-    }
-
-    public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
 
     /// <summary>
     /// A push button over a WinForms Button.
@@ -1333,8 +1233,6 @@ namespace DevExpress.XtraEditors
 
         public StateAppearances AppearanceHovered { get; } = new StateAppearances();
 
-        public StateAppearances AppearancePressed { get; } = new StateAppearances();
-
         public ImageOptions ImageOptions { get; } = new ImageOptions();
 
         public Image Image
@@ -1344,8 +1242,6 @@ namespace DevExpress.XtraEditors
         }
 
         public bool AllowFocus { get; set; } = true;
-
-        public bool AutoWidthInLayoutControl { get; set; }
 
         public new BorderStyles BorderStyle { get; set; }
 
@@ -1411,8 +1307,6 @@ namespace DevExpress.XtraEditors
 
         public int GroupIndex { get; set; } = -1;
 
-        public bool AllowAllUnchecked { get; set; }
-
         public bool Checked
         {
             get => ((CheckBox)InnerControl).Checked;
@@ -1457,8 +1351,6 @@ namespace DevExpress.XtraEditors
 
         public object DropDownControl { get; set; }
 
-        public bool ActAsDropDown { get; set; }
-
         public void ShowDropDown()
         {
             if (DropDownControl is XtraBars.PopupMenu menu)
@@ -1474,7 +1366,7 @@ namespace DevExpress.XtraEditors
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
-            if (ActAsDropDown || DropDownArrowStyle != DropDownArrowStyle.SplitButton)
+            if (DropDownArrowStyle != DropDownArrowStyle.SplitButton)
             {
                 ShowDropDown();
             }
@@ -1505,15 +1397,11 @@ namespace DevExpress.XtraEditors
 
         public GroupStyle GroupStyle { get; set; }
 
-        public ImageOptions CaptionImageOptions { get; } = new ImageOptions();
-
         public ImageOptions ContentImageOptions { get; } = new ImageOptions();
 
         public ImageOptions HeaderImageOptions { get; } = new ImageOptions();
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-
-        public ButtonsPanelControl.BaseButtonCollection CustomHeaderButtons { get; } = new ButtonsPanelControl.BaseButtonCollection();
 
         public new BorderStyles BorderStyle { get; set; }
 
@@ -1662,8 +1550,6 @@ namespace DevExpress.XtraEditors
             set => listBox.MultiColumn = value;
         }
 
-        public bool HotTrackItems { get; set; }
-
         public string DisplayMember { get; set; } = string.Empty;
 
         public string ValueMember { get; set; } = string.Empty;
@@ -1710,31 +1596,16 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public IList<object> CheckedItems => CheckedIndices.Select(i => GetItemValue(i)).ToList();
+        public IList<object> CheckedItems => CheckedIndices.Select(i => Items[i].Value).ToList();
 
         public object GetItem(int index)
         {
             return Items[index];
         }
 
-        public object GetItemValue(int index)
-        {
-            return Items[index].Value;
-        }
-
         public string GetItemText(int index)
         {
             return index >= 0 && index < Items.Count ? Items[index].ToString() : string.Empty;
-        }
-
-        public CheckState GetItemCheckState(int index)
-        {
-            return Items[index].CheckState;
-        }
-
-        public bool GetItemChecked(int index)
-        {
-            return Items[index].CheckState == CheckState.Checked;
         }
 
         public void SetItemChecked(int index, bool value)
@@ -1746,22 +1617,6 @@ namespace DevExpress.XtraEditors
         {
             Items[index].CheckState = value;
             listBox.SetItemCheckState(index, value);
-        }
-
-        public void CheckAll()
-        {
-            for (int i = 0; i < Items.Count; i++)
-            {
-                SetItemChecked(i, true);
-            }
-        }
-
-        public void UnCheckAll()
-        {
-            for (int i = 0; i < Items.Count; i++)
-            {
-                SetItemChecked(i, false);
-            }
         }
 
         private void OnDataSourceListChanged(object sender, ListChangedEventArgs e)
@@ -1819,8 +1674,6 @@ namespace DevExpress.XtraEditors
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
-        public FormBorderEffect FormBorderEffect { get; set; }
-
         protected override void OnLoad(EventArgs e)
         {
             if (IconOptions.Icon != null)
@@ -1829,14 +1682,6 @@ namespace DevExpress.XtraEditors
             }
             base.OnLoad(e);
         }
-    }
-
-    public enum FormBorderEffect
-    {
-        Default,
-        None,
-        Shadow,
-        Glow
     }
 
     public class XtraUserControl : UserControl
@@ -1908,13 +1753,6 @@ namespace DevExpress.XtraEditors.ButtonPanel
     }
 }
 
-namespace DevExpress.XtraEditors.ButtonsPanelControl
-{
-    public class BaseButtonCollection : System.Collections.ObjectModel.Collection<object>
-    {
-    }
-}
-
 namespace DevExpress.XtraEditors.Base
 {
     internal static class NamespaceDoc
@@ -1962,8 +1800,6 @@ namespace DevExpress.XtraEditors.TableLayout
         public int ColumnIndex { get; set; }
 
         public int RowSpan { get; set; } = 1;
-
-        public int ColumnSpan { get; set; } = 1;
     }
 }
 

@@ -104,10 +104,6 @@ namespace DevExpress.XtraGrid
 
         public bool ShowOnlyPredefinedDetails { get; set; }
 
-        public BaseView DefaultView => mainView;
-
-        public BaseView FocusedView => mainView;
-
         public ToolTipController ToolTipController
         {
             get => toolTipController;
@@ -235,6 +231,14 @@ namespace DevExpress.XtraGrid
             BorderStyle = BorderStyle.None;
             DoubleBuffered = true;
         }
+
+        /// <summary>
+        /// Tells the table's listeners that the view changed a cell.
+        /// </summary>
+        internal void RaiseCellValueChanged(int columnIndex, int rowIndex)
+        {
+            OnCellValueChanged(new DataGridViewCellEventArgs(columnIndex, rowIndex));
+        }
     }
 }
 
@@ -294,15 +298,7 @@ namespace DevExpress.XtraGrid.Columns
 
         public bool AllowShowHide { get; set; } = true;
 
-        public bool AllowMove { get; set; } = true;
-
-        public bool AllowSize { get; set; } = true;
-
-        public bool FixedWidth { get; set; }
-
         public bool ShowCaption { get; set; } = true;
-
-        public bool ShowInCustomizationForm { get; set; } = true;
     }
 
     public class OptionsColumnEditForm
@@ -339,8 +335,6 @@ namespace DevExpress.XtraGrid.Columns
         public object Tag { get; set; }
 
         public ColumnView View { get; internal set; }
-
-        public int AbsoluteIndex => View == null ? -1 : View.Columns.IndexOf(this);
 
         public string FieldName
         {
@@ -444,7 +438,7 @@ namespace DevExpress.XtraGrid.Columns
 
         public ColumnSortMode SortMode { get; set; }
 
-        public int SortIndex { get; set; } = -1;
+        internal int SortIndex { get; set; } = -1;
 
         public ColumnSortOrder SortOrder
         {
@@ -463,8 +457,6 @@ namespace DevExpress.XtraGrid.Columns
         public int GroupIndex { get; set; } = -1;
 
         public UnboundColumnType UnboundType { get; set; }
-
-        public string UnboundExpression { get; set; }
 
         /// <summary>
         /// The type of the column's values: the field's type, or the unbound type.
@@ -511,22 +503,12 @@ namespace DevExpress.XtraGrid.Columns
             return SplitName(fieldName);
         }
 
-        public string GetTextCaption()
-        {
-            return GetCaption();
-        }
-
         /// <summary>
         /// Groups the view by this column; the stand-in keeps the group index and shows the rows ungrouped.
         /// </summary>
         public void Group()
         {
             GroupIndex = 0;
-        }
-
-        public void BestFit()
-        {
-            View?.BestFitColumn(this);
         }
 
         public override string ToString()
@@ -805,10 +787,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
 
-        public AppearanceObject EvenRow { get; } = new AppearanceObject();
-
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
-
         public AppearanceObject ItemNormal { get; } = new AppearanceObject();
 
         public AppearanceObject Empty { get; } = new AppearanceObject();
@@ -831,10 +809,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowSmoothScrolling { get; set; }
 
         public bool AutoPopulateColumns { get; set; } = true;
-
-        public bool FocusLeaveOnTab { get; set; }
-
-        public bool AllowIncrementalSearch { get; set; }
     }
 
     public class ColumnViewOptionsSelection
@@ -844,8 +818,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridMultiSelectMode MultiSelectMode { get; set; }
 
         public bool EnableAppearanceFocusedRow { get; set; } = true;
-
-        public bool EnableAppearanceFocusedCell { get; set; } = true;
 
         public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
 
@@ -861,8 +833,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AlwaysVisible { get; set; }
 
         public GridFindPanelLocation FindPanelLocation { get; set; }
-
-        public DefaultBoolean AllowFindPanel { get; set; }
     }
 
     public enum GridFindPanelLocation
@@ -896,8 +866,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public bool AllowSort { get; set; } = true;
 
-        public bool AllowFilter { get; set; } = true;
-
         public bool AllowGroup { get; set; } = true;
     }
 
@@ -909,13 +877,10 @@ namespace DevExpress.XtraGrid.Views.Base
     public class ColumnViewOptionsNavigation
     {
         public bool AutoMoveRowFocus { get; set; }
-
-        public bool EnterMoveNextColumn { get; set; }
     }
 
     public class ColumnViewOptionsEditForm
     {
-        public bool ShowOnDoubleClick { get; set; }
     }
 
     public class CellValueChangedEventArgs : EventArgs
@@ -986,8 +951,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public int ListSourceRowIndex { get; }
 
         public bool IsForGroupRow { get; }
-
-        public int GroupRowHandle => GridControl.InvalidRowHandle;
     }
 
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
@@ -1211,11 +1174,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public BaseEdit ActiveEditor => activeEditor;
 
-        public bool IsEditing => activeEditor != null;
-
         public override int RowCount => order.Count;
-
-        public int DataRowCount => order.Count;
 
         public int FocusedRowHandle
         {
@@ -1264,11 +1223,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return (GetRow(rowHandle) as DataRowView)?.Row;
         }
 
-        public DataRow GetFocusedDataRow()
-        {
-            return GetDataRow(focusedRowHandle);
-        }
-
         public int GetDataSourceRowIndex(int rowHandle)
         {
             return rowHandle >= 0 && rowHandle < order.Count ? order[rowHandle] : -1;
@@ -1303,11 +1257,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public int GetNextVisibleRow(int rowHandle)
         {
             return rowHandle + 1 >= 0 && rowHandle + 1 < order.Count ? rowHandle + 1 : GridControl.InvalidRowHandle;
-        }
-
-        public int GetPrevVisibleRow(int rowHandle)
-        {
-            return rowHandle - 1 >= 0 && rowHandle - 1 < order.Count ? rowHandle - 1 : GridControl.InvalidRowHandle;
         }
 
         // Cell values.
@@ -1401,7 +1350,15 @@ namespace DevExpress.XtraGrid.Views.Base
                 rowModified = true;
             }
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
-            Table?.InvalidateRow(rowHandle);
+            if (Table != null && GridControl.MainView == this && rowHandle < Table.RowCount)
+            {
+                Table.InvalidateRow(rowHandle);
+                int columnIndex = visibleColumns.IndexOf(column);
+                if (columnIndex >= 0 && columnIndex < Table.ColumnCount)
+                {
+                    Table.RaiseCellValueChanged(columnIndex, rowHandle);
+                }
+            }
         }
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
@@ -1417,11 +1374,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetFocusedRowCellValue(string fieldName, object value)
         {
             SetRowCellValue(focusedRowHandle, fieldName, value);
-        }
-
-        public void SetFocusedValue(object value)
-        {
-            SetRowCellValue(focusedRowHandle, focusedColumn, value);
         }
 
         /// <summary>
@@ -1570,14 +1522,6 @@ namespace DevExpress.XtraGrid.Views.Base
             list.RemoveAt(index);
             RefreshData();
             RowDeleted?.Invoke(this, new RowDeletedEventArgs(rowHandle, row));
-        }
-
-        public void DeleteSelectedRows()
-        {
-            foreach (int handle in GetSelectedRows().OrderByDescending(h => h))
-            {
-                DeleteRow(handle);
-            }
         }
 
         /// <summary>
@@ -1910,15 +1854,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!IsLoading)
             {
                 RefreshData();
-            }
-        }
-
-        internal void BestFitColumn(GridColumn column)
-        {
-            int index = visibleColumns.IndexOf(column);
-            if (Table != null && index >= 0 && index < Table.ColumnCount)
-            {
-                Table.AutoResizeColumn(index, DataGridViewAutoSizeColumnMode.AllCells);
             }
         }
 
@@ -2569,17 +2504,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool ShowFooter { get; set; }
 
-        public bool ShowAutoFilterRow { get; set; }
-
-        public bool RowAutoHeight { get; set; }
-
         public NewItemRowPosition NewItemRowPosition { get; set; }
 
         public int FixedLineWidth { get; set; } = 2;
-
-        public DefaultBoolean ShowVerticalLines { get; set; }
-
-        public DefaultBoolean ShowHorizontalLines { get; set; }
     }
 
     public class CustomRowCellEditEventArgs : EventArgs
@@ -2702,8 +2629,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             set => OptionsView.FixedLineWidth = value;
         }
 
-        public int RowHeight { get; set; } = -1;
-
         public GridHitInfo CalcHitInfo(Point point)
         {
             return CalcHitInfoCore(point);
@@ -2715,10 +2640,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void ExpandAllGroups()
-        {
-        }
-
-        public void CollapseAllGroups()
         {
         }
 
@@ -2849,10 +2770,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InRow => RowHandle >= 0 && (HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator);
 
         public bool InRowCell => HitTest == GridHitTest.RowCell;
-
-        public bool InColumn => HitTest == GridHitTest.Column;
-
-        public bool InColumnPanel => HitTest == GridHitTest.Column;
 
         public bool IsValid => HitTest != GridHitTest.None;
     }

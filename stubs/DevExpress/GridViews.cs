@@ -209,10 +209,6 @@ namespace DevExpress.XtraGrid.Views.Tile
     public class TileViewColumns
     {
         public GridColumn GroupColumn { get; set; }
-
-        public GridColumn CheckedColumn { get; set; }
-
-        public GridColumn EnabledColumn { get; set; }
     }
 
     public class TileViewOptionsTiles
@@ -297,8 +293,6 @@ namespace DevExpress.XtraGrid.Views.Tile.ViewInfo
         public TileViewItemElement Element { get; }
 
         public string Text { get; }
-
-        public Rectangle TextBounds { get; set; }
     }
 
     public class TileViewItemInfo
@@ -315,7 +309,5 @@ namespace DevExpress.XtraGrid.Views.Tile.ViewInfo
         public Point HitPoint { get; set; }
 
         public TileViewItemInfo ItemInfo { get; set; }
-
-        public bool InItem => HitTest == TileControlHitTest.Item;
     }
 }

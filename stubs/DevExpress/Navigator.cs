@@ -255,12 +255,7 @@ namespace DevExpress.XtraEditors
 
         public ToolTipController ToolTipController { get; set; }
 
-        public string TextStringFormat { get; set; }
-
-        /// <summary>
-        /// Clicks a button as the user would.
-        /// </summary>
-        public void PerformClick(NavigatorButtonBase button)
+        private void PerformClick(NavigatorButtonBase button)
         {
             (button as NavigatorCustomButton)?.RaiseClick();
             NavigatorButtonClickEventArgs args = new NavigatorButtonClickEventArgs(button);

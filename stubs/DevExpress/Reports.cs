@@ -61,11 +61,6 @@ namespace DevExpress.Data.Filtering
             }
         }
 
-        public static bool UnregisterCustomFunction(string functionName)
-        {
-            return CustomFunctions.Remove(functionName);
-        }
-
         public static ICustomFunctionOperator GetCustomFunction(string functionName)
         {
             CustomFunctions.TryGetValue(functionName, out ICustomFunctionOperator function);

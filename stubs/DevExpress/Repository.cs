@@ -79,15 +79,11 @@ namespace DevExpress.XtraEditors.Repository
 
         public string NullValuePrompt { get; set; }
 
-        public bool NullValuePromptShowForEmptyValue { get; set; }
-
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 
         public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
-
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
@@ -283,13 +279,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool UseSystemPasswordChar { get; set; }
 
-        public char PasswordChar { get; set; }
-
         public int MaxLength { get; set; }
-
-        public CharacterCasing CharacterCasing { get; set; }
-
-        public bool ValidateOnEnterKey { get; set; }
 
         public object ParseEditValue(string text)
         {
@@ -309,7 +299,6 @@ namespace DevExpress.XtraEditors.Repository
                     Mask.EditMask = source.Mask.EditMask;
                     UseSystemPasswordChar = source.UseSystemPasswordChar;
                     MaxLength = source.MaxLength;
-                    CharacterCasing = source.CharacterCasing;
                 }
             }
             finally
@@ -539,12 +528,6 @@ namespace DevExpress.XtraEditors.Repository
             return index >= 0 ? GetRows()[index] : null;
         }
 
-        public object GetDisplayValueByKeyValue(object keyValue)
-        {
-            object row = GetDataSourceRowByKeyValue(keyValue);
-            return row == null ? null : string.IsNullOrEmpty(displayMember) ? row : ListSourceHelper.GetValue(row, displayMember);
-        }
-
         /// <summary>
         /// The text of the row whose ValueMember value is the edit value; a value of no row shows NullText.
         /// </summary>
@@ -725,8 +708,6 @@ namespace DevExpress.XtraEditors.Repository
         public decimal Increment { get; set; } = 1m;
 
         public bool IsFloatValue { get; set; } = true;
-
-        public int DecimalPlaces { get; set; }
 
         public override void Assign(RepositoryItem item)
         {
@@ -938,23 +919,7 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        public bool AllowGrayed { get; set; }
-
-        public object ValueChecked { get; set; } = true;
-
-        public object ValueUnchecked { get; set; } = false;
-
-        public int RadioGroupIndex
-        {
-            get => radioGroupIndex;
-            set => radioGroupIndex = value;
-        }
-
         public CheckBoxOptions CheckBoxOptions { get; } = new CheckBoxOptions();
-
-        public HorzAlignment GlyphAlignment { get; set; }
-
-        public HorzAlignment GlyphVAlignment { get; set; }
 
         public override string GetDisplayText(object editValue)
         {
@@ -970,7 +935,6 @@ namespace DevExpress.XtraEditors.Repository
                 if (item is RepositoryItemCheckEdit source)
                 {
                     Caption = source.Caption;
-                    AllowGrayed = source.AllowGrayed;
                     CheckBoxOptions.Style = source.CheckBoxOptions.Style;
                 }
             }
@@ -1003,8 +967,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
-
-        public DefaultBoolean ShowMenu { get; set; }
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem
@@ -1237,8 +1199,6 @@ namespace DevExpress.XtraEditors.Controls
         public string ToolTip { get; set; }
 
         public object Tag { get; set; }
-
-        public bool IsLeft { get; set; }
 
         public int Index { get; internal set; }
 

@@ -27,15 +27,11 @@ namespace DevExpress.XtraTab
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public ImageOptions ImageOptions { get; } = new ImageOptions();
-
-        public bool PageVisible { get; set; } = true;
     }
 
     public class PageAppearance
     {
         public AppearanceObject Header { get; } = new AppearanceObject();
-
-        public AppearanceObject HeaderActive { get; } = new AppearanceObject();
 
         public AppearanceObject PageClient { get; } = new AppearanceObject();
     }
@@ -55,12 +51,6 @@ namespace DevExpress.XtraTab
         {
             get => SelectedTab as XtraTabPage;
             set => SelectedTab = value;
-        }
-
-        public int SelectedTabPageIndex
-        {
-            get => SelectedIndex;
-            set => SelectedIndex = value;
         }
 
         public void BeginInit()

@@ -60,8 +60,6 @@ namespace DevExpress.XtraTreeList
 
         public bool ShowRoot { get; set; } = true;
 
-        public bool ShowColumns { get; set; } = true;
-
         public bool KeepFilterNodesVisible { get; set; }
     }
 
@@ -93,8 +91,6 @@ namespace DevExpress.XtraTreeList
     public class TreeListAppearanceCollection : AppearanceObject
     {
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
-
-        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
 
         public AppearanceObject Row { get; } = new AppearanceObject();
     }
@@ -421,11 +417,6 @@ namespace DevExpress.XtraTreeList
             return FindNodeByID(nodeId)?.Tag;
         }
 
-        public object GetDataRecordByNode(TreeListNode node)
-        {
-            return node == null ? null : GetRow(node.Id);
-        }
-
         public TreeListHitInfo CalcHitInfo(Point point)
         {
             TreeViewHitTestInfo hit = HitTest(point);
@@ -441,16 +432,6 @@ namespace DevExpress.XtraTreeList
                 info.HitInfoType = HitInfoType.Empty;
             }
             return info;
-        }
-
-        /// <summary>
-        /// The editor settings of a node's cell: CustomNodeCellEdit's, else the column's.
-        /// </summary>
-        public RepositoryItem GetNodeEditor(TreeListNode node, TreeListColumn column)
-        {
-            GetCustomNodeCellEditEventArgs args = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
-            CustomNodeCellEdit?.Invoke(this, args);
-            return args.RepositoryItem;
         }
 
         internal IEnumerable<TreeListColumn> VisibleColumns => Columns.Where(column => column.Visible).OrderBy(column => column.VisibleIndex);
@@ -677,10 +658,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public int Count => nodes.Count;
 
         public TreeListNode this[int index] => nodes[index];
-
-        public TreeListNode FirstNode => nodes.FirstOrDefault();
-
-        public TreeListNode LastNode => nodes.LastOrDefault();
 
         private TreeNodeCollection TreeNodes => owner == null ? ((TreeView)treeList).Nodes : owner.TreeNode.Nodes;
 

@@ -154,10 +154,6 @@ namespace DevExpress.Utils
     {
         public AppearanceObject Normal { get; } = new AppearanceObject();
 
-        public AppearanceObject Hovered { get; } = new AppearanceObject();
-
-        public AppearanceObject Pressed { get; } = new AppearanceObject();
-
         public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
@@ -406,7 +402,7 @@ namespace DevExpress.Utils
             Focus();
         }
 
-        public void HidePopup()
+        internal void HidePopup()
         {
             Visible = false;
         }

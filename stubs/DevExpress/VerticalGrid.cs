@@ -16,8 +16,6 @@ namespace DevExpress.XtraVerticalGrid
     public class VGridOptionsView
     {
         public int FixedLineWidth { get; set; } = 2;
-
-        public bool ShowRootCategories { get; set; } = true;
     }
 
     /// <summary>
@@ -110,11 +108,6 @@ namespace DevExpress.XtraVerticalGrid
         {
             row.SetValue(recordIndex, value);
             Rebuild();
-        }
-
-        public object GetCellValue(BaseRow row, int recordIndex)
-        {
-            return row.GetValue(recordIndex);
         }
 
         /// <summary>
