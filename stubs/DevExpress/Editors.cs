@@ -1462,7 +1462,21 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// Two panels over a WinForms SplitContainer; Horizontal puts them side by side.
+    /// One side of a SplitContainerControl: a panel filling the WinForms splitter panel.
+    /// </summary>
+    public class SplitGroupPanel : Panel, ISupportInitialize
+    {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Two panels side by side over a WinForms SplitContainer.
     /// </summary>
     public class SplitContainerControl : SplitContainer
     {
@@ -1471,13 +1485,13 @@ namespace DevExpress.XtraEditors
         public SplitContainerControl()
         {
             Orientation = System.Windows.Forms.Orientation.Vertical;
+            base.Panel1.Controls.Add(Panel1);
+            base.Panel2.Controls.Add(Panel2);
         }
 
-        public bool Horizontal
-        {
-            get => Orientation == System.Windows.Forms.Orientation.Vertical;
-            set => Orientation = value ? System.Windows.Forms.Orientation.Vertical : System.Windows.Forms.Orientation.Horizontal;
-        }
+        public new SplitGroupPanel Panel1 { get; } = new SplitGroupPanel { Dock = DockStyle.Fill };
+
+        public new SplitGroupPanel Panel2 { get; } = new SplitGroupPanel { Dock = DockStyle.Fill };
 
         public int SplitterPosition
         {
@@ -1520,6 +1534,10 @@ namespace DevExpress.XtraEditors
 
         private bool filling;
 
+        private string displayMember = string.Empty;
+
+        private string valueMember = string.Empty;
+
         public CheckedListBoxControl()
         {
             Items = new CheckedListBoxItemCollection();
@@ -1544,15 +1562,30 @@ namespace DevExpress.XtraEditors
             set => listBox.CheckOnClick = value;
         }
 
-        public bool MultiColumn
+        /// <summary>
+        /// Kept only: the hosted list shows one column.
+        /// </summary>
+        public bool MultiColumn { get; set; }
+
+        public string DisplayMember
         {
-            get => listBox.MultiColumn;
-            set => listBox.MultiColumn = value;
+            get => displayMember;
+            set
+            {
+                displayMember = value ?? string.Empty;
+                FillFromDataSource();
+            }
         }
 
-        public string DisplayMember { get; set; } = string.Empty;
-
-        public string ValueMember { get; set; } = string.Empty;
+        public string ValueMember
+        {
+            get => valueMember;
+            set
+            {
+                valueMember = value ?? string.Empty;
+                FillFromDataSource();
+            }
+        }
 
         public object DataSource
         {
@@ -1596,11 +1629,17 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public IList<object> CheckedItems => CheckedIndices.Select(i => Items[i].Value).ToList();
+        /// <summary>
+        /// The checked items: their data rows when the list is bound to a data source.
+        /// </summary>
+        public IList<object> CheckedItems => CheckedIndices.Select(GetItem).ToList();
 
+        /// <summary>
+        /// The item at an index: its data row when the list is bound to a data source.
+        /// </summary>
         public object GetItem(int index)
         {
-            return Items[index];
+            return Items[index].Row ?? Items[index];
         }
 
         public string GetItemText(int index)
@@ -1636,7 +1675,7 @@ namespace DevExpress.XtraEditors
             {
                 object value = string.IsNullOrEmpty(ValueMember) ? row : ListSourceHelper.GetValue(row, ValueMember);
                 string text = string.IsNullOrEmpty(DisplayMember) ? row?.ToString() : ListSourceHelper.GetValue(row, DisplayMember)?.ToString();
-                items.Add(new CheckedListBoxItem(value, text));
+                items.Add(new CheckedListBoxItem(value, text) { Row = row });
             }
             Items.Clear();
             Items.AddRange(items.ToArray());

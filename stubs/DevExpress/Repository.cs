@@ -897,7 +897,7 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItemDynamicNameEdit : RepositoryItemTextEdit
+    public class RepositoryItemDynamicNameEdit : RepositoryItemButtonEdit
     {
     }
 
@@ -1403,6 +1403,11 @@ namespace DevExpress.XtraEditors.Controls
         public bool Enabled { get; set; } = true;
 
         public object Tag { get; set; }
+
+        /// <summary>
+        /// The data row that the item shows, in a list bound to a data source.
+        /// </summary>
+        internal object Row { get; set; }
 
         public override string ToString()
         {
