@@ -126,15 +126,12 @@ namespace DevExpress.XtraBars
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle)
             : this(item)
         {
-            UserDefine = userDefine;
             PaintStyle = paintStyle;
         }
 
         public BarItem Item { get; }
 
-        public bool BeginGroup { get; set; }
-
-        public BarLinkUserDefines UserDefine { get; }
+        internal bool BeginGroup { get; set; }
 
         public BarItemPaintStyle PaintStyle { get; }
     }
@@ -983,13 +980,10 @@ namespace DevExpress.XtraBars.Navigation
 {
     public class SelectedPageChangedEventArgs : EventArgs
     {
-        public SelectedPageChangedEventArgs(NavigationPageBase oldPage, NavigationPageBase page)
+        public SelectedPageChangedEventArgs(NavigationPageBase page)
         {
-            OldPage = oldPage;
             Page = page;
         }
-
-        public NavigationPageBase OldPage { get; }
 
         public NavigationPageBase Page { get; }
     }
@@ -1077,9 +1071,7 @@ namespace DevExpress.XtraBars.Navigation
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            NavigationPageBase old = selectedPage;
-            selectedPage = SelectedPage;
-            SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(old, selectedPage));
+            SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(SelectedPage));
         }
     }
 }

@@ -76,8 +76,6 @@ namespace DevExpress.XtraEditors
             : this(owner, prompt, caption, defaultResponse)
         {
             DefaultButtonIndex = defaultButtonIndex;
-            AllowHtmlText = allowHtmlText;
-            BeepSound = beepSound;
         }
 
         public event EventHandler<XtraMessageShowingArgs> Showing;
@@ -92,11 +90,7 @@ namespace DevExpress.XtraEditors
 
         public BaseEdit Editor { get; set; }
 
-        public int DefaultButtonIndex { get; set; }
-
-        public DefaultBoolean AllowHtmlText { get; set; }
-
-        public MessageBeepSound BeepSound { get; set; }
+        internal int DefaultButtonIndex { get; set; }
 
         internal void OnShowing(XtraInputBoxForm form)
         {
@@ -179,13 +173,7 @@ namespace DevExpress.XtraEditors
     {
         public string FileName { get; set; } = string.Empty;
 
-        public string[] FileNames { get; protected set; } = Array.Empty<string>();
-
         public string Filter { get; set; } = string.Empty;
-
-        public int FilterIndex { get; set; } = 1;
-
-        public string DefaultExt { get; set; } = string.Empty;
 
         public bool AddExtension { get; set; } = true;
 
@@ -194,8 +182,6 @@ namespace DevExpress.XtraEditors
         public bool RestoreDirectory { get; set; }
 
         public bool CheckFileExists { get; set; }
-
-        public bool CheckPathExists { get; set; } = true;
 
         protected abstract FileDialog CreateDialog();
 
@@ -206,19 +192,14 @@ namespace DevExpress.XtraEditors
                 dialog.Title = Title;
                 dialog.FileName = FileName;
                 dialog.Filter = Filter;
-                dialog.FilterIndex = FilterIndex;
-                dialog.DefaultExt = DefaultExt;
                 dialog.AddExtension = AddExtension;
                 dialog.InitialDirectory = InitialDirectory;
                 dialog.RestoreDirectory = RestoreDirectory;
                 dialog.CheckFileExists = CheckFileExists;
-                dialog.CheckPathExists = CheckPathExists;
                 DialogResult result = dialog.ShowDialog(owner);
                 if (result == DialogResult.OK)
                 {
                     FileName = dialog.FileName;
-                    FileNames = dialog.FileNames;
-                    FilterIndex = dialog.FilterIndex;
                 }
                 return result;
             }

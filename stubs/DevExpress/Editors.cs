@@ -259,7 +259,7 @@ namespace DevExpress.XtraEditors
             {
                 return true;
             }
-            ChangingEventArgs args = new ChangingEventArgs(editValue, value);
+            ChangingEventArgs args = new ChangingEventArgs(value);
             EditValueChanging?.Invoke(this, args);
             Properties.RaiseEditValueChanging(this, args);
             if (args.Cancel)
@@ -354,30 +354,6 @@ namespace DevExpress.XtraEditors
                     return;
                 }
                 SetEditValueFromUser(ParseText(value));
-            }
-        }
-
-        public int SelectionStart
-        {
-            get => (InnerControl as TextBoxBase)?.SelectionStart ?? 0;
-            set
-            {
-                if (InnerControl is TextBoxBase box)
-                {
-                    box.SelectionStart = value;
-                }
-            }
-        }
-
-        public int SelectionLength
-        {
-            get => (InnerControl as TextBoxBase)?.SelectionLength ?? 0;
-            set
-            {
-                if (InnerControl is TextBoxBase box)
-                {
-                    box.SelectionLength = value;
-                }
             }
         }
 
@@ -1231,8 +1207,6 @@ namespace DevExpress.XtraEditors
 
         public StateAppearances Appearance { get; } = new StateAppearances();
 
-        public StateAppearances AppearanceHovered { get; } = new StateAppearances();
-
         public ImageOptions ImageOptions { get; } = new ImageOptions();
 
         public Image Image
@@ -1592,15 +1566,8 @@ namespace DevExpress.XtraEditors
             get => dataSource;
             set
             {
-                if (dataSource is IBindingList oldList)
-                {
-                    oldList.ListChanged -= OnDataSourceListChanged;
-                }
+                ListSourceHelper.MoveListChanged(dataSource, value, OnDataSourceListChanged);
                 dataSource = value;
-                if (ListSourceHelper.GetList(value, null) is IBindingList list)
-                {
-                    list.ListChanged += OnDataSourceListChanged;
-                }
                 FillFromDataSource();
             }
         }

@@ -545,14 +545,9 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumn this[string fieldName] => ColumnByFieldName(fieldName);
 
-        public GridColumn ColumnByFieldName(string fieldName)
+        internal GridColumn ColumnByFieldName(string fieldName)
         {
             return this.FirstOrDefault(column => column.FieldName == fieldName);
-        }
-
-        public GridColumn ColumnByName(string name)
-        {
-            return this.FirstOrDefault(column => column.Name == name);
         }
 
         public void AddRange(GridColumn[] columns)
@@ -659,13 +654,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event MouseEventHandler MouseDown;
 
-        public event MouseEventHandler MouseUp;
-
-        public event EventHandler Click;
-
         public event EventHandler DoubleClick;
-
-        public event KeyEventHandler KeyDown;
 
         public string Name { get; set; }
 
@@ -677,7 +666,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
 
-        public bool IsLoading => updateCount > 0;
+        internal bool IsLoading => updateCount > 0;
 
         public object DataSource => GridControl?.DataSource;
 
@@ -755,24 +744,9 @@ namespace DevExpress.XtraGrid.Views.Base
             MouseDown?.Invoke(this, e);
         }
 
-        protected void RaiseMouseUp(MouseEventArgs e)
-        {
-            MouseUp?.Invoke(this, e);
-        }
-
-        protected void RaiseClick(EventArgs e)
-        {
-            Click?.Invoke(this, e);
-        }
-
         protected void RaiseDoubleClick(EventArgs e)
         {
             DoubleClick?.Invoke(this, e);
-        }
-
-        protected void RaiseKeyDown(KeyEventArgs e)
-        {
-            KeyDown?.Invoke(this, e);
         }
     }
 
@@ -807,8 +781,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowPixelScrolling { get; set; }
 
         public bool AllowSmoothScrolling { get; set; }
-
-        public bool AutoPopulateColumns { get; set; } = true;
     }
 
     public class ColumnViewOptionsSelection
@@ -903,33 +875,15 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        public FocusedRowChangedEventArgs(int focusedRowHandle)
         {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
             FocusedRowHandle = focusedRowHandle;
         }
-
-        public int PrevFocusedRowHandle { get; }
 
         public int FocusedRowHandle { get; }
     }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
-
-    public class FocusedColumnChangedEventArgs : EventArgs
-    {
-        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
-        {
-            PrevFocusedColumn = prevFocusedColumn;
-            FocusedColumn = focusedColumn;
-        }
-
-        public GridColumn PrevFocusedColumn { get; }
-
-        public GridColumn FocusedColumn { get; }
-    }
-
-    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
 
     public class CustomColumnDisplayTextEventArgs : EventArgs
     {
@@ -983,13 +937,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CustomColumnSortEventArgs : EventArgs
     {
-        public CustomColumnSortEventArgs(GridColumn column, object value1, object value2, int listSourceRowIndex1, int listSourceRowIndex2, ColumnSortOrder sortOrder)
+        public CustomColumnSortEventArgs(GridColumn column, object value1, object value2, ColumnSortOrder sortOrder)
         {
             Column = column;
             Value1 = value1;
             Value2 = value2;
-            ListSourceRowIndex1 = listSourceRowIndex1;
-            ListSourceRowIndex2 = listSourceRowIndex2;
             SortOrder = sortOrder;
         }
 
@@ -998,10 +950,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value1 { get; }
 
         public object Value2 { get; }
-
-        public int ListSourceRowIndex1 { get; }
-
-        public int ListSourceRowIndex2 { get; }
 
         public ColumnSortOrder SortOrder { get; }
 
@@ -1088,11 +1036,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event CellValueChangedEventHandler CellValueChanged;
 
-        public event CellValueChangedEventHandler CellValueChanging;
-
         public event FocusedRowChangedEventHandler FocusedRowChanged;
-
-        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
 
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
 
@@ -1170,8 +1114,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public bool ActiveFilterEnabled { get; set; } = true;
 
-        public string ActiveFilterString { get; set; } = string.Empty;
-
         public BaseEdit ActiveEditor => activeEditor;
 
         public override int RowCount => order.Count;
@@ -1191,10 +1133,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     return;
                 }
-                GridColumn previous = focusedColumn;
                 focusedColumn = value;
                 SyncCurrentCell();
-                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(previous, value));
             }
         }
 
@@ -1228,7 +1168,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return rowHandle >= 0 && rowHandle < order.Count ? order[rowHandle] : -1;
         }
 
-        public int GetRowHandle(int dataSourceIndex)
+        internal int GetRowHandle(int dataSourceIndex)
         {
             int handle = order.IndexOf(dataSourceIndex);
             return handle >= 0 ? handle : GridControl.InvalidRowHandle;
@@ -1304,16 +1244,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return column == null ? GetRowCellValue(rowHandle, fieldName)?.ToString() ?? string.Empty : GetRowCellDisplayText(rowHandle, column);
         }
 
-        public object GetFocusedRowCellValue(GridColumn column)
-        {
-            return GetRowCellValue(focusedRowHandle, column);
-        }
-
-        public object GetFocusedRowCellValue(string fieldName)
-        {
-            return GetRowCellValue(focusedRowHandle, fieldName);
-        }
-
         public object GetFocusedValue()
         {
             return GetRowCellValue(focusedRowHandle, focusedColumn);
@@ -1331,7 +1261,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             }
             object row = list[index];
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             if (column.IsUnbound)
             {
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, index, row, value, false));
@@ -1364,16 +1293,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
         {
             SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
-        }
-
-        public void SetFocusedRowCellValue(GridColumn column, object value)
-        {
-            SetRowCellValue(focusedRowHandle, column, value);
-        }
-
-        public void SetFocusedRowCellValue(string fieldName, object value)
-        {
-            SetRowCellValue(focusedRowHandle, fieldName, value);
         }
 
         /// <summary>
@@ -1482,7 +1401,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>
         /// Adds a row to the data source, raises InitNewRow for it and focuses it.
         /// </summary>
-        public void AddNewRow()
+        internal void AddNewRow()
         {
             if (list == null || list.IsFixedSize || list.IsReadOnly)
             {
@@ -1510,7 +1429,7 @@ namespace DevExpress.XtraGrid.Views.Base
             Table?.Invalidate();
         }
 
-        public void DeleteRow(int rowHandle)
+        internal void DeleteRow(int rowHandle)
         {
             int index = GetDataSourceRowIndex(rowHandle);
             if (index < 0 || list.IsFixedSize || list.IsReadOnly)
@@ -1536,7 +1455,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return EndRowEdit();
         }
 
-        public void RefreshRow(int rowHandle)
+        internal void RefreshRow(int rowHandle)
         {
             if (Table != null && IsDataRow(rowHandle) && rowHandle < Table.RowCount)
             {
@@ -1584,7 +1503,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         // Editing.
 
-        public void ShowEditor()
+        internal void ShowEditor()
         {
             ShowEditor(focusedRowHandle, focusedColumn ?? visibleColumns.FirstOrDefault());
         }
@@ -1636,7 +1555,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return true;
         }
 
-        public void HideEditor()
+        internal void HideEditor()
         {
             if (activeEditor == null)
             {
@@ -1773,10 +1692,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 SyncCurrentCell();
                 return;
             }
-            int previous = focusedRowHandle;
             focusedRowHandle = rowHandle;
             SyncCurrentCell();
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, rowHandle));
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(rowHandle));
         }
 
         // Navigator.
@@ -1876,7 +1794,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 observedList = bindingList;
                 bindingList.ListChanged += OnListChanged;
             }
-            if (newSource && list != null && Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns)
+            if (newSource && list != null && Columns.Count == 0)
             {
                 PopulateColumns();
             }
@@ -1885,10 +1803,9 @@ namespace DevExpress.XtraGrid.Views.Base
             base.OnDataSourceChanged(newSource);
             if (newSource && order.Count > 0)
             {
-                int previous = focusedRowHandle;
                 focusedRowHandle = 0;
                 SyncCurrentCell();
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, 0));
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(0));
             }
         }
 
@@ -1953,7 +1870,7 @@ namespace DevExpress.XtraGrid.Views.Base
             object value2 = GetValueByIndex(column, index2);
             if (column.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
             {
-                CustomColumnSortEventArgs args = new CustomColumnSortEventArgs(column, value1, value2, index1, index2, column.SortOrder);
+                CustomColumnSortEventArgs args = new CustomColumnSortEventArgs(column, value1, value2, column.SortOrder);
                 CustomColumnSort(this, args);
                 if (args.Handled)
                 {
@@ -2022,8 +1939,6 @@ namespace DevExpress.XtraGrid.Views.Base
             table.ColumnWidthChanged += OnColumnWidthChanged;
             table.KeyDown += OnTableKeyDown;
             table.MouseDown += OnTableMouseDown;
-            table.MouseUp += OnTableMouseUp;
-            table.Click += OnTableClick;
             table.DoubleClick += OnTableDoubleClick;
             table.Scroll += OnTableScroll;
             OnDataSourceChanged(false);
@@ -2048,8 +1963,6 @@ namespace DevExpress.XtraGrid.Views.Base
             table.ColumnWidthChanged -= OnColumnWidthChanged;
             table.KeyDown -= OnTableKeyDown;
             table.MouseDown -= OnTableMouseDown;
-            table.MouseUp -= OnTableMouseUp;
-            table.Click -= OnTableClick;
             table.DoubleClick -= OnTableDoubleClick;
             table.Scroll -= OnTableScroll;
         }
@@ -2253,12 +2166,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             }
             GridColumn column = ColumnAt(Table.CurrentCell.ColumnIndex);
-            if (column != focusedColumn)
-            {
-                GridColumn previous = focusedColumn;
-                focusedColumn = column;
-                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(previous, column));
-            }
+            focusedColumn = column;
             SetFocusedRow(Table.CurrentCell.RowIndex);
         }
 
@@ -2319,11 +2227,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void OnTableKeyDown(object sender, KeyEventArgs e)
         {
-            RaiseKeyDown(e);
-            if (e.Handled)
-            {
-                return;
-            }
             if (e.KeyCode == Keys.F2 || e.KeyCode == Keys.Enter)
             {
                 ShowEditor();
@@ -2339,16 +2242,6 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnTableMouseDown(object sender, MouseEventArgs e)
         {
             RaiseMouseDown(e);
-        }
-
-        private void OnTableMouseUp(object sender, MouseEventArgs e)
-        {
-            RaiseMouseUp(e);
-        }
-
-        private void OnTableClick(object sender, EventArgs e)
-        {
-            RaiseClick(e);
         }
 
         private void OnTableDoubleClick(object sender, EventArgs e)
@@ -2373,7 +2266,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             Point tablePoint = Table.PointToClient(GridControl.PointToScreen(point));
             DataGridView.HitTestInfo hit = Table.HitTest(tablePoint.X, tablePoint.Y);
-            info.HitPoint = point;
             switch (hit.Type)
             {
                 case DataGridViewHitTestType.Cell:
@@ -2434,10 +2326,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (!item.Visible)
                 {
                     continue;
-                }
-                if (item.BeginGroup && strip.Items.Count > 0)
-                {
-                    strip.Items.Add(new ToolStripSeparator());
                 }
                 DXMenuItem current = item;
                 ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Caption, item.Image, (sender, e) => current.PerformClick()) { Enabled = item.Enabled };
@@ -2529,12 +2417,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowCellStyleEventArgs : EventArgs
     {
-        public RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance, object cellValue)
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance)
         {
             RowHandle = rowHandle;
             Column = column;
             Appearance = appearance;
-            CellValue = cellValue;
         }
 
         public int RowHandle { get; }
@@ -2542,8 +2429,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridColumn Column { get; }
 
         public AppearanceObject Appearance { get; }
-
-        public object CellValue { get; }
     }
 
     public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
@@ -2697,9 +2582,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>
+        /// The stand-in filters no columns, so there is nothing to clear.
+        /// </summary>
         public void ClearColumnsFilter()
         {
-            ActiveFilterString = string.Empty;
         }
 
         internal override RepositoryItem GetCellRepositoryItem(int rowHandle, GridColumn column, bool forEditing)
@@ -2716,7 +2603,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void OnRowCellStyle(int rowHandle, GridColumn column, AppearanceObject appearance)
         {
-            RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(rowHandle, column, appearance, GetRowCellValue(rowHandle, column)));
+            RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(rowHandle, column, appearance));
         }
 
         internal override void ShowColumnMenu(GridColumn column, Point location)
@@ -2764,8 +2651,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridColumn Column { get; set; }
 
         public GridHitTest HitTest { get; set; }
-
-        public Point HitPoint { get; set; }
 
         public bool InRow => RowHandle >= 0 && (HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator);
 

@@ -23,7 +23,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         public new BandedGridView View => (BandedGridView)base.View;
 
-        public GridBand OwnerBand { get; internal set; }
+        internal GridBand OwnerBand { get; set; }
 
         public int RowIndex { get; set; }
     }
@@ -253,7 +253,7 @@ namespace DevExpress.XtraGrid.Views.Tile
         public TileViewHitInfo CalcHitInfo(Point point)
         {
             Grid.ViewInfo.GridHitInfo gridHit = CalcHitInfoCore(point);
-            TileViewHitInfo info = new TileViewHitInfo { RowHandle = gridHit.RowHandle, HitPoint = point };
+            TileViewHitInfo info = new TileViewHitInfo { RowHandle = gridHit.RowHandle };
             if (gridHit.InRow)
             {
                 info.HitTest = TileControlHitTest.Item;
@@ -305,8 +305,6 @@ namespace DevExpress.XtraGrid.Views.Tile.ViewInfo
         public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
 
         public TileControlHitTest HitTest { get; set; }
-
-        public Point HitPoint { get; set; }
 
         public TileViewItemInfo ItemInfo { get; set; }
     }

@@ -182,13 +182,13 @@ namespace DevExpress.XtraEditors
 
         public NavigatorButton First { get; }
 
-        public NavigatorButton PrevPage { get; }
+        internal NavigatorButton PrevPage { get; }
 
-        public NavigatorButton Prev { get; }
+        internal NavigatorButton Prev { get; }
 
         public NavigatorButton Next { get; }
 
-        public NavigatorButton NextPage { get; }
+        internal NavigatorButton NextPage { get; }
 
         public NavigatorButton Last { get; }
 

@@ -48,7 +48,7 @@ namespace DevExpress.Data.Filtering
     {
         private static readonly Dictionary<string, ICustomFunctionOperator> CustomFunctions = new Dictionary<string, ICustomFunctionOperator>(StringComparer.OrdinalIgnoreCase);
 
-        public static void RegisterCustomFunction(ICustomFunctionOperator function)
+        internal static void RegisterCustomFunction(ICustomFunctionOperator function)
         {
             CustomFunctions[function.Name] = function;
         }
@@ -419,19 +419,37 @@ namespace DevExpress.XtraReports.UI
         internal string GetText(XRControl control, object row)
         {
             ExpressionBinding binding = control.ExpressionBindings.FirstOrDefault(b => b.PropertyName == "Text");
-            if (binding == null)
-            {
-                return control.Text;
-            }
-            string expression = binding.Expression.Trim();
+            return binding == null ? control.Text : Convert.ToString(Evaluate(binding.Expression.Trim(), row));
+        }
+
+        /// <summary>
+        /// Evaluates "[Field]", "?Parameter", 'text', a number, or a call of a registered custom
+        /// function whose operands are such expressions.
+        /// </summary>
+        private object Evaluate(string expression, object row)
+        {
             Match field = Regex.Match(expression, @"^\[(?<name>[^\]]+)\]$");
             if (field.Success)
             {
-                return Convert.ToString(ListSourceHelper.GetValue(row, field.Groups["name"].Value));
+                return ListSourceHelper.GetValue(row, field.Groups["name"].Value);
             }
             if (expression.StartsWith("?", StringComparison.Ordinal))
             {
-                return Convert.ToString(Parameters[expression.Substring(1)]?.Value);
+                return Parameters[expression.Substring(1)]?.Value;
+            }
+            Match call = Regex.Match(expression, @"^(?<name>\w+)\((?<args>.*)\)$");
+            ICustomFunctionOperator function = call.Success ? CriteriaOperator.GetCustomFunction(call.Groups["name"].Value) : null;
+            if (function != null)
+            {
+                string args = call.Groups["args"].Value.Trim();
+                object[] operands = args.Length == 0
+                    ? Array.Empty<object>()
+                    : Regex.Split(args, @",(?=(?:[^']*'[^']*')*[^']*$)").Select(arg => Evaluate(arg.Trim(), row)).ToArray();
+                return function.Evaluate(operands);
+            }
+            if (double.TryParse(expression, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double number))
+            {
+                return number;
             }
             return expression.Trim('\'');
         }

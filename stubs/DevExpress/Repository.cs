@@ -140,21 +140,7 @@ namespace DevExpress.XtraEditors.Repository
             BeginUpdate();
             try
             {
-                Name = item.Name;
-                AutoHeight = item.AutoHeight;
-                AllowFocused = item.AllowFocused;
-                ReadOnly = item.ReadOnly;
-                NullText = item.NullText;
-                NullValuePrompt = item.NullValuePrompt;
-                DisplayFormat.Assign(item.DisplayFormat);
-                EditFormat.Assign(item.EditFormat);
-                ExportMode = item.ExportMode;
-                Tag = item.Tag;
-                EditValueChanged = item.EditValueChanged;
-                EditValueChanging = item.EditValueChanging;
-                CustomDisplayText = item.CustomDisplayText;
-                FormatEditValue = item.FormatEditValue;
-                ParseEditValue = item.ParseEditValue;
+                AssignCore(item);
             }
             finally
             {
@@ -163,9 +149,31 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         /// <summary>
+        /// Copies the settings that this class adds; Assign wraps it in one update.
+        /// </summary>
+        protected virtual void AssignCore(RepositoryItem item)
+        {
+            Name = item.Name;
+            AutoHeight = item.AutoHeight;
+            AllowFocused = item.AllowFocused;
+            ReadOnly = item.ReadOnly;
+            NullText = item.NullText;
+            NullValuePrompt = item.NullValuePrompt;
+            DisplayFormat.Assign(item.DisplayFormat);
+            EditFormat.Assign(item.EditFormat);
+            ExportMode = item.ExportMode;
+            Tag = item.Tag;
+            EditValueChanged = item.EditValueChanged;
+            EditValueChanging = item.EditValueChanging;
+            CustomDisplayText = item.CustomDisplayText;
+            FormatEditValue = item.FormatEditValue;
+            ParseEditValue = item.ParseEditValue;
+        }
+
+        /// <summary>
         /// A new editor of the kind these settings are for, with a copy of the settings.
         /// </summary>
-        public virtual BaseEdit CreateEditor()
+        internal virtual BaseEdit CreateEditor()
         {
             BaseEdit editor = EditorRegistrationInfo.Default.CreateEditor(EditorTypeName) ?? new TextEdit();
             editor.Properties.Assign(this);
@@ -198,7 +206,7 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>
         /// The edit value that a typed text stands for (ParseEditValue may convert it).
         /// </summary>
-        public object ParseText(object text)
+        internal object ParseText(object text)
         {
             if (ParseEditValue != null)
             {
@@ -286,24 +294,16 @@ namespace DevExpress.XtraEditors.Repository
             return ParseText(text);
         }
 
-        public override void Assign(RepositoryItem item)
+        protected override void AssignCore(RepositoryItem item)
         {
-            BeginUpdate();
-            try
+            base.AssignCore(item);
+            if (item is RepositoryItemTextEdit source)
             {
-                base.Assign(item);
-                if (item is RepositoryItemTextEdit source)
-                {
-                    TextEditStyle = source.TextEditStyle;
-                    Mask.MaskType = source.Mask.MaskType;
-                    Mask.EditMask = source.Mask.EditMask;
-                    UseSystemPasswordChar = source.UseSystemPasswordChar;
-                    MaxLength = source.MaxLength;
-                }
-            }
-            finally
-            {
-                EndUpdate();
+                TextEditStyle = source.TextEditStyle;
+                Mask.MaskType = source.Mask.MaskType;
+                Mask.EditMask = source.Mask.EditMask;
+                UseSystemPasswordChar = source.UseSystemPasswordChar;
+                MaxLength = source.MaxLength;
             }
         }
     }
@@ -335,26 +335,18 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditorButtonCollection Buttons { get; }
 
-        public override void Assign(RepositoryItem item)
+        protected override void AssignCore(RepositoryItem item)
         {
-            BeginUpdate();
-            try
+            base.AssignCore(item);
+            if (item is RepositoryItemButtonEdit source)
             {
-                base.Assign(item);
-                if (item is RepositoryItemButtonEdit source)
+                Buttons.Clear();
+                foreach (EditorButton button in source.Buttons)
                 {
-                    Buttons.Clear();
-                    foreach (EditorButton button in source.Buttons)
-                    {
-                        Buttons.Add(button);
-                    }
-                    ButtonClick = source.ButtonClick;
-                    ButtonPressed = source.ButtonPressed;
+                    Buttons.Add(button);
                 }
-            }
-            finally
-            {
-                EndUpdate();
+                ButtonClick = source.ButtonClick;
+                ButtonPressed = source.ButtonPressed;
             }
         }
 
@@ -404,24 +396,16 @@ namespace DevExpress.XtraEditors.Repository
             return text;
         }
 
-        public override void Assign(RepositoryItem item)
+        protected override void AssignCore(RepositoryItem item)
         {
-            BeginUpdate();
-            try
+            base.AssignCore(item);
+            if (item is RepositoryItemComboBox source)
             {
-                base.Assign(item);
-                if (item is RepositoryItemComboBox source)
-                {
-                    Items.Clear();
-                    Items.AddRange(source.Items.Cast<object>().ToArray());
-                    DropDownRows = source.DropDownRows;
-                    Sorted = source.Sorted;
-                    CustomItemDisplayText = source.CustomItemDisplayText;
-                }
-            }
-            finally
-            {
-                EndUpdate();
+                Items.Clear();
+                Items.AddRange(source.Items.Cast<object>().ToArray());
+                DropDownRows = source.DropDownRows;
+                Sorted = source.Sorted;
+                CustomItemDisplayText = source.CustomItemDisplayText;
             }
         }
     }
@@ -447,15 +431,8 @@ namespace DevExpress.XtraEditors.Repository
             get => dataSource;
             set
             {
-                if (dataSource is IBindingList oldList)
-                {
-                    oldList.ListChanged -= OnDataSourceListChanged;
-                }
+                ListSourceHelper.MoveListChanged(dataSource, value, OnDataSourceListChanged);
                 dataSource = value;
-                if (ListSourceHelper.GetList(value, null) is IBindingList list)
-                {
-                    list.ListChanged += OnDataSourceListChanged;
-                }
                 OnPropertiesChanged();
             }
         }
@@ -522,7 +499,7 @@ namespace DevExpress.XtraEditors.Repository
             return -1;
         }
 
-        public object GetDataSourceRowByKeyValue(object keyValue)
+        internal object GetDataSourceRowByKeyValue(object keyValue)
         {
             int index = GetIndexByKeyValue(keyValue);
             return index >= 0 ? GetRows()[index] : null;
@@ -537,23 +514,15 @@ namespace DevExpress.XtraEditors.Repository
             return row == null ? NullText ?? string.Empty : GetDisplayTextOfRow(row);
         }
 
-        public override void Assign(RepositoryItem item)
+        protected override void AssignCore(RepositoryItem item)
         {
-            BeginUpdate();
-            try
+            base.AssignCore(item);
+            if (item is RepositoryItemLookUpEditBase source)
             {
-                base.Assign(item);
-                if (item is RepositoryItemLookUpEditBase source)
-                {
-                    DataSource = source.DataSource;
-                    DisplayMember = source.DisplayMember;
-                    ValueMember = source.ValueMember;
-                    PopupFormSize = source.PopupFormSize;
-                }
-            }
-            finally
-            {
-                EndUpdate();
+                DataSource = source.DataSource;
+                DisplayMember = source.DisplayMember;
+                ValueMember = source.ValueMember;
+                PopupFormSize = source.PopupFormSize;
             }
         }
     }
@@ -570,26 +539,18 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ShowFooter { get; set; } = true;
 
-        public override void Assign(RepositoryItem item)
+        protected override void AssignCore(RepositoryItem item)
         {
-            BeginUpdate();
-            try
+            base.AssignCore(item);
+            if (item is RepositoryItemLookUpEdit source)
             {
-                base.Assign(item);
-                if (item is RepositoryItemLookUpEdit source)
+                Columns.Clear();
+                foreach (LookUpColumnInfo column in source.Columns)
                 {
-                    Columns.Clear();
-                    foreach (LookUpColumnInfo column in source.Columns)
-                    {
-                        Columns.Add(column);
-                    }
-                    DropDownRows = source.DropDownRows;
-                    ShowHeader = source.ShowHeader;
+                    Columns.Add(column);
                 }
-            }
-            finally
-            {
-                EndUpdate();
+                DropDownRows = source.DropDownRows;
+                ShowHeader = source.ShowHeader;
             }
         }
     }
@@ -600,7 +561,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public XtraGrid.Views.Grid.GridView View { get; } = new XtraGrid.Views.Grid.GridView();
 
-        public override BaseEdit CreateEditor()
+        internal override BaseEdit CreateEditor()
         {
             LookUpEdit editor = new LookUpEdit();
             editor.Properties.Assign(this);
@@ -642,29 +603,21 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        public override BaseEdit CreateEditor()
+        internal override BaseEdit CreateEditor()
         {
             CheckedComboBoxEdit editor = new CheckedComboBoxEdit();
             editor.Properties.Assign(this);
             return editor;
         }
 
-        public override void Assign(RepositoryItem item)
+        protected override void AssignCore(RepositoryItem item)
         {
-            BeginUpdate();
-            try
+            base.AssignCore(item);
+            if (item is RepositoryItemCheckedComboBoxEdit source)
             {
-                base.Assign(item);
-                if (item is RepositoryItemCheckedComboBoxEdit source)
-                {
-                    Items.Clear();
-                    Items.AddRange(source.Items.Select(i => (object)new CheckedListBoxItem(i.Value, i.Description, i.CheckState)).ToArray());
-                    SeparatorChar = source.SeparatorChar;
-                }
-            }
-            finally
-            {
-                EndUpdate();
+                Items.Clear();
+                Items.AddRange(source.Items.Select(i => (object)new CheckedListBoxItem(i.Value, i.Description, i.CheckState)).ToArray());
+                SeparatorChar = source.SeparatorChar;
             }
         }
     }
@@ -687,7 +640,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
 
-        public override BaseEdit CreateEditor()
+        internal override BaseEdit CreateEditor()
         {
             MemoEdit editor = new MemoEdit();
             editor.Properties.Assign(this);
@@ -709,23 +662,15 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool IsFloatValue { get; set; } = true;
 
-        public override void Assign(RepositoryItem item)
+        protected override void AssignCore(RepositoryItem item)
         {
-            BeginUpdate();
-            try
+            base.AssignCore(item);
+            if (item is RepositoryItemSpinEdit source)
             {
-                base.Assign(item);
-                if (item is RepositoryItemSpinEdit source)
-                {
-                    MinValue = source.MinValue;
-                    MaxValue = source.MaxValue;
-                    Increment = source.Increment;
-                    IsFloatValue = source.IsFloatValue;
-                }
-            }
-            finally
-            {
-                EndUpdate();
+                MinValue = source.MinValue;
+                MaxValue = source.MaxValue;
+                Increment = source.Increment;
+                IsFloatValue = source.IsFloatValue;
             }
         }
     }
@@ -758,22 +703,14 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool PopupSizeable { get; set; }
 
-        public override void Assign(RepositoryItem item)
+        protected override void AssignCore(RepositoryItem item)
         {
-            BeginUpdate();
-            try
+            base.AssignCore(item);
+            if (item is RepositoryItemPopupContainerEdit source)
             {
-                base.Assign(item);
-                if (item is RepositoryItemPopupContainerEdit source)
-                {
-                    PopupControl = source.PopupControl;
-                    ShowPopupCloseButton = source.ShowPopupCloseButton;
-                    PopupSizeable = source.PopupSizeable;
-                }
-            }
-            finally
-            {
-                EndUpdate();
+                PopupControl = source.PopupControl;
+                ShowPopupCloseButton = source.ShowPopupCloseButton;
+                PopupSizeable = source.PopupSizeable;
             }
         }
     }
@@ -863,36 +800,28 @@ namespace DevExpress.XtraEditors.Repository
             return string.Join(EditValueSeparatorChar.ToString(), values);
         }
 
-        public override BaseEdit CreateEditor()
+        internal override BaseEdit CreateEditor()
         {
             TokenEdit editor = new TokenEdit();
             editor.Properties.Assign(this);
             return editor;
         }
 
-        public override void Assign(RepositoryItem item)
+        protected override void AssignCore(RepositoryItem item)
         {
-            BeginUpdate();
-            try
+            base.AssignCore(item);
+            if (item is RepositoryItemTokenEdit source)
             {
-                base.Assign(item);
-                if (item is RepositoryItemTokenEdit source)
+                Tokens.Clear();
+                foreach (TokenEditToken token in source.Tokens)
                 {
-                    Tokens.Clear();
-                    foreach (TokenEditToken token in source.Tokens)
-                    {
-                        Tokens.Add(token);
-                    }
-                    Separators.Clear();
-                    Separators.AddRange(source.Separators);
-                    EditMode = source.EditMode;
-                    EditValueSeparatorChar = source.EditValueSeparatorChar;
-                    ValidateToken = source.ValidateToken;
+                    Tokens.Add(token);
                 }
-            }
-            finally
-            {
-                EndUpdate();
+                Separators.Clear();
+                Separators.AddRange(source.Separators);
+                EditMode = source.EditMode;
+                EditValueSeparatorChar = source.EditValueSeparatorChar;
+                ValidateToken = source.ValidateToken;
             }
         }
     }
@@ -926,21 +855,13 @@ namespace DevExpress.XtraEditors.Repository
             return editValue is bool value ? (value ? "Checked" : "Unchecked") : base.GetDisplayText(editValue);
         }
 
-        public override void Assign(RepositoryItem item)
+        protected override void AssignCore(RepositoryItem item)
         {
-            BeginUpdate();
-            try
+            base.AssignCore(item);
+            if (item is RepositoryItemCheckEdit source)
             {
-                base.Assign(item);
-                if (item is RepositoryItemCheckEdit source)
-                {
-                    Caption = source.Caption;
-                    CheckBoxOptions.Style = source.CheckBoxOptions.Style;
-                }
-            }
-            finally
-            {
-                EndUpdate();
+                Caption = source.Caption;
+                CheckBoxOptions.Style = source.CheckBoxOptions.Style;
             }
         }
     }
@@ -1164,14 +1085,12 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton(ButtonPredefines kind, KeyShortcut shortcut)
             : this(kind)
         {
-            Shortcut = shortcut;
         }
 
         public EditorButton(Image image, KeyShortcut shortcut)
             : this(ButtonPredefines.Glyph)
         {
             Image = image;
-            Shortcut = shortcut;
         }
 
         public EditorButton(ButtonPredefines kind, string caption)
@@ -1187,8 +1106,6 @@ namespace DevExpress.XtraEditors.Controls
         public Image Image { get; set; }
 
         public ImageOptions ImageOptions { get; } = new ImageOptions();
-
-        public KeyShortcut Shortcut { get; set; }
 
         public bool Enabled { get; set; } = true;
 
@@ -1250,7 +1167,7 @@ namespace DevExpress.XtraEditors.Controls
     /// </summary>
     public class NotifyingCollection<T> : Collection<T>
     {
-        public event EventHandler CollectionChanged;
+        internal event EventHandler CollectionChanged;
 
         public void AddRange(IEnumerable<T> items)
         {
@@ -1352,7 +1269,7 @@ namespace DevExpress.XtraEditors.Controls
             base.AddRange(items);
         }
 
-        public int GetItemIndexByValue(object value)
+        internal int GetItemIndexByValue(object value)
         {
             for (int i = 0; i < Count; i++)
             {
@@ -1487,13 +1404,10 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue)
+        public ChangingEventArgs(object newValue)
         {
-            OldValue = oldValue;
             NewValue = newValue;
         }
-
-        public object OldValue { get; }
 
         public object NewValue { get; set; }
     }
@@ -1571,10 +1485,7 @@ namespace DevExpress.XtraEditors.Registrator
     {
         public UserRepositoryItemAttribute(string registerMethodName)
         {
-            RegisterMethodName = registerMethodName;
         }
-
-        public string RegisterMethodName { get; }
     }
 
     /// <summary>
@@ -1594,19 +1505,13 @@ namespace DevExpress.XtraEditors.Registrator
             Type[] types = { editorType, propertiesType, viewInfoType };
             EditorType = types.FirstOrDefault(t => t != null && typeof(BaseEdit).IsAssignableFrom(t));
             PropertiesType = types.FirstOrDefault(t => t != null && typeof(Repository.RepositoryItem).IsAssignableFrom(t));
-            Painter = painter;
-            DesignTimeVisible = designTimeVisible;
         }
 
         public string Name { get; }
 
-        public Type EditorType { get; }
+        internal Type EditorType { get; }
 
-        public Type PropertiesType { get; }
-
-        public object Painter { get; }
-
-        public bool DesignTimeVisible { get; }
+        internal Type PropertiesType { get; }
     }
 
     public class EditorClassInfoCollection : Collection<EditorClassInfo>
@@ -1768,6 +1673,21 @@ namespace DevExpress.Data
                 return enumerable.Cast<object>().ToList();
             }
             return null;
+        }
+
+        /// <summary>
+        /// Moves a ListChanged handler from the list of an old data source to that of a new one.
+        /// </summary>
+        public static void MoveListChanged(object oldSource, object newSource, ListChangedEventHandler handler)
+        {
+            if (GetList(oldSource, null) is IBindingList oldList)
+            {
+                oldList.ListChanged -= handler;
+            }
+            if (GetList(newSource, null) is IBindingList newList)
+            {
+                newList.ListChanged += handler;
+            }
         }
 
         public static PropertyDescriptorCollection GetProperties(IList list)

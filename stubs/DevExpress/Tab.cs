@@ -9,13 +9,10 @@ namespace DevExpress.XtraTab
 {
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+        public TabPageChangedEventArgs(XtraTabPage page)
         {
-            PrevPage = prevPage;
             Page = page;
         }
-
-        public XtraTabPage PrevPage { get; }
 
         public XtraTabPage Page { get; }
     }
@@ -65,9 +62,7 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            XtraTabPage previous = selectedPage;
-            selectedPage = SelectedTabPage;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, selectedPage));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(SelectedTabPage));
         }
     }
 }

@@ -145,29 +145,13 @@ namespace DevExpress.XtraTreeList
 
     public class AfterDropNodeEventArgs : NodeEventArgs
     {
-        public AfterDropNodeEventArgs(TreeListNode node, TreeListNode destinationNode)
+        public AfterDropNodeEventArgs(TreeListNode node)
             : base(node)
         {
-            DestinationNode = destinationNode;
         }
-
-        public TreeListNode DestinationNode { get; }
     }
 
     public delegate void AfterDropNodeEventHandler(object sender, AfterDropNodeEventArgs e);
-
-    public class FocusedNodeChangedEventArgs : NodeEventArgs
-    {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node)
-            : base(node)
-        {
-            OldNode = oldNode;
-        }
-
-        public TreeListNode OldNode { get; }
-    }
-
-    public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
     /// <summary>
     /// What is at a point of a tree list.
@@ -219,10 +203,6 @@ namespace DevExpress.XtraTreeList
 
         public event AfterDropNodeEventHandler AfterDropNode;
 
-        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
-
-        public event NodeEventHandler AfterCheckNode;
-
         public new TreeListNodes Nodes { get; }
 
         public TreeListColumnCollection Columns { get; }
@@ -249,8 +229,6 @@ namespace DevExpress.XtraTreeList
 
         public string ParentFieldName { get; set; } = string.Empty;
 
-        public object RootValue { get; set; }
-
         public ToolTipController ToolTipController { get; set; }
 
         public object DataSource
@@ -272,12 +250,10 @@ namespace DevExpress.XtraTreeList
                 {
                     return;
                 }
-                TreeListNode old = focusedNode;
                 focusedNode = value;
                 syncing = true;
                 SelectedNode = value?.TreeNode;
                 syncing = false;
-                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, value));
             }
         }
 
@@ -328,7 +304,7 @@ namespace DevExpress.XtraTreeList
             }
             foreach ((TreeListNode node, object parent) in pending)
             {
-                if (parent != null && !Equals(parent, RootValue) && byKey.TryGetValue(parent, out TreeListNode parentNode) && parentNode != node)
+                if (parent != null && byKey.TryGetValue(parent, out TreeListNode parentNode) && parentNode != node)
                 {
                     parentNode.Nodes.Add(node);
                 }
@@ -376,12 +352,12 @@ namespace DevExpress.XtraTreeList
             return node;
         }
 
-        public TreeListNode FindNodeByID(int id)
+        internal TreeListNode FindNodeByID(int id)
         {
             return GetNodeList().FirstOrDefault(node => node.Id == id);
         }
 
-        public void ClearNodes()
+        internal void ClearNodes()
         {
             Nodes.Clear();
             nextId = 0;
@@ -469,7 +445,7 @@ namespace DevExpress.XtraTreeList
         /// <summary>
         /// Redraws the texts and check marks of every node.
         /// </summary>
-        public void RefreshNodes()
+        internal void RefreshNodes()
         {
             foreach (TreeListNode node in GetNodeList())
             {
@@ -492,7 +468,6 @@ namespace DevExpress.XtraTreeList
             if (!syncing && e.Node.Tag is TreeListNode node)
             {
                 node.SetCheckedFromTree(e.Node.Checked);
-                AfterCheckNode?.Invoke(this, new NodeEventArgs(node));
             }
         }
 
@@ -537,15 +512,13 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public TreeListNodes Nodes { get; }
 
-        public TreeListNode ParentNode { get; internal set; }
+        internal TreeListNode ParentNode { get; set; }
 
         public object Tag { get; set; }
 
         internal TreeNode TreeNode { get; }
 
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
-
-        public bool HasChildren => Nodes.Count > 0;
 
         public bool Expanded
         {
@@ -752,14 +725,9 @@ namespace DevExpress.XtraTreeList.Columns
 
         public TreeListColumn this[string fieldName] => ColumnByFieldName(fieldName);
 
-        public TreeListColumn ColumnByFieldName(string fieldName)
+        internal TreeListColumn ColumnByFieldName(string fieldName)
         {
             return this.FirstOrDefault(column => column.FieldName == fieldName);
-        }
-
-        public TreeListColumn ColumnByName(string name)
-        {
-            return this.FirstOrDefault(column => column.Name == name);
         }
 
         public void AddRange(TreeListColumn[] columns)

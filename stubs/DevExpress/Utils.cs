@@ -315,24 +315,10 @@ namespace DevExpress.Utils
 
         public ToolTipAnchor ToolTipAnchor { get; set; }
 
-        public bool AllowHtmlText { get; set; }
-
-        public int AutoPopDelay
-        {
-            get => toolTip.AutoPopDelay;
-            set => toolTip.AutoPopDelay = value;
-        }
-
-        public int InitialDelay
-        {
-            get => toolTip.InitialDelay;
-            set => toolTip.InitialDelay = value;
-        }
-
         /// <summary>
         /// Sets the fixed tooltip text of a control.
         /// </summary>
-        public void SetToolTip(Control control, string text)
+        internal void SetToolTip(Control control, string text)
         {
             toolTip.SetToolTip(control, text);
         }
@@ -341,7 +327,7 @@ namespace DevExpress.Utils
         /// Makes a control ask GetActiveObjectInfo for its tooltip at the mouse position; the
         /// owner is the control that the handlers are told of, source the part that has the mouse.
         /// </summary>
-        public void AttachPerPosition(Control owner, Control source)
+        internal void AttachPerPosition(Control owner, Control source)
         {
             source.MouseMove += (sender, e) => OnPerPositionMouseMove(owner, source, e);
         }
@@ -478,13 +464,11 @@ namespace DevExpress.Utils.Menu
 
         public bool Visible { get; set; } = true;
 
-        public bool BeginGroup { get; set; }
-
         public object Tag { get; set; }
 
         public Image Image { get; set; }
 
-        public void PerformClick()
+        internal void PerformClick()
         {
             Click?.Invoke(this, EventArgs.Empty);
         }

@@ -186,13 +186,11 @@ namespace DevExpress.XtraVerticalGrid.Rows
 
         public bool ReadOnly { get; set; }
 
-        public RepositoryItem RowEdit { get; set; }
-
         public object Value { get; set; }
 
         internal string GetDisplayText(object value)
         {
-            return RowEdit != null ? RowEdit.GetDisplayText(value) : value?.ToString() ?? string.Empty;
+            return value?.ToString() ?? string.Empty;
         }
     }
 
@@ -214,7 +212,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
 
         public VGridRows ChildRows { get; }
 
-        public BaseRow ParentRow { get; internal set; }
+        internal BaseRow ParentRow { get; set; }
 
         public VGridControl Grid => ParentRow != null ? ParentRow.Grid : OwnerGrid;
 
@@ -237,8 +235,6 @@ namespace DevExpress.XtraVerticalGrid.Rows
                 Grid?.OnRowChanged(this, RowChangeTypeEnum.Expanded);
             }
         }
-
-        public bool HasChildren => ChildRows.Count > 0;
 
         internal object GetValue(int recordIndex)
         {
