@@ -246,6 +246,10 @@ namespace DevExpress.XtraBars
     /// Base of the bar items: the caption, image and state that every link of the item shows,
     /// and the ItemClick event.
     /// </summary>
+    public class BarItemImageOptions : ImageOptions
+    {
+    }
+
     public class BarItem : Component
     {
         private readonly List<ToolStripItem> links = new List<ToolStripItem>();
@@ -274,7 +278,7 @@ namespace DevExpress.XtraBars
 
         public BarItemPaintStyle PaintStyle { get; set; }
 
-        public ImageOptions ImageOptions { get; } = new ImageOptions();
+        public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
 
         public StateAppearances ItemInMenuAppearance { get; } = new StateAppearances();
 

@@ -17,6 +17,8 @@ namespace DevExpress.XtraEditors
         Question
     }
 
+    public delegate void XtraMessageShowingEventHandler(object sender, XtraMessageShowingArgs e);
+
     public class XtraMessageShowingArgs : EventArgs
     {
         public XtraMessageShowingArgs(XtraForm form)
@@ -78,7 +80,7 @@ namespace DevExpress.XtraEditors
             DefaultButtonIndex = defaultButtonIndex;
         }
 
-        public event EventHandler<XtraMessageShowingArgs> Showing;
+        public event XtraMessageShowingEventHandler Showing;
 
         public IWin32Window Owner { get; set; }
 

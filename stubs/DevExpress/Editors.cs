@@ -956,6 +956,16 @@ namespace DevExpress.XtraEditors
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
+            if (Checked && Properties.RadioGroupIndex != -1 && Parent != null)
+            {
+                foreach (CheckEdit other in Parent.Controls.OfType<CheckEdit>())
+                {
+                    if (other != this && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
+                    {
+                        other.Checked = false;
+                    }
+                }
+            }
             CheckedChanged?.Invoke(this, EventArgs.Empty);
             CheckStateChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -1811,6 +1821,15 @@ namespace DevExpress.XtraEditors.TableLayout
 
 namespace DevExpress.XtraEditors.Mask
 {
+    public class MaskProperties
+    {
+        public MaskType MaskType { get; set; }
+
+        public string EditMask { get; set; } = string.Empty;
+
+        public bool UseMaskAsDisplayFormat { get; set; }
+    }
+
     public enum MaskType
     {
         None,

@@ -258,7 +258,7 @@ namespace DevExpress.XtraGrid.Menu
     /// <summary>
     /// The items of a view's context menu.
     /// </summary>
-    public class GridViewMenu
+    public class GridViewMenu : DXPopupMenu
     {
         public GridViewMenu(GridView view)
         {
@@ -266,8 +266,6 @@ namespace DevExpress.XtraGrid.Menu
         }
 
         public GridView View { get; }
-
-        public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
     }
 }
 
@@ -426,9 +424,9 @@ namespace DevExpress.XtraGrid.Columns
 
         public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
 
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+        public AppearanceObjectEx AppearanceCell { get; } = new AppearanceObjectEx();
 
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public AppearanceObjectEx AppearanceHeader { get; } = new AppearanceObjectEx();
 
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
 
@@ -1029,6 +1027,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private bool syncing;
 
+        private ColumnViewOptionsBehavior optionsBehavior;
+
+        private ColumnViewOptionsSelection optionsSelection;
+
         public ColumnView()
         {
             Columns = new GridColumnCollection(this);
@@ -1068,9 +1070,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridColumnReadOnlyCollection VisibleColumns => new GridColumnReadOnlyCollection(visibleColumns.ToList());
 
-        public ColumnViewOptionsBehavior OptionsBehavior { get; } = new ColumnViewOptionsBehavior();
+        public ColumnViewOptionsBehavior OptionsBehavior => optionsBehavior ?? (optionsBehavior = CreateOptionsBehavior());
 
-        public ColumnViewOptionsSelection OptionsSelection { get; } = new ColumnViewOptionsSelection();
+        public ColumnViewOptionsSelection OptionsSelection => optionsSelection ?? (optionsSelection = CreateOptionsSelection());
 
         public ColumnViewOptionsFind OptionsFind { get; } = new ColumnViewOptionsFind();
 
@@ -1143,6 +1145,16 @@ namespace DevExpress.XtraGrid.Views.Base
         internal virtual GridColumn CreateColumn()
         {
             return new GridColumn();
+        }
+
+        internal virtual ColumnViewOptionsBehavior CreateOptionsBehavior()
+        {
+            return new ColumnViewOptionsBehavior();
+        }
+
+        internal virtual ColumnViewOptionsSelection CreateOptionsSelection()
+        {
+            return new ColumnViewOptionsSelection();
         }
 
         // Rows.
@@ -1352,6 +1364,63 @@ namespace DevExpress.XtraGrid.Views.Base
                 return Enum.ToObject(target, value);
             }
             return value is IConvertible ? Convert.ChangeType(value, target) : value;
+        }
+
+        /// <summary>
+        /// Writes the visible columns and rows to an Excel workbook: the captions, then one row
+        /// per data row; numbers as numbers, other values as their display text.
+        /// </summary>
+        public void ExportToXlsx(string filePath)
+        {
+            GridColumn[] columns = visibleColumns.ToArray();
+            System.Text.StringBuilder sheet = new System.Text.StringBuilder();
+            sheet.Append("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?><worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>");
+            void AppendRow(int number, IEnumerable<object> values)
+            {
+                sheet.Append("<row r=\"").Append(number).Append("\">");
+                foreach (object value in values)
+                {
+                    if (value is double || value is float || value is decimal || value is int || value is long || value is short)
+                    {
+                        sheet.Append("<c><v>").Append(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)).Append("</v></c>");
+                    }
+                    else
+                    {
+                        sheet.Append("<c t=\"inlineStr\"><is><t>").Append(System.Security.SecurityElement.Escape(Convert.ToString(value)) ?? string.Empty).Append("</t></is></c>");
+                    }
+                }
+                sheet.Append("</row>");
+            }
+            AppendRow(1, columns.Select(column => (object)column.GetCaption()));
+            for (int handle = 0; handle < RowCount; handle++)
+            {
+                int row = handle;
+                AppendRow(row + 2, columns.Select(column =>
+                {
+                    object value = GetRowCellValue(row, column);
+                    return value is IConvertible && !(value is string) && !(value is bool) && !(value is DateTime) && !(value is Enum) && column.ColumnEdit == null ? value : GetDisplayText(row, column, value);
+                }));
+            }
+            sheet.Append("</sheetData></worksheet>");
+            string[,] parts =
+            {
+                { "[Content_Types].xml", "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>" },
+                { "_rels/.rels", "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>" },
+                { "xl/workbook.xml", "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?><workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>" },
+                { "xl/_rels/workbook.xml.rels", "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>" },
+                { "xl/worksheets/sheet1.xml", sheet.ToString() }
+            };
+            using (System.IO.FileStream stream = System.IO.File.Create(filePath))
+            using (System.IO.Compression.ZipArchive archive = new System.IO.Compression.ZipArchive(stream, System.IO.Compression.ZipArchiveMode.Create))
+            {
+                for (int i = 0; i < parts.GetLength(0); i++)
+                {
+                    using (System.IO.StreamWriter writer = new System.IO.StreamWriter(archive.CreateEntry(parts[i, 0]).Open(), new System.Text.UTF8Encoding(false)))
+                    {
+                        writer.Write(parts[i, 1]);
+                    }
+                }
+            }
         }
 
         // Selection.
@@ -2372,6 +2441,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         Row
     }
 
+    public class GridOptionsBehavior : ColumnViewOptionsBehavior
+    {
+    }
+
+    public class GridOptionsSelection : ColumnViewOptionsSelection
+    {
+    }
+
     public class GridOptionsView
     {
         public bool ShowGroupPanel { get; set; } = true;
@@ -2502,6 +2579,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
 
+        public new GridOptionsBehavior OptionsBehavior => (GridOptionsBehavior)base.OptionsBehavior;
+
+        public new GridOptionsSelection OptionsSelection => (GridOptionsSelection)base.OptionsSelection;
+
         public int LevelIndent { get; set; } = -1;
 
         public int PreviewIndent { get; set; } = -1;
@@ -2536,6 +2617,25 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int GetChildRowHandle(int rowHandle, int childIndex)
         {
             return GridControl.InvalidRowHandle;
+        }
+
+        /// <summary>
+        /// Shows the column chooser: a check box per column that shows or hides it.
+        /// </summary>
+        public void ShowCustomization()
+        {
+            using (Form form = new Form { Text = "Customization", FormBorderStyle = FormBorderStyle.SizableToolWindow, StartPosition = FormStartPosition.CenterParent, ClientSize = new Size(220, 300), ShowInTaskbar = false })
+            {
+                CheckedListBox list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
+                GridColumn[] columns = Columns.Where(column => column.OptionsColumn.AllowShowHide).ToArray();
+                foreach (GridColumn column in columns)
+                {
+                    list.Items.Add(column.GetCaption(), column.Visible);
+                }
+                list.ItemCheck += (sender, e) => columns[e.Index].Visible = e.NewValue == CheckState.Checked;
+                form.Controls.Add(list);
+                form.ShowDialog(GridControl?.FindForm());
+            }
         }
 
         /// <summary>
@@ -2587,6 +2687,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         public void ClearColumnsFilter()
         {
+        }
+
+        internal override ColumnViewOptionsBehavior CreateOptionsBehavior()
+        {
+            return new GridOptionsBehavior();
+        }
+
+        internal override ColumnViewOptionsSelection CreateOptionsSelection()
+        {
+            return new GridOptionsSelection();
         }
 
         internal override RepositoryItem GetCellRepositoryItem(int rowHandle, GridColumn column, bool forEditing)

@@ -238,15 +238,6 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class MaskProperties
-    {
-        public MaskType MaskType { get; set; }
-
-        public string EditMask { get; set; } = string.Empty;
-
-        public bool UseMaskAsDisplayFormat { get; set; }
-    }
-
     public class MaskSettings
     {
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
@@ -847,6 +838,13 @@ namespace DevExpress.XtraEditors.Repository
                 OnPropertiesChanged();
             }
         }
+
+        public object ValueUnchecked { get; set; } = false;
+
+        /// <summary>
+        /// Check edits of one group index (not -1) under one parent act as radio buttons.
+        /// </summary>
+        public int RadioGroupIndex { get; set; } = -1;
 
         public CheckBoxOptions CheckBoxOptions { get; } = new CheckBoxOptions();
 

@@ -148,6 +148,13 @@ namespace DevExpress.Utils
     }
 
     /// <summary>
+    /// The appearance of a grid column's cells or header; it keeps its values and does nothing else.
+    /// </summary>
+    public class AppearanceObjectEx : AppearanceObject
+    {
+    }
+
+    /// <summary>
     /// Appearances of the states of an element (normal, hovered, pressed, ...).
     /// </summary>
     public class StateAppearances : AppearanceObject
@@ -244,7 +251,7 @@ namespace DevExpress.Utils
         }
     }
 
-    public class ToolTipItemInfo
+    public class ToolTipItem
     {
         public string Text { get; set; }
 
@@ -253,11 +260,11 @@ namespace DevExpress.Utils
 
     public class SuperToolTipSetupArgs
     {
-        public ToolTipItemInfo Title { get; } = new ToolTipItemInfo();
+        public ToolTipItem Title { get; } = new ToolTipItem();
 
-        public ToolTipItemInfo Contents { get; } = new ToolTipItemInfo();
+        public ToolTipItem Contents { get; } = new ToolTipItem();
 
-        public ToolTipItemInfo Footer { get; } = new ToolTipItemInfo();
+        public ToolTipItem Footer { get; } = new ToolTipItem();
     }
 
     public class ToolTipControlInfo
@@ -476,6 +483,14 @@ namespace DevExpress.Utils.Menu
 
     public class DXMenuItemCollection : System.Collections.ObjectModel.Collection<DXMenuItem>
     {
+    }
+
+    /// <summary>
+    /// A context menu's items.
+    /// </summary>
+    public class DXPopupMenu : DXMenuItem
+    {
+        public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
     }
 }
 
