@@ -136,15 +136,8 @@ namespace DevExpress.XtraBars
         public BarItemPaintStyle PaintStyle { get; }
     }
 
-    public class LinksInfo : Collection<LinkPersistInfo>
+    public class LinksInfo : ItemCollection<LinkPersistInfo>
     {
-        public void AddRange(LinkPersistInfo[] links)
-        {
-            foreach (LinkPersistInfo link in links)
-            {
-                Add(link);
-            }
-        }
     }
 
     public class BarOptions
@@ -554,7 +547,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarItems : Collection<BarItem>
+    public class BarItems : ItemCollection<BarItem>
     {
         private readonly BarManager manager;
 
@@ -563,13 +556,6 @@ namespace DevExpress.XtraBars
             this.manager = manager;
         }
 
-        public void AddRange(BarItem[] items)
-        {
-            foreach (BarItem item in items)
-            {
-                Add(item);
-            }
-        }
 
         public BarItem this[string name] => this.FirstOrDefault(item => item.Name == name);
 
@@ -580,7 +566,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class Bars : Collection<Bar>
+    public class Bars : ItemCollection<Bar>
     {
         private readonly BarManager manager;
 
@@ -589,13 +575,6 @@ namespace DevExpress.XtraBars
             this.manager = manager;
         }
 
-        public void AddRange(Bar[] bars)
-        {
-            foreach (Bar bar in bars)
-            {
-                Add(bar);
-            }
-        }
 
         public Bar this[string name] => this.FirstOrDefault(bar => bar.BarName == name);
 
@@ -633,15 +612,8 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarManagerCategoryCollection : Collection<BarManagerCategory>
+    public class BarManagerCategoryCollection : ItemCollection<BarManagerCategory>
     {
-        public void AddRange(BarManagerCategory[] categories)
-        {
-            foreach (BarManagerCategory category in categories)
-            {
-                Add(category);
-            }
-        }
     }
 
     /// <summary>
@@ -1009,7 +981,7 @@ namespace DevExpress.XtraBars.Navigation
     {
     }
 
-    public class NavigationPageCollection : Collection<NavigationPageBase>
+    public class NavigationPageCollection : ItemCollection<NavigationPageBase>
     {
         private readonly TabPane owner;
 
@@ -1018,13 +990,6 @@ namespace DevExpress.XtraBars.Navigation
             this.owner = owner;
         }
 
-        public void AddRange(NavigationPageBase[] pages)
-        {
-            foreach (NavigationPageBase page in pages)
-            {
-                Add(page);
-            }
-        }
 
         protected override void InsertItem(int index, NavigationPageBase item)
         {

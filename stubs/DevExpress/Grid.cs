@@ -32,15 +32,8 @@ namespace DevExpress.XtraGrid
         Custom
     }
 
-    public class ViewRepositoryCollection : Collection<BaseView>
+    public class ViewRepositoryCollection : ItemCollection<BaseView>
     {
-        public void AddRange(BaseView[] views)
-        {
-            foreach (BaseView view in views)
-            {
-                Add(view);
-            }
-        }
     }
 
     /// <summary>

@@ -76,21 +76,13 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
     }
 
-    public class GridBandCollection : Collection<GridBand>
+    public class GridBandCollection : ItemCollection<GridBand>
     {
         public GridBand AddBand(string caption)
         {
             GridBand band = new GridBand { Caption = caption };
             Add(band);
             return band;
-        }
-
-        public void AddRange(GridBand[] bands)
-        {
-            foreach (GridBand band in bands)
-            {
-                Add(band);
-            }
         }
     }
 

@@ -941,17 +941,9 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
     }
 
-    public class RepositoryItemCollection : Collection<RepositoryItem>
+    public class RepositoryItemCollection : ItemCollection<RepositoryItem>
     {
         public RepositoryItem this[string name] => this.FirstOrDefault(item => item.Name == name);
-
-        public void AddRange(RepositoryItem[] items)
-        {
-            foreach (RepositoryItem item in items)
-            {
-                Add(item);
-            }
-        }
     }
 }
 
@@ -1377,15 +1369,8 @@ namespace DevExpress.XtraEditors.Controls
         public int Width { get; set; }
     }
 
-    public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
+    public class LookUpColumnInfoCollection : ItemCollection<LookUpColumnInfo>
     {
-        public void AddRange(LookUpColumnInfo[] columns)
-        {
-            foreach (LookUpColumnInfo column in columns)
-            {
-                Add(column);
-            }
-        }
     }
 
     public class ButtonPressedEventArgs : EventArgs

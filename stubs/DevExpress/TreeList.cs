@@ -714,7 +714,7 @@ namespace DevExpress.XtraTreeList.Columns
         }
     }
 
-    public class TreeListColumnCollection : Collection<TreeListColumn>
+    public class TreeListColumnCollection : ItemCollection<TreeListColumn>
     {
         private readonly TreeList treeList;
 
@@ -730,13 +730,6 @@ namespace DevExpress.XtraTreeList.Columns
             return this.FirstOrDefault(column => column.FieldName == fieldName);
         }
 
-        public void AddRange(TreeListColumn[] columns)
-        {
-            foreach (TreeListColumn column in columns)
-            {
-                Add(column);
-            }
-        }
 
         protected override void InsertItem(int index, TreeListColumn item)
         {

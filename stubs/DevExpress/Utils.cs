@@ -164,6 +164,20 @@ namespace DevExpress.Utils
         public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
+    /// <summary>
+    /// A collection that designer code fills with AddRange.
+    /// </summary>
+    public class ItemCollection<T> : System.Collections.ObjectModel.Collection<T>
+    {
+        public void AddRange(T[] items)
+        {
+            foreach (T item in items)
+            {
+                Add(item);
+            }
+        }
+    }
+
     public class KeyShortcut
     {
         public KeyShortcut(Keys key)

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid.Rows;
@@ -271,7 +272,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
         }
     }
 
-    public class VGridRows : Collection<BaseRow>
+    public class VGridRows : ItemCollection<BaseRow>
     {
         private readonly VGridControl grid;
 
@@ -283,13 +284,6 @@ namespace DevExpress.XtraVerticalGrid.Rows
             this.owner = owner;
         }
 
-        public void AddRange(BaseRow[] rows)
-        {
-            foreach (BaseRow row in rows)
-            {
-                Add(row);
-            }
-        }
 
         protected override void InsertItem(int index, BaseRow item)
         {
