@@ -80,6 +80,8 @@ namespace Autodesk.Revit.DB
 
         public ElementId OwnerViewId { get; internal set; } = ElementId.InvalidElementId;
 
+        public bool Pinned { get; set; }
+
         /// <summary>The element that this one depends on (insulation on its host, a sub-component on its parent).</summary>
         internal ElementId HostId { get; set; } = ElementId.InvalidElementId;
 
@@ -184,10 +186,6 @@ namespace Autodesk.Revit.DB
 
         public static ChangeType GetChangeTypeElementAddition() => ChangeType.Addition;
 
-        public static ChangeType GetChangeTypeElementDeletion() => ChangeType.Deletion;
-
-        public static ChangeType GetChangeTypeParameter(ElementId parameterId) => ChangeType.OfParameter(parameterId);
-
         public void Dispose()
         {
         }
@@ -246,7 +244,7 @@ namespace Autodesk.Revit.DB
 
         public Category Parent { get; internal set; }
 
-        public bool AllowsBoundParameters { get; internal set; } = true;
+        public bool IsVisibleInUI { get; internal set; } = true;
 
         internal List<Category> subCategories = new List<Category>();
 
@@ -299,6 +297,23 @@ namespace Autodesk.Revit.DB
                 CategoryType type = name.EndsWith("Tags") ? CategoryType.Annotation : CategoryType.Model;
                 category = new Category(document, new ElementId(builtIn), name, type) { IsTagCategory = name.EndsWith("Tags") };
                 byId.Add((int)builtIn, category);
+            }
+            return category;
+        }
+
+        /// <summary>The category that a model file names: a BuiltInCategory name or number, or another name that gets an id of its own.</summary>
+        internal Category Add(string name)
+        {
+            if (int.TryParse(name, out int number))
+                return Add((BuiltInCategory)number);
+            if (Enum.TryParse(name, out BuiltInCategory builtIn))
+                return Add(builtIn);
+            string shown = name.StartsWith("OST_") ? name.Substring(4) : name;
+            Category category = get_Item(shown);
+            if (category == null)
+            {
+                category = Add((BuiltInCategory)(-3000000 - byId.Count));
+                category.Name = shown;
             }
             return category;
         }
@@ -365,6 +380,13 @@ namespace Autodesk.Revit.DB
         internal Element Owner { get; set; }
 
         public virtual bool Move(XYZ translation) => false;
+
+        /// <summary>Turns the location about the axis, as ElementTransformUtils.RotateElement does.</summary>
+        public bool Rotate(Line axis, double angle)
+        {
+            ElementTransformUtils.RotateElement(Owner.Document, Owner.Id, axis, angle);
+            return true;
+        }
     }
 
     public class LocationPoint : Location

@@ -423,6 +423,11 @@ namespace Autodesk.Revit.DB
 
     public class InstanceBinding : ElementBinding
     {
+        public InstanceBinding()
+            : base(null)
+        {
+        }
+
         public InstanceBinding(CategorySet categories)
             : base(categories)
         {
@@ -431,24 +436,24 @@ namespace Autodesk.Revit.DB
 
     public class TypeBinding : ElementBinding
     {
+        public TypeBinding()
+            : base(null)
+        {
+        }
+
         public TypeBinding(CategorySet categories)
             : base(categories)
         {
         }
     }
 
-    /// <summary>
-    /// The project parameters of a document. Binding a definition makes its parameter element and
-    /// gives the parameter to every element (instances or types) of the bound categories.
-    /// </summary>
-    public class BindingMap
+    /// <summary>Definitions and their bindings, read in order.</summary>
+    public class DefinitionBindingMap
     {
-        private readonly Document document;
         internal readonly List<KeyValuePair<InternalDefinition, ElementBinding>> entries = new List<KeyValuePair<InternalDefinition, ElementBinding>>();
 
-        internal BindingMap(Document document)
+        internal DefinitionBindingMap()
         {
-            this.document = document;
         }
 
         public int Size => entries.Count;
@@ -459,6 +464,24 @@ namespace Autodesk.Revit.DB
         {
             int index = IndexOf(key);
             return index < 0 ? null : entries[index].Value;
+        }
+
+        public DefinitionBindingMapIterator ForwardIterator() => new DefinitionBindingMapIterator(entries);
+
+        internal int IndexOf(Definition key) => entries.FindIndex(e => e.Key.Name == key.Name);
+    }
+
+    /// <summary>
+    /// The project parameters of a document. Binding a definition makes its parameter element and
+    /// gives the parameter to every element (instances or types) of the bound categories.
+    /// </summary>
+    public class BindingMap : DefinitionBindingMap
+    {
+        private readonly Document document;
+
+        internal BindingMap(Document document)
+        {
+            this.document = document;
         }
 
         public bool Insert(Definition key, Binding item)
@@ -475,8 +498,7 @@ namespace Autodesk.Revit.DB
             int index = IndexOf(key);
             if (index < 0)
                 return Insert(key, item);
-            InternalDefinition definition = entries[index].Key;
-            entries.RemoveAt(index);
+            InternalDefinition definition = Unbind(index, (ElementBinding)item);
             Put(index, definition, (ElementBinding)item);
             return true;
         }
@@ -486,15 +508,29 @@ namespace Autodesk.Revit.DB
             int index = IndexOf(key);
             if (index < 0)
                 return false;
-            var entry = entries[index];
-            entries.RemoveAt(index);
-            document.Journal(() => entries.Insert(index, entry));
+            Unbind(index, null);
             return true;
         }
 
-        public DefinitionBindingMapIterator ForwardIterator() => new DefinitionBindingMapIterator(entries);
+        /// <summary>Drops the entry, and its parameter from the elements that the next binding (if any) leaves out.</summary>
+        private InternalDefinition Unbind(int index, ElementBinding next)
+        {
+            var entry = entries[index];
+            entries.RemoveAt(index);
+            document.Journal(() => entries.Insert(index, entry));
+            foreach (Element element in document.Elements.Where(e => next == null || !Binds(next, e)))
+            {
+                Parameter parameter = element.parameterList.FirstOrDefault(p => p.Definition.Name == entry.Key.Name);
+                if (parameter == null)
+                    continue;
+                element.parameterList.Remove(parameter);
+                document.Journal(() => element.parameterList.Add(parameter));
+            }
+            return entry.Key;
+        }
 
-        private int IndexOf(Definition key) => entries.FindIndex(e => e.Key.Name == key.Name);
+        private static bool Binds(ElementBinding binding, Element element) =>
+            element.Category != null && binding.Categories.Contains(element.Category) && (element is ElementType) == (binding is TypeBinding);
 
         private void Put(int index, InternalDefinition definition, ElementBinding binding)
         {
@@ -522,8 +558,7 @@ namespace Autodesk.Revit.DB
 
         private static void Apply(Element element, InternalDefinition definition, ElementBinding binding)
         {
-            bool forTypes = binding is TypeBinding;
-            if (element.Category == null || !binding.Categories.Contains(element.Category) || (element is ElementType) != forTypes)
+            if (!Binds(binding, element))
                 return;
             if (element.parameterList.Any(p => p.Definition.Name == definition.Name))
                 return;
@@ -586,8 +621,6 @@ namespace Autodesk.Revit.DB
                 options[specTypeId.TypeId] = formatOptions = new FormatOptions { Accuracy = IsLength(specTypeId) ? 1.0 / 256 : 0.01 };
             return formatOptions;
         }
-
-        public void SetFormatOptions(ForgeTypeId specTypeId, FormatOptions formatOptions) => options[specTypeId.TypeId] = formatOptions;
 
         internal static bool IsLength(ForgeTypeId specTypeId) =>
             new[] { SpecTypeId.Length, SpecTypeId.PipeSize, SpecTypeId.PipeDimension, SpecTypeId.HvacDuctSize, SpecTypeId.PipeInsulationThickness,
