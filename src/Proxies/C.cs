@@ -53,7 +53,7 @@ namespace alleBex
 
     internal static class CellTextReader
     {
-        internal static string Invoke(DevExpress.XtraGrid.Views.Grid.GridView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column) => view.GetRowCellDisplayText(rowHandle, column);
+        internal static string Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column) => view.GetRowCellDisplayText(rowHandle, column);
     }
 
     internal static class CharAppender

@@ -26,7 +26,7 @@ namespace alleBex
 
     internal static class HavenHolder
     {
-        internal static object Invoke(DevExpress.XtraGrid.Views.Grid.GridView view, int rowHandle) => view.GetRow(rowHandle);
+        internal static object Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view, int rowHandle) => view.GetRow(rowHandle);
     }
 
     internal static class HazelRoster
@@ -433,7 +433,7 @@ namespace alleBex
 
     internal static class Holder0536
     {
-        internal static object Invoke(DevExpress.XtraGrid.Views.Grid.GridView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column) => view.GetRowCellValue(rowHandle, column);
+        internal static object Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column) => view.GetRowCellValue(rowHandle, column);
     }
 
     internal static class Holder0545

@@ -2021,6 +2021,8 @@ namespace alleBex
     {
         internal static System.Windows.Forms.Control Invoke(System.Windows.Forms.Control control) => control.Parent;
 
+        internal static DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit Invoke(DevExpress.XtraEditors.CheckEdit checkEdit) => checkEdit.Properties;
+
         internal static System.Windows.Forms.Control ec7a59ad40f5a883eaa70a722c8e5266cb0(System.Windows.Forms.Control control) => control.Parent;
     }
 
