@@ -36,17 +36,17 @@ namespace alleBex
         HashSet<ElementId> selectedIds = null;
         switch (scope)
         {
-          case SelectionScope.Listed:
+          case SelectionScope.ExistingLocations:
             nodes = locations.Select(location => new SpatialNode(location.Instance, view, InstanceHolder018.Invoke(configuration)));
             break;
-          case SelectionScope.All:
+          case SelectionScope.EntireProject:
             string name = new AssignLocationCommand().InternalName;
             if (SuppressibleMessageBox.ShowSuppressibleMessage(null, name, string.Format(Marker021.Invoke(), name), PromptCaption.Invoke(), null, null, ConstantTable.GetInt32(32152) != 0, (SuppressibleMessageBox.MessageIconKind)ConstantTable.GetInt32(32156)))
             {
               nodes = LbsLocation.GetInstances(ResourceSource.Document, null).Select(instance => new SpatialNode(instance, view, InstanceHolder018.Invoke(configuration)));
             }
             break;
-          case SelectionScope.Selected:
+          case SelectionScope.SelectedLocations:
             if (uiDocument != null)
             {
               Predicate<Element>[] predicates = new Predicate<Element>[] { IsLocationElement };
@@ -120,7 +120,7 @@ namespace alleBex
         // The isometric view exists only to drive geometry and bounding box queries, so it is
         // removed before committing.
         document.Delete(view.Id);
-        if (scope == SelectionScope.All)
+        if (scope == SelectionScope.EntireProject)
         {
           alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
           ValueHolder111.Invoke(SingletonHolder0811.Invoke(), document).Refine(alleBex.Core.Revit.Settings.SelectionConfigurationFeatures.OutsideLocations, out selectionFilter);
