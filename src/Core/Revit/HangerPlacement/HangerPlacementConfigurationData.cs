@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.HangerPlacement.Forms;
 using alleBex.Core.Revit.MultiRun;
 
 namespace alleBex.Core.Revit.HangerPlacement;
@@ -13,7 +14,7 @@ public class HangerPlacementConfigurationData : ConfigurationDataBase
 {
     private static Guid revitStorageSchemaGuidValue;
 
-    public MultiRunActionModes PlacementMode { get; set; } = MultiRunActionModes.SingleHanger;
+    public MultiRunActionModes PlacementMode { get; set; } = MultiRunActionModes.Single;
 
     public RodLengthOption AttachRodTo { get; set; } = RodLengthOption.Floor;
 
@@ -40,8 +41,7 @@ public class HangerPlacementConfigurationData : ConfigurationDataBase
     internal override ICommandItem GetSchemaBuilder()
     {
         var document = ResourceSource.ActiveDocument;
-        return GetConfigurationDataFrom(() => HangerFamiliesConfigurationDataBase.Instance(document),
-            () => HangerPlacementDialog.Instance(document).ShowDialog());
+        return HangerPlacementDialog.Instance(document);
     }
 
     internal override string DefaultConfigurationData =>

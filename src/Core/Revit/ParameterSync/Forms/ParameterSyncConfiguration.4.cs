@@ -7,6 +7,14 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
 {
     internal partial class ParameterSyncConfiguration<TConfigData> : ParameterSyncConfiguration, IConfigurable<TConfigData>, ICommandItem where TConfigData : ParameterSyncData, new()
     {
+        /// <summary>
+        /// Each rules form passes the rule type it edits; it stays fixed for the form's lifetime.
+        /// </summary>
+        protected ParameterSyncConfiguration(ParameterSyncDataRule.RuleTypes ruleType)
+        {
+            RuleType = ruleType;
+            InitializeComponent();
+        }
     }
 
     /// <summary>

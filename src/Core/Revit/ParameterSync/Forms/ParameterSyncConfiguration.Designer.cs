@@ -578,7 +578,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             Name = "ParameterSyncConfiguration";
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             Text = resources.GetString("$this.Text");
-            Load += ParameterSyncConfiguration_Load;
+            Load += OnRuleTypeChanged;
             ((System.ComponentModel.ISupportInitialize)RulesGridControl).EndInit();
             ((System.ComponentModel.ISupportInitialize)RulesGridView).EndInit();
             ((System.ComponentModel.ISupportInitialize)DescriptionRepositoryItemMemoExEdit).EndInit();
