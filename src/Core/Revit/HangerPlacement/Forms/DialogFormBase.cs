@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+
+using DevExpress.XtraEditors;
+
+namespace alleBex.Core.Revit.HangerPlacement.Forms
+{
+    /// <summary>
+    /// A validated dialog that can check its inputs on demand.
+    /// </summary>
+    internal class DialogFormBase : ValidatedForm
+    {
+        /// <summary>
+        /// Runs the form's validation; the errors, if any, are shown and false is returned.
+        /// </summary>
+        protected bool ValidateForm()
+        {
+            string message = Validation.BuildErrorMessage();
+            if (message == null)
+            {
+                return true;
+            }
+            XtraMessageBox.Show(this, message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
+        }
+    }
+}
