@@ -117,7 +117,7 @@ namespace alleBex
             return Yield(item);
         }
 
-        public static IEnumerable<T> ToEnumerable<T>(T item)
+        public static IEnumerable<T> ToEnumerable<T>(this T item)
         {
             return Yield(item);
         }

@@ -21,15 +21,20 @@ namespace alleBex
 
         public Action<object, object> Setter { get; set; }
 
-        public Func<object, RepositoryItem> EditorFactory { get; set; }
+        public Func<object, RepositoryItem> ColumnEdit { get; set; }
 
         public bool IsMarked { get; set; }
+
+        /// <summary>
+        /// The column numbers the rows 1, 2, 3, ...
+        /// </summary>
+        public bool IsSequence { get; set; }
 
         /// <summary>
         /// Values of the column must differ from row to row.
         /// </summary>
         public bool Unique { get; set; }
 
-        public UnitSettings? Unit { get; set; }
+        public UnitSettings? Units { get; set; }
     }
 }

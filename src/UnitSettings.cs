@@ -3,7 +3,7 @@ namespace alleBex
     /// <summary>
     /// The kinds of units that values are parsed and formatted in.
     /// </summary>
-    internal enum UnitSettings
+    public enum UnitSettings
     {
         Empty,
         Current,

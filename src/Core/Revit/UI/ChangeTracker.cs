@@ -6,7 +6,7 @@ namespace alleBex.Core.Revit.UI
     /// The change state, pending action and validation error of one grid item. The validator
     /// returns null when the item is valid and a message otherwise.
     /// </summary>
-    internal class ChangeTracker
+    public class ChangeTracker
     {
         private readonly bool enableTracking;
         private readonly Func<string> validator;
