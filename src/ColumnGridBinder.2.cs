@@ -28,9 +28,9 @@ namespace alleBex
     /// <summary>
     /// Manager to control the grid in an easy to use way.
     /// </summary>
-    /// <typeparam name="TEntity">Object type linked to the grid.</typeparam>
-    internal partial class ColumnGridBinder<TEntity>
-        where TEntity : new()
+    /// <typeparam name="T">Object type linked to the grid.</typeparam>
+    internal partial class ColumnGridBinder<T>
+        where T : new()
     {
         private void SetupNavigator()
         {
@@ -143,7 +143,7 @@ namespace alleBex
             }
         }
 
-        internal ColumnGridBinder<TEntity> ConfigureColumns(IEnumerable<GridColumn> columnsToDisplay = null, IEnumerable<GridColumn> columnsHidden = null)
+        internal ColumnGridBinder<T> ConfigureColumns(IEnumerable<GridColumn> columnsToDisplay = null, IEnumerable<GridColumn> columnsHidden = null)
         {
             // Hidden columns are removed first; a column both hidden and listed for display stays
             // excluded, because Intersect only narrows this set.

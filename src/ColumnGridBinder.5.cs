@@ -145,7 +145,7 @@ namespace alleBex
         private ColumnBinding ResolveColumnInfo(GridColumn column) =>
             Columns.GetOrAdd(column, x => new ColumnBinding(x));
 
-        private void OnDataSourceChanged(object sender, EventArgs e)
+        private void OnDataSourceChangedSelectRow(object sender, EventArgs e)
         {
             View.SelectRow(View.FocusedRowHandle);
         }

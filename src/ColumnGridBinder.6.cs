@@ -14,14 +14,14 @@ using System.Reflection;
 
 namespace alleBex
 {
-    internal partial class ColumnGridBinder<TItem> where TItem : new()
+    internal partial class ColumnGridBinder<T> where T : new()
     {
         /// <summary>
         /// Binds a column to an item value through a getter and setter instead of a bound field.
         /// The unbound type is resolved from TValue, and the column is registered under fieldName
         /// before the shared editor and format setup runs.
         /// </summary>
-        public ColumnGridBinder<TItem> BindProperty<TValue>(GridColumn column, Func<TItem, TValue> getter, Action<TItem, TValue> setter, string fieldName, Func<TItem, RepositoryItem> editorFactory = null, bool readOnly = false, bool alignValues = false, bool markColumn = false, bool useMask = false, StorageType? storageType = null, ParameterSpec? parameterSpec = null, UnitSettings? unit = null)
+        public ColumnGridBinder<T> BindProperty<TValue>(GridColumn column, Func<T, TValue> getter, Action<T, TValue> setter, string fieldName, Func<T, RepositoryItem> editorFactory = null, bool readOnly = false, bool alignValues = false, bool markColumn = false, bool useMask = false, StorageType? storageType = null, ParameterSpec? parameterSpec = null, UnitSettings? unit = null)
         {
             var adapter = new ActionAdapter<TValue>();
             adapter.Getter = getter;
@@ -30,11 +30,11 @@ namespace alleBex
             InstanceHolder0362.Invoke(binding, new Func<object, object>(adapter.GetValue));
             SingletonHolder0543.Invoke(binding, new Action<object, object>(adapter.Invoke));
             Marker132.Invoke(Token001.Invoke(binding), GridBinder.ResolveUnboundType<TValue>());
-            GridBinder.RegisterColumn<TItem>(fieldName, PlainPacket.Invoke(column));
+            GridBinder.RegisterColumn<T>(fieldName, PlainPacket.Invoke(column));
             return ApplyBinding(binding, editorFactory, readOnly, alignValues, markColumn, useMask, storageType, parameterSpec, unit);
         }
 
-        private ColumnGridBinder<TItem> ApplyBinding(ColumnBinding binding, Func<TItem, RepositoryItem> editorFactory, bool readOnly, bool alignValues, bool markColumn, bool useMask, StorageType? storageType, ParameterSpec? parameterSpec, UnitSettings? unit)
+        private ColumnGridBinder<T> ApplyBinding(ColumnBinding binding, Func<T, RepositoryItem> editorFactory, bool readOnly, bool alignValues, bool markColumn, bool useMask, StorageType? storageType, ParameterSpec? parameterSpec, UnitSettings? unit)
         {
             var state = new EditorState();
             state.Factory = editorFactory;
@@ -43,7 +43,7 @@ namespace alleBex
             HashIndex.Invoke(SingletonHolder0463.Invoke(Token001.Invoke(binding)), readOnly);
             InstanceHolder334.Invoke(binding, markColumn);
             InstanceHolder917.Invoke(binding, unit);
-            GridBinder.RegisterColumn<TItem>(gridColumn);
+            GridBinder.RegisterColumn<T>(gridColumn);
 
             // A column with unit settings always gets a unit-aware editor. When the caller passes
             // both a storage type and a parameter spec, those are used as given.
@@ -109,10 +109,10 @@ namespace alleBex
             return this;
         }
 
-        public ColumnGridBinder<TItem> SetSelectionFilter(GridColumn column, Expression<Func<TItem, SelectionFilter>> expression, string prompt = default, Predicate<Category> categoryFilter = null)
+        public ColumnGridBinder<T> SetSelectionFilter(GridColumn column, Expression<Func<T, SelectionFilter>> expression, string prompt = default, Predicate<Category> categoryFilter = null)
         {
 
-            PropertyInfo property = GridBinder.ParseMember<TItem, SelectionFilter>(expression).Item1;
+            PropertyInfo property = GridBinder.ParseMember<T, SelectionFilter>(expression).Item1;
             SelectionFilterEditRepositoryItem filterEdit = new SelectionFilterEditRepositoryItem();
             ButtonEditBinder.Invoke(filterEdit, prompt);
             InstanceHolder1256.Invoke(filterEdit, categoryFilter);
@@ -120,12 +120,12 @@ namespace alleBex
 
             SingletonHolder0544.Invoke(column, SingletonHolder394.Invoke(property));
             global::ColumnEditorBinder.Invoke(column, editor);
-            GridBinder.RegisterColumn<TItem>(column);
+            GridBinder.RegisterColumn<T>(column);
 
             return this;
         }
 
-        public ColumnGridBinder<TItem> ConfigureView()
+        public ColumnGridBinder<T> ConfigureView()
         {
             ErrorReporter4.Invoke(ContextHolder092.Invoke(View), (EditorShowMode)ConstantTable.GetInt(12568));
             StaticHolder09.Invoke(SingletonHolder99.Invoke(View), ConstantTable.GetInt(12572) != 0);
@@ -139,9 +139,9 @@ namespace alleBex
             return this;
         }
 
-        public ColumnGridBinder<TItem> BindLookup<TValue>(GridColumn column, Expression<Func<TItem, TValue>> expression, IReadOnlyDictionary<TValue, string> items)
+        public ColumnGridBinder<T> BindLookup<TValue>(GridColumn column, Expression<Func<T, TValue>> expression, IReadOnlyDictionary<TValue, string> items)
         {
-            PropertyInfo property = GridBinder.ParseMember<TItem, TValue>(expression).Item1;
+            PropertyInfo property = GridBinder.ParseMember<T, TValue>(expression).Item1;
 
             SingletonHolder0544.Invoke(column, SingletonHolder394.Invoke(property));
 
@@ -181,12 +181,12 @@ namespace alleBex
         }
 
         /// <summary>
-        /// Cancels the editor for rows whose item is locked. Rows that do not hold a TItem are left
+        /// Cancels the editor for rows whose item is locked. Rows that do not hold a T are left
         /// alone.
         /// </summary>
         private void OnShowingEditor(object sender, CancelEventArgs e)
         {
-            if (HavenHolder.Invoke(View, StaticHolder0492.Invoke(View)) is TItem item)
+            if (HavenHolder.Invoke(View, StaticHolder0492.Invoke(View)) is T item)
             {
                 if (IsRowLocked(PinBoard.Invoke(View), item))
                 {
@@ -202,12 +202,12 @@ namespace alleBex
 
         /// <summary>
         /// The handler is removed before it is added, so calling this again after each data source
-        /// change never attaches it twice. A data source that is not a BindingList&lt;TItem&gt; is
+        /// change never attaches it twice. A data source that is not a BindingList&lt;T&gt; is
         /// not tracked.
         /// </summary>
         private void SubscribeListChanged()
         {
-            if (ParameterBinder.Invoke(View) is BindingList<TItem> source)
+            if (ParameterBinder.Invoke(View) is BindingList<T> source)
             {
                 source.ListChanged -= OnListChanged;
                 source.ListChanged += OnListChanged;
@@ -218,7 +218,7 @@ namespace alleBex
         /// The predicate's result is turned into 0 or 1 and compared with a constant. That constant
         /// decides whether true or false counts as read-only.
         /// </summary>
-        private bool IsItemReadOnly(TItem item) => (ItemReadOnlyPredicate(item) ? 1 : 0) == ConstantTable.GetInt(12620);
+        private bool IsItemReadOnly(T item) => (ItemReadOnlyPredicate(item) ? 1 : 0) == ConstantTable.GetInt(12620);
 
         private void BindExportButton()
         {

@@ -18,7 +18,7 @@ using System.Windows.Input;
 
 namespace alleBex
 {
-    internal partial class ColumnGridBinder<TRow> where TRow : new()
+    internal partial class ColumnGridBinder<T> where T : new()
     {
         internal static string GetColumnTitle(GridColumn column)
         {
@@ -74,22 +74,22 @@ namespace alleBex
         /// <summary>
         /// Holds the lambda bodies used by the binder as instance methods on one shared instance,
         /// with static fields that cache the delegates built from them so each is created only once
-        /// per TRow.
+        /// per T.
         /// </summary>
         [Serializable]
         private sealed class DelegateCache
         {
             public static Func<GridColumn, GridColumn> ColumnSelf;
             public static Func<GridColumn, ColumnBinding> ColumnWrapperFactory;
-            public static Func<TRow, Boolean> RowVisibilityTest;
-            public static Action<TRow, TRow> RowAssigner;
+            public static Func<T, Boolean> RowVisibilityTest;
+            public static Action<T, T> RowAssigner;
             public static Action<NavigatorButton> NavigatorButtonUpdater;
             public static Func<DevExpress.Utils.Menu.DXMenuItem, Boolean> MenuItemCheck;
             public static Func<GridColumn, Boolean> UnboundColumnTest;
             public static Action<GridColumn> ColumnSortSetter;
             public static Action<Action> ActionInvoker;
-            public static Func<TRow, (TRow, TRow)> RowPairFactory;
-            public static Action<(TRow, TRow)> ChangeTrackerApplier;
+            public static Func<T, (T, T)> RowPairFactory;
+            public static Action<(T, T)> ChangeTrackerApplier;
             public static Func<KeyValuePair<GridColumn, ColumnBinding>, GridColumn> EntryKeySelector;
             public static Func<KeyValuePair<GridColumn, ColumnBinding>, UnitSettings?> EntryValueSelector;
             public static Func<GridColumn, Boolean> ColumnTypeMatcher;
@@ -98,7 +98,7 @@ namespace alleBex
             public static Func<(Int32 RowIndex, Int32 VisibleIndex, Object Value), Int32> TupleSecondSelector;
             public static Func<KeyValuePair<GridColumn, ColumnBinding>, Boolean> EntryNullTest;
             public static Func<GridColumn, ColumnBinding> ColumnEntryFactory;
-            public static readonly ColumnGridBinder<TRow>.DelegateCache Instance = new ColumnGridBinder<TRow>.DelegateCache();
+            public static readonly ColumnGridBinder<T>.DelegateCache Instance = new ColumnGridBinder<T>.DelegateCache();
             internal GridColumn ReturnColumn(GridColumn column)
             {
                 return column;
@@ -110,14 +110,14 @@ namespace alleBex
             /// <summary>
             /// Every row passes this test, so a filter built on it keeps all rows.
             /// </summary>
-            internal Boolean IsRowVisible(TRow row)
+            internal Boolean IsRowVisible(T row)
             {
                 return true;
             }
             /// <summary>
             /// Deliberately does nothing; callers that need a row-assignment delegate get a no-op.
             /// </summary>
-            internal void AssignRow(TRow row, TRow b)
+            internal void AssignRow(T row, T b)
             {
             }
             internal void UpdateNavigatorButton(NavigatorButton button)
@@ -141,7 +141,7 @@ namespace alleBex
             }
             /// <summary>
             /// A column of the type held in ConstantTable is never treated as unbound. A bound
-            /// column counts only when TRow has a matching property of type string; every other
+            /// column counts only when T has a matching property of type string; every other
             /// unbound type counts.
             /// </summary>
             internal Boolean HasUnboundProperty(GridColumn column)
@@ -150,9 +150,9 @@ namespace alleBex
                 {
                     if (StaticHolder0153.Invoke(column) == DevExpress.Data.UnboundColumnType.Bound)
                     {
-                        // When TRow has no matching property, null is passed on for the type check
+                        // When T has no matching property, null is passed on for the type check
                         // rather than throwing.
-                        var property = DualHolder82.Call(SingletonHolder0273.Call(typeof(TRow).TypeHandle), SingletonHolder0434.Invoke(column));
+                        var property = DualHolder82.Call(SingletonHolder0273.Call(typeof(T).TypeHandle), SingletonHolder0434.Invoke(column));
                         return InstanceHolder0916.Call(property is null ? null : SharedHolder71.Invoke(property), SingletonHolder0273.Call(StringTypeHandle.GetTypeHandle()));
                     }
                     else
@@ -177,11 +177,11 @@ namespace alleBex
             /// Pairs each item with a copy of itself made by IconLoader.Copy, so the item and its
             /// copy can later be compared to find edits.
             /// </summary>
-            internal (TRow, TRow) CreateRowPair(TRow item)
+            internal (T, T) CreateRowPair(T item)
             {
-                return (item, IconLoader.Copy<TRow>(item));
+                return (item, IconLoader.Copy<T>(item));
             }
-            internal void ApplyChangeTracker((TRow, TRow) item)
+            internal void ApplyChangeTracker((T, T) item)
             {
                 // Only copies that are content nodes with an IStatusProvider get a change state;
                 // other row types pass through unchanged.
@@ -258,7 +258,7 @@ namespace alleBex
         sealed class ExportState
         {
             public Int32 RowHandle;
-            public ColumnGridBinder<TRow> Binder;
+            public ColumnGridBinder<T> Binder;
         }
 
         /// <summary>
@@ -270,20 +270,20 @@ namespace alleBex
         sealed class RowCopyState
         {
             public DataRow Row;
-            public ColumnGridBinder<TRow>.ExportState Context;
+            public ColumnGridBinder<T>.ExportState Context;
             internal void WriteCellValue(GridColumn column)
             {
                 InstanceHolder696.Invoke(Row, InstanceHolder0754.Invoke(column), Holder0536.Invoke(Context.Binder.View, Context.RowHandle, column));
             }
             internal void WriteCellTitle(GridColumn column)
             {
-                InstanceHolder696.Invoke(Row, ColumnGridBinder<TRow>.GetColumnTitle(column), CellTextReader.Invoke(Context.Binder.View, Context.RowHandle, column));
+                InstanceHolder696.Invoke(Row, ColumnGridBinder<T>.GetColumnTitle(column), CellTextReader.Invoke(Context.Binder.View, Context.RowHandle, column));
             }
         }
 
         sealed class FocusedRowMatcher
         {
-            public ColumnGridBinder<TRow> Binder;
+            public ColumnGridBinder<T> Binder;
             public GridColumn Column;
             internal Boolean IsFocusedRow(Int32 rowHandle)
             {
@@ -294,7 +294,7 @@ namespace alleBex
         sealed class ColumnValueFilter
         {
             public String FilterText;
-            public ColumnGridBinder<TRow>.FocusedRowMatcher Matcher;
+            public ColumnGridBinder<T>.FocusedRowMatcher Matcher;
             /// <summary>
             /// A row matches when the filter text is contained in the cell's value as text,
             /// compared with the invariant culture; the containment test runs on the cell value,
@@ -330,8 +330,8 @@ namespace alleBex
         sealed class ListChangeFilter
         {
             public ListChangedEventArgs ListChangeArgs;
-            public Func<KeyValuePair<Int32, TRow>, Boolean> KeyMatcher;
-            internal Boolean MatchesKey(KeyValuePair<Int32, TRow> entry)
+            public Func<KeyValuePair<Int32, T>, Boolean> KeyMatcher;
+            internal Boolean MatchesKey(KeyValuePair<Int32, T> entry)
             {
                 // The key test is turned into 1 or 0 and compared with a ConstantTable value, so
                 // that value decides whether the filter keeps the changed entry or excludes it.
@@ -343,7 +343,7 @@ namespace alleBex
         {
             public ColumnBinding ColumnEntry;
             public PropertyInfo ValueProperty;
-            internal Object ReadValue(KeyValuePair<Int32, TRow> entry)
+            internal Object ReadValue(KeyValuePair<Int32, T> entry)
             {
                 // A getter function on the column binding takes precedence; the reflected property
                 // is read only when there is no such function or it returns null.
@@ -353,15 +353,15 @@ namespace alleBex
 
         sealed partial class ActionAdapter<TValue>
         {
-            public Func<TRow, TValue> Getter;
-            public Action<TRow, TValue> Callback;
+            public Func<T, TValue> Getter;
+            public Action<T, TValue> Callback;
             /// <summary>
-            /// The item is cast to TRow directly, so passing an object of any other type throws
+            /// The item is cast to T directly, so passing an object of any other type throws
             /// InvalidCastException.
             /// </summary>
             internal Object GetValue(Object item)
             {
-                return Getter((TRow)item);
+                return Getter((T)item);
             }
         }
     }

@@ -151,6 +151,7 @@ namespace alleBex
             View.CustomUnboundColumnData += this.OnCustomColumnData;
             View.ShowingEditor += this.OnShowingEditor;
             View.DataSourceChanged += this.OnDataSourceChanged;
+            View.DataSourceChanged += this.OnDataSourceChangedSelectRow;
             View.CellValueChanged += this.OnCellValueChanged;
             View.CustomColumnSort += this.CompareCustomColumn;
             View.ValidatingEditor += this.OnEditorValidating;

@@ -8,7 +8,7 @@ namespace alleBex
 {
     internal static partial class QueryHelpers
     {
-        private sealed partial class Generator<T1, T2, TResult>
+        private sealed partial class Generator<TState, T, TResult>
         {
             private sealed partial class GenerateIterator : IEnumerable<TResult>, IEnumerable, IEnumerator<TResult>, IDisposable, IEnumerator
             {

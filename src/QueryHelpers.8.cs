@@ -6,18 +6,18 @@ using System.Diagnostics;
 namespace alleBex {
 internal static partial class QueryHelpers
 {
-    private sealed partial class SkipTakeQuery<T>
+    private sealed partial class SkipTakeQuery<TSource>
     {
-        private sealed partial class SkipTakeIterator : IEnumerable<T>, IEnumerable, IEnumerator<T>, IDisposable, IEnumerator
+        private sealed partial class SkipTakeIterator : IEnumerable<TSource>, IEnumerable, IEnumerator<TSource>, IDisposable, IEnumerator
         {
             [DebuggerHidden]
-            IEnumerator<T> IEnumerable<T>.GetEnumerator()
+            IEnumerator<TSource> IEnumerable<TSource>.GetEnumerator()
             {
                 SkipTakeIterator iterator;
                 // The same object is reused as the enumerator only for the first request on the
                 // creating thread; any other call gets a fresh copy so concurrent enumerations
                 // keep separate state.
-                if (state == ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(91672) && threadId == Holder15.ec8891c8d34aaa140386e906e3845576110())
+                if (state == ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(91672) && initialThreadId == Holder15.ec8891c8d34aaa140386e906e3845576110())
                 {
                     state = ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(91676);
                     iterator = this;
@@ -34,7 +34,7 @@ internal static partial class QueryHelpers
             [DebuggerHidden]
             IEnumerator IEnumerable.GetEnumerator()
             {
-                return ((IEnumerable<T>)this).GetEnumerator();
+                return ((IEnumerable<TSource>)this).GetEnumerator();
             }
         }
     }

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace alleBex
 {
-    internal static class QueryHelpers
+    internal static partial class QueryHelpers
     {
         /// <summary>
         /// A null child collection from the selector makes enumeration fail.

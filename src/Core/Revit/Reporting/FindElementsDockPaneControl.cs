@@ -440,7 +440,7 @@ namespace alleBex.Core.Revit.Reporting
             {
                 // If the profile cannot be found or loaded, the error is logged and the refresh
                 // ends before the grid or the stopwatch result is touched.
-                profile = API.GetDataProfile(document, ProfilesComboBoxEdit.Text, ProfileDirection.Export);
+                profile = Integration.API.GetDataProfile(document, ProfilesComboBoxEdit.Text, ProfileDirection.Export);
             }
             catch (Exception exception)
             {
@@ -488,8 +488,8 @@ namespace alleBex.Core.Revit.Reporting
                 // then fails, the table stays empty and Find and Copy do nothing.
                 UniqueIdToElementId.Clear();
                 List<Element> elementsInView;
-                var elements = API.GetElementsFromScope(profile, document, out elementsInView);
-                API.OnElementProcessed elementAfterProcessed =
+                var elements = Integration.API.GetElementsFromScope(profile, document, out elementsInView);
+                Integration.API.OnElementProcessed elementAfterProcessed =
                     (index, count, element, values, columns) =>
                     {
                         // Keyed by UniqueId because the grid stores only the CellKey text; the
@@ -498,7 +498,7 @@ namespace alleBex.Core.Revit.Reporting
                         UniqueIdToElementId[element.UniqueId] = element.Id;
                         return true;
                     };
-                var dataTable = DataTableConverter.ToDataTable(API.GeneratePBIView(profile,
+                var dataTable = DataTableConverter.ToDataTable(Integration.API.GeneratePBIView(profile,
                     elementsInView ?? RevitExtensions.GetElements(elements, document).ToList(),
                     elementAfterProcessed), profile.Name);
                 // The placeholder columns have to be removed before PopulateColumns so that only
@@ -545,7 +545,7 @@ namespace alleBex.Core.Revit.Reporting
 
         private void FindProfiles()
         {
-            var profiles = API.GetProfileNames(ResourceSource.Document, ProfileDirection.Export, string.Empty);
+            var profiles = Integration.API.GetProfileNames(ResourceSource.Document, ProfileDirection.Export, string.Empty);
 
             // The profile names are read on the Revit task, but the combo box is updated through
             // Invoke on its own UI thread.

@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid.Rows;
 using alleBex.Core.Revit.Integration;
-using alleBex.Core.Revit.Integration.API;
 using System;
 using System.Collections.Generic;
 using System.Linq;
