@@ -16,7 +16,7 @@ using alleBex.Core.Revit.UI;
 
 namespace alleBex.Core.Revit.Integration.Forms;
 
-internal partial class DataProfilesConfiguration : ValidatedForm, IConfigurable<DataProfilesConfigurationData>, SchemaDescriptor
+internal partial class DataProfilesConfiguration : ValidatedForm, IConfigurable<DataProfilesConfigurationData>, ICommandItem
 {
     /// <summary>
     /// Model document the form reads parameters and selection data from; set once in the
