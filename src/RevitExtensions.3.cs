@@ -71,10 +71,10 @@ namespace alleBex
             // Only an updater that is both registered and enabled gets disabled, and the updater
             // stays registered; false means nothing changed.
             if (id is not null
-                && UpdaterRegistry.IsUpdaterRegistered(id)
-                && UpdaterRegistry.IsUpdaterEnabled(id))
+                && Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterRegistered(id)
+                && Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterEnabled(id))
             {
-                UpdaterRegistry.DisableUpdater(id);
+                Autodesk.Revit.DB.UpdaterRegistry.DisableUpdater(id);
                 return true;
             }
 
@@ -85,14 +85,14 @@ namespace alleBex
         {
             // An unregistered updater is never registered here; the method only enables one that
             // already exists.
-            if (id is null || !UpdaterRegistry.IsUpdaterRegistered(id))
+            if (id is null || !Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterRegistered(id))
                 return false;
 
-            if (!UpdaterRegistry.IsUpdaterEnabled(id))
-                UpdaterRegistry.EnableUpdater(id);
+            if (!Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterEnabled(id))
+                Autodesk.Revit.DB.UpdaterRegistry.EnableUpdater(id);
 
             // Reads the state again so the caller learns whether enabling actually took effect.
-            return UpdaterRegistry.IsUpdaterEnabled(id);
+            return Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterEnabled(id);
         }
 
         public static string DescribeUpdater(this UpdaterData data)
