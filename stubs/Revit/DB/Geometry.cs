@@ -69,6 +69,15 @@ namespace Autodesk.Revit.DB
             return Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(source) / lengths)));
         }
 
+        /// <summary>The angle from this vector to the right one, counter-clockwise about the normal, from 0 to 2 pi.</summary>
+        public double AngleOnPlaneTo(XYZ right, XYZ normal)
+        {
+            XYZ n = normal.Normalize();
+            XYZ a = this - n * DotProduct(n), b = right - n * right.DotProduct(n);
+            double angle = Math.Atan2(n.DotProduct(a.CrossProduct(b)), a.DotProduct(b));
+            return angle < 0 ? angle + 2 * Math.PI : angle;
+        }
+
         public bool IsAlmostEqualTo(XYZ source) => IsAlmostEqualTo(source, Tolerance);
 
         public bool IsAlmostEqualTo(XYZ source, double tolerance) =>
@@ -149,10 +158,6 @@ namespace Autodesk.Revit.DB
 
         public XYZ Origin { get; set; }
 
-        public bool IsIdentity =>
-            BasisX.IsAlmostEqualTo(XYZ.BasisX) && BasisY.IsAlmostEqualTo(XYZ.BasisY) &&
-            BasisZ.IsAlmostEqualTo(XYZ.BasisZ) && Origin.IsAlmostEqualTo(XYZ.Zero);
-
         public static Transform CreateTranslation(XYZ vector) =>
             new Transform(XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ, vector);
 
@@ -201,8 +206,6 @@ namespace Autodesk.Revit.DB
         public XYZ Max { get; set; } = XYZ.Zero;
 
         public Transform Transform { get; set; } = Transform.Identity;
-
-        public bool Enabled { get; set; } = true;
     }
 
     public class BoundingBoxUV
@@ -243,10 +246,5 @@ namespace Autodesk.Revit.DB
             point.X >= MinimumPoint.X - tolerance && point.X <= MaximumPoint.X + tolerance &&
             point.Y >= MinimumPoint.Y - tolerance && point.Y <= MaximumPoint.Y + tolerance &&
             point.Z >= MinimumPoint.Z - tolerance && point.Z <= MaximumPoint.Z + tolerance;
-
-        public bool Intersects(Outline other, double tolerance) =>
-            other.MinimumPoint.X <= MaximumPoint.X + tolerance && other.MaximumPoint.X >= MinimumPoint.X - tolerance &&
-            other.MinimumPoint.Y <= MaximumPoint.Y + tolerance && other.MaximumPoint.Y >= MinimumPoint.Y - tolerance &&
-            other.MinimumPoint.Z <= MaximumPoint.Z + tolerance && other.MaximumPoint.Z >= MinimumPoint.Z - tolerance;
     }
 }
