@@ -97,7 +97,7 @@ namespace alleBex
 
             // The save changes nothing until the user confirms, and validation has already passed
             // before this prompt is shown.
-            if( !Logger.Confirm( string.Concat( StringManagerCommon.GetString( "save_as_default_confirmation_message" ), ConfigurationForm.ConfigurationName ),
+            if( !Logger.Confirm( string.Concat( StringManagerCommon.GetString( "save_as_default_confirmation_message" ), ConfigurationForm.Title ),
                 StringHolder.Text ) )
             {
                 return;
@@ -107,9 +107,9 @@ namespace alleBex
             // did not throw.
             bool result = CheckRunMethod( () =>
             {
-                DocumentStorageExtensions.WriteConfigurationFile( ConfigurationForm.CurrentConfiguration );
+                DocumentStorageExtensions.WriteConfigurationFile( ConfigurationForm.Configuration );
                 BaseControl control = sender as BaseControl;
-                TransactionWrapper.Track( string.Concat( control?.Text, StringManagerCommon.GetString( "message_portion" ), ConfigurationForm.ConfigurationName ), true );
+                TransactionWrapper.Track( string.Concat( control?.Text, StringManagerCommon.GetString( "message_portion" ), ConfigurationForm.Title ), true );
             }, StringManagerCommon.GetString( "configuration_save_success" ), StringManagerCommon.GetString( "configuration_save_failure" ) );
         }
 
@@ -128,9 +128,9 @@ namespace alleBex
                     return;
                 CheckRunMethod( () =>
                 {
-                    JsonHelper.WriteToFile( defSaveDialog.FileName, ConfigurationForm.CurrentConfiguration.Instance );
+                    JsonHelper.WriteToFile( defSaveDialog.FileName, ConfigurationForm.Configuration.Instance );
                     BaseControl control = sender as BaseControl;
-                    TransactionWrapper.Track( string.Concat( control?.Text, StringManagerCommon.GetString( "message_portion" ), ConfigurationForm.ConfigurationName ), true );
+                    TransactionWrapper.Track( string.Concat( control?.Text, StringManagerCommon.GetString( "message_portion" ), ConfigurationForm.Title ), true );
                 },
                     StringManagerCommon.GetString( "configuration_saveas_success" ),
                     StringManagerCommon.GetString( "configuration_saveas_failure" ) );
@@ -211,7 +211,7 @@ namespace alleBex
                 // The loaded configuration is assigned before validation. If validation then
                 // throws, the form is left showing the rejected values rather than the previous
                 // ones.
-                ConfigurationForm.CurrentConfiguration = configuration;
+                ConfigurationForm.Configuration = configuration;
                 if( !OwnerForm.ValidateChildren() )
                     throw new InvalidOperationException( StringManagerCommon.GetString( "invalid_configuration" ) );
                 // The configuration is applied straight away through the same path as OK and
@@ -219,7 +219,7 @@ namespace alleBex
                 // dialog then closes with Cancel.
                 OnApplyClicked( sender, e );
                 BaseControl control = sender as BaseControl;
-                TransactionWrapper.Track( string.Concat( control?.Text, StringManagerCommon.GetString( "message_portion" ), ConfigurationForm.ConfigurationName ), true );
+                TransactionWrapper.Track( string.Concat( control?.Text, StringManagerCommon.GetString( "message_portion" ), ConfigurationForm.Title ), true );
             }
             , string.Concat( StringManagerCommon.GetString( "configuration_import_success" ), StringManagerCommon.GetString( "exception_portion" ), WarningMessageTemplate ),
                 StringManagerCommon.GetString( "configuration_import_failure" ) ) )
