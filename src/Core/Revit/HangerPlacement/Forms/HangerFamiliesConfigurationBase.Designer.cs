@@ -302,7 +302,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
         private protected virtual void CopyProfileSettings(HangerFamiliesConfigurationProfileBase source, HangerFamiliesConfigurationProfileBase target)
         {
-            ImageLoader.CopyProperties<HangerFamiliesConfigurationProfileBase, HangerFamiliesConfigurationProfileBase>(source, target);
+            IconLoader.CopyProperties<HangerFamiliesConfigurationProfileBase, HangerFamiliesConfigurationProfileBase>(source, target);
         }
     }
 }

@@ -182,7 +182,7 @@ namespace alleBex.Core.Revit.Points.Forms
 					dialog.FamilyTypeComboBoxEdit.Properties.Items;
 
 				object[] familyTypes =
-					ImageLoader.GetConstantValues<string>(typeof(RevitFamilyHelper.PointTypeNames))
+					IconLoader.GetConstantValues<string>(typeof(RevitFamilyHelper.PointTypeNames))
 						.ToArray();
 
 				comboBoxItems.AddRange(familyTypes);

@@ -40,7 +40,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // suggestions below.
             var prefabPackageParamNames =
                     CollectionHelper.ToHashSet(
-                        ImageLoader.GetConstantValues<string>(
+                        IconLoader.GetConstantValues<string>(
                             Type.GetTypeFromHandle(ModelTypeHandleProvider.GetModelTypeHandle())));
 
             alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
