@@ -1,0 +1,587 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using DevExpress.XtraEditors.Controls;
+using Microsoft.VisualBasic;
+using AstiScope = Asti.Autodesk.Revit.PublicDefinitions.ParameterScope;
+using Hangers = alleBex.Core.Revit.HangerPlacement;
+using RevitDB = Autodesk.Revit.DB;
+using RevitUI = Autodesk.Revit.UI;
+using TalneliaScope = Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope;
+using WinForms = System.Windows.Forms;
+
+namespace alleBex
+{
+    /// <summary>
+    /// The product's numbers in one table, read by key. A key is a byte offset, so the gap to the
+    /// next key gives the width of its value. Each value is the one its call site implies; a key
+    /// that nothing implies is left out and reads 0. Character codes that only build text are
+    /// hidden strings and are left out too.
+    /// </summary>
+    internal static class ConstantTable
+    {
+        private static readonly Dictionary<int, double> Values = new Dictionary<int, double>
+        {
+            // RenumberCommand2.cs
+            { 10880, 1 },
+            { 10884, (int)TextEditStyles.DisableTextEditor },
+            { 10888, 2 },
+            { 10900, (int)Core.Revit.Renumber.RenumberCollectionMode.BySpool },  // the grouped modes reload per group
+            { 10908, (int)Core.Revit.Renumber.RenumberCollectionMode.ByService },
+            { 10936, (int)Core.Revit.Renumber.RenumberCollectionMode.BySpool },
+            { 10956, 1 }, { 10980, 1 },
+            { 10984, (int)SuppressibleMessageBox.MessageIconKind.Warning },
+            { 71708, 1 }, { 71712, 1 }, { 71716, 2 },
+            { 71724, (int)TalneliaScope.All },
+            { 71728, 1 },
+            { 71732, (int)TalneliaScope.All },
+            { 71736, 1 },
+            { 71744, (int)TalneliaScope.All },
+            { 71748, (int)TalneliaScope.All },
+            { 71760, (int)Core.Revit.Renumber.RenumberOrderMode.BySelection },
+            { 71764, (int)Core.Revit.Renumber.RenumberOrderMode.ByRun },
+            { 71784, (int)Mode001.Succeded },
+            // FabricationJoiner.cs
+            { 15904, 1 }, { 15912, 1 },
+            { 15920, 1 },  // shouldContinue starts true and is and-ed with each pair
+            { 15928, 1 },  // the size prompt was answered
+            { 15932, 1 },
+            { 15948, 1 },  // Retry: retries = 1 (its default)
+            { 15968, 1 }, { 15980, 1 },
+            { 15984, 1 },  // includeBoth defaults to true
+            { 15996, 1 }, { 16000, 1 },
+            { 16012, 1 },  // GetEndPoint(1)
+            { 16024, 1 }, { 16028, 1 }, { 16036, 1 },
+            { 16064, 1 },  // bank A carries the non-default flag (GetBankNodes)
+            { 16100, 2 },
+            { 16108, (int)RevitDB.ConnectorProfileType.Rectangular },  // the shapes with a width and a height
+            { 16112, 1 },
+            { 16116, (int)RevitDB.ConnectorProfileType.Oval },
+            { 16144, 1 }, { 72672, 0.1 }, { 72692, 1 }, { 72700, 1 }, { 72720, 1 }, { 72724, 1 },
+            { 72732, 0.1 }, { 72744, 0.1 }, { 72752, 0.1 }, { 72760, 0.1 }, { 72768, 0.1 }, { 72780, 1 },
+            { 72792, 1 },  // the fitting's two connectors
+            { 72800, 1 }, { 72816, 1 }, { 72824, 1 }, { 72868, 1 },
+            { 73040, 1 },  // next index must stay below the upper bound
+            { 73044, 1 }, { 73048, 1 }, { 73092, 1 },
+            { 73100, 2 },  // a straight part has two connectors
+            { 73104, (int)RevitDB.BuiltInParameter.FABRICATION_PART_LENGTH },
+            // FabricationConnectorBase.cs
+            { 16244, 1 }, { 16280, 1 }, { 16284, 1 }, { 16292, 1 }, { 16296, 1 }, { 16308, 1 },
+            { 16316, 1 }, { 16320, 1 },
+            { 16340, 1 },  // a single candidate
+            { 16356, 1 }, { 16364, 1 },
+            { 16372, (int)RevitUI.Selection.ObjectType.Face },
+            { 16376, 1 },
+            { 16384, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Connectors },
+            { 16388, (int)RevitUI.Selection.ObjectType.Element },
+            { 16392, 1 }, { 16400, 1 }, { 16404, 1 },
+            { 16436, 1 },  // the base adds no rule of its own
+            { 16492, 1 },
+            { 16496, (int)SuppressibleMessageBox.MessageIconKind.Warning },
+            { 16500, 1 },
+            // DetachCalculator.cs
+            { 19812, 1 },  // detach type 1
+            { 19816, 2 }, { 19820, 3 }, { 19824, 4 },
+            { 19828, 1 },  // loop step
+            { 19840, (int)AstiScope.All },
+            { 19852, (int)AstiScope.All },
+            { 19864, (int)AstiScope.All },
+            { 19876, (int)AstiScope.All },
+            { 19888, (int)AstiScope.All },
+            { 19896, (int)AstiScope.All },
+            { 19904, (int)AstiScope.All },
+            { 19912, (int)AstiScope.All },
+            { 19920, (int)AstiScope.All },
+            { 19928, (int)AstiScope.All },
+            { 19936, (int)AstiScope.All },
+            { 19944, (int)AstiScope.All },
+            { 19956, (int)AstiScope.All },
+            { 19968, (int)AstiScope.All },
+            { 19980, (int)AstiScope.All },
+            { 19984, 1 },  // seed of the & fold: true only if every write succeeds
+            { 19992, (int)AstiScope.All },
+            { 20000, (int)AstiScope.All },
+            { 20008, (int)AstiScope.All },
+            { 20016, (int)AstiScope.All },
+            { 20024, (int)AstiScope.All },
+            { 20032, (int)AstiScope.All },
+            { 20036, 4 }, { 20044, 1 }, { 20048, 2 }, { 20060, 3 },
+            { 20076, (int)AstiScope.All },
+            { 20088, (int)AstiScope.All },
+            { 20100, (int)AstiScope.All },
+            { 20112, (int)AstiScope.All },
+            { 20124, (int)AstiScope.All },
+            { 20136, (int)AstiScope.All },
+            { 20144, (int)AstiScope.All },
+            { 20164, 3 },  // one span per column: three tops
+            { 20176, 1 },  // second flag row
+            { 20180, 1 }, { 20184, 3 }, { 20192, 1 }, { 20196, 2 }, { 20200, 1 },
+            { 20212, (int)AstiScope.All },
+            { 20216, 1 },
+            { 20224, (int)AstiScope.All },
+            { 20228, 2 },
+            { 20236, (int)AstiScope.All },
+            { 20248, (int)AstiScope.All },
+            { 20252, 1 },
+            { 20260, (int)AstiScope.All },
+            { 20264, 2 },
+            { 20272, (int)AstiScope.All },
+            { 20280, (int)AstiScope.All },
+            { 20288, (int)AstiScope.All },
+            { 20296, (int)AstiScope.All },
+            { 20300, 6 }, { 20308, 1 }, { 20312, 2 }, { 20316, 3 }, { 20320, 4 }, { 20332, 5 },
+            { 20348, (int)AstiScope.All },
+            { 20360, (int)AstiScope.All },
+            { 20372, (int)AstiScope.All },
+            { 20384, (int)AstiScope.All },
+            { 20396, (int)AstiScope.All },
+            { 20408, (int)AstiScope.All },
+            { 20420, (int)AstiScope.All },
+            { 20432, (int)AstiScope.All },
+            { 20440, (int)AstiScope.All },
+            { 20444, 3 },  // T3DetachParams: 3 rows of 3
+            { 20452, 3 },
+            { 20464, (int)AstiScope.All },
+            { 20468, 1 }, { 20472, 3 }, { 20476, 1 }, { 20480, 3 }, { 20488, 3 }, { 20496, 1 },
+            { 20500, 2 }, { 20504, 1 },
+            { 20516, (int)AstiScope.All },
+            { 20520, 1 },
+            { 20528, (int)AstiScope.All },
+            { 20532, 2 },
+            { 20540, (int)AstiScope.All },
+            { 20552, (int)AstiScope.All },
+            { 20556, 1 },
+            { 20564, (int)AstiScope.All },
+            { 20568, 2 },
+            { 20576, (int)AstiScope.All },
+            { 20584, (int)AstiScope.All },
+            { 20592, (int)AstiScope.All },
+            { 20600, (int)AstiScope.All },
+            { 20604, 8 }, { 20612, 1 }, { 20616, 2 }, { 20620, 3 }, { 20624, 4 }, { 20628, 5 },
+            { 20632, 6 }, { 20644, 7 },
+            { 20660, (int)AstiScope.All },
+            { 20672, (int)AstiScope.All },
+            { 20684, (int)AstiScope.All },
+            { 20696, (int)AstiScope.All },
+            { 20708, (int)AstiScope.All },
+            { 20720, (int)AstiScope.All },
+            { 20732, (int)AstiScope.All },
+            { 20744, (int)AstiScope.All },
+            { 20756, (int)AstiScope.All },
+            { 20768, (int)AstiScope.All },
+            { 20776, (int)AstiScope.All },
+            { 20780, 3 },  // T4DetachParams: 3 rows of 4
+            { 20788, 4 },
+            { 20800, (int)AstiScope.All },
+            { 20804, 1 }, { 20808, 4 }, { 20812, 1 }, { 20816, 3 }, { 20824, 3 }, { 20832, 1 },
+            { 20836, 2 }, { 20840, 1 },
+            { 20852, (int)AstiScope.All },
+            { 20856, 1 },
+            { 20864, (int)AstiScope.All },
+            { 20868, 2 },
+            { 20876, (int)AstiScope.All },
+            { 20888, (int)AstiScope.All },
+            { 20892, 1 },
+            { 20900, (int)AstiScope.All },
+            { 20904, 2 },
+            { 20912, (int)AstiScope.All },
+            { 20920, (int)AstiScope.All },
+            { 20928, (int)AstiScope.All },
+            { 20936, (int)AstiScope.All },
+            { 20940, 10 }, { 20948, 1 }, { 20952, 2 }, { 20956, 3 }, { 20960, 4 }, { 20964, 5 },
+            { 20968, 6 }, { 20972, 7 }, { 20976, 8 }, { 20988, 9 },
+            { 21012, (int)AstiScope.All },
+            { 21024, (int)AstiScope.All },
+            { 21028, 1 },  // sides 1..3, the middle one (2) read only with hasMiddle
+            { 21032, 2 },
+            { 21044, (int)AstiScope.All },
+            { 21052, (int)AstiScope.All },
+            { 21060, (int)AstiScope.All },
+            { 21068, (int)AstiScope.All },
+            { 21072, 1 }, { 21076, 3 }, { 21080, 1 },
+            { 21092, (int)AstiScope.All },
+            { 21112, (int)AstiScope.All },
+            { 21120, (int)AstiScope.All },
+            { 21128, (int)AstiScope.All },
+            { 21132, 1 }, { 21168, 2 }, { 21176, 3 }, { 21184, 1 }, { 21188, 2 }, { 21192, 1 },
+            { 21196, 3 }, { 21204, 1 }, { 21208, 2 }, { 21212, 3 }, { 21220, 1 }, { 21224, 2 },
+            { 21228, 3 }, { 21236, 1 }, { 21240, 2 }, { 21244, 3 }, { 21252, 3 }, { 21260, 1 },
+            { 21264, 2 }, { 21268, 1 }, { 21272, 3 }, { 21280, 1 }, { 21284, 2 }, { 21288, 2 },
+            { 21292, 3 }, { 21300, 1 }, { 21304, 2 }, { 21308, 3 }, { 21316, 4 }, { 21324, 1 },
+            { 21328, 2 }, { 21332, 3 }, { 21336, 1 }, { 21340, 4 }, { 21348, 1 }, { 21352, 2 },
+            { 21356, 3 }, { 21360, 2 }, { 21364, 4 }, { 21372, 1 }, { 21376, 2 }, { 21380, 3 },
+            { 73876, (int)AstiScope.All },
+            { 73884, (int)AstiScope.All },
+            { 73896, (int)AstiScope.All },
+            { 73908, 1 }, { 73916, 1 },
+            { 73928, (int)AstiScope.All },
+            { 73940, (int)AstiScope.All },
+            { 73948, 2 },  // (!f0 && !f2): the only pair that leaves every later pattern reachable
+            { 73964, 1 }, { 73968, 2 }, { 73984, 1 }, { 73988, 2 }, { 74004, 1 }, { 74008, 2 },
+            { 74024, 1 }, { 74028, 2 }, { 74044, 1 }, { 74048, 2 }, { 74072, 1 }, { 74076, 2 },
+            { 74084, 1 }, { 74088, 2 },
+            { 74100, (int)AstiScope.All },
+            { 74112, (int)AstiScope.All },
+            { 74120, 1 }, { 74124, 2 }, { 74128, 3 },
+            { 74136, 3 },  // (!f0 && !f3): all clear but the cover flag; later patterns stay reachable
+            { 74152, 2 }, { 74156, 3 }, { 74172, 1 }, { 74176, 2 }, { 74180, 3 }, { 74196, 1 },
+            { 74200, 2 }, { 74204, 3 }, { 74220, 1 }, { 74224, 3 }, { 74240, 1 }, { 74244, 2 },
+            { 74248, 3 }, { 74264, 1 }, { 74268, 2 }, { 74272, 3 }, { 74288, 1 }, { 74292, 2 },
+            { 74296, 3 }, { 74312, 1 }, { 74316, 2 }, { 74320, 3 }, { 74336, 1 }, { 74340, 2 },
+            { 74344, 3 }, { 74368, 1 }, { 74372, 2 }, { 74376, 3 },
+            // Core/Revit/Framework/ApplicationBase.cs
+            { 22116, (int)Environment.SpecialFolder.ApplicationData },  // per-user storage
+            { 22124, (int)Core.Revit.Framework.ApplicationBase.Languages.English },
+            { 22128, (int)Core.Revit.Framework.ApplicationBase.Languages.French },
+            { 22136, (int)RevitUI.Result.Cancelled },  // agreement refused
+            { 22152, 1 },  // suppressible, as ParameterSyncApplication shows its notices
+            { 22156, (int)SuppressibleMessageBox.MessageIconKind.Error },
+            { 22160, 1 },
+            { 22164, (int)SuppressibleMessageBox.MessageIconKind.Warning },
+            { 22168, 1 },
+            { 22172, (int)SuppressibleMessageBox.MessageIconKind.Warning },
+            { 22176, 2 },
+            { 22184, (int)DocumentState.Opened },
+            { 22188, 1 },
+            { 22192, (int)DocumentState.Created },
+            { 22196, 1 },  // Retry: retries = 1
+            { 22212, (int)RevitUI.Result.Failed },
+            { 22216, 1 },  // shown once it has items
+            { 22224, 1 },
+            { 22228, (int)RevitUI.Result.Failed },
+            { 22232, 2 },
+            { 22240, (int)DocumentState.Opened },
+            { 22244, 1 },
+            { 22248, (int)DocumentState.Created },
+            { 22252, 2 },
+            { 22260, (int)DocumentState.Opened },
+            { 22264, 1 },
+            { 22268, (int)DocumentState.Created },
+            { 22284, (int)RevitUI.Result.Succeeded },
+            { 22288, (int)RevitUI.Result.Succeeded },
+            { 22296, 1 },
+            { 22304, (int)DocumentState.Opened },
+            { 22336, (int)WinForms.MessageBoxButtons.YesNo },
+            { 22340, (int)WinForms.MessageBoxIcon.Question },
+            { 22344, (int)WinForms.DialogResult.Yes },
+            { 22348, (int)WinForms.MessageBoxButtons.OK },
+            { 22352, (int)WinForms.MessageBoxIcon.Information },
+            { 22356, (int)WinForms.MessageBoxButtons.OK },
+            { 22360, (int)WinForms.MessageBoxIcon.Warning },
+            { 22364, (int)WinForms.MessageBoxButtons.OK },
+            { 22368, (int)WinForms.MessageBoxIcon.Error },
+            { 22376, (int)StringComparison.OrdinalIgnoreCase },
+            { 22380, (int)StringComparison.OrdinalIgnoreCase },
+            { 22384, (int)StringComparison.OrdinalIgnoreCase },
+            { 22388, (int)Core.Revit.Framework.ApplicationBase.Languages.AutoDetect },
+            { 22392, (int)Core.Revit.Framework.ApplicationBase.Languages.English },
+            { 22396, (int)Core.Revit.Framework.ApplicationBase.Languages.French },
+            { 74548, 1 }, { 74580, 1 },
+            { 74588, 1 },  // a match on the first two prefixes falls through to here
+            { 74592, 1 },
+            // Core/Revit/Points/Forms/PointManager.Designer.cs
+            { 25036, 1 },  // as LocationBreakDownManager creates its manager grid
+            { 25040, 1 }, { 25044, 1 },
+            // HangerPlacementBase.cs
+            { 33976, 1 },  // rod 0 pairs with rod 1, every other rod with rod 0
+            { 33980, 1 },  // a single rod at the run origin
+            { 33992, 1 },
+            { 34000, -1 },  // "every rod"
+            { 34004, 1 }, { 34040, 1 },
+            { 34056, 1 },  // the level above
+            { 34064, 1 }, { 34068, 1 }, { 34076, 1 }, { 34104, 1 }, { 34844, 1 },
+            // AutomaticHangerPlacement.BodgedOffsets.cs
+            { 34540, 1 },  // the recursion always passes forceUpward true
+            { 34552, 1 },
+            { 34688, 2 },  // half the element size
+            { 34696, 1 }, { 76884, 1 },
+            // FamilyTrapezeHanger.cs
+            { 34892, 1 },
+            { 34900, 1 },  // a symbol exists: placement can go ahead
+            { 34908, (int)RevitDB.Structure.StructuralType.NonStructural },  // a hanger is placed as a plain family instance
+            { 34928, 1 },  // the previous rod
+            { 34936, (int)TalneliaScope.All },
+            { 34940, 1 }, { 34948, 1 }, { 34952, 2 }, { 34956, 3 }, { 34964, 1 }, { 34968, 2 },
+            { 34972, 3 },
+            { 34988, 2 },  // GetSegmentVector reads a neighbour
+            { 35020, (int)TalneliaScope.All },
+            { 35036, (int)TalneliaScope.All },
+            { 35052, (int)TalneliaScope.All },
+            { 35056, (int)Hangers.TrapezeHangerAttachment.BeamClamp },  // one flag per attachment kind
+            { 35064, (int)TalneliaScope.All },
+            { 35068, (int)Hangers.TrapezeHangerAttachment.BlueBanger },
+            { 35076, (int)TalneliaScope.All },
+            { 35080, (int)Hangers.TrapezeHangerAttachment.Embed },
+            { 35088, (int)TalneliaScope.All },
+            { 35092, (int)Hangers.TrapezeHangerAttachment.RodCoupling },
+            { 35100, (int)TalneliaScope.All },
+            { 35260, (int)TalneliaScope.All },
+            { 35264, (int)Hangers.ContentToBearer.AboveBearer },  // content resting on the bearer raises the point by the strut depth
+            { 35272, 0.875 },  // strut depths in inches, as in the worked example (1 5/8 -> 1.625)
+            { 35280, 2.4375 }, { 35288, 3.25 }, { 35296, 1.625 },
+            { 35304, (int)Hangers.StrutType.BackToBack },  // the doubled kind
+            { 35308, 2 },
+            { 35340, (int)TalneliaScope.All },
+            { 35368, (int)TalneliaScope.All },
+            { 35384, (int)TalneliaScope.All },
+            { 35396, (int)TalneliaScope.All },
+            { 35400, (int)Hangers.TrapezeHangerStrutSize.Size_7_8 },  // one flag per size option
+            { 35408, (int)TalneliaScope.All },
+            { 35412, (int)Hangers.TrapezeHangerStrutSize.Size_1_5_8 },
+            { 35420, (int)TalneliaScope.All },
+            { 35424, (int)Hangers.TrapezeHangerStrutSize.Size_2_7_16 },
+            { 35432, (int)TalneliaScope.All },
+            { 35436, (int)Hangers.TrapezeHangerStrutSize.Size_3_1_4 },
+            { 35444, (int)TalneliaScope.All },
+            { 35448, (int)Hangers.StrutType.Inverted },  // two flags; Up sets neither
+            { 35456, (int)TalneliaScope.All },
+            { 35460, (int)Hangers.StrutType.BackToBack },
+            { 35468, (int)TalneliaScope.All },
+            { 35472, (int)Hangers.HardwareSize.Size_1_4 },
+            { 35480, (int)TalneliaScope.All },
+            { 35484, (int)Hangers.HardwareSize.Size_3_8 },
+            { 35492, (int)TalneliaScope.All },
+            { 35496, (int)Hangers.HardwareSize.Size_1_2 },
+            { 35504, (int)TalneliaScope.All },
+            { 35508, 2 },
+            { 76920, 1 },  // the first rod pairs with the second
+            // StringExtensions.cs
+            { 39404, (int)StringComparison.InvariantCultureIgnoreCase },
+            { 39416, 1 },  // Compare(...) == 0
+            { 39420, (int)StringComparison.InvariantCultureIgnoreCase },
+            { 39424, (int)StringComparison.InvariantCultureIgnoreCase },
+            { 39456, 1 },  // Scramble throws unless exactly one of encode/decode is set: the inner layer decodes
+            { 39472, 1 }, { 39488, 1 }, { 39492, 1 },
+            { 39516, 1 },  // ... and here encodes
+            { 39532, (int)StringSplitOptions.RemoveEmptyEntries },  // SplitTokens' default
+            { 39536, 3 }, { 39544, 1 }, { 39548, 2 },
+            { 39556, (int)RegexOptions.IgnoreCase },
+            { 39564, (int)CompareMethod.Text },
+            { 39568, 1 },  // "ignore nulls"
+            { 39584, -1 },  // IndexOf: not found
+            { 39592, 1 },  // bijective base 26: A = 1
+            { 39596, 1 }, { 39600, 26 }, { 39608, 26 }, { 39616, 1 }, { 39624, 1 },
+            { 39628, 1 },  // ToggleState 1: capital letters (GetCharPredicate)
+            { 39632, 1 }, { 39656, 1 }, { 39664, 1 },
+            { 39676, 1 },  // the first part of the matched run
+            { 39688, 1 },  // StateFlag 1: the trailing side
+            { 39696, 1 },
+            { 39704, (int)CompressionMode.Decompress },
+            { 39720, 1 },
+            { 39728, 26 },  // letters in the label alphabet; its first character code is text and stays out
+            { 78132, (int)CryptoStreamMode.Write },
+            { 78152, 1 },
+            { 78160, 2 },  // two hex digits per byte
+            { 78172, 2 },
+            { 78176, (int)NumberStyles.HexNumber },
+            { 78180, 1 }, { 78184, 2 },
+            { 78188, (int)CryptoStreamMode.Write },
+            { 78208, 32 },  // AES key: 32 bytes
+            { 78216, 16 },  // AES block: 16-byte IV
+            { 78220, 1 }, { 78224, 26 },
+            // RevitExtensions.9.cs
+            { 40640, 1 },  // a null element returns the default
+            { 40648, (int)RevitDB.BuiltInParameter.INVALID },  // "no built-in parameter chosen", the marker tested below
+            { 40740, 2 },
+            { 40748, (int)RevitDB.ConnectorType.End },
+            { 40752, 1 }, { 40760, 2 },
+            { 40768, (int)RevitDB.ConnectorType.End },
+            { 40772, 1 },
+            { 40788, (int)RevitDB.BuiltInParameter.INVALID },
+            { 40812, 1 },
+            { 40820, (int)RevitDB.BuiltInParameter.INVALID },
+            { 40888, 2 },
+            { 40896, (int)RevitDB.ConnectorType.End },
+            { 40900, 1 },
+            { 40908, 1 },  // a connector gave the size
+            { 40912, (int)RevitDB.BuiltInParameter.INVALID },
+            { 40916, 1 },
+            // RevitExtensions.11.cs
+            { 41188, 1 }, { 41196, 2 }, { 41208, 1 }, { 41220, 1 }, { 41228, 2 }, { 41236, 2 },
+            { 41244, 1 }, { 41248, 2 }, { 41252, 1 },
+            { 41256, 2 },  // connectors in pairs
+            { 41260, 1 }, { 41276, 1 }, { 41292, 1 }, { 41296, 1 }, { 41304, 1 }, { 41316, 1 },
+            { 41332, -2 }, { 41336, 1 }, { 41340, 1 },
+            { 41344, 0.5 },  // the midpoint of the two ends
+            // RevitExtensions.20.cs
+            { 42448, 3 }, { 42456, 1 }, { 42460, 2 },
+            { 42464, (int)RevitDB.StorageType.String },  // group 1 holds the multiline-text spec (a memo edit in ColumnEditorBinder)
+            { 42468, 3 }, { 42476, 1 }, { 42480, 2 },
+            { 42484, (int)RevitDB.StorageType.Integer },  // group 2 holds the specs ColumnEditorBinder edits with a spin edit
+            { 42488, 3 }, { 42496, 1 }, { 42500, 2 },
+            { 42504, (int)RevitDB.StorageType.ElementId },  // group 3: the remaining kind, with its ForgeTypeId test
+            { 42508, 124 }, { 42516, 1 }, { 42520, 2 }, { 42524, 3 }, { 42528, 4 }, { 42532, 5 },
+            { 42536, 6 }, { 42540, 7 }, { 42544, 8 }, { 42548, 9 }, { 42552, 10 }, { 42556, 11 },
+            { 42560, 12 }, { 42564, 13 }, { 42568, 14 }, { 42572, 15 }, { 42576, 16 }, { 42580, 17 },
+            { 42584, 18 }, { 42588, 19 }, { 42592, 20 }, { 42596, 21 }, { 42600, 22 }, { 42604, 23 },
+            { 42608, 24 }, { 42612, 25 }, { 42616, 26 }, { 42620, 27 }, { 42624, 28 }, { 42628, 29 },
+            { 42632, 30 }, { 42636, 31 }, { 42640, 32 }, { 42644, 33 }, { 42648, 34 }, { 42652, 35 },
+            { 42656, 36 }, { 42660, 37 }, { 42664, 38 }, { 42668, 39 }, { 42672, 40 }, { 42676, 41 },
+            { 42680, 42 }, { 42684, 43 }, { 42688, 44 }, { 42692, 45 }, { 42696, 46 }, { 42700, 47 },
+            { 42704, 48 }, { 42708, 49 }, { 42712, 50 }, { 42716, 51 }, { 42720, 52 }, { 42724, 53 },
+            { 42728, 54 }, { 42732, 55 }, { 42736, 56 }, { 42740, 57 }, { 42744, 58 }, { 42748, 59 },
+            { 42752, 60 }, { 42756, 61 }, { 42760, 62 }, { 42764, 63 }, { 42768, 64 }, { 42772, 65 },
+            { 42776, 66 }, { 42780, 67 }, { 42784, 68 }, { 42788, 69 }, { 42792, 70 }, { 42796, 71 },
+            { 42800, 72 }, { 42804, 73 }, { 42808, 74 }, { 42812, 75 }, { 42816, 76 }, { 42820, 77 },
+            { 42824, 78 }, { 42828, 79 }, { 42832, 80 }, { 42836, 81 }, { 42840, 82 }, { 42844, 83 },
+            { 42848, 84 }, { 42852, 85 }, { 42856, 86 }, { 42860, 87 }, { 42864, 88 }, { 42868, 89 },
+            { 42872, 90 }, { 42876, 91 }, { 42880, 92 }, { 42884, 93 }, { 42888, 94 }, { 42892, 95 },
+            { 42896, 96 }, { 42900, 97 }, { 42904, 98 }, { 42908, 99 }, { 42912, 100 }, { 42916, 101 },
+            { 42920, 102 }, { 42924, 103 }, { 42928, 104 }, { 42932, 105 }, { 42936, 106 }, { 42940, 107 },
+            { 42944, 108 }, { 42948, 109 }, { 42952, 110 }, { 42956, 111 }, { 42960, 112 }, { 42964, 113 },
+            { 42968, 114 }, { 42972, 115 }, { 42976, 116 }, { 42980, 117 }, { 42984, 118 }, { 42988, 119 },
+            { 42992, 120 }, { 42996, 121 }, { 43000, 122 }, { 43004, 123 },
+            { 43008, (int)RevitDB.StorageType.Double },  // group 4: the measurable specs
+            { 43012, (int)RevitDB.StorageType.None },  // anything not listed
+            // LateBoundObject2.cs
+            { 46264, 1 }, { 46276, 1 }, { 46300, 1 }, { 46328, 1 }, { 46340, 2 }, { 46348, 1 },
+            { 46352, 2 }, { 46360, 1 }, { 46364, 1 }, { 46368, 1 }, { 46372, 1 },
+            { 46384, 1 },  // flags[1]: the second argument written back
+            { 46388, 1 },
+            { 46392, 4 },  // four edges
+            { 46400, 2 }, { 46408, 1 }, { 46416, 1 }, { 46420, 2 }, { 46428, 1 }, { 46436, 2 },
+            { 46440, 2 }, { 46448, 1 }, { 46456, 3 }, { 46460, 2 }, { 46468, 1 }, { 46484, 1 },
+            { 46492, 1 }, { 46496, 1 }, { 46504, 1 }, { 46512, 1 }, { 46520, 1 }, { 46532, 1 },
+            { 46536, 1 }, { 46548, 1 }, { 46552, 1 }, { 46564, 1 }, { 46568, 1 }, { 46576, 1 },
+            { 46588, 1 }, { 46596, 1 }, { 46608, 1 }, { 46616, 1 }, { 46628, 1 }, { 46636, 1 },
+            { 46648, 1 }, { 46656, 1 }, { 46668, 1 }, { 46672, 1 }, { 46680, 1 }, { 46688, 1 },
+            { 46696, 1 }, { 46708, 1 }, { 46720, 1 }, { 46724, 1 }, { 46732, 1 }, { 46744, 1 },
+            { 46752, 1 },
+            // LateBoundObject.cs
+            { 46928, 1 }, { 47004, 1 }, { 47120, 1 }, { 47196, 1 }, { 47312, 1 }, { 47388, 1 },
+            { 47904, 1 }, { 47908, 1 }, { 48004, 1 }, { 48024, 1 }, { 48044, 1 }, { 48064, 1 },
+            { 48176, 1 }, { 48192, 1 }, { 48208, 1 }, { 48292, 1 }, { 48316, 1 }, { 48332, 1 },
+            { 48432, 1 }, { 48452, 1 },
+            // ChildEntry.cs
+            { 48808, 1 }, { 48820, 2 }, { 48828, 1 },
+            { 48836, 2 },  // Add(Before:=Missing, After:=item)
+            { 48844, 1 }, { 48848, 1 }, { 48856, 2 },
+            { 48860, 1 },  // the After argument is an indexed property, so it is copied back
+            { 48864, 1 }, { 48868, 1 }, { 48872, 2 }, { 48880, 1 }, { 48884, 1 },
+            { 48888, 1 },  // copy-back write: OptimisticSet true, RValueBase false
+            { 48908, 1 }, { 48912, 1 }, { 48920, 1 }, { 48928, 1 }, { 48940, 1 }, { 48948, 1 },
+            { 48952, 1 }, { 48960, 1 }, { 48968, 1 }, { 48980, 2 }, { 48988, 1 }, { 48992, 1 },
+            { 48996, 1 }, { 49004, 1 }, { 49012, 1 }, { 49024, 1 }, { 49032, 1 }, { 49040, 1 },
+            { 49052, 1 }, { 49148, 1 }, { 49156, 1 }, { 49160, 1 }, { 49164, -1 }, { 49192, 1 },
+            { 49200, 1 }, { 49208, 1 }, { 49224, 1 }, { 49228, -1 },
+            { 49232, 2 },  // delete down to item 2: item 1 survives as the placeholder
+            { 49236, 1 }, { 49244, 1 },
+            // SleeveBuilder.4.cs
+            { 70664, 1 }, { 70672, -1 }, { 70680, 1 }, { 70684, 1 }, { 70688, -1 }, { 70692, 1 },
+            { 70700, -2 }, { 70716, -1 }, { 70720, 1 }, { 70724, 1 }, { 70728, -1 }, { 70740, 2 },
+            { 70744, 1 }, { 70748, -1 }, { 70756, -2 },
+            { 70768, 12 },  // inches to feet
+            // ConnectivityAnalyzer.LineEnumerator.cs
+            { 75540, -3 }, { 75544, 2 }, { 75552, -1 }, { 75616, 1 }, { 75620, 1 }, { 75624, 1 },
+            { 75628, -1 }, { 75632, -3 }, { 75636, 2 }, { 75640, 1 }, { 75644, -3 }, { 75652, -1 },
+            { 75656, -2 },
+            // ConnectivityAnalyzer.ElementBatchEnumerator.cs
+            { 75672, -1 }, { 75684, 1 }, { 75688, 1 }, { 75692, -1 },
+            { 75696, 1 },  // needs a previous element
+            { 75704, 1 }, { 75708, 1 }, { 75720, 2 }, { 75724, 1 }, { 75728, -1 }, { 75736, 3 },
+            { 75740, 1 }, { 75744, -1 }, { 75748, 1 }, { 75752, 4 }, { 75756, 1 }, { 75760, -1 },
+            { 75764, 1 }, { 75768, 5 }, { 75772, 1 }, { 75776, -1 },
+            // QueryHelpers.2.cs
+            { 79288, -2 }, { 79292, -2 }, { 89292, -3 }, { 89296, 1 }, { 89300, 1 }, { 89308, -1 },
+            { 89312, -3 }, { 89316, 1 }, { 89320, 1 }, { 89324, -3 }, { 89332, -1 }, { 89336, -2 },
+            { 89348, -3 }, { 89352, 1 },
+            // QueryHelpers.7.cs
+            { 79388, -2 }, { 79392, -2 }, { 91548, -3 }, { 91552, 1 }, { 91556, 1 }, { 91564, -1 },
+            { 91568, -3 }, { 91572, 1 }, { 91576, 1 }, { 91580, -3 }, { 91588, -1 }, { 91592, -2 },
+            { 91604, -3 }, { 91608, 1 }, { 91612, 1 }, { 91620, -1 },
+            { 91624, -1 },  // the first item gets index 0
+            { 91628, -3 }, { 91632, 1 }, { 91636, 1 }, { 91640, -3 }, { 91644, 1 }, { 91648, 1 },
+            { 91652, 2 }, { 91656, 1 }, { 91660, -3 }, { 91668, -1 },
+            // QueryHelpers.8.cs
+            { 79400, 1 },  // one to four of the stored values
+            { 79404, 4 }, { 91672, -2 }, { 91776, 1 }, { 91792, 2 }, { 91808, 3 },
+            // QueryHelpers.10.cs
+            { 79692, -2 }, { 79708, 1 }, { 79716, -2 },
+            { 92292, -1 },  // pre-incremented: at most Count items
+            { 92312, 1 }, { 92368, -3 }, { 92372, 1 },
+            // ConsecutiveGrouping.cs
+            { 80324, -2 }, { 80328, 1 }, { 80336, -1 }, { 80340, 1 }, { 80344, 1 }, { 80348, -1 },
+            { 80368, -2 }, { 80380, 1 }, { 80384, -2 }, { 93504, -3 }, { 93508, 1 }, { 93512, 1 },
+            { 93520, -1 }, { 93524, -3 }, { 93536, 1 }, { 93540, 1 }, { 93544, -3 }, { 93548, 1 },
+            { 93552, 2 }, { 93556, 1 }, { 93560, -1 }, { 93568, -1 }, { 93572, -2 }, { 93584, -3 },
+            { 93588, 1 }, { 93592, 1 }, { 93600, -1 }, { 93604, -3 }, { 93612, 1 }, { 93616, 1 },
+            { 93620, -3 }, { 93628, -1 },
+            // QueryHelpers.3.cs
+            { 90096, -11 }, { 90100, 8 }, { 90104, 1 }, { 90108, -11 }, { 90112, 7 }, { 90116, 1 },
+            { 90120, -11 }, { 90124, 6 }, { 90128, 1 }, { 90132, -11 }, { 90136, 5 }, { 90140, 1 },
+            { 90144, -11 }, { 90148, 4 }, { 90152, 1 }, { 90156, -11 }, { 90160, 3 }, { 90164, 1 },
+            { 90168, -11 }, { 90172, 2 }, { 90176, 1 }, { 90180, -11 }, { 90184, 1 }, { 90188, 1 },
+            { 90192, -11 }, { 90196, 1 }, { 90200, 1 }, { 90208, -1 }, { 90212, -3 }, { 90216, -4 },
+            { 90220, -5 }, { 90224, -6 }, { 90228, -7 }, { 90232, -8 }, { 90236, -9 }, { 90240, -10 },
+            { 90244, -11 }, { 90248, 1 }, { 90252, 1 }, { 90256, -11 }, { 90264, -1 }, { 90268, -3 },
+            { 90272, -4 }, { 90276, -5 }, { 90280, -6 },
+            // QueryHelpers.Combiner6.cs
+            { 90440, 1 }, { 90448, -1 }, { 90452, -3 }, { 90456, -4 }, { 90460, -5 }, { 90464, -6 },
+            { 90468, -7 }, { 90472, -8 }, { 90476, -9 }, { 90480, -10 }, { 90484, -11 }, { 90488, -12 },
+            { 90492, -13 }, { 90496, 1 }, { 90500, 1 }, { 90504, -13 }, { 90512, -1 }, { 90516, -3 },
+            { 90520, -4 }, { 90524, -5 }, { 90528, -6 }, { 90532, -7 }, { 90536, -8 },
+            // QueryHelpers.4.cs
+            { 90720, 1 }, { 90728, -1 }, { 90732, -3 }, { 90736, -4 }, { 90740, -5 }, { 90744, -6 },
+            { 90748, -7 }, { 90752, -8 }, { 90756, -9 }, { 90760, -10 }, { 90764, -11 }, { 90768, -12 },
+            { 90772, -13 }, { 90776, -14 }, { 90780, -15 }, { 90784, 1 }, { 90788, 1 }, { 90792, -15 },
+            // QueryHelpers.ChainedEnumerator.cs
+            { 91040, 1 }, { 91048, -1 }, { 91052, -3 }, { 91056, -4 }, { 91060, -5 }, { 91064, -6 },
+            { 91068, -7 }, { 91072, -8 }, { 91076, -9 }, { 91080, -10 }, { 91084, -11 }, { 91088, -12 },
+            { 91092, -13 }, { 91096, -14 }, { 91100, -15 }, { 91104, -16 }, { 91108, -17 }, { 91112, 1 },
+            { 91116, 1 }, { 91120, -17 },
+            // EmbeddedAssemblyLoader.cs
+            { 94760, 1 },
+            { 94820, (int)FileMode.Create },
+            { 94824, (int)FileAccess.Write },
+            { 94832, 1 },
+            { 94844, (int)FileMode.Create },
+            { 94848, (int)FileAccess.Write },
+            { 94856, 1 }, { 94868, 1 }, { 94884, 1 }, { 94892, 1 },
+            { 94908, (int)StringComparison.OrdinalIgnoreCase },
+            { 94912, 1 }, { 94916, 1 }, { 94924, 1 }, { 94928, 1 }, { 94952, 1 },
+            { 94960, 1 },  // these failures switch to loading from a file
+            { 94964, 1 }, { 94968, 1 },
+        };
+
+        private static double Read(int key)
+        {
+            double value;
+            return Values.TryGetValue(key, out value) ? value : 0;
+        }
+
+        internal static int Get(int key) => (int)Read(key);
+
+        internal static int GetInt(int key) => (int)Read(key);
+
+        internal static int GetInt32(int key) => (int)Read(key);
+
+        internal static int ReadInt32(int key) => (int)Read(key);
+
+        internal static int GetValue(int key) => (int)Read(key);
+
+        internal static int Value(int key) => (int)Read(key);
+
+        internal static int GetIntegerValue(int key) => (int)Read(key);
+
+        internal static int ec4be09f5f21a868cb76d0f12632204bc70(int key) => (int)Read(key);
+
+        internal static double GetDouble(int key) => Read(key);
+
+        internal static double ReadDouble(int key) => Read(key);
+
+        internal static double GetNumber(int key) => Read(key);
+
+        internal static double ece0de8cd8f3adb2391640232630edcb740(int key) => Read(key);
+
+        internal static float GetSingle(int key) => (float)Read(key);
+
+        /// <summary>
+        /// A text entry of the table: a hidden string, returned as its placeholder.
+        /// </summary>
+        internal static string GetString(int key) => "#" + key;
+    }
+}
