@@ -26,6 +26,46 @@ namespace alleBex
     {
         private static readonly Dictionary<int, double> Values = new Dictionary<int, double>
         {
+            // zaldeVo.extensions.data.cs
+            { 1044, 32 },  // a GUID's 32 hex digits
+            { 1088, (int)WinForms.DialogResult.Cancel },  // no host to save into
+            { 1092, 1 }, { 69192, 1 },
+            { 69200, (int)WinForms.CloseReason.UserClosing },
+            { 69204, (int)WinForms.DialogResult.OK },
+            // RibbonCommandBase.cs
+            { 1184, 1 },  // RequiresLicenseCheck: the sign-in check runs
+            { 1188, 1 },  // LogUsage: LoginCommand overrides it to off
+            { 1196, (int)RevitUI.Result.Failed },
+            { 1216, (int)RevitUI.Result.Failed },
+            { 1220, (int)RevitUI.Result.Failed },
+            { 1224, 1 },
+            // SheetRecord.cs
+            { 3644, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
+            { 3652, 1 },  // one level: its own name
+            { 3664, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
+            { 3688, (int)TalneliaScope.All },
+            { 3716, (int)TalneliaScope.All },
+            { 3720, (int)TalneliaScope.All },
+            { 70044, (int)TalneliaScope.All },
+            { 70060, 1 },
+            { 70068, (int)TalneliaScope.All },
+            { 70072, 1 },
+            { 70080, (int)TalneliaScope.All },
+            { 70088, (int)TalneliaScope.All },
+            { 70096, (int)TalneliaScope.All },
+            { 70104, (int)TalneliaScope.All },
+            { 70112, 1 },
+            // PartGeometry.cs
+            { 6580, 1 },
+            { 6592, (int)TalneliaScope.All },
+            { 6604, (int)TalneliaScope.All },
+            { 6616, (int)TalneliaScope.All },
+            { 6628, (int)TalneliaScope.All },
+            { 6640, (int)TalneliaScope.All },
+            { 6652, (int)TalneliaScope.All },
+            { 6664, (int)TalneliaScope.All },
+            { 6676, (int)TalneliaScope.All },
+            { 6696, 1 }, { 6716, 1 }, { 6736, 1 }, { 6764, 1 },
             // RenumberCommand2.cs
             { 10880, 1 },
             { 10884, (int)TextEditStyles.DisableTextEditor },
@@ -45,6 +85,36 @@ namespace alleBex
             { 71760, (int)Core.Revit.Renumber.RenumberOrderMode.BySelection },
             { 71764, (int)Core.Revit.Renumber.RenumberOrderMode.ByRun },
             { 71784, (int)Mode001.Succeded },
+            // ViewBuilderBase.cs
+            { 13880, 2 },  // the centre of the box
+            { 13888, 2 },
+            { 13908, (int)AstiScope.All },
+            { 13920, 1 },
+            { 13952, 1 },  // collected with the crop box off, then on
+            { 13956, 0.5 },  // the centre of the crop box
+            { 13968, 4 },  // a rectangular outline
+            { 13972, 2 }, { 13980, 1 }, { 13988, 2 }, { 72152, 0.5 }, { 72176, 0.5 }, { 72184, 0.5 },
+            { 72200, 1 },
+            // alleBex.cs
+            { 14516, 1 }, { 14524, 1 },
+            { 14528, (int)RevitUI.Result.Succeeded },
+            { 14536, (int)WinForms.DialogResult.OK },
+            { 14540, 4 }, { 14548, 1 }, { 14552, 2 }, { 14556, 3 }, { 14560, 5 }, { 14568, 1 },
+            { 14572, 2 }, { 14576, 3 }, { 14580, 4 }, { 14584, 1 }, { 14596, 1 },
+            { 14600, (int)WinForms.DialogResult.OK },
+            { 14604, (int)RevitUI.Result.Cancelled },
+            { 14612, 1 },
+            { 14616, (int)RevitUI.Result.Succeeded },
+            // ConnectorJoinCommand.cs
+            { 15228, 1 }, { 15260, 1 }, { 15268, 0.5 }, { 15276, 1 }, { 15280, 6 }, { 15288, 1 },
+            { 15292, 2 }, { 15296, 3 }, { 15300, 4 }, { 15304, 5 },
+            { 15312, 2 },  // a two-ended owner
+            { 72452, 1 },
+            { 72468, 1 },  // preferred owners first
+            { 72472, 1 },  // owners without connectors last
+            { 72480, 1 }, { 72500, 1 },
+            { 72504, 0.020833333333333332 },
+            { 72520, 0.5 },
             // FabricationJoiner.cs
             { 15904, 1 }, { 15912, 1 },
             { 15920, 1 },  // shouldContinue starts true and is and-ed with each pair
@@ -286,6 +356,105 @@ namespace alleBex
             // Core/Revit/Points/Forms/PointManager.Designer.cs
             { 25036, 1 },  // as LocationBreakDownManager creates its manager grid
             { 25040, 1 }, { 25044, 1 },
+            // ViewGridCommand.cs
+            { 26124, 360 },  // hue span in degrees (HsvToRgb)
+            { 26136, 100 }, { 26156, 360 }, { 26168, 100 },
+            { 26204, 1 },  // full saturation and brightness
+            { 26212, 1 },
+            { 26220, 255 },  // opaque
+            { 75244, 1 },
+            { 75272, 1 },  // the arrow sits at the line's end
+            { 75340, 100 }, { 75392, 100 },
+            // ConnectivityAnalyzer.5.cs
+            { 26656, 1 }, { 26664, 1 },
+            { 26668, 1 },  // an endpoint lies on the other line
+            { 26672, -2 },  // iterator before GetEnumerator
+            { 26684, 1 }, { 26704, 1 }, { 26708, 1 }, { 26716, 1 }, { 26732, 2 },
+            // RunPathFinder.cs
+            { 26788, 1 }, { 26792, 1 }, { 26796, 1 }, { 26800, 1 }, { 26808, 1 }, { 26812, 1 },
+            { 26816, 1 }, { 26848, 1 },
+            { 26884, 1 },  // the first-call flag starts set
+            { 75796, 1 },
+            // LorbenixClient.cs
+            { 27516, 100 },  // page size, as in the worked example
+            { 27524, (int)global::System.Net.HttpStatusCode.NotFound },  // a missing project is not an error
+            { 27532, 5 }, { 27540, 1 }, { 27544, 2 }, { 27548, 3 }, { 27552, 4 }, { 27560, 1 },
+            // AboutCommand.cs
+            { 29824, 1 }, { 29832, 1 },
+            { 29836, (int)RevitUI.Result.Succeeded },
+            { 29840, 5 }, { 29848, 1 }, { 29852, 2 }, { 29856, 3 }, { 29860, 4 }, { 29864, 1 },
+            // SupportCommand.cs
+            { 29872, 1 },
+            { 29876, (int)RevitUI.Result.Succeeded },
+            // HelpCommand2.cs
+            { 29880, 1 },
+            { 29884, (int)RevitUI.Result.Succeeded },
+            // IdeasCommand.cs
+            { 29888, 1 },
+            { 29892, (int)RevitUI.Result.Succeeded },
+            // LoginCommand.cs
+            { 29896, 1 },
+            { 29908, (int)RevitUI.Result.Succeeded },
+            // StartupApplication.cs
+            { 29972, 1 },  // Initialize marks the status as read; the callback below clears it
+            { 29988, 1 },
+            { 29996, (int)DocumentState.Opened },
+            { 30000, 1 },
+            { 30012, 1 },  // the hook started
+            { 76192, 1 },  // Retry: retries = 1
+            { 76212, 1 },  // the loop ends after one logged error
+            { 76216, 1 },
+            // LorbenixSession.cs
+            { 30116, 1 },  // Retry: retries = 1
+            { 30124, 1 },
+            { 30148, 3 },  // the three machine identifiers
+            { 30188, 6 },  // fields 0 to 5 are read from the cache
+            { 30192, 1 },
+            { 76304, 1 },  // QueryFlag(SignInFeature, true) must stay true, or sign-in is refused
+            { 76308, 1 },
+            { 76312, 1 },  // reached only after a successful sign-in
+            // OverallLayoutPlanOverride.cs
+            { 31804, (int)RevitDB.ElementTypeGroup.ViewTypeFloorPlan },
+            { 31808, 1 },  // crop box on
+            { 31812, 1 },
+            { 31820, 3.141592653589793 },  // past half a turn ...
+            { 31828, 6.283185307179586 },  // ... turn back a full one
+            { 31836, (int)RevitDB.ElementTypeGroup.ViewType3D },
+            { 31840, -0.5773502691896258 },
+            { 31848, -0.5773502691896258 },
+            { 31856, -0.5773502691896258 },
+            { 31864, -0.4082482904638631 },
+            { 31872, -0.4082482904638631 },
+            { 31880, 0.8164965809277261 },
+            { 31888, 0.5773502691896258 },
+            { 31896, -0.5773502691896258 },
+            { 31904, -0.5773502691896258 },
+            { 31912, 0.4082482904638631 },
+            { 31920, -0.4082482904638631 },
+            { 31928, 0.8164965809277261 },
+            { 31936, -0.5773502691896258 },
+            { 31944, 0.5773502691896258 },
+            { 31952, -0.5773502691896258 },
+            { 31960, -0.4082482904638631 },
+            { 31968, 0.4082482904638631 },
+            { 31976, 0.8164965809277261 },
+            { 31984, 0.5773502691896258 },
+            { 31992, 0.5773502691896258 },
+            { 32000, -0.5773502691896258 },
+            { 32008, 0.4082482904638631 },
+            { 32016, 0.4082482904638631 },
+            { 32024, 0.8164965809277261 },
+            // alleBex.Tool.HangerPlacement.cs
+            { 33940, (int)WinForms.DialogResult.OK },
+            { 33944, (int)RevitUI.Result.Cancelled },
+            { 33948, (int)RevitUI.Result.Failed },
+            { 33952, 1 },
+            { 33960, (int)Core.Revit.Settings.SelectionConfigurationFeatures.HangerPlacement },
+            { 33964, (int)RevitUI.Result.Succeeded },
+            { 76764, 1 },
+            { 76776, (int)RevitUI.Result.Failed },
+            { 76792, 1 },
+            { 76804, 1 },  // the first element sets the reference point
             // HangerPlacementBase.cs
             { 33976, 1 },  // rod 0 pairs with rod 1, every other rod with rod 0
             { 33980, 1 },  // a single rod at the run origin
