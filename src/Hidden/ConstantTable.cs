@@ -26,12 +26,24 @@ namespace alleBex
     {
         private static readonly Dictionary<int, double> Values = new Dictionary<int, double>
         {
+            // SpreadsheetDialogs.cs
+            { 944, (int)WinForms.DialogResult.OK },
+            { 952, 1 }, { 956, 1 }, { 972, 1 },
+            { 984, 1 },  // the first sheet (1-based)
+            { 988, 1 }, { 1000, 1 }, { 1004, 1 },
+            { 1012, (int)TextEditStyles.DisableTextEditor },
+            { 1016, (int)TextEditStyles.Standard },
+            { 1020, (int)StringComparison.OrdinalIgnoreCase },
+            { 69168, 1 },
             // zaldeVo.extensions.data.cs
             { 1044, 32 },  // a GUID's 32 hex digits
             { 1088, (int)WinForms.DialogResult.Cancel },  // no host to save into
             { 1092, 1 }, { 69192, 1 },
             { 69200, (int)WinForms.CloseReason.UserClosing },
             { 69204, (int)WinForms.DialogResult.OK },
+            // EventDispatcher2.cs
+            { 1116, 5 }, { 1124, 1 }, { 1128, 2 }, { 1132, 3 }, { 1136, 4 }, { 1144, 1 },
+            { 1152, 1 }, { 1156, 5 }, { 1164, 1 }, { 1168, 2 }, { 1172, 3 }, { 1176, 4 },
             // RibbonCommandBase.cs
             { 1184, 1 },  // RequiresLicenseCheck: the sign-in check runs
             { 1188, 1 },  // LogUsage: LoginCommand overrides it to off
@@ -39,6 +51,44 @@ namespace alleBex
             { 1216, (int)RevitUI.Result.Failed },
             { 1220, (int)RevitUI.Result.Failed },
             { 1224, 1 },
+            // ColumnEditorBinder.cs
+            { 1496, 1 }, { 1504, 1 }, { 1512, 1 }, { 1516, 1 },
+            { 1524, (int)WinForms.FormBorderStyle.FixedToolWindow },  // made resizable: a tool window stays one ...
+            { 1528, (int)WinForms.FormBorderStyle.None },  // ... a borderless form stays borderless ...
+            { 1532, (int)WinForms.FormBorderStyle.SizableToolWindow },
+            { 1536, (int)WinForms.FormBorderStyle.None },
+            { 1540, (int)WinForms.FormBorderStyle.Sizable },  // ... any other becomes sizable
+            { 1568, (int)WinForms.FormStartPosition.Manual },  // a stored location is applied
+            { 1572, (int)WinForms.FormWindowState.Maximized },
+            { 1588, 1 },  // nested controls too
+            // AlignmentCommandBase.cs
+            { 2504, (int)RevitUI.Result.Cancelled },  // a cancelled pick is not a failure
+            { 2508, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Alignment },
+            { 2512, 1 },
+            { 2516, (int)RevitUI.Selection.ObjectType.Element },
+            { 2520, (int)RevitUI.Selection.ObjectType.Element },
+            { 2528, 1 },
+            { 2532, (int)RevitUI.Selection.ObjectType.Edge },  // the pick is read back as an Edge
+            { 2540, 1 },
+            { 2552, 1 },  // shorter than the minimum: ill-defined
+            { 2568, (int)RevitUI.Selection.ObjectType.Element },
+            { 2572, 1 },
+            { 2616, (int)RevitUI.Result.Succeeded },
+            // FlowSequenceCommand.cs
+            { 3388, 1 },  // the modifier key flips the sign
+            { 3392, -1 },
+            { 3400, 1 },  // as ConnectedElementsCommand picks: applyFilter true, the last two false
+            { 3412, (int)RevitUI.Result.Cancelled },
+            { 3416, (int)RevitUI.Result.Cancelled },
+            { 3420, (int)RevitUI.Result.Succeeded },
+            { 3424, 1 },  // a single open end
+            { 3432, 1 }, { 3444, 1 },
+            { 3456, 1 },  // the first member is the seed
+            { 3460, 1 }, { 69952, 100 },
+            // ExportSheetsCommand.cs
+            { 3492, 1 },  // as ConnectedElementsCommand picks
+            { 3508, 1 },  // one sheet number at a time
+            { 3532, 1 }, { 70004, 1 }, { 70020, 1 },
             // SheetRecord.cs
             { 3644, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
             { 3652, 1 },  // one level: its own name
@@ -55,6 +105,19 @@ namespace alleBex
             { 70096, (int)TalneliaScope.All },
             { 70104, (int)TalneliaScope.All },
             { 70112, 1 },
+            // SpoolCommandBase.cs
+            { 3896, 1 },
+            { 3904, (int)RevitUI.Result.Cancelled },
+            { 3908, (int)RevitUI.Result.Cancelled },  // no package chosen
+            { 3912, (int)RevitUI.Result.Failed },
+            { 3916, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
+            { 3920, 1 }, { 3924, 1 },
+            { 3928, (int)RevitUI.Result.Succeeded },
+            { 3944, (int)RevitUI.Result.Succeeded },
+            { 3948, 1 },
+            { 3952, (int)WinForms.DialogResult.OK },
+            { 70220, 1 },
+            { 70224, (int)SpoolSheetManager.SpoolUpdateAction.Created },
             // PartGeometry.cs
             { 6580, 1 },
             { 6592, (int)TalneliaScope.All },
@@ -66,6 +129,9 @@ namespace alleBex
             { 6664, (int)TalneliaScope.All },
             { 6676, (int)TalneliaScope.All },
             { 6696, 1 }, { 6716, 1 }, { 6736, 1 }, { 6764, 1 },
+            // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner_cf.cs
+            { 9916, (int)AstiScope.All },
+            { 9976, 1 },  // category nodes are not edited
             // RenumberCommand2.cs
             { 10880, 1 },
             { 10884, (int)TextEditStyles.DisableTextEditor },
@@ -85,6 +151,11 @@ namespace alleBex
             { 71760, (int)Core.Revit.Renumber.RenumberOrderMode.BySelection },
             { 71764, (int)Core.Revit.Renumber.RenumberOrderMode.ByRun },
             { 71784, (int)Mode001.Succeded },
+            // ColumnGridBinder.6.cs
+            { 12548, (int)global::DevExpress.Utils.HorzAlignment.Far },  // values and their headers right-aligned
+            { 12552, (int)global::DevExpress.Utils.HorzAlignment.Far },
+            { 12604, 1 },  // a locked row cancels the edit
+            { 12620, 1 }, { 12624, 2 }, { 12632, 1 }, { 12636, 1 },
             // ViewBuilderBase.cs
             { 13880, 2 },  // the centre of the box
             { 13888, 2 },
@@ -95,6 +166,20 @@ namespace alleBex
             { 13968, 4 },  // a rectangular outline
             { 13972, 2 }, { 13980, 1 }, { 13988, 2 }, { 72152, 0.5 }, { 72176, 0.5 }, { 72184, 0.5 },
             { 72200, 1 },
+            // PlacementViewBase.cs
+            { 14184, 1 },
+            { 14192, (int)TalneliaScope.All },
+            { 14196, (int)RevitDB.StorageType.String },  // the value is read as text
+            { 14216, (int)TalneliaScope.All },
+            { 14220, (int)TalneliaScope.All },
+            { 14224, (int)TalneliaScope.All },
+            { 14232, (int)TalneliaScope.All },
+            { 14236, (int)TalneliaScope.All },
+            { 14244, (int)TalneliaScope.All },
+            { 14248, (int)TalneliaScope.All },
+            { 14260, (int)TalneliaScope.All },
+            { 14264, (int)RevitDB.StorageType.String },
+            { 14268, (int)TalneliaScope.All },
             // alleBex.cs
             { 14516, 1 }, { 14524, 1 },
             { 14528, (int)RevitUI.Result.Succeeded },
@@ -115,6 +200,16 @@ namespace alleBex
             { 72480, 1 }, { 72500, 1 },
             { 72504, 0.020833333333333332 },
             { 72520, 0.5 },
+            // TrimConnectorsCommand.cs
+            { 15848, 1 }, { 15860, 2 }, { 15864, 1 }, { 15868, 1 }, { 15872, 2 }, { 15876, 1 },
+            { 15880, 1 },
+            { 15888, (int)RevitUI.Result.Succeeded },
+            { 72628, 1 }, { 72640, 1 },
+            { 72644, (int)RevitUI.Selection.ObjectType.Element },
+            { 72648, 1 },
+            { 72656, 2 },  // declined: aborted
+            { 72660, 1 },  // no connector picked: pick again
+            { 72664, 1 },
             // FabricationJoiner.cs
             { 15904, 1 }, { 15912, 1 },
             { 15920, 1 },  // shouldContinue starts true and is and-ed with each pair
@@ -353,6 +448,17 @@ namespace alleBex
             { 74548, 1 }, { 74580, 1 },
             { 74588, 1 },  // a match on the first two prefixes falls through to here
             { 74592, 1 },
+            // RibbonExtensions.cs
+            { 22412, 1 }, { 22428, 3 }, { 22436, 1 }, { 22440, 2 },
+            { 22444, 2 },  // two non-empty groups make a stacked pair
+            { 22456, 1 },  // more than one command makes a pulldown
+            { 22464, 1 },
+            { 22468, 5 },  // a specific culture name such as fr-FR ...
+            { 22472, 2 },
+            { 22476, 45 },  // ... with '-' at index 2 ...
+            { 22484, 2 },  // ... becomes its two-letter neutral culture
+            { 22504, 1 },
+            { 74608, (int)global::Autodesk.Windows.RibbonItemSize.Large },  // useLargeSize
             // Core/Revit/Points/Forms/PointManager.Designer.cs
             { 25036, 1 },  // as LocationBreakDownManager creates its manager grid
             { 25040, 1 }, { 25044, 1 },
@@ -365,6 +471,9 @@ namespace alleBex
             { 75244, 1 },
             { 75272, 1 },  // the arrow sits at the line's end
             { 75340, 100 }, { 75392, 100 },
+            // ConnectivityAnalyzer.3.cs
+            { 26408, 1 }, { 26428, 1 }, { 26436, 1 }, { 26448, 1 }, { 26452, 1 }, { 26460, 1 },
+            { 26464, 1 }, { 26476, 1 }, { 26484, 1 }, { 26492, 1 }, { 26516, 1 },
             // ConnectivityAnalyzer.5.cs
             { 26656, 1 }, { 26664, 1 },
             { 26668, 1 },  // an endpoint lies on the other line
@@ -552,6 +661,11 @@ namespace alleBex
             { 78208, 32 },  // AES key: 32 bytes
             { 78216, 16 },  // AES block: 16-byte IV
             { 78220, 1 }, { 78224, 26 },
+            // RevitExtensions.5.cs
+            { 40380, 2 },  // radius to diameter
+            { 40436, 1 }, { 40452, 1 }, { 40464, 2 }, { 40472, 1 },
+            { 40480, (int)StringComparison.OrdinalIgnoreCase },
+            { 40484, 1 }, { 40488, 1 },
             // RevitExtensions.9.cs
             { 40640, 1 },  // a null element returns the default
             { 40648, (int)RevitDB.BuiltInParameter.INVALID },  // "no built-in parameter chosen", the marker tested below
@@ -576,6 +690,16 @@ namespace alleBex
             { 41260, 1 }, { 41276, 1 }, { 41292, 1 }, { 41296, 1 }, { 41304, 1 }, { 41316, 1 },
             { 41332, -2 }, { 41336, 1 }, { 41340, 1 },
             { 41344, 0.5 },  // the midpoint of the two ends
+            // RevitExtensions.12.cs
+            { 41440, (int)TalneliaScope.All },
+            { 41444, 1 },  // more than one distinct name
+            // RevitExtensions.Fabrication.cs
+            { 41508, -2 }, { 41540, 1 }, { 41592, 0.5 }, { 41604, 1 },
+            // RevitExtensions.15.cs
+            { 41884, 0.5 }, { 41900, 1 }, { 41904, 1 }, { 41912, 1 }, { 41916, 1 }, { 41924, 1 },
+            { 41936, 1 }, { 41940, 1 }, { 41944, 1 },
+            { 41996, -1 },  // a null id
+            { 42000, (int)RevitDB.BuiltInParameter.INVALID },
             // RevitExtensions.20.cs
             { 42448, 3 }, { 42456, 1 }, { 42460, 2 },
             { 42464, (int)RevitDB.StorageType.String },  // group 1 holds the multiline-text spec (a memo edit in ColumnEditorBinder)
@@ -606,6 +730,40 @@ namespace alleBex
             { 42992, 120 }, { 42996, 121 }, { 43000, 122 }, { 43004, 123 },
             { 43008, (int)RevitDB.StorageType.Double },  // group 4: the measurable specs
             { 43012, (int)RevitDB.StorageType.None },  // anything not listed
+            // RevitExtensions.24.cs
+            { 43132, -1 },  // no next index
+            { 43152, 1 }, { 43160, 1 },
+            // DocumentEventRouter.cs
+            { 43788, (int)DocumentState.Closed },
+            { 43792, (int)DocumentState.Closing },
+            { 43796, (int)DocumentState.Created },
+            { 43800, -1 },
+            { 43804, (int)DocumentState.Creating },
+            { 43808, -1 },
+            { 43812, (int)DocumentState.Opened },
+            { 43816, -1 },
+            { 43820, (int)DocumentState.Opening },
+            { 43824, -1 },
+            { 43828, (int)DocumentState.Printed },
+            { 43832, -1 },
+            { 43836, (int)DocumentState.Printing },
+            { 43840, -1 },
+            { 43844, (int)DocumentState.Saved },
+            { 43848, -1 },
+            { 43852, (int)DocumentState.SavedAs },
+            { 43856, -1 },
+            { 43860, (int)DocumentState.Saving },
+            { 43864, -1 },
+            { 43868, (int)DocumentState.SavingAs },
+            { 43872, -1 },
+            { 43876, (int)DocumentState.SynchronizedWithCentral },
+            { 43880, -1 },
+            { 43884, (int)DocumentState.SynchronizingWithCentral },
+            { 43888, -1 },
+            { 43892, (int)DocumentState.FamilyLoaded },
+            { 43896, -1 },
+            { 43900, (int)DocumentState.FamilyLoading },
+            { 43904, -1 },
             // LateBoundObject2.cs
             { 46264, 1 }, { 46276, 1 }, { 46300, 1 }, { 46328, 1 }, { 46340, 2 }, { 46348, 1 },
             { 46352, 2 }, { 46360, 1 }, { 46364, 1 }, { 46368, 1 }, { 46372, 1 },
