@@ -73,6 +73,14 @@ namespace alleBex
             { 2568, (int)RevitUI.Selection.ObjectType.Element },
             { 2572, 1 },
             { 2616, (int)RevitUI.Result.Succeeded },
+            // ParameterCopyCommandBase.cs
+            { 3296, 1 },
+            { 3300, -1 },  // the modifier key flips the offset
+            { 3304, (int)RevitUI.Result.Failed },
+            { 3308, (int)RevitUI.Selection.ObjectType.Element },
+            { 3312, (int)RevitUI.Result.Cancelled },
+            { 3324, (int)RevitUI.Result.Succeeded },
+            { 69896, 1 }, { 69900, 1 }, { 69908, 1 }, { 69912, 2 }, { 69920, 1 },
             // FlowSequenceCommand.cs
             { 3388, 1 },  // the modifier key flips the sign
             { 3392, -1 },
@@ -104,6 +112,12 @@ namespace alleBex
             { 70096, (int)TalneliaScope.All },
             { 70104, (int)TalneliaScope.All },
             { 70112, 1 },
+            // AllebexRibbonCommand.cs
+            { 3864, 1 }, { 3872, 1 },
+            { 3884, (int)RevitUI.Result.Cancelled },
+            { 3888, (int)RevitUI.Result.Cancelled },  // nothing named, or the confirmation declined
+            { 3892, (int)RevitUI.Result.Succeeded },
+            { 70188, 1 }, { 70196, 1 },
             // SpoolCommandBase.cs
             { 3896, 1 },
             { 3904, (int)RevitUI.Result.Cancelled },
@@ -117,6 +131,21 @@ namespace alleBex
             { 3952, (int)WinForms.DialogResult.OK },
             { 70220, 1 },
             { 70224, (int)SpoolSheetManager.SpoolUpdateAction.Created },
+            // AssemblyDetailView.cs
+            { 4092, (int)TalneliaScope.All },
+            { 4096, 1 },
+            { 4112, (int)TalneliaScope.All },
+            { 4120, (int)TalneliaScope.All },
+            { 4136, (int)RevitDB.ViewFamily.Section },
+            { 4144, (int)RevitDB.ViewFamily.Schedule },
+            { 70272, (int)RevitDB.ViewFamily.ThreeDimensional },
+            // SleeveBuilder.cs
+            { 6048, (int)TalneliaScope.All },
+            { 6052, (int)TalneliaScope.All },
+            { 6056, (int)TalneliaScope.All },
+            { 6064, (int)TalneliaScope.All },
+            { 6068, 2 },  // clearance on both sides
+            { 6096, 1 },
             // PartGeometry.cs
             { 6580, 1 },
             { 6592, (int)TalneliaScope.All },
@@ -128,6 +157,15 @@ namespace alleBex
             { 6664, (int)TalneliaScope.All },
             { 6676, (int)TalneliaScope.All },
             { 6696, 1 }, { 6716, 1 }, { 6736, 1 }, { 6764, 1 },
+            // Sleeves_Normal.cs
+            { 6848, (int)RevitUI.Result.Cancelled },
+            { 6856, (int)RevitUI.Result.Cancelled },
+            { 6860, 1 },
+            { 6864, (int)WinForms.DialogResult.OK },
+            { 6872, 1 }, { 6876, 2 }, { 6884, 1 },
+            { 6888, (int)RevitUI.Result.Cancelled },
+            { 6900, (int)RevitUI.Result.Cancelled },
+            { 6904, (int)RevitUI.Result.Succeeded },
             // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner_cf.cs
             { 9916, (int)TalneliaScope.All },
             { 9976, 1 },  // category nodes are not edited
@@ -165,6 +203,15 @@ namespace alleBex
             { 13968, 4 },  // a rectangular outline
             { 13972, 2 }, { 13980, 1 }, { 13988, 2 }, { 72152, 0.5 }, { 72176, 0.5 }, { 72184, 0.5 },
             { 72200, 1 },
+            // SheetSetPrinter.cs
+            { 14108, 1 },
+            { 14112, (int)SuppressibleMessageBox.MessageIconKind.Warning },
+            { 14120, 1 },
+            { 14124, (int)SuppressibleMessageBox.MessageIconKind.Warning },
+            { 14132, (int)RevitDB.PrintRange.Select },  // the sheets of the view set
+            { 14136, 1 },
+            { 14140, (int)TextEditStyles.Standard },  // a new set name can be typed
+            { 14144, 1 },
             // PlacementViewBase.cs
             { 14184, 1 },
             { 14192, (int)TalneliaScope.All },
@@ -247,6 +294,10 @@ namespace alleBex
             { 16492, 1 },
             { 16496, (int)SuppressibleMessageBox.MessageIconKind.Warning },
             { 16500, 1 },
+            // FamilyBrowserStartup.cs
+            { 19288, 1 }, { 19296, 1 },
+            { 19300, (int)SuppressibleMessageBox.MessageIconKind.Warning },
+            { 19328, 1 },
             // DetachCalculator.cs
             { 19812, 1 },  // detach type 1
             { 19816, 2 }, { 19820, 3 }, { 19824, 4 },
@@ -454,13 +505,19 @@ namespace alleBex
             { 22464, 1 },
             { 22468, 5 },  // a specific culture name such as fr-FR ...
             { 22472, 2 },
-            { 22476, 45 },  // ... with '-' at index 2 ...
             { 22484, 2 },  // ... becomes its two-letter neutral culture
             { 22504, 1 },
             { 74608, (int)global::Autodesk.Windows.RibbonItemSize.Large },  // useLargeSize
             // Core/Revit/Points/Forms/PointManager.Designer.cs
             { 25036, 1 },  // as LocationBreakDownManager creates its manager grid
             { 25040, 1 }, { 25044, 1 },
+            // Core/Revit/Points/Forms/PointManager.2.cs
+            { 25432, 1 },
+            { 25436, (int)SuppressibleMessageBox.MessageIconKind.Information },
+            { 25440, 1 }, { 25456, 1 },
+            { 25460, (int)SuppressibleMessageBox.MessageIconKind.Information },
+            { 25464, 2 },  // the row after the header (1-based)
+            { 25472, 1 },
             // ViewGridCommand.cs
             { 26124, 360 },  // hue span in degrees (HsvToRgb)
             { 26136, 100 }, { 26156, 360 }, { 26168, 100 },
@@ -470,6 +527,8 @@ namespace alleBex
             { 75244, 1 },
             { 75272, 1 },  // the arrow sits at the line's end
             { 75340, 100 }, { 75392, 100 },
+            // ConnectivityAnalyzer.2.cs
+            { 26336, 1 }, { 26340, -2 }, { 26368, 1 }, { 26372, 1 }, { 26400, 1 },
             // ConnectivityAnalyzer.3.cs
             { 26408, 1 }, { 26428, 1 }, { 26436, 1 }, { 26448, 1 }, { 26452, 1 }, { 26460, 1 },
             { 26464, 1 }, { 26476, 1 }, { 26484, 1 }, { 26492, 1 }, { 26516, 1 },
@@ -483,6 +542,10 @@ namespace alleBex
             { 26816, 1 }, { 26848, 1 },
             { 26884, 1 },  // the first-call flag starts set
             { 75796, 1 },
+            // ElementCluster.cs
+            { 27056, 1 },
+            { 27060, 2 },  // halved
+            { 27084, 1 }, { 27088, 2 },
             // LorbenixClient.cs
             { 27516, 100 },  // page size, as in the worked example
             { 27524, (int)global::System.Net.HttpStatusCode.NotFound },  // a missing project is not an error
@@ -552,6 +615,17 @@ namespace alleBex
             { 32008, 0.4082482904638631 },
             { 32016, 0.4082482904638631 },
             { 32024, 0.8164965809277261 },
+            // SheetCreator2.cs
+            { 32080, 1 },
+            { 32108, -1 },  // LastIndexOf: not found
+            { 32112, (int)TalneliaScope.All },
+            { 32120, 1 },
+            { 32128, (int)TalneliaScope.All },
+            { 76496, (int)RevitDB.ViewFamily.ThreeDimensional },
+            { 76508, (int)TalneliaScope.All },
+            // AssignLocationCommand.cs
+            { 32152, 1 }, { 32168, 1 },
+            { 76548, 1 },  // the part of the volume not contained
             // alleBex.Tool.HangerPlacement.cs
             { 33940, (int)WinForms.DialogResult.OK },
             { 33944, (int)RevitUI.Result.Cancelled },
@@ -626,6 +700,19 @@ namespace alleBex
             { 35504, (int)TalneliaScope.All },
             { 35508, 2 },
             { 76920, 1 },  // the first rod pairs with the second
+            // PointLoadCommandBase.cs
+            { 35852, 1 }, { 35912, 1 }, { 35916, 1 },
+            // Core/Revit/HangerPlacement/Forms/HangerFamiliesConfigurationBase.2.Designer.cs
+            { 36796, (int)Hangers.HangerContentSelection.Family },  // strut options belong to family (trapeze) hangers
+            { 36808, (int)Hangers.HangerContentSelection.Fabrication },
+            { 36812, (int)Hangers.HangerContentSelection.Family },
+            { 77124, (int)Hangers.StrutType.Up },
+            { 77128, (int)Hangers.StrutType.Inverted },
+            { 77132, (int)Hangers.StrutType.BackToBack },
+            { 77136, 12 },  // inches to feet
+            { 77144, 1 },
+            { 77148, 0.08333333333333333 },  // feet to inches
+            { 77156, 1 }, { 77160, 1 },
             // StringExtensions.cs
             { 39404, (int)StringComparison.InvariantCultureIgnoreCase },
             { 39416, 1 },  // Compare(...) == 0
@@ -694,11 +781,20 @@ namespace alleBex
             { 41444, 1 },  // more than one distinct name
             // RevitExtensions.Fabrication.cs
             { 41508, -2 }, { 41540, 1 }, { 41592, 0.5 }, { 41604, 1 },
+            // RevitExtensions.14.cs
+            { 41772, 2 },  // the centre
+            { 41780, 2 },
+            { 41788, (int)RevitDB.SetComparisonResult.Disjoint },
+            { 41824, 1 },  // a horizontal normal to the direction
             // RevitExtensions.15.cs
             { 41884, 0.5 }, { 41900, 1 }, { 41904, 1 }, { 41912, 1 }, { 41916, 1 }, { 41924, 1 },
             { 41936, 1 }, { 41940, 1 }, { 41944, 1 },
             { 41996, -1 },  // a null id
             { 42000, (int)RevitDB.BuiltInParameter.INVALID },
+            // RevitExtensions.19.cs
+            { 42384, 1 }, { 42388, 1 }, { 42400, 1 }, { 42404, 1 }, { 42412, 1 }, { 42420, 1 },
+            { 42432, 2 },  // prefix and text
+            { 42440, 1 },
             // RevitExtensions.20.cs
             { 42448, 3 }, { 42456, 1 }, { 42460, 2 },
             { 42464, (int)RevitDB.StorageType.String },  // group 1 holds the multiline-text spec (a memo edit in ColumnEditorBinder)
@@ -796,11 +892,41 @@ namespace alleBex
             { 49200, 1 }, { 49208, 1 }, { 49224, 1 }, { 49228, -1 },
             { 49232, 2 },  // delete down to item 2: item 1 survives as the placeholder
             { 49236, 1 }, { 49244, 1 },
+            // ColumnEditorBinder.7.cs
+            { 69360, 1 },
+            { 69368, (int)WinForms.CheckState.Checked },
+            { 69372, (int)WinForms.CheckState.Checked },
+            { 69376, (int)WinForms.CheckState.Unchecked },
+            { 69384, 1 }, { 69400, 2 }, { 69408, 1 },
             // SleeveBuilder.4.cs
             { 70664, 1 }, { 70672, -1 }, { 70680, 1 }, { 70684, 1 }, { 70688, -1 }, { 70692, 1 },
             { 70700, -2 }, { 70716, -1 }, { 70720, 1 }, { 70724, 1 }, { 70728, -1 }, { 70740, 2 },
             { 70744, 1 }, { 70748, -1 }, { 70756, -2 },
             { 70768, 12 },  // inches to feet
+            // SleeveBuilder.5.cs
+            { 70780, 1 },
+            { 70804, (int)TalneliaScope.All },
+            { 70812, (int)TalneliaScope.All },
+            { 70816, 1 }, { 70820, 1 },
+            // SleeveBuilder.6.cs
+            { 70828, 4 },
+            { 70832, 4 },  // one step after regeneration and three for the sections
+            { 70840, 1 },
+            { 70864, 1 },  // past the separator
+            { 70880, 1 },
+            // SleeveBuilder.7.cs
+            { 70904, 2 },  // half the clearance on each side
+            { 70920, -2 }, { 88788, 4 }, { 88796, 1 }, { 88800, 2 }, { 88804, 3 },
+            // ColumnGridBinder.7.cs
+            { 71904, 6 }, { 71912, 1 }, { 71916, 2 }, { 71920, 3 }, { 71924, 4 }, { 71928, 5 },
+            // ColumnGridBinder.8.cs
+            { 71948, (int)WinForms.DialogResult.OK },
+            { 71968, 1 },  // after the anchor
+            { 71980, 1 },
+            { 71984, (int)WinForms.DialogResult.OK },
+            // ConnectivityAnalyzer.7.cs
+            { 75472, 2 },  // a two-ended part
+            { 75512, 100 },
             // ConnectivityAnalyzer.LineEnumerator.cs
             { 75540, -3 }, { 75544, 2 }, { 75552, -1 }, { 75616, 1 }, { 75620, 1 }, { 75624, 1 },
             { 75628, -1 }, { 75632, -3 }, { 75636, 2 }, { 75640, 1 }, { 75644, -3 }, { 75652, -1 },
@@ -811,6 +937,16 @@ namespace alleBex
             { 75704, 1 }, { 75708, 1 }, { 75720, 2 }, { 75724, 1 }, { 75728, -1 }, { 75736, 3 },
             { 75740, 1 }, { 75744, -1 }, { 75748, 1 }, { 75752, 4 }, { 75756, 1 }, { 75760, -1 },
             { 75764, 1 }, { 75768, 5 }, { 75772, 1 }, { 75776, -1 },
+            // Core/Revit/HangerPlacement/Forms/HangerFamiliesConfigurationBase.4.cs
+            { 77164, 6 },
+            { 77172, (int)Hangers.CollisionAdjustments.MoveBackThenStretch },  // the three labels
+            { 77176, 1 },
+            { 77180, (int)Hangers.CollisionAdjustments.StretchThenMoveBack },
+            { 77184, 2 },
+            { 77188, (int)Hangers.CollisionAdjustments.MoveBack },
+            { 77192, 3 }, { 77196, 4 }, { 77200, 5 }, { 77204, 1 },
+            // RevitExtensions.25.cs
+            { 78552, 1 }, { 78556, 1 }, { 78560, 1 }, { 78572, 0.1 },
             // QueryHelpers.2.cs
             { 79288, -2 }, { 79292, -2 }, { 89292, -3 }, { 89296, 1 }, { 89300, 1 }, { 89308, -1 },
             { 89312, -3 }, { 89316, 1 }, { 89320, 1 }, { 89324, -3 }, { 89332, -1 }, { 89336, -2 },
@@ -859,6 +995,8 @@ namespace alleBex
             { 91068, -7 }, { 91072, -8 }, { 91076, -9 }, { 91080, -10 }, { 91084, -11 }, { 91088, -12 },
             { 91092, -13 }, { 91096, -14 }, { 91100, -15 }, { 91104, -16 }, { 91108, -17 }, { 91112, 1 },
             { 91116, 1 }, { 91120, -17 },
+            // QueryHelpers.11.cs
+            { 92656, 1 }, { 92664, 1 }, { 92684, 1 }, { 92704, 1 }, { 92768, 1 },
             // EmbeddedAssemblyLoader.cs
             { 94760, 1 },
             { 94820, (int)FileMode.Create },
