@@ -25,6 +25,10 @@ namespace alleBex
     {
         private static readonly Dictionary<int, double> Values = new Dictionary<int, double>
         {
+            // Logger.cs
+            { 904, 1 },  // the level now holds lines
+            // Availability.cs
+            { 940, 1 },  // always available
             // SpreadsheetDialogs.cs
             { 944, (int)WinForms.DialogResult.OK },
             { 952, 1 }, { 956, 1 }, { 972, 1 },
@@ -34,6 +38,8 @@ namespace alleBex
             { 1016, (int)TextEditStyles.Standard },
             { 1020, (int)StringComparison.OrdinalIgnoreCase },
             { 69168, 1 },
+            // DocumentUpdater.cs
+            { 1024, 1 },
             // zaldeVo.extensions.data.cs
             { 1044, 32 },  // a GUID's 32 hex digits
             { 1088, (int)WinForms.DialogResult.Cancel },  // no host to save into
@@ -60,6 +66,24 @@ namespace alleBex
             { 1568, (int)WinForms.FormStartPosition.Manual },  // a stored location is applied
             { 1572, (int)WinForms.FormWindowState.Maximized },
             { 1588, 1 },  // nested controls too
+            // ColumnEditorBinder.2.cs
+            { 1612, 1 }, { 1616, 1 },
+            // ElementVisibilityCommand.cs
+            { 1876, (int)RevitUI.Result.Succeeded },
+            // PowerShellScriptCommand.cs
+            { 1880, (int)RevitUI.Result.Cancelled },  // the rule editor was cancelled
+            { 1888, 1 },
+            { 1912, (int)RevitUI.Result.Succeeded },
+            // PropertiesPanelCommand.cs
+            { 2004, (int)RevitUI.Result.Succeeded },
+            // Core/Revit/Utilities/PropertiesPanelProfileData.cs
+            { 2024, 1 }, { 2032, 1 },
+            // SketchPlaneSelectionCommand.cs
+            { 2044, (int)RevitUI.Selection.ObjectType.Face },  // a work plane from a picked face
+            { 2048, (int)RevitUI.Result.Cancelled },
+            { 2052, (int)RevitUI.Result.Succeeded },
+            // PostCommandCommand.cs
+            { 2060, (int)RevitUI.Result.Succeeded },
             // AlignmentCommandBase.cs
             { 2504, (int)RevitUI.Result.Cancelled },  // a cancelled pick is not a failure
             { 2508, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Alignment },
@@ -96,6 +120,11 @@ namespace alleBex
             { 3492, 1 },  // as ConnectedElementsCommand picks
             { 3508, 1 },  // one sheet number at a time
             { 3532, 1 }, { 70004, 1 }, { 70020, 1 },
+            // SpoolSheetsCommand.cs
+            { 3552, (int)RevitUI.Result.Cancelled },  // nothing to create sheets from
+            { 3556, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
+            { 3560, 1 },
+            { 3572, (int)RevitUI.Result.Succeeded },
             // SheetRecord.cs
             { 3644, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
             { 3652, 1 },  // one level: its own name
@@ -112,6 +141,11 @@ namespace alleBex
             { 70096, (int)TalneliaScope.All },
             { 70104, (int)TalneliaScope.All },
             { 70112, 1 },
+            // SheetCreator.cs
+            { 3724, 1 },
+            { 3732, (int)TalneliaScope.All },
+            // FilterHelpers.cs
+            { 3852, 1 },
             // AllebexRibbonCommand.cs
             { 3864, 1 }, { 3872, 1 },
             { 3884, (int)RevitUI.Result.Cancelled },
@@ -131,6 +165,10 @@ namespace alleBex
             { 3952, (int)WinForms.DialogResult.OK },
             { 70220, 1 },
             { 70224, (int)SpoolSheetManager.SpoolUpdateAction.Created },
+            // SpoolManagerCommand.cs
+            { 4080, (int)RevitUI.Result.Cancelled },
+            { 4084, 1 },
+            { 4088, (int)RevitUI.Result.Succeeded },
             // AssemblyDetailView.cs
             { 4092, (int)TalneliaScope.All },
             { 4096, 1 },
@@ -139,6 +177,13 @@ namespace alleBex
             { 4136, (int)RevitDB.ViewFamily.Section },
             { 4144, (int)RevitDB.ViewFamily.Schedule },
             { 70272, (int)RevitDB.ViewFamily.ThreeDimensional },
+            // SpoolSheetManager.cs
+            { 4276, 1 }, { 4284, 1 }, { 4292, 1 },
+            // Core/Revit/Spooling/Forms/SpoolManager_T_.cs
+            { 5432, 1 }, { 5444, 1 },
+            // Core/Revit/Spooling/Forms/SpoolManagerDataBase.cs
+            { 5908, (int)TalneliaScope.All },
+            { 5916, (int)TalneliaScope.All },
             // SleeveBuilder.cs
             { 6048, (int)TalneliaScope.All },
             { 6052, (int)TalneliaScope.All },
@@ -146,6 +191,16 @@ namespace alleBex
             { 6064, (int)TalneliaScope.All },
             { 6068, 2 },  // clearance on both sides
             { 6096, 1 },
+            // SleeveBuilder.2.cs
+            { 6128, 1 },
+            { 6172, 0.5 },  // the middle of the curve ...
+            { 6180, 1 },  // ... as a normalized parameter
+            // SleeveBuilder.3.cs
+            { 6264, 2 },  // half the size
+            { 6272, 2 },
+            { 6296, 1 },  // a box-out needs more than one sleeve
+            // Core/Revit/Sleeves/SleevePlacementDefinition.cs
+            { 6440, 1 },
             // PartGeometry.cs
             { 6580, 1 },
             { 6592, (int)TalneliaScope.All },
@@ -157,6 +212,8 @@ namespace alleBex
             { 6664, (int)TalneliaScope.All },
             { 6676, (int)TalneliaScope.All },
             { 6696, 1 }, { 6716, 1 }, { 6736, 1 }, { 6764, 1 },
+            // SleevePlacement.cs
+            { 6768, 0.5 },  // between the two intersections
             // Sleeves_Normal.cs
             { 6848, (int)RevitUI.Result.Cancelled },
             { 6856, (int)RevitUI.Result.Cancelled },
@@ -166,9 +223,25 @@ namespace alleBex
             { 6888, (int)RevitUI.Result.Cancelled },
             { 6900, (int)RevitUI.Result.Cancelled },
             { 6904, (int)RevitUI.Result.Succeeded },
+            // Core/Revit/Sleeves/Forms/SleevesConfigurationDialog.3.cs
+            { 8048, (int)TextEditStyles.Standard },
+            { 8056, -1 },
+            // Core/Revit/Sleeves/Forms/SleevesConfigurationDialog.cs
+            { 8076, (int)TextEditStyles.Standard },
+            { 8084, 1 },  // the two lookups differ by this flag
+            // SelectionFilterEditButton.cs
+            { 8176, 1 },
+            // SelectionFilterCommand.cs
+            { 8184, 1 }, { 8188, 1 },
+            { 8192, (int)RevitUI.Result.Succeeded },
+            { 8196, (int)RevitUI.Result.Failed },  // no filter of that name
+            { 8200, (int)Core.Revit.SelectionFilter.SelectionFilterAction.Select },  // the fallback action: select
+            { 8204, (int)RevitUI.Result.Succeeded },
             // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner_cf.cs
             { 9916, (int)TalneliaScope.All },
             { 9976, 1 },  // category nodes are not edited
+            // RenumberCommand.cs
+            { 10840, (int)RevitUI.Result.Succeeded },
             // RenumberCommand2.cs
             { 10880, 1 },
             { 10884, (int)TextEditStyles.DisableTextEditor },
@@ -188,6 +261,8 @@ namespace alleBex
             { 71760, (int)Core.Revit.Renumber.RenumberOrderMode.BySelection },
             { 71764, (int)Core.Revit.Renumber.RenumberOrderMode.ByRun },
             { 71784, (int)Mode001.Succeded },
+            // FamilyTypeEditor.cs
+            { 12184, 1 },
             // ColumnGridBinder.6.cs
             { 12548, (int)global::DevExpress.Utils.HorzAlignment.Far },  // values and their headers right-aligned
             { 12552, (int)global::DevExpress.Utils.HorzAlignment.Far },
@@ -203,6 +278,14 @@ namespace alleBex
             { 13968, 4 },  // a rectangular outline
             { 13972, 2 }, { 13980, 1 }, { 13988, 2 }, { 72152, 0.5 }, { 72176, 0.5 }, { 72184, 0.5 },
             { 72200, 1 },
+            // SpecificationSchedule.cs
+            { 14028, 1 },
+            // SectionViewCreator.cs
+            { 14032, (int)TalneliaScope.All },
+            { 14052, (int)TalneliaScope.All },
+            { 14064, (int)RevitDB.ViewFamily.Section },
+            // TransformedBox.cs
+            { 14068, 0.5 },  // the centre
             // SheetSetPrinter.cs
             { 14108, 1 },
             { 14112, (int)SuppressibleMessageBox.MessageIconKind.Warning },
@@ -246,6 +329,9 @@ namespace alleBex
             { 72480, 1 }, { 72500, 1 },
             { 72504, 0.020833333333333332 },
             { 72520, 0.5 },
+            // ScheduleItem.cs
+            { 15628, 4 }, { 15636, 1 }, { 15640, 2 }, { 15644, 3 }, { 15648, 1 }, { 15652, 0.1 },
+            { 15660, 0.1 },
             // TrimConnectorsCommand.cs
             { 15848, 1 }, { 15860, 2 }, { 15864, 1 }, { 15868, 1 }, { 15872, 2 }, { 15876, 1 },
             { 15880, 1 },
@@ -294,6 +380,8 @@ namespace alleBex
             { 16492, 1 },
             { 16496, (int)SuppressibleMessageBox.MessageIconKind.Warning },
             { 16500, 1 },
+            // Core/Revit/Integration/Forms/DataProfilesConfiguration.cs
+            { 17788, (int)TextEditStyles.DisableTextEditor },  // the script is edited through the button
             // FamilyBrowserStartup.cs
             { 19288, 1 }, { 19296, 1 },
             { 19300, (int)SuppressibleMessageBox.MessageIconKind.Warning },
@@ -448,6 +536,8 @@ namespace alleBex
             { 74248, 3 }, { 74264, 1 }, { 74268, 2 }, { 74272, 3 }, { 74288, 1 }, { 74292, 2 },
             { 74296, 3 }, { 74312, 1 }, { 74316, 2 }, { 74320, 3 }, { 74336, 1 }, { 74340, 2 },
             { 74344, 3 }, { 74368, 1 }, { 74372, 2 }, { 74376, 3 },
+            // RevitDockablePanelBase.cs
+            { 22108, 1 },
             // Core/Revit/Framework/ApplicationBase.cs
             { 22116, (int)Environment.SpecialFolder.ApplicationData },  // per-user storage
             { 22124, (int)Core.Revit.Framework.ApplicationBase.Languages.English },
@@ -508,6 +598,8 @@ namespace alleBex
             { 22484, 2 },  // ... becomes its two-letter neutral culture
             { 22504, 1 },
             { 74608, (int)global::Autodesk.Windows.RibbonItemSize.Large },  // useLargeSize
+            // Macro_Execution.cs
+            { 22524, 1 },
             // Core/Revit/Points/Forms/PointManager.Designer.cs
             { 25036, 1 },  // as LocationBreakDownManager creates its manager grid
             { 25040, 1 }, { 25044, 1 },
@@ -550,6 +642,9 @@ namespace alleBex
             { 27516, 100 },  // page size, as in the worked example
             { 27524, (int)global::System.Net.HttpStatusCode.NotFound },  // a missing project is not an error
             { 27532, 5 }, { 27540, 1 }, { 27544, 2 }, { 27548, 3 }, { 27552, 4 }, { 27560, 1 },
+            // Reporting.DbScriptHost.DevExpress.cs
+            { 28312, 1 },  // one state, left at its default: Closed
+            { 28316, 1 }, { 28328, 1 }, { 75888, 1 }, { 75896, 1 },
             // AboutCommand.cs
             { 29824, 1 }, { 29832, 1 },
             { 29836, (int)RevitUI.Result.Succeeded },
@@ -584,6 +679,11 @@ namespace alleBex
             { 76304, 1 },  // QueryFlag(SignInFeature, true) must stay true, or sign-in is refused
             { 76308, 1 },
             { 76312, 1 },  // reached only after a successful sign-in
+            // FamilyPlacementCommand.cs
+            { 31476, (int)RevitUI.Result.Succeeded },
+            // SheetViewPlacer.cs
+            { 31772, 2 },  // the sheet centre
+            { 31780, 2 }, { 76488, 1 },
             // OverallLayoutPlanOverride.cs
             { 31804, (int)RevitDB.ElementTypeGroup.ViewTypeFloorPlan },
             { 31808, 1 },  // crop box on
@@ -645,6 +745,7 @@ namespace alleBex
             { 34004, 1 }, { 34040, 1 },
             { 34056, 1 },  // the level above
             { 34064, 1 }, { 34068, 1 }, { 34076, 1 }, { 34104, 1 }, { 34844, 1 },
+            { 76808, (int)TalneliaScope.All },
             // AutomaticHangerPlacement.BodgedOffsets.cs
             { 34540, 1 },  // the recursion always passes forceUpward true
             { 34552, 1 },
@@ -700,8 +801,21 @@ namespace alleBex
             { 35504, (int)TalneliaScope.All },
             { 35508, 2 },
             { 76920, 1 },  // the first rod pairs with the second
+            // ClashHighlighter.cs
+            { 35528, 1 },  // the clash flag
+            { 76984, 1 }, { 76988, 100 },
+            // ElementExtensions.cs
+            { 35540, 0.08333333333333333 },
+            { 35596, 2 },  // radius from size
+            { 35604, 2 },
+            { 35612, 0.7853981633974483 },  // the diagonals: 45 degrees
+            { 77048, 0.08333333333333333 },
             // PointLoadCommandBase.cs
             { 35852, 1 }, { 35912, 1 }, { 35916, 1 },
+            // Core/Revit/HangerPlacement/HardwareSizeEx.cs
+            { 35920, 0.020833333333333332 },  // 1/4 in
+            { 35928, 0.03125 },  // 3/8 in
+            { 35936, 0.041666666666666664 },  // 1/2 in
             // Core/Revit/HangerPlacement/Forms/HangerFamiliesConfigurationBase.2.Designer.cs
             { 36796, (int)Hangers.HangerContentSelection.Family },  // strut options belong to family (trapeze) hangers
             { 36808, (int)Hangers.HangerContentSelection.Fabrication },
@@ -713,6 +827,8 @@ namespace alleBex
             { 77144, 1 },
             { 77148, 0.08333333333333333 },  // feet to inches
             { 77156, 1 }, { 77160, 1 },
+            // PathListExporter.cs
+            { 38636, 1 }, { 77296, 5 }, { 77304, 1 }, { 77308, 2 }, { 77312, 3 }, { 77316, 4 },
             // StringExtensions.cs
             { 39404, (int)StringComparison.InvariantCultureIgnoreCase },
             { 39416, 1 },  // Compare(...) == 0
@@ -752,6 +868,14 @@ namespace alleBex
             { 40436, 1 }, { 40452, 1 }, { 40464, 2 }, { 40472, 1 },
             { 40480, (int)StringComparison.OrdinalIgnoreCase },
             { 40484, 1 }, { 40488, 1 },
+            // RevitExtensions.6.cs
+            { 40504, -1 },  // no level
+            { 40520, (int)RevitDB.ElementTypeGroup.ViewType3D },
+            // RevitExtensions.v1.cs
+            { 40548, (int)RevitDB.CheckoutStatus.OwnedByOtherUser },  // owned by someone else
+            { 40552, 1 }, { 40560, 1 },
+            // RevitExtensions.7.cs
+            { 40572, 1 },
             // RevitExtensions.9.cs
             { 40640, 1 },  // a null element returns the default
             { 40648, (int)RevitDB.BuiltInParameter.INVALID },  // "no built-in parameter chosen", the marker tested below
@@ -760,6 +884,7 @@ namespace alleBex
             { 40752, 1 }, { 40760, 2 },
             { 40768, (int)RevitDB.ConnectorType.End },
             { 40772, 1 },
+            { 40784, (int)TalneliaScope.All },
             { 40788, (int)RevitDB.BuiltInParameter.INVALID },
             { 40812, 1 },
             { 40820, (int)RevitDB.BuiltInParameter.INVALID },
@@ -791,6 +916,11 @@ namespace alleBex
             { 41936, 1 }, { 41940, 1 }, { 41944, 1 },
             { 41996, -1 },  // a null id
             { 42000, (int)RevitDB.BuiltInParameter.INVALID },
+            // RevitExtensions.16.cs
+            { 42008, 1 },  // the inverted form of each rule
+            { 42012, 1 },
+            { 42016, 1 },  // the first category seeds the set
+            { 42044, 1 }, { 42056, 1 },
             // RevitExtensions.19.cs
             { 42384, 1 }, { 42388, 1 }, { 42400, 1 }, { 42404, 1 }, { 42412, 1 }, { 42420, 1 },
             { 42432, 2 },  // prefix and text
@@ -825,6 +955,8 @@ namespace alleBex
             { 42992, 120 }, { 42996, 121 }, { 43000, 122 }, { 43004, 123 },
             { 43008, (int)RevitDB.StorageType.Double },  // group 4: the measurable specs
             { 43012, (int)RevitDB.StorageType.None },  // anything not listed
+            // RevitExtensions.22.cs
+            { 43064, 1 },
             // RevitExtensions.24.cs
             { 43132, -1 },  // no next index
             { 43152, 1 }, { 43160, 1 },
@@ -859,6 +991,8 @@ namespace alleBex
             { 43896, -1 },
             { 43900, (int)DocumentState.FamilyLoading },
             { 43904, -1 },
+            // UnitFieldHandler.cs
+            { 44280, 1 },
             // LateBoundObject2.cs
             { 46264, 1 }, { 46276, 1 }, { 46300, 1 }, { 46328, 1 }, { 46340, 2 }, { 46348, 1 },
             { 46352, 2 }, { 46360, 1 }, { 46364, 1 }, { 46368, 1 }, { 46372, 1 },
@@ -892,12 +1026,26 @@ namespace alleBex
             { 49200, 1 }, { 49208, 1 }, { 49224, 1 }, { 49228, -1 },
             { 49232, 2 },  // delete down to item 2: item 1 survives as the placeholder
             { 49236, 1 }, { 49244, 1 },
+            // ElementNode.cs
+            { 67696, 1 },
             // ColumnEditorBinder.7.cs
             { 69360, 1 },
             { 69368, (int)WinForms.CheckState.Checked },
             { 69372, (int)WinForms.CheckState.Checked },
             { 69376, (int)WinForms.CheckState.Unchecked },
             { 69384, 1 }, { 69400, 2 }, { 69408, 1 },
+            // ColumnEditorBinder.8.cs
+            { 69528, 1 }, { 69536, 1 },
+            // ColumnEditorBinder.9.cs
+            { 69540, 1 }, { 69544, 1 }, { 69548, 1 }, { 69552, 1 },
+            { 69572, (int)WinForms.FormWindowState.Maximized },
+            // ParameterCopier.cs
+            { 69876, 1 },
+            { 69880, (int)TalneliaScope.All },
+            // View3DFactory.cs
+            { 70160, (int)RevitDB.ViewFamily.ThreeDimensional },
+            // AssemblyDetailViewBase.EnlargedPlan.cs
+            { 70336, 1 },
             // SleeveBuilder.4.cs
             { 70664, 1 }, { 70672, -1 }, { 70680, 1 }, { 70684, 1 }, { 70688, -1 }, { 70692, 1 },
             { 70700, -2 }, { 70716, -1 }, { 70720, 1 }, { 70724, 1 }, { 70728, -1 }, { 70740, 2 },
@@ -917,6 +1065,9 @@ namespace alleBex
             // SleeveBuilder.7.cs
             { 70904, 2 },  // half the clearance on each side
             { 70920, -2 }, { 88788, 4 }, { 88796, 1 }, { 88800, 2 }, { 88804, 3 },
+            // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner.5.cs
+            { 71636, 1 },  // an empty filter is allowed
+            { 71652, 1 },
             // ColumnGridBinder.7.cs
             { 71904, 6 }, { 71912, 1 }, { 71916, 2 }, { 71920, 3 }, { 71924, 4 }, { 71928, 5 },
             // ColumnGridBinder.8.cs
@@ -924,6 +1075,8 @@ namespace alleBex
             { 71968, 1 },  // after the anchor
             { 71980, 1 },
             { 71984, (int)WinForms.DialogResult.OK },
+            // ConnectivityAnalyzer.6.cs
+            { 75420, 2 },
             // ConnectivityAnalyzer.7.cs
             { 75472, 2 },  // a two-ended part
             { 75512, 100 },
@@ -947,10 +1100,16 @@ namespace alleBex
             { 77192, 3 }, { 77196, 4 }, { 77200, 5 }, { 77204, 1 },
             // RevitExtensions.25.cs
             { 78552, 1 }, { 78556, 1 }, { 78560, 1 }, { 78572, 0.1 },
+            // RevitExtensions.27.cs
+            { 78664, 1 },
             // QueryHelpers.2.cs
             { 79288, -2 }, { 79292, -2 }, { 89292, -3 }, { 89296, 1 }, { 89300, 1 }, { 89308, -1 },
             { 89312, -3 }, { 89316, 1 }, { 89320, 1 }, { 89324, -3 }, { 89332, -1 }, { 89336, -2 },
             { 89348, -3 }, { 89352, 1 },
+            // QueryHelpers.5.cs
+            { 79356, 1 },
+            { 79360, 1 },  // a new key counts once
+            { 79364, 1 },
             // QueryHelpers.7.cs
             { 79388, -2 }, { 79392, -2 }, { 91548, -3 }, { 91552, 1 }, { 91556, 1 }, { 91564, -1 },
             { 91568, -3 }, { 91572, 1 }, { 91576, 1 }, { 91580, -3 }, { 91588, -1 }, { 91592, -2 },
@@ -972,6 +1131,8 @@ namespace alleBex
             { 93552, 2 }, { 93556, 1 }, { 93560, -1 }, { 93568, -1 }, { 93572, -2 }, { 93584, -3 },
             { 93588, 1 }, { 93592, 1 }, { 93600, -1 }, { 93604, -3 }, { 93612, 1 }, { 93616, 1 },
             { 93620, -3 }, { 93628, -1 },
+            // AsyncTextScanner.cs
+            { 82308, 1 },
             // QueryHelpers.3.cs
             { 90096, -11 }, { 90100, 8 }, { 90104, 1 }, { 90108, -11 }, { 90112, 7 }, { 90116, 1 },
             { 90120, -11 }, { 90124, 6 }, { 90128, 1 }, { 90132, -11 }, { 90136, 5 }, { 90140, 1 },
