@@ -38,7 +38,7 @@ namespace alleBex
             { 1016, (int)TextEditStyles.Standard },
             { 1020, (int)StringComparison.OrdinalIgnoreCase },
             { 69168, 1 },
-            // DocumentUpdater.cs
+            // DocumentUpdater.cs: licence protection stays on
             { 1024, 1 },
             // zaldeVo.extensions.data.cs
             { 1044, 32 },  // a GUID's 32 hex digits
@@ -49,7 +49,7 @@ namespace alleBex
             // EventDispatcher2.cs
             { 1116, 5 }, { 1124, 1 }, { 1128, 2 }, { 1132, 3 }, { 1136, 4 }, { 1144, 1 },
             { 1152, 1 }, { 1156, 5 }, { 1164, 1 }, { 1168, 2 }, { 1172, 3 }, { 1176, 4 },
-            // RibbonCommandBase.cs
+            // RibbonCommandBase.cs: the licence check stays on; IsDevelopmentMode stays off
             { 1184, 1 },  // RequiresLicenseCheck: the sign-in check runs
             { 1188, 1 },  // LogUsage: LoginCommand overrides it to off
             { 1196, (int)RevitUI.Result.Failed },
@@ -97,7 +97,7 @@ namespace alleBex
             { 2568, (int)RevitUI.Selection.ObjectType.Element },
             { 2572, 1 },
             { 2616, (int)RevitUI.Result.Succeeded },
-            // ParameterCopyCommandBase.cs
+            // ParameterCopyCommandBase.cs: Axis: X 0, Y 1, Z 2; the end point is one unit along the target axis
             { 3296, 1 },
             { 3300, -1 },  // the modifier key flips the offset
             { 3304, (int)RevitUI.Result.Failed },
@@ -144,7 +144,7 @@ namespace alleBex
             // SheetCreator.cs
             { 3724, 1 },
             { 3732, (int)TalneliaScope.All },
-            // FilterHelpers.cs
+            // FilterHelpers.cs: system ids are the negative ones
             { 3852, 1 },
             // AllebexRibbonCommand.cs
             { 3864, 1 }, { 3872, 1 },
@@ -201,7 +201,7 @@ namespace alleBex
             { 6296, 1 },  // a box-out needs more than one sleeve
             // Core/Revit/Sleeves/SleevePlacementDefinition.cs
             { 6440, 1 },
-            // PartGeometry.cs
+            // PartGeometry.cs: CalculateSize/CalculateValue take GetParameterSize's arguments: defaults false, false, 0, true
             { 6580, 1 },
             { 6592, (int)TalneliaScope.All },
             { 6604, (int)TalneliaScope.All },
@@ -332,7 +332,7 @@ namespace alleBex
             // ScheduleItem.cs
             { 15628, 4 }, { 15636, 1 }, { 15640, 2 }, { 15644, 3 }, { 15648, 1 }, { 15652, 0.1 },
             { 15660, 0.1 },
-            // TrimConnectorsCommand.cs
+            // TrimConnectorsCommand.cs: StepOutcome: Completed 0, Skipped 1, Aborted 2
             { 15848, 1 }, { 15860, 2 }, { 15864, 1 }, { 15868, 1 }, { 15872, 2 }, { 15876, 1 },
             { 15880, 1 },
             { 15888, (int)RevitUI.Result.Succeeded },
@@ -538,7 +538,7 @@ namespace alleBex
             { 74344, 3 }, { 74368, 1 }, { 74372, 2 }, { 74376, 3 },
             // RevitDockablePanelBase.cs
             { 22108, 1 },
-            // Core/Revit/Framework/ApplicationBase.cs
+            // Core/Revit/Framework/ApplicationBase.cs: the EULA and sign-in calls keep their checks: 22132, 22140, 22144 stay 0
             { 22116, (int)Environment.SpecialFolder.ApplicationData },  // per-user storage
             { 22124, (int)Core.Revit.Framework.ApplicationBase.Languages.English },
             { 22128, (int)Core.Revit.Framework.ApplicationBase.Languages.French },
@@ -629,12 +629,12 @@ namespace alleBex
             { 26668, 1 },  // an endpoint lies on the other line
             { 26672, -2 },  // iterator before GetEnumerator
             { 26684, 1 }, { 26704, 1 }, { 26708, 1 }, { 26716, 1 }, { 26732, 2 },
-            // RunPathFinder.cs
+            // RunPathFinder.cs: 26836, the step of StepBack, is not implied: at 0 StepBack cannot leave a run
             { 26788, 1 }, { 26792, 1 }, { 26796, 1 }, { 26800, 1 }, { 26808, 1 }, { 26812, 1 },
             { 26816, 1 }, { 26848, 1 },
             { 26884, 1 },  // the first-call flag starts set
             { 75796, 1 },
-            // ElementCluster.cs
+            // ElementCluster.cs: GetWidth/GetHeight take GetParameterSize's arguments: false, false, 0, true
             { 27056, 1 },
             { 27060, 2 },  // halved
             { 27084, 1 }, { 27088, 2 },
@@ -670,7 +670,7 @@ namespace alleBex
             { 76192, 1 },  // Retry: retries = 1
             { 76212, 1 },  // the loop ends after one logged error
             { 76216, 1 },
-            // LorbenixSession.cs
+            // LorbenixSession.cs: sign-in: the Cognito stand-in refuses, so nothing here can pass it
             { 30116, 1 },  // Retry: retries = 1
             { 30124, 1 },
             { 30148, 3 },  // the three machine identifiers
@@ -684,7 +684,7 @@ namespace alleBex
             // SheetViewPlacer.cs
             { 31772, 2 },  // the sheet centre
             { 31780, 2 }, { 76488, 1 },
-            // OverallLayoutPlanOverride.cs
+            // OverallLayoutPlanOverride.cs: compass sides look toward -Y from the north and -X from the east, so an isometric corner looks down from that corner; unit vectors
             { 31804, (int)RevitDB.ElementTypeGroup.ViewTypeFloorPlan },
             { 31808, 1 },  // crop box on
             { 31812, 1 },
@@ -812,7 +812,7 @@ namespace alleBex
             { 77048, 0.08333333333333333 },
             // PointLoadCommandBase.cs
             { 35852, 1 }, { 35912, 1 }, { 35916, 1 },
-            // Core/Revit/HangerPlacement/HardwareSizeEx.cs
+            // Core/Revit/HangerPlacement/HardwareSizeEx.cs: rod diameters in feet
             { 35920, 0.020833333333333332 },  // 1/4 in
             { 35928, 0.03125 },  // 3/8 in
             { 35936, 0.041666666666666664 },  // 1/2 in
@@ -876,7 +876,7 @@ namespace alleBex
             { 40552, 1 }, { 40560, 1 },
             // RevitExtensions.7.cs
             { 40572, 1 },
-            // RevitExtensions.9.cs
+            // RevitExtensions.9.cs: category codes work by Revit's own numbering, which nothing here gives: left out
             { 40640, 1 },  // a null element returns the default
             { 40648, (int)RevitDB.BuiltInParameter.INVALID },  // "no built-in parameter chosen", the marker tested below
             { 40740, 2 },
@@ -901,7 +901,7 @@ namespace alleBex
             { 41260, 1 }, { 41276, 1 }, { 41292, 1 }, { 41296, 1 }, { 41304, 1 }, { 41316, 1 },
             { 41332, -2 }, { 41336, 1 }, { 41340, 1 },
             { 41344, 0.5 },  // the midpoint of the two ends
-            // RevitExtensions.12.cs
+            // RevitExtensions.12.cs: PartCutType is defined nowhere: its values stay out
             { 41440, (int)TalneliaScope.All },
             { 41444, 1 },  // more than one distinct name
             // RevitExtensions.Fabrication.cs
@@ -911,7 +911,7 @@ namespace alleBex
             { 41780, 2 },
             { 41788, (int)RevitDB.SetComparisonResult.Disjoint },
             { 41824, 1 },  // a horizontal normal to the direction
-            // RevitExtensions.15.cs
+            // RevitExtensions.15.cs: ConnectEndpoints: where two ends meet, the line runs between the other two
             { 41884, 0.5 }, { 41900, 1 }, { 41904, 1 }, { 41912, 1 }, { 41916, 1 }, { 41924, 1 },
             { 41936, 1 }, { 41940, 1 }, { 41944, 1 },
             { 41996, -1 },  // a null id
@@ -921,7 +921,7 @@ namespace alleBex
             { 42012, 1 },
             { 42016, 1 },  // the first category seeds the set
             { 42044, 1 }, { 42056, 1 },
-            // RevitExtensions.19.cs
+            // RevitExtensions.19.cs: the marker characters are text and stay out
             { 42384, 1 }, { 42388, 1 }, { 42400, 1 }, { 42404, 1 }, { 42412, 1 }, { 42420, 1 },
             { 42432, 2 },  // prefix and text
             { 42440, 1 },
@@ -960,7 +960,7 @@ namespace alleBex
             // RevitExtensions.24.cs
             { 43132, -1 },  // no next index
             { 43152, 1 }, { 43160, 1 },
-            // DocumentEventRouter.cs
+            // DocumentEventRouter.cs: the documentId of events without one: -1
             { 43788, (int)DocumentState.Closed },
             { 43792, (int)DocumentState.Closing },
             { 43796, (int)DocumentState.Created },
@@ -993,7 +993,7 @@ namespace alleBex
             { 43904, -1 },
             // UnitFieldHandler.cs
             { 44280, 1 },
-            // LateBoundObject2.cs
+            // LateBoundObject2.cs: VB late binding: LateCall ignores the return of a call statement; LateSetComplex gets OptimisticSet false, RValueBase true; CopyBack is set for assignable arguments
             { 46264, 1 }, { 46276, 1 }, { 46300, 1 }, { 46328, 1 }, { 46340, 2 }, { 46348, 1 },
             { 46352, 2 }, { 46360, 1 }, { 46364, 1 }, { 46368, 1 }, { 46372, 1 },
             { 46384, 1 },  // flags[1]: the second argument written back
@@ -1007,12 +1007,12 @@ namespace alleBex
             { 46648, 1 }, { 46656, 1 }, { 46668, 1 }, { 46672, 1 }, { 46680, 1 }, { 46688, 1 },
             { 46696, 1 }, { 46708, 1 }, { 46720, 1 }, { 46724, 1 }, { 46732, 1 }, { 46744, 1 },
             { 46752, 1 },
-            // LateBoundObject.cs
+            // LateBoundObject.cs: Excel's own numbers are not implied here and stay out; property sets get RValueBase true
             { 46928, 1 }, { 47004, 1 }, { 47120, 1 }, { 47196, 1 }, { 47312, 1 }, { 47388, 1 },
             { 47904, 1 }, { 47908, 1 }, { 48004, 1 }, { 48024, 1 }, { 48044, 1 }, { 48064, 1 },
             { 48176, 1 }, { 48192, 1 }, { 48208, 1 }, { 48292, 1 }, { 48316, 1 }, { 48332, 1 },
             { 48432, 1 }, { 48452, 1 },
-            // ChildEntry.cs
+            // ChildEntry.cs: VB late binding, 1-based COM collections
             { 48808, 1 }, { 48820, 2 }, { 48828, 1 },
             { 48836, 2 },  // Add(Before:=Missing, After:=item)
             { 48844, 1 }, { 48848, 1 }, { 48856, 2 },
@@ -1046,7 +1046,7 @@ namespace alleBex
             { 70160, (int)RevitDB.ViewFamily.ThreeDimensional },
             // AssemblyDetailViewBase.EnlargedPlan.cs
             { 70336, 1 },
-            // SleeveBuilder.4.cs
+            // SleeveBuilder.4.cs: iterator states
             { 70664, 1 }, { 70672, -1 }, { 70680, 1 }, { 70684, 1 }, { 70688, -1 }, { 70692, 1 },
             { 70700, -2 }, { 70716, -1 }, { 70720, 1 }, { 70724, 1 }, { 70728, -1 }, { 70740, 2 },
             { 70744, 1 }, { 70748, -1 }, { 70756, -2 },
@@ -1080,11 +1080,11 @@ namespace alleBex
             // ConnectivityAnalyzer.7.cs
             { 75472, 2 },  // a two-ended part
             { 75512, 100 },
-            // ConnectivityAnalyzer.LineEnumerator.cs
+            // ConnectivityAnalyzer.LineEnumerator.cs: iterator states
             { 75540, -3 }, { 75544, 2 }, { 75552, -1 }, { 75616, 1 }, { 75620, 1 }, { 75624, 1 },
             { 75628, -1 }, { 75632, -3 }, { 75636, 2 }, { 75640, 1 }, { 75644, -3 }, { 75652, -1 },
             { 75656, -2 },
-            // ConnectivityAnalyzer.ElementBatchEnumerator.cs
+            // ConnectivityAnalyzer.ElementBatchEnumerator.cs: iterator states: -1 running, 1..5 after each yield
             { 75672, -1 }, { 75684, 1 }, { 75688, 1 }, { 75692, -1 },
             { 75696, 1 },  // needs a previous element
             { 75704, 1 }, { 75708, 1 }, { 75720, 2 }, { 75724, 1 }, { 75728, -1 }, { 75736, 3 },
@@ -1102,7 +1102,7 @@ namespace alleBex
             { 78552, 1 }, { 78556, 1 }, { 78560, 1 }, { 78572, 0.1 },
             // RevitExtensions.27.cs
             { 78664, 1 },
-            // QueryHelpers.2.cs
+            // QueryHelpers.2.cs: compiler iterator states
             { 79288, -2 }, { 79292, -2 }, { 89292, -3 }, { 89296, 1 }, { 89300, 1 }, { 89308, -1 },
             { 89312, -3 }, { 89316, 1 }, { 89320, 1 }, { 89324, -3 }, { 89332, -1 }, { 89336, -2 },
             { 89348, -3 }, { 89352, 1 },
@@ -1110,7 +1110,7 @@ namespace alleBex
             { 79356, 1 },
             { 79360, 1 },  // a new key counts once
             { 79364, 1 },
-            // QueryHelpers.7.cs
+            // QueryHelpers.7.cs: compiler iterator states
             { 79388, -2 }, { 79392, -2 }, { 91548, -3 }, { 91552, 1 }, { 91556, 1 }, { 91564, -1 },
             { 91568, -3 }, { 91572, 1 }, { 91576, 1 }, { 91580, -3 }, { 91588, -1 }, { 91592, -2 },
             { 91604, -3 }, { 91608, 1 }, { 91612, 1 }, { 91620, -1 },
@@ -1124,7 +1124,7 @@ namespace alleBex
             { 79692, -2 }, { 79708, 1 }, { 79716, -2 },
             { 92292, -1 },  // pre-incremented: at most Count items
             { 92312, 1 }, { 92368, -3 }, { 92372, 1 },
-            // ConsecutiveGrouping.cs
+            // ConsecutiveGrouping.cs: compiler iterator states: -2 before GetEnumerator, 0 start, -1 running or done, -3 inside try, 1 and 2 after a yield
             { 80324, -2 }, { 80328, 1 }, { 80336, -1 }, { 80340, 1 }, { 80344, 1 }, { 80348, -1 },
             { 80368, -2 }, { 80380, 1 }, { 80384, -2 }, { 93504, -3 }, { 93508, 1 }, { 93512, 1 },
             { 93520, -1 }, { 93524, -3 }, { 93536, 1 }, { 93540, 1 }, { 93544, -3 }, { 93548, 1 },
@@ -1133,7 +1133,7 @@ namespace alleBex
             { 93620, -3 }, { 93628, -1 },
             // AsyncTextScanner.cs
             { 82308, 1 },
-            // QueryHelpers.3.cs
+            // QueryHelpers.3.cs: compiler iterator: -1 running, -3 .. -11 one per open resource, 1 after the yield
             { 90096, -11 }, { 90100, 8 }, { 90104, 1 }, { 90108, -11 }, { 90112, 7 }, { 90116, 1 },
             { 90120, -11 }, { 90124, 6 }, { 90128, 1 }, { 90132, -11 }, { 90136, 5 }, { 90140, 1 },
             { 90144, -11 }, { 90148, 4 }, { 90152, 1 }, { 90156, -11 }, { 90160, 3 }, { 90164, 1 },
@@ -1142,23 +1142,23 @@ namespace alleBex
             { 90220, -5 }, { 90224, -6 }, { 90228, -7 }, { 90232, -8 }, { 90236, -9 }, { 90240, -10 },
             { 90244, -11 }, { 90248, 1 }, { 90252, 1 }, { 90256, -11 }, { 90264, -1 }, { 90268, -3 },
             { 90272, -4 }, { 90276, -5 }, { 90280, -6 },
-            // QueryHelpers.Combiner6.cs
+            // QueryHelpers.Combiner6.cs: compiler iterator states, as in QueryHelpers.3.cs
             { 90440, 1 }, { 90448, -1 }, { 90452, -3 }, { 90456, -4 }, { 90460, -5 }, { 90464, -6 },
             { 90468, -7 }, { 90472, -8 }, { 90476, -9 }, { 90480, -10 }, { 90484, -11 }, { 90488, -12 },
             { 90492, -13 }, { 90496, 1 }, { 90500, 1 }, { 90504, -13 }, { 90512, -1 }, { 90516, -3 },
             { 90520, -4 }, { 90524, -5 }, { 90528, -6 }, { 90532, -7 }, { 90536, -8 },
-            // QueryHelpers.4.cs
+            // QueryHelpers.4.cs: compiler iterator states
             { 90720, 1 }, { 90728, -1 }, { 90732, -3 }, { 90736, -4 }, { 90740, -5 }, { 90744, -6 },
             { 90748, -7 }, { 90752, -8 }, { 90756, -9 }, { 90760, -10 }, { 90764, -11 }, { 90768, -12 },
             { 90772, -13 }, { 90776, -14 }, { 90780, -15 }, { 90784, 1 }, { 90788, 1 }, { 90792, -15 },
-            // QueryHelpers.ChainedEnumerator.cs
+            // QueryHelpers.ChainedEnumerator.cs: compiler iterator states
             { 91040, 1 }, { 91048, -1 }, { 91052, -3 }, { 91056, -4 }, { 91060, -5 }, { 91064, -6 },
             { 91068, -7 }, { 91072, -8 }, { 91076, -9 }, { 91080, -10 }, { 91084, -11 }, { 91088, -12 },
             { 91092, -13 }, { 91096, -14 }, { 91100, -15 }, { 91104, -16 }, { 91108, -17 }, { 91112, 1 },
             { 91116, 1 }, { 91120, -17 },
             // QueryHelpers.11.cs
             { 92656, 1 }, { 92664, 1 }, { 92684, 1 }, { 92704, 1 }, { 92768, 1 },
-            // EmbeddedAssemblyLoader.cs
+            // EmbeddedAssemblyLoader.cs: 94752/94756 only decode the hidden manifest text: left out; Bootstrap is never called
             { 94760, 1 },
             { 94820, (int)FileMode.Create },
             { 94824, (int)FileAccess.Write },
