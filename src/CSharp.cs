@@ -83,6 +83,8 @@ namespace alleBex
         protected internal static readonly ContextHolder010
             Instance
                 = new ContextHolder010();
+
+        internal static void Invoke<T>(global::System.Action<T> action, T argument) => action(argument);
     }
 
     internal sealed class ContextHolder011
@@ -104,6 +106,8 @@ namespace alleBex
         protected internal static readonly ContextHolder013
             Instance
                 = new ContextHolder013();
+
+        internal static bool Contains<T>(global::System.Collections.Generic.ICollection<T> collection, T item) => collection.Contains(item);
     }
 
     internal sealed class ContextHolder014
@@ -116,6 +120,8 @@ namespace alleBex
     {
         internal static readonly ContextHolder015 Shared
             = new ContextHolder015();
+
+        internal static bool Invoke(RunPathFinder finder) => finder.First;
     }
 
     internal sealed class ContextHolder016
@@ -129,6 +135,8 @@ namespace alleBex
         protected internal static readonly ContextHolder017
             Instance
                 = new ContextHolder017();
+
+        internal static string Invoke(ICommandItem item) => item.Title;
     }
 
     internal sealed class ContextHolder018
@@ -160,6 +168,8 @@ namespace alleBex
         /// </summary>
         internal static readonly ContextHolder020 Shared
             = new ContextHolder020();
+
+        internal static ConnectorPair2 Invoke(ConnectorPair pair) => pair.First;
     }
 
     internal sealed class ContextHolder021
@@ -258,6 +268,14 @@ namespace alleBex
         protected internal static readonly ContextHolder034
             Instance
                 = new ContextHolder034();
+
+        internal static void Invoke(global::System.Windows.Forms.Control control, string text) => control.Text = text;
+
+        internal static void Execute(global::System.Windows.Forms.Control control, string text) => control.Text = text;
+
+        internal static void Call(global::System.Windows.Forms.Control control, string text) => control.Text = text;
+
+        internal static void SetText(global::System.Windows.Forms.Control control, string text) => control.Text = text;
     }
 
     internal sealed class ContextHolder035
@@ -303,6 +321,8 @@ namespace alleBex
         protected internal static readonly ContextHolder041
             Instance
                 = new ContextHolder041();
+
+        internal static global::alleBex.Core.Revit.RunAlignment.AlignmentBasis Invoke(global::alleBex.Core.Revit.RunAlignment.AlignmentAndSpacingPreferences settings) => settings.AlignmentBasis;
     }
 
     internal sealed class ContextHolder042
@@ -342,6 +362,8 @@ namespace alleBex
     {
         internal static readonly ContextHolder046 Shared
             = new ContextHolder046();
+
+        internal static global::System.IO.StringReader Create(string text) => new global::System.IO.StringReader(text);
     }
 
     internal sealed class ContextHolder047
@@ -458,6 +480,8 @@ namespace alleBex
     {
         internal static readonly ContextHolder064 Shared
             = new ContextHolder064();
+
+        internal static ParameterSpec GetValue() => ParameterSpec.ElectricalPower;
     }
 
     internal sealed class ContextHolder065
@@ -470,6 +494,8 @@ namespace alleBex
     {
         internal static readonly ContextHolder066 Shared
             = new ContextHolder066();
+
+        internal static bool Invoke(object first, object second) => object.Equals(first, second);
     }
 
     internal sealed class ContextHolder067
@@ -551,6 +577,8 @@ namespace alleBex
         protected internal static readonly ContextHolder078
             Instance
                 = new ContextHolder078();
+
+        internal static void Invoke(global::Autodesk.Revit.DB.View3D view, bool active) => view.IsSectionBoxActive = active;
     }
 
     /// <summary>
@@ -565,6 +593,12 @@ namespace alleBex
 
         internal static readonly ContextHolder079 Shared
             = new ContextHolder079();
+
+        internal static global::Autodesk.Revit.DB.XYZ Invoke(global::Autodesk.Revit.DB.IntersectionResult result) => result.XYZPoint;
+
+        internal static global::Autodesk.Revit.DB.XYZ Get(global::Autodesk.Revit.DB.IntersectionResult result) => result.XYZPoint;
+
+        internal static global::Autodesk.Revit.DB.XYZ Call(global::Autodesk.Revit.DB.IntersectionResult result) => result.XYZPoint;
     }
 
     internal sealed class ContextHolder080
@@ -629,6 +663,8 @@ namespace alleBex
         protected internal static readonly ContextHolder089
             Instance
                 = new ContextHolder089();
+
+        internal static global::Autodesk.Revit.DB.IViewSheetSet Execute(global::Autodesk.Revit.DB.ViewSheetSetting setting) => setting.CurrentViewSheetSet;
     }
 
     internal sealed class ContextHolder090
@@ -648,6 +684,8 @@ namespace alleBex
         protected internal static readonly ContextHolder092
             Instance
                 = new ContextHolder092();
+
+        internal static global::DevExpress.XtraGrid.Views.Base.ColumnViewOptionsBehavior Invoke(global::DevExpress.XtraGrid.Views.Base.ColumnView view) => view.OptionsBehavior;
     }
 
     internal sealed class ContextHolder093
@@ -661,6 +699,12 @@ namespace alleBex
     {
         internal static readonly ContextHolder094 Shared
             = new ContextHolder094();
+
+        internal static ParameterSpec Get() => ParameterSpec.Number;
+
+        internal static ParameterSpec GetValue() => ParameterSpec.Number;
+
+        internal static ParameterSpec Invoke() => ParameterSpec.Number;
     }
 
     internal sealed class ContextHolder095
@@ -695,6 +739,8 @@ namespace alleBex
         protected internal static readonly ContextHolder098
             Instance
                 = new ContextHolder098();
+
+        internal static TValue Run<TKey, TValue>(global::System.Collections.Generic.IDictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
     }
 
     internal sealed class ContextHolder099
@@ -776,6 +822,8 @@ namespace alleBex
 
         internal static readonly ContextHolder109 Shared
             = new ContextHolder109();
+
+        internal static global::Autodesk.Revit.DB.XYZ Invoke(ConnectorPair pair) => pair.IntersectionPoint;
     }
 
     internal sealed class ContextHolder110
@@ -783,6 +831,8 @@ namespace alleBex
         protected internal static readonly ContextHolder110
             Instance
                 = new ContextHolder110();
+
+        internal static void Invoke(global::Autodesk.Windows.RibbonListButton button, bool value) => button.IsSynchronizedWithCurrentItem = value;
     }
 
     internal sealed class ContextHolder111
@@ -845,6 +895,8 @@ namespace alleBex
     {
         internal static readonly ContextHolder118 Shared
             = new ContextHolder118();
+
+        internal static ParameterSpec GetValue() => ParameterSpec.PipeInsulationThickness;
     }
 
     internal sealed class ContextHolder119
@@ -872,6 +924,8 @@ namespace alleBex
         protected internal static readonly ContextHolder122
             Instance
                 = new ContextHolder122();
+
+        internal static global::System.Xml.Linq.XName Invoke(global::System.Xml.Linq.XElement element) => element.Name;
     }
 
     internal sealed class ContextHolder123
@@ -911,6 +965,8 @@ namespace alleBex
     {
         internal static readonly ContextHolder128 Shared
             = new ContextHolder128();
+
+        internal static global::Autodesk.Revit.UI.ExternalEvent Invoke(global::Autodesk.Revit.UI.IExternalEventHandler handler) => global::Autodesk.Revit.UI.ExternalEvent.Create(handler);
     }
 
     internal sealed class ContextHolder129

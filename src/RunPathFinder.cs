@@ -81,7 +81,7 @@ internal class RunPathFinder
         }
     }
 
-    private bool First
+    internal bool First
     {
         get
         {

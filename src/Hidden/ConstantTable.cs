@@ -94,8 +94,12 @@ namespace alleBex
             { 2532, (int)RevitUI.Selection.ObjectType.Edge },  // the pick is read back as an Edge
             { 2540, 1 },
             { 2552, 1 },  // shorter than the minimum: ill-defined
+            { 2560, (int)Core.Revit.RunAlignment.AlignmentBasis.Edge },  // an edge is picked
+            { 2564, (int)Core.Revit.RunAlignment.AlignmentBasis.ReferenceLine },  // a reference plane is picked
             { 2568, (int)RevitUI.Selection.ObjectType.Element },
             { 2572, 1 },
+            { 2584, (int)Core.Revit.RunAlignment.AlignmentBasis.UserEnteredZValue },  // the entered elevation
+            { 2592, (int)Core.Revit.RunAlignment.AlignmentBasis.ReferenceLine },  // the vertical reference line
             { 2616, (int)RevitUI.Result.Succeeded },
             // ParameterCopyCommandBase.cs: Axis: X 0, Y 1, Z 2; the end point is one unit along the target axis
             { 3296, 1 },
