@@ -173,14 +173,13 @@ namespace alleBex
             { 4080, (int)RevitUI.Result.Cancelled },
             { 4084, 1 },
             { 4088, (int)RevitUI.Result.Succeeded },
-            // AssemblyDetailView.cs
+            // AssemblyDetailView.cs: 70272 wants ViewFamily.ThreeDimensional, which the Revit stand-in lacks for now
             { 4092, (int)TalneliaScope.All },
             { 4096, 1 },
             { 4112, (int)TalneliaScope.All },
             { 4120, (int)TalneliaScope.All },
             { 4136, (int)RevitDB.ViewFamily.Section },
             { 4144, (int)RevitDB.ViewFamily.Schedule },
-            { 70272, (int)RevitDB.ViewFamily.ThreeDimensional },
             // SpoolSheetManager.cs
             { 4276, 1 }, { 4284, 1 }, { 4292, 1 },
             // Core/Revit/Spooling/Forms/SpoolManager_T_.cs
@@ -290,12 +289,11 @@ namespace alleBex
             { 14064, (int)RevitDB.ViewFamily.Section },
             // TransformedBox.cs
             { 14068, 0.5 },  // the centre
-            // SheetSetPrinter.cs
+            // SheetSetPrinter.cs: 14132 wants PrintRange.Select, which the Revit stand-in lacks for now
             { 14108, 1 },
             { 14112, (int)SuppressibleMessageBox.MessageIconKind.Warning },
             { 14120, 1 },
             { 14124, (int)SuppressibleMessageBox.MessageIconKind.Warning },
-            { 14132, (int)RevitDB.PrintRange.Select },  // the sheets of the view set
             { 14136, 1 },
             { 14140, (int)TextEditStyles.Standard },  // a new set name can be typed
             { 14144, 1 },
@@ -592,7 +590,7 @@ namespace alleBex
             { 74548, 1 }, { 74580, 1 },
             { 74588, 1 },  // a match on the first two prefixes falls through to here
             { 74592, 1 },
-            // RibbonExtensions.cs
+            // RibbonExtensions.cs: 74608 wants Autodesk.Windows.RibbonItemSize.Large, which the stand-in lacks for now
             { 22412, 1 }, { 22428, 3 }, { 22436, 1 }, { 22440, 2 },
             { 22444, 2 },  // two non-empty groups make a stacked pair
             { 22456, 1 },  // more than one command makes a pulldown
@@ -601,7 +599,6 @@ namespace alleBex
             { 22472, 2 },
             { 22484, 2 },  // ... becomes its two-letter neutral culture
             { 22504, 1 },
-            { 74608, (int)global::Autodesk.Windows.RibbonItemSize.Large },  // useLargeSize
             // Macro_Execution.cs
             { 22524, 1 },
             // Core/Revit/Points/Forms/PointManager.Designer.cs
@@ -719,13 +716,12 @@ namespace alleBex
             { 32008, 0.4082482904638631 },
             { 32016, 0.4082482904638631 },
             { 32024, 0.8164965809277261 },
-            // SheetCreator2.cs
+            // SheetCreator2.cs: 76496 wants ViewFamily.ThreeDimensional, which the Revit stand-in lacks for now
             { 32080, 1 },
             { 32108, -1 },  // LastIndexOf: not found
             { 32112, (int)TalneliaScope.All },
             { 32120, 1 },
             { 32128, (int)TalneliaScope.All },
-            { 76496, (int)RevitDB.ViewFamily.ThreeDimensional },
             { 76508, (int)TalneliaScope.All },
             // AssignLocationCommand.cs
             { 32152, 1 }, { 32168, 1 },
@@ -1046,8 +1042,6 @@ namespace alleBex
             // ParameterCopier.cs
             { 69876, 1 },
             { 69880, (int)TalneliaScope.All },
-            // View3DFactory.cs
-            { 70160, (int)RevitDB.ViewFamily.ThreeDimensional },
             // AssemblyDetailViewBase.EnlargedPlan.cs
             { 70336, 1 },
             // SleeveBuilder.4.cs: iterator states
