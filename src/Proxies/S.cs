@@ -54,6 +54,8 @@ using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -104,7 +106,7 @@ namespace alleBex
 
     internal static class SectionMarker
     {
-        internal static void Invoke(GridView view, string filePath) => view.ExportToXlsx(filePath);
+        internal static void Invoke(ColumnView view, string filePath) => view.ExportToXlsx(filePath);
     }
 
     internal static class SecureStringMarshaller

@@ -54,6 +54,8 @@ using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -486,7 +488,7 @@ namespace alleBex
 
     internal static class SingletonHolder1147
     {
-        internal static string Call(SurveyPoint2 point) => point.Group;
+        internal static string Call(SurveyPoint2 point) => point.Layer;
     }
 
     internal static class SingletonHolder1148
@@ -584,7 +586,7 @@ namespace alleBex
 
     internal static class SingletonHolder1316
     {
-        internal static string Invoke(Definition definition) => definition.Name;
+        internal static string Invoke(ParameterSpec spec) => spec.Name;
     }
 
     internal static class SingletonHolder1325

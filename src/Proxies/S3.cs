@@ -54,6 +54,8 @@ using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -491,7 +493,7 @@ namespace alleBex
 
     internal static class StaticHolder0492
     {
-        internal static int Invoke(GridView view) => view.FocusedRowHandle;
+        internal static int Invoke(ColumnView view) => view.FocusedRowHandle;
     }
 
     internal static class StaticHolder051
@@ -567,7 +569,7 @@ namespace alleBex
 
     internal static class StaticHolder065
     {
-        internal static void Invoke(GridView view, int rowHandle, GridColumn column, object value) => view.SetRowCellValue(rowHandle, column, value);
+        internal static void Invoke(ColumnView view, int rowHandle, GridColumn column, object value) => view.SetRowCellValue(rowHandle, column, value);
     }
 
     internal static class StaticHolder0654

@@ -54,6 +54,8 @@ using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -69,7 +71,7 @@ namespace alleBex
 
     internal static class WillowSpindle
     {
-        internal static Definition Invoke(ParameterElement parameterElement) => parameterElement.GetDefinition();
+        internal static InternalDefinition Invoke(ParameterElement parameterElement) => parameterElement.GetDefinition();
     }
 
     internal static class WindowStateSetter
