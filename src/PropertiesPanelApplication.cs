@@ -23,6 +23,12 @@ namespace alleBex
     {
         internal static Dictionary<string, (KeyValuePair<ParameterViewKey, DataProfileDefinition>[], KeyValuePair<ParameterViewKey, DataProfileDefinition>[])> DocumentParameterViewCache { get; } = new Dictionary<string, (KeyValuePair<ParameterViewKey, DataProfileDefinition>[], KeyValuePair<ParameterViewKey, DataProfileDefinition>[])>();
 
+        public bool HandleStartup(UIControlledApplication uiControlledApplication)
+        {
+            DockablePaneRegistry.RegisterPane<PropertiesDockablePane, PropertiesPanel1Control>();
+            return true;
+        }
+
         public void HandleShutdown(UIControlledApplication uiControlledApplication)
         {
             // Handlers must be removed on shutdown so the host keeps no references to the panel.
@@ -78,9 +84,9 @@ namespace alleBex
         internal class PropertiesDockablePane : DockablePaneHost<PropertiesPanel1Control>
         {
             internal static string PaneIdValue { get; set; }
-            public override string Label => "";
+            public override string Label => PpbaDeclarations.PropertiesPanel1PaneGuid;
             public override string PaneName => $"{new PpbaAddInEntry().Namespace}.{nameof(PropertiesPanel1Control)}";
-            public override string PaneTitle => new PropertiesPanel1Command().Title;
+            public override string PaneTitle => new PropertiesPanel1Command().InternalName;
             public override DockPosition DockPosition => DockPosition.Tabbed;
             public override DockablePaneId PaneId => PpbaDeclarations.DockablePanePropertiesPanel1;
         }

@@ -45,7 +45,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
         internal static HangerPlacementDialog Instance(Document document)
         {
             HangerPlacementDialog dialog = new HangerPlacementDialog();
-            dialog.ProfileComboBoxEdit.Properties.Items.AddRange(HangerFamiliesConfigurationDataBase.Instance(document).GetProfiles().Select(profile => profile.Name).ToArray());
+            dialog.ProfileComboBoxEdit.Properties.Items.AddRange(FamiliesConfigurationLoader.Apply(SingletonHolder1164.Invoke(), document).GetProfiles().Select(profile => profile.Name).ToArray());
             dialog.LinkedDocumentLookUpEdit.Properties.DataSource = document.GetOpenableLinkDocuments().Values
                 .Select(link => new KeyValuePair<string, string>(link.Item2.DocumentKey(), link.Item2.Title)).ToList();
             dialog.ReferencePlaneLookUpEdit.Properties.DataSource = new FilteredElementCollector(document).OfClass(typeof(ReferencePlane))

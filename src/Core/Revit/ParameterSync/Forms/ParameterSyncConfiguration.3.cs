@@ -290,7 +290,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             return true == true;
         }
 
-        public TConfigData ConfigData
+        public TConfigData Configuration
         {
             get
             {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace alleBex.Core.Revit.ParameterSync.Forms
 {
-    internal partial class ParameterSyncConfiguration<TConfigData> : ParameterSyncConfiguration, IConfigurable<TConfigData>, ICommandItem where TConfigData : ParameterSyncData, new()
+    internal partial class ParameterSyncConfiguration<TConfigData> : ParameterSyncConfiguration, IConfigurable<TConfigData>, ConfigurationFormModel<TConfigData>, ICommandItem where TConfigData : ParameterSyncData, new()
     {
         /// <summary>
         /// Each rules form passes the rule type it edits; it stays fixed for the form's lifetime.
