@@ -53,8 +53,8 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
 
             // These handlers are added each time this method runs, so a second call with no
             // matching removal would run them twice per event.
-            RulesGridView.RowCellStyle += OnRuleGridView_RowCellStyle;
-            RulesGridView.ShowingEditor += OnRulesGridView_ShowingEditor;
+            RulesGridView.RowCellStyle += RulesGridView_CustomDrawCell;
+            RulesGridView.ShowingEditor += RulesGridView_ShowingEditor;
             var restGridColumn = new[]
             {
                 PowerShellScriptGridColumn,
@@ -78,7 +78,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                     // Parameter sync rules have no use for the colour and view selection columns.
                     colorGridColumn.ForEach(OnCopyFromColumnChanged);
                     // Only parameter sync rules need the shown-editor handler.
-                    RulesGridView.ShownEditor += OnRulesGridView_ShownEditor;
+                    RulesGridView.ShownEditor += RepositoryView_FocusedViewChanged;
                     AlleBexUtilities.ConfigureColumnEditor(PowerShellScriptGridColumn);
                     break;
                 case ParameterSyncDataRule.RuleTypes.Workset:

@@ -14,7 +14,17 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
         {
             RuleType = ruleType;
             InitializeComponent();
+            RefreshViewButton.ItemClick += OnShowHelpItemClick;
+            RefreshProjectButton.ItemClick += OnShowPrimaryHelpItemClick;
+            ExportBarButtonItem.ItemClick += ExportBarButtonItem_ItemClick;
+            ImportBarButtonItem.ItemClick += ImportBarButtonItem_ItemClick;
+            PowerShellScriptRepositoryItemButtonEdit.ButtonPressed += OnEditRuleButtonPressed;
         }
+
+        /// <summary>
+        /// Picks the application's rules that this form edits.
+        /// </summary>
+        private bool IsRuleType(ParameterSyncDataRule rule) => rule.RuleType == RuleType;
     }
 
     /// <summary>

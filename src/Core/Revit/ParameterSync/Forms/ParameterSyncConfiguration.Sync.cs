@@ -48,13 +48,13 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
         private void OnShowHelpItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Applies the rules only to the elements currently selected in the document.
-            ProcessRules(sender, RetryScheduler.GetElements(ResourceSource.Document, ResourceSource.Selection.GetElementIds()));
+            AssignParameterSyncCommand_Click(sender, RetryScheduler.GetElements(ResourceSource.Document, ResourceSource.Selection.GetElementIds()));
         }
 
         private void OnShowPrimaryHelpItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Applies the rules to the elements of the whole document.
-            ProcessRules(sender, InstanceHolder32.GetElements(ResourceSource.Document));
+            AssignParameterSyncCommand_Click(sender, InstanceHolder32.GetElements(ResourceSource.Document));
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
         private void OnInitNewRow(object sender, DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs e)
         {
             //  Initialize the new row's rule
-            InitializeRule(RulesGridView.GetRow(e.RowHandle) as ParameterSyncDataRule);
+            AddRuleToRuleData(RulesGridView.GetRow(e.RowHandle) as ParameterSyncDataRule);
         }
 
         /// <summary>
