@@ -113,7 +113,6 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             this.DeclineSimpleButton.Name = "DeclineSimpleButton";
             this.DeclineSimpleButton.Size = new System.Drawing.Size(75, 23);
             // EulaAcceptanceDialog
-            this.AcceptButton = this.AcceptSimpleButton;
             this.CancelButton = this.DeclineSimpleButton;
             this.ClientSize = new System.Drawing.Size(584, 461);
             this.Controls.Add(this.EulaMemoEdit);
