@@ -179,6 +179,29 @@ namespace alleBex
                     return currentChunk;
                 }
             }
+
+            [DebuggerHidden]
+            IEnumerator<Element[]> IEnumerable<Element[]>.GetEnumerator()
+            {
+                ElementBatchEnumerator iterator;
+                if (state == -2 && initialThreadId == ThreadContext.Invoke())
+                {
+                    state = 0;
+                    iterator = this;
+                }
+                else
+                {
+                    iterator = new ElementBatchEnumerator(0) { Owner = Owner };
+                }
+                iterator.elementSource = Source;
+                return iterator;
+            }
+
+            [DebuggerHidden]
+            IEnumerator IEnumerable.GetEnumerator()
+            {
+                return ((IEnumerable<Element[]>)this).GetEnumerator();
+            }
         }
     }
 }

@@ -466,6 +466,44 @@ namespace alleBex
                         return CurrentItem;
                     }
                 }
+
+                [DebuggerHidden]
+                void IEnumerator.Reset()
+                {
+                    throw new NotSupportedException();
+                }
+
+                object IEnumerator.Current
+                {
+                    [DebuggerHidden]
+                    get
+                    {
+                        return CurrentItem;
+                    }
+                }
+
+                [DebuggerHidden]
+                IEnumerator<T> IEnumerable<T>.GetEnumerator()
+                {
+                    WhereEnumerator iterator;
+                    if (state == -2 && InitialThreadId == Environment.CurrentManagedThreadId)
+                    {
+                        state = 0;
+                        iterator = this;
+                    }
+                    else
+                    {
+                        iterator = new WhereEnumerator(0);
+                        iterator.Owner = Owner;
+                    }
+                    return iterator;
+                }
+
+                [DebuggerHidden]
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return ((IEnumerable<T>)this).GetEnumerator();
+                }
             }
         }
     }

@@ -6,8 +6,140 @@ namespace alleBex
 
     internal static partial class QueryHelpers
     {
-        private sealed partial class GroupJoinIterator<TSource, TKey, TElement, TResult>
+        /// <summary>
+        /// Groups runs of adjacent items with equal keys: each run gives one result, made from its
+        /// key and the elements of its items, in source order.
+        /// </summary>
+        private sealed partial class GroupJoinIterator<TSource, TKey, TElement, TResult> : IEnumerable<TResult>, IEnumerable, IEnumerator<TResult>, IDisposable, IEnumerator
         {
+            private int state;
+            private TResult current;
+            private int threadId;
+            private IEnumerable<TSource> outerSource;
+            public IEnumerable<TSource> OuterSource;
+            private Func<TSource, TKey> keySelector;
+            public Func<TSource, TKey> KeySelector;
+            private Func<TSource, TElement> elementSelector;
+            public Func<TSource, TElement> ElementSelector;
+            private Func<TKey, IEnumerable<TElement>, TResult> resultSelector;
+            public Func<TKey, IEnumerable<TElement>, TResult> ResultSelector;
+            private IEqualityComparer<TKey> comparer;
+            public IEqualityComparer<TKey> Comparer;
+            private IEnumerator<TSource> enumerator;
+            private TKey groupKey;
+            private List<TElement> members;
+
+            public GroupJoinIterator(int state)
+            {
+                this.state = state;
+                this.threadId = Holder15.Invoke();
+            }
+
+            void IDisposable.Dispose()
+            {
+                if (this.state == -3 || this.state == 1)
+                {
+                    this.Cleanup();
+                }
+            }
+
+            bool IEnumerator.MoveNext()
+            {
+                bool handled = false;
+                try
+                {
+                    switch (this.state)
+                    {
+                        case 0:
+                            this.state = -1;
+                            this.enumerator = this.outerSource.GetEnumerator();
+                            this.state = -3;
+                            break;
+                        case 1:
+                            this.state = -3;
+                            break;
+                        default:
+                            handled = true;
+                            return false;
+                    }
+
+                    while (InstanceHolder0193.Invoke(this.enumerator))
+                    {
+                        TSource item = this.enumerator.Current;
+                        TKey key = this.keySelector(item);
+                        TElement element = this.elementSelector(item);
+                        if (this.members != null && this.comparer.Equals(this.groupKey, key))
+                        {
+                            this.members.Add(element);
+                            continue;
+                        }
+
+                        // A new key closes the run before it; the item starts the next run.
+                        List<TElement> finished = this.members;
+                        TKey finishedKey = this.groupKey;
+                        this.groupKey = key;
+                        this.members = new List<TElement> { element };
+                        if (finished != null)
+                        {
+                            this.current = this.resultSelector(finishedKey, finished);
+                            this.state = 1;
+                            handled = true;
+                            return true;
+                        }
+                    }
+
+                    this.Cleanup();
+                    this.enumerator = null;
+                    if (this.members != null)
+                    {
+                        this.current = this.resultSelector(this.groupKey, this.members);
+                        this.members = null;
+                        this.state = 2;
+                        handled = true;
+                        return true;
+                    }
+                    handled = true;
+                    return false;
+                }
+                finally
+                {
+                    if (!handled)
+                    {
+                        ((IDisposable)this).Dispose();
+                    }
+                }
+            }
+
+            private void Cleanup()
+            {
+                this.state = -1;
+                if (this.enumerator != null)
+                {
+                    this.enumerator.Dispose();
+                }
+            }
+
+            TResult IEnumerator<TResult>.Current
+            {
+                get
+                {
+                    return this.current;
+                }
+            }
+
+            void IEnumerator.Reset()
+            {
+                throw SingletonHolder1033.Invoke();
+            }
+
+            object IEnumerator.Current
+            {
+                get
+                {
+                    return this.current;
+                }
+            }
+
             IEnumerator<TResult> IEnumerable<TResult>.GetEnumerator()
             {
                 QueryHelpers.GroupJoinIterator<TSource, TKey, TElement, TResult> iterator;
@@ -190,6 +322,139 @@ namespace alleBex
                             this.DisposeEnumerators();
                         }
                     }
+                }
+
+                /// <summary>
+                /// Takes one item from each sequence in turn, First then each of Sources, skipping
+                /// those that have run out, until all have run out.
+                /// </summary>
+                bool IEnumerator.MoveNext()
+                {
+                    bool handled = false;
+                    try
+                    {
+                        switch (this.state)
+                        {
+                            case 0:
+                                this.state = -1;
+                                this.enumerators = new IEnumerator<T>[this.Owner.Sources.Length + 1];
+                                // Set before the enumerators are opened, so one that fails to open
+                                // still gets the earlier ones disposed.
+                                this.state = -3;
+                                this.enumerators[0] = this.Owner.First.GetEnumerator();
+                                for (int index = 0; index < this.Owner.Sources.Length; index++)
+                                {
+                                    this.enumerators[index + 1] = this.Owner.Sources[index].GetEnumerator();
+                                }
+                                this.advanced = false;
+                                this.sourceIndex = 0;
+                                break;
+                            case 1:
+                                this.state = -3;
+                                this.sourceIndex++;
+                                break;
+                            default:
+                                handled = true;
+                                return false;
+                        }
+
+                        while (true)
+                        {
+                            if (this.sourceIndex == this.enumerators.Length)
+                            {
+                                if (!this.advanced)
+                                {
+                                    break;
+                                }
+                                this.advanced = false;
+                                this.sourceIndex = 0;
+                            }
+
+                            IEnumerator<T> enumerator = this.enumerators[this.sourceIndex];
+                            if (enumerator != null)
+                            {
+                                if (InstanceHolder0193.Invoke(enumerator))
+                                {
+                                    this.advanced = true;
+                                    this.current = enumerator.Current;
+                                    this.state = 1;
+                                    handled = true;
+                                    return true;
+                                }
+                                enumerator.Dispose();
+                                this.enumerators[this.sourceIndex] = null;
+                            }
+                            this.sourceIndex++;
+                        }
+
+                        this.DisposeEnumerators();
+                        this.enumerators = null;
+                        handled = true;
+                        return false;
+                    }
+                    finally
+                    {
+                        if (!handled)
+                        {
+                            ((IDisposable)this).Dispose();
+                        }
+                    }
+                }
+
+                private void DisposeEnumerators()
+                {
+                    this.state = -1;
+                    if (this.enumerators != null)
+                    {
+                        foreach (IEnumerator<T> enumerator in this.enumerators)
+                        {
+                            if (enumerator != null)
+                            {
+                                enumerator.Dispose();
+                            }
+                        }
+                    }
+                }
+
+                T IEnumerator<T>.Current
+                {
+                    get
+                    {
+                        return this.current;
+                    }
+                }
+
+                void IEnumerator.Reset()
+                {
+                    throw SingletonHolder1033.Invoke();
+                }
+
+                object IEnumerator.Current
+                {
+                    get
+                    {
+                        return this.current;
+                    }
+                }
+
+                IEnumerator<T> IEnumerable<T>.GetEnumerator()
+                {
+                    QueryHelpers.ConcatArraySource<T>.ConcatArrayIterator iterator;
+                    if (this.state == -2 && this.threadId == Holder15.Invoke())
+                    {
+                        this.state = 0;
+                        iterator = this;
+                    }
+                    else
+                    {
+                        iterator = new QueryHelpers.ConcatArraySource<T>.ConcatArrayIterator(0) { Owner = this.Owner };
+                    }
+                    return iterator;
+                }
+
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return ((IEnumerable<T>)this).GetEnumerator();
                 }
             }
         }

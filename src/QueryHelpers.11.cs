@@ -9,6 +9,13 @@ namespace alleBex
     {
         private sealed partial class SequenceWrapper<TSource, TKey, TResult> : IEnumerable<TSource>
         {
+            public IEnumerable<TSource> Source;
+
+            IEnumerator<TSource> IEnumerable<TSource>.GetEnumerator()
+            {
+                return Source.GetEnumerator();
+            }
+
             IEnumerator IEnumerable.GetEnumerator()
             {
                 // The non-generic enumerator forwards to the typed GetEnumerator, so both

@@ -469,6 +469,29 @@ namespace alleBex
                         return this.current;
                     }
                 }
+
+                [DebuggerHidden()]
+                IEnumerator<T> IEnumerable<T>.GetEnumerator()
+                {
+                    DeferredPairSequence<T>.DeferredPairIterator iterator;
+                    if (this.state == -2 && this.threadId == Environment.CurrentManagedThreadId)
+                    {
+                        this.state = 0;
+                        iterator = this;
+                    }
+                    else
+                    {
+                        iterator = new DeferredPairSequence<T>.DeferredPairIterator(0);
+                        iterator.owner = this.owner;
+                    }
+                    return iterator;
+                }
+
+                [DebuggerHidden()]
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return ((IEnumerable<T>)this).GetEnumerator();
+                }
             }
         }
     }

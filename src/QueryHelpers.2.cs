@@ -368,6 +368,106 @@ namespace alleBex
                             Cleanup();
                         }
                 }
+
+                bool IEnumerator.MoveNext()
+                {
+                    bool completed = false;
+                    try
+                    {
+                        var currentState = state;
+                        var owner = Owner;
+                        if (currentState == 0)
+                        {
+                            state = -1;
+                            innerEnumerator = owner.Source.GetEnumerator();
+                            state = -3;
+                        }
+                        else if (currentState == 1)
+                        {
+                            state = -3;
+                        }
+                        else
+                        {
+                            completed = true;
+                            return false;
+                        }
+
+                        if (InstanceHolder0193.Invoke(innerEnumerator))
+                        {
+                            // An item past Length fails as it is reached, so the items before it
+                            // have already been handed out.
+                            index++;
+                            owner.Position = index;
+                            current = index > owner.Length ? owner.Fail() : innerEnumerator.Current;
+                            state = 1;
+                            completed = true;
+                            return true;
+                        }
+
+                        Cleanup();
+                        innerEnumerator = null;
+                        // A source shorter than Length fails only once it is exhausted.
+                        if (index < owner.Length)
+                        {
+                            owner.Position = index;
+                            owner.Fail();
+                        }
+                        completed = true;
+                        return false;
+                    }
+                    finally
+                    {
+                        if (!completed) ((IDisposable)this).Dispose();
+                    }
+                }
+
+                private void Cleanup()
+                {
+                    state = -1;
+                    if (innerEnumerator != null)
+                        innerEnumerator.Dispose();
+                }
+
+                T IEnumerator<T>.Current
+                {
+                    [System.Diagnostics.DebuggerHidden]
+                    get { return current; }
+                }
+
+                [System.Diagnostics.DebuggerHidden]
+                void IEnumerator.Reset()
+                {
+                    throw SingletonHolder1033.Get();
+                }
+
+                object IEnumerator.Current
+                {
+                    [System.Diagnostics.DebuggerHidden]
+                    get { return current; }
+                }
+
+                [System.Diagnostics.DebuggerHidden]
+                IEnumerator<T> IEnumerable<T>.GetEnumerator()
+                {
+                    RangeIterator iterator;
+                    if (state == -2 && initialThreadId == Holder15.Get())
+                    {
+                        state = 0;
+                        iterator = this;
+                    }
+                    else
+                    {
+                        iterator = new RangeIterator(0) { Owner = Owner };
+                    }
+
+                    return iterator;
+                }
+
+                [System.Diagnostics.DebuggerHidden]
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return ((IEnumerable<T>)this).GetEnumerator();
+                }
             }
         }
     }

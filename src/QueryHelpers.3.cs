@@ -5,7 +5,42 @@ using System.Collections.Generic;
 namespace alleBex {
     internal static partial class QueryHelpers {
         private sealed partial class ZipSequence<T1, T2, T3, T4, T5, TResult> {
+            public IEnumerable<T1> Fifth;
+            public IEnumerable<T2> First2;
+            public IEnumerable<T3> Second;
+            public IEnumerable<T4> Third;
+            public IEnumerable<T5> Fourth;
+            public Func<T1, T2, T3, T4, T5, TResult> Selector;
+
             private sealed partial class ZipEnumerator : IEnumerable<TResult>, IEnumerable, IEnumerator<TResult>, IDisposable, IEnumerator {
+                private int state;
+                private TResult current;
+                private int initialThreadId;
+                public ZipSequence<T1, T2, T3, T4, T5, TResult> owner;
+                private IEnumerable<T2> secondItems;
+                private IEnumerable<T3> thirdItems;
+                private IEnumerable<T4> fourthItems;
+                private IEnumerable<T5> fifthItems;
+                private IDisposable secondDisposable;
+                private IDisposable thirdDisposable;
+                private IDisposable fourthDisposable;
+                private IDisposable fifthDisposable;
+                private IEnumerator<T1> firstEnumerator;
+                private IEnumerator<T2> secondEnumerator;
+                private IEnumerator<T3> thirdEnumerator;
+                private IEnumerator<T4> fourthEnumerator;
+                private IEnumerator<T5> fifthEnumerator;
+                private T1 firstCurrent;
+                private T2 secondCurrent;
+                private T3 thirdCurrent;
+                private T4 fourthCurrent;
+
+                [System.Diagnostics.DebuggerHidden]
+                public ZipEnumerator(int state) {
+                    this.state = state;
+                    initialThreadId = Environment.CurrentManagedThreadId;
+                }
+
                 [System.Diagnostics.DebuggerHidden]
                 void IDisposable.Dispose() {
                     int currentState = state;
@@ -230,6 +265,53 @@ namespace alleBex {
                     state = ConstantTable.Get(90280);
                     if (firstEnumerator != null)
                         GestureTracker.Release(firstEnumerator);
+                }
+                private void DisposeSecondEnumerator() {
+                    state = -7;
+                    if (secondEnumerator != null)
+                        secondEnumerator.Dispose();
+                }
+                private void DisposeThirdEnumerator() {
+                    state = -8;
+                    if (thirdEnumerator != null)
+                        thirdEnumerator.Dispose();
+                }
+                private void DisposeFourthEnumerator() {
+                    state = -9;
+                    if (fourthEnumerator != null)
+                        fourthEnumerator.Dispose();
+                }
+                private void DisposeFifthEnumerator() {
+                    state = -10;
+                    if (fifthEnumerator != null)
+                        fifthEnumerator.Dispose();
+                }
+                TResult IEnumerator<TResult>.Current {
+                    [System.Diagnostics.DebuggerHidden]
+                    get { return current; }
+                }
+                object IEnumerator.Current {
+                    [System.Diagnostics.DebuggerHidden]
+                    get { return current; }
+                }
+                [System.Diagnostics.DebuggerHidden]
+                void IEnumerator.Reset() {
+                    throw new NotSupportedException();
+                }
+                [System.Diagnostics.DebuggerHidden]
+                IEnumerator<TResult> IEnumerable<TResult>.GetEnumerator() {
+                    ZipEnumerator iterator;
+                    if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId) {
+                        state = 0;
+                        iterator = this;
+                    } else {
+                        iterator = new ZipEnumerator(0) { owner = owner };
+                    }
+                    return iterator;
+                }
+                [System.Diagnostics.DebuggerHidden]
+                IEnumerator IEnumerable.GetEnumerator() {
+                    return ((IEnumerable<TResult>)this).GetEnumerator();
                 }
             }
         }

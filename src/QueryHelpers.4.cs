@@ -8,8 +8,90 @@ namespace alleBex
 	{
 		private sealed partial class CombinedQuery<TFirst, TSecond, TThird, TFourth, TFifth, TSixth, TSeventh, TResult>
 		{
+			public IEnumerable<TFirst> FirstSequence;
+			public IEnumerable<TSecond> SecondSequence;
+			public IEnumerable<TThird> ThirdSequence;
+			public IEnumerable<TFourth> FourthSequence;
+			public IEnumerable<TFifth> FifthSequence;
+			public IEnumerable<TSixth> SixthSequence;
+			public IEnumerable<TSeventh> SeventhSequence;
+			public Func<TFirst, TSecond, TThird, TFourth, TFifth, TSixth, TSeventh, TResult> Selector;
+
 			private sealed partial class CombinedQueryEnumerator : IEnumerable<TResult>, IEnumerable, IEnumerator<TResult>, IDisposable, IEnumerator
 			{
+				private int state;
+				private TResult current;
+				private int initialThreadId;
+				public CombinedQuery<TFirst, TSecond, TThird, TFourth, TFifth, TSixth, TSeventh, TResult> owner;
+				private IEnumerable<TSecond> secondSource;
+				private IEnumerable<TThird> thirdSource;
+				private IEnumerable<TFourth> fourthSource;
+				private IEnumerable<TFifth> fifthSource;
+				private IEnumerable<TSixth> sixthSource;
+				private IEnumerable<TSeventh> seventhSource;
+				private IDisposable firstDisposable;
+				private IDisposable resource2;
+				private IDisposable resource3;
+				private IDisposable fourthDisposable;
+				private IDisposable fifthDisposable;
+				private IDisposable resource6;
+				private IEnumerator<TFirst> enumerator1;
+				private IEnumerator<TSecond> enumerator2;
+				private IEnumerator<TThird> enumerator3;
+				private IEnumerator<TFourth> enumerator4;
+				private IEnumerator<TFifth> enumerator5;
+				private IEnumerator<TSixth> enumerator6;
+				private IEnumerator<TSeventh> enumerator7;
+				private TFirst firstCurrent;
+				private TSecond secondCurrent;
+				private TThird thirdCurrent;
+				private TFourth fourthCurrent;
+				private TFifth fifthCurrent;
+				private TSixth sixthCurrent;
+
+				[System.Diagnostics.DebuggerHidden]
+				public CombinedQueryEnumerator(int state)
+				{
+					this.state = state;
+					this.initialThreadId = Environment.CurrentManagedThreadId;
+				}
+
+				/// <summary>
+				/// Releases whatever is still open, the enumerators innermost first and then the buffers in
+				/// reverse order of acquisition; the enumerator is then finished.
+				/// </summary>
+				[System.Diagnostics.DebuggerHidden]
+				void IDisposable.Dispose()
+				{
+					this.DisposeEnumerator7();
+					this.enumerator7 = null;
+					this.DisposeEnumerator6();
+					this.enumerator6 = null;
+					this.DisposeEnumerator5();
+					this.enumerator5 = null;
+					this.DisposeEnumerator4();
+					this.enumerator4 = null;
+					this.DisposeEnumerator3();
+					this.enumerator3 = null;
+					this.DisposeEnumerator2();
+					this.enumerator2 = null;
+					this.DisposeEnumerator1();
+					this.enumerator1 = null;
+					this.DisposeResource6();
+					this.resource6 = null;
+					this.DisposeResource5();
+					this.fifthDisposable = null;
+					this.DisposeResource4();
+					this.fourthDisposable = null;
+					this.DisposeResource3();
+					this.resource3 = null;
+					this.DisposeResource2();
+					this.resource2 = null;
+					this.DisposeResource1();
+					this.firstDisposable = null;
+					this.state = -1;
+				}
+
 				bool IEnumerator.MoveNext()
 				{
 					bool finished = false;
@@ -214,6 +296,169 @@ namespace alleBex
 						}
 					}
 					return result;
+				}
+
+				private void DisposeResource1()
+				{
+					this.state = -1;
+					if (this.firstDisposable != null)
+					{
+						this.firstDisposable.Dispose();
+					}
+				}
+
+				private void DisposeResource2()
+				{
+					this.state = -3;
+					if (this.resource2 != null)
+					{
+						this.resource2.Dispose();
+					}
+				}
+
+				private void DisposeResource3()
+				{
+					this.state = -4;
+					if (this.resource3 != null)
+					{
+						this.resource3.Dispose();
+					}
+				}
+
+				private void DisposeResource4()
+				{
+					this.state = -5;
+					if (this.fourthDisposable != null)
+					{
+						this.fourthDisposable.Dispose();
+					}
+				}
+
+				private void DisposeResource5()
+				{
+					this.state = -6;
+					if (this.fifthDisposable != null)
+					{
+						this.fifthDisposable.Dispose();
+					}
+				}
+
+				private void DisposeResource6()
+				{
+					this.state = -7;
+					if (this.resource6 != null)
+					{
+						this.resource6.Dispose();
+					}
+				}
+
+				private void DisposeEnumerator1()
+				{
+					this.state = -8;
+					if (this.enumerator1 != null)
+					{
+						this.enumerator1.Dispose();
+					}
+				}
+
+				private void DisposeEnumerator2()
+				{
+					this.state = -9;
+					if (this.enumerator2 != null)
+					{
+						this.enumerator2.Dispose();
+					}
+				}
+
+				private void DisposeEnumerator3()
+				{
+					this.state = -10;
+					if (this.enumerator3 != null)
+					{
+						this.enumerator3.Dispose();
+					}
+				}
+
+				private void DisposeEnumerator4()
+				{
+					this.state = -11;
+					if (this.enumerator4 != null)
+					{
+						this.enumerator4.Dispose();
+					}
+				}
+
+				private void DisposeEnumerator5()
+				{
+					this.state = -12;
+					if (this.enumerator5 != null)
+					{
+						this.enumerator5.Dispose();
+					}
+				}
+
+				private void DisposeEnumerator6()
+				{
+					this.state = -13;
+					if (this.enumerator6 != null)
+					{
+						this.enumerator6.Dispose();
+					}
+				}
+
+				private void DisposeEnumerator7()
+				{
+					this.state = -14;
+					if (this.enumerator7 != null)
+					{
+						this.enumerator7.Dispose();
+					}
+				}
+
+				TResult IEnumerator<TResult>.Current
+				{
+					[System.Diagnostics.DebuggerHidden]
+					get
+					{
+						return this.current;
+					}
+				}
+
+				object IEnumerator.Current
+				{
+					[System.Diagnostics.DebuggerHidden]
+					get
+					{
+						return this.current;
+					}
+				}
+
+				[System.Diagnostics.DebuggerHidden]
+				void IEnumerator.Reset()
+				{
+					throw new NotSupportedException();
+				}
+
+				[System.Diagnostics.DebuggerHidden]
+				IEnumerator<TResult> IEnumerable<TResult>.GetEnumerator()
+				{
+					CombinedQueryEnumerator iterator;
+					if (this.state == -2 && this.initialThreadId == Environment.CurrentManagedThreadId)
+					{
+						this.state = 0;
+						iterator = this;
+					}
+					else
+					{
+						iterator = new CombinedQueryEnumerator(0) { owner = this.owner };
+					}
+					return iterator;
+				}
+
+				[System.Diagnostics.DebuggerHidden]
+				IEnumerator IEnumerable.GetEnumerator()
+				{
+					return ((IEnumerable<TResult>)this).GetEnumerator();
 				}
 			}
 		}

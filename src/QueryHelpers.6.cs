@@ -7,8 +7,95 @@ namespace alleBex {
     internal static partial class QueryHelpers {
 
         private sealed partial class WindowedSelector<TSource, TResult> {
+            public IEnumerable<TSource> Source;
+            public int Count;
+            public Func<TSource, int?, TResult> ResultSelector;
 
             private sealed partial class ValuesIterator : IEnumerable<TResult>, IEnumerator<TResult> {
+                private int state;
+                private TResult current;
+                private int initialThreadId;
+                public WindowedSelector<TSource, TResult> owner;
+                /// <summary>
+                /// The number of source items not yet passed; Count2 keeps the value it starts from.
+                /// </summary>
+                private int count;
+                public int Count2;
+                private IEnumerator<TSource> sourceEnumerator;
+
+                public ValuesIterator(int state) {
+                    this.state = state;
+                    initialThreadId = Environment.CurrentManagedThreadId;
+                }
+
+                void IDisposable.Dispose() {
+                    if (state == -3 || state == 1) {
+                        Cleanup();
+                    }
+                }
+
+                bool IEnumerator.MoveNext() {
+                    bool handled = false;
+                    try {
+                        switch (state) {
+                            case 0:
+                                state = -1;
+                                sourceEnumerator = owner.Source.GetEnumerator();
+                                state = -3;
+                                break;
+                            case 1:
+                                state = -3;
+                                break;
+                            default:
+                                handled = true;
+                                return false;
+                        }
+
+                        // With the number of items known up front nothing is held back: each item
+                        // is passed at once, with the count still behind it once that count is
+                        // below owner.Count and with null before, as WindowIterator does.
+                        if (sourceEnumerator.MoveNext()) {
+                            count--;
+                            current = owner.ResultSelector(sourceEnumerator.Current, count < owner.Count ? count : (int?)null);
+                            state = 1;
+                            handled = true;
+                            return true;
+                        }
+
+                        Cleanup();
+                        sourceEnumerator = null;
+                        handled = true;
+                        return false;
+                    }
+                    finally {
+                        if (!handled) {
+                            ((IDisposable)this).Dispose();
+                        }
+                    }
+                }
+
+                private void Cleanup() {
+                    state = -1;
+                    if (sourceEnumerator != null) {
+                        sourceEnumerator.Dispose();
+                    }
+                }
+
+                TResult IEnumerator<TResult>.Current {
+                    get {
+                        return current;
+                    }
+                }
+
+                void IEnumerator.Reset() {
+                    throw new NotSupportedException();
+                }
+
+                object IEnumerator.Current {
+                    get {
+                        return current;
+                    }
+                }
 
                 IEnumerator<TResult> IEnumerable<TResult>.GetEnumerator() {
                     ValuesIterator iterator;

@@ -136,5 +136,165 @@ internal static partial class QueryHelpers
             this.state = state;
             initialThreadId = Holder15.ec8891c8d34aaa140386e906e3845576110();
         }
+
+        [DebuggerHidden]
+        void IDisposable.Dispose()
+        {
+            // The source enumerator is open from the start of the walk until the source runs out.
+            if (state == -3 || state == -4 || state == 1 || state == 2)
+            {
+                Cleanup();
+            }
+        }
+
+        /// <summary>
+        /// Items that pass the predicate are held back until the next item that does not; each
+        /// held item is then passed through the accumulator with that item, and the item follows.
+        /// Items still held when the source ends come out unchanged.
+        /// </summary>
+        bool IEnumerator.MoveNext()
+        {
+            bool handled = false;
+            try
+            {
+                switch (state)
+                {
+                    case 0:
+                        state = -1;
+                        buffer = new List<T>();
+                        enumerator = source.GetEnumerator();
+                        state = -3;
+                        break;
+                    case 1:
+                        state = -4;
+                        break;
+                    case 2:
+                        state = -3;
+                        break;
+                    case 3:
+                        state = -5;
+                        break;
+                    default:
+                        handled = true;
+                        return false;
+                }
+
+                while (true)
+                {
+                    if (state == -4)
+                    {
+                        if (bufferEnumerator.MoveNext())
+                        {
+                            current = accumulator(bufferEnumerator.Current, item);
+                            state = 1;
+                            handled = true;
+                            return true;
+                        }
+                        buffer.Clear();
+                        current = item;
+                        state = 2;
+                        handled = true;
+                        return true;
+                    }
+
+                    if (state == -5)
+                    {
+                        if (bufferEnumerator.MoveNext())
+                        {
+                            current = bufferEnumerator.Current;
+                            state = 3;
+                            handled = true;
+                            return true;
+                        }
+                        state = -1;
+                        handled = true;
+                        return false;
+                    }
+
+                    if (!enumerator.MoveNext())
+                    {
+                        Cleanup();
+                        enumerator = null;
+                        bufferEnumerator = buffer.GetEnumerator();
+                        state = -5;
+                        continue;
+                    }
+
+                    item = enumerator.Current;
+                    if (predicate(item))
+                    {
+                        buffer.Add(item);
+                        continue;
+                    }
+                    bufferEnumerator = buffer.GetEnumerator();
+                    state = -4;
+                }
+            }
+            finally
+            {
+                if (!handled)
+                {
+                    ((IDisposable)this).Dispose();
+                }
+            }
+        }
+
+        private void Cleanup()
+        {
+            state = -1;
+            if (enumerator != null)
+            {
+                enumerator.Dispose();
+            }
+        }
+
+        T IEnumerator<T>.Current
+        {
+            [DebuggerHidden]
+            get
+            {
+                return current;
+            }
+        }
+
+        [DebuggerHidden]
+        void IEnumerator.Reset()
+        {
+            throw new NotSupportedException();
+        }
+
+        object IEnumerator.Current
+        {
+            [DebuggerHidden]
+            get
+            {
+                return current;
+            }
+        }
+
+        [DebuggerHidden]
+        IEnumerator<T> IEnumerable<T>.GetEnumerator()
+        {
+            QueryIterator<T> iterator;
+            if (state == -2 && initialThreadId == Holder15.ec8891c8d34aaa140386e906e3845576110())
+            {
+                state = 0;
+                iterator = this;
+            }
+            else
+            {
+                iterator = new QueryIterator<T>(0);
+            }
+            iterator.source = Source;
+            iterator.predicate = Predicate;
+            iterator.accumulator = Accumulator;
+            return iterator;
+        }
+
+        [DebuggerHidden]
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return ((IEnumerable<T>)this).GetEnumerator();
+        }
     }
 }}

@@ -8,8 +8,99 @@ namespace alleBex
 	{
 		private sealed partial class ChainedSelector<T1, T2, T3, T4, T5, T6, T7, T8, TResult>
 		{
+			public IEnumerable<T1> EighthSource;
+			public IEnumerable<T2> FirstSource;
+			public IEnumerable<T3> SecondSource;
+			public IEnumerable<T4> ThirdSource;
+			public IEnumerable<T5> FourthSource;
+			public IEnumerable<T6> FifthSource;
+			public IEnumerable<T7> SixthSource;
+			public IEnumerable<T8> SeventhSource;
+			public Func<T1, T2, T3, T4, T5, T6, T7, T8, TResult> Selector;
+
 			private sealed partial class ChainedEnumerator : IEnumerable<TResult>, IEnumerable, IEnumerator<TResult>, IDisposable, IEnumerator
 			{
+				private int state;
+				private TResult current;
+				private int initialThreadId;
+				public ChainedSelector<T1, T2, T3, T4, T5, T6, T7, T8, TResult> owner;
+				private IEnumerable<T2> firstSource;
+				private IEnumerable<T3> secondSource;
+				private IEnumerable<T4> thirdSource;
+				private IEnumerable<T5> fourthSource;
+				private IEnumerable<T6> fifthSource;
+				private IEnumerable<T7> sixthSource;
+				private IEnumerable<T8> seventhSource;
+				private IDisposable resource1;
+				private IDisposable resource2;
+				private IDisposable resource3;
+				private IDisposable resource4;
+				private IDisposable resource5;
+				private IDisposable resource6;
+				private IDisposable resource7;
+				private IEnumerator<T1> enumerator1;
+				private IEnumerator<T2> enumerator2;
+				private IEnumerator<T3> enumerator3;
+				private IEnumerator<T4> enumerator4;
+				private IEnumerator<T5> enumerator5;
+				private IEnumerator<T6> enumerator6;
+				private IEnumerator<T7> enumerator7;
+				private IEnumerator<T8> enumerator8;
+				private T1 item1;
+				private T2 item2;
+				private T3 item3;
+				private T4 item4;
+				private T5 item5;
+				private T6 item6;
+				private T7 item7;
+
+				[System.Diagnostics.DebuggerHidden]
+				public ChainedEnumerator(int state)
+				{
+					this.state = state;
+					initialThreadId = Environment.CurrentManagedThreadId;
+				}
+
+				/// <summary>
+				/// Releases whatever is still open, the enumerators innermost first and then the wrapped sources
+				/// in reverse order of opening; the enumerator is then finished.
+				/// </summary>
+				[System.Diagnostics.DebuggerHidden]
+				void IDisposable.Dispose()
+				{
+					ReleaseSlot15();
+					enumerator8 = null;
+					ReleaseSlot14();
+					enumerator7 = null;
+					ReleaseSlot13();
+					enumerator6 = null;
+					ReleaseSlot12();
+					enumerator5 = null;
+					ReleaseSlot11();
+					enumerator4 = null;
+					ReleaseSlot10();
+					enumerator3 = null;
+					ReleaseSlot9();
+					enumerator2 = null;
+					ReleaseSlot8();
+					enumerator1 = null;
+					ReleaseSlot7();
+					resource7 = null;
+					ReleaseSlot6();
+					resource6 = null;
+					ReleaseSlot5();
+					resource5 = null;
+					ReleaseSlot4();
+					resource4 = null;
+					ReleaseSlot3();
+					resource3 = null;
+					ReleaseSlot2();
+					resource2 = null;
+					ReleaseSlot1();
+					resource1 = null;
+					state = -1;
+				}
+
 				/// <summary>
 				/// Advances to the next combination. Each call either starts the walk or resumes
 				/// inside the innermost loop where the previous call returned.
@@ -231,6 +322,187 @@ namespace alleBex
 						}
 					}
 					return result;
+				}
+
+				private void ReleaseSlot1()
+				{
+					state = -1;
+					if (resource1 != null)
+					{
+						resource1.Dispose();
+					}
+				}
+
+				private void ReleaseSlot2()
+				{
+					state = -3;
+					if (resource2 != null)
+					{
+						resource2.Dispose();
+					}
+				}
+
+				private void ReleaseSlot3()
+				{
+					state = -4;
+					if (resource3 != null)
+					{
+						resource3.Dispose();
+					}
+				}
+
+				private void ReleaseSlot4()
+				{
+					state = -5;
+					if (resource4 != null)
+					{
+						resource4.Dispose();
+					}
+				}
+
+				private void ReleaseSlot5()
+				{
+					state = -6;
+					if (resource5 != null)
+					{
+						resource5.Dispose();
+					}
+				}
+
+				private void ReleaseSlot6()
+				{
+					state = -7;
+					if (resource6 != null)
+					{
+						resource6.Dispose();
+					}
+				}
+
+				private void ReleaseSlot7()
+				{
+					state = -8;
+					if (resource7 != null)
+					{
+						resource7.Dispose();
+					}
+				}
+
+				private void ReleaseSlot8()
+				{
+					state = -9;
+					if (enumerator1 != null)
+					{
+						enumerator1.Dispose();
+					}
+				}
+
+				private void ReleaseSlot9()
+				{
+					state = -10;
+					if (enumerator2 != null)
+					{
+						enumerator2.Dispose();
+					}
+				}
+
+				private void ReleaseSlot10()
+				{
+					state = -11;
+					if (enumerator3 != null)
+					{
+						enumerator3.Dispose();
+					}
+				}
+
+				private void ReleaseSlot11()
+				{
+					state = -12;
+					if (enumerator4 != null)
+					{
+						enumerator4.Dispose();
+					}
+				}
+
+				private void ReleaseSlot12()
+				{
+					state = -13;
+					if (enumerator5 != null)
+					{
+						enumerator5.Dispose();
+					}
+				}
+
+				private void ReleaseSlot13()
+				{
+					state = -14;
+					if (enumerator6 != null)
+					{
+						enumerator6.Dispose();
+					}
+				}
+
+				private void ReleaseSlot14()
+				{
+					state = -15;
+					if (enumerator7 != null)
+					{
+						enumerator7.Dispose();
+					}
+				}
+
+				private void ReleaseSlot15()
+				{
+					state = -16;
+					if (enumerator8 != null)
+					{
+						enumerator8.Dispose();
+					}
+				}
+
+				TResult IEnumerator<TResult>.Current
+				{
+					[System.Diagnostics.DebuggerHidden]
+					get
+					{
+						return current;
+					}
+				}
+
+				object IEnumerator.Current
+				{
+					[System.Diagnostics.DebuggerHidden]
+					get
+					{
+						return current;
+					}
+				}
+
+				[System.Diagnostics.DebuggerHidden]
+				void IEnumerator.Reset()
+				{
+					throw new NotSupportedException();
+				}
+
+				[System.Diagnostics.DebuggerHidden]
+				IEnumerator<TResult> IEnumerable<TResult>.GetEnumerator()
+				{
+					ChainedEnumerator iterator;
+					if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId)
+					{
+						state = 0;
+						iterator = this;
+					}
+					else
+					{
+						iterator = new ChainedEnumerator(0) { owner = owner };
+					}
+					return iterator;
+				}
+
+				[System.Diagnostics.DebuggerHidden]
+				IEnumerator IEnumerable.GetEnumerator()
+				{
+					return ((IEnumerable<TResult>)this).GetEnumerator();
 				}
 			}
 		}

@@ -8,8 +8,81 @@ namespace alleBex
     {
         private sealed partial class Combiner6<T1, T2, T3, T4, T5, T6, TResult>
         {
+            public IEnumerable<T1> FirstSource;
+            public IEnumerable<T2> SecondSource;
+            public IEnumerable<T3> ThirdSource;
+            public IEnumerable<T4> FourthSource;
+            public IEnumerable<T5> FifthSource;
+            public IEnumerable<T6> SixthSource;
+            public Func<T1, T2, T3, T4, T5, T6, TResult> Selector;
+
             private sealed partial class CombinerEnumerator : IEnumerable<TResult>, IEnumerable, IEnumerator<TResult>, IDisposable, IEnumerator
             {
+                private int state;
+                private TResult current;
+                private int initialThreadId;
+                public Combiner6<T1, T2, T3, T4, T5, T6, TResult> owner;
+                private IEnumerable<T2> secondSource;
+                private IEnumerable<T3> thirdSource;
+                private IEnumerable<T4> fourthSource;
+                private IEnumerable<T5> fifthSource;
+                private IEnumerable<T6> sixthSource;
+                private IDisposable firstSubscription;
+                private IDisposable secondSubscription;
+                private IDisposable thirdSubscription;
+                private IDisposable fourthSubscription;
+                private IDisposable fifthSubscription;
+                private IEnumerator<T1> firstEnumerator;
+                private IEnumerator<T2> secondEnumerator;
+                private IEnumerator<T3> thirdEnumerator;
+                private IEnumerator<T4> fourthEnumerator;
+                private IEnumerator<T5> fifthEnumerator;
+                private IEnumerator<T6> sixthEnumerator;
+                private T1 firstItem;
+                private T2 secondItem;
+                private T3 thirdItem;
+                private T4 fourthItem;
+                private T5 fifthItem;
+
+                [System.Diagnostics.DebuggerHidden]
+                public CombinerEnumerator(int state)
+                {
+                    this.state = state;
+                    initialThreadId = Environment.CurrentManagedThreadId;
+                }
+
+                /// <summary>
+                /// Releases whatever is still open, the enumerators innermost first and then the
+                /// buffers in reverse order of acquisition; the enumerator is then finished.
+                /// </summary>
+                [System.Diagnostics.DebuggerHidden]
+                void IDisposable.Dispose()
+                {
+                    DisposeSixthSource();
+                    sixthEnumerator = null;
+                    DisposeFifthSource();
+                    fifthEnumerator = null;
+                    DisposeFourthSource();
+                    fourthEnumerator = null;
+                    DisposeThirdSource();
+                    thirdEnumerator = null;
+                    DisposeInnerEnumerator();
+                    secondEnumerator = null;
+                    DisposeOuterEnumerator();
+                    firstEnumerator = null;
+                    DisposeFifthSubscription();
+                    fifthSubscription = null;
+                    DisposeFourthSubscription();
+                    fourthSubscription = null;
+                    DisposeThirdSubscription();
+                    thirdSubscription = null;
+                    DisposeSecondSubscription();
+                    secondSubscription = null;
+                    DisposeFirstSubscription();
+                    firstSubscription = null;
+                    state = -1;
+                }
+
                 bool IEnumerator.MoveNext()
                 {
                     var completed = false;
@@ -253,6 +326,78 @@ namespace alleBex
                     {
                         GestureTracker.Dispose(secondEnumerator);
                     }
+                }
+
+                private void DisposeThirdSource()
+                {
+                    if (thirdEnumerator != null)
+                    {
+                        thirdEnumerator.Dispose();
+                    }
+                }
+
+                private void DisposeFourthSource()
+                {
+                    if (fourthEnumerator != null)
+                    {
+                        fourthEnumerator.Dispose();
+                    }
+                }
+
+                private void DisposeFifthSource()
+                {
+                    if (fifthEnumerator != null)
+                    {
+                        fifthEnumerator.Dispose();
+                    }
+                }
+
+                private void DisposeSixthSource()
+                {
+                    if (sixthEnumerator != null)
+                    {
+                        sixthEnumerator.Dispose();
+                    }
+                }
+
+                TResult IEnumerator<TResult>.Current
+                {
+                    [System.Diagnostics.DebuggerHidden]
+                    get { return current; }
+                }
+
+                object IEnumerator.Current
+                {
+                    [System.Diagnostics.DebuggerHidden]
+                    get { return current; }
+                }
+
+                [System.Diagnostics.DebuggerHidden]
+                void IEnumerator.Reset()
+                {
+                    throw new NotSupportedException();
+                }
+
+                [System.Diagnostics.DebuggerHidden]
+                IEnumerator<TResult> IEnumerable<TResult>.GetEnumerator()
+                {
+                    CombinerEnumerator iterator;
+                    if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId)
+                    {
+                        state = 0;
+                        iterator = this;
+                    }
+                    else
+                    {
+                        iterator = new CombinerEnumerator(0) { owner = owner };
+                    }
+                    return iterator;
+                }
+
+                [System.Diagnostics.DebuggerHidden]
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return ((IEnumerable<TResult>)this).GetEnumerator();
                 }
             }
         }
