@@ -39,11 +39,7 @@ namespace alleBex
 		/// </summary>
 		public static IEnumerable<ValueTuple<int, int, FabricationServiceButton>> ServiceButtons(this FabricationConfiguration configuration, int buttonMode = -1)
 		{
-			return new RevitExtensions.FabricationButtonEnumerator(ConstantTable.ReadInt32(41508))
-			{
-				Configuration = configuration,
-				ButtonMode = buttonMode
-			};
+			return GetPanelIndices(configuration, buttonMode);
 		}
 
 		public static bool IsConnectorInUse(this Connector connector)

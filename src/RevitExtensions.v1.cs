@@ -66,15 +66,7 @@ namespace alleBex
         {
             // Nothing is collected until the result is enumerated, so the document must still be
             // open when it is iterated.
-            return new RevitExtensions.NearbyElementEnumerator(-2)
-            {
-                SourceDocument = document,
-                Origin = origin,
-                Direction = direction,
-                View = view3D,
-                Filter = filter,
-                MaxDistance = maxDistance
-            };
+            return FindElementLinkedDirectionalObstructionsAboveThreshold(document, view3D, filter, origin, direction, maxDistance);
         }
 
         public static bool IsValidElementId(this ElementId elementId)
@@ -170,6 +162,22 @@ namespace alleBex
             // If no attempt sets DocumentTitle, the initial StringHolder.Text is returned.
             RetryHelper.Retry(new Action(reader.OpenFamilyDocument), null, null, ConstantTable.ReadInt32(40560), ConstantTable.ReadInt32(40564));
             return reader.DocumentTitle;
+        }
+
+        private sealed class FamilyDocumentReader
+        {
+            public Family TargetFamily;
+            public string DocumentTitle;
+
+            /// <summary>
+            /// Opens the family as a document of its own, keeps its title and closes it unsaved.
+            /// </summary>
+            internal void OpenFamilyDocument()
+            {
+                Document familyDocument = TargetFamily.Document.EditFamily(TargetFamily);
+                DocumentTitle = familyDocument.Title;
+                familyDocument.Close(false);
+            }
         }
     }
 }
