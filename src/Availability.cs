@@ -17,5 +17,13 @@ namespace alleBex
 
     internal partial class FallbackCommandAvailability : IExternalCommandAvailability
     {
+        /// <summary>
+        /// The commands that use this class work on a model, so they are available once a
+        /// document is open.
+        /// </summary>
+        public bool IsCommandAvailable(UIApplication application, CategorySet selectedCategories)
+        {
+            return application.ActiveUIDocument != null;
+        }
     }
 }

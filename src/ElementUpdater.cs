@@ -115,6 +115,43 @@ namespace alleBex
         }
 
         /// <summary>
+        /// Revit calls this with each batch of changes that the triggers match; the batch is
+        /// passed on to the Changed handlers. A failing handler does not undo the user's change:
+        /// its message is kept for this updater and the updater's failure, if it has one, is
+        /// posted to the document.
+        /// </summary>
+        public void Execute(UpdaterData data)
+        {
+            // A licence-protected updater does nothing while no one is signed in.
+            if (Configuration.IsLicenseProtected && !LorbenixSession.IsAuthenticated())
+                return;
+
+            HashSet<string> errors;
+            if (!ExecutionErrorCount.TryGetValue(Configuration.Id, out errors))
+            {
+                errors = new HashSet<string>();
+                ExecutionErrorCount[Configuration.Id] = errors;
+            }
+            if (Configuration.SkipAfterFailure && errors.Count > 0)
+                return;
+
+            try
+            {
+                Changed?.Invoke(this, data);
+            }
+            catch (Exception exception)
+            {
+                // Exceptions that the filter turns down (by default a cancellation) end the run
+                // quietly.
+                if (!Configuration.ExceptionFilter(exception))
+                    return;
+                errors.Add(exception.Message);
+                if (FailureDefinitionId != null)
+                    data.GetDocument().PostFailure(new FailureMessage(FailureDefinitionId));
+            }
+        }
+
+        /// <summary>
         /// Encapsulation of execution pattern for a batch of work.
         /// </summary>
         /// <param name="action">Caller's batch of work as an action.</param>

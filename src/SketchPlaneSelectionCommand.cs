@@ -47,6 +47,19 @@ namespace alleBex
 			{
 				return Sentinel054.Call(element);
 			}
+
+            /// <summary>
+            /// A work plane is made from a flat face, and the face of the current plane is not
+            /// offered again.
+            /// </summary>
+			public bool AllowReference(Reference reference, XYZ position)
+			{
+				if (reference.ElementId == CurrentPlaneId)
+				{
+					return false;
+				}
+				return Document.GetElement(reference).GetGeometryObjectFromReference(reference) is PlanarFace;
+			}
 		}
 
         /// <summary>

@@ -272,7 +272,7 @@ namespace alleBex.Core.Revit.Framework
                 .WithChangePriority((ChangePriority)ConstantTable.ReadInt32(22272))
                 .TriggerOn<View>(Element.GetChangeTypeElementAddition(), ConstantTable.ReadInt32(22276) != 0)
                 .TriggerOn<View>(Element.GetChangeTypeAny(), ConstantTable.ReadInt32(22280) != 0)
-                .Build().Updated += (sender, data) => QueryHelpers.ForEach(RevitExtensions.GetChangedElements<View>(data), ApplyParameterExclusions);
+                .Build().Changed += (sender, data) => QueryHelpers.ForEach(RevitExtensions.GetChangedElements<View>(data), ApplyParameterExclusions);
 
             return (Result)ConstantTable.ReadInt32(22284);
         }
