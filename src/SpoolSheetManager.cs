@@ -45,6 +45,25 @@ namespace alleBex
 
     public static event SpoolUpdateHandler SpoolUpdated;
 
+    /// <summary>
+    /// Fills the shared slots that the readers below expect, opens the two sheet queues and has the
+    /// manager build its updaters; the spool cache then follows spool changes and is dropped with
+    /// its document.
+    /// </summary>
+    public bool HandleStartup(Autodesk.Revit.UI.UIControlledApplication application)
+    {
+      SpoolCache = new Dictionary<string, Dictionary<ElementId, (string, string, HashSet<ElementId>)>>();
+      ResetUpdateState(null, null);
+      CreateViewSheetEvent = new PaneRegistrar().WithName(Core.Revit.Spooling.SpoolingResources.CreateSpoolSheetsEventName).Sequential()
+        .Register<SpoolSheetTask>(CreateSpoolSheet).Filter(PrepareSpoolSheet);
+      CreatePreFabPackageViewSheetEvent = new PaneRegistrar().WithName(Core.Revit.Spooling.SpoolingResources.CreatePackageSheetsEventName).Sequential()
+        .Register<PackagePreFabTask>(CreatePackageSheet);
+      InitializeUpdaters();
+      SpoolUpdated += RefreshSpoolCacheOnUpdate;
+      application.ControlledApplication.DocumentClosing += (sender, args) => ClearSpoolCache(args.Document);
+      return true;
+    }
+
     public void HandleShutdown(Autodesk.Revit.UI.UIControlledApplication application)
     {
     }
@@ -206,7 +225,7 @@ namespace alleBex
         // Setting this makes HandleSpoolMembershipChanges return early until ResetUpdateState
         // runs, so conflicting members are not synced into the spool.
         SkipMembershipCheck = true;
-        FailureMessage failureMessage = new FailureMessage(((ElementUpdater)sender).FailureId);
+        FailureMessage failureMessage = new FailureMessage(((ElementUpdater)sender).FailureDefinitionId);
         failureMessage.SetFailingElements(conflictingIds);
         document.PostFailure(failureMessage);
       }
