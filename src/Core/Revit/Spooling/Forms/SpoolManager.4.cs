@@ -192,7 +192,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         }
 
         /// <inheritdoc/>
-        protected override void SetSpoolPackageName(IEnumerable<T> spools, string packageName)
+        protected virtual void SetSpoolPackageName(IEnumerable<T> spools, string packageName)
         {
             spools.ForEach(s => s.SpoolPackageId = packageName);
         }
@@ -232,7 +232,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         }
 
         /// <inheritdoc/>
-        protected override void LogSpoolUpdate(T spoolManagerData)
+        protected virtual void LogSpoolUpdate(T spoolManagerData)
         {
             RevitExtensions.ExecuteTransaction(ActiveUiDocument.Document, "Update Spool",
                 () => SpoolUpdateLogger.Log(ActiveUiDocument.Document, spoolManagerData.PendingUpdate, spoolManagerData.SpoolId));
