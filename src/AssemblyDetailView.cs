@@ -14,7 +14,7 @@ namespace alleBex
     {
         protected AssemblyViewBase()
         {
-            // Defaults come from the constant table and are replaced in ApplyToView when the
+            // Defaults come from the constant table and are replaced in Configure when the
             // element carries the matching parameters.
             PlaceNumberTags = ConstantTable.Get(4124) != 0;
             PlaceDimensions = ConstantTable.Get(4128) != 0;
@@ -33,9 +33,9 @@ namespace alleBex
         /// Base settings are applied first, then the ignore list and the tag and dimension flags
         /// are read from the element's parameters.
         /// </summary>
-        internal override void ApplyToView(ElementContext element, Document document)
+        internal override void Configure(ElementContext element, Document document)
         {
-            base.ApplyToView(element, document);
+            base.Configure(element, document);
             // The ignore list starts from this call, and ids parsed from the parameter are added
             // to it.
             var ignoreIds = SharedHolder116.Call();

@@ -11,13 +11,13 @@ namespace alleBex
     {
         public PlanViewBuilder() { }
 
-        internal override void Initialize(
+        internal override void Configure(
             ElementContext context,
             Document document)
         {
-            base.Initialize(context, document);
+            base.Configure(context, document);
             // A view family type already held is kept; only when none is set is one looked up in
-            // the document and cast, so a repeat Initialize does not replace it.
+            // the document and cast, so a repeat Configure does not replace it.
             if (SharedHolder502.Invoke(this) == null)
             {
                 ScheduleTypeAssigner.Invoke(this, ViewFamilyTypeCaster.CastToViewFamilyType(DualHolder72.Apply(document, Holder0344.Apply(document, (ElementTypeGroup)ConstantTable.GetInt32(31804)))));
@@ -77,10 +77,10 @@ namespace alleBex
     {
         public ThreeDViewBuilder() { }
 
-        internal override void Initialize(ElementContext context,
+        internal override void Configure(ElementContext context,
             Document document)
         {
-            base.Initialize(context, document);
+            base.Configure(context, document);
             if (SharedHolder502.Invoke(this) == null)
             {
                 ScheduleTypeAssigner.Invoke(this, ViewFamilyTypeCaster.CastToViewFamilyType(DualHolder72.Apply(document, Holder0344.Apply(document, (ElementTypeGroup)ConstantTable.GetInt32(31836)))));

@@ -8,8 +8,8 @@ namespace alleBex {
         public PlanViewCreator() {
         }
 
-        internal override void Initialize(ElementContext element, Document doc) {
-            base.Initialize(element, doc);
+        internal override void Configure(ElementContext element, Document doc) {
+            base.Configure(element, doc);
 
             // Keeps a type set by the base initializer; otherwise uses the document's default
             // floor plan type.

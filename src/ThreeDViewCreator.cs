@@ -19,8 +19,8 @@ namespace alleBex {
         public ThreeDViewCreator() {
         }
 
-        internal override void Initialize(ElementContext element, Document doc) {
-            base.Initialize(element, doc);
+        internal override void Configure(ElementContext element, Document doc) {
+            base.Configure(element, doc);
 
             // Keeps a type already set by the base initializer; only falls back to the document's
             // default 3D view type.

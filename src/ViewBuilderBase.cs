@@ -29,7 +29,7 @@ namespace alleBex
 
         protected ViewBuilderBase()
         {
-            // This default is overwritten by CreateViewport from the element context.
+            // This default is overwritten by Configure from the element context.
             this.placeOnSheet = ConstantTable.ReadInt32(14004) != 0;
         }
 
@@ -115,7 +115,7 @@ namespace alleBex
         /// </summary>
         /// <param name="info">Holds data about which assembly information to use</param>
         /// <param name="doc">Document to be modified</param>
-        internal virtual void CreateViewport(ElementContext info, Document doc)
+        internal virtual void Configure(ElementContext info, Document doc)
         {
             // Title and label fall back to Name when empty.
             this.Title = StringExtensions.OrIfEmpty(info.Title, info.Name);
