@@ -763,6 +763,35 @@ namespace alleBex
         }
 
         /// <summary>
+        /// Each rod reaches up from its position to the height that the level or clash search
+        /// gives, and gets the profile's attachment. Rods that cannot be placed leave their
+        /// obstructions marked as clashes.
+        /// </summary>
+        protected override void PlaceRods()
+        {
+            bool isAdjusted = false;
+            foreach ((int index, Autodesk.Revit.DB.XYZ position) in RodPositions)
+            {
+                if (!TryPlaceRod(position, index, ref isAdjusted, Hanger.Id, out double elevation, out double upperOffset, out double lowerOffset, out bool requiresExtension, out ElementId clashElementId, out bool canPlace, out Element[] obstructions))
+                {
+                    continue;
+                }
+
+                SetRodOffset(index, elevation - position.Z);
+                SetAttachment(index, PlacementProfile.RodHangerAttachment);
+                if (!canPlace && obstructions != null)
+                {
+                    foreach (Element obstruction in obstructions)
+                    {
+                        AddClashingElement(obstruction);
+                    }
+                }
+            }
+
+            ReportClash();
+        }
+
+        /// <summary>
         /// Only single-rod hangers get this text parameter, formatted from the length of the first
         /// run element.
         /// </summary>

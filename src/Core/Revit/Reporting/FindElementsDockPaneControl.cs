@@ -125,13 +125,13 @@ namespace alleBex.Core.Revit.Reporting
             };
         }
 
-        public override bool IsAvailable => true;
+        public override bool CanUpdate => true;
 
         /// <summary>
         /// Runs through RevitTaskRunner because the configuration form reads the Revit document,
         /// which has to be done in the Revit API context.
         /// </summary>
-        public override void ShowDataProfiles() => RevitTaskRunner.Instance.Run(
+        public void ShowDataProfiles() => RevitTaskRunner.Instance.Run(
             string.Concat("Open ", new DataProfilesCommand().InternalName),
             () => DocumentStorageExtensions.ShowConfigurationForm<DataProfilesConfigurationData>(ResourceSource.Document));
 
