@@ -14,9 +14,10 @@ namespace alleBex
     internal partial class ConnectorJoinCommand : FabricationConnectorBase
     {
         protected override string ButtonText => Holder1133.Get();
-        protected override string ToolTip => StateHolder60.Get();
+        protected override string Tooltip => StateHolder60.Get();
         internal static string HelpLinkUrl { get; set; }
-        public override string LongDescription => SingletonHolder0512.Get();
+        public override string HelpTopic => HelpLinkUrl;
+        public string LongDescription => SingletonHolder0512.Get();
 
         public override System.IO.Stream IconResource
         {
@@ -26,7 +27,7 @@ namespace alleBex
             }
         }
 
-        protected override Result Execute(ExternalCommandData commandData, ref string message, Autodesk.Revit.DB.ElementSet elements)
+        protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, Autodesk.Revit.DB.ElementSet elements)
         {
             UIDocument uidoc = ResourceSource.ActiveUIDocument;
 

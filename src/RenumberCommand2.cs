@@ -83,6 +83,29 @@ namespace alleBex
 
         #region Methods
 
+        /// <summary>
+        /// Loads the rules, collects the picked elements in groups and renumbers them. Nothing
+        /// picked, or an ordering step cancelled, ends the command without a change.
+        /// </summary>
+        protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            UIDocument uiDocument = commandData.Application.ActiveUIDocument;
+            Document document = uiDocument.Document;
+            View view = uiDocument.ActiveView;
+            if (!RunRenumber(document, view))
+            {
+                return Result.Cancelled;
+            }
+
+            IList<IList<Element>> groups = CollectGroups(uiDocument);
+            if (groups == null || groups.Count == 0)
+            {
+                return Result.Cancelled;
+            }
+
+            return RenumberElements(document, view, groups, null) ? Result.Succeeded : Result.Cancelled;
+        }
+
         #region Internal Methods
 
         /// <summary>
