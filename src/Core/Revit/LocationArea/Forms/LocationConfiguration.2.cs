@@ -32,7 +32,7 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
     /// Round-trips the dialog state. The getter builds a fresh LocationConfigurationData from the
     /// controls on every read, and the setter pushes a stored configuration back into them.
     /// </summary>
-    public LocationConfigurationData Data
+    public LocationConfigurationData Configuration
     {
         get
         {
@@ -56,7 +56,7 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
             data.ViewsTitleBlockViewWindowsScalePlan = ViewsTitleBlockViewWindowsScalePlanCheckEdit.Checked;
             data.ViewsTitleBlockViewWindowsScaleOrtho = ViewsTitleBlockViewWindowsScaleOrthoCheckEdit.Checked;
             // The cast to bool throws if no template option is selected, so the lookup must always
-            // hold a value before Data is read.
+            // hold a value before Configuration is read.
             data.ViewsTemplate = (bool)ViewsTemplateLookUpEdit.EditValue;
             data.PlanViews = PlanViewsComboBoxEdit.Text;
             data.View3D = View3DComboBoxEdit.Text;
@@ -81,7 +81,7 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
         }
         set
         {
-            // The list is cleared first so that assigning Data twice replaces the status colours
+            // The list is cleared first so that assigning Configuration twice replaces the status colours
             // instead of appending duplicates.
             LocationStatusColors.Clear();
             CollectionHelper.AddRange<StatusColor>(LocationStatusColors, value.LocationStatusColors);
@@ -89,7 +89,7 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
             ChangeLocationStatusLookUpEdit.EditValue = value.ChangeLocationStatusConditionalParameter;
             // Each naming field passes its own ConstantProvider flag, treated as true when
             // nonzero, together with the active UI document into ParseDynamicName. The text is
-            // resolved against the current document when it is loaded, so Data needs an active
+            // resolved against the current document when it is loaded, so Configuration needs an active
             // document.
             ViewsNamingParametersDynamicNameTextEdit.Text = value.ViewsNamingParameters.ParseDynamicName(ConstantProvider.GetValue(33384) != 0, ActiveUiDocument.Current);
             PercentageFillSpinEdit.EditValue = value.ViewsPercentFill;

@@ -219,7 +219,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
         /// The getter builds a new data object each time, with the rules copied into a new array;
         /// the rule objects themselves are shared with the grid.
         /// </summary>
-        public RenumberConfigurationData ConfigurationData
+        public RenumberConfigurationData Configuration
         {
             get
             {

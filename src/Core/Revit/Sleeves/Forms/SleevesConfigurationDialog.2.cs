@@ -56,7 +56,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             comboBox.TextEditStyle = textEditStyle;
         }
 
-        public SleevesConfigurationData Data
+        public SleevesConfigurationData Configuration
         {
             get
             {
