@@ -29,6 +29,36 @@ namespace alleBex
             }
         }
 
+        /// <summary>
+        /// Builds the error for a set of enumerators, as FirstEnumeratorCache does.
+        /// </summary>
+        private delegate TResult ErrorFactory<T, TResult>(T[] items);
+
+        /// <summary>
+        /// Whether the enumerator passed with it may still be advanced.
+        /// </summary>
+        private struct FlagBox<T>
+        {
+            public bool IsSet;
+        }
+
+        /// <summary>
+        /// Advances the enumerator while the flag allows it; once the enumerator runs out the flag
+        /// is cleared, so it is not asked again.
+        /// </summary>
+        private static bool ec3e97944b5f4eab84e9eece1286a948580<T>(IEnumerator<T> enumerator, ref FlagBox<T> flag)
+        {
+            return flag.IsSet && (flag.IsSet = enumerator.MoveNext());
+        }
+
+        /// <summary>
+        /// The items of the source, each checked by the predicate as it is reached.
+        /// </summary>
+        private static IEnumerable<T> ec54a411bf2c00748be8b2b7f830820f000<T>(IEnumerable<T> source, Func<T, bool> predicate, Func<T, Exception> exceptionFactory)
+        {
+            return new ValidatedSequence<T> { Source = source, Predicate = predicate, ExceptionFactory = exceptionFactory }.Validate();
+        }
+
         private static class SequenceCaster
         {
             public static IEnumerable<T> Memoize<T>(IEnumerable<T> source)
