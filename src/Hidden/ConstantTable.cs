@@ -1155,6 +1155,7 @@ namespace alleBex
             { 91092, -13 }, { 91096, -14 }, { 91100, -15 }, { 91104, -16 }, { 91108, -17 }, { 91112, 1 },
             { 91116, 1 }, { 91120, -17 },
             // QueryHelpers.11.cs
+            { 92632, 1 },  // the slice source starts set, or nothing is read
             { 92656, 1 }, { 92664, 1 }, { 92684, 1 }, { 92704, 1 }, { 92768, 1 },
             // EmbeddedAssemblyLoader.cs: 94752/94756 only decode the hidden manifest text: left out; Bootstrap is never called
             { 94760, 1 },
