@@ -49,6 +49,19 @@ namespace alleBex
         /// The setter accepts null, which would undo the no-op default set in the constructor.
         /// </summary>
         public System.Action<DocumentChangeArgs, System.Exception> OnException { get; set; }
+
+        /// <summary>
+        /// The router that ResourceSource.Initialize creates; null before it runs.
+        /// </summary>
+        internal static DocumentEventRouter Instance => ResourceSource.DocumentManager;
+
+        internal System.Action<DocumentChangeArgs, System.Exception> ErrorHandler => OnException;
+
+        internal System.Action<DocumentChangeArgs, System.Exception> SubscriptionFailed
+        {
+            get => OnException;
+            set => OnException = value;
+        }
         /// <summary>
         /// The states array is passed through as given; with no arguments it is an empty array,
         /// never null.

@@ -4,6 +4,8 @@ namespace alleBex
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
+    using System.Windows.Forms;
+    using DevExpress.XtraEditors;
 
     /// <summary>
     /// Keeps leveled log lines, per-level on/off switches and per-level "has logged" flags in
@@ -197,6 +199,144 @@ namespace alleBex
             // decides whether that match means on or off.
             PondHolder.Invoke(LevelFilters,
             (int) level, ((int) level == ConstantTable.Get(932) ? 1 : 0) == ConstantTable.Get(936));
+        }
+
+        /// <summary>
+        /// The log of the running session, started by ApplicationBase.StartDebugLog; null before
+        /// that.
+        /// </summary>
+        internal static Logger Current => Core.Revit.Framework.ApplicationBase.DebugLog;
+
+        internal static Logger Instance => Current;
+
+        internal void Debug(string text) => LogDebug(text);
+
+        internal void Trace(string text) => LogDebug(text);
+
+        internal void Write(string text) => LogInfo(text);
+
+        internal void SetText(string text) => LogInfo(text);
+
+        internal void Warning(string text) => LogWarn(text);
+
+        internal void Warning(Exception exception) => LogWarn(exception);
+
+        internal void Error(Exception exception) => LogError(exception);
+
+        // Format strings whose {0} is the name of the command the message is about.
+        internal static string ErrorFormat => "{0}";
+
+        internal static string InformationFormat => "{0}";
+
+        /// <summary>
+        /// Asks a yes/no question; true when the user answers yes. Without a message the user is
+        /// asked to confirm discarding the changes.
+        /// </summary>
+        internal static bool Confirm(string message, string caption)
+            => ShowBox(message ?? Core.Revit.Resources.DefaultConfirmMessage, caption, Core.Revit.Resources.DefaultConfirmCaption, null,
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+
+        internal static bool ConfirmDiscardChanges(string message, string caption) => Confirm(message, caption);
+
+        internal static bool Ask(string message, string caption) => Confirm(message, caption);
+
+        internal static bool AskQuestion(string message, string caption) => Confirm(message, caption);
+
+        internal static bool AskYesNo(string message, string caption) => Confirm(message, caption);
+
+        internal static bool ShowQuestion(string message, string caption) => Confirm(message, caption);
+
+        internal static bool Prompt(string message, string caption) => Confirm(message, caption);
+
+        internal static bool ShowMessageBox(string message, string caption) => Confirm(message, caption);
+
+        internal static bool DangerPrompt(string message, string caption)
+            => ShowBox(message, caption, Core.Revit.Resources.WarningCaption, null, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes;
+
+        internal static void ShowInfo(string message, string caption)
+            => ShowBox(message, caption, Core.Revit.Resources.InformationCaption, null, MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+        internal static void Information(string message, string caption) => ShowInfo(message, caption);
+
+        /// <summary>
+        /// Shows the message over the given window, for callers that pass their form instead of a
+        /// caption.
+        /// </summary>
+        internal static void Information(string message, object owner)
+            => ShowBox(message, null, Core.Revit.Resources.InformationCaption, owner as IWin32Window, MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+        internal static void Info(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void ShowInformation(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void ShowInformationMessageBox(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void DisplayInformation(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void ShowNotice(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void ShowMessage(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void Show(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void Notify(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void Send(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void Log(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void LogInfo(string message, string caption) => ShowInfo(message, caption);
+
+        internal static void Write(string message, string caption) => ShowInfo(message, caption);
+
+        /// <summary>
+        /// Shows the message on a window that stays above the other windows.
+        /// </summary>
+        internal static void DisplayInformationAlwaysOnTop(string message, string caption)
+        {
+            using (Form owner = new Form { TopMost = true })
+            {
+                ShowBox(message, caption, Core.Revit.Resources.InformationCaption, owner, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        internal static void ShowWarning(string message, string caption)
+            => ShowBox(message, caption, Core.Revit.Resources.WarningCaption, null, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+        internal static void Warning(string message, string caption) => ShowWarning(message, caption);
+
+        internal static void Warn(string message, string caption) => ShowWarning(message, caption);
+
+        internal static void WarningPrompt(string message, string caption) => ShowWarning(message, caption);
+
+        internal static void ShowProblemMessageBox(string message, string caption) => ShowWarning(message, caption);
+
+        internal static void ShowError(string message, string caption)
+            => ShowBox(message, caption, Core.Revit.Resources.ErrorCaption, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+        internal static void Error(string message, string caption) => ShowError(message, caption);
+
+        internal static void Error(Exception exception, string caption) => ShowError(exception.Message, caption);
+
+        /// <summary>
+        /// Shows the error over the given window, for callers that pass their form instead of a
+        /// caption.
+        /// </summary>
+        internal static void Error(string message, object owner)
+            => ShowBox(message, null, Core.Revit.Resources.ErrorCaption, owner as IWin32Window, MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+        internal static void Fail(string message, string caption) => ShowError(message, caption);
+
+        internal static void LogError(string message, string caption) => ShowError(message, caption);
+
+        /// <summary>
+        /// Every message box has the product's caption prefix; an empty caption takes the kind's
+        /// default caption.
+        /// </summary>
+        private static DialogResult ShowBox(string message, string caption, string defaultCaption, IWin32Window owner, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            string title = string.Concat(Core.Revit.Resources.MessageCaptionPrefix, ParameterIds.ReadString(43781), StringExtensions.OrIfEmpty(caption, defaultCaption));
+            return XtraMessageBox.Show(owner, message, title, buttons, icon);
         }
     }
 }

@@ -98,7 +98,7 @@ namespace alleBex
             {
                 if (!RevitExtensions.CanHide(view, out var reason))
                 {
-                    global::Logger.ShowMessage(
+                    Logger.ShowMessage(
                         string.Concat(reason, ParameterIds.ReadString(4084), VC.RenumberHideNotAvailableText),
                         StringHolder.Text);
                     return false;
@@ -495,7 +495,7 @@ namespace alleBex
                             .Where(element => CollectionHelper.None(unreachable,
                                 other => RevitExtensions.HasSameId(other, element)))
                             .ToArray();
-                        global::Logger.ShowMessage(VC.ElementsNotConnectedText, StringHolder.Text);
+                        Logger.ShowMessage(VC.ElementsNotConnectedText, StringHolder.Text);
                     }
 
                     args.Elements = Array.Empty<Element>();

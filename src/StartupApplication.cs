@@ -214,7 +214,7 @@ namespace alleBex
 
 					if (!configured)
 					{
-						global::Logger.LogError(InstanceHolder586.Invoke(SelfHolder112.Invoke(), SharedHolder68.Invoke()), StringHolder.Text);
+						Logger.LogError(InstanceHolder586.Invoke(SelfHolder112.Invoke(), SharedHolder68.Invoke()), StringHolder.Text);
 					}
 				}
 			});
@@ -240,7 +240,7 @@ namespace alleBex
 
 		internal static void LogError()
 		{
-			global::Logger.Write(
+			Logger.Write(
 				InstanceHolder12015.Invoke(GentleIsle.Invoke(), SharedHolder68.Invoke(), ResourceSource.Current),
 				SingletonHolder0493.Invoke());
 		}

@@ -118,7 +118,7 @@ namespace alleBex
 				{
 					SharedValueHolder62.Apply(context, ConstantTable.GetInt32(76768) != 0);
 					ColumnSorter.Apply(context, ConstantTable.GetInt32(76772) != 0);
-					global::Logger.LogError(errorMessage, InternalName);
+					Logger.LogError(errorMessage, InternalName);
 					result = (Result)ConstantTable.GetInt32(76776);
 					return;
 				}

@@ -218,7 +218,7 @@ namespace alleBex.Core.Revit.Framework
             catch (Exception exc)
             {
                 string title = string.Format(Resources.StartupErrorTitle, TabName);
-                global::Logger.ShowError(exc.Message, title);
+                Logger.ShowError(exc.Message, title);
                 Logger.Current?.LogFatal(exc);
                 Logger.Current?.LogFatal(ParameterIds.ReadString(96750));
                 Logger.Current?.LogFatal(exc.StackTrace);
@@ -383,6 +383,87 @@ namespace alleBex.Core.Revit.Framework
         }
         internal static Logger DebugLog { get; private set; }
 
+        internal static Logger Logger => DebugLog;
+
+        /// <summary>
+        /// Writes the title and header as the first entry of a logged run. The first call creates
+        /// the session's log; a reset empties it and sets each level's switch back to its default,
+        /// which a new log needs before its first line.
+        /// </summary>
+        internal static void StartDebugLog(string title, string header, bool reset = false, string details = "")
+        {
+            if (DebugLog == null || reset)
+            {
+                DebugLog = DebugLog ?? new Logger();
+                DebugLog.Clear();
+            }
+            WriteLogEntry(title, string.Concat(header, details));
+        }
+
+        internal static void SetLogIDHeader(string title, string header, bool reset = false, string details = "") => StartDebugLog(title, header, reset, details);
+
+        internal static void LogCommandStart(string title, string header, bool reset = false, string details = "") => StartDebugLog(title, header, reset, details);
+
+        internal static void LogCommandUsage(string title, string header, bool reset = false, string details = "") => StartDebugLog(title, header, reset, details);
+
+        internal static void ShowMessage(string title, string header, bool reset = false, string details = "") => StartDebugLog(title, header, reset, details);
+
+        internal static void ShowBalloon(string title, string header, bool reset = false, string details = "") => StartDebugLog(title, header, reset, details);
+
+        internal static void LogEntry(string title, string message) => WriteLogEntry(title, message);
+
+        internal static void LogCommandEnd(string title, string message) => WriteLogEntry(title, message);
+
+        internal static void CompleteCommand(string title, string message) => WriteLogEntry(title, message);
+
+        internal static void HandleException(Exception exception, string title) => LogException(exception, title);
+
+        internal static void ReportException(Exception exception, string title) => LogException(exception, title);
+
+        internal static void ShowNotification(string logName, bool showMessage = true) => LogToFile(logName, showMessage);
+
+        internal static void ShowTaskDialog(string logName, bool showMessage = true) => LogToFile(logName, showMessage);
+
+        /// <summary>
+        /// The name under which a command or form writes its log entries.
+        /// </summary>
+        internal static string GetCommandName(object source) => source.GetType().Name;
+
+        /// <summary>
+        /// The vendor under which the product's extensible-storage schemas are made and read.
+        /// </summary>
+        internal static string VendorId => CompanyFolder;
+
+        /// <summary>
+        /// The folder chosen in the user settings for configuration files; empty when none is set.
+        /// </summary>
+        internal static string ConfigurationFolder => UserSettingsDataCore?.GlobalConfigurationFolderPath;
+
+        internal static bool IsAdvancedMode => UserSettingsDataCore?.ShowInternalTools ?? false;
+
+        /// <summary>
+        /// When set, names what keeps project configurations from being saved as defaults.
+        /// </summary>
+        internal static string ProjectSettingsRestriction { get; set; }
+
+        /// <summary>
+        /// The theme kept in the user settings.
+        /// </summary>
+        internal static string ThemeName
+        {
+            get => UserSettingsDataCore?.ActiveDevExpressTheme;
+            set => UserSettingsDataCore.ActiveDevExpressTheme = value;
+        }
+
+        /// <summary>
+        /// Another application of the add-in may start before this one; both read the same stored
+        /// id.
+        /// </summary>
+        internal static void EnsureApplicationId()
+        {
+            ProductId = StringExtensions.OrIfEmpty(ProductId, Settings.Default.ProductId);
+        }
+
         internal static void WriteLogEntry(string title, string message)
         {
             Logger.Current.LogInfo(string.Concat(ParameterIds.ReadString(97115), title, ParameterIds.ReadString(97145), message));
@@ -393,7 +474,7 @@ namespace alleBex.Core.Revit.Framework
             Logger.Current.LogFatal(exception);
             if (ErrorReporting.PromptEnabled)
             {
-                if (global::Logger.Confirm(string.Format(ParameterIds.ReadString(97176), exception), string.Concat(title, ParameterIds.ReadString(97255))))
+                if (Logger.Confirm(string.Format(ParameterIds.ReadString(97176), exception), string.Concat(title, ParameterIds.ReadString(97255))))
                 {
                     ErrorReporting.CopyDetails(exception.ToString());
                 }
@@ -414,7 +495,7 @@ namespace alleBex.Core.Revit.Framework
                     Resources.SaveLogPrompt,
                     ParameterIds.ReadString(4084),
                     logName);
-                if (!global::Logger.Confirm(prompt, Resources.SaveLogCaption))
+                if (!Logger.Confirm(prompt, Resources.SaveLogCaption))
                     return;
             }
 
@@ -422,7 +503,7 @@ namespace alleBex.Core.Revit.Framework
             {
                 if (!Logger.Current.HasActiveLevel)
                 {
-                    global::Logger.ShowInfo(Resources.LoggingDisabledMessage, Resources.LoggingDisabledCaption);
+                    Logger.ShowInfo(Resources.LoggingDisabledMessage, Resources.LoggingDisabledCaption);
                     return;
                 }
             }
@@ -434,13 +515,13 @@ namespace alleBex.Core.Revit.Framework
             try
             {
                 File.WriteAllText(path, QueryHelpers.Join(Logger.Current.GetMessages(), Environment.NewLine));
-                global::Logger.ShowInfo(string.Concat(Resources.LogSavedMessage, ParameterIds.ReadString(4653), fileName), StringHolder.Text);
+                Logger.ShowInfo(string.Concat(Resources.LogSavedMessage, ParameterIds.ReadString(4653), fileName), StringHolder.Text);
             }
             catch (Exception exc)
             {
                 // A failed write is reported to the user and not rethrown, so callers inside a
                 // catch block carry on.
-                global::Logger.ShowError(string.Concat(Resources.LogSaveFailedMessage, ParameterIds.ReadString(4664), exc.Message), StringHolder.Text);
+                Logger.ShowError(string.Concat(Resources.LogSaveFailedMessage, ParameterIds.ReadString(4664), exc.Message), StringHolder.Text);
             }
         }
 
@@ -461,7 +542,7 @@ namespace alleBex.Core.Revit.Framework
 
         private static bool ConfirmMessage(string message = null, string caption = null)
         {
-            return global::Logger.Confirm(message ?? Resources.DefaultConfirmMessage, caption ?? Resources.DefaultConfirmCaption);
+            return Logger.Confirm(message ?? Resources.DefaultConfirmMessage, caption ?? Resources.DefaultConfirmCaption);
         }
 
         private static bool AskQuestion(string message, string caption = null)
