@@ -1,6 +1,7 @@
 namespace alleBex
 {
     using System;
+    using System.Collections;
     using System.Globalization;
     using System.IO;
     using System.Linq;
@@ -200,5 +201,89 @@ namespace alleBex
         }
         
         public static double MinimumMeasurableDistance { get; set; } = 2.35325818639433E-32;
+
+        public static Autodesk.Revit.DB.Document Document => ActiveDocument;
+
+        public static Autodesk.Revit.DB.Document Doc => ActiveDocument;
+
+        public static Autodesk.Revit.DB.Document Current => ActiveDocument;
+
+        public static Autodesk.Revit.DB.Document eccd7aa3b56e4a3d7a47046113fa89fbb60 => ActiveDocument;
+
+        public static UIDocument UIDocument => ActiveUIDocument;
+
+        public static UIDocument UiDocument => ActiveUIDocument;
+
+        public static UIApplication UIApplication => RevitUIApplication;
+
+        public static Autodesk.Revit.UI.Selection.Selection Selection => ActiveUIDocument?.Selection;
+
+        public static IWin32Window MainWindow => MainWindowHandle;
+
+        public static IWin32Window OwnerWindow => MainWindowHandle;
+
+        public static IWin32Window Owner => MainWindowHandle;
+
+        public static IWin32Window RevitWindow => MainWindowHandle;
+
+        /// <summary>
+        /// Initialize stores the tab name that ApplicationBase passes in as RevitVersion.
+        /// </summary>
+        public static string TabName => RevitVersion;
+
+        public static string Context => ExtensionIdentifier;
+
+        public static string PluginName => ExtensionName;
+
+        public static string PluginVersion => ExtensionVersion;
+
+        public static string Value => ExtensionDirectory;
+
+        public static string ProductionRoot => ExtensionDirectory;
+
+        public static string ApplicationDataDirectory => UserConfigurationDataPath;
+
+        /// <summary>
+        /// The folder of the report tables, which the tables command keeps under the per-user
+        /// folder.
+        /// </summary>
+        public static string DataTablesDirectory => ApplicationDataDirectory + new ConfigureTablesCommand().InternalName;
+
+        public static Stream ButtonIcon => Core.Revit.Framework.ApplicationBase.IconStream;
+
+        public static CultureInfo Culture => CultureInfo.CurrentCulture;
+
+        public static string CurrentDocumentKey => RevitExtensions.GetDocumentKey(ActiveDocument);
+
+        public static string ExpandPath(string str) => ExpandExtensionPath(str);
+
+        public static string ResolvePath(string str) => ExpandExtensionPath(str);
+
+        public static string CollapsePath(string str) => NormalizeExtensionPath(str);
+
+        public static void FocusMainWindow() => ActivateDocumentWindow();
+
+        public static void Refresh() => ActiveUIDocument?.RefreshActiveView();
+
+        /// <summary>
+        /// Puts back the variable whose folder begins the path, so %APPDATA%\x is kept rather than
+        /// the user's own folder. The longest matching folder wins; a path under none is returned
+        /// as it is.
+        /// </summary>
+        public static string UnexpandEnvironmentVariables(string path)
+        {
+            if (StringExtensions.IsNullOrEmpty(path))
+                return path;
+
+            var match = Environment.GetEnvironmentVariables().Cast<DictionaryEntry>()
+                .Select(entry => new { Name = (string)entry.Key, Folder = ((string)entry.Value ?? "").TrimEnd(Path.DirectorySeparatorChar) })
+                .Where(entry => entry.Folder.Length > 0 && Path.IsPathRooted(entry.Folder))
+                .Where(entry => path.Equals(entry.Folder, StringComparison.OrdinalIgnoreCase)
+                    || path.StartsWith(entry.Folder + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                .OrderByDescending(entry => entry.Folder.Length)
+                .FirstOrDefault();
+
+            return match == null ? path : string.Concat("%", match.Name, "%", path.Substring(match.Folder.Length));
+        }
     }
 }

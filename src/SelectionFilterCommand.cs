@@ -56,7 +56,7 @@ internal class SelectionFilterCommand : HotKeyDialogCommand
         if (NameMatcher.Invoke(filterName, StaticHolder58.Apply(SingletonHolder58.Apply(StaticHolder1293.Invoke()))))
         {
             // The reserved name skips the dock pane and filter lookup entirely.
-            RevitExtensions.HideElements(DuskyFalcon.Apply(ResourceSource.Current), null, ConstantTable.GetInt(8184) != 0, ConstantTable.GetInt(8188) != 0);
+            RevitExtensions.HideElements(DuskyFalcon.Apply(ResourceSource.ActiveUIDocument), null, ConstantTable.GetInt(8184) != 0, ConstantTable.GetInt(8188) != 0);
             return (Result)ConstantTable.GetInt(8192);
         }
         SelectionFilterDockPane pane = DockablePaneRegistry.GetPaneControl<SelectionFilterDockPane>();

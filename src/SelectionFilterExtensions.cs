@@ -97,6 +97,62 @@ namespace alleBex
             }
         }
 
+        /// <summary>
+        /// Lets the user pick elements that pass the filter.
+        /// </summary>
+        /// <param name="pickOne">Pick a single element rather than several.</param>
+        /// <param name="preselected">References shown as already picked when the prompt opens.</param>
+        /// <param name="useCurrentSelection">Take the elements already selected, when any pass the filter, without prompting.</param>
+        /// <returns>
+        /// True when at least one element was picked. A cancelled pick leaves
+        /// <paramref name="elements"/> null; a pick of nothing leaves it empty.
+        /// </returns>
+        public static bool TryPickElements(this ISelectionFilter filter, UIDocument uiDocument, bool pickOne, string prompt, out IEnumerable<Element> elements,
+            IList<Reference> preselected = null, bool useCurrentSelection = false, bool appendEscText = true)
+        {
+            elements = null;
+            Document document = uiDocument.Document;
+            if (useCurrentSelection)
+            {
+                Element[] selected = filter.FilterElements(uiDocument.Selection.GetElementIds(), document).Where(element => element != null).ToArray();
+                if (selected.Any())
+                {
+                    elements = selected;
+                    return true;
+                }
+            }
+
+            // The pick methods throw when the user cancels, for example by pressing ESC.
+            try
+            {
+                if (appendEscText) prompt = prompt + PressEscToCancelText;
+
+                IList<Reference> references = pickOne
+                    ? new List<Reference> { uiDocument.Selection.PickObject(ObjectType.Element, filter, prompt) }
+                    : preselected == null
+                        ? uiDocument.Selection.PickObjects(ObjectType.Element, filter, prompt)
+                        : uiDocument.Selection.PickObjects(ObjectType.Element, filter, prompt, preselected);
+                elements = references.Where(reference => reference != null).Select(document.GetElement).ToArray();
+                return elements.Any();
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public static bool PromptForElements(this ISelectionFilter filter, UIDocument uiDocument, bool pickOne, string prompt, out IEnumerable<Element> elements,
+            IList<Reference> preselected = null, bool useCurrentSelection = false, bool appendEscText = true)
+            => TryPickElements(filter, uiDocument, pickOne, prompt, out elements, preselected, useCurrentSelection, appendEscText);
+
+        public static bool PromptAndReturn(this ISelectionFilter filter, UIDocument uiDocument, bool pickOne, string prompt, out IEnumerable<Element> elements,
+            IList<Reference> preselected = null, bool useCurrentSelection = false, bool appendEscText = true)
+            => TryPickElements(filter, uiDocument, pickOne, prompt, out elements, preselected, useCurrentSelection, appendEscText);
+
+        public static bool TrySelect(this ISelectionFilter filter, UIDocument uiDocument, bool pickOne, string prompt, out IEnumerable<Element> elements,
+            IList<Reference> preselected = null, bool useCurrentSelection = false, bool appendEscText = true)
+            => TryPickElements(filter, uiDocument, pickOne, prompt, out elements, preselected, useCurrentSelection, appendEscText);
+
         #endregion
     }
 }

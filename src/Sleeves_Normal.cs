@@ -105,7 +105,7 @@ namespace alleBex
             }
             // Selection is cleared even when the dialog was not accepted, as long as no early
             // return happened.
-            RevitExtensions.ClearSelection(TransactionNameProvider.Apply(ResourceSource.Current));
+            RevitExtensions.ClearSelection(TransactionNameProvider.Apply(ResourceSource.ActiveUIDocument));
             return (Autodesk.Revit.UI.Result)ConstantTable.Get(0x1AF8);
         }
     }

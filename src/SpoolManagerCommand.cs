@@ -66,7 +66,7 @@ namespace alleBex
 
                 // The dialog result is not used; the command returns a fixed result whatever the
                 // user chooses.
-                var spoolManagerFormDialogResult = SingletonHolder904.Invoke(spoolManagerForm, ResourceSource.Current);
+                var spoolManagerFormDialogResult = SingletonHolder904.Invoke(spoolManagerForm, ResourceSource.MainWindowHandle);
 
                 return (Result)ConstantTable.Get(4088);
             }
