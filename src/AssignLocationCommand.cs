@@ -146,7 +146,7 @@ namespace alleBex
       }
       return false;
     }
-    private sealed partial class SpatialNode : LbsLocation
+    internal sealed partial class SpatialNode : LbsLocation
     {
       readonly Outline AxisAlignedBoundingBoxValue;
       readonly Solid ShapeValue;

@@ -63,27 +63,27 @@ namespace alleBex
         public static double StandardClearance => InternalSetup.CalculateElevationSettingInFeet(6, 3);
         public Autodesk.Revit.DB.Document Document => document;
         private List<RunLine> Branches => branches;
-        private Element[] InitialSelection { get => initialSelection; set => initialSelection = value; }
-        private Autodesk.Revit.DB.Connector InitialDirection { get => initialDirection; set => initialDirection = value; }
+        internal Element[] InitialSelection { get => initialSelection; set => initialSelection = value; }
+        internal Autodesk.Revit.DB.Connector InitialDirection { get => initialDirection; set => initialDirection = value; }
         public XYZ InitialPickPoint { get => initialPickPoint; private set => initialPickPoint = value; }
         public Autodesk.Revit.DB.Line InitialPickLine { get => initialPickLine; private set => initialPickLine = value; }
-        private Dictionary<Autodesk.Revit.DB.ElementId, (XYZ startPoint, XYZ endPoint)> Elements => elements;
-        private Dictionary<Autodesk.Revit.DB.ElementId, LineSegment[]> ElementLines => elementLines;
-        private Dictionary<Autodesk.Revit.DB.ElementId, (Autodesk.Revit.DB.Connector[] refConnectors, Autodesk.Revit.DB.Connector[] primaryConnectors, Autodesk.Revit.DB.Connector[] secondaryConnectors)> ElementConnectors => elementConnectors;
+        internal Dictionary<Autodesk.Revit.DB.ElementId, (XYZ startPoint, XYZ endPoint)> Elements => elements;
+        internal Dictionary<Autodesk.Revit.DB.ElementId, LineSegment[]> ElementLines => elementLines;
+        internal Dictionary<Autodesk.Revit.DB.ElementId, (Autodesk.Revit.DB.Connector[] refConnectors, Autodesk.Revit.DB.Connector[] primaryConnectors, Autodesk.Revit.DB.Connector[] secondaryConnectors)> ElementConnectors => elementConnectors;
         private Dictionary<Autodesk.Revit.DB.ElementId, LineElements> Runs => runs;
-        private Dictionary<Autodesk.Revit.DB.ElementId, RunPlacement> PlacementDataByElement { get => placementDataByElement; set => placementDataByElement = value; }
+        internal Dictionary<Autodesk.Revit.DB.ElementId, RunPlacement> PlacementDataByElement { get => placementDataByElement; set => placementDataByElement = value; }
         private Dictionary<LineElements, RunPlacement> PlacementDataByRun { get => placementDataByRun; set => placementDataByRun = value; }
         private Func<LineElements, LineElements, bool> CustomBranchingPredicate { get => customBranchingPredicate; set => customBranchingPredicate = value; }
         public OptionFlags PlacementBehavior { get => placementBehavior; set => placementBehavior = value; }
-        private Action<PlacementContext> PlacementHandler { get => placementHandler; set => placementHandler = value; }
+        internal Action<PlacementContext> PlacementHandler { get => placementHandler; set => placementHandler = value; }
         public double PlacementFromStart { get => placementFromStart; private set => placementFromStart = value; }
-        public double PlacementFromEnd { get => placementFromEnd; private set => placementFromEnd = value; }
+        public double PlacementFromEnd { get => placementFromEnd; internal set => placementFromEnd = value; }
         public RunLine[] ResultBranches => Branches.ToArray();
         public SpacingSettings SpacingConfiguration { get => spacingConfiguration; set => spacingConfiguration = value; }
         public PlacementFailure FailureReason { get => failureReason; private set => failureReason = value; }
-        private bool TraverseBackwards => traverseBackwards;
+        internal bool TraverseBackwards => traverseBackwards;
         public Func<Autodesk.Revit.DB.Element, bool> TraverseFilter { get => traverseFilter; set => traverseFilter = value; }
-        public double PlacementOffset { get => placementOffset; private set => placementOffset = value; }
+        public double PlacementOffset { get => placementOffset; internal set => placementOffset = value; }
         public double PreviousPlacementOffset { get => previousPlacementOffset; set => previousPlacementOffset = value; }
         public double CurrentPlacementOffset { get => currentPlacementOffset; set => currentPlacementOffset = value; }
         /// <summary>

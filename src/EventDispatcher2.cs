@@ -26,7 +26,7 @@ namespace alleBex
             set { eventList = value; }
         }
 
-        static ExternalEvent RevitExternalEvent
+        internal static ExternalEvent RevitExternalEvent
         {
             get => revitExternalEvent;
             set => revitExternalEvent = value;
@@ -35,13 +35,13 @@ namespace alleBex
         public static QueuedEvent CurrentEvent
         {
             get { return currentEvent; }
-            private set { currentEvent = value; }
+            internal set { currentEvent = value; }
         }
 
         public static PaneRegistrar GlobalEvent
         {
             get { return globalEvent; }
-            private set { globalEvent = value; }
+            internal set { globalEvent = value; }
         }
 
         public static void Initialize()

@@ -24,9 +24,9 @@ namespace alleBex
 			}
 		}
 
-		private Document Document { get; }
+		internal Document Document { get; }
 
-		private ScheduleItem[] BankA { get; }
+		internal ScheduleItem[] BankA { get; }
 
 		internal IEnumerable<Connector> BankAConnectors
 		{
@@ -38,7 +38,7 @@ namespace alleBex
 
 		public XYZ BankADirectionVector { get; set; }
 
-		private ScheduleItem[] BankB { get; }
+		internal ScheduleItem[] BankB { get; }
 
 		internal IEnumerable<Connector> BankBConnectors
 		{
@@ -50,11 +50,11 @@ namespace alleBex
 
 		public XYZ BankBDirectionVector { get; set; }
 
-		private ScheduleItem[] AllElements { get; }
+		internal ScheduleItem[] AllElements { get; }
 
-		private ConnectorPair[] Pairs { get; set; }
+		internal ConnectorPair[] Pairs { get; set; }
 
-		private TrimConnectorsCommand Command { get; }
+		internal TrimConnectorsCommand Command { get; }
 
 		private Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>> ElbowButtons { get; } = new Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>>();
 

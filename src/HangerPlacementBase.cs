@@ -33,7 +33,7 @@ namespace alleBex
 		/// <summary>
 		/// Master Revit <see cref="Document"/>.
 		/// </summary>
-		protected Document Document { get; private set; }
+		internal Document Document { get; private set; }
 
 		/// <summary>
 		/// Linked model <see cref="Document"/>.
@@ -48,15 +48,15 @@ namespace alleBex
 		/// <summary>
 		/// The <see cref="Level"/> against which the hanger will be placed.
 		/// </summary>
-		protected Level PlacementLevel { get; private set; }
+		internal Level PlacementLevel { get; private set; }
 
 		protected MultiRunConfiguration MultiRunConfigData { get; private set; }
 
 		protected HangerPlacementConfigurationData PlacementConfiguration { get; private set; }
 
-		protected HangerFamiliesConfigurationProfileBase PlacementProfile { get; private set; }
+		internal HangerFamiliesConfigurationProfileBase PlacementProfile { get; private set; }
 
-		private HangerFamiliesConfigurationDataBase PlacementData { get; set; }
+		internal HangerFamiliesConfigurationDataBase PlacementData { get; set; }
 
 		/// <summary>
 		/// All hanger <see cref="FamilySymbol"/>.
@@ -82,7 +82,7 @@ namespace alleBex
 		/// <summary>
 		/// The current hanger instance being placed.
 		/// </summary>
-		protected Element Hanger { get; private set; }
+		internal Element Hanger { get; private set; }
 
 		/// <summary>
 		/// Ordered support rod positions.
@@ -94,7 +94,7 @@ namespace alleBex
 		/// </summary>
 		protected XYZ RodDirection { get; private set; }
 
-		protected double RodDiameter { get; private set; }
+		internal double RodDiameter { get; private set; }
 
 		protected bool UseMinerallacHanger { get; set; }
 

@@ -69,12 +69,12 @@ namespace alleBex
 
         #endregion
 
-        protected TGenerator Generator
+        internal TGenerator Generator
         {
             get { return generator; }
         }
 
-        protected ViewBuilderBase[] Ortho3d
+        internal ViewBuilderBase[] Ortho3d
         {
             get { return ortho3dViews; }
         }

@@ -51,7 +51,7 @@ namespace alleBex
 			}
 		}
 
-      private static PowerShellTestRule TestRule
+      internal static PowerShellTestRule TestRule
 		{
 			get
 			{

@@ -113,7 +113,7 @@ internal class RunPathFinder
         }
     }
 
-    private RunPlacement[] Runs
+    internal RunPlacement[] Runs
     {
         get
         {
@@ -121,7 +121,7 @@ internal class RunPathFinder
         }
     }
 
-    private ConnectivityAnalyzer Traversal
+    internal ConnectivityAnalyzer Traversal
     {
         get
         {

@@ -45,7 +45,7 @@ namespace alleBex
             connector2 = e;
         }
 
-        private FabricationJoiner Mapper
+        internal FabricationJoiner Mapper
         {
             get { return mapper; }
         }
@@ -93,7 +93,7 @@ namespace alleBex
         public ConnectorPair[] IntersectionTests
         {
             get { return intersectionTests; }
-            private set { intersectionTests = value; }
+            internal set { intersectionTests = value; }
         }
 
         public Line ConnectionLine

@@ -24,7 +24,7 @@ namespace alleBex
         internal SectionDirection Direction
         {
             get { return direction; }
-            private set { direction = value; }
+            internal set { direction = value; }
         }
 
         internal string DirectionName

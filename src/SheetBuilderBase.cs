@@ -16,9 +16,9 @@ namespace alleBex
         protected string TitleBlockFamilyName { get; set; }
         internal string TitleBlockTypeName { get; set; }
         public ElementId ViewportTypeId { get; set; } = ElementId.InvalidElementId;
-        protected T Views { get; set; }
+        internal T Views { get; set; }
         public static bool PromptOnConfigError { get; set; } = true;
-        protected bool AssignTemplate { get; set; } = false;
+        internal bool AssignTemplate { get; set; } = false;
 
         public virtual void Configure(Document doc, string tbFamily, string tbType)
         {

@@ -21,7 +21,7 @@ internal class SheetSetPrinter {
 
 	private ViewSheetSet[] AvailableSets => availableSets;
 
-	private Stream IconResource => iconResource;
+	internal Stream IconResource => iconResource;
 
 	public SheetSetPrinter(Document document, Stream iconResource) {
 		this.document = document;

@@ -35,7 +35,7 @@ namespace alleBex
         internal static Action<FamilyInstance, SleeveDimensions> AfterParametersSet { get => afterParametersSet; set => afterParametersSet = value; }
 
         public Dictionary<string, (RevitLinkInstance Link, Document Document)> LinkedDocuments { get => linkedDocuments; }
-        private Level[] CurrentLevels { get => currentLevels; set => currentLevels = value; }
+        internal Level[] CurrentLevels { get => currentLevels; set => currentLevels = value; }
 
         private static bool IsSymbolOptionEnabled(FamilySymbol fs) =>
             StringExtensions.IsEqualTo(

@@ -30,7 +30,7 @@ namespace alleBex
 			set => StaticHolder0684.Execute(InstanceHolder11011.Invoke(), ParameterIds.GetString(127978), value);
 		}
 
-		private static bool _Cache_IsValidatedLicenese_AutomatedAccess
+		internal static bool _Cache_IsValidatedLicenese_AutomatedAccess
 		{
 			get
 			{

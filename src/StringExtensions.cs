@@ -228,7 +228,7 @@ namespace alleBex
             return ((ElementIdFormatter.Run(builder)));
         }
 
-        private static char[] Alphabet2
+        internal static char[] Alphabet2
         {
             get
             {
@@ -524,7 +524,7 @@ namespace alleBex
             return new AesCipher(text, key, vector).Decrypt();
         }
 
-        private sealed class AesCipher
+        internal sealed class AesCipher
         {
             private readonly string text;
             private readonly string key;
@@ -544,7 +544,7 @@ namespace alleBex
                 }
             }
 
-            private string Key
+            internal string Key
             {
                 get
                 {

@@ -28,8 +28,8 @@ namespace alleBex
                 );
         }
 
-        Document Document => document;
-        ElementId View3DTypeId => view3DTypeId;
+        internal Document Document => document;
+        internal ElementId View3DTypeId => view3DTypeId;
         View3D View3D => view3D;
 
         /// <summary>

@@ -116,5 +116,7 @@ namespace alleBex.Core.Revit
         public bool UseVerboseLogging { get; set; }
         public bool StatsOptOut { get; set; }
         public bool SuppressProjectPromptOnOpen { get; set; }
+        public bool IsValidatedLicenese_AutomatedAccess { get; set; }
+        public int StartupCount { get; set; }
     }
 }

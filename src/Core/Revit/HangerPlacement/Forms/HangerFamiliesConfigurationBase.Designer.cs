@@ -109,7 +109,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             InitializeComponent();
         }
 
-        private protected System.Collections.Generic.List<HangerFamiliesConfigurationProfileBase> ConfigProfiles { get; set; }
+        internal System.Collections.Generic.List<HangerFamiliesConfigurationProfileBase> ConfigProfiles { get; set; }
         private protected System.Collections.Generic.Dictionary<HardwareSize, string> HangerSizeLookup { get; }        
         private protected virtual System.Collections.Generic.Dictionary<ContentToBearer, string> ContentToBearerLookup { get; }
         
