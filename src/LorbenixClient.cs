@@ -446,6 +446,55 @@ namespace alleBex
             return GetPaged<WorkPhases, WorkPhase>(Holder104.Call(ApiVersion, ParameterIds.ReadString(117829), projectId), (WorkPhases page) => StaticHolder0942.Invoke(page));
         }
 
+        internal static HttpClient Client => HttpClient;
+
+        internal static void Authorize(HttpRequestMessage request) => AddAuthHeaders(request);
+
+        internal static string GetErrorMessage(Exception exception) => ToLogMessage(exception);
+
+        private static string baseUrl;
+
+        /// <summary>
+        /// The server of the signed-in session; the API base address until a stored session names
+        /// another.
+        /// </summary>
+        internal static string BaseUrl
+        {
+            get => StringExtensions.OrIfEmpty(baseUrl, ApiBaseAddress);
+            set => baseUrl = value;
+        }
+
+        internal static string PortalUrl => BaseUrl;
+
+        internal static string IdToken { get; set; }
+
+        /// <summary>
+        /// Set only by a sign-in or a stored session; both must be set for the session to count
+        /// as authenticated.
+        /// </summary>
+        internal static string UserId { get; set; }
+
+        internal static string FirmId { get; set; }
+
+        internal static string Stage { get; set; }
+
+        internal static string Endpoint { get; set; }
+
+        internal static bool DebugMode { get; set; }
+
+        internal static string CurrentUser => AccountId;
+
+        internal static string VersionText => ResourceSource.ExtensionVersion;
+
+        /// <summary>
+        /// Sends one request, so a server that cannot be reached throws here.
+        /// </summary>
+        internal static void Connect() => IsOnline = GetProjects() != null;
+
+        internal static Project[] GetProjectsForCurrentUser() => GetProjects();
+
+        internal static Project CreateNewProject(string projectName) => CreateProject(projectName);
+
         internal static string ToLogMessage(this Exception exception)
         {
             Holder0335.Call()?.LogError(exception);

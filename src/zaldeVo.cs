@@ -56,7 +56,7 @@ namespace alleBex
             // slash between them must already be on one side. Process.Start hands the result to
             // the Windows shell, which opens it with whatever is registered for that kind of
             // address.
-            System.Diagnostics.Process.Start(LorbenixClient.BaseAddress + Strings.UpdatesFolder);
+            System.Diagnostics.Process.Start(LorbenixClient.ApiBaseAddress + Strings.UpdatesFolder);
             return RvtUI.Result.Failed;
         }
     }
