@@ -24,6 +24,8 @@ namespace alleBex
 
         public DocumentState ChangeType => changeType;
 
+        public DocumentState State => changeType;
+
         public int DocumentId => documentId;
 
         public Document Document => document;

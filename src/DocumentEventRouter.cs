@@ -69,6 +69,15 @@ namespace alleBex
         public ChangeSubscription CreateSubscription(params DocumentState[] states) => new ChangeSubscription(this, states);
 
         /// <summary>
+        /// Tells every subscriber of one document event, in the order they subscribed; the
+        /// event's own arguments travel along as the change's data.
+        /// </summary>
+        void Route(DocumentState state, int documentId, System.EventArgs eventArgs, Autodesk.Revit.DB.Document document)
+        {
+            rp?.Invoke(this, new DocumentChangeArgs(state, documentId, document, eventArgs, null));
+        }
+
+        /// <summary>
         /// The closed and closing handlers derive their second Route argument from the event args,
         /// while every other handler passes a fixed table value.
         /// </summary>
