@@ -12,6 +12,8 @@ namespace alleBex
     {
         private sealed partial class ElementBatch
         {
+            public List<Element> Elements = new List<Element>();
+
             internal Element FindMatchingElement(Element element)
             {
                 var matcher = new ElementMatcher();
