@@ -164,16 +164,16 @@ namespace alleBex
         public static IEnumerable<string> GetSystemNames(this Document document)
         {
             NameLookupContext context = new NameLookupContext();
-            context.documentData = SingletonHolder014.Get(document);
+            context.Configuration = SingletonHolder014.Get(document);
             // Names are gathered from every fabrication part in the configuration, and duplicates
             // are removed.
-            return StaticInstanceHolder071.Invoke(context.documentData, FabricationPartHolder.Part).Select(context.GetSystemName).Distinct();
+            return StaticInstanceHolder071.Invoke(context.Configuration, FabricationPartHolder.Part).Select(context.GetPartName).Distinct();
         }
         public static IEnumerable<string> GetAlternateNames(this Document document)
         {
             AlternateNameContext context = new AlternateNameContext();
-            context.documentData = SingletonHolder014.Get(document);
-            return CommandDispatcher.Invoke(context.documentData, FabricationPartHolder.Part).Select(context.GetAlternateName).Distinct();
+            context.Configuration = SingletonHolder014.Get(document);
+            return CommandDispatcher.Invoke(context.Configuration, FabricationPartHolder.Part).Select(context.GetPartLabel).Distinct();
         }
         public static Dictionary<int, string> GetServiceNameById(this Document document)
         {
@@ -184,25 +184,25 @@ namespace alleBex
         private static string GetButtonLabel(this FabricationServiceButton button, ActivationState kind)
         {
             ButtonConditionContext context = new ButtonConditionContext();
-            context.button = button;
+            context.ServiceButton = button;
             // An activation state of zero returns the button's plain label.
             if(kind == 0)
-                return PluginHost3.Invoke(context.button);
+                return PluginHost3.Invoke(context.ServiceButton);
             // Condition names are filtered by the context. When no condition matches,
             // DefaultIfEmpty falls back to the plain label, so a single label is still returned.
             if((int)kind == ConstantTable.GetInt32(41496))
-                return IsoProjector.Get(ConstantTable.GetInt32(41500), Holder1098.Invoke(context.button) - ConstantTable.GetInt32(41504)).Where(context.MatchesCondition).Select(context.button.GetConditionName).DefaultIfEmpty(PluginHost3.Invoke(context.button)).FirstOrDefault();
+                return IsoProjector.Get(ConstantTable.GetInt32(41500), Holder1098.Invoke(context.ServiceButton) - ConstantTable.GetInt32(41504)).Where(context.HasCondition).Select(context.ServiceButton.GetConditionName).DefaultIfEmpty(PluginHost3.Invoke(context.ServiceButton)).FirstOrDefault();
             // Any other state yields the shared default text.
             return StringHolder.Text;
         }
         public static IEnumerable<string> GetButtonNames(this Document document, ActivationState kind = ActivationState.Inactive, int buttonMode = -1)
         {
             ButtonFilterContext context = new ButtonFilterContext();
-            context.kind = kind;
+            context.Conditions = kind;
             IEnumerable<(int, int, FabricationServiceButton)> buttons = EnumerateButtons(GetConfiguration(document), buttonMode);
             // Buttons missing from the lookup are dropped before their labels are expanded. Labels
             // repeated across services appear only once.
-            return buttons.Select(DelegateCache.Converters.SelectButton).Where(DelegateCache.Converters.IsButtonPresent).SelectMany(context.GetLabels).Distinct();
+            return buttons.Select(DelegateCache.Converters.SelectButton).Where(DelegateCache.Converters.IsButtonPresent).SelectMany(context.GetConditionNames).Distinct();
         }
     }
 }

@@ -368,6 +368,94 @@ namespace alleBex
         // table entry decides which outcome returns true.
         return (IsInsulation(SessionStore.ec7a59ad40f5a883eaa70a722c8e5266cb0(connector)) ? 1 : 0) == ConstantTable.ReadInt32(78360);
       }
+
+      public static readonly DelegateCache Converters = Instance;
+
+      public static Func<BuiltInCategory, ElementCategoryFilter> CategoryFilterCache;
+
+      public static Func<Category, BuiltInCategory> CategoryToBuiltInCache;
+
+      public static Func<IEnumerable<ElementId>, IEnumerable<ElementId>> FlattenIdsCache;
+
+      internal BuiltInCategory GetBuiltInCategory(Category category) => RevitExtensions.GetBuiltInCategory(category);
+
+      internal IEnumerable<ElementId> Flatten(IEnumerable<ElementId> ids) => ids;
+
+      internal int SelectServiceId(FabricationService service) => service.ServiceId;
+
+      internal string SelectServiceName(FabricationService service) => service.Name;
+
+      internal FabricationServiceButton SelectButton(ValueTuple<int, int, FabricationServiceButton> entry) => entry.Item3;
+
+      internal FabricationServiceButton GetButtonItem(ValueTuple<int, int, FabricationServiceButton> entry) => entry.Item3;
+
+      internal bool IsButtonPresent(FabricationServiceButton button) => button != null;
+
+      internal bool IsButtonVisible(FabricationServiceButton button) => button != null;
+
+      // FindMatchingButton gives a null button when no condition matched.
+      internal bool HasButtonValue(ValueTuple<FabricationServiceButton, int> match) => match.Item1 != null;
+
+      internal bool IsAncillaryTypeSupported(FabricationAncillaryUsage usage) => usage.Type == FabricationAncillaryType.SupportRod;
+
+      internal double GetAncillaryUsageValue(FabricationAncillaryUsage usage) => usage.Length;
+
+      internal bool IsConnectorConnected(Connector connector) => connector.IsConnected;
+
+      // The ends of the element, which have a place of their own.
+      internal bool IsConnectorOfKind(Connector connector) => connector.ConnectorType == ConnectorType.End;
+
+      internal bool IsConnectorEligible(Connector connector) => !IsWithoutOrigin(connector);
+
+      internal int GetConnectorSequence(Connector connector) => connector.Id;
+
+      internal bool IsConnectorOfSystem(Connector connector) => connector.Domain != Domain.DomainUndefined;
+
+      internal bool AreConnectorsPaired(IList<Connector> connectors) => connectors.Count == 2;
+
+      // Connectors whose family says which of them is primary and which secondary.
+      internal bool IsConnectorCircuit(Connector connector) => connector.GetMEPConnectorInfo() != null;
+
+      internal int GetConnectorDirectionCode(Connector connector) => (int)connector.Direction;
+
+      internal int GetConnectorIndex(Connector connector) => connector.Id;
+
+      internal IEnumerable<ConduitSize> GetConduitSizes(KeyValuePair<string, ConduitSizes> entry) => entry.Value;
+
+      internal bool HasNonZeroValue(Parameter parameter) => parameter != null && parameter.HasValue;
+
+      // A template keeps its parameter names between quotes.
+      internal bool IsNamedString(string item) => IsBracketed(item);
+
+      internal string GetFirstItem(ValueTuple<string, string> entry) => entry.Item1;
+
+      internal ValueTuple<string, string> GetGroupFirst(IGrouping<string, ValueTuple<string, string>> group) => group.First();
+
+      internal ElementId GetScheduleSheetId(ScheduleSheetInstance instance) => instance.Id;
+
+      internal ElementId GetElementOwnerId(Element element) => element.Id;
+
+      internal ElementId GetElementId(Element element) => element.Id;
+
+      internal string GetElementName(Element element) => element.Name;
+
+      internal string GetElementLabel(Element element) => element.Name;
+
+      internal bool IsGraphicsStyleValid(ValueTuple<string, GraphicsStyle> style) => style.Item2 != null;
+
+      internal string GetStyleName(ValueTuple<string, GraphicsStyle> style) => style.Item1;
+
+      internal ElementId GetStyleId(ValueTuple<string, GraphicsStyle> style) => style.Item2.Id;
+
+      internal bool IsElementTypeMatch(Element element) => element is CurveElement;
+
+      internal string PassThroughText(string text) => text;
+
+      internal Family GetSymbolFamilyOf(FamilySymbol symbol) => symbol.Family;
+
+      internal string GetGroupFamilyName(IGrouping<Family, FamilySymbol> group) => group.Key.Name;
+
+      internal string[] GetSortedSymbolNames(IGrouping<Family, FamilySymbol> group) => group.Select(symbol => symbol.Name).OrderBy(name => name).ToArray();
     }
   }
 }

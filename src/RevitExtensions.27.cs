@@ -423,6 +423,8 @@ namespace alleBex
         private sealed partial class TextHolder
         {
             public string text;
+
+            internal bool IsNameMatch(Autodesk.Revit.DB.ParameterElement element) => element.Name == text;
         }
     }
 }
