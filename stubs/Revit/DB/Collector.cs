@@ -79,8 +79,6 @@ namespace Autodesk.Revit.DB
 
         public Element FirstElement() => elements.FirstOrDefault();
 
-        public ElementId FirstElementId() => elements.FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
-
         public int GetElementCount() => elements.Count();
 
         /// <summary>A snapshot, so that the document may change while the caller walks it.</summary>
@@ -153,6 +151,24 @@ namespace Autodesk.Revit.DB
         }
 
         internal override bool Matches(Element element) => element.Category?.Id == categoryId;
+    }
+
+    public class ElementOwnerViewFilter : ElementFilter
+    {
+        private readonly ElementId viewId;
+
+        public ElementOwnerViewFilter(ElementId viewId)
+            : this(viewId, false)
+        {
+        }
+
+        public ElementOwnerViewFilter(ElementId viewId, bool inverted)
+            : base(inverted)
+        {
+            this.viewId = viewId;
+        }
+
+        internal override bool Matches(Element element) => element.OwnerViewId == viewId;
     }
 
     public class LogicalOrFilter : ElementFilter
@@ -320,8 +336,6 @@ namespace Autodesk.Revit.DB
         public Guid UniqueId { get; }
 
         public WorksetKind Kind { get; }
-
-        public bool IsOpen => true;
     }
 
     public class WorksetId

@@ -100,8 +100,6 @@ namespace Autodesk.Revit.DB
             return new IntersectionResult(PointAt(best), best, bestDistance);
         }
 
-        public double Distance(XYZ point) => Project(point).Distance;
-
         public virtual IList<XYZ> Tessellate()
         {
             var points = new List<XYZ>();
@@ -116,7 +114,7 @@ namespace Autodesk.Revit.DB
 
         public void MakeUnbound() => isBound = false;
 
-        public void MakeBound(double startParameter, double endParameter)
+        internal void MakeBound(double startParameter, double endParameter)
         {
             start = startParameter;
             end = endParameter;
@@ -316,6 +314,13 @@ namespace Autodesk.Revit.DB
             return new Plane(origin, x, n.CrossProduct(x));
         }
 
+        public static Plane CreateByThreePoints(XYZ point1, XYZ point2, XYZ point3)
+        {
+            XYZ x = (point2 - point1).Normalize();
+            XYZ normal = x.CrossProduct(point3 - point1).Normalize();
+            return new Plane(point1, x, normal.CrossProduct(x));
+        }
+
         public static Plane CreateByOriginAndBasis(XYZ origin, XYZ basisX, XYZ basisY) => new Plane(origin, basisX.Normalize(), basisY.Normalize());
 
         /// <summary>The point's coordinates in the plane and its (unsigned) distance from it.</summary>
@@ -337,10 +342,6 @@ namespace Autodesk.Revit.DB
             loop.curves.AddRange(curves);
             return loop;
         }
-
-        public void Append(Curve curve) => curves.Add(curve);
-
-        public int NumberOfCurves() => curves.Count;
 
         public IEnumerator<Curve> GetEnumerator() => curves.GetEnumerator();
 

@@ -48,16 +48,12 @@ namespace Autodesk.Revit.DB
 
     public class GraphicsStyle : Element
     {
-        public Category GraphicsStyleCategory => Category;
-
         public GraphicsStyleType GraphicsStyleType { get; internal set; }
     }
 
     public class ReferencePlane : Element
     {
         public XYZ BubbleEnd { get; internal set; } = XYZ.Zero;
-
-        public XYZ FreeEnd { get; internal set; } = XYZ.BasisX;
 
         public XYZ Normal { get; internal set; } = XYZ.BasisY;
 
@@ -70,10 +66,22 @@ namespace Autodesk.Revit.DB
 
         public Plane GetPlane() => plane;
 
+        public Reference GetPlaneReference() => new Reference(this);
+
         public static SketchPlane Create(Document document, Plane plane)
         {
             var sketchPlane = new SketchPlane { plane = plane };
             return document.AddElement(sketchPlane);
+        }
+
+        /// <summary>A sketch plane on the referenced reference plane, sketch plane or planar face.</summary>
+        public static SketchPlane Create(Document document, Reference reference)
+        {
+            Element element = document.GetElement(reference);
+            Plane plane = (element as ReferencePlane)?.GetPlane() ?? (element as SketchPlane)?.GetPlane();
+            if (plane == null && element?.GetGeometryObjectFromReference(reference) is PlanarFace face)
+                plane = Plane.CreateByOriginAndBasis(face.Origin, face.XVector, face.YVector);
+            return Create(document, plane ?? Plane.CreateByNormalAndOrigin(XYZ.BasisZ, XYZ.Zero));
         }
     }
 
@@ -122,8 +130,6 @@ namespace Autodesk.Revit.DB
     public class ModelCurve : Element
     {
         internal ElementId SketchPlaneId { get; set; } = ElementId.InvalidElementId;
-
-        public Curve GeometryCurve => (Location as LocationCurve)?.Curve;
 
         public SketchPlane SketchPlane => Document?.GetElement(SketchPlaneId) as SketchPlane;
     }
