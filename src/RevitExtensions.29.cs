@@ -10,18 +10,18 @@ namespace alleBex
     {
         public enum FilterCondition
         {
-            Option0 = 0,
-            Option1 = 1,
-            Option2 = 2,
-            Option3 = 3,
-            Option4 = 4,
-            Option5 = 5,
-            Option6 = 6,
-            Option7 = 7,
-            Option8 = 8,
-            Option9 = 9,
-            Option10 = 10,
-            Option11 = 11
+            BeginsWith = 0,
+            Contains2 = 1,
+            EndsWith = 2,
+            Equal = 3,
+            GreaterOrEqual = 4,
+            Greater = 5,
+            LessOrEqual = 6,
+            Less = 7,
+            NotBeginsWith = 8,
+            NotContains = 9,
+            NotEndsWith = 10,
+            NotEqual = 11
         }
 
         /// <summary>

@@ -528,6 +528,28 @@ namespace alleBex
 
         public static bool TryParseBoolean(this string value, out bool parsedValue) => TryParseBool(value, out parsedValue);
 
+        public static bool IsBlank(this string text) => string.IsNullOrWhiteSpace(text);
+
+        /// <summary>
+        /// Characters that Revit refuses in the name of a parameter.
+        /// </summary>
+        private const string InvalidNameCharacters = "\\:{}[]|;<>?`~";
+
+        /// <summary>
+        /// Drops the line breaks and the characters Revit refuses in a name. When a unique name is
+        /// asked, a number is added until no parameter of the document has that name.
+        /// </summary>
+        public static string GetValidParameterName(string name, bool unique, Document document)
+        {
+            string validName = new string(AppendText(name ?? "", "").Where(character => InvalidNameCharacters.IndexOf(character) < 0).ToArray()).Trim();
+            string candidate = validName;
+            for (int number = 1; unique && FindParameterElement(document, candidate) != null; number++)
+            {
+                candidate = string.Concat(validName, number);
+            }
+            return candidate;
+        }
+
         /// <summary>
         /// The position of the first digit in the text.
         /// </summary>

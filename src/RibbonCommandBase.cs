@@ -127,6 +127,14 @@ namespace alleBex
             get { return IconResource; }
         }
 
+        public Stream IconStream => IconResource;
+
+        public Stream GetResourceStream() => IconResource;
+
+        public string CommandName => InternalName;
+
+        public string GetCommandDescription() => HelpTopic;
+
         /// <summary>
         /// The type used as the availability class of the command.
         /// </summary>

@@ -75,6 +75,28 @@ namespace alleBex
             return ((StaticHolder0654.Invoke(EncodingConverter.Run(InstanceHolder11610.Invoke(), StaticHolder81.Run(text)))));
         }
 
+        public static string ToBase64(this string text, bool insertLineBreaks = false)
+        {
+            byte[] bytes = global::System.Text.Encoding.UTF8.GetBytes(text ?? "");
+            return global::System.Convert.ToBase64String(bytes, insertLineBreaks ? global::System.Base64FormattingOptions.InsertLineBreaks : global::System.Base64FormattingOptions.None);
+        }
+
+        /// <summary>
+        /// Like DecompressGZip, text that is not Base64 gives an empty string unless strict is
+        /// asked.
+        /// </summary>
+        public static string DecodeBase64(this string text, bool strict = false)
+        {
+            try
+            {
+                return FromBase64(text);
+            }
+            catch (global::System.FormatException) when (!strict)
+            {
+                return "";
+            }
+        }
+
         public static string Scramble(this string text, string key, bool encode = false, bool decode = false)
         {
             if (encode == decode)

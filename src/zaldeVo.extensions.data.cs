@@ -82,6 +82,16 @@ namespace alleBex
             return configData;
         }
 
+        /// <summary>
+        /// Every kind of configuration the add-in defines, as the document holds it.
+        /// </summary>
+        public static System.Collections.Generic.IEnumerable<ConfigurationDataBase> GetConfigurations(this Document document)
+        {
+            return typeof(ConfigurationDataBase).Assembly.GetTypes()
+                .Where(type => !type.IsAbstract && !type.IsGenericTypeDefinition && typeof(ConfigurationDataBase).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null)
+                .Select(type => GetConfiguration(document, (ConfigurationDataBase)Activator.CreateInstance(type)));
+        }
+
         public static T CloneConfiguration<T>(this T configurationDataBase) where T : ConfigurationDataBase, new()
         {
             string path = ResolveConfigurationPath(configurationDataBase, ConstantTable.Get(1076) != 0);
