@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using alleBex.Core.Revit.AssignLevel;
 using alleBex.Core.Revit.FamilyBrowser;
-using alleBex.Core.Revit.Framework.ApplicationBase;
+using static alleBex.Core.Revit.Framework.ApplicationBase;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBex.Core.Revit.RunAlignment;
@@ -24,7 +24,7 @@ namespace alleBex.Core.Revit
         /// Built from the running assembly folder plus the service's file name with its extension
         /// applied, so the settings file sits beside the plugin rather than in a per-user folder.
         /// </summary>
-        private static  string GlobalUserSettingsFileName => Path.Combine(Commander.RunningAssemblyPath,
+        internal static string GlobalUserSettingsFileName => Path.Combine(Commander.RunningAssemblyPath,
             Path.ChangeExtension(UserSettingsService.UserSettingsFileName, UserSettingsService.UserSettingsFileExtension));
 
         internal static T Load<T>() where T : GlobalUserSettingsDataBase, new()

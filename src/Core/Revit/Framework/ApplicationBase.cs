@@ -778,6 +778,38 @@ namespace alleBex.Core.Revit.Framework
             }
         }
 
+        /// <summary>
+        /// Reads and writes the file of the global user settings, which sits beside the add-in.
+        /// </summary>
+        internal static class UserSettingsManager
+        {
+            internal static T ReadFile<T>() where T : GlobalUserSettingsDataBase
+                => JsonHelper.ReadFile<T>(GlobalUserSettingsDataBase.GlobalUserSettingsFileName, false, false);
+
+            internal static void WriteFile<T>(T settings, bool throwOnError) where T : GlobalUserSettingsDataBase
+            {
+                try
+                {
+                    JsonHelper.WriteFile(settings, GlobalUserSettingsDataBase.GlobalUserSettingsFileName);
+                }
+                catch (Exception) when (!throwOnError)
+                {
+                }
+            }
+
+            internal static class Commander
+            {
+                internal static string RunningAssemblyPath => Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            }
+
+            internal static class UserSettingsService
+            {
+                internal const string UserSettingsFileName = "UserSettings";
+
+                internal const string UserSettingsFileExtension = ".json";
+            }
+        }
+
         internal sealed class SkinHostForm : XtraForm
         {
             internal const string DefaultSkinName = "Visual Studio 2013 Light";
