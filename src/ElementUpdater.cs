@@ -39,6 +39,12 @@ namespace alleBex
 
         public event EventHandler<UpdaterData> Changed;
 
+        public event EventHandler<UpdaterData> Updated
+        {
+            add { Changed += value; }
+            remove { Changed -= value; }
+        }
+
         public DocumentUpdater Configuration // Property name / return type
         {
             get { return configuration; }
@@ -67,6 +73,8 @@ namespace alleBex
         }
 
         // Unregisters the updater's triggers when any condition fails.
+        public FailureDefinitionId FailureId => FailureDefinitionId;
+
         public bool AllConditionsMet()
         {
             // With no conditions, All returns true and the updater is always treated as ready.

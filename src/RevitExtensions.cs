@@ -125,6 +125,8 @@ namespace alleBex
 
         public static bool IsValidElement(this Element element) => IsUsableElement(element);
 
+        public static BuiltInCategory GetBuiltInCategory(this Element element) => GetCategory(element);
+
         public static IEnumerable<ElementId> GetElementIds(this IEnumerable<Element> elements) => ToElementIds(elements);
 
         public static IEnumerable<ElementId> GetIds(this IEnumerable<Element> elements) => ToElementIds(elements);
