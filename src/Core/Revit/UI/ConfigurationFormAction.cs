@@ -185,6 +185,93 @@ internal class ConfigurationFormAction : XtraUserControl
         set;
     }
 
+    // The forms' designers set the buttons under these names too.
+    public bool OkButtonVisible { get => OKButtonVisible; set => OKButtonVisible = value; }
+    public bool OkVisible { get => OKButtonVisible; set => OKButtonVisible = value; }
+    public bool ShowOkButton { get => OKButtonVisible; set => OKButtonVisible = value; }
+    public bool OkayButtonAlwaysVisible { get => OKButtonVisible; set => OKButtonVisible = value; }
+    public bool CancelVisible { get => CancelButtonVisible; set => CancelButtonVisible = value; }
+    public bool ShowCancel { get => CancelButtonVisible; set => CancelButtonVisible = value; }
+    public bool AllowCancel { get => CancelButtonVisible; set => CancelButtonVisible = value; }
+    public bool ApplyVisible { get => ApplyButtonVisible; set => ApplyButtonVisible = value; }
+    public bool ShowApplyButton { get => ApplyButtonVisible; set => ApplyButtonVisible = value; }
+    public bool EnableOkControl { get => OKButton.Enabled; set => OKButton.Enabled = value; }
+    public bool EnableApplyControl { get => ApplyButton.Enabled; set => ApplyButton.Enabled = value; }
+    public bool ResetVisible { get => RestoreDefaultButton.Visible; set => RestoreDefaultButton.Visible = value; }
+    public bool ResetButtonVisible { get => RestoreDefaultButton.Visible; set => RestoreDefaultButton.Visible = value; }
+    public bool ShowResetButton { get => RestoreDefaultButton.Visible; set => RestoreDefaultButton.Visible = value; }
+    public bool AllowReset { get => RestoreDefaultButton.Visible; set => RestoreDefaultButton.Visible = value; }
+    public bool AllowImport { get => ImportFromFileButton.Visible; set => ImportFromFileButton.Visible = value; }
+    public bool ShowLoad { get => ImportFromFileButton.Visible; set => ImportFromFileButton.Visible = value; }
+    public bool ShowLoadButton { get => ImportFromFileButton.Visible; set => ImportFromFileButton.Visible = value; }
+    public bool LoadButtonVisible { get => ImportFromFileButton.Visible; set => ImportFromFileButton.Visible = value; }
+    public bool AllowExport { get => ExportToFileButton.Visible; set => ExportToFileButton.Visible = value; }
+    public bool ShowSave { get => SaveAsDefaultButton.Visible; set => SaveAsDefaultButton.Visible = value; }
+    public bool ShowSaveButton { get => SaveAsDefaultButton.Visible; set => SaveAsDefaultButton.Visible = value; }
+    public bool SaveVisible { get => SaveAsDefaultButton.Visible; set => SaveAsDefaultButton.Visible = value; }
+    public bool SaveButtonVisible { get => SaveAsDefaultButton.Visible; set => SaveAsDefaultButton.Visible = value; }
+    public bool ButtonsVisible { get => ControlPanelControl.Visible; set => ControlPanelControl.Visible = value; }
+
+    // Left to right the buttons are Apply, OK and Cancel.
+    public bool LeftButtonVisible { get => ApplyButton.Visible; set => ApplyButton.Visible = value; }
+    public bool LeftButtonEnabled { get => ApplyButton.Enabled; set => ApplyButton.Enabled = value; }
+    public bool MiddleButtonVisible { get => OKButton.Visible; set => OKButton.Visible = value; }
+    public bool MiddleButtonEnabled { get => OKButton.Enabled; set => OKButton.Enabled = value; }
+    public bool RightButtonVisible { get => Cancel_Button.Visible; set => Cancel_Button.Visible = value; }
+    public bool RightButtonEnabled { get => Cancel_Button.Enabled; set => Cancel_Button.Enabled = value; }
+
+    public void SetImage(System.Drawing.Image image)
+    {
+        LogoGraphic.BackgroundImage = image;
+    }
+
+    // Designer settings for parts this control does not have; they keep the values set.
+    public bool HelpButtonVisible { get; set; }
+    public bool HelpVisible { get; set; }
+    public bool AllowHelp { get; set; }
+    public bool EnableHelpControl { get; set; }
+    public string HelpButtonTooltip { get; set; }
+    public System.Drawing.Image HelpTooltipImage { get; set; }
+    public DevExpress.Utils.ToolTipIconType HelpTooltipIconType { get; set; }
+    public bool PinButtonVisible { get; set; }
+    public bool SettingsVisible { get; set; }
+    public bool SettingsButtonVisible { get; set; }
+    public bool ShowConfigure { get; set; }
+    public bool AllowConfigure { get; set; }
+    public bool AllowInput { get; set; }
+    public bool AllowSelect { get; set; }
+    public bool OkLocked { get; set; }
+    public bool CancelLocked { get; set; }
+    public bool CloseOnCancel { get; set; }
+    public bool DisplayInformation { get; set; }
+    public bool EnterMoveNextControl { get; set; }
+    public bool ShowSeparator { get; set; }
+    public bool ShowToolTips { get; set; }
+    public bool LayoutMode { get; set; }
+    public bool UseCachedSettings { get; set; }
+    public bool VisibleLicenseView { get; set; }
+    public bool LoadFormParameters { get; set; }
+    public bool LoadWindowState { get; set; }
+    public bool SaveWindowState { get; set; }
+    public bool SaveConfiguration { get; set; }
+    public bool EnableAddColumnButton { get; set; }
+    public bool EnableExtendedButtonSupport { get; set; }
+    public int ActionButtonHorizontalPadding { get; set; }
+    public int ActionButtonWidth { get; set; }
+    public System.Drawing.Image ActionButtonImage { get; set; }
+    public System.Drawing.Color ActionButtonNormalBackColor { get; set; }
+    public System.Drawing.Color ActionButtonNormalBorderColor { get; set; }
+    public System.Drawing.Color ActionButtonNormalForeColor { get; set; }
+    public System.Drawing.Color ButtonDisabledBackColor { get; set; }
+    public System.Drawing.Color ButtonDisabledBorderColor { get; set; }
+    public System.Drawing.Color ButtonDisabledForeColor { get; set; }
+    public System.Drawing.Color ButtonDownBackColor { get; set; }
+    public System.Drawing.Color ButtonDownBorderColor { get; set; }
+    public System.Drawing.Color ButtonDownForeColor { get; set; }
+    public System.Drawing.Color ButtonHoverBackColor { get; set; }
+    public System.Drawing.Color ButtonHoverBorderColor { get; set; }
+    public System.Drawing.Color ButtonHoverForeColor { get; set; }
+
     #endregion
 
     #region methods
