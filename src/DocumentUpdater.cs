@@ -51,6 +51,16 @@ namespace alleBex
 		public Func<Exception, bool> CustomExceptionHandler { get => _customExceptionHandler; set => _customExceptionHandler = value; }
 		public string FailureGuid { get => _failureGuid; set => _failureGuid = value; }
 		public string FailureMessage { get => _failureMessage; set => _failureMessage = value; }
+		public string FailureText { get => _failureMessage; set => _failureMessage = value; }
+		public string FailureId { get => _failureGuid; set => _failureGuid = value; }
+		public List<Func<bool>> Conditions { get => _requirements; set => _requirements = value; }
+		public Func<Exception, bool> ExceptionFilter { get => _customExceptionHandler; set => _customExceptionHandler = value; }
+		public bool AllowRetry { get; set; }
+		public bool SkipAfterFailure { get; set; }
+		public bool ShowDialog { get; set; }
+		public bool RequireTransaction { get; set; }
+		public string VendorId { get; set; }
+		public string VendorDescription { get; set; }
 
 		#endregion Properties
 
