@@ -28,6 +28,8 @@ namespace alleBex
             private set;
         }
 
+        public IDockablePaneHost Host => Provider;
+
         /// <summary>
         /// Registers the panel as shown.
         /// </summary>
