@@ -131,7 +131,7 @@ namespace alleBex
             viewOrientation = orientation;
         }
 
-        private bool AssignTemplate => assignTemplate;
+        internal bool AssignTemplate => assignTemplate;
 
         internal AssemblyDetailViewOrientation ViewOrientation => viewOrientation;
 
@@ -184,7 +184,7 @@ namespace alleBex
             assignTemplate = shouldAssignTemplate;
         }
 
-        private bool AssignTemplate => assignTemplate;
+        internal bool AssignTemplate => assignTemplate;
 
         internal override string ScheduleName => ParameterIds.GetString(22885);
 

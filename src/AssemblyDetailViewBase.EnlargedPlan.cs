@@ -26,7 +26,7 @@ namespace alleBex
                         SharedValueHolder31.Invoke(this).Add);
             }
 
-            private List<AssemblyDetailViewCreator> AssemblyDetails
+            internal List<AssemblyDetailViewCreator> AssemblyDetails
             {
                 get { return assemblyDetails; }
             }

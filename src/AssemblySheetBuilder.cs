@@ -30,7 +30,7 @@ namespace alleBex
             get { return Holder096.Invoke(); }
         }
 
-        protected ElementId ViewSheetId
+        internal ElementId ViewSheetId
         {
             get { return viewSheetId; }
             set { viewSheetId = value; }

@@ -37,7 +37,7 @@ namespace alleBex
         private bool isSinglePlacementMode;
         private bool includePartialElements;
         private bool includeInsulation;
-        private static Func<Element, IEnumerable<Autodesk.Revit.DB.Connector>, IEnumerable<(Autodesk.Revit.DB.Connector, double)>> lineCalculator;
+        internal static Func<Element, IEnumerable<Autodesk.Revit.DB.Connector>, IEnumerable<(Autodesk.Revit.DB.Connector, double)>> lineCalculator;
 
         public ConnectivityAnalyzer(Autodesk.Revit.DB.Document document, bool traverseBackwards = false)
         {
@@ -62,7 +62,7 @@ namespace alleBex
         /// </summary>
         public static double StandardClearance => InternalSetup.CalculateElevationSettingInFeet(6, 3);
         public Autodesk.Revit.DB.Document Document => document;
-        private List<RunLine> Branches => branches;
+        internal List<RunLine> Branches => branches;
         internal Element[] InitialSelection { get => initialSelection; set => initialSelection = value; }
         internal Autodesk.Revit.DB.Connector InitialDirection { get => initialDirection; set => initialDirection = value; }
         public XYZ InitialPickPoint { get => initialPickPoint; private set => initialPickPoint = value; }
@@ -70,13 +70,13 @@ namespace alleBex
         internal Dictionary<Autodesk.Revit.DB.ElementId, (XYZ startPoint, XYZ endPoint)> Elements => elements;
         internal Dictionary<Autodesk.Revit.DB.ElementId, LineSegment[]> ElementLines => elementLines;
         internal Dictionary<Autodesk.Revit.DB.ElementId, (Autodesk.Revit.DB.Connector[] refConnectors, Autodesk.Revit.DB.Connector[] primaryConnectors, Autodesk.Revit.DB.Connector[] secondaryConnectors)> ElementConnectors => elementConnectors;
-        private Dictionary<Autodesk.Revit.DB.ElementId, LineElements> Runs => runs;
+        internal Dictionary<Autodesk.Revit.DB.ElementId, LineElements> Runs => runs;
         internal Dictionary<Autodesk.Revit.DB.ElementId, RunPlacement> PlacementDataByElement { get => placementDataByElement; set => placementDataByElement = value; }
-        private Dictionary<LineElements, RunPlacement> PlacementDataByRun { get => placementDataByRun; set => placementDataByRun = value; }
-        private Func<LineElements, LineElements, bool> CustomBranchingPredicate { get => customBranchingPredicate; set => customBranchingPredicate = value; }
+        internal Dictionary<LineElements, RunPlacement> PlacementDataByRun { get => placementDataByRun; set => placementDataByRun = value; }
+        internal Func<LineElements, LineElements, bool> CustomBranchingPredicate { get => customBranchingPredicate; set => customBranchingPredicate = value; }
         public OptionFlags PlacementBehavior { get => placementBehavior; set => placementBehavior = value; }
         internal Action<PlacementContext> PlacementHandler { get => placementHandler; set => placementHandler = value; }
-        public double PlacementFromStart { get => placementFromStart; private set => placementFromStart = value; }
+        public double PlacementFromStart { get => placementFromStart; internal set => placementFromStart = value; }
         public double PlacementFromEnd { get => placementFromEnd; internal set => placementFromEnd = value; }
         public RunLine[] ResultBranches => Branches.ToArray();
         public SpacingSettings SpacingConfiguration { get => spacingConfiguration; set => spacingConfiguration = value; }

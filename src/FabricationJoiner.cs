@@ -56,7 +56,7 @@ namespace alleBex
 
 		internal TrimConnectorsCommand Command { get; }
 
-		private Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>> ElbowButtons { get; } = new Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>>();
+		internal Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>> ElbowButtons { get; } = new Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>>();
 
 		public void AlignToConnectors()
 		{

@@ -50,7 +50,7 @@ namespace alleBex
 		/// </summary>
 		internal Level PlacementLevel { get; private set; }
 
-		protected MultiRunConfiguration MultiRunConfigData { get; private set; }
+		internal MultiRunConfiguration MultiRunConfigData { get; private set; }
 
 		protected HangerPlacementConfigurationData PlacementConfiguration { get; private set; }
 
@@ -61,7 +61,7 @@ namespace alleBex
 		/// <summary>
 		/// All hanger <see cref="FamilySymbol"/>.
 		/// </summary>
-		protected FamilySymbol[] Symbols { get; private set; }
+		internal FamilySymbol[] Symbols { get; private set; }
 
 		/// <summary>
 		/// Context surrounding the actual placement logic.
@@ -87,7 +87,7 @@ namespace alleBex
 		/// <summary>
 		/// Ordered support rod positions.
 		/// </summary>
-		protected (int Index, XYZ Position)[] RodPositions { get; private set; }
+		internal (int Index, XYZ Position)[] RodPositions { get; private set; }
 
 		/// <summary>
 		/// Direction from the first to the last support rod.
@@ -96,7 +96,7 @@ namespace alleBex
 
 		internal double RodDiameter { get; private set; }
 
-		protected bool UseMinerallacHanger { get; set; }
+		internal bool UseMinerallacHanger { get; set; }
 
 		public void Initialize(Document document, Document linkedDocument, Level[] levels, MultiRunConfiguration multiRunConfiguration, HangerPlacementConfigurationData placementConfiguration, HangerFamiliesConfigurationProfileBase placementProfile, HangerFamiliesConfigurationDataBase placementData, FamilySymbol[] symbols, PlacementContext placementContext)
 		{

@@ -84,7 +84,7 @@ namespace alleBex
             get { return placementErrorMessages; }
         }
 
-        protected ScheduleBuilder[] ScheduleViews
+        internal ScheduleBuilder[] ScheduleViews
         {
             get { return scheduleViews; }
             set { scheduleViews = value; }
@@ -95,7 +95,7 @@ namespace alleBex
             get { return annotations; }
         }
 
-        protected IReadOnlyDictionary<string, ElementContext[]> ViewPlacementInfos
+        internal IReadOnlyDictionary<string, ElementContext[]> ViewPlacementInfos
         {
             get { return viewPlacementInfos; }
             private set { viewPlacementInfos = value; }

@@ -65,7 +65,7 @@ internal class RunPathFinder
         }
     }
 
-    private HashSet<RunPlacement> Completed
+    internal HashSet<RunPlacement> Completed
     {
         get
         {
@@ -73,7 +73,7 @@ internal class RunPathFinder
         }
     }
 
-    private HashSet<RunPlacement> Current
+    internal HashSet<RunPlacement> Current
     {
         get
         {
@@ -93,7 +93,7 @@ internal class RunPathFinder
         }
     }
 
-    private double FarthestPoint
+    internal double FarthestPoint
     {
         get
         {
@@ -105,7 +105,7 @@ internal class RunPathFinder
         }
     }
 
-    private Line Line
+    internal Line Line
     {
         get
         {

@@ -73,7 +73,7 @@ namespace alleBex
         public Connector CornerConnector
         {
             get { return cornerConnector; }
-            private set { cornerConnector = value; }
+            internal set { cornerConnector = value; }
         }
 
         public Connector NearConnector

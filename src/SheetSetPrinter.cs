@@ -17,9 +17,9 @@ internal class SheetSetPrinter {
 
 	private readonly Stream iconResource;
 
-	private Document Document => document;
+	internal Document Document => document;
 
-	private ViewSheetSet[] AvailableSets => availableSets;
+	internal ViewSheetSet[] AvailableSets => availableSets;
 
 	internal Stream IconResource => iconResource;
 

@@ -558,7 +558,7 @@ namespace alleBex
                 vector = (PadToLength(StringExtensions.OrIfEmpty(initVector, StringExtensions.EncryptAes(StringExtensions.FromBase64(Holder0782.Run(KeyAccessor.Invoke(this), ConstantTable.Get(78212))), "", "")), ConstantTable.Get(78216)));
             }
 
-            private string Text
+            internal string Text
             {
                 get
                 {
@@ -574,7 +574,7 @@ namespace alleBex
                 }
             }
 
-            private string Vector
+            internal string Vector
             {
                 get
                 {

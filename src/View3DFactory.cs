@@ -30,7 +30,7 @@ namespace alleBex
 
         internal Document Document => document;
         internal ElementId View3DTypeId => view3DTypeId;
-        View3D View3D => view3D;
+        internal View3D View3D => view3D;
 
         /// <summary>
         /// Steps run in order: create, name, size to the elements, hide, then apply the box and the

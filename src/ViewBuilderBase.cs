@@ -45,7 +45,7 @@ namespace alleBex
 
         internal string ViewLabel { get => this.viewType; set => this.viewType = value; }
 
-        internal ViewFamilyType ViewType { get => this.viewTypeId; private protected set => this.viewTypeId = value; }
+        internal ViewFamilyType ViewType { get => this.viewTypeId; set => this.viewTypeId = value; }
 
         internal double Width { get => this.width; set => this.width = value; }
 

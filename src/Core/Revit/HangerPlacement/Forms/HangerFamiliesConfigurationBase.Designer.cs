@@ -110,7 +110,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
         }
 
         internal System.Collections.Generic.List<HangerFamiliesConfigurationProfileBase> ConfigProfiles { get; set; }
-        private protected System.Collections.Generic.Dictionary<HardwareSize, string> HangerSizeLookup { get; }        
+        internal System.Collections.Generic.Dictionary<HardwareSize, string> HangerSizeLookup { get; }        
         private protected virtual System.Collections.Generic.Dictionary<ContentToBearer, string> ContentToBearerLookup { get; }
         
         private void OnProfileChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
