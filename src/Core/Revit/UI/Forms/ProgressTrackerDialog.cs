@@ -25,6 +25,11 @@ internal sealed class ProgressTrackerDialog : XtraForm
     ProgressBarControl Progress;
 
     /// <summary>
+    /// The session's log; null before it starts.
+    /// </summary>
+    static Logger Log => Logger.Current;
+
+    /// <summary>
     /// Captured at construction, so the owner is whichever form was active when the dialog was
     /// created.
     /// </summary>
