@@ -93,19 +93,19 @@ namespace alleBex
 
         public static IOrderedEnumerable<TSource> OrderBy<TSource, TKey>(IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
 
-        public static IOrderedEnumerable<TSource> OrderByKey<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
+        public static IEnumerable<TSource> OrderByKey<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
 
-        public static IOrderedEnumerable<TSource> OrderByValue<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
+        public static IEnumerable<TSource> OrderByValue<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
 
-        public static IOrderedEnumerable<TSource> OrderByScore<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
+        public static IEnumerable<TSource> OrderByScore<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
 
-        public static IOrderedEnumerable<TSource> SortBy<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
+        public static IEnumerable<TSource> SortBy<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
 
-        public static IOrderedEnumerable<TSource> RankBy<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
+        public static IEnumerable<TSource> RankBy<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderBy(source, keySelector);
 
         public static IOrderedEnumerable<TSource> OrderByDescending<TSource, TKey>(IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderByDescending(source, keySelector);
 
-        public static IOrderedEnumerable<TSource> SortDescending<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderByDescending(source, keySelector);
+        public static IEnumerable<TSource> SortDescending<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector) => Enumerable.OrderByDescending(source, keySelector);
 
         public static IEnumerable<KeyValuePair<int, T>> Index<T>(this IEnumerable<T> source) => source.Select((item, index) => new KeyValuePair<int, T>(index, item));
 

@@ -225,11 +225,13 @@ namespace alleBex
             return (includeSelf ? new[] { element } : Enumerable.Empty<Element>()).Concat(members);
         }
 
-        public static string GetTitleBlockName(this FamilyInstance titleBlock) => titleBlock?.Symbol.FamilyName;
+        public static string GetFamilyName(this FamilyInstance instance) => instance?.Symbol.FamilyName;
+
+        public static string GetTitleBlockName(this FamilyInstance titleBlock) => GetFamilyName(titleBlock);
 
         public static string GetTitleBlockSize(this FamilyInstance titleBlock) => titleBlock?.Symbol.Name;
 
-        public static string MarkerName(this FamilyInstance instance) => GetTitleBlockName(instance);
+        public static string MarkerName(this FamilyInstance instance) => GetFamilyName(instance);
 
         /// <summary>
         /// Where a pass-through element is stored on a sleeve.
