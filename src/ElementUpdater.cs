@@ -73,8 +73,6 @@ namespace alleBex
         }
 
         // Unregisters the updater's triggers when any condition fails.
-        public FailureDefinitionId FailureId => FailureDefinitionId;
-
         public bool AllConditionsMet()
         {
             // With no conditions, All returns true and the updater is always treated as ready.
