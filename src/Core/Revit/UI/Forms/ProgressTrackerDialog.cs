@@ -48,6 +48,8 @@ internal sealed class ProgressTrackerDialog : XtraForm
 
     public ProgressDialogState State { get; set; }
     public Exception Error { get; private set; }
+    public Exception Fault => Error;
+    public TimeSpan Elapsed => Stopwatch.Elapsed;
 
     public bool IsCompleted => State == ProgressDialogState.Finished;
     public string InfoMessage => InfoLabel.Text;
