@@ -23,7 +23,7 @@ namespace alleBex
         /// <summary>
         /// Has a private setter, so it can only be assigned inside this class.
         /// </summary>
-        internal IReadOnlyCollection<int> NumberTagIgnoreIds { get; internal set; }
+        internal IReadOnlyCollection<int> NumberTagIgnoreIds { get; set; }
 
         internal bool PlaceNumberTags { get; set; }
 
