@@ -24,7 +24,7 @@ namespace alleBex
         internal SectionDirection Direction
         {
             get { return direction; }
-            internal set { direction = value; }
+            set { direction = value; }
         }
 
         internal string DirectionName
