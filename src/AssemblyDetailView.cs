@@ -23,7 +23,7 @@ namespace alleBex
         /// <summary>
         /// Has a private setter, so it can only be assigned inside this class.
         /// </summary>
-        internal IReadOnlyCollection<int> NumberTagIgnoreIds { get; private set; }
+        internal IReadOnlyCollection<int> NumberTagIgnoreIds { get; set; }
 
         internal bool PlaceNumberTags { get; set; }
 
@@ -131,7 +131,7 @@ namespace alleBex
             viewOrientation = orientation;
         }
 
-        private bool AssignTemplate => assignTemplate;
+        internal bool AssignTemplate => assignTemplate;
 
         internal AssemblyDetailViewOrientation ViewOrientation => viewOrientation;
 
@@ -184,7 +184,7 @@ namespace alleBex
             assignTemplate = shouldAssignTemplate;
         }
 
-        private bool AssignTemplate => assignTemplate;
+        internal bool AssignTemplate => assignTemplate;
 
         internal override string ScheduleName => ParameterIds.GetString(22885);
 

@@ -49,11 +49,33 @@ namespace alleBex
         /// The setter accepts null, which would undo the no-op default set in the constructor.
         /// </summary>
         public System.Action<DocumentChangeArgs, System.Exception> OnException { get; set; }
+
+        /// <summary>
+        /// The router that ResourceSource.Initialize creates; null before it runs.
+        /// </summary>
+        internal static DocumentEventRouter Instance => ResourceSource.DocumentManager;
+
+        internal System.Action<DocumentChangeArgs, System.Exception> ErrorHandler => OnException;
+
+        internal System.Action<DocumentChangeArgs, System.Exception> SubscriptionFailed
+        {
+            get => OnException;
+            set => OnException = value;
+        }
         /// <summary>
         /// The states array is passed through as given; with no arguments it is an empty array,
         /// never null.
         /// </summary>
         public ChangeSubscription CreateSubscription(params DocumentState[] states) => new ChangeSubscription(this, states);
+
+        /// <summary>
+        /// Tells every subscriber of one document event, in the order they subscribed; the
+        /// event's own arguments travel along as the change's data.
+        /// </summary>
+        void Route(DocumentState state, int documentId, System.EventArgs eventArgs, Autodesk.Revit.DB.Document document)
+        {
+            rp?.Invoke(this, new DocumentChangeArgs(state, documentId, document, eventArgs, null));
+        }
 
         /// <summary>
         /// The closed and closing handlers derive their second Route argument from the event args,

@@ -39,6 +39,12 @@ namespace alleBex
 
         public event EventHandler<UpdaterData> Changed;
 
+        public event EventHandler<UpdaterData> Updated
+        {
+            add { Changed += value; }
+            remove { Changed -= value; }
+        }
+
         public DocumentUpdater Configuration // Property name / return type
         {
             get { return configuration; }

@@ -33,7 +33,7 @@ namespace alleBex
 		/// <summary>
 		/// Master Revit <see cref="Document"/>.
 		/// </summary>
-		protected Document Document { get; private set; }
+		internal Document Document { get; private set; }
 
 		/// <summary>
 		/// Linked model <see cref="Document"/>.
@@ -48,20 +48,20 @@ namespace alleBex
 		/// <summary>
 		/// The <see cref="Level"/> against which the hanger will be placed.
 		/// </summary>
-		protected Level PlacementLevel { get; private set; }
+		internal Level PlacementLevel { get; private set; }
 
-		protected MultiRunConfiguration MultiRunConfigData { get; private set; }
+		internal MultiRunConfiguration MultiRunConfigData { get; private set; }
 
 		protected HangerPlacementConfigurationData PlacementConfiguration { get; private set; }
 
-		protected HangerFamiliesConfigurationProfileBase PlacementProfile { get; private set; }
+		internal HangerFamiliesConfigurationProfileBase PlacementProfile { get; private set; }
 
-		private HangerFamiliesConfigurationDataBase PlacementData { get; set; }
+		internal HangerFamiliesConfigurationDataBase PlacementData { get; set; }
 
 		/// <summary>
 		/// All hanger <see cref="FamilySymbol"/>.
 		/// </summary>
-		protected FamilySymbol[] Symbols { get; private set; }
+		internal FamilySymbol[] Symbols { get; private set; }
 
 		/// <summary>
 		/// Context surrounding the actual placement logic.
@@ -82,21 +82,21 @@ namespace alleBex
 		/// <summary>
 		/// The current hanger instance being placed.
 		/// </summary>
-		protected Element Hanger { get; private set; }
+		internal Element Hanger { get; private set; }
 
 		/// <summary>
 		/// Ordered support rod positions.
 		/// </summary>
-		protected (int Index, XYZ Position)[] RodPositions { get; private set; }
+		internal (int Index, XYZ Position)[] RodPositions { get; private set; }
 
 		/// <summary>
 		/// Direction from the first to the last support rod.
 		/// </summary>
 		protected XYZ RodDirection { get; private set; }
 
-		protected double RodDiameter { get; private set; }
+		internal double RodDiameter { get; private set; }
 
-		protected bool UseMinerallacHanger { get; set; }
+		internal bool UseMinerallacHanger { get; set; }
 
 		public void Initialize(Document document, Document linkedDocument, Level[] levels, MultiRunConfiguration multiRunConfiguration, HangerPlacementConfigurationData placementConfiguration, HangerFamiliesConfigurationProfileBase placementProfile, HangerFamiliesConfigurationDataBase placementData, FamilySymbol[] symbols, PlacementContext placementContext)
 		{

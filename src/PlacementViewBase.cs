@@ -69,12 +69,12 @@ namespace alleBex
 
         #endregion
 
-        protected TGenerator Generator
+        internal TGenerator Generator
         {
             get { return generator; }
         }
 
-        protected ViewBuilderBase[] Ortho3d
+        internal ViewBuilderBase[] Ortho3d
         {
             get { return ortho3dViews; }
         }
@@ -84,7 +84,7 @@ namespace alleBex
             get { return placementErrorMessages; }
         }
 
-        protected ScheduleBuilder[] ScheduleViews
+        internal ScheduleBuilder[] ScheduleViews
         {
             get { return scheduleViews; }
             set { scheduleViews = value; }
@@ -95,7 +95,7 @@ namespace alleBex
             get { return annotations; }
         }
 
-        protected IReadOnlyDictionary<string, ElementContext[]> ViewPlacementInfos
+        internal IReadOnlyDictionary<string, ElementContext[]> ViewPlacementInfos
         {
             get { return viewPlacementInfos; }
             private set { viewPlacementInfos = value; }

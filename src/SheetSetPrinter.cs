@@ -17,11 +17,11 @@ internal class SheetSetPrinter {
 
 	private readonly Stream iconResource;
 
-	private Document Document => document;
+	internal Document Document => document;
 
-	private ViewSheetSet[] AvailableSets => availableSets;
+	internal ViewSheetSet[] AvailableSets => availableSets;
 
-	private Stream IconResource => iconResource;
+	internal Stream IconResource => iconResource;
 
 	public SheetSetPrinter(Document document, Stream iconResource) {
 		this.document = document;
