@@ -41,19 +41,19 @@ namespace alleBex
 		/// </summary>
 		public static Dictionary<SelectionFilterOperator, string> OperatorStrings { get; } = new ()
 		{
-			{ SelectionFilterOperator.None, "-----" },
+			{ SelectionFilterOperator.Unknown, "-----" },
 			{ SelectionFilterOperator.AndInverse, "و - معکوس" },
 			{ SelectionFilterOperator.And, "و - مستقیم" },
 			{ SelectionFilterOperator.Or, "یا - مستقیم" },
 			{ SelectionFilterOperator.OrInverse, "یا - معکوس" },
 			{ SelectionFilterOperator.Equal, "مساوی" },
 			{ SelectionFilterOperator.NotEqual, "نامساوی" },
-			{ SelectionFilterOperator.Less, "کوچکتر" },
-			{ SelectionFilterOperator.GreaterEqual, "بزرگتر  مساوی" },
-			{ SelectionFilterOperator.Greater, "بزرگتر" },
-			{ SelectionFilterOperator.LessEqual, "کوچکتر مساوی" },
+			{ SelectionFilterOperator.LessThan, "کوچکتر" },
+			{ SelectionFilterOperator.GreaterThanEqual, "بزرگتر  مساوی" },
+			{ SelectionFilterOperator.GreaterThan, "بزرگتر" },
+			{ SelectionFilterOperator.LessThanEqual, "کوچکتر مساوی" },
 			{ SelectionFilterOperator.EndsWith, "پایان یابد" },
-			{ SelectionFilterOperator.BeginWith, "آغاز یابد" },
+			{ SelectionFilterOperator.StartsWith, "آغاز یابد" },
 			{ SelectionFilterOperator.Contains, "شامل شود" }
 		};
 

@@ -1,7 +1,6 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using alleBex.Core.Revit.Framework;
-using alleBex.Core.Services.Revit;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,7 +37,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         /// <summary>
         /// Filter operations definitions
         /// </summary>
-        public SelectionFilterOperation Operation { get; set; } = new SelectionFilterOperation(SelectionFilterOperationType.And, "And", "And all conditions must be met");
+        public SelectionFilterOperation Operation { get; set; } = new SelectionFilterOperation { OperationType = SelectionFilterOperationType.And };
         /// <summary>
         /// List of categories ids to use as part of the filter defintions
         /// </summary>
@@ -88,7 +87,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             var catz = ActiveUiDocument.CurrentDocument.Settings.Categories;
             // Built-in categories that the active document does not have are dropped rather than
             // returned as nulls.
-            return GetBuiltInCategories().Select(x => catz[x]).RemoveNulls();
+            return GetBuiltInCategories().Select(x => catz.get_Item(x)).RemoveNulls();
         }
 
         /// <summary>
@@ -106,8 +105,8 @@ namespace alleBex.Core.Revit.SelectionFilter
         /// </summary>
         internal SelectionFilterUserData GetOrCreateUserData()
         {
-            SelectionFilterRememberedData rememberedData = Globals.Settings.SelectionFilterRememberedData;
-            var userData = rememberedData.GetFilterUserData();
+            SelectionFilterRememberedData rememberedData = ApplicationBase.UserSettingsDataCore.SelectionFilterRememberedData;
+            var userData = rememberedData.UserData;
             var userFilterData = userData.FirstOrDefault(ss => ss.Id == this.Id);
             if (userFilterData is null)
             {
@@ -117,8 +116,8 @@ namespace alleBex.Core.Revit.SelectionFilter
                 userFilterData = newUserData;
                 // The array is rebuilt with the new entry and written back, because the retrieved
                 // array is not extended in place.
-                userData = userData.Concat(newUserData.ToSingle()).ToArray();
-                rememberedData.SetFilterUserData(userData);
+                userData = userData.Concat(new[] { newUserData }).ToArray();
+                rememberedData.UserData = userData;
             }
             return userFilterData;
         }
@@ -127,20 +126,20 @@ namespace alleBex.Core.Revit.SelectionFilter
         {
             // Walks every nested operation so each condition can reach this filter's settings
             // through Owner.
-            Operation.Flatten(op => op.Operations)
-                .ForEach(op => op.Owner = this);
+            QueryHelpers.Traverse(Operation, op => op.Children)
+                .ForEach(op => op.Filter = this);
         }
 
         internal void ProcessOperations()
         {
             // Clears every operation's cache so results from an earlier run are not reused.
-            Operation.Flatten(op => op.Operations)
-                .ForEach(op => op.Cache.Clear());
+            QueryHelpers.Traverse(Operation, op => op.Children)
+                .ForEach(op => op.CachedRevitFilters.Clear());
         }
 
         internal string SerializeFilter()
         {
-            return JsonHelper.Serialize(this).FromBase64();
+            return JsonHelper.Serialize(this).ToBase64();
         }
 
         internal bool Matches(Element element)
@@ -149,10 +148,47 @@ namespace alleBex.Core.Revit.SelectionFilter
             // chosen categories.
             if (CategoryIds.Contains((int)element.GetBuiltInCategory()))
             {
-                return Operation.MatchElement(element) == SelectionFilterMatch.Match;
+                return Operation.MatchElement(element) == SelectionFilterMatch.True;
             }
             return false;
         }
+
+        /// <summary>
+        /// Ids of the elements that pass the filter, from the current selection when asked and one
+        /// is given, otherwise from the whole document. A native Revit filter is used when the
+        /// operations make one; then the elements are not loaded and come back null.
+        /// </summary>
+        internal ICollection<ElementId> GetSelectionFilterElementIds(bool useSelection, out List<Element> elements, ICollection<ElementId> selectedIds)
+        {
+            Document document = ActiveUiDocument.CurrentDocument;
+            FilteredElementCollector collector = useSelection && selectedIds != null
+                ? new FilteredElementCollector(document, selectedIds)
+                : new FilteredElementCollector(document);
+            collector.WhereElementIsNotElementType();
+            RegisterOperations();
+            ElementFilter nativeFilter = ForceDotNetEvaluation ? null : Operation.ToElementFilter(document);
+            if (nativeFilter != null)
+            {
+                elements = null;
+                return collector.WherePasses(nativeFilter)
+                    .Where(e => CategoryIds.Contains((int)e.GetBuiltInCategory()))
+                    .Select(e => e.Id)
+                    .ToList();
+            }
+            elements = collector.Where(Matches).ToList();
+            return elements.ToElementIds().ToList();
+        }
+
+        internal static SelectionFilter Load(string filterData)
+        {
+            return JsonHelper.Deserialize<SelectionFilter>(filterData.FromBase64());
+        }
+
+        internal static SelectionFilter Deserialize(string filterData) => Load(filterData);
+
+        internal static SelectionFilter FromString(string filterData) => Load(filterData);
+
+        internal static SelectionFilter Create(string filterData) => Load(filterData);
 
         public bool IsEmpty
         {
@@ -170,7 +206,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             {
                 var op = Operation;
                 // True only when the root operation exists and holds at least one child operation.
-                return op != null && op.Operations?.Any() == true;
+                return op != null && op.Children?.Any() == true;
             }
         }
 
@@ -188,12 +224,12 @@ namespace alleBex.Core.Revit.SelectionFilter
             {
                 ICollection<ElementId> selectedIds = ActiveUiDocument.UIDocument.Selection.GetElementIds();
                 // An empty selection becomes null so the id query gets no selection scope.
-                if (selectedIds.IsNullOrEmpty())
+                if (CollectionHelper.IsNullOrEmpty(selectedIds))
                     selectedIds = null;
 
                 List<Element> elements;
                 ICollection<ElementId> elementIds = GetSelectionFilterElementIds(action == SelectionFilterAction.SelectCollection, out elements, selectedIds);
-                if (elementIds.IsNullOrEmpty())
+                if (CollectionHelper.IsNullOrEmpty(elementIds))
                 {
                     // For SelectCollection with no matches, the current selection is cleared so
                     // stale elements do not stay selected.
@@ -244,7 +280,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                     {
                         // The list is replaced by the nested elements of each element, so later
                         // steps see that set.
-                        elements = GetElements().SelectMany(e => e.GetNestedElements(true, false)).ToList();
+                        elements = GetElements().SelectMany(e => e.GetSubComponents(true, false)).ToList();
                     }
                     if (action == SelectionFilterAction.Select)
                     {
@@ -257,7 +293,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                     if (elementsLoaded)
                     {
                         elementIds = elements.ToElementIds().ToList();
-                        if (elementIds.IsNullOrEmpty())
+                        if (CollectionHelper.IsNullOrEmpty(elementIds))
                         {
                             return 0;
                         }
@@ -293,10 +329,10 @@ namespace alleBex.Core.Revit.SelectionFilter
                         case SelectionFilterAction.Show:
                             view.UnhideElements(elementIds);
                             break;
-                        case SelectionFilterAction.Halftone:
+                        case SelectionFilterAction.HalfTone:
                             overrides = new OverrideGraphicSettings().SetHalftone(true);
                             break;
-                        case SelectionFilterAction.Transparent:
+                        case SelectionFilterAction.MakeTransparent:
                             // Surface transparency is fixed at 50 on the 0 to 100 scale.
                             overrides = new OverrideGraphicSettings().SetSurfaceTransparency(50);
                             break;
@@ -307,7 +343,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                         elementIds.ForEach(id => view.SetElementOverrides(id, overrides));
                     }
                     // LastUsed is stamped only after the action ran without throwing.
-                    GetOrCreateUserData().LastUsed = DateTime.Now;
+                    GetOrCreateUserData().LastUsedTime = DateTime.Now;
 
                     // The completion callback runs inside the transaction, after the view changes.
                     onCompleteAction?.Invoke();

@@ -12,6 +12,8 @@ namespace alleBex.Core.Revit.SelectionFilter
         Show,
         Hide,
         HalfTone,
-        MakeTransparent
+        MakeTransparent,
+        SelectCollection,
+        Schedule
     }
 }

@@ -71,7 +71,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             // from the drop-down.
             QueryHelpers.ForEach(
                 SelectionFilterActionText
-                    .Where(kvp => kvp.Key != SelectionFilterAction.NONE)
+                    .Where(kvp => kvp.Key != SelectionFilterAction.Unknown)
                     .ToArray(),
                 kvp =>
                 {
@@ -140,7 +140,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                     null, null, false, false, false, false, null, null, null)
                 .BindProperty(
                     this.LastUsedGridColumn,
-                    filter => filter.GetOrCreateUserData().LastUsed,
+                    filter => filter.GetOrCreateUserData().LastUsedTime,
                     null,
                     null, null, false, false, false, false, null, null, null)
                 .BindProperty(
@@ -225,6 +225,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         #region Internal Fields
 
         internal static Dictionary<SelectionFilterAction, string> SelectionFilterActionText { get; }
+            = Enum.GetValues(typeof(SelectionFilterAction)).Cast<SelectionFilterAction>().ToDictionary(action => action, action => action.ToString());
 
         /// <summary>
         /// This is static, so every pane shares the last action chosen from the menu, and it lasts
@@ -271,7 +272,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         {
             if (this.TryGetFilter(out var filter, false))
             {
-                if (filter.Action == SelectionFilterAction.NONE)
+                if (filter.DefaultAction == SelectionFilterAction.Unknown)
                 {
                     // Before any menu action has been chosen, this shows the text of the enum
                     // default, so SelectionFilterActionText needs an entry for that value.
@@ -290,7 +291,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                     // SelectionFilterActionText. That does no harm, because the lookup by text
                     // below runs only for NONE filters.
                     this.SelectionFilterActionsButton.Text
-                        = string.Concat("< ", SelectionFilterActionText[filter.Action], " >");
+                        = string.Concat("< ", SelectionFilterActionText[filter.DefaultAction], " >");
 
                     this.SelectionFilterActionsButton.DropDownArrowStyle
                         = DropDownArrowStyle.Hide;
@@ -324,9 +325,9 @@ namespace alleBex.Core.Revit.SelectionFilter
                 return;
             }
 
-            var action = selectedFilter.Action;
+            var action = selectedFilter.DefaultAction;
 
-            if (action == SelectionFilterAction.NONE)
+            if (action == SelectionFilterAction.Unknown)
             {
                 // The action is found by its display text, so the texts in
                 // SelectionFilterActionText must be unique. With duplicates, the first match in
@@ -334,11 +335,11 @@ namespace alleBex.Core.Revit.SelectionFilter
                 action = SelectionFilterActionText
                     .Where(kvp => kvp.Value == this.SelectionFilterActionsButton.Text)
                     .Select(kvp => kvp.Key)
-                    .DefaultIfEmpty(SelectionFilterAction.NONE)
+                    .DefaultIfEmpty(SelectionFilterAction.Unknown)
                     .FirstOrDefault();
             }
 
-            if (action != SelectionFilterAction.NONE)
+            if (action != SelectionFilterAction.Unknown)
             {
                 this.SetButtonAction(selectedFilter, action);
                 return;
@@ -379,7 +380,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
                     this.SelectionFilterGridView.UpdateCurrentRow();
 
-                    var count = selectionFilter.PerformAction(
+                    var count = selectionFilter.Execute(
                         action,
                         () => this.Invoke(new Action(() => this.SelectionFilterGridControl.RefreshDataSource())));
 
@@ -426,17 +427,16 @@ namespace alleBex.Core.Revit.SelectionFilter
             {
                 var rememberedData = UserSettings.Current.SelectionFilter;
 
-                // Remembered user data is kept only for names still in the list. Filters with the
-                // same name share and keep one entry.
+                // Remembered user data is kept only for filters still in the list.
                 rememberedData.UserData = rememberedData.UserData
-                    .Where(userData => this.FilterList.Any(filter => filter.Name == userData.FilterName))
+                    .Where(userData => this.FilterList.Any(filter => filter.Id == userData.Id))
                     .ToArray();
 
                 // Only local filters go to the local file. Network filters are never written back,
                 // which keeps them read-only.
                 JsonHelper.WriteFile(
                     this.Filters.Where(filter => !filter.IsNetworkFilter).ToArray(),
-                    SelectionFilterFiles.LocalPath);
+                    SelectionFilterRememberedData.UserStoragePath);
             }
             catch
             {
@@ -459,11 +459,11 @@ namespace alleBex.Core.Revit.SelectionFilter
 
                 CollectionHelper.AddRange(
                     this.FilterList,
-                    ReadFilters(SelectionFilterFiles.LocalPath, false) ?? noFilters);
+                    ReadFilters(SelectionFilterRememberedData.UserStoragePath, false) ?? noFilters);
 
                 CollectionHelper.AddRange(
                     this.FilterList,
-                    ReadFilters(UserSettings.Current.SelectionFilter.NetworkFilterPaths, true) ?? noFilters);
+                    ReadFilters(UserSettings.Current.SelectionFilter.NetworkStoragePath, true) ?? noFilters);
             }
             catch (Exception ex)
             {
@@ -485,7 +485,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                     // value that matches a reserved hot key is rejected.
                     if (!StringExtensions.IsNullOrEmpty(value))
                     {
-                        if (StringExtensions.ContainsInvariant(value, UserSettings.Current.SelectionFilter.ReservedHotKeys))
+                        if (StringExtensions.ContainsInvariant(value, UserSettings.Current.SelectionFilter.ResetViewHotKey))
                         {
                             e.ErrorText = string.Format(
                                 Properties.Resources.SelectionFilterHotKeyInValid,
@@ -596,7 +596,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
                     // LastUsed is set to DateTime.MinValue, so the edited filter shows as never
                     // used.
-                    filter.GetOrCreateUserData().LastUsed = DateTime.MinValue;
+                    filter.GetOrCreateUserData().LastUsedTime = DateTime.MinValue;
 
                     this.FilterList[index] = filter;
 

@@ -9,6 +9,10 @@ namespace alleBex.Core.Revit.SelectionFilter
         ElementSelection,
         MultiElementSelection,
         UserInput,
-        Value
+        Value,
+        Type,
+        Level,
+        View,
+        Selected
     }
 }

@@ -62,7 +62,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         internal bool IsRoot => OperationType == SelectionFilterOperationType.Root;
 
-        internal bool IsGroup => OperationType.IsIn(SelectionFilterOperationType.Group, SelectionFilterOperationType.Not);
+        internal bool IsGroup => OperationType.IsIn(SelectionFilterOperationType.And, SelectionFilterOperationType.Or);
 
         internal bool IsCondition => OperationType == SelectionFilterOperationType.Condition;
 
@@ -85,23 +85,23 @@ namespace alleBex.Core.Revit.SelectionFilter
             return true;
         }
 
-        internal Stage MatchElement(Element element)
+        internal SelectionFilterMatch MatchElement(Element element)
         {
             switch (OperationType)
             {
-                case SelectionFilterOperationType.Group:
+                case SelectionFilterOperationType.And:
                     // Group is an AND: it yields False only when it has children and at least one
                     // child is not True. A child returning Unknown therefore makes the group
                     // False, and an empty group is True.
-                    return Children.Any() && (!Children.All(fo => fo.MatchElement(element) == Stage.True)) ? Stage.False : Stage.True;
-                case SelectionFilterOperationType.Not:
+                    return Children.Any() && (!Children.All(fo => fo.MatchElement(element) == SelectionFilterMatch.True)) ? SelectionFilterMatch.False : SelectionFilterMatch.True;
+                case SelectionFilterOperationType.Or:
                     // Not yields False only when it has children and none of them is True, so it
                     // acts as an OR. An empty Not is True.
-                    return Children.Any() && (!Children.Any(fo => fo.MatchElement(element) == Stage.True)) ? Stage.False : Stage.True;
+                    return Children.Any() && (!Children.Any(fo => fo.MatchElement(element) == SelectionFilterMatch.True)) ? SelectionFilterMatch.False : SelectionFilterMatch.True;
                 case SelectionFilterOperationType.Condition:
                     return EvaluateCondition(element);
                 default:
-                    return Stage.Unknown;
+                    return SelectionFilterMatch.Unknown;
             }
         }
 
@@ -202,14 +202,14 @@ namespace alleBex.Core.Revit.SelectionFilter
                 // matching. An empty group also returns null, because logical filters need
                 // members.
                 if (!members.Any() || members.Any(m => m == default)) return default;
-                else if (OperationType == SelectionFilterOperationType.Group) return new LogicalAndFilter(members);
+                else if (OperationType == SelectionFilterOperationType.And) return new LogicalAndFilter(members);
                 else return new LogicalOrFilter(members);
             }
             else if (InputType == SelectionFilterOperand.Parameter) return default;
 
             else
             {
-                var NotApplicable = new[] { SelectionFilterOperator.IsNull, SelectionFilterOperator.NotNull };
+                var NotApplicable = new[] { SelectionFilterOperator.IsBlank, SelectionFilterOperator.IsNotBlank };
                 // IsNull and NotNull have no value to compare against, so no native rule is built
                 // for them.
                 if (Operator.IsIn(NotApplicable)) return default;
@@ -256,28 +256,28 @@ namespace alleBex.Core.Revit.SelectionFilter
                 if (TryGetValueAsDouble((storageType, valueKind), value, out double number, false))
                 {
                     FilterNumericRuleEvaluator evaluator = null;
-                    if (Operator.IsIn(SelectionFilterOperator.IsEqual, SelectionFilterOperator.IsNotEqual))
+                    if (Operator.IsIn(SelectionFilterOperator.Equal, SelectionFilterOperator.NotEqual))
                     {
                         evaluator = new FilterNumericEquals();
                         // Native rules have no "not equal" evaluator, so negation is expressed
                         // through the inverted flag of ElementParameterFilter. The same applies to
                         // the negated string operators below.
-                        inverted = Operator == SelectionFilterOperator.IsNotEqual;
+                        inverted = Operator == SelectionFilterOperator.NotEqual;
                     }
                     else
                     {
                         switch (Operator)
                         {
-                            case SelectionFilterOperator.IsGreaterThan:
+                            case SelectionFilterOperator.GreaterThan:
                                 evaluator = new FilterNumericGreater();
                                 break;
-                            case SelectionFilterOperator.IsGreaterThanOrEqual:
+                            case SelectionFilterOperator.GreaterThanEqual:
                                 evaluator = new FilterNumericGreaterOrEqual();
                                 break;
-                            case SelectionFilterOperator.IsLessThan:
+                            case SelectionFilterOperator.LessThan:
                                 evaluator = new FilterNumericLess();
                                 break;
-                            case SelectionFilterOperator.IsLessThanOrEqual:
+                            case SelectionFilterOperator.LessThanEqual:
                                 evaluator = new FilterNumericLessOrEqual();
                                 break;
                         }
@@ -289,7 +289,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                         // the cast, so 2.7 becomes 2. All other storage types use a double rule
                         // with the filter's tolerance.
                         if (storageType != StorageType.Integer)
-                            rule = new FilterDoubleRule(provider, evaluator, number, Filter.Tolerance);
+                            rule = new FilterDoubleRule(provider, evaluator, number, Filter.Epsilon);
                         else
                             rule = new FilterIntegerRule(provider, evaluator, (int)number);
                     }
@@ -299,36 +299,36 @@ namespace alleBex.Core.Revit.SelectionFilter
                     FilterStringRuleEvaluator evaluator = null;
                     switch (Operator)
                     {
-                        case SelectionFilterOperator.IsEqual:
-                        case SelectionFilterOperator.IsNotEqual:
+                        case SelectionFilterOperator.Equal:
+                        case SelectionFilterOperator.NotEqual:
                             evaluator = new FilterStringEquals();
-                            inverted = Operator == SelectionFilterOperator.IsNotEqual;
+                            inverted = Operator == SelectionFilterOperator.NotEqual;
                             break;
                         case SelectionFilterOperator.Contains:
-                        case SelectionFilterOperator.DoesNotContain:
+                        case SelectionFilterOperator.NotContains:
                             evaluator = new FilterStringContains();
-                            inverted = Operator == SelectionFilterOperator.DoesNotContain;
+                            inverted = Operator == SelectionFilterOperator.NotContains;
                             break;
-                        case SelectionFilterOperator.BeginsWith:
-                        case SelectionFilterOperator.DoesNotBeginWith:
+                        case SelectionFilterOperator.StartsWith:
+                        case SelectionFilterOperator.NotStartsWith:
                             evaluator = new FilterStringBeginsWith();
-                            inverted = Operator == SelectionFilterOperator.DoesNotBeginWith;
+                            inverted = Operator == SelectionFilterOperator.NotStartsWith;
                             break;
                         case SelectionFilterOperator.EndsWith:
-                        case SelectionFilterOperator.DoesNotEndWith:
+                        case SelectionFilterOperator.NotEndsWith:
                             evaluator = new FilterStringEndsWith();
-                            inverted = Operator == SelectionFilterOperator.DoesNotEndWith;
+                            inverted = Operator == SelectionFilterOperator.NotEndsWith;
                             break;
-                        case SelectionFilterOperator.IsGreaterThan:
+                        case SelectionFilterOperator.GreaterThan:
                             evaluator = new FilterStringGreater();
                             break;
-                        case SelectionFilterOperator.IsGreaterThanOrEqual:
+                        case SelectionFilterOperator.GreaterThanEqual:
                             evaluator = new FilterStringGreaterOrEqual();
                             break;
-                        case SelectionFilterOperator.IsLessThan:
+                        case SelectionFilterOperator.LessThan:
                             evaluator = new FilterStringLess();
                             break;
-                        case SelectionFilterOperator.IsLessThanOrEqual:
+                        case SelectionFilterOperator.LessThanEqual:
                             evaluator = new FilterStringLessOrEqual();
                             break;
                     }

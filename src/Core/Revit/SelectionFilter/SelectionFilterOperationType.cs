@@ -9,5 +9,10 @@ namespace alleBex.Core.Revit.SelectionFilter
         And,
         Or,
         Condition,
+        Root,
+        Operator,
+        Operand,
+        Function,
+        Value
     }
 }

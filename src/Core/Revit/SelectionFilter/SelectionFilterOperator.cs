@@ -22,6 +22,11 @@ namespace alleBex.Core.Revit.SelectionFilter
         /// IsBlank and IsNotBlank take no comparison value.
         /// </summary>
         IsBlank,
-        IsNotBlank
+        IsNotBlank,
+        And,
+        AndInverse,
+        Or,
+        OrInverse,
+        OrForceInverse
     }
 }

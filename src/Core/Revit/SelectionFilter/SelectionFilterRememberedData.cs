@@ -18,12 +18,12 @@ namespace alleBex.Core.Revit.SelectionFilter
 		public SelectionFilterUserData[] UserData { get; set; } = Array.Empty<SelectionFilterUserData>();
 
 		/// <summary>
-		/// Recomputed on every read from SelectionFilterStatic.Location, so it changes whenever
+		/// Recomputed on every read from ResourceSource.ApplicationDataDirectory, so it changes whenever
 		/// that location changes.
 		/// </summary>
 		internal static string UserStoragePath
 		{
-			get => Path.Combine(SelectionFilterStatic.Location, "UserSelectionFilters.json");
+			get => Path.Combine(ResourceSource.ApplicationDataDirectory, "UserSelectionFilters.json");
 		}
 	}
 }

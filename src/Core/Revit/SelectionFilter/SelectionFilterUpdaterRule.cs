@@ -88,7 +88,7 @@ namespace alleBex.Core.Revit.SelectionFilter {
 			// Category ids are cast straight to BuiltInCategory, so only ids that correspond to
 			// built-in categories are meaningful here; the set also drops duplicate ids returned
 			// by the filter.
-			ExecuteOnCategories = new HashSet<BuiltInCategory>(ExecuteSelectionFilter.GetCategoryIds().Select(i => (BuiltInCategory)i));
+			ExecuteOnCategories = new HashSet<BuiltInCategory>(ExecuteSelectionFilter.CategoryIds.Select(i => (BuiltInCategory)i));
 		}
 	}
 }
