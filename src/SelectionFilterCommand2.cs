@@ -2,9 +2,7 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 
-using alleBex.Core.Revit.Command;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.Utils;
 
 using System.Windows;
 using System.IO;
@@ -26,7 +24,7 @@ namespace alleBex
 
         protected override string Tooltip => "Show Selection Filter Panel";
 
-        public override string HelpTopic => typeof(RevitAvailable).Name;
+        public override string HelpTopic => typeof(CommandAvailability).Name;
 
         public override Stream IconResource
             => Resources.ResourceUtils.GetEmbeddedResourceStream(

@@ -16,9 +16,5 @@ internal class SelectionFilterDockPaneProvider : DockablePaneHost<SelectionFilte
 
     public override DockPosition DockPosition => DockPosition.Right;
 
-    /// <summary>
-    /// Each read builds a fresh anonymous object before GetGuid runs on it, so the id depends on
-    /// what GetGuid returns for that object.
-    /// </summary>
-    public override DockablePaneId PaneId => new { }.GetGuid();
+    public override DockablePaneId PaneId => new DockablePaneId(new System.Guid(Label));
 }

@@ -1,4 +1,5 @@
 using Autodesk.Revit.UI;
+using alleBex.Core.Revit.SelectionFilter;
 
 namespace alleBex
 {
@@ -9,6 +10,7 @@ namespace alleBex
             // Ties the dockable pane to its provider, so the panel exists before any document
             // opens.
             DockablePaneRegistry.RegisterPane<RibbonPaneProvider, ButtonPanelForm>();
+            DockablePaneRegistry.RegisterPane<SelectionFilterDockPaneProvider, SelectionFilterDockPane>();
             return true;
         }
 

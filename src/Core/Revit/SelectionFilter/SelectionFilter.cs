@@ -87,7 +87,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             var catz = ActiveUiDocument.CurrentDocument.Settings.Categories;
             // Built-in categories that the active document does not have are dropped rather than
             // returned as nulls.
-            return GetBuiltInCategories().Select(x => catz.get_Item(x)).RemoveNulls();
+            return GetBuiltInCategories().Select(x => catz.get_Item(x)).WhereNotNull();
         }
 
         /// <summary>

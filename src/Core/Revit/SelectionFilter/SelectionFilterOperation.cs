@@ -2,6 +2,8 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using Autodesk.Revit.DB;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
 using alleBex.Core.Revit.UI;
@@ -128,7 +130,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                         // candidate parameter's storage type and units.
                         if (element.TryGetParameter(ParameterName, out var paramCandidate, ParameterScope.Instance) && element.TryGetParameter(value, out var valueParameter, ParameterScope.Instance) &&
                             paramCandidate.StorageType.IsIn(StorageType.String, StorageType.ElementId) != valueParameter.StorageType.IsIn(StorageType.String, StorageType.ElementId)
-                            && TryGetValueAsDouble((paramCandidate.StorageType, paramCandidate.GetUnitSettings()), compareString, out double numValue, false))
+                            && TryGetValueAsDouble((paramCandidate.StorageType, paramCandidate.GetUnitTypeId()), compareString, out double numValue, false))
                         {
                             compareString = numValue.ToString();
                         }
@@ -189,7 +191,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         {
             // The filter is cached per document key, so edits made to this node after the first
             // call are not reflected for that document. A null result is also cached.
-            return CachedRevitFilters.GetOrAdd(doc.SafeGuid(), key => GenerateFilter(doc));
+            return CachedRevitFilters.GetOrAdd(doc.GetDocumentKey(), key => GenerateFilter(doc));
         }
 
         private ElementFilter GenerateFilter(Document doc)
@@ -235,16 +237,16 @@ namespace alleBex.Core.Revit.SelectionFilter
             {
                 var definition = ((ParameterElement)doc.GetElement(parameterId)).GetDefinition();
                 storageType = definition.GetStorageType();
-                valueKind = ((Definition)definition).GetUnitSettings();
+                valueKind = ((Definition)definition).GetUnitTypeId();
             }
             else if (doc.FindParameter(parameterId, selectedCategories) is Parameter parameter)
             {
                 storageType = parameter.StorageType;
                 // Yes/No parameters compare against localized boolean text, so the operand strings
                 // are translated first.
-                if (parameter.GetDataType() == SpecTypeId.Boolean.YesNo)
+                if (parameter.GetDataTypeId() == ParameterSpec.YesNo)
                     values = values.Select(SelectionFilterStrings.LocalizeBooleanText).ToArray();
-                valueKind = parameter.GetUnitSettings();
+                valueKind = parameter.GetUnitTypeId();
             }
 
             var filters = values.Select<string, ElementFilter>(value =>
@@ -350,6 +352,85 @@ namespace alleBex.Core.Revit.SelectionFilter
             // matching any one of them is enough.
             if (!filters.Any(filter => filter == default)) return new LogicalOrFilter(filters);
             return default;
+        }
+
+        private SelectionFilterMatch EvaluateCondition(Element element)
+        {
+            var value = GetOperandValue(element);
+            // IsBlank and IsNotBlank take no comparison value, so they are decided here.
+            if (Operator == SelectionFilterOperator.IsBlank) return StringExtensions.IsNullOrEmpty(value) ? SelectionFilterMatch.True : SelectionFilterMatch.False;
+            if (Operator == SelectionFilterOperator.IsNotBlank) return StringExtensions.IsNullOrEmpty(value) ? SelectionFilterMatch.False : SelectionFilterMatch.True;
+            if (value == null || !element.TryGetParameter(ParameterName, out var parameter, ParameterScope.Instance)) return SelectionFilterMatch.False;
+            var valueType = (parameter.StorageType, parameter.GetUnitTypeId());
+            var comparison = Filter.IsCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            // Several operands, for example several picked elements, match when any one of them
+            // does, as the native filter's OR of rules.
+            return ResolveOperandValues(element).Any(operand => CompareValues(value, operand, valueType, comparison)) ? SelectionFilterMatch.True : SelectionFilterMatch.False;
+        }
+
+        private bool CompareValues(string value, string operand, (StorageType, UnitSettings) valueType, StringComparison comparison)
+        {
+            if (operand == null) return false;
+            if (TryGetValueAsDouble(valueType, value, out double number, false) && TryGetValueAsDouble(valueType, operand, out double other, false))
+            {
+                var difference = number - other;
+                var epsilon = Filter.Epsilon;
+                switch (Operator)
+                {
+                    case SelectionFilterOperator.Equal: return Math.Abs(difference) <= epsilon;
+                    case SelectionFilterOperator.NotEqual: return Math.Abs(difference) > epsilon;
+                    case SelectionFilterOperator.GreaterThan: return difference > epsilon;
+                    case SelectionFilterOperator.GreaterThanEqual: return difference >= -epsilon;
+                    case SelectionFilterOperator.LessThan: return difference < -epsilon;
+                    case SelectionFilterOperator.LessThanEqual: return difference <= epsilon;
+                }
+            }
+            switch (Operator)
+            {
+                case SelectionFilterOperator.Equal: return string.Equals(value, operand, comparison);
+                case SelectionFilterOperator.NotEqual: return !string.Equals(value, operand, comparison);
+                case SelectionFilterOperator.Contains: return value.IndexOf(operand, comparison) >= 0;
+                case SelectionFilterOperator.NotContains: return value.IndexOf(operand, comparison) < 0;
+                case SelectionFilterOperator.StartsWith: return value.StartsWith(operand, comparison);
+                case SelectionFilterOperator.NotStartsWith: return !value.StartsWith(operand, comparison);
+                case SelectionFilterOperator.EndsWith: return value.EndsWith(operand, comparison);
+                case SelectionFilterOperator.NotEndsWith: return !value.EndsWith(operand, comparison);
+                case SelectionFilterOperator.GreaterThan: return string.Compare(value, operand, comparison) > 0;
+                case SelectionFilterOperator.GreaterThanEqual: return string.Compare(value, operand, comparison) >= 0;
+                case SelectionFilterOperator.LessThan: return string.Compare(value, operand, comparison) < 0;
+                case SelectionFilterOperator.LessThanEqual: return string.Compare(value, operand, comparison) <= 0;
+                default: return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads the text as a plain number first; a length, area or other unit-bearing double
+        /// parameter then also accepts the text in the document's display units.
+        /// </summary>
+        private static bool TryGetValueAsDouble((StorageType, UnitSettings) valueType, string value, out double number, bool useCurrentCulture)
+        {
+            number = 0;
+            if (value == null) return false;
+            if (double.TryParse(value, NumberStyles.Float, useCurrentCulture ? CultureInfo.CurrentCulture : CultureInfo.InvariantCulture, out number)) return true;
+            var (storageType, unit) = valueType;
+            return storageType == StorageType.Double && unit != UnitSettings.Empty && value.TryParseDisplayValue(ResourceSource.Document, unit, out number);
+        }
+
+        /// <summary>
+        /// A copy made through the XML form, so the runtime state (picked operands, cached Revit
+        /// filters, the owning filter) is not copied.
+        /// </summary>
+        internal T CloneForRuntime<T>() where T : SelectionFilterOperation
+        {
+            var serializer = new XmlSerializer(typeof(T));
+            using (var writer = new StringWriter())
+            {
+                serializer.Serialize(writer, this);
+                using (var reader = new StringReader(writer.ToString()))
+                {
+                    return (T)serializer.Deserialize(reader);
+                }
+            }
         }
 
         private string GetOperandValue(Element element)
