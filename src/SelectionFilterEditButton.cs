@@ -277,7 +277,7 @@ namespace alleBex {
 				var stream = EditorRepositoryItem.IconStream;
 				// The icon is taken from the repository item, then from the hosting form if it is
 				// an ICommandItem, and finally from a new SelectionFilterCommand2.
-				stream = stream ?? (form as ICommandItem)?.IconStream ?? new SelectionFilterCommand2().IconStream;
+				stream = stream ?? (form as ICommandItem)?.IconResource ?? new SelectionFilterCommand2().IconStream;
 				var title = EditorRepositoryItem.DialogTitle;
 				// The title comes from the repository item, then from the hosting form; it stays
 				// null when the form is not an ICommandItem.

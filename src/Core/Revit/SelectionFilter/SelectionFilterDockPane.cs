@@ -126,8 +126,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                 = this.FilterList;
 
             // Only Order and HotKey have setters, so those are the only columns the user can edit
-            // through the binding. After an edit the filter is reset so it is rebuilt from its
-            // changed data.
+            // through the binding. A duplicated filter is reset, so it gets an id of its own.
             GridBinder.Bind<SelectionFilter>(this.SelectionFilterGridView, null, true, null, false, false)
                 .WithColumn(this.NameGridColumn, filter => filter.Name, null, false, false, false, false, null, null, null)
                 .WithColumn(this.GroupGridColumn, filter => filter.Group, null, false, false, false, false, null, null, null)
@@ -148,7 +147,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                     filter => filter.GetOrCreateUserData().HotKey,
                     (filter, hotKey) => filter.GetOrCreateUserData().HotKey = hotKey,
                     null, null, false, false, false, false, null, null, null)
-                .WithUpdateAction((filter, previous) => filter.Reset());
+                .DuplicateButtonAfterDuplicateAction((filter, previous) => filter.Reset());
 
             this.LastUsedGridColumn.DisplayFormat.FormatType
                 = FormatType.DateTime;
@@ -370,7 +369,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         private void SetButtonAction(SelectionFilter selectionFilter, SelectionFilterAction action)
         {
-            EventSource.Instance.Raise(
+            PaneRegistrar.Instance.Enqueue(
                 action.ToString(),
                 () =>
                 {
@@ -508,7 +507,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                 // designer dialog, and removing goes through the checks below.
                 e.Handled = true;
 
-                EventSource.Instance.Raise(e.Button.ButtonType.ToString(), this.AddFilter);
+                PaneRegistrar.Instance.Enqueue(e.Button.ButtonType.ToString(), this.AddFilter);
             }
 
             if (e.Button.ButtonType == NavigatorButtonType.Remove)
@@ -544,7 +543,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         private void ItemClick_ResetView(object sender, ItemClickEventArgs e)
         {
-            EventSource.Instance.Raise(
+            PaneRegistrar.Instance.Enqueue(
                 this.ResetViewButtonItem.Caption,
                 () => RevitExtensions.HideElements(ActiveUiDocument.Document.ActiveView, null, false, false));
         }
@@ -554,7 +553,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         /// </summary>
         private static void ShowSettingsForm(Forms.SelectionFilterDesigner settingsForm)
         {
-            var layoutStream = new SelectionFilterCommand2().GetLayoutStream();
+            var layoutStream = new SelectionFilterCommand2().IconStream;
 
             var helpTopic = HelpTopics.SelectionFilterDesigner;
 
@@ -573,7 +572,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                 return;
             }
 
-            EventSource.Instance.Raise(
+            PaneRegistrar.Instance.Enqueue(
                 this.ModifyButtonItem.Caption,
                 () => this.EditFilter(filter));
         }
