@@ -48,6 +48,11 @@ namespace alleBex
         /// </summary>
         public static string PressEscToCancelText { get => pressEscToCancelText; set => pressEscToCancelText = value; }
 
+        /// <summary>
+        /// The help link of a form that is a command item; null for any other form.
+        /// </summary>
+        internal static string GetHelpLink(this System.Windows.Forms.Form form) => (form as ICommandItem)?.HelpLink;
+
         #endregion
 
         #region UID methods

@@ -442,6 +442,23 @@ namespace DevExpress.Utils
             e.Control.Click += (sender, args) => FlyoutPanel?.HidePopup();
         }
     }
+
+    /// <summary>The property-grid category of a designer property.</summary>
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class DXCategoryAttribute : CategoryAttribute
+    {
+        public DXCategoryAttribute(string category) : base(category)
+        {
+        }
+    }
+
+    /// <summary>Category names for DXCategoryAttribute.</summary>
+    public static class CategoryName
+    {
+        public const string Appearance = "Appearance";
+
+        public const string Data = "Data";
+    }
 }
 
 namespace DevExpress.Utils.Drawing
