@@ -427,7 +427,7 @@ namespace alleBex
                     ApplicationBase.ThemeName = ParameterIds.GetString(5265);
                     // The default theme name is stored first and then applied, so the current
                     // session and the saved setting agree.
-                    ApplicationBase.ThemeController.Apply(ApplicationBase.ThemeName);
+                    ApplicationBase.SkinHostForm.SetSkin(ApplicationBase.ThemeName);
                 }
 
                 if (StaticHolder0083.Invoke(dialog.SuppressedMessagesCheckEdit))

@@ -95,7 +95,7 @@ namespace alleBex.Core.Revit.UI.Forms
             OriginalState = originalGridState;
             CurrentState = currentGridState;
 
-            var savedStateList = UserConfigurationManager.GetDefault().GetInformation<GridStateList>(viewId);
+            var savedStateList = GridStateStore.Current.Find(viewId);
 
             StateList = savedStateList.ToList();
 
@@ -209,7 +209,7 @@ namespace alleBex.Core.Revit.UI.Forms
             // Selecting by name after the rebuild makes CurrentStateListItem resolve to the saved
             // entry before it is applied to the view.
             StateComboBoxEdit.EditValue = name;
-            CurrentStateListItem.Restore(View);
+            CurrentStateListItem.ApplyTo(View);
         }
 
         private void UpdatePreview(object sender, EventArgs e)
@@ -229,7 +229,7 @@ namespace alleBex.Core.Revit.UI.Forms
                 state.BestFitColumns = BestFitColumnsCheckEdit.Checked;
             }
 
-            state.Restore(View);
+            state.ApplyTo(View);
         }
 
         protected override void Dispose(bool disposing)
