@@ -75,11 +75,11 @@ namespace alleBex
                 }
                 // An empty title block name or type from the package keeps the value already
                 // stored in the configuration.
-                SpoolGenerationConfig.TitleBlockName = package.TitleBlockName.OrIfEmpty(SpoolGenerationConfig.TitleBlockName);
-                SpoolGenerationConfig.TitleBlockType = package.TitleBlockType.OrIfEmpty(SpoolGenerationConfig.TitleBlockType);
+                SpoolGenerationConfig.LastSelectedTitleBlock = package.TitleBlockName.OrIfEmpty(SpoolGenerationConfig.LastSelectedTitleBlock);
+                SpoolGenerationConfig.LastSelectedTitleBlockType = package.TitleBlockType.OrIfEmpty(SpoolGenerationConfig.LastSelectedTitleBlockType);
                 alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
-                PredicateSelectionFilter filter = SelectionFilterFactory.Instance.ForDocument(Document).CreateFilter((SelectionConfigurationFeatures)ConstantTable.GetInt(3916), out selectionFilter);
-                filter.Predicates.Add(IsSelectableElement);
+                PredicateSelectionFilter filter = SelectionConfiguration.Load().ForDocument(Document).CreateSelectionFilter((SelectionConfigurationFeatures)ConstantTable.GetInt(3916), out selectionFilter);
+                filter.AddFilter(IsSelectableElement);
                 List<AssemblyInstance> createdAssemblies = new List<AssemblyInstance>();
                 string text = string.Format(SpoolTitle, package.Name);
                 while (true)
@@ -147,7 +147,7 @@ namespace alleBex
                         OnSpoolCreated(assembly);
                         package.IncrementNumber();
                         package.Save(Document, StringHolder.Text);
-                        SpoolGenerationConfig.LastSpoolName = package.Name;
+                        SpoolGenerationConfig.NextSpoolName = package.Name;
                         DocumentStorageExtensions.StoreConfigurationData(Document, SpoolGenerationConfig);
                         // After the first spool the prompt switches from SpoolTitle to
                         // ProgressMessage, both formatted with the package name.
@@ -254,6 +254,14 @@ namespace alleBex
         private AssemblyInstance GetAssemblyInstance(ElementId id)
         {
             return Document.GetElement(id) as AssemblyInstance;
+        }
+
+        /// <summary>
+        /// Elements that are already part of a spool cannot be picked again.
+        /// </summary>
+        private static bool IsSelectableElement(Element element)
+        {
+            return element != null && !IsSpoolElement(element);
         }
 
         private static bool IsSpoolElement(Element element)

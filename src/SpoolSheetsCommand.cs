@@ -123,7 +123,7 @@ namespace alleBex
                     {
                         if (!RevitExtensions.IsInvalid(ObjectHolder117.Invoke(element)))
                         {
-                            return StringExtensions.IsNullOrEmpty(SheetSpooler.GetSpoolName(element));
+                            return StringExtensions.IsNullOrEmpty(SpoolNameReader.GetName(element));
                         }
 
                     }
@@ -146,7 +146,7 @@ namespace alleBex
                 // any picked element that IsIncludedElement accepts. The assemblies themselves are
                 // passed to CreateSheets separately.
                 var spoolElements = System.Linq.Enumerable.Concat(System.Linq.Enumerable.SelectMany(System.Linq.Enumerable.OfType<Autodesk.Revit.DB.AssemblyInstance>(pickedElements), assembly => RevitExtensions.GetMemberElements(assembly)), System.Linq.Enumerable.Where(pickedElements, element => DelegateCache.Instance.IsIncludedElement(element)));
-                statusText = ValueHolder034.Invoke(context.Spooler).UpdateSheets(spoolElements, statusText);
+                statusText = ValueHolder034.Invoke(context.Spooler).ResolveName(spoolElements, statusText);
                 SpoolSheetManager.ShowSpoolWarning();
                 // Sheets from every pass are collected in one list, so crop, view and export run
                 // once after the loop and not once per pick.

@@ -88,7 +88,7 @@ namespace alleBex.Core.Revit.Spooling.Forms {
             }
             // The resolved name replaces the typed one. It is the name written to the spools and
             // shown in any error.
-            setter.packageName = ValueHolder034.Invoke(PreFabPackageWorker).ResolvePackageName(assemblies, setter.packageName);
+            setter.packageName = ValueHolder034.Invoke(PreFabPackageWorker).ResolveName(assemblies, setter.packageName);
 
             try {
                 var package = PreFabPackageWorker.CreatePackage(assemblies, setter.packageName);
