@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Autodesk.Revit.DB;
 
 namespace alleBex.Core.Revit.Spooling
@@ -49,15 +48,11 @@ namespace alleBex.Core.Revit.Spooling
         }
 
         /// <summary>
-        /// Counts the number at the end of the name up, keeping its width: "SP-009" gives "SP-010";
-        /// a name without a number gets "1".
+        /// Counts the number at the end of the name up.
         /// </summary>
         internal void IncrementNumber()
         {
-            Match match = Regex.Match(Name ?? "", @"(\d*)$");
-            string digits = match.Groups[1].Value;
-            string next = digits.Length == 0 ? "1" : (ulong.Parse(digits) + 1).ToString().PadLeft(digits.Length, '0');
-            Name = Name.Substring(0, match.Index) + next;
+            Name = NameCounter.Next(Name);
         }
 
         /// <summary>
