@@ -166,7 +166,7 @@ namespace alleBex
 		{
 			ApplyFormLayout(
 				form,
-				command?.IconStream
+				command?.IconResource
 			,	command?.HelpTopic
 			,	enableConfiguration);
 		}
