@@ -39,7 +39,7 @@ namespace alleBex
                 // In automatic mode the box-out definition is matched on owner name; with manual
                 // parameters no definition is looked up, and it stays null.
                 boxOutGroup.BoxOutDefinition = parameters == null
-                    ? sleeveConfigurations.BoxOutPlacements.FirstOrDefault(definition => definition.Name == key)
+                    ? sleeveConfigurations.BoxOutPlacementDefinitions.FirstOrDefault(definition => definition.RuleName == key)
                     : null;
                 if (keyedConnectors == null || !keyedConnectors.Any())
                     continue;

@@ -65,9 +65,9 @@ namespace alleBex.Core.Revit.Sleeves
             sleeveParameters.BoxOut = this.AssociationMethod;
             sleeveParameters.AssociationValue = this.AssociationValue;
             sleeveParameters.IncrementHeightBy = this.IncrementHeightValue;
-            sleeveParameters.IncrementWidthBy = this.IncrementWidthValue;
+            sleeveParameters.IncrementWidthFactor = this.IncrementWidthValue;
             sleeveParameters.LengthExtension = this.LengthExtensionValue;
-            sleeveParameters.CheckInsulation = this.EvaluateInsulation;
+            sleeveParameters.EvaluateInsulation = this.EvaluateInsulation;
 
             return sleeveParameters;
         }

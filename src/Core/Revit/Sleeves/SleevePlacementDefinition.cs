@@ -153,7 +153,7 @@ namespace alleBex.Core.Revit.Sleeves
             // A box-out's height increment mirrors the width increment because a sleeve rule
             // stores only one.
             boxDefinition.IncrementHeightValue = IncrementWidthValue;
-            boxDefinition.Name = BoxOutRuleName;
+            boxDefinition.RuleName = BoxOutRuleName;
             return boxDefinition;
         }
 

@@ -48,9 +48,9 @@ namespace alleBex.Core.Revit.Sleeves
         }
 
         /// <summary>
-        /// The defaults come from a freshly built schema, serialized.
+        /// The defaults are a fresh instance, serialized.
         /// </summary>
-        internal override string DefaultConfigurationData => SleevesConfigurationSchema.Create().SerializeData();
+        internal override string DefaultConfigurationData => ConfigUIHelper.SerializedObject<SleevesConfigurationData>().XmlContent;
 
         /// <summary>
         /// Returns false when LinkedModelSources is empty. Each source re-reads the document's

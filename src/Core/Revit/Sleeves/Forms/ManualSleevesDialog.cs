@@ -15,7 +15,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         /// HeightTextEdit and Height mirrors Width. Example: width 100, height field 300 gives
         /// Width 100, Height 100, Length 300.
         /// </summary>
-        public ManualSleeveParameters SleeveParameters => new ManualSleeveParameters { SteelSize = FamilyComboBoxEdit.Text, Type = TypeComboBoxEdit.Text, Width = (double)WidthTextEdit.EditValue, Height = (double)(BoxOutMode ? HeightTextEdit : WidthTextEdit).EditValue, Length = (double)(BoxOutMode ? LengthTextEdit : HeightTextEdit).EditValue, IsBoxOut = BoxOutMode };
+        public ManualSleeveParameters SleeveParameters => new ManualSleeveParameters { FamilyName = FamilyComboBoxEdit.Text, FamilyType = TypeComboBoxEdit.Text, Width = (double)WidthTextEdit.EditValue, Height = (double)(BoxOutMode ? HeightTextEdit : WidthTextEdit).EditValue, Length = (double)(BoxOutMode ? LengthTextEdit : HeightTextEdit).EditValue, IsBoxOut = BoxOutMode };
         private Document Document { get; }
         private Dictionary<string, string[]> FamilyTypeMap { get; }
         private ISleeveParameters[] Predefined { get; }
@@ -113,8 +113,8 @@ namespace alleBex.Core.Revit.Sleeves.Forms
                 // so picking the same rule again raises SelectedIndexChanged again.
                 PredefinedRulesComboEdit.EditValue = ObjectHolder.Value;
                 var item = predefined.As<ManualSleeveParameters>();
-                FamilyComboBoxEdit.Text = item.SteelSize;
-                TypeComboBoxEdit.Text = item.Type;
+                FamilyComboBoxEdit.Text = item.FamilyName;
+                TypeComboBoxEdit.Text = item.FamilyType;
                 WidthTextEdit.EditValue = item.Width;
                 HeightTextEdit.EditValue = item.Height;
                 LengthTextEdit.EditValue = item.Length;

@@ -31,7 +31,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 			// The empty string is prepended after de-duplicating names, so the list always starts
 			// with a blank choice and each box-out name appears once; the list is rebuilt on every
 			// tab change so edits to box-out rows show up.
-			FillComboBoxItems(SleevesConvertToBoxOutComboBox, CollectionHelper.Prepend<string>(CollectionHelper.Distinct<string>(((IEnumerable<BoxOutPlacementDefinition>)GetBoxOutPlacements()).Select(x => x.Name)), ""), (TextEditStyles)ConstantTable.GetInt32(0x1F70));
+			FillComboBoxItems(SleevesConvertToBoxOutComboBox, CollectionHelper.Prepend<string>(CollectionHelper.Distinct<string>(((IEnumerable<BoxOutPlacementDefinition>)GetBoxOutPlacements()).Select(x => x.RuleName)), ""), (TextEditStyles)ConstantTable.GetInt32(0x1F70));
 		}
 
 		private void OnCellValueChanged(object sender, CellValueChangedEventArgs e)
