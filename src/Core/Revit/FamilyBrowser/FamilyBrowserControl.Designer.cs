@@ -186,8 +186,8 @@ namespace alleBex.Core.Revit.FamilyBrowser
                 {
                     hotKeys.Add(new HotKeyBinding()
                     {
-                        Uid = eventArgs.rowItem.Uid,
-                        HotKey = eventArgs.rowItem.HotKey
+                        FamilyId = eventArgs.rowItem.Id,
+                        Key = eventArgs.rowItem.HotKey
                     });
                 }
 
@@ -253,20 +253,20 @@ namespace alleBex.Core.Revit.FamilyBrowser
 
                     return;
                 }
-                case MouseButtons.Right when rowItem.GetIsFavorite():
+                case MouseButtons.Right when rowItem.IsFavorite:
                 {
                     if (MessageBox.Show($"Remove [{rowItem.DisplayName}] from Favorites?", Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        rowItem.SetIsFavorite(false);
+                        rowItem.IsFavorite = false;
                     }
 
                     break;
                 }
-                case MouseButtons.Right when !rowItem.GetIsFavorite():
+                case MouseButtons.Right when !rowItem.IsFavorite:
                 {
                     if (MessageBox.Show($"Add [{rowItem.DisplayName}] to Favorites?", Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
-                        rowItem.SetIsFavorite(true);
+                        rowItem.IsFavorite = true;
                     }
 
                     break;

@@ -60,17 +60,11 @@ namespace alleBex.Core.Revit.Points
             if (symbol == null)
             {
                 string path = Path.Combine(ResourceSource.ExtensionDirectory ?? "", PointFamilyName + ".rfa");
-                if (!File.Exists(path))
-                {
-                    errorMessage = path;
-                    return null;
-                }
-                RevitExtensions.RunInTransaction(document, PointFamilyName, () => document.LoadFamily(path));
+                RevitExtensions.LoadFamily(document, PointFamilyName, File.Exists(path) ? path : null);
                 symbol = FindFamilySymbol(document, typeName);
                 if (symbol == null)
                 {
-                    errorMessage = string.Concat(PointFamilyName, " ", typeName);
-                    return null;
+                    errorMessage = string.Concat(PointFamilyName, " ", typeName, " ", path);
                 }
             }
             return symbol;
