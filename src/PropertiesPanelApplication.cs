@@ -23,12 +23,36 @@ namespace alleBex
     {
         internal static Dictionary<string, (KeyValuePair<ParameterViewKey, DataProfileDefinition>[], KeyValuePair<ParameterViewKey, DataProfileDefinition>[])> DocumentParameterViewCache { get; } = new Dictionary<string, (KeyValuePair<ParameterViewKey, DataProfileDefinition>[], KeyValuePair<ParameterViewKey, DataProfileDefinition>[])>();
 
+        public bool HandleStartup(UIControlledApplication uiControlledApplication)
+        {
+            PpbaAddInEntry.Current = new PpbaAddInEntry(uiControlledApplication.ControlledApplication);
+
+            PpbaAddInEntry.Current.ControlledApplication.DocumentChanged += OnDocumentChanged;
+
+            PpbaAddInEntry.Current.ControlledApplication.DocumentClosing += OnDocumentClosing;
+
+            return true;
+        }
+
         public void HandleShutdown(UIControlledApplication uiControlledApplication)
         {
             // Handlers must be removed on shutdown so the host keeps no references to the panel.
-            PpbaAddInEntry.Current.ControlledApplication.DocumentChanged -= ElementPropertiesPanel.ElementLimit;
+            PpbaAddInEntry.Current.ControlledApplication.DocumentChanged -= OnDocumentChanged;
 
-            PpbaAddInEntry.Current.ControlledApplication.DocumentClosing -= ElementPropertiesPanel.TimeoutSeconds;
+            PpbaAddInEntry.Current.ControlledApplication.DocumentClosing -= OnDocumentClosing;
+        }
+
+        /// <summary>
+        /// A change may touch the profiles, so the document's profile views are built again.
+        /// </summary>
+        private static void OnDocumentChanged(object sender, DocumentChangedEventArgs e)
+        {
+            BuildProfileViews(e.GetDocument());
+        }
+
+        private static void OnDocumentClosing(object sender, DocumentClosingEventArgs e)
+        {
+            DocumentParameterViewCache.Remove(e.Document.GetDocumentKey());
         }
 
         internal static (KeyValuePair<ParameterViewKey, DataProfileDefinition>[], KeyValuePair<ParameterViewKey, DataProfileDefinition>[]) BuildProfileViews(Autodesk.Revit.DB.Document document)
