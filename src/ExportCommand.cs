@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Media.Media3D;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using alleBex.ZenbeRia.Revit.Forms;
+using alleBex.ZenbeRia.Revit.Support;
+using ZenbeRiaApplication = alleBex.ZenbeRia.Revit.Application;
 
 namespace alleBex
 {
@@ -23,6 +27,66 @@ namespace alleBex
         internal static string CommandTitle => StringExtensions.SplitJoinWords(ExportButtonText, " ").Replace("\n", " ");
 
         internal static Stream IconStream => IconLoader.GetResourceStream(typeof(ExportCommand).Assembly, "zenberia.small.ico");
+
+        /// <summary>
+        /// Exports the picked fabrication parts, or all of them in the active view when none is
+        /// picked, to the project and file chosen in the export dialog: written to the file when
+        /// the user asks for a local copy, otherwise sent to the ZenbeRia project.
+        /// </summary>
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            UIDocument uiDocument = commandData.Application.ActiveUIDocument;
+            Document document = uiDocument.Document;
+
+            FabricationPart[] parts = uiDocument.Selection.GetElementIds().Select(document.GetElement).OfType<FabricationPart>().ToArray();
+            if (parts.Length == 0)
+            {
+                parts = new FilteredElementCollector(document, document.ActiveView.Id).OfClass(typeof(FabricationPart)).Cast<FabricationPart>().ToArray();
+            }
+            if (parts.Length == 0)
+            {
+                message = CommandTitle;
+                return Result.Failed;
+            }
+
+            // The project chosen last time for this model is offered again.
+            ModelToProjectLookup.TryGetValue(document.PathName, out string project);
+            if (!ZenbeRiaExportDialog.ShowExportDialog(project, Path.GetFileNameWithoutExtension(document.PathName), out ZenbeRia.Revit.ProjectInfo projectInfo, out string filePath, out bool writeLocally))
+            {
+                return Result.Cancelled;
+            }
+            ModelToProjectLookup[document.PathName] = projectInfo.Name;
+
+            string[] parameterNames = Utils.RegisteredParameters.TryGetValue(ZenbeRiaApplication.IntegrationPanelTitle, out string[] names)
+                ? names
+                : IconLoader.GetConstantValues<string>(typeof(ParameterNames)).ToArray();
+
+            // Each part runs from its first end connector to its last one.
+            List<PSJSONContract.PS_JSON_Part> jsonParts = parts.Select(part =>
+            {
+                Connector[] ends = RevitExtensions.GetConnectors(part, ConnectorType.End).ToArray();
+                Dictionary<string, string> properties = parameterNames.ToDictionary(name => name, name => RevitExtensions.GetParameterValue<string>(part, name) ?? "");
+                return getElevationPart(ends.First().Origin, ends.Last().Origin, part, properties);
+            }).ToList();
+
+            string errors;
+            if (writeLocally)
+            {
+                if (!PSJSONContract.PS_JSON_Part.WritePS_JSON(filePath, jsonParts, out errors))
+                {
+                    message = errors;
+                    return Result.Failed;
+                }
+                return Result.Succeeded;
+            }
+
+            if (!ZenbeRia.Revit.RenmetecApi.TryUpload(projectInfo, Path.GetFileName(filePath), Newtonsoft.Json.JsonConvert.SerializeObject(jsonParts), out errors))
+            {
+                message = errors;
+                return Result.Failed;
+            }
+            return Result.Succeeded;
+        }
 
         internal static Point3D ToPoint3D(XYZ Point)
         {

@@ -46,7 +46,7 @@ namespace alleBex.ZenbeRia.Revit.Forms
                 dialog.ProjectComboBoxEdit.Text = project;
                 dialog.FileTextEdit.Text = file;
                 // The local-save choice from last time is restored here.
-                dialog.WriteLocallyCheckEdit.Checked = Shared.Classes.SharedStateCache.Instance.ExportWriteLocally;
+                dialog.WriteLocallyCheckEdit.Checked = Application.UserSettings.ExportWriteLocally;
 
                 if (dialog.ShowDialog(ResourceSource.OwnerWindow) == System.Windows.Forms.DialogResult.OK)
                 {
@@ -58,7 +58,7 @@ namespace alleBex.ZenbeRia.Revit.Forms
 
                     write_locally = dialog.WriteLocallyCheckEdit.Checked;
                     // The choice is remembered only when the user confirms.
-                    Shared.Classes.SharedStateCache.Instance.ExportWriteLocally = dialog.WriteLocallyCheckEdit.Checked;
+                    Application.UserSettings.ExportWriteLocally = dialog.WriteLocallyCheckEdit.Checked;
 
                     return true;
                 }
