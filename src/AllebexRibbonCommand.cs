@@ -30,11 +30,11 @@ namespace alleBex { [RegenerationAttribute(RegenerationOption.Manual)]
             // the factory built.
             predicates[slot] = delegate (Element element)
             {
-                // Null elements are checked first so that ElementNames.GetName is never called on
+                // Null elements are checked first so that SpoolNameReader.GetName is never called on
                 // null.
                 if (element != null && Sentinel054.Get(element))
                 {
-                    return (StringExtensions.IsNullOrEmpty(ElementNames.GetName(element)) ? 1 : 0) == ConstantTable.GetInt(70176);
+                    return (StringExtensions.IsNullOrEmpty(SpoolNameReader.GetName(element)) ? 1 : 0) == ConstantTable.GetInt(70176);
                 }
                 return ConstantTable.GetInt(70180) != 0;
             };
@@ -44,7 +44,7 @@ namespace alleBex { [RegenerationAttribute(RegenerationOption.Manual)]
             {
                 // Distinct keeps one entry per name, so several picked elements sharing a name
                 // yield a single sheet record.
-                string[] names = elements.Select<Element, string>(ElementNames.GetName).Distinct<string>().ToArray<string>();
+                string[] names = elements.Select<Element, string>(SpoolNameReader.GetName).Distinct<string>().ToArray<string>();
                 // An empty name list or a declined confirmation both lead to the same result and
                 // make no change to the model.
                 if (!CollectionHelper.IsNullOrEmpty<string>(names) && Logger.Confirm(InstanceHolder586.Get(InstanceHolder0956.Get(), QueryHelpers.Join(names, ParameterIds.GetString(4089))), InternalName))

@@ -104,6 +104,18 @@ namespace alleBex
 			{
 				return RevitExtensions.GetConnectors(element);
 			}
+
+			/// <summary>
+			/// An open connector is joined to the open connector of another element that lies on
+			/// it; a joined one is left as it is.
+			/// </summary>
+			internal void ConnectToAdjacent(Connector connector)
+			{
+				if (!connector.IsConnected)
+				{
+					RevitExtensions.ConnectToNearest(connector);
+				}
+			}
 		}
 
 		private sealed class SelectionContext
