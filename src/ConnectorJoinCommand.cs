@@ -14,9 +14,9 @@ namespace alleBex
     internal partial class ConnectorJoinCommand : FabricationConnectorBase
     {
         protected override string ButtonText => Holder1133.Get();
-        protected override string ToolTip => StateHolder60.Get();
+        protected override string Tooltip => StateHolder60.Get();
         internal static string HelpLinkUrl { get; set; }
-        public override string LongDescription => SingletonHolder0512.Get();
+        public override string HelpTopic => SingletonHolder0512.Get();
 
         public override System.IO.Stream IconResource
         {
@@ -26,7 +26,7 @@ namespace alleBex
             }
         }
 
-        protected override Result Execute(ExternalCommandData commandData, ref string message, Autodesk.Revit.DB.ElementSet elements)
+        protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, Autodesk.Revit.DB.ElementSet elements)
         {
             UIDocument uidoc = ResourceSource.ActiveUIDocument;
 
@@ -94,7 +94,7 @@ namespace alleBex
 
                 Connector[] nearestElementConnectors = RevitExtensions.GetConnectors(nearestElement, Array.Empty<ConnectorType>()).ToArray();
 
-                using (Autodesk.Revit.DB.Transaction transaction = new Autodesk.Revit.DB.Transaction(doc, DialogStyle))
+                using (Autodesk.Revit.DB.Transaction transaction = new Autodesk.Revit.DB.Transaction(doc, InternalName))
                 {
                     transaction.Start();
 
@@ -151,7 +151,7 @@ namespace alleBex
             processArgs[ConstantTable.ReadInt32(15304)] = JoinsCreated;
             // The slot indices must match the placeholders in the message, or string.Format throws
             // or shows the wrong values.
-            Logger.ShowMessage(string.Format(processMsg, processArgs), DialogStyle);
+            Logger.ShowMessage(string.Format(processMsg, processArgs), InternalName);
 
             return Result.Succeeded;
         }
@@ -208,7 +208,7 @@ namespace alleBex
             if (Token060.Apply(owner) || RevitExtensions.TryGetWorksharingOwner(owner, out worksharingOwner, ConstantTable.ReadInt32(72488) != 0))
                 return ConstantTable.ReadInt32(72492) != 0;
 
-            using (Autodesk.Revit.DB.Transaction transaction = new Autodesk.Revit.DB.Transaction(doc, DialogStyle))
+            using (Autodesk.Revit.DB.Transaction transaction = new Autodesk.Revit.DB.Transaction(doc, InternalName))
             {
                 transaction.Start();
                 // Validation runs only after a successful connect; if either step fails, the whole

@@ -165,7 +165,7 @@ namespace alleBex
 			bool shouldContinue;
 			// All per-pair transactions sit inside one group, so declining the size prompt rolls
 			// back everything, including the parameter transaction above.
-			TransactionGroup group = SingletonHolder874.Call(ReceiptPrinter.Call(this), new TrimConnectorsCommand().TransactionName);
+			TransactionGroup group = SingletonHolder874.Call(ReceiptPrinter.Call(this), new TrimConnectorsCommand().InternalName);
 			try
 			{
 				TransactionGroupStarter.Invoke(group);
