@@ -83,6 +83,30 @@ namespace alleBex
 
         #region Methods
 
+        /// <summary>
+        /// Loads the options and rules, lets the user pick, group and order the elements, and
+        /// renumbers each group. A cancelled pick or ordering, or an empty pick, changes nothing.
+        /// </summary>
+        protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            UIDocument uiDocument = commandData.Application.ActiveUIDocument;
+            Document document = uiDocument.Document;
+            View view = uiDocument.ActiveView;
+            if (!RunRenumber(document, view))
+            {
+                return Result.Failed;
+            }
+
+            IList<IList<Element>> groups = CollectGroups(uiDocument);
+            if (groups == null || groups.Count == 0)
+            {
+                return Result.Cancelled;
+            }
+
+            // Null asks the user what to do with values already present, at the first one met.
+            return RenumberElements(document, view, groups, null) ? Result.Succeeded : Result.Cancelled;
+        }
+
         #region Internal Methods
 
         /// <summary>
