@@ -126,7 +126,7 @@ namespace alleBex
 						position += ConstantTable.ReadInt32(72724);
 					}
 				}
-				ConnectorPair[] sorted = bank.SelectMany(entry => PairListReader.Invoke(entry)).OrderBy(match => match.Length).ToArray();
+				ConnectorPair[] sorted = bank.SelectMany(entry => PairListReader.Invoke(entry)).OrderBy(match => match.Distance).ToArray();
 				if (CollectionHelper.IsEmpty(sorted))
 				{
 					throw new CommandException(errorMessage);

@@ -56,7 +56,7 @@ namespace alleBex
             }
         }
 
-        public Element RevitElement
+        public Element Element
         {
             get
             {
@@ -104,7 +104,7 @@ namespace alleBex
             }
         }
 
-        public LineSegment[] Lines
+        public LineSegment[] Segments
         {
             get
             {
@@ -134,11 +134,11 @@ namespace alleBex
         /// </summary>
         public void Deconstruct(out Element revitElement, out Connector connector1, out Connector connector2, out Connector connectorInRunDirection, out LineSegment[] lines)
         {
-            revitElement = RevitElement;
+            revitElement = Element;
             connector1 = Connector1;
             connector2 = Connector2;
             connectorInRunDirection = ConnectorInRunDirection;
-            lines = Lines;
+            lines = Segments;
         }
     }
 }
