@@ -57,6 +57,11 @@ namespace alleBex
 
         public (double, double) EdgeToEdgeDistance { get; }
 
+        /// <summary>
+        /// The larger of the two edge-to-edge distances: the most room there is between the runs.
+        /// </summary>
+        public double MaximumClearance => System.Math.Max(EdgeToEdgeDistance.Item1, EdgeToEdgeDistance.Item2);
+
         public (double, double, PlacedRun)[] Ordered { get; private set; }
 
         public OpaqueComparableType AreaInformation { get; private set; }
