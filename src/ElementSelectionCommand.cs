@@ -222,7 +222,7 @@ namespace alleBex
                     // Dissolved assemblies are no longer valid objects and are skipped.
                     QueryHelpers.ForEach(changedAssemblies.Where((AssemblyInstance a) => a.IsValidObject), delegate (AssemblyInstance assembly)
                     {
-                        EventSource2<SpoolSheetManager.SpoolSheetTask> taskQueue = SpoolSheetManager.TaskQueue;
+                        EventSource2<SpoolSheetManager.SpoolSheetTask> taskQueue = SpoolSheetManager.CreateViewSheetEvent;
                         SpoolSheetManager.SpoolSheetTask task = new SpoolSheetManager.SpoolSheetTask();
                         task.DocumentKey = DocumentContext.Current.ActiveDocument.GetDocumentKey();
                         task.AssemblyId = assembly.Id;
