@@ -16,7 +16,8 @@ namespace alleBex
         protected override string ButtonText => Holder1133.Get();
         protected override string Tooltip => StateHolder60.Get();
         internal static string HelpLinkUrl { get; set; }
-        public override string HelpTopic => SingletonHolder0512.Get();
+        public override string HelpTopic => HelpLinkUrl;
+        public string LongDescription => SingletonHolder0512.Get();
 
         public override System.IO.Stream IconResource
         {

@@ -25,6 +25,8 @@ namespace alleBex
 
         public bool HandleStartup(UIControlledApplication uiControlledApplication)
         {
+            DockablePaneRegistry.RegisterPane<PropertiesDockablePane, PropertiesPanel1Control>();
+
             PpbaAddInEntry.Current = new PpbaAddInEntry(uiControlledApplication.ControlledApplication);
 
             PpbaAddInEntry.Current.ControlledApplication.DocumentChanged += OnDocumentChanged;
@@ -102,9 +104,9 @@ namespace alleBex
         internal class PropertiesDockablePane : DockablePaneHost<PropertiesPanel1Control>
         {
             internal static string PaneIdValue { get; set; }
-            public override string Label => "";
+            public override string Label => PpbaDeclarations.PropertiesPanel1PaneGuid;
             public override string PaneName => $"{new PpbaAddInEntry().Namespace}.{nameof(PropertiesPanel1Control)}";
-            public override string PaneTitle => new PropertiesPanel1Command().Title;
+            public override string PaneTitle => new PropertiesPanel1Command().InternalName;
             public override DockPosition DockPosition => DockPosition.Tabbed;
             public override DockablePaneId PaneId => PpbaDeclarations.DockablePanePropertiesPanel1;
         }

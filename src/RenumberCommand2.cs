@@ -84,8 +84,8 @@ namespace alleBex
         #region Methods
 
         /// <summary>
-        /// Loads the options and rules, lets the user pick, group and order the elements, and
-        /// renumbers each group. A cancelled pick or ordering, or an empty pick, changes nothing.
+        /// Loads the rules, collects the picked elements in groups and renumbers them. Nothing
+        /// picked, or an ordering step cancelled, ends the command without a change.
         /// </summary>
         protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
@@ -94,7 +94,7 @@ namespace alleBex
             View view = uiDocument.ActiveView;
             if (!RunRenumber(document, view))
             {
-                return Result.Failed;
+                return Result.Cancelled;
             }
 
             IList<IList<Element>> groups = CollectGroups(uiDocument);
@@ -103,7 +103,6 @@ namespace alleBex
                 return Result.Cancelled;
             }
 
-            // Null asks the user what to do with values already present, at the first one met.
             return RenumberElements(document, view, groups, null) ? Result.Succeeded : Result.Cancelled;
         }
 
@@ -122,7 +121,7 @@ namespace alleBex
             {
                 if (!RevitExtensions.CanHide(view, out var reason))
                 {
-                    global::Logger.ShowMessage(
+                    Logger.ShowMessage(
                         string.Concat(reason, ParameterIds.ReadString(4084), VC.RenumberHideNotAvailableText),
                         StringHolder.Text);
                     return false;
@@ -519,7 +518,7 @@ namespace alleBex
                             .Where(element => CollectionHelper.None(unreachable,
                                 other => RevitExtensions.HasSameId(other, element)))
                             .ToArray();
-                        global::Logger.ShowMessage(VC.ElementsNotConnectedText, StringHolder.Text);
+                        Logger.ShowMessage(VC.ElementsNotConnectedText, StringHolder.Text);
                     }
 
                     args.Elements = Array.Empty<Element>();

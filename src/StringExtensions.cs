@@ -75,6 +75,28 @@ namespace alleBex
             return ((StaticHolder0654.Invoke(EncodingConverter.Run(InstanceHolder11610.Invoke(), StaticHolder81.Run(text)))));
         }
 
+        public static string ToBase64(this string text, bool insertLineBreaks = false)
+        {
+            byte[] bytes = global::System.Text.Encoding.UTF8.GetBytes(text ?? "");
+            return global::System.Convert.ToBase64String(bytes, insertLineBreaks ? global::System.Base64FormattingOptions.InsertLineBreaks : global::System.Base64FormattingOptions.None);
+        }
+
+        /// <summary>
+        /// Like DecompressGZip, text that is not Base64 gives an empty string unless strict is
+        /// asked.
+        /// </summary>
+        public static string DecodeBase64(this string text, bool strict = false)
+        {
+            try
+            {
+                return FromBase64(text);
+            }
+            catch (global::System.FormatException) when (!strict)
+            {
+                return "";
+            }
+        }
+
         public static string Scramble(this string text, string key, bool encode = false, bool decode = false)
         {
             if (encode == decode)
@@ -228,7 +250,7 @@ namespace alleBex
             return ((ElementIdFormatter.Run(builder)));
         }
 
-        private static char[] Alphabet2
+        internal static char[] Alphabet2
         {
             get
             {
@@ -524,7 +546,7 @@ namespace alleBex
             return new AesCipher(text, key, vector).Decrypt();
         }
 
-        private sealed class AesCipher
+        internal sealed class AesCipher
         {
             private readonly string text;
             private readonly string key;
@@ -536,7 +558,7 @@ namespace alleBex
                 vector = (PadToLength(StringExtensions.OrIfEmpty(initVector, StringExtensions.EncryptAes(StringExtensions.FromBase64(Holder0782.Run(KeyAccessor.Invoke(this), ConstantTable.Get(78212))), "", "")), ConstantTable.Get(78216)));
             }
 
-            private string Text
+            internal string Text
             {
                 get
                 {
@@ -544,7 +566,7 @@ namespace alleBex
                 }
             }
 
-            private string Key
+            internal string Key
             {
                 get
                 {
@@ -552,7 +574,7 @@ namespace alleBex
                 }
             }
 
-            private string Vector
+            internal string Vector
             {
                 get
                 {
