@@ -63,7 +63,7 @@ namespace alleBex
             SelectionFilter sheetFilterSettings;
             PredicateSelectionFilter sheetFilter = ValueHolder111.Invoke(SingletonHolder0811.Get(), document).CreateFilter(SelectionConfigurationFeatures.PromptForSheetElementsOnly, out sheetFilterSettings);
             sheetFilter.AddFilter(element => element != null && Sentinel054.Get(element)
-                ? (StringExtensions.IsNullOrEmpty(SheetParameterHelper.GetSheetNumber(element)) ? 1 : 0) == ConstantTable.GetInt(69988)
+                ? (StringExtensions.IsNullOrEmpty(SpoolNameReader.GetName(element)) ? 1 : 0) == ConstantTable.GetInt(69988)
                 : ConstantTable.GetInt(69992) != 0);
             #endregion
 
@@ -87,7 +87,7 @@ namespace alleBex
 
                 // Distinct is applied to the sheet numbers, not to the elements, so several
                 // elements from one sheet count as one pick.
-                var uniqueSheets = pickedElements.Select(element => SheetParameterHelper.GetSheetNumber(element)).Distinct();
+                var uniqueSheets = pickedElements.Select(element => SpoolNameReader.GetName(element)).Distinct();
 
                 if (uniqueSheets.Count() > ConstantTable.GetInt(3508))
                 {
@@ -142,7 +142,7 @@ namespace alleBex
 
             // The dictionary is keyed by sheet number. Two sheets sharing a number make
             // ToDictionary throw before the transaction starts.
-            sheetsByNumber = SheetRecord.GetSheets(document, StringHolder.Text).ToDictionary(sheet => SheetParameterHelper.GetSheetNumber(sheet), sheet => sheet);
+            sheetsByNumber = SheetRecord.GetSheets(document, StringHolder.Text).ToDictionary(sheet => SpoolNameReader.GetName(sheet), sheet => sheet);
 
             // Everything below runs inside the single transaction opened at the end of this
             // method, including the confirmation dialogs.
@@ -150,7 +150,7 @@ namespace alleBex
             {
                 // Sheet numbers carried by the picked elements, without empty values, without the
                 // sheet being exported, and without duplicates.
-                string[] sheetNames = CollectionHelper.Without<string>(CollectionHelper.WhereNotEmpty(elements.Select(element => SheetParameterHelper.GetSheetNumber(element))), selectedSheetName).Distinct().ToArray();
+                string[] sheetNames = CollectionHelper.Without<string>(CollectionHelper.WhereNotEmpty(elements.Select(element => SpoolNameReader.GetName(element))), selectedSheetName).Distinct().ToArray();
 
                 // The set holds ids of elements now assigned to the selected sheet. It is used to
                 // sort the originally loaded sheet elements by membership.
@@ -170,7 +170,7 @@ namespace alleBex
                 for (int index = ConstantTable.GetInt(70016); index < ArrayHelper.GetLength(sheetNames); index += ConstantTable.GetInt(70020))
                 {
                     string name = sheetNames[index];
-                    Element[] matchingElements = InstanceHolder0152.Invoke(SingletonHolder36.Get(InstanceHolder32.Get(document)), RevitExtensions.ToCategoryFilter(selectionFilter.GetBuiltInCategories())).Where(element => NameMatcher.Get(SheetParameterHelper.GetSheetNumber(element), name)).ToArray();
+                    Element[] matchingElements = InstanceHolder0152.Invoke(SingletonHolder36.Get(InstanceHolder32.Get(document)), RevitExtensions.ToCategoryFilter(selectionFilter.GetBuiltInCategories())).Where(element => NameMatcher.Get(SpoolNameReader.GetName(element), name)).ToArray();
 
                     if (CollectionHelper.HasItems<Element>(matchingElements))
                     {
