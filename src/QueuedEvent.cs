@@ -3,10 +3,10 @@ using System;
 namespace alleBex
 {
     /// <summary>
-    /// A request waiting in the dispatcher's queue: where it came from, the document task that it
-    /// works on (if any), its name and the work itself.
+    /// One request waiting in the dispatcher's queue: the action to run, the source that raised
+    /// it and, for a document task, the task.
     /// </summary>
-    internal sealed class QueuedEvent
+    internal class QueuedEvent
     {
         public QueuedEvent(PaneRegistrar source, DocumentTaskBase task, string name, Action action)
         {
@@ -23,5 +23,10 @@ namespace alleBex
         public string Name { get; }
 
         public Action Action { get; }
+
+        /// <summary>
+        /// A request is valid unless its task's document has been closed.
+        /// </summary>
+        public bool IsValid => Task?.TaskDocument == null || Task.TaskDocument.IsValidObject;
     }
 }
