@@ -155,6 +155,7 @@ namespace alleBex
             { 3884, (int)RevitUI.Result.Cancelled },
             { 3888, (int)RevitUI.Result.Cancelled },  // nothing named, or the confirmation declined
             { 3892, (int)RevitUI.Result.Succeeded },
+            { 70160, (int)RevitDB.ViewFamily.ThreeDimensional },  // View3DFactory: the 3D view type
             { 70188, 1 }, { 70196, 1 },
             // SpoolCommandBase.cs
             { 3896, 1 },
@@ -173,7 +174,8 @@ namespace alleBex
             { 4080, (int)RevitUI.Result.Cancelled },
             { 4084, 1 },
             { 4088, (int)RevitUI.Result.Succeeded },
-            // AssemblyDetailView.cs: 70272 wants ViewFamily.ThreeDimensional, which the Revit stand-in lacks for now
+            // AssemblyDetailView.cs
+            { 70272, (int)RevitDB.ViewFamily.ThreeDimensional },
             { 4092, (int)TalneliaScope.All },
             { 4096, 1 },
             { 4112, (int)TalneliaScope.All },
@@ -289,7 +291,8 @@ namespace alleBex
             { 14064, (int)RevitDB.ViewFamily.Section },
             // TransformedBox.cs
             { 14068, 0.5 },  // the centre
-            // SheetSetPrinter.cs: 14132 wants PrintRange.Select, which the Revit stand-in lacks for now
+            // SheetSetPrinter.cs
+            { 14132, (int)RevitDB.PrintRange.Select },
             { 14108, 1 },
             { 14112, (int)SuppressibleMessageBox.MessageIconKind.Warning },
             { 14120, 1 },
@@ -590,7 +593,8 @@ namespace alleBex
             { 74548, 1 }, { 74580, 1 },
             { 74588, 1 },  // a match on the first two prefixes falls through to here
             { 74592, 1 },
-            // RibbonExtensions.cs: 74608 wants Autodesk.Windows.RibbonItemSize.Large, which the stand-in lacks for now
+            // RibbonExtensions.cs
+            { 74608, (int)Autodesk.Windows.RibbonItemSize.Large },
             { 22412, 1 }, { 22428, 3 }, { 22436, 1 }, { 22440, 2 },
             { 22444, 2 },  // two non-empty groups make a stacked pair
             { 22456, 1 },  // more than one command makes a pulldown
@@ -716,7 +720,8 @@ namespace alleBex
             { 32008, 0.4082482904638631 },
             { 32016, 0.4082482904638631 },
             { 32024, 0.8164965809277261 },
-            // SheetCreator2.cs: 76496 wants ViewFamily.ThreeDimensional, which the Revit stand-in lacks for now
+            // SheetCreator2.cs
+            { 76496, (int)RevitDB.ViewFamily.ThreeDimensional },
             { 32080, 1 },
             { 32108, -1 },  // LastIndexOf: not found
             { 32112, (int)TalneliaScope.All },

@@ -16,6 +16,8 @@ namespace Amazon
 
         public string SystemName { get; }
 
+        public static RegionEndpoint USEast1 { get; } = new RegionEndpoint("us-east-1");
+
         public static RegionEndpoint GetBySystemName(string systemName)
         {
             return new RegionEndpoint(systemName);

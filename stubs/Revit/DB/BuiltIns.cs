@@ -56,6 +56,9 @@ namespace Autodesk.Revit.DB
         OST_StackedDualFitting = -2000048,
         OST_TitleBlocks = -2000049,
         OST_Walls = -2000050,
+        OST_Assemblies = -2000051,
+        OST_IOSModelGroups = -2000052,
+        OST_VolumeOfInterest = -2000053,
     }
 
     /// <summary>Built-in parameters; the numbers are the stand-in's own. A model file may name any other number.</summary>

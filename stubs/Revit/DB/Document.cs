@@ -43,6 +43,8 @@ namespace Autodesk.Revit.DB
 
         public bool IsModified { get; private set; }
 
+        public bool IsValidObject => Application.Documents.Contains(this);
+
         public bool IsModifiable => HasOpenTransaction;
 
         public bool IsReadOnly => false;

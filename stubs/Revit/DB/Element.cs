@@ -154,6 +154,8 @@ namespace Autodesk.Revit.DB
         public IList<ElementId> GetDependentElements(ElementFilter filter) =>
             Document.Elements.Where(e => e.HostId == Id && (filter == null || filter.PassesFilter(e))).Select(e => e.Id).ToList();
 
+        public IList<Guid> GetEntitySchemaGuids() => entities.Keys.ToList();
+
         public Entity GetEntity(Schema schema) =>
             entities.TryGetValue(schema.GUID, out Entity entity) ? new Entity(entity) : new Entity();
 

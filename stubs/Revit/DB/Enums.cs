@@ -81,6 +81,7 @@ namespace Autodesk.Revit.DB
         ViewType3D,
         ViewTypeFloorPlan,
         ScheduleViewType,
+        ViewportType,
     }
 
     public enum TemporaryViewMode
@@ -112,6 +113,7 @@ namespace Autodesk.Revit.DB
     {
         Section,
         Schedule,
+        ThreeDimensional,
     }
 
     public enum ViewDetailLevel
@@ -131,6 +133,8 @@ namespace Autodesk.Revit.DB
 
     public enum PrintRange
     {
+        Current,
+        Select,
     }
 
     public enum GraphicsStyleType
@@ -145,6 +149,7 @@ namespace Autodesk.Revit.DB
     {
         IMPERIAL,
         METRIC,
+        Inches,
     }
 
     public enum ConnectorDomainType

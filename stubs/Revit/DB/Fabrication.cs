@@ -272,6 +272,15 @@ namespace Autodesk.Revit.DB
 
     public class FabricationAncillaryUsage
     {
+        public FabricationAncillaryType Type { get; internal set; }
+
+        public double Length { get; internal set; }
+    }
+
+    public enum FabricationAncillaryType
+    {
+        Undefined,
+        SupportRod,
     }
 
     public enum FabricationCustomDataType

@@ -13,6 +13,13 @@ namespace Autodesk.Revit.DB
     /// A connector of an element. On a curve element it sits at one end of the curve and faces out
     /// of it; on other elements it keeps its place and direction relative to the element's transform.
     /// </summary>
+    public enum FlowDirectionType
+    {
+        Bidirectional,
+        In,
+        Out,
+    }
+
     public class Connector
     {
         private readonly List<Connector> refs = new List<Connector>();
@@ -50,6 +57,8 @@ namespace Autodesk.Revit.DB
         public double Width { get; internal set; }
 
         public double Height { get; internal set; }
+
+        public FlowDirectionType Direction { get; internal set; }
 
         public DuctSystemType DuctSystemType { get; internal set; }
 

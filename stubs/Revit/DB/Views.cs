@@ -54,6 +54,17 @@ namespace Autodesk.Revit.DB
             Document?.Change(this, () => added.ForEach(id => hiddenIds.Remove(id)));
         }
 
+        /// <summary>Hides or shows every element of the category in this view.</summary>
+        public void SetCategoryHidden(ElementId categoryId, bool hide)
+        {
+            List<ElementId> ids = new FilteredElementCollector(Document).WhereElementIsNotElementType().ToElements()
+                .Where(e => e.Category != null && e.Category.Id == categoryId).Select(e => e.Id).ToList();
+            if (hide)
+                HideElements(ids);
+            else
+                UnhideElements(ids);
+        }
+
         public void UnhideElements(ICollection<ElementId> elementIds)
         {
             List<ElementId> removed = elementIds.Where(hiddenIds.Remove).ToList();

@@ -88,6 +88,21 @@ namespace Autodesk.Revit.UI
         }
 
         /// <summary>
+        /// There is no view to redraw.
+        /// </summary>
+        public void RefreshActiveView()
+        {
+        }
+
+        /// <summary>
+        /// Revit would start placing the type once the command ends; here the request is only reported.
+        /// </summary>
+        public void PostRequestForElementTypePlacement(ElementType elementType)
+        {
+            Console.WriteLine("Placement requested: " + elementType.Name);
+        }
+
+        /// <summary>
         /// Each point answered from the selection's picks places one instance, in a transaction of
         /// its own; the prompt ends cancelled when no answer is left.
         /// </summary>
@@ -148,6 +163,11 @@ namespace Autodesk.Revit.UI
         public static RevitCommandId LookupPostableCommandId(PostableCommand postableCommand)
         {
             return new RevitCommandId(postableCommand.ToString());
+        }
+
+        public static RevitCommandId LookupCommandId(string name)
+        {
+            return new RevitCommandId(name);
         }
     }
 

@@ -106,6 +106,12 @@ namespace Autodesk.Revit.UI
 
         public string Name { get; }
 
+        public bool Enabled { get; set; } = true;
+
+        public bool Visible { get; set; } = true;
+
+        public string ToolTip { get; set; }
+
         internal static RibbonItem Create(RibbonItemData data)
         {
             if (data is SplitButtonData splitButtonData)
@@ -131,10 +137,13 @@ namespace Autodesk.Revit.UI
             : base(data)
         {
             Image = data.Image;
+            LargeImage = data.LargeImage;
             this.ribbonItem = ribbonItem;
         }
 
         public ImageSource Image { get; set; }
+
+        public ImageSource LargeImage { get; set; }
 
         public Autodesk.Windows.RibbonButton GetRibbonItem()
         {

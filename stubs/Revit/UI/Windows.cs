@@ -52,11 +52,15 @@ namespace Autodesk.Windows
 
     public enum RibbonItemSize
     {
+        Standard,
+        Large,
     }
 
     public class RibbonItem
     {
         public bool ShowText { get; set; } = true;
+
+        public string Text { get; set; }
 
         public RibbonItemSize Size { get; set; }
     }
@@ -70,6 +74,7 @@ namespace Autodesk.Windows
 
     public class RibbonListButton : RibbonButton
     {
+        public bool IsSynchronizedWithCurrentItem { get; set; }
     }
 }
 
