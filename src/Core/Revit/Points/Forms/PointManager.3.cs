@@ -94,7 +94,7 @@ namespace alleBex.Core.Revit.Points.Forms
             var generation = ResourceSource.Document.GetConfiguration<PointGenerationData>();
             // The creation marker is stored from an empty base after every apply, whatever the
             // run's outcome.
-            generation.LastCreation = ApplyNumberForPoint(string.Empty);
+            generation.StartingPointNumber = ApplyNumberForPoint(string.Empty);
             ResourceSource.Document.StoreConfigurationData(generation);
             CoordinatesGridControl.RefreshDataSource();
 
