@@ -6,8 +6,8 @@ namespace alleBex
     internal class SpacingSettings
     {
         /// <summary>
-        /// Only the anchor mode and the first two spacings are read; the third spacing and the flag
-        /// are taken as the callers pass them.
+        /// The analyzer reads the anchor mode and the first two spacings; nothing reads the third
+        /// spacing or the flag.
         /// </summary>
         public SpacingSettings(ConnectorAnchorMode anchorMode, double horizontalSpacing, double verticalSpacing, double depthSpacing, bool strict)
         {
