@@ -75,6 +75,11 @@ namespace alleBex.Core.Revit.SelectionFilter
         /// </summary>
         public bool ForceDotNetEvaluation { get; set; } = false;
 
+        /// <summary>
+        /// Set by the designer on the filter it returns.
+        /// </summary>
+        internal bool IsModified { get; set; }
+
         internal IEnumerable<BuiltInCategory> GetBuiltInCategories()
         {
             // Each stored integer is cast straight to BuiltInCategory, so CategoryIds must hold

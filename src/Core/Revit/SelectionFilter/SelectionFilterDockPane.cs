@@ -579,7 +579,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         private void EditFilter(SelectionFilter filter)
         {
-            var settingsForm = new Forms.SelectionFilterDesigner(filter, null, false, null, false);
+            var settingsForm = new Forms.SelectionFilterDesigner(filter, null, false, false, null);
 
             try
             {
@@ -615,7 +615,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         private void AddFilter()
         {
-            var settingsForm = new Forms.SelectionFilterDesigner(null, null, false, null, false);
+            var settingsForm = new Forms.SelectionFilterDesigner(null, null, false, false, null);
 
             try
             {

@@ -33,6 +33,21 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         internal SelectionFilter Filter { get; set; }
 
+        /// <summary>
+        /// The operation above this one in the designer's tree; null for the top one.
+        /// </summary>
+        internal SelectionFilterOperation Parent { get; set; }
+
+        internal int Level => Parent == null ? 0 : Parent.Level + 1;
+
+        /// <summary>
+        /// A new operation of the given type below the parent.
+        /// </summary>
+        internal static SelectionFilterOperation Create(SelectionFilterOperationType operationType, SelectionFilterOperation parent)
+        {
+            return new SelectionFilterOperation { OperationType = operationType, Parent = parent };
+        }
+
         public SelectionFilterOperationType OperationType { get; set; }
 
         internal string AndOr => OperationType.ToString();

@@ -7,7 +7,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Columns;
 
-using alleBex.Core.Revit.ElementProperties;
 using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Utilities;
 
@@ -40,10 +39,10 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         {
             var designer = new ApplyContext();
             designer.designer = this;
-            var operation = RulesEditor.CurrentOperation;
+            var operation = SelectionFilterViewModel.CurrentOperation;
             // An And operation is left as it is; only other operation types are copied into the
             // design.
-            if (operation.Type == SelectionFilterOperationType.And) return;
+            if (operation.OperationType == SelectionFilterOperationType.And) return;
             var previous = operation.CloneTree();
 
             var previousOperations = GetFlattenedOperations(operation, false)
@@ -51,7 +50,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 .Concat(previous.ToEnumerable())
                 .ToArray();
 
-            designer.id = RulesEditor.DesignID;
+            designer.id = SelectionFilterViewModel.DesignID;
 
             // Each cloned operation becomes a row pairing an item with a new id; the flattened
             // descendants come first and the root clone last.
@@ -87,7 +86,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 while (y.MoveNext())
                 {
                     var id = y.Current;
-                    RulesEditor.AssignFormDesignID(id.Item1);
+                    SelectionFilterViewModel.AssignFormDesignID(id.Item1);
                 }
             }
             finally
@@ -97,10 +96,10 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
             // The operation list is reset only after every row has its id, so the tree is rebuilt
             // from the full set in one pass.
-            RulesEditor.ResetOperations(designer.RefreshRulesTreeList);
+            SelectionFilterViewModel.ResetOperations(designer.RefreshRulesTreeList);
             // The clone of the starting operation is selected afterwards, so the editor does not
             // keep pointing at an instance that was replaced.
-            RulesEditor.CurrentOperation = previous;
+            SelectionFilterViewModel.CurrentOperation = previous;
         }
 
         private void CheckAllCategories(object sender, System.EventArgs e)
@@ -110,21 +109,21 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             // other sender clears them.
             handler.check = Equals(sender, CheckAllCategoriesButton);
 
-            CategoryTreeList.AllNodes().Each(handler.SetNodeChecked);
+            CategoryTreeList.GetNodeList().Each(handler.SetNodeChecked);
         }
 
         private void ExportFilter(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (CanAddFilter())
-                SelectionFilterFile.Export(CurrentFilter.ToEnumerable(),
+            if (closure.IsValid())
+                SelectionFilterTransfer.Export(CurrentFilter.ToEnumerable(),
                     string.Format(ResourceStrings.GetString(49479), ExportButtonItem.Caption, NameTextEdit.Text));
         }
 
         private void ImportFilter(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            var filters = SelectionFilterFile.Import(
+            var filters = SelectionFilterTransfer.Import(
                 string.Format(ResourceStrings.GetString(49494), ImportButtonItem.Caption));
-            if (filters.Empty()) return;
+            if (filters.IsEmpty()) return;
 
             var filter = filters.First();
             // The choice dialog appears only when the file holds more than one filter; a single
@@ -133,8 +132,8 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             {
                 filter = filters
                     .SortBy(f => f.Name)
-                    .ToDictionary(f => f, f => string.Format("{0} > {1}", f.FilterType, f.Name))
-                    .Choice(this, null, null, ProductKeys.CitpServer, Clipboards.ImportChoicePrompt(), filter, null);
+                    .ToDictionary(f => f, f => string.Format("{0} > {1}", f.Group, f.Name))
+                    .ShowChoiceByKey(this, null, null, ProductKeys.CitpServer, Clipboards.ImportChoicePrompt(), filter, null);
 
                 if (filter == null) return;
             }
@@ -170,14 +169,14 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
         private void ShowPowerShellScriptEditor(object sender, System.EventArgs e)
         {
-            var testRule = PowerShellScript;
+            var testRule = PowerShellFields;
             if (PowerShellScriptInput<PowerShellTestRule>.EditRule(this, ref testRule, new SelectionFilterCommand2(),
                     null, null, null, Clipboards.PowerShellScriptTemplate()))
             {
                 // The script is stored only when the editor reports success, so a cancelled edit
                 // leaves the earlier script in place.
-                PowerShellScript = testRule;
-                EditPowerShellScript.SetHighlight(PowerShellScript.HasScript);
+                PowerShellFields = testRule;
+                EditPowerShellScript.SetHighlight(!StringExtensions.IsNullOrEmpty(PowerShellFields.PowerShellScript));
             }
         }
 

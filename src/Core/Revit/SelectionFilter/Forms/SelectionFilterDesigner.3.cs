@@ -55,7 +55,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             this.HideUncheckedCategoriesCheckEdit = new DevExpress.XtraEditors.CheckEdit();
             this.CategoryTreeList = new DevExpress.XtraTreeList.TreeList();
             this.CategoryListNameColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
-            this.ConfigurationFormAction = new DevExpress.XtraEditors.GroupControl();
+            this.ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             this.NameTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.NameGroupControl = new DevExpress.XtraEditors.GroupControl();
             this.SubGroupTextEdit = new DevExpress.XtraEditors.TextEdit();

@@ -12,7 +12,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         bool IsCategoryAllowed(Category category)
         {
             // When no categories have been chosen, the default set decides what is allowed.
-            return (AllowedCategories ?? DefaultCategories).Contains(category);
+            return (CategoryAllowed ?? DefaultCategoryFilter)(category);
         }
         bool IsDefaultActionSelected(KeyValuePair<SelectionFilterAction, string> action)
         {
@@ -42,29 +42,28 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             var index = 1;
             // Groups sort after plain rules because OrderBy on a bool puts false first; OrderBy is
             // stable, so rules keep their order among themselves, as do groups.
-            foreach (var node in Presenter.SelectionFilterOperations(operation, true)
+            foreach (var node in SelectionFilterViewModel.SelectionFilterOperations(operation, true)
                 .OrderBy(o => o.IsGroup))
             {
                 var item = node;
-                RulesTreeList.AppendNode(Presenter.BuildNode(item), index++);
+                RulesTreeList.AppendNode(SelectionFilterViewModel.BuildNode(item), index++);
             }
         }
         void AddAndOperation(SelectionFilterOperation selectionFilterOperation)
         {
-            // The new And node takes the focused node as its parent and copies the type of the
-            // given operation.
-            Presenter.AddRulesNode(SelectionFilterOperation.Create(SelectionFilterOperationType.And,
-                Presenter.FocusedNode, selectionFilterOperation.Type));
+            // The new And node takes the focused operation as its parent.
+            SelectionFilterViewModel.AddRulesNode(SelectionFilterOperation.Create(SelectionFilterOperationType.And,
+                SelectionFilterViewModel.CurrentOperation));
         }
         void AddOrOperation(SelectionFilterOperation selectionFilterOperation)
         {
-            Presenter.AddRulesNode(SelectionFilterOperation.Create(SelectionFilterOperationType.Or,
-                Presenter.FocusedNode, selectionFilterOperation.Type));
+            SelectionFilterViewModel.AddRulesNode(SelectionFilterOperation.Create(SelectionFilterOperationType.Or,
+                SelectionFilterViewModel.CurrentOperation));
         }
         void AddNotOperation(SelectionFilterOperation selectionFilterOperation)
         {
-            Presenter.AddRulesNode(SelectionFilterOperation.Create(SelectionFilterOperationType.Not,
-                Presenter.FocusedNode, selectionFilterOperation.Type));
+            SelectionFilterViewModel.AddRulesNode(SelectionFilterOperation.Create(SelectionFilterOperationType.Condition,
+                SelectionFilterViewModel.CurrentOperation));
         }
     }
 }

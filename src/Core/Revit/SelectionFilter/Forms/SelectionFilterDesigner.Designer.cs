@@ -114,29 +114,29 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             get
             {
                 SelectionFilter filter = IconLoader.DeepCopy<SelectionFilter>(EditFilter);
-                filter.Operation = OperationList.FirstOrDefault((SelectionFilterOperation operation) => operation.Active);
+                filter.Operation = OperationList.FirstOrDefault((SelectionFilterOperation operation) => operation.Parent == null);
                 SelectionFilterOperation[] operations = OperationList.ToArray();
                 OperationList.Clear();
                 foreach (var operation in operations)
-                    operation.Operations = operations.Where((child) => child.Parent == operation).ToArray();
+                    operation.Children = operations.Where((child) => child.Parent == operation).ToArray();
                 filter.IsModified = true;
                 filter.Name = NameTextEdit.Text;
                 filter.Group = GroupTextEdit.Text;
                 filter.SubGroup = SubGroupTextEdit.Text;
-                filter.Categories = CategoryList.Where((category) => category.Checked).Select(category => category.IndexFromZero).ToArray();
-                filter.Result = DefaultActionCheckEdit.Checked ? DefaultActions.First(IsDefaultActionSelected).Key :
-                                SelectionFilterAction.Nothing;
-                filter.ExpandAssembliesAndGroups = ExpandAssembliesGroupsCheckEdit.Checked;
-                filter.IncludeInsulation = IncludeInsulationCheckEdit.Checked;
-                filter.ExtendSelection = IncludeNestedCheckEdit.Checked;
-                filter.ValueCalculationPrecision = Convert.ToInt32(PrecisionSpinEdit.Value);
-                filter.EvaluateRuleValuesAsCaseSensitive = CaseSensitiveConditionsCheckEdit.Checked;
-                filter.ForceDotNetSearchEvaluation = ForceDotNotEvaulationCheckEdit.Checked;
-                filter.EnablePowerShell = EnablePowerShellCheckEdit.Checked;
+                filter.CategoryIds = CategoryList.Where((category) => category.Checked).Select(category => (int)category.Value).ToArray();
+                filter.DefaultAction = DefaultActionCheckEdit.Checked ? SelectionFilterDockPane.SelectionFilterActionText.First(IsDefaultActionSelected).Key :
+                                SelectionFilterAction.Unknown;
+                filter.ExpandAssembliesGroups = ExpandAssembliesGroupsCheckEdit.Checked;
+                filter.IncludePartInsulation = IncludeInsulationCheckEdit.Checked;
+                filter.IncludeNestedElements = IncludeNestedCheckEdit.Checked;
+                filter.Precision = Convert.ToInt32(PrecisionSpinEdit.Value);
+                filter.IsCaseSensitive = CaseSensitiveConditionsCheckEdit.Checked;
+                filter.ForceDotNetEvaluation = ForceDotNotEvaulationCheckEdit.Checked;
+                filter.PowerShellEnabled = EnablePowerShellCheckEdit.Checked;
                 IconLoader.CopyProperties<PowerShellTestRule, SelectionFilter>(PowerShellFields, filter);
-                if (!filter.IsEmbedded && StringExtensions.EndsWithInvariant(filter.Name, EmbeddedNameSuffix))
+                if (!IsEmbeddedFilter && StringExtensions.EndsWithInvariant(filter.Name, EmbeddedNameSuffix))
                     filter.Name = filter.Name.Substring(0, filter.Name.Length - EmbeddedNameSuffix.Length).Trim();
-                else if (filter.IsEmbedded && !StringExtensions.EndsWithInvariant(filter.Name, EmbeddedNameSuffix))
+                else if (IsEmbeddedFilter && !StringExtensions.EndsWithInvariant(filter.Name, EmbeddedNameSuffix))
                     filter.Name = string.Concat(filter.Name, ParameterIds.GetString(4653), EmbeddedNameSuffix);
                 return filter;
             }

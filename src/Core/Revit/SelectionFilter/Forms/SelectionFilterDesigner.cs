@@ -19,7 +19,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         {
             // The check box caption is a format string whose placeholder takes the descriptions of
             // the assembly categories.
-            ExpandAssembliesGroupsCheckEdit.Text = string.Format(ExpandAssembliesGroupsCheckEdit.Text, string.Join(", ", alleBex.Core.DB.Assembly.BuiltInCategories.Select(x => x.ToDescriptionString())));
+            ExpandAssembliesGroupsCheckEdit.Text = string.Format(ExpandAssembliesGroupsCheckEdit.Text, string.Join(", ", RevitExtensions.ContainerCategories.Select(x => LabelUtils.GetLabelFor(x))));
 
             EnablePowerShellCheckEdit.CheckedChanged += SyncPowerShellCheckState;
 
@@ -92,38 +92,39 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             var tuple = new CategoryTreeBuilder();
             this.Initial = selectionFilter;
 
-            NameTextEdit.EditValue = this.Initial.name;
-            GroupTextEdit.EditValue = this.Initial.@group;
-            SubGroupTextEdit.EditValue = this.Initial.subgroup;
+            NameTextEdit.EditValue = this.Initial.Name;
+            GroupTextEdit.EditValue = this.Initial.Group;
+            SubGroupTextEdit.EditValue = this.Initial.SubGroup;
 
             // The rule tree is edited on a clone, so Initial stays the baseline that CanCopyFilter
             // compares against.
-            var root = this.Initial.operation.CloneTree();
-            this.AttributesRowFilter.Clear();
+            var root = this.Initial.Operation.CloneTree();
+            this.OperationList.Clear();
             // The root is pushed before its flattened descendants are added, so the root operation
             // heads the row list.
-            this.AttributesRowFilter.Push(root);
-            this.AttributesRowFilter.AddRange(GetFlattenedOperations(root, false));
+            this.OperationList.Push(root);
+            this.OperationList.AddRange(GetFlattenedOperations(root, false));
+            LinkOperations(root);
 
             tuple.categories = this.Initial.GetCategories().ToArray();
             // The builder needs the checked categories and the tree id before CreateCategoryNode
             // runs for each filtered category.
-            tuple.categoryTreeId = this.AttributesCategoryFilter.TreeId;
-            this.AttributesCategoryFilter.Clear();
-            this.AttributesCategoryFilter.AddRange(FilteredCategories.Select<Category, CategoryItem>(tuple.CreateCategoryNode));
+            tuple.categoryTreeId = this.CategoryList.TreeId;
+            this.CategoryList.Clear();
+            this.CategoryList.AddRange(FilteredCategories.Select<Category, CategoryItem>(tuple.CreateCategoryNode));
 
             // The checkbox is ticked whenever the stored action is anything but the enum's default
             // value.
-            DefaultActionCheckEdit.Checked = this.Initial.action != default(SelectionFilter.DefaultAction);
-            DefaultActionComboEdit.EditValue = Enum.GetName(typeof(SelectionFilter.DefaultAction), this.Initial.action);
-            ExpandAssembliesGroupsCheckEdit.Checked = this.Initial.expandAssembliesGroups;
-            IncludeInsulationCheckEdit.Checked = this.Initial.includeInsulation;
-            IncludeNestedCheckEdit.Checked = this.Initial.includeNested;
-            PrecisionSpinEdit.EditValue = this.Initial.precision;
-            CaseSensitiveConditionsCheckEdit.Checked = this.Initial.caseSensitive;
-            ForceDotNotEvaulationCheckEdit.Checked = this.Initial.dotNetEvaluation;
-            EnablePowerShellCheckEdit.Checked = this.Initial.powershellEnabled;
-            IconLoader.Populate<SelectionFilter, PowerShellTestRule>(this.Initial, this.PowerShellTestRules);
+            DefaultActionCheckEdit.Checked = this.Initial.DefaultAction != default(SelectionFilterAction);
+            DefaultActionComboEdit.EditValue = Enum.GetName(typeof(SelectionFilterAction), this.Initial.DefaultAction);
+            ExpandAssembliesGroupsCheckEdit.Checked = this.Initial.ExpandAssembliesGroups;
+            IncludeInsulationCheckEdit.Checked = this.Initial.IncludePartInsulation;
+            IncludeNestedCheckEdit.Checked = this.Initial.IncludeNestedElements;
+            PrecisionSpinEdit.EditValue = this.Initial.Precision;
+            CaseSensitiveConditionsCheckEdit.Checked = this.Initial.IsCaseSensitive;
+            ForceDotNotEvaulationCheckEdit.Checked = this.Initial.ForceDotNetEvaluation;
+            EnablePowerShellCheckEdit.Checked = this.Initial.PowerShellEnabled;
+            IconLoader.Populate<SelectionFilter, PowerShellTestRule>(this.Initial, this.PowerShellFields);
 
             // The tree reads the row list as its data source, so it is refreshed only after the
             // list has been rebuilt.
@@ -150,25 +151,25 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                     {
                         TreeListNode node = info.Node;
 
-                        SelectionFilterOperation operation = this.AttributesRowFilter.SelectionOperationFor(node);
+                        SelectionFilterOperation operation = this.SelectionFilterViewModel.SelectionNode(node);
 
                         // The clicked node is focused first, so menu commands act on the node
                         // under the cursor rather than the previous focus.
                         treeList.FocusedNode = node;
 
-                        this.RulesTreeListPopupAddAndButton.Visibility = GetBarItemVisibility(operation.HasNestedOperations);
-                        this.RulesTreeListPopupAddOrButton.Visibility = GetBarItemVisibility(operation.HasNestedOperations);
-                        this.RulesTreeListPopupAddButton.Visibility = GetBarItemVisibility(operation.HasNestedOperations);
+                        this.RulesTreeListPopupAddAndButton.Visibility = GetBarItemVisibility(operation.CanHaveChildren);
+                        this.RulesTreeListPopupAddOrButton.Visibility = GetBarItemVisibility(operation.CanHaveChildren);
+                        this.RulesTreeListPopupAddButton.Visibility = GetBarItemVisibility(operation.CanHaveChildren);
                         // The Convert items show only for an operation whose child operator
                         // already matches that item's operator.
-                        this.RulesTreeListPopupConvertAndButton.Visibility = GetBarItemVisibility(operation.childOperator == SelectionFilterOperation.AndOperation);
-                        this.RulesTreeListPopupConvertOrButton.Visibility = GetBarItemVisibility(operation.childOperator == SelectionFilterOperation.OrOperation);
+                        this.RulesTreeListPopupConvertAndButton.Visibility = GetBarItemVisibility(operation.OperationType == SelectionFilterOperationType.And);
+                        this.RulesTreeListPopupConvertOrButton.Visibility = GetBarItemVisibility(operation.OperationType == SelectionFilterOperationType.Or);
                         // Delete and Duplicate show only for nested operations, so the root can be
                         // neither removed nor copied.
-                        this.RulesTreeListPopupDeleteButton.Visibility = GetBarItemVisibility(operation.IsNested ? true : false);
-                        this.RulesTreeListPopupDuplicateButton.Visibility = GetBarItemVisibility(operation.IsNested ? true : false);
+                        this.RulesTreeListPopupDeleteButton.Visibility = GetBarItemVisibility(operation.Parent != null ? true : false);
+                        this.RulesTreeListPopupDuplicateButton.Visibility = GetBarItemVisibility(operation.Parent != null ? true : false);
 
-                        this.RulesTreeListPopupMenu.ShowPopup(this.RulesTreeListBarManager, System.Windows.Forms.Cursor.Position);
+                        this.RulesTreeListPopupMenu.ShowPopup(System.Windows.Forms.Cursor.Position);
                     }
                 }
             }
@@ -183,7 +184,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
         private void RefreshRuleStates()
         {
-            this.AttributesRowFilter.Where(_ => _.conditions == null).ForEach(PopulateRuleNodes);
+            this.OperationList.Where(_ => _.Children == null).ToArray().ForEach(PopulateRuleNodes);
         }
     }
 }

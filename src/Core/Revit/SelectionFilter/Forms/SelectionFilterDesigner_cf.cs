@@ -19,7 +19,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         {
             // The full list starts at the children of start, so start itself is never included.
             if (visibleOnly == false)
-            { return start.Nodes.SelectMany(z => z.Recursive(c => c.Nodes)); }
+            { return QueryHelpers.Traverse(start, c => c.Children).Skip(1); }
 
             return SelectionFilterViewModel.RecursiveVisible(start, ConstantProvider.GetInt32(9908) != 0);
         }
@@ -31,7 +31,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 // The flag is reset before the list is rebuilt, so later calls skip the costly
                 // parameter query until the categories change again.
                 CategoriesChanged = ConstantProvider.GetInt32(9912) != 0;
-                IFilterList<CategoryItem> categories = Categories;
+                IFilterList<CategoryItem> categories = CategoryList;
 
                 // Only checked categories supply filterable parameters; with none checked, the
                 // query receives an empty array.
@@ -79,7 +79,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             if (rest.Contains(col) == true)
             {
                 // Category nodes show no input type or operator, whatever their stored values are.
-                if (node.IsSelectionFilterCategory())
+                if (node.IsGroup)
                 {
                     e.Value = string.Empty;
                 }
@@ -87,7 +87,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
             if (e.Column == RulesAndOrColumn)
             {
-                SelectionFilterOperationType type = node.Type;
+                SelectionFilterOperationType type = node.OperationType;
 
                 // Only And and Or operations show a label in this column; every other type shows
                 // empty.
@@ -102,7 +102,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             GetOperationEditState(node, RulesTreeList.FocusedColumn, out bool isValueColumn, out bool isNegated);
 
             bool cancel;
-            if (node.IsSelectionFilterCategory() == false)
+            if (node.IsGroup == false)
             {
                 cancel = (isValueColumn == true) ? isNegated == (ConstantProvider.GetInt32(9968) != 0) : ConstantProvider.GetInt32(9972) != 0;
             }
@@ -122,24 +122,24 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
             GetOperationEditState(node, e.Column, out bool isValueColumn, out bool isNegated);
 
-            if (node.IsSelectionFilterRule() == true)
+            if (node.IsCondition == true)
             {
                 // The same negation and column test decides ReadOnly below, so a cell given the
                 // plain text editor here also gets its read-only state from that test.
                 if ((isNegated == (ConstantProvider.GetInt32(9980) != 0)) & isValueColumn)
                 {
-                    e.RepositoryItem = Stubs.repositoryItemTextEdit;
+                    e.RepositoryItem = repositoryItemTextEdit1;
                 }
                 else if (e.Column == RulesValueColumn)
                 {
                     // Only a Parameter input type edits its value through the parameter combo box;
                     // every other input type edits through plain text.
-                    e.RepositoryItem = (node.InputType != SelectionFilterInputType.Parameter) ? Stubs.repositoryItemTextEdit : RulesParameterComboBoxEdit;
+                    e.RepositoryItem = (node.InputType != SelectionFilterOperand.Parameter) ? repositoryItemTextEdit1 : RulesParameterComboBoxEdit;
                 }
             }
             else
             {
-                e.RepositoryItem = Stubs.repositoryItemTextEdit;
+                e.RepositoryItem = repositoryItemTextEdit1;
             }
 
             // ReadOnly is written to whichever repository item was chosen, so the state of the
@@ -149,34 +149,34 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
         private void OnAddOperationClick(object sender, EventArgs e)
         {
-            SelectionFilterViewModel.RecursiveEnabled(SelectionFilterViewModel.RootSelectionFilterCategory, AddAndOperation, ConstantProvider.GetInt32(9988) != 0, ConstantProvider.GetInt32(9992) != 0, z => (z.Type == SelectionFilterOperationType.And));
+            SelectionFilterViewModel.RecursiveEnabled(SelectionFilterViewModel.RootSelectionFilterCategory, AddAndOperation, ConstantProvider.GetInt32(9988) != 0, ConstantProvider.GetInt32(9992) != 0, z => (z.OperationType == SelectionFilterOperationType.And));
         }
 
         private void OnAddGroupClick(object sender, EventArgs e)
         {
-            SelectionFilterViewModel.RecursiveEnabled(SelectionFilterViewModel.RootSelectionFilterCategory, AddOrOperation, ConstantProvider.GetInt32(9996) != 0, ConstantProvider.GetInt32(10000) != 0, z => (z.Type == SelectionFilterOperationType.Or));
+            SelectionFilterViewModel.RecursiveEnabled(SelectionFilterViewModel.RootSelectionFilterCategory, AddOrOperation, ConstantProvider.GetInt32(9996) != 0, ConstantProvider.GetInt32(10000) != 0, z => (z.OperationType == SelectionFilterOperationType.Or));
         }
 
         private void OnAddRuleClick(object sender, EventArgs e)
         {
-            SelectionFilterViewModel.RecursiveEnabled(SelectionFilterViewModel.RootSelectionFilterCategory, AddNotOperation, ConstantProvider.GetInt32(10004) != 0, ConstantProvider.GetInt32(10008) != 0, z => (z.Type == SelectionFilterOperationType.Not));
+            SelectionFilterViewModel.RecursiveEnabled(SelectionFilterViewModel.RootSelectionFilterCategory, AddNotOperation, ConstantProvider.GetInt32(10004) != 0, ConstantProvider.GetInt32(10008) != 0, z => (z.OperationType == SelectionFilterOperationType.Condition));
         }
 
         private void OnRemoveOperationClick(object sender, EventArgs e)
         {
             SelectionFilterOperation root = SelectionFilterViewModel.NewSelectionFilterCategory;
-            if ((root.IsSelectionFilterCategory() == true))
+            if ((root.IsGroup == true))
             {
-                SelectionFilterViewModel.RecursiveEnabled(root, z => z.Type = SelectionFilterOperationType.And, ConstantProvider.GetInt32(10012) != 0, ConstantProvider.GetInt32(10016) != 0, null);
+                SelectionFilterViewModel.RecursiveEnabled(root, z => z.OperationType = SelectionFilterOperationType.And, ConstantProvider.GetInt32(10012) != 0, ConstantProvider.GetInt32(10016) != 0, null);
             }
         }
 
         private void OnClearOperationsClick(object sender, EventArgs e)
         {
             SelectionFilterOperation root = SelectionFilterViewModel.NewSelectionFilterCategory;
-            if ((root.IsSelectionFilterCategory() == true))
+            if ((root.IsGroup == true))
             {
-                SelectionFilterViewModel.RecursiveEnabled(root, z => z.Type = SelectionFilterOperationType.Or, ConstantProvider.GetInt32(10020) != 0, ConstantProvider.GetInt32(10024) != 0, null);
+                SelectionFilterViewModel.RecursiveEnabled(root, z => z.OperationType = SelectionFilterOperationType.Or, ConstantProvider.GetInt32(10020) != 0, ConstantProvider.GetInt32(10024) != 0, null);
             }
         }
 
@@ -189,7 +189,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             {
                 return;
             }
-            SelectionFilterViewModel.Dispatch(() => EditOperation(selected));
+            SelectionFilterViewModel.Dispatch(() => ClearChildOperations(selected));
         }
 
         void ClearChildOperations(SelectionFilterOperation operation)
@@ -203,7 +203,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             }
             // Type is reset to None before removal, and only after every descendant has been
             // cleared, so the deepest operations go first.
-            operation.Type = SelectionFilterOperationType.None;
+            operation.OperationType = SelectionFilterOperationType.None;
             SelectionFilterViewModel.Remove(operation);
         }
     }

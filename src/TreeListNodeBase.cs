@@ -1,6 +1,6 @@
 using System;
 
-namespace alleBex.Core.Revit.UI
+namespace alleBex
 {
     /// <summary>
     /// A row of a tree list bound by id and parent id; the derived node says where it may be
