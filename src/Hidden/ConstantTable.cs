@@ -235,6 +235,7 @@ namespace alleBex
             { 8076, (int)TextEditStyles.Standard },
             { 8084, 1 },  // the two lookups differ by this flag
             // SelectionFilterEditButton.cs
+            { 8172, 1 },  // the edit button's filter is embedded in its form
             { 8176, 1 },
             // SelectionFilterCommand.cs
             { 8184, 1 }, { 8188, 1 },
@@ -243,8 +244,11 @@ namespace alleBex
             { 8200, (int)Core.Revit.SelectionFilter.SelectionFilterAction.Select },  // the fallback action: select
             { 8204, (int)RevitUI.Result.Succeeded },
             // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner_cf.cs
+            { 9908, 1 },  // visible operations only
             { 9916, (int)TalneliaScope.All },
             { 9976, 1 },  // category nodes are not edited
+            { 9988, 1 }, { 9996, 1 }, { 10004, 1 },  // the add buttons act on the root itself
+            { 10012, 1 }, { 10020, 1 },  // the convert buttons act on the focused group itself
             // RenumberCommand.cs
             { 10840, (int)RevitUI.Result.Succeeded },
             // RenumberCommand2.cs
@@ -1070,6 +1074,7 @@ namespace alleBex
             { 70920, -2 }, { 88788, 4 }, { 88796, 1 }, { 88800, 2 }, { 88804, 3 },
             // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner.5.cs
             { 71636, 1 },  // an empty filter is allowed
+            { 71640, 1 }, { 71644, 1 },
             { 71652, 1 },
             // ColumnGridBinder.7.cs
             { 71904, 6 }, { 71912, 1 }, { 71916, 2 }, { 71920, 3 }, { 71924, 4 }, { 71928, 5 },
