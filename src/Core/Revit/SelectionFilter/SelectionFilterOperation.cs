@@ -107,13 +107,13 @@ namespace alleBex.Core.Revit.SelectionFilter
             switch (OperationType)
             {
                 case SelectionFilterOperationType.And:
-                    // Group is an AND: it yields False only when it has children and at least one
+                    // And yields False only when it has children and at least one
                     // child is not True. A child returning Unknown therefore makes the group
                     // False, and an empty group is True.
                     return Children.Any() && (!Children.All(fo => fo.MatchElement(element) == SelectionFilterMatch.True)) ? SelectionFilterMatch.False : SelectionFilterMatch.True;
                 case SelectionFilterOperationType.Or:
-                    // Not yields False only when it has children and none of them is True, so it
-                    // acts as an OR. An empty Not is True.
+                    // Or yields False only when it has children and none of them is True. An empty
+                    // Or is True.
                     return Children.Any() && (!Children.Any(fo => fo.MatchElement(element) == SelectionFilterMatch.True)) ? SelectionFilterMatch.False : SelectionFilterMatch.True;
                 case SelectionFilterOperationType.Condition:
                     return EvaluateCondition(element);
