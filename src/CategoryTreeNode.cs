@@ -35,6 +35,8 @@ namespace alleBex
 
         public string GroupName => _groupName;
 
+        public bool IsGroup => _category == null;
+
         public bool IsSelected
         {
             get { return _isSelected; }
