@@ -82,6 +82,19 @@ namespace alleBex {
 		/// </summary>
 		internal Predicate<Category> CategoryAllowedInFilter { get { return _CategoryAllowedInFilter; } set { _CategoryAllowedInFilter = value; } }
 
+		internal Predicate<Category> CategoryFilter { get { return CategoryAllowedInFilter; } set { CategoryAllowedInFilter = value; } }
+
+		internal Predicate<Category> IncludeAvailableCategoryScopes { get { return CategoryAllowedInFilter; } set { CategoryAllowedInFilter = value; } }
+
+		internal bool AllowDefaultElementListIfNull { get { return AllowEmpty; } set { AllowEmpty = value; } }
+
+		internal string ConfigurationName { get { return DialogTitle; } set { DialogTitle = value; } }
+
+		/// <summary>
+		/// The grid view whose cells use this editor.
+		/// </summary>
+		internal DevExpress.XtraGrid.Views.Grid.GridView View { get; set; }
+
 		/// <summary>
 		/// Prepares the editor before loading values from the BindingSource or DataSource.
 		/// </summary>

@@ -22,6 +22,14 @@ namespace alleBex.Core.Revit.SelectionFilter
         }
 
         /// <summary>
+        /// A filter with the values of the stored filter text.
+        /// </summary>
+        public SelectionFilter(string filterData)
+        {
+            IconLoader.CopyProperties(Load(filterData), this);
+        }
+
+        /// <summary>
         /// Grouping name used for sorting and filtering the filter selection grid
         /// </summary>
         public string Group { get; set; }
@@ -194,6 +202,15 @@ namespace alleBex.Core.Revit.SelectionFilter
         internal static SelectionFilter FromString(string filterData) => Load(filterData);
 
         internal static SelectionFilter Create(string filterData) => Load(filterData);
+
+        internal static SelectionFilter Parse(string filterData) => Load(filterData);
+
+        internal static SelectionFilter FromSettingsString(string filterData) => Load(filterData);
+
+        internal static SelectionFilter DeserializeFilter(string filterData) => Load(filterData);
+
+        internal ICollection<ElementId> FindAllElementsInDocument(bool useSelection, out List<Element> elements, ICollection<ElementId> selectedIds)
+            => GetSelectionFilterElementIds(useSelection, out elements, selectedIds);
 
         public bool IsEmpty
         {
