@@ -96,7 +96,7 @@ namespace alleBexMechanical
 
         private protected override GlobalUserSettingsDataBase LoadUserSettingsData()
         {
-            return UserSettingsDataCore = GlobalUserSettingsDataBase.Load<UserSettingsData>();
+            return GlobalUserSettingsDataBase.Load<UserSettingsData>();
         }
 
         private protected override void SaveUserSettingsData()

@@ -83,6 +83,7 @@ namespace alleBex.Core.Revit.Framework
                 // Per-user storage is a special folder combined with CompanyFolder and TabName.
                 ResourceSource.Initialize(application, TabName, Assembly.GetExecutingAssembly(),
                     Path.Combine(Environment.GetFolderPath((Environment.SpecialFolder)ConstantTable.ReadInt32(22116)), CompanyFolder, TabName));
+                UserSettingsDataCore = LoadUserSettingsData();
                 // Attached before any subscription below is created, so a failure in any of them
                 // is logged and offered for export.
                 DocumentEventRouter.Instance.SubscriptionFailed += (args, exception) =>
