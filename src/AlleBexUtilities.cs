@@ -1,9 +1,12 @@
 #region Namespaces
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
+using Autodesk.Revit.DB;
+using Talnelia.Autodesk.Revit.PublicDefinitions;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -312,6 +315,115 @@ namespace alleBex
         private static string GetConvention(this string name)
         {
             return name.Replace(" ", "");
+        }
+
+        /// <summary>
+        /// The text itself, or the content of the file that it names
+        /// </summary>
+        /// <param name="textOrFileName"></param>
+        /// <param name="mustBeFile">When set, a text that names no file gives an empty string</param>
+        /// <returns></returns>
+        internal static string StringFromTextOrFileName(this string textOrFileName, bool mustBeFile)
+        {
+            if (string.IsNullOrEmpty(textOrFileName))
+            {
+                return textOrFileName;
+            }
+
+            if (textOrFileName.IndexOfAny(Path.GetInvalidPathChars()) < 0 && File.Exists(textOrFileName))
+            {
+                return File.ReadAllText(textOrFileName);
+            }
+
+            return mustBeFile ? string.Empty : textOrFileName;
+        }
+
+        /// <summary>
+        /// Whether the options hold a PowerShell script
+        /// </summary>
+        /// <param name="options"></param>
+        /// <returns></returns>
+        internal static bool IsPowerShell(this IPowerShellOptions options)
+        {
+            return !string.IsNullOrWhiteSpace(options.PowerShellScript);
+        }
+
+        /// <summary>
+        /// Runs a rule's script on an element; the result is what the script returns. Without a script the
+        /// value read from the source template is returned as it is
+        /// </summary>
+        /// <param name="options">The rule</param>
+        /// <param name="element">The element the script runs on</param>
+        /// <param name="storageType">Storage type of the parameter that receives the result</param>
+        /// <param name="skip">Set when the script aborts or, with <paramref name="throwOnError"/> off, fails</param>
+        /// <param name="formatWithUnits">Whether the source value is read with its units</param>
+        /// <param name="script">The script text, or null for the rule's own script</param>
+        /// <param name="fromValue">The source value, or null to read it from the element by the rule's source template</param>
+        /// <param name="throwOnError">Whether the engine's errors are thrown</param>
+        /// <returns></returns>
+        internal static object EvaluateScript(IPowerShellOptions options, Element element, StorageType storageType, out bool skip,
+            bool formatWithUnits, string script, string fromValue, bool throwOnError)
+        {
+            skip = false;
+            fromValue = fromValue ?? element.GetParameterValueAsString(options.SourceParameterTemplate, null, ParameterScope.All, formatWithUnits);
+            script = script ?? options.PowerShellScript.StringFromTextOrFileName(false);
+
+            if (string.IsNullOrWhiteSpace(script))
+            {
+                return fromValue;
+            }
+
+            PowerShell engine = PowerScriptEditor;
+            engine.Streams.Error.Clear();
+            engine.AddScript(script)
+                  .AddParameter(ReservedTokens.ElementToken.TrimStart('$'), element)
+                  .AddParameter(ReservedTokens.FromParameterToken.TrimStart('$'), fromValue);
+
+            if (options.PowerShellConnectedElements)
+            {
+                engine.AddParameter(ReservedTokens.ConnectedElementsToken.TrimStart('$'), element.GetConnectedElements());
+            }
+
+            if (options.PowerShellContainedElements)
+            {
+                engine.AddParameter(ReservedTokens.ContainedElementsToken.TrimStart('$'), element.GetDependentElements(false, true).ToArray());
+            }
+
+            if (options.PowerShellLinkedModels)
+            {
+                engine.AddParameter(ReservedTokens.LinkedModelsToken.TrimStart('$'), element.Document.GetLinkedDocuments().Values.Select(link => link.Item2).ToArray());
+            }
+
+            if (options.PowerShellNestedElements)
+            {
+                engine.AddParameter(ReservedTokens.NestedElementsToken.TrimStart('$'), element.GetNestedElements(false).ToArray());
+            }
+
+            var output = engine.Invoke();
+
+            if (engine.Streams.Error.Count > 0)
+            {
+                var errors = string.Join(Environment.NewLine, engine.Streams.Error.Select(error => error.ToString()));
+
+                if (throwOnError)
+                {
+                    throw new InvalidOperationException(errors);
+                }
+
+                skip = true;
+                return null;
+            }
+
+            var result = output.LastOrDefault()?.BaseObject;
+
+            // The abort token asks for the element to be left as it is
+            if (result as string == ReservedTokens.AbortToken)
+            {
+                skip = true;
+                return null;
+            }
+
+            return result;
         }
 
         /// <summary>

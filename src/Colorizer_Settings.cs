@@ -60,6 +60,6 @@ namespace alleBex.Core.Revit.ParameterSync
   <Rules />
 </ColorizerData>";
 
-        internal override ParameterSyncDataRule.RuleTypes ContainedRuleType => ParameterSyncDataRule.RuleTypes.Parameters;
+        internal override ParameterSyncDataRule.RuleTypes ContainedRuleType => ParameterSyncDataRule.RuleTypes.Colorizer;
     }
 }

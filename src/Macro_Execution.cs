@@ -77,10 +77,6 @@ namespace alleBex.Core.Revit.ParameterSync
         // Literals
         internal override String DefaultConfigurationData => ConfigUIHelper.SerializedObject<MacroExecutionData>().XmlContent;
 
-        /// <summary>
-        /// This data holds macro rules, where the colorizer and workset settings hold parameter
-        /// rules.
-        /// </summary>
-        internal override ParameterSyncDataRule.RuleTypes ContainedRuleType => ParameterSyncDataRule.RuleTypes.Macros;
+        internal override ParameterSyncDataRule.RuleTypes ContainedRuleType => ParameterSyncDataRule.RuleTypes.Macro;
     }
 }

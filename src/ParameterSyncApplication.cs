@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Management.Automation;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Macros;
@@ -55,18 +56,18 @@ namespace alleBex
             get
             {
                 // The rule list is built once and cached until the setter replaces it. Duplicate
-                // descriptions keep only their first entry. The rest are sorted by Order and
+                // descriptions keep only their first entry. The rest are sorted by Rank and
                 // renumbered from 1, so orders 5, 2, 9 become 1, 2, 3. IsModified is reset on each
                 // rule.
                 return _parameterSyncData ?? (_parameterSyncData = RuleNames
                                                                    .Select(s => JsonHelper.Deserialize<ParameterSyncDataRule>(s, false, false))
                                                                    .DistinctBy(s => s.Description)
-                                                                   .OrderBy(s => s.Order)
+                                                                   .OrderBy(s => s.Rank)
                                                                    .WithIndex()
                                                                    .Do(p =>
                                                                    {
                                                                        p.Value.IsModified = false;
-                                                                       p.Value.Order = 1 + p.Key;
+                                                                       p.Value.Rank = 1 + p.Key;
                                                                    })
                                                                    .Select(p => p.Value)
                                                                    .ToArray());
@@ -138,7 +139,7 @@ namespace alleBex
             {
                 // A workset rule whose stored workset no longer exists in the document is pointed
                 // at Guid.Empty.
-                var worksetGuids = CollectionHelper.ToHashSet(WorksetSelector.GetWorksets(doc).Select(w => w.UniqueId));
+                var worksetGuids = CollectionHelper.ToHashSet(WorksetManagerCommand.GetWorksets(doc).Select(w => w.UniqueId));
 
                 data = data.Concat(doc.GetConfiguration<WorksetManagerData>().Rules
                                       .Where(s => s.HighPriority == filterFlag)
@@ -213,7 +214,7 @@ namespace alleBex
             // makes both sides equal, so every document passes.
             if (ResourceSource.CurrentDocumentKey != ChangedParameterSyncKey.OrIfEmpty(ResourceSource.CurrentDocumentKey))
             {
-                Logging.Instance.Information(string.Concat(ResourceSource.CurrentDocumentKey, ExplorerStrings.SkippedOtherDocument));
+                Logger.Instance.LogInfo(string.Concat(ResourceSource.CurrentDocumentKey, ExplorerStrings.SkippedOtherDocument));
 
                 return;
             }
@@ -232,12 +233,12 @@ namespace alleBex
             // Added and modified elements are handled in separate passes, so rules fire only for
             // the change kinds named in their ExecuteOn flags.
             var entries = new (ExecuteOn, ICollection<ElementId>, ICollection<ElementId>)[2];
-            entries[0] = (ExecuteOn.Added, filterAddedElementIds, data.GetAddedElementIds());
-            entries[1] = (ExecuteOn.Modified, filterChangedElementIds, data.GetModifiedElementIds());
+            entries[0] = (ExecuteOn.Add, filterAddedElementIds, data.GetAddedElementIds());
+            entries[1] = (ExecuteOn.Modify, filterChangedElementIds, data.GetModifiedElementIds());
 
             entries.ForEach(entry =>
             {
-                var entryRules = data2Update.Where(r => r.ExecuteOn.HasFlag(entry.Item1)).ToArray();
+                var entryRules = data2Update.Where(r => r.ExecuteOnEvent.HasFlag(entry.Item1)).ToArray();
 
                 (data2Update.Any(r => r.ExecuteOnAll) ? entry.Item3 : entry.Item2).ToElements(doc).ForEach(e =>
                 {
@@ -246,9 +247,9 @@ namespace alleBex
                     // Rules also apply only when the element's built-in category is in the rule's
                     // category list.
                     var elementRules = entryRules.Where(r => r.ExecuteOnAll || entry.Item2.Contains(e.Id))
-                                                 .Where(r => r.Categories.Contains(category));
+                                                 .Where(r => r.ExecuteOnCategories.Contains(category));
 
-                    ApplyRules(e, elementRules, entry.Item1 == ExecuteOn.Added);
+                    ApplyRules(e, elementRules, entry.Item1 == ExecuteOn.Add);
                 });
             });
         }
@@ -264,18 +265,18 @@ namespace alleBex
 
             StartChangeBatch();
 
-            Logging.Instance.Information(string.Format(ExplorerStrings.ApplyingRules_FMT, element.Id, isAdded));
+            Logger.Instance.LogInfo(string.Format(ExplorerStrings.ApplyingRules_FMT, element.Id, isAdded));
 
             foreach (var rul in rules)
             {
-                Logging.Instance.Information(string.Format(ExplorerStrings.ApplyingRule_FMT, rul.RuleType, rul.IsUnitType ? ExplorerStrings.UnitTypeSuffix : "", rul.Description));
+                Logger.Instance.LogInfo(string.Format(ExplorerStrings.ApplyingRule_FMT, rul.RuleType, rul.IsUnitType ? ExplorerStrings.UnitTypeSuffix : "", rul.Description));
 
                 var ruleName = rul.Description;
 
                 // Group members are skipped unless the rule allows them.
                 if (!rul.ApplyToGroupMembers && element.IsInGroup())
                 {
-                    Logging.Instance.Information(ExplorerStrings.SkippedGroupMember);
+                    Logger.Instance.LogInfo(ExplorerStrings.SkippedGroupMember);
                     continue;
                 }
 
@@ -288,9 +289,9 @@ namespace alleBex
 
                 // The rule's selection filter is checked against this one element. If the filter
                 // does not match, the rule is skipped for it.
-                if (filter.GetElementIds(true, out matchedElements, ids).IsNullOrEmpty())
+                if (filter.GetSelectionFilterElementIds(true, out matchedElements, ids).IsNullOrEmpty())
                 {
-                    Logging.Instance.Information(ExplorerStrings.NoMatchingElements);
+                    Logger.Instance.LogInfo(ExplorerStrings.NoMatchingElements);
                     continue;
                 }
 
@@ -306,7 +307,7 @@ namespace alleBex
                             // same message.
                             if (!_cachedMacros.ContainsKey(rul.Description))
                             {
-                                var macro = StringSelector.FindMacro(element.Document, rul.GetParameterValue());
+                                var macro = MacroExecutionCommand.FindMacro(element.Document, rul.GetParameterValue());
 
                                 if (macro != null)
                                 {
@@ -367,11 +368,11 @@ namespace alleBex
 
                             var elements = CollectionHelper.Yield(element);
 
-                            var viewFilters = rul.ViewFilter.GetElementIds(true, out matchedElements, ElementIdCollectionHolder.ElementIds).ToElements(doc).Cast<View>().ToArray();
+                            var viewFilters = rul.ViewSelectionFilter.GetSelectionFilterElementIds(true, out matchedElements, ElementIdCollectionHolder.ElementIds).ToElements(doc).Cast<View>().ToArray();
 
                             // A reset rule only clears overrides in the selected views; no new
                             // overrides are applied.
-                            if (rul.ResetColors)
+                            if (rul.ClearColorizerRule)
                             {
                                 viewFilters.ForEach(v => v.ResetElementOverrides(elements, null, true, true));
 
@@ -390,16 +391,16 @@ namespace alleBex
 
                             var overrides = new OverrideGraphicSettings();
 
-                            overrides.SetProjectionLineColor(rul.Color.ToRevitColor());
-                            overrides.SetCutLineColor(rul.Color.ToRevitColor());
+                            overrides.SetProjectionLineColor(rul.ForegroundColor.ToRevitColor());
+                            overrides.SetCutLineColor(rul.ForegroundColor.ToRevitColor());
 
                             // Pattern overrides are set only when a foreground pattern name is
                             // given. Otherwise only the line colours change.
                             if (rul.ForegroundPatternName != string.Empty)
                             {
-                                overrides.SetSurfaceForegroundPatternColor(rul.Color.ToRevitColor());
+                                overrides.SetSurfaceForegroundPatternColor(rul.ForegroundColor.ToRevitColor());
                                 overrides.SetSurfaceForegroundPatternId(idForeground);
-                                overrides.SetCutForegroundPatternColor(rul.Color.ToRevitColor());
+                                overrides.SetCutForegroundPatternColor(rul.ForegroundColor.ToRevitColor());
                                 overrides.SetCutForegroundPatternId(idForeground);
                                 overrides.SetSurfaceBackgroundPatternColor(rul.BackgroundColor.ToRevitColor());
                                 overrides.SetSurfaceBackgroundPatternId(idBackground);
@@ -417,24 +418,24 @@ namespace alleBex
                                 throw new InvalidOperationException(string.Format(ExplorerStrings.ParameterNotFound_FMT, rul.GetParameterName()));
                             }
 
-                            var firstValue = AlleBexUtilities.ExecuteSingleTransform(rul, element, first.StorageType, out var skip, rul.IsUnitType, rul.AppendGroup, null, true);
+                            var firstValue = AlleBexUtilities.EvaluateScript(rul, element, first.StorageType, out var skip, rul.IsUnitType, rul.ExecutePowerShellScript, null, true);
 
                             // The transform can ask for this element to be left unchanged; that is
                             // logged and not treated as an error.
                             if (skip)
                             {
-                                Logging.Instance.Information(ExplorerStrings.ValueSkipped);
+                                Logger.Instance.LogInfo(ExplorerStrings.ValueSkipped);
                             }
                             else
                             {
                                 // The value is checked before it is set, so a rejected value
                                 // becomes a reported failure for this rule.
-                                if (!first.CanSetValue(firstValue, out var errorMessage))
+                                if (!first.TryGetValueAsString(firstValue, out var errorMessage))
                                 {
                                     throw new InvalidOperationException(errorMessage);
                                 }
 
-                                Logging.Instance.Information(string.Format(ExplorerStrings.ParameterSet_FMT, rul.Description, first.Definition.Name, firstValue));
+                                Logger.Instance.LogInfo(string.Format(ExplorerStrings.ParameterSet_FMT, rul.Description, first.Definition.Name, firstValue));
 
                                 element.SetParameterValue(first.Definition.Name, firstValue, true, ParameterScope.Project);
                             }
@@ -474,7 +475,7 @@ namespace alleBex
 
                     // The element is recorded, and the loop moves on to the next rule, so one
                     // failing rule does not stop the rest.
-                    Logging.Instance.Error(ie);
+                    Logger.Instance.Error(ie);
                 }
             }
         }
@@ -575,7 +576,7 @@ namespace alleBex
                 switch (ruleType)
                 {
                     case ParameterSyncDataRule.RuleTypes.Macro:
-                        title = new StringSelector().InternalName;
+                        title = new MacroExecutionCommand().InternalName;
                         break;
 
                     case ParameterSyncDataRule.RuleTypes.ParameterSync:
@@ -583,7 +584,7 @@ namespace alleBex
                         break;
 
                     case ParameterSyncDataRule.RuleTypes.Workset:
-                        title = new WorksetSelector().InternalName;
+                        title = new WorksetManagerCommand().InternalName;
                         break;
 
                     case ParameterSyncDataRule.RuleTypes.Colorizer:

@@ -99,7 +99,7 @@ namespace alleBex
                bool handled;
                // The rule is read again through the getter, so it tests whatever was stored,
                // edited or not.
-               object obj = AlleBexUtilities.RunRule(TestRuleGetter.Invoke(),
+               object obj = AlleBexUtilities.EvaluateScript(TestRuleGetter.Invoke(),
 							pickedElements.First(), (StorageType) ConstantTable.GetInt(1900), out handled, ConstantTable.GetInt(1904) != 0, null, null, ConstantTable.GetInt(1908) != 0);
                // A null result and an empty formatted result each show their own message, so the
                // user can tell them apart.

@@ -64,9 +64,6 @@ namespace alleBex.Core.Revit.ParameterSync
   <Rules />
 </WorksetManagerData>";
 
-        /// <summary>
-        /// Holds parameter rules, like the colorizer.
-        /// </summary>
-        internal override ParameterSyncDataRule.RuleTypes ContainedRuleType => ParameterSyncDataRule.RuleTypes.Parameters;
+        internal override ParameterSyncDataRule.RuleTypes ContainedRuleType => ParameterSyncDataRule.RuleTypes.Workset;
     }
 }

@@ -73,6 +73,7 @@ namespace alleBex
             // PowerShellScriptCommand.cs
             { 1880, (int)RevitUI.Result.Cancelled },  // the rule editor was cancelled
             { 1888, 1 },
+            { 1908, 1 },  // the engine's errors are thrown and shown by the catch that follows
             { 1912, (int)RevitUI.Result.Succeeded },
             // PropertiesPanelCommand.cs
             { 2004, (int)RevitUI.Result.Succeeded },

@@ -69,6 +69,13 @@ namespace System.Management.Automation
     {
     }
 
+    /// <summary>
+    /// A script that the engine cannot parse. No engine is present, so nothing throws it.
+    /// </summary>
+    public class ParseException : Exception
+    {
+    }
+
     public sealed class ErrorRecord
     {
         internal ErrorRecord(Exception exception)

@@ -19,6 +19,6 @@ namespace alleBex.Core.Revit.ParameterSync
         internal override String DefaultConfigurationData => ConfigUIHelper.SerializedObject<ParameterSyncData>().XmlContent;
 
         // Virtuals
-        internal virtual ParameterSyncDataRule.RuleTypes ContainedRuleType => ParameterSyncDataRule.RuleTypes.None;
+        internal virtual ParameterSyncDataRule.RuleTypes ContainedRuleType => ParameterSyncDataRule.RuleTypes.ParameterSync;
     }
 }

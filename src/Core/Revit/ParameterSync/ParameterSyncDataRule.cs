@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 
 using alleBex.Core.Properties;
-using alleBex.Core.Revit.PowerShellData;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.UI;
 
@@ -31,8 +30,8 @@ namespace alleBex.Core.Revit.ParameterSync
       {
          if (this.IsPowerShell())
          {
-            ExecuteOn = ExecuteOn.All;
-            AlwaysRun = false;
+            ExecuteOnEvent = ExecuteOn.Add | ExecuteOn.Modify;
+            ExecuteOnAll = false;
          }
       }
       public RuleTypes RuleType { get; set; } = RuleTypes.Macro;
@@ -78,7 +77,7 @@ namespace alleBex.Core.Revit.ParameterSync
       public int ForegroundColorArgb
       {
          get => ForegroundColor.ToArgb();
-         set => ForegroundColor = value.ColorFromArgb();
+         set => ForegroundColor = Color.FromArgb(value);
       }
 
       public string ForegroundPatternName { get; set; }
@@ -89,7 +88,7 @@ namespace alleBex.Core.Revit.ParameterSync
       public int BackgroundColorArgb
       {
          get => BackgroundColor.ToArgb();
-         set => BackgroundColor = value.ColorFromArgb();
+         set => BackgroundColor = Color.FromArgb(value);
       }
 
       public string BackgroundPatternName { get; set; }
@@ -101,7 +100,7 @@ namespace alleBex.Core.Revit.ParameterSync
          get =>
             ViewSelectionFilterData.IsNullOrEmpty()
             ? null
-            : ViewSelectionFilterData.ToObject<SelectionFilter.SelectionFilter>();
+            : SelectionFilter.SelectionFilter.Load(ViewSelectionFilterData);
 
          // A null filter is stored as an empty string, never as null.
          set => ViewSelectionFilterData = value == null ? string.Empty : value.SerializeFilter();
@@ -231,6 +230,48 @@ namespace alleBex.Core.Revit.ParameterSync
       }
 
       /// <summary>
+      /// Rules that run with the lowest priority go to the secondary updater, the others to the
+      /// primary one.
+      /// </summary>
+      internal bool HighPriority => !RunWithLowestPriority;
+
+      /// <summary>
+      /// When set, the rule runs on every changed element, not only on those its updater matched.
+      /// </summary>
+      internal bool ExecuteOnAll { get; set; }
+
+      internal bool IsUnitType { get; set; }
+
+      internal bool ApplyToGroupMembers { get; set; }
+
+      internal bool IsModified
+      {
+         get => StatusInfo.ChangeTrackerState == ChangeTrackerState.Modified;
+         set => StatusInfo.ChangeTrackerState = value ? ChangeTrackerState.Modified : ChangeTrackerState.NoChange;
+      }
+
+      /// <summary>
+      /// Readies the rule for an updater run: its execution scope, then its execution settings.
+      /// </summary>
+      internal void Prepare()
+      {
+         RefreshExecutionScope();
+         ApplyExecutionSettings();
+      }
+
+      /// <summary>
+      /// The rule's value: a macro name, a workset id, or the source template.
+      /// </summary>
+      internal string GetParameterValue() => SourceParameterTemplate;
+
+      internal void SetParameterValue(string value) => SourceParameterTemplate = value;
+
+      /// <summary>
+      /// The parameter that a parameter-sync rule writes.
+      /// </summary>
+      internal string GetParameterName() => DestinationParameter;
+
+      /// <summary>
       /// Rules are ranked by GetDefaultRank, not by these numbers.
       /// </summary>
       public enum RuleTypes
@@ -239,6 +280,7 @@ namespace alleBex.Core.Revit.ParameterSync
          ParameterSync = 1,
          Workset = 2,
          Colorizer = 3,
+         System = 4,
       }
    }
 }
