@@ -3,6 +3,7 @@ using Autodesk.Revit.UI; // All Revit's Uidocument viewer
 using Autodesk.Revit.DB; // All Revit's database types.
 using System.Collections.Generic; // .NET's List type
 using System.Linq; // .NET's List extensions
+using alleBex.Core.Revit.SelectionFilter;
 
 namespace alleBex
 {
@@ -219,6 +220,68 @@ namespace alleBex
                     Queue(document);
                 }
             }
+        }
+
+        /// <summary>
+        /// The rules this updater runs for a document; set by the application that builds it.
+        /// </summary>
+        private Func<Document, IEnumerable<SelectionFilterUpdaterRule>> rulesProvider;
+
+        public void SetRulesProvider(Func<Document, IEnumerable<SelectionFilterUpdaterRule>> provider)
+        {
+            rulesProvider = provider;
+        }
+
+        /// <summary>
+        /// Register this updater for the document; with refresh, its triggers are rebuilt first
+        /// from the rules that its provider gives: one trigger per change kind that the enabled
+        /// rules execute on, over the rules' categories.
+        /// </summary>
+        public void Register(Document document, bool refresh)
+        {
+            if (refresh && rulesProvider != null)
+            {
+                var rules = rulesProvider(document).Where(rule => rule.IsEnabled).ToArray();
+
+                Flush();
+                Configuration.Triggers.Clear();
+
+                var added = rules.Where(rule => rule.ExecuteOnEvent.HasFlag(ExecuteOn.Add)).SelectMany(rule => rule.ExecuteOnCategories).Distinct().ToArray();
+                var modified = rules.Where(rule => rule.ExecuteOnEvent.HasFlag(ExecuteOn.Modify)).SelectMany(rule => rule.ExecuteOnCategories).Distinct().ToArray();
+
+                if (added.Any())
+                    Configuration.Triggers.Add(new UpdaterTrigger(added.ToCategoryFilter(), Element.GetChangeTypeElementAddition()));
+                if (modified.Any())
+                    Configuration.Triggers.Add(new UpdaterTrigger(modified.ToCategoryFilter(), Element.GetChangeTypeAny()));
+
+                // Triggers of a registered updater are added here; an unregistered one gets them
+                // from Register.
+                if (IsPending)
+                    Queue(document);
+            }
+
+            Register(document);
+        }
+
+        /// <summary>
+        /// The enabled rules of type T for the changed document, in rank order, and the added and
+        /// modified element ids whose category one of those rules executes on.
+        /// </summary>
+        public IEnumerable<T> GetMatchingRules<T>(UpdaterData data, bool enabledOnly, out HashSet<ElementId> addedElementIds, out HashSet<ElementId> modifiedElementIds) where T : SelectionFilterUpdaterRule
+        {
+            var document = data.GetDocument();
+            var rules = (rulesProvider == null ? Enumerable.Empty<SelectionFilterUpdaterRule>() : rulesProvider(document))
+                .OfType<T>()
+                .Where(rule => !enabledOnly || rule.IsEnabled)
+                .OrderBy(rule => rule.Rank != 0 ? rule.Rank : rule.GetDefaultRank())
+                .ToArray();
+
+            var categories = new HashSet<BuiltInCategory>(rules.SelectMany(rule => rule.ExecuteOnCategories));
+
+            addedElementIds = new HashSet<ElementId>(data.GetAddedElementIds().Where(id => categories.Contains(document.GetElement(id).GetBuiltInCategory())));
+            modifiedElementIds = new HashSet<ElementId>(data.GetModifiedElementIds().Where(id => categories.Contains(document.GetElement(id).GetBuiltInCategory())));
+
+            return rules;
         }
 
         public void Flush()
