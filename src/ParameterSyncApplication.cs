@@ -223,7 +223,7 @@ namespace alleBex
 
             var data2Update = ((ElementUpdater)sender).GetMatchingRules<ParameterSyncDataRule>(data, true, out filterAddedElementIds, out filterChangedElementIds).ToArray();
 
-            if (data2Update.IsNullOrEmpty())
+            if (CollectionHelper.IsNullOrEmpty(data2Update))
             {
                 return;
             }
@@ -289,7 +289,7 @@ namespace alleBex
 
                 // The rule's selection filter is checked against this one element. If the filter
                 // does not match, the rule is skipped for it.
-                if (filter.GetSelectionFilterElementIds(true, out matchedElements, ids).IsNullOrEmpty())
+                if (CollectionHelper.IsNullOrEmpty(filter.GetSelectionFilterElementIds(true, out matchedElements, ids)))
                 {
                     Logger.Instance.LogInfo(ExplorerStrings.NoMatchingElements);
                     continue;

@@ -100,7 +100,7 @@ namespace alleBex.Core.Revit.ParameterSync
          get =>
             ViewSelectionFilterData.IsNullOrEmpty()
             ? null
-            : SelectionFilter.SelectionFilter.Load(ViewSelectionFilterData);
+            : SelectionFilter.Load(ViewSelectionFilterData);
 
          // A null filter is stored as an empty string, never as null.
          set => ViewSelectionFilterData = value == null ? string.Empty : value.SerializeFilter();
