@@ -1,33 +1,26 @@
-using System.IO;
-using System.Xml.Serialization;
-
 namespace alleBex
 {
-    /// <summary>
-    /// Helpers for the configuration forms' data.
-    /// </summary>
     internal static class ConfigUIHelper
     {
+        internal sealed class SerializedConfiguration
+        {
+            internal SerializedConfiguration(string content)
+            {
+                XmlContent = content;
+            }
+
+            /// <summary>
+            /// The serialized text, in the form that the configuration storage reads.
+            /// </summary>
+            internal string XmlContent { get; }
+        }
+
         /// <summary>
-        /// A new, empty configuration of type T written as XML, as the default stored data.
+        /// A fresh instance of the type, serialized: the defaults of a configuration.
         /// </summary>
         internal static SerializedConfiguration SerializedObject<T>() where T : new()
         {
-            using (var writer = new StringWriter())
-            {
-                new XmlSerializer(typeof(T)).Serialize(writer, new T());
-                return new SerializedConfiguration(writer.ToString());
-            }
-        }
-
-        internal class SerializedConfiguration
-        {
-            internal SerializedConfiguration(string xmlContent)
-            {
-                XmlContent = xmlContent;
-            }
-
-            internal string XmlContent { get; }
+            return new SerializedConfiguration(JsonHelper.Serialize(new T()));
         }
     }
 }
