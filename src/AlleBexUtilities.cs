@@ -275,6 +275,35 @@ namespace alleBex
         }
 
         /// <summary>
+        /// Copies every option to the target
+        /// </summary>
+        /// <param name="source"></param>
+        /// <param name="target"></param>
+        internal static void CopyTo(this IPowerShellOptions source, IPowerShellOptions target)
+        {
+            target.SourceParameterTemplate = source.SourceParameterTemplate;
+            target.PowerShellScript = source.PowerShellScript;
+            target.PowerShellConnectedElements = source.PowerShellConnectedElements;
+            target.PowerShellContainedElements = source.PowerShellContainedElements;
+            target.PowerShellLinkedModels = source.PowerShellLinkedModels;
+            target.PowerShellNestedElements = source.PowerShellNestedElements;
+            target.PowerShellRunElements = source.PowerShellRunElements;
+            target.PowerShellRunElementsSelectionFilterData = source.PowerShellRunElementsSelectionFilterData;
+            target.PowerShellRunElementsProcessBranches = source.PowerShellRunElementsProcessBranches;
+            target.PowerShellDataTableNames = source.PowerShellDataTableNames;
+        }
+
+        /// <summary>
+        /// The selection filter stored in the text; an empty text holds none
+        /// </summary>
+        /// <param name="filterData"></param>
+        /// <returns></returns>
+        internal static Core.Revit.SelectionFilter.SelectionFilter ToSelectionFilter(this string filterData)
+        {
+            return string.IsNullOrEmpty(filterData) ? null : Core.Revit.SelectionFilter.SelectionFilter.Load(filterData);
+        }
+
+        /// <summary>
         /// Reset both stopwatches
         /// </summary>
         /// <param name="watches"></param>

@@ -72,6 +72,24 @@ namespace alleBex
             OwnerForm.Close();
         }
 
+        /// <summary>
+        /// OK and Apply save the configuration through the form's save action once the form
+        /// validates; OK then closes the form.
+        /// </summary>
+        private void OnApplyClicked( object sender, EventArgs e )
+        {
+            if( !OwnerForm.ValidateChildren() )
+                return;
+
+            ConfigurationForm.SaveToRevit?.Invoke();
+
+            if( sender == ConfigurationFormActionControl.OKButton )
+            {
+                OwnerForm.DialogResult = DialogResult.OK;
+                OwnerForm.Close();
+            }
+        }
+
         private static string DefaultFilter => XtraFileDialogHelper.MakeFileDailogFilter( ApplicationStrings.SerializeFileDilogFilterByFormat( 0 ),
             ApplicationStrings.FileExtension );
 
@@ -84,7 +102,7 @@ namespace alleBex
 
             // The rights check only applies to configurations that are not user settings. A
             // non-empty project settings restriction blocks saving them as the default.
-            if( !new TConfiguration().IsUserSetting )
+            if( !new TConfiguration().IsUserSpecific )
             {
                 if( !string.IsNullOrEmpty( ApplicationBase.ProjectSettingsRestriction ) )
                 {

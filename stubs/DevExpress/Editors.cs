@@ -452,6 +452,14 @@ namespace DevExpress.XtraEditors
             ButtonPressedEventArgs args = new ButtonPressedEventArgs(buttonInfo.Button);
             ((RepositoryItemButtonEdit)base.Properties).RaiseButtonClick(this, args);
         }
+
+        public void Select(int start, int length)
+        {
+            if (InnerControl is TextBoxBase box)
+            {
+                box.Select(start, length);
+            }
+        }
     }
 
     /// <summary>

@@ -6,8 +6,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using alleBex.Core.Library;
-using alleBex.Core.Revit.ParameterSync.ConfigData;
 using alleBex.Core.Revit.SelectionFilter;
 using Autodesk.Revit.DB;
 using Color = System.Drawing.Color;
@@ -85,12 +83,12 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                     // Workset rules pass the script, destination, system, colour and
                     // nested-element columns to the same handler.
                     restGridColumn.Concat(colorGridColumn)
-                                  .Concat(ProcessNestedGridColumn)
+                                  .Append(ProcessNestedGridColumn)
                                   .ForEach(OnCopyToColumnChanged);
 
                     // Keys and values are both the workset name, so the stored value is the name
                     // itself. Two worksets with the same name would make ToDictionary throw.
-                    var worksetLookup = WorksetSelector.GetWorksets(ResourceSource.ActiveDocument)
+                    var worksetLookup = WorksetManagerCommand.GetWorksets(ResourceSource.ActiveDocument)
                                                        .OrderBy(field => field.Name)
                                                        .ToDictionary(field => field.Name, field => field.Name);
 
@@ -111,10 +109,10 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                 case ParameterSyncDataRule.RuleTypes.Macro:
                     // Macro rules also pass the multiple-processing column, beyond the set used
                     // for workset rules.
-                    restGridColumn.Concat(colorGridColumn).Concat(AllowMultipleProcessingGridColumn).Concat(ProcessNestedGridColumn).ForEach(OnIsSystemColumnChanged);
+                    restGridColumn.Concat(colorGridColumn).Concat(AllowMultipleProcessingGridColumn).Append(ProcessNestedGridColumn).ForEach(OnIsSystemColumnChanged);
 
                     var macroEdit = new RepositoryItemComboBox();
-                    var allowedValues = StringSelector.GetMacroNames(ResourceSource.ActiveDocument).OrderBy(field => field).ToArray();
+                    var allowedValues = MacroExecutionCommand.GetMacroNames(ResourceSource.ActiveDocument).OrderBy(field => field).ToArray();
                     macroEdit.Items.AddRange(allowedValues);
                     // The standard text style lets a macro name be typed that is not among the
                     // listed names.
@@ -126,18 +124,18 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                 case ParameterSyncDataRule.RuleTypes.Colorizer:
                     // Colour rules pass the script, destination, system and copy-from columns to
                     // their handler.
-                    restGridColumn.Concat(CopyFromGridColumn).ForEach(OnRuleColumnChanged);
+                    restGridColumn.Append(CopyFromGridColumn).ForEach(OnRuleColumnChanged);
 
                     ViewSelectionGridColumn.ColumnEdit = new SelectionFilterEditRepositoryItem
                     {
-                        CategoryFilter = category => UI.Extensions.CategoryTypes.Select(field => field as object).Contains(category.CategoryType)
+                        CategoryAllowedInFilter = category => UI.Extensions.CategoryTypes.Select(field => field as object).Contains(category.CategoryType)
                     };
-                    ForegroundColorGridColumn.ColumnEdit = new RepositoryItemDisplayColor();
+                    ForegroundColorGridColumn.ColumnEdit = new RepositoryItemColorEdit();
                     var pattern = RevitExtensions.GetFillPatternNames(ResourceSource.ActiveDocument).ToArray();
                     // The foreground list drops names that differ only by case, while the
                     // background list keeps every name as returned.
                     ForegroundPatternGridColumn.ColumnEdit = new RepositoryItemLookUpEdit { DataSource = pattern.Distinct(StringComparer.OrdinalIgnoreCase).ToArray() };
-                    BackgroundColorGridColumn.ColumnEdit = new RepositoryItemDisplayColor();
+                    BackgroundColorGridColumn.ColumnEdit = new RepositoryItemColorEdit();
                     BackgroundPatternGridColumn.ColumnEdit = new RepositoryItemLookUpEdit { DataSource = pattern };
 
                     var dynamicReadOnlyColumns = new[] { ForegroundColorGridColumn, ForegroundPatternGridColumn, BackgroundColorGridColumn, BackgroundPatternGridColumn }.ToList();

@@ -1,8 +1,5 @@
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using alleBex.Core.Revit.ParameterSync.Forms.RepositoryItems;
-using alleBex.Core.Revit.ParameterSync.RuleGroups;
-using alleBex.Core.Revit.ParameterSync.RuleGroups.Counters;
 
 namespace alleBex.Core.Revit.ParameterSync.Forms
 {
@@ -31,9 +28,9 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             CopyFromGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             CopyFromParameterRepositoryItemDynamicNameTextEdit = new AutoCompleteRepositoryItem();
             PowerShellScriptGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            PowerShellScriptRepositoryItemButtonEdit = new RepositoryItemPowerShellScriptsEdit();
+            PowerShellScriptRepositoryItemButtonEdit = new RepositoryItemButtonEdit();
             CopyToGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            CopyToParameterRepositoryItemComboBoxEdit = new RepositoryItemProjectParameterNamesEdit();
+            CopyToParameterRepositoryItemComboBoxEdit = new RepositoryItemComboBox();
             ViewSelectionGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             ForegroundColorGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             ForegroundPatternGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -41,11 +38,11 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             BackgroundPatternGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             ClearColorizerGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             ExecuteOnGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            ExecuteOnRepositoryItemLookUpEdit = new RepositoryItemExecuteOnLookUpEdit();
+            ExecuteOnRepositoryItemLookUpEdit = new RepositoryItemLookUpEdit();
             AllowMultipleProcessingGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             IsEnabledGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             IsSystemGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            ConfigurationFormAction = new DevExpress.XtraEditors.CheckEdit();
+            ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             PowerShellNoticeLabelControl = new DevExpress.XtraEditors.LabelControl();
             BarManager = new DevExpress.XtraBars.BarManager(components);
             Bar = new DevExpress.XtraBars.Bar();
@@ -269,8 +266,6 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             CopyToParameterRepositoryItemComboBoxEdit.AutoHeight = false;
             CopyToParameterRepositoryItemComboBoxEdit.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             CopyToParameterRepositoryItemComboBoxEdit.Name = "CopyToParameterRepositoryItemComboBoxEdit";
-            CopyToParameterRepositoryItemComboBoxEdit.ProjectParameterNameCollector = null;
-            CopyToParameterRepositoryItemComboBoxEdit.ProjectParameterTypeFilter = (System.Collections.Generic.List<alleBex.Revit.ParameterManagement.ProjectParameterDataType>)resources.GetObject("CopyToParameterRepositoryItemComboBoxEdit.ProjectParameterTypeFilter");
             // 
             // ViewSelectionGridColumn
             // 
@@ -418,10 +413,6 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
             ConfigurationFormAction.Location = new System.Drawing.Point(240, 8);
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.Properties.Appearance.Options.UseTextOptions = true;
-            ConfigurationFormAction.Properties.LookAndFeel.UseDefaultLookAndFeel = false;
-            ConfigurationFormAction.Properties.Style = DevExpress.LookAndFeel.LookAndFeelStyle.Skin;
-            ConfigurationFormAction.Properties.UseSkinIndent = true;
             ConfigurationFormAction.RightToLeft = System.Windows.Forms.RightToLeft.No;
             ConfigurationFormAction.Size = new System.Drawing.Size(120, 16);
             ConfigurationFormAction.TabIndex = 3;

@@ -125,18 +125,18 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             // changes the rule's source parameter.
             if (this.OriginalSourceParameter == null)
             {
-                this.OriginalSourceParameter = StringExtensions.OrIfEmpty(this.ModifiedRule.SourceParameter, string.Empty);
+                this.OriginalSourceParameter = StringExtensions.OrIfEmpty(this.ModifiedRule.SourceParameterTemplate, string.Empty);
             }
-            this.ScriptMemoEdit.Text = this.ModifiedRule.Script;
+            this.ScriptMemoEdit.Text = this.ModifiedRule.PowerShellScript;
             this.RefreshContextMemos();
         }
 
         private void SaveScriptToRule()
         {
-            this.ModifiedRule.Script = this.ScriptMemoEdit.Text;
+            this.ModifiedRule.PowerShellScript = this.ScriptMemoEdit.Text;
             // Restores the source parameter captured at first load, overriding any value a pasted
             // rule brought in.
-            this.ModifiedRule.SourceParameter = this.OriginalSourceParameter;
+            this.ModifiedRule.SourceParameterTemplate = this.OriginalSourceParameter;
         }
 
         private void RefreshContextMemos()
@@ -149,11 +149,11 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                 this.AdditionalContextMemoEdit.Tag = this.AdditionalContextMemoEdit.Text;
             }
             string[] contextLines = new string[5];
-            contextLines[0] = this.ModifiedRule.Connected ? Resources.Strings.ConnectedContext : null;
-            contextLines[1] = this.ModifiedRule.ContainedElements ? Resources.Strings.ContainedElementsContext : null;
-            contextLines[2] = this.ModifiedRule.LinkedModels ? Resources.Strings.LinkedModelsContext : null;
-            contextLines[3] = this.ModifiedRule.NestedElements ? Resources.Strings.NestedElementsContext : null;
-            contextLines[4] = this.ModifiedRule.Traversal ? Resources.Strings.TraversalContext : null;
+            contextLines[0] = this.ModifiedRule.PowerShellConnectedElements ? Resources.Strings.ConnectedContext : null;
+            contextLines[1] = this.ModifiedRule.PowerShellContainedElements ? Resources.Strings.ContainedElementsContext : null;
+            contextLines[2] = this.ModifiedRule.PowerShellLinkedModels ? Resources.Strings.LinkedModelsContext : null;
+            contextLines[3] = this.ModifiedRule.PowerShellNestedElements ? Resources.Strings.NestedElementsContext : null;
+            contextLines[4] = this.ModifiedRule.PowerShellRunElements ? Resources.Strings.TraversalContext : null;
             this.AdditionalContextMemoEdit.Text = StringExtensions.OrIfEmpty(
                 string.Join(Environment.NewLine, contextLines.Where(l => l != null)),
                 this.AdditionalContextMemoEdit.Tag?.ToString() ?? string.Empty);
@@ -168,7 +168,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             }
             string tablesText = string.Join(
                 Environment.NewLine,
-                this.ModifiedRule.DataTables
+                this.ModifiedRule.PowerShellDataTableNames
                     .Where(t =>
                     {
                         // A table name no longer present in the data tables directory is dropped
@@ -189,7 +189,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                 // The rule itself is pruned, not just the display, so saving the dialog stores
                 // only tables that still exist. For example, selected tables A, B, C with only A
                 // and C on disk leave the rule with A and C and a warning naming B.
-                this.ModifiedRule.DataTables = this.ModifiedRule.DataTables.Where(t => !tablesRemoved.Contains(t)).ToArray();
+                this.ModifiedRule.PowerShellDataTableNames = this.ModifiedRule.PowerShellDataTableNames.Where(t => !tablesRemoved.Contains(t)).ToArray();
                 Logger.ShowWarning(
                     Resources.Strings.TablesRemovedPrefix + this.DataTablesGroupControl.Text + Resources.Strings.TablesRemovedSeparator + string.Join(Resources.Strings.ListSeparator, tablesRemoved),
                     this.Text);
@@ -201,27 +201,27 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             using var configureAdditionalContextForm = new PowerShellAdditionalContextDialog();
             configureAdditionalContextForm.Owner = this;
             ColumnEditorBinder.ApplyFormLayout(configureAdditionalContextForm, new ParameterSyncCommand(), false);
-            configureAdditionalContextForm.ConnectedCheckEdit.Checked = this.ModifiedRule.Connected;
-            configureAdditionalContextForm.ContainedElementsCheckEdit.Checked = this.ModifiedRule.ContainedElements;
-            configureAdditionalContextForm.LinkedModelsCheckEdit.Checked = this.ModifiedRule.LinkedModels;
-            configureAdditionalContextForm.NestedElementsCheckEdit.Checked = this.ModifiedRule.NestedElements;
-            configureAdditionalContextForm.TraversalCheckEdit.Checked = this.ModifiedRule.Traversal;
-            configureAdditionalContextForm.TraverseBranchesCheckEdit.Checked = this.ModifiedRule.TraverseBranches;
-            configureAdditionalContextForm.TraversalSelectionFilterEditButton.SelectionFilter = this.ModifiedRule.TraversalSelectionFilter.ToSelectionFilter();
+            configureAdditionalContextForm.ConnectedCheckEdit.Checked = this.ModifiedRule.PowerShellConnectedElements;
+            configureAdditionalContextForm.ContainedElementsCheckEdit.Checked = this.ModifiedRule.PowerShellContainedElements;
+            configureAdditionalContextForm.LinkedModelsCheckEdit.Checked = this.ModifiedRule.PowerShellLinkedModels;
+            configureAdditionalContextForm.NestedElementsCheckEdit.Checked = this.ModifiedRule.PowerShellNestedElements;
+            configureAdditionalContextForm.TraversalCheckEdit.Checked = this.ModifiedRule.PowerShellRunElements;
+            configureAdditionalContextForm.TraverseBranchesCheckEdit.Checked = this.ModifiedRule.PowerShellRunElementsProcessBranches;
+            configureAdditionalContextForm.TraversalSelectionFilterEditButton.Filter = this.ModifiedRule.PowerShellRunElementsSelectionFilterData.ToSelectionFilter();
             // Rule options change only on OK; the memos are refreshed either way, which also
             // re-checks that the selected tables still exist.
             if (configureAdditionalContextForm.ShowDialog(this) == DialogResult.OK)
             {
-                this.ModifiedRule.Connected = configureAdditionalContextForm.ConnectedCheckEdit.Checked;
-                this.ModifiedRule.ContainedElements = configureAdditionalContextForm.ContainedElementsCheckEdit.Checked;
-                this.ModifiedRule.LinkedModels = configureAdditionalContextForm.LinkedModelsCheckEdit.Checked;
-                this.ModifiedRule.NestedElements = configureAdditionalContextForm.NestedElementsCheckEdit.Checked;
-                this.ModifiedRule.Traversal = configureAdditionalContextForm.TraversalCheckEdit.Checked;
-                this.ModifiedRule.TraverseBranches = configureAdditionalContextForm.TraverseBranchesCheckEdit.Checked;
-                this.ModifiedRule.TraversalSelectionFilter =
-                    configureAdditionalContextForm.TraversalSelectionFilterEditButton.SelectionFilter == null
+                this.ModifiedRule.PowerShellConnectedElements = configureAdditionalContextForm.ConnectedCheckEdit.Checked;
+                this.ModifiedRule.PowerShellContainedElements = configureAdditionalContextForm.ContainedElementsCheckEdit.Checked;
+                this.ModifiedRule.PowerShellLinkedModels = configureAdditionalContextForm.LinkedModelsCheckEdit.Checked;
+                this.ModifiedRule.PowerShellNestedElements = configureAdditionalContextForm.NestedElementsCheckEdit.Checked;
+                this.ModifiedRule.PowerShellRunElements = configureAdditionalContextForm.TraversalCheckEdit.Checked;
+                this.ModifiedRule.PowerShellRunElementsProcessBranches = configureAdditionalContextForm.TraverseBranchesCheckEdit.Checked;
+                this.ModifiedRule.PowerShellRunElementsSelectionFilterData =
+                    configureAdditionalContextForm.TraversalSelectionFilterEditButton.Filter == null
                     ? string.Empty
-                    : configureAdditionalContextForm.TraversalSelectionFilterEditButton.SelectionFilter.SerializeFilter();
+                    : configureAdditionalContextForm.TraversalSelectionFilterEditButton.Filter.SerializeFilter();
             }
             this.RefreshContextMemos();
         }
@@ -232,14 +232,14 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             var tables = SelectTableDataDialog.Show(
                 this,
                 moduleDirectory,
-                this.ModifiedRule.DataTables,
+                this.ModifiedRule.PowerShellDataTableNames,
                 true,
                 false);
             // A null result means the table dialog was cancelled, so the current table selection
             // is kept.
             if (tables != null)
             {
-                this.ModifiedRule.DataTables = tables.Select(t => t.VariableName).ToArray();
+                this.ModifiedRule.PowerShellDataTableNames = tables.Select(t => t.VariableName).ToArray();
             }
             this.RefreshContextMemos();
         }
