@@ -260,6 +260,21 @@ namespace alleBex.Core.Revit.ParameterSync
       }
 
       /// <summary>
+      /// Gives the rule its defaults for the rules form: the default rank when it has none, and
+      /// the system flag when it is one of the application's rules, which the form never writes
+      /// back.
+      /// </summary>
+      internal ParameterSyncDataRule SetDefaults()
+      {
+         if (Rank == 0)
+         {
+            Rank = GetDefaultRank();
+         }
+         IsSystem = ParameterSyncApplication.Rules.Contains(this);
+         return this;
+      }
+
+      /// <summary>
       /// The rule's value: a macro name, a workset id, or the source template.
       /// </summary>
       internal string GetParameterValue() => SourceParameterTemplate;

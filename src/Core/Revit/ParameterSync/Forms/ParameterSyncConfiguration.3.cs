@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.UI.Forms;
-using alleBex.Core.Revit.UI.Forms.NavigationBarDialog;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -72,17 +71,17 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             // column lists names in instance scope, the copy-from column in type scope.
             if ((columns).Contains(RulesGridView.FocusedColumn))
             {
-                rule.CreateTargetElementProperties();
+                rule.Prepare();
 
-                // Distinct removes repeated names when several definitions give the same name.
-                IEnumerable<string> names = rule.TargetParameterDefinitions.Select(definition => ParameterHelper.GetParameterName(definition.Name, definition.BuiltInParameter, RulesGridView.FocusedColumn == CopyToGridColumn ? ParameterScope.Instance : ParameterScope.Type)).Distinct();
+                // Distinct removes repeated names when several categories give the same name.
+                IEnumerable<string> names = ResourceSource.Document.GetParameterNames(rule.ExecuteOnCategories, RulesGridView.FocusedColumn == CopyToGridColumn ? ParameterScope.Instance : ParameterScope.Type).Distinct();
                 var baseEdit = RulesGridView.ActiveEditor;
 
                 ComboBoxEdit editor = baseEdit as ComboBoxEdit;
 
                 if (editor == null)
                 {
-                    DynamicNameTextEdit repository = baseEdit as DynamicNameTextEdit;
+                    AutoCompleteRepositoryItem repository = baseEdit?.Properties as AutoCompleteRepositoryItem;
 
                     if (repository == null)
                     {
@@ -92,7 +91,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                     // AddRange appends to the existing suggestions without clearing them, so each
                     // time focus comes back here the same names may be added again. The combo box
                     // branch below clears its items first.
-                    repository.Suggestions.AddRange(names);
+                    names.ForEach(repository.Items.Add);
                 }
                 else
                 {
@@ -118,7 +117,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             }
             // The command is passed to TransactionWrapper.Run before PostEditor and before the
             // rule checks, so it still runs if the user later cancels or the checks fail.
-            TransactionWrapper.Run(new GlobalCommandSyncCommand(caption, text, text2), true == true);
+            TransactionWrapper.Run(string.Concat(caption, text, text2), true == true);
 
             // Commits any in-progress cell edit so the rule values read below include it.
             RulesGridView.PostEditor();
@@ -130,39 +129,27 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             {
                 return;
             }
-            // Each rule is refreshed before its discipline is read, so the category filter
+            // Each rule is prepared before its categories are read, so the category filter
             // reflects current rule state. Duplicate categories from several rules are removed
             // before the filter is built, and element types are excluded, so only instances are
             // synced.
             IList<Element> elements = collector.WhereElementIsNotElementType().WherePasses(selected.Select((ParameterSyncDataRule rule) =>
             {
-                rule.Refresh();
+                rule.Prepare();
                 return rule;
-            }).SelectMany((ParameterSyncDataRule rule) => rule.GetDiscipline().GetRevitDocumentBuiltInCategories()).Distinct().ToCategoryFilter()).ToElements();
+            }).SelectMany((ParameterSyncDataRule rule) => rule.ExecuteOnCategories).Distinct().ToCategoryFilter()).ToElements();
             // The dialog's progress maximum is the element count; with zero elements the loop body
             // never runs, but the title page is still shown.
             new ProgressTrackerDialog().WithTitle(Title).WithInfo(String.Format(alleBexMechanical.Resources.ElementSyncToRevit, elements.Count)).WithProgress(elements.Count).Run(delegate (ProgressTrackerDialog dialog)
             {
-                foreach (Element entry in elements)
+                ResourceSource.Document.RunTransaction(Title, () =>
                 {
-                    // A new engine is created and disposed for each element, so no state carries
-                    // over from one element to the next.
-                    using (ParameterSyncEngine parameterSyncEngine = new ParameterSyncEngine(entry))
+                    foreach (Element entry in elements)
                     {
-                        parameterSyncEngine.SyncToRevit();
+                        ParameterSyncApplication.ApplyRules(entry, selected, false);
                     }
-                }
-                CommandTitlePage commandTitlePage = new CommandTitlePage(Title);
-                if (commandTitlePage.OKButtonValue)
-                {
-                    foreach (ParameterSyncDataRule item in selected)
-                    {
-                        // Every selected rule gets a command built from the text the user typed;
-                        // nothing changes when the title page is not confirmed.
-                        item.GlobalCommandSyncCommand = new GlobalCommandSyncCommand(commandTitlePage.TextBoxControlValue);
-                    }
-                    RulesGridView.RefreshData();
-                }
+                });
+                RulesGridView.RefreshData();
             });
         }
 
@@ -253,11 +240,11 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
         {
             // Rules holds the rows offered by the grid; it is reassigned by each filter, and
             // callers read it only when the method returns true.
-            Rules = RulesGridView.GetDataRow<ParameterSyncDataRule>().ToArray();
+            Rules = RulesGridView.GetDataRowsOf<ParameterSyncDataRule>().ToArray();
 
             if (EnableRemove)
             {
-                Rules = Rules.WhereIsEnabled().ToArray();
+                Rules = Rules.Where(rule => rule.IsEnabled).ToArray();
             }
 
             if (Rules.IsEmpty())
@@ -298,14 +285,14 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
 
                 // Only user rules are returned; rules with IsSystem set or the System rule type
                 // are never written back.
-                returnData.AllebexRules = RulesData.Where((ParameterSyncDataRule rule) => rule.IsSystem is false).Where((ParameterSyncDataRule rule) => rule.RuleType != ParameterSyncDataRule.RuleTypes.System).ToArray();
+                returnData.Rules = RulesData.Where((ParameterSyncDataRule rule) => rule.IsSystem is false).Where((ParameterSyncDataRule rule) => rule.RuleType != ParameterSyncDataRule.RuleTypes.System).ToArray();
 
                 return returnData;
             }
             // Builds the editable list from the supplied rules plus the application's rules that
-            // pass IsRuleType, each given defaults and an ID. A setter followed by the getter does
+            // pass IsRuleType, each given its defaults. A setter followed by the getter does
             // not round-trip: rules with IsSystem set or the System rule type are dropped on read.
-            set { RulesData = new BindingList<ParameterSyncDataRule>(value.AsCollection().Concat(ParameterSyncApplication.Rules.Where(IsRuleType)).Select(item => item.SetDefaults()).Select(item => item.SetParameterSyncDataRuleID()).ToList()); }
+            set { RulesData = new BindingList<ParameterSyncDataRule>(value.Rules.Concat(ParameterSyncApplication.Rules.Where(IsRuleType)).Select(item => item.SetDefaults()).ToList()); }
         }
 
         public string Title => DisplaySettings.SourceCommand.CommandName;
@@ -321,9 +308,8 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
 
         public override IEnumerable<string> ReadLines()
         {
-            // Collects the distinct record values from every rule's search results, sorted in
-            // ascending order.
-            return from property in RulesData.Select((ParameterSyncDataRule item) => item.Search()).SelectMany((IEnumerable<DataRecord> item) => item).Select((DataRecord item) => item.Value).Distinct()
+            // Collects the distinct validation messages of the rules, sorted in ascending order.
+            return from property in RulesData.Where((ParameterSyncDataRule item) => !item.StatusInfo.HasChanges()).Select((ParameterSyncDataRule item) => item.StatusInfo.ErrorMessage).Distinct()
                    orderby property
                    select property;
         }

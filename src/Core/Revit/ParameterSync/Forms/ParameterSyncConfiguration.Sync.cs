@@ -48,7 +48,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
         private void OnShowHelpItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Applies the rules only to the elements currently selected in the document.
-            AssignParameterSyncCommand_Click(sender, RetryScheduler.GetElements(ResourceSource.Document, ResourceSource.Selection.GetElementIds()));
+            AssignParameterSyncCommand_Click(sender, new Autodesk.Revit.DB.FilteredElementCollector(ResourceSource.Document, ResourceSource.Selection.GetElementIds()));
         }
 
         private void OnShowPrimaryHelpItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -58,31 +58,27 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
         }
 
         /// <summary>
-        /// Each column-changed handler pushes the edit into the focused row so change tracking sees
-        /// it.
+        /// The load handler passes each column that the form's rule type does not use to one of
+        /// these handlers, which hides it.
         /// </summary>
         private void OnCopyFromColumnChanged(DevExpress.XtraGrid.Columns.GridColumn sender)
         {
-            //  Track changes
-            RulesGridView.UpdateFocusedRow(sender);
+            sender.Visible = false;
         }
 
         private void OnCopyToColumnChanged(DevExpress.XtraGrid.Columns.GridColumn sender)
         {
-            //  Track changes
-            RulesGridView.UpdateFocusedRow(sender);
+            sender.Visible = false;
         }
 
         private void OnIsSystemColumnChanged(DevExpress.XtraGrid.Columns.GridColumn sender)
         {
-            //  Track changes
-            RulesGridView.UpdateFocusedRow(sender);
+            sender.Visible = false;
         }
 
         private void OnRuleColumnChanged(DevExpress.XtraGrid.Columns.GridColumn sender)
         {
-            //  Track changes
-            RulesGridView.UpdateFocusedRow(sender);
+            sender.Visible = false;
         }
 
         /// <summary>
@@ -108,7 +104,9 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
 
                     //  Check for selected items that are system-generated
                     if (RulesGridView
-                        .GetSelectedRows<ParameterSyncDataRule>()
+                        .GetSelectedRows()
+                        .Select(RulesGridView.GetRow)
+                        .OfType<ParameterSyncDataRule>()
                         .Any(r => r.IsSystem))
                     {
                         //  Notify user to prevent / confirm deletion
@@ -137,7 +135,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                 .ForEach(r =>
                 {
                     r.IsEnabled = true;
-                    r.SetChangeState(ChangeTrackerState.Unchanged);
+                    r.SetChangeState(ChangeTrackerState.NoChange);
                 });
 
             // Repaint the grid so the enabled state set above is shown.
