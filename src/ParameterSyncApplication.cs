@@ -368,7 +368,7 @@ namespace alleBex
 
                             var elements = CollectionHelper.Yield(element);
 
-                            var viewFilters = rul.ViewSelectionFilter.GetSelectionFilterElementIds(true, out matchedElements, ElementIdCollectionHolder.ElementIds).ToElements(doc).Cast<View>().ToArray();
+                            var viewFilters = rul.ViewSelectionFilter.GetSelectionFilterElementIds(true, out matchedElements, null).ToElements(doc).Cast<View>().ToArray();
 
                             // A reset rule only clears overrides in the selected views; no new
                             // overrides are applied.

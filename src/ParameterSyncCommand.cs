@@ -30,7 +30,7 @@ namespace alleBex
         protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
             var doc = commandData.Application.ActiveUIDocument.Document;
-            SwiftPacket.Send(this);
+            Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<ParameterSyncData>.DisplaySettings.SourceCommand = this;
             var dialogResult = DocumentStorageExtensions.ShowConfigurationForm<ParameterSyncData>(doc);
             // Updaters are registered even if the dialog is cancelled; dialogResult is not
             // checked, so closing the form still re-registers with the current stored settings.

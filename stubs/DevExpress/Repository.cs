@@ -704,6 +704,10 @@ namespace DevExpress.XtraEditors.Repository
                 PopupSizeable = source.PopupSizeable;
             }
         }
+
+        public ResizeMode PopupResizeMode { get; set; }
+
+        public object HtmlImages { get; set; }
     }
 
     public class TokenEditToken

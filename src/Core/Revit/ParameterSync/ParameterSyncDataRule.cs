@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 
 using alleBex.Core.Properties;
 using alleBex.Core.Revit.SelectionFilter;

@@ -109,7 +109,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                 case ParameterSyncDataRule.RuleTypes.Macro:
                     // Macro rules also pass the multiple-processing column, beyond the set used
                     // for workset rules.
-                    restGridColumn.Concat(colorGridColumn).Concat(AllowMultipleProcessingGridColumn).Append(ProcessNestedGridColumn).ForEach(OnIsSystemColumnChanged);
+                    restGridColumn.Concat(colorGridColumn).Append(AllowMultipleProcessingGridColumn).Append(ProcessNestedGridColumn).ForEach(OnIsSystemColumnChanged);
 
                     var macroEdit = new RepositoryItemComboBox();
                     var allowedValues = MacroExecutionCommand.GetMacroNames(ResourceSource.ActiveDocument).OrderBy(field => field).ToArray();
@@ -148,9 +148,9 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
 
                         var rule = RulesGridView.GetRow(rowHandle) as ParameterSyncDataRule;
                         // A colour or pattern cell is read-only when the rule has a non-empty view
-                        // selection filter, or when bit 1 of Reserved is set. A row that is not a
-                        // ParameterSyncDataRule is never read-only.
-                        return rule != null && (rule.ViewSelectionFilter != null && !rule.ViewSelectionFilter.IsEmpty ? true : (rule.Reserved & 1) != 0);
+                        // selection filter, or when the rule clears the colours. A row that is not
+                        // a ParameterSyncDataRule is never read-only.
+                        return rule != null && (rule.ViewSelectionFilter != null && !rule.ViewSelectionFilter.IsEmpty ? true : rule.ClearColorizerRule);
                     };
 
                     PowerShellNoticeLabelControl.Visible = false;
@@ -162,7 +162,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             // Runs after the editors are set, so the check sees any workset names that were
             // blanked above.
             ChangeTrackerGridExtensions.ValidateAll(RulesData, StringHolder.Text);
-            new ParameterSyncFormHandler(this).Refreshed += OnRulesDataRefreshed;
+            SaveToRevit += () => OnRulesDataRefreshed(this, EventArgs.Empty);
         }
     }
 }
