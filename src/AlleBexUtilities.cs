@@ -394,7 +394,11 @@ namespace alleBex
             bool formatWithUnits, string script, string fromValue, bool throwOnError)
         {
             skip = false;
-            fromValue = fromValue ?? element.GetParameterValueAsString(options.SourceParameterTemplate, null, ParameterScope.All, formatWithUnits);
+            // A rule without a source template has no source value
+            if (fromValue == null && !string.IsNullOrEmpty(options.SourceParameterTemplate))
+            {
+                fromValue = element.GetParameterValueAsString(options.SourceParameterTemplate, null, ParameterScope.All, formatWithUnits);
+            }
             script = script ?? options.PowerShellScript.StringFromTextOrFileName(false);
 
             if (string.IsNullOrWhiteSpace(script))
