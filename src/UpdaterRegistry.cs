@@ -38,7 +38,7 @@ namespace alleBex
         /// <value>
         /// The add-in identifier.
         /// </value>
-        public static AddInId UpdaterAddInId => MemoryArena.GetAddInId();
+        public static AddInId UpdaterAddInId => ResourceSource.RevitAddInId;
 
         #endregion
 
@@ -70,7 +70,7 @@ namespace alleBex
                 UpdaterList.Add(updater);
 
                 //Associates the Updater with the document
-                updater.Register(DocumentHolder.Document);
+                updater.Register(ResourceSource.Document);
 
                 // EndScope is called right after registration and only for updaters newly added
                 // here.
