@@ -1,5 +1,6 @@
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using alleBex.Core.Revit.ParameterSync.Forms.RepositoryItems;
 
 namespace alleBex.Core.Revit.ParameterSync.Forms
 {
@@ -38,7 +39,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             BackgroundPatternGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             ClearColorizerGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             ExecuteOnGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            ExecuteOnRepositoryItemLookUpEdit = new RepositoryItemLookUpEdit();
+            ExecuteOnRepositoryItemLookUpEdit = new RepositoryItemExecuteOnLookUpEdit();
             AllowMultipleProcessingGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             IsEnabledGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             IsSystemGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
