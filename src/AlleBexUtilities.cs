@@ -504,7 +504,7 @@ namespace alleBex
                         // Item1 has been running since the engine was created, so this logs the
                         // session length in milliseconds. The reset that follows makes the next
                         // engine start timing from zero.
-                        Holder0335.Get()?.Log(string.Format("PowerShell session ended after {0} ms",
+                        Holder0335.Get()?.LogInfo(string.Format("PowerShell session ended after {0} ms",
                             (object)Watches.Item1.ElapsedMilliseconds));
                         Watches.ResetWatches();
                     });

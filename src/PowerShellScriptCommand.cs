@@ -92,7 +92,7 @@ namespace alleBex
             RevitExtensions.ClearSelection(TransactionNameProvider.Get(uiDocument));
             }
             IEnumerable<Element> pickedElements;
-            if (SelectionFilterExtensions.PickElements(new PredicateSelectionFilter(), uiDocument, ConstantTable.GetInt(1888) != 0, SelectionPrompt.Invoke(), out pickedElements, null, ConstantTable.GetInt(1892) != 0, ConstantTable.GetInt(1896) != 0))
+            if (SelectionFilterExtensions.TryPickElements(new PredicateSelectionFilter(), uiDocument, ConstantTable.GetInt(1888) != 0, SelectionPrompt.Invoke(), out pickedElements, null, ConstantTable.GetInt(1892) != 0, ConstantTable.GetInt(1896) != 0))
 			{
 				try
 				{

@@ -101,7 +101,7 @@ namespace alleBex.Core.Revit.ParameterSync
          get =>
             ViewSelectionFilterData.IsNullOrEmpty()
             ? null
-            : SelectionFilter.Load(ViewSelectionFilterData);
+            : global::alleBex.Core.Revit.SelectionFilter.SelectionFilter.Load(ViewSelectionFilterData);
 
          // A null filter is stored as an empty string, never as null.
          set => ViewSelectionFilterData = value == null ? string.Empty : value.SerializeFilter();
