@@ -19,8 +19,8 @@ namespace alleBex
 			var searchUpward = ((!InstanceHolder67.Get(PlacementProfile) ? ConstantTable.GetInt32(34500) : (!(MaximumClearance <= ConstantTable.GetDouble(34488)) ? 1 : 0)) == ConstantTable.GetInt32(34496)) | forceUpward;
 			var shift = Holder0707.Invoke(StaticHolder0583.Get(PlacementRun), ConstantTable.GetDouble(34504));
 			var searchLine = searchUpward
-				? SingletonHolder843.Invoke(InstanceHolder1066.Invoke(PlacementRun.Origin, shift), StaticHolder0583.Get(PlacementRun))
-				: SingletonHolder843.Invoke(SingletonHolder1336.Invoke(PlacementRun.Origin, shift), Holder222.Invoke(StaticHolder0583.Get(PlacementRun)));
+				? SingletonHolder843.Invoke(InstanceHolder1066.Invoke(PlacementRun.CenterPoint, shift), StaticHolder0583.Get(PlacementRun))
+				: SingletonHolder843.Invoke(SingletonHolder1336.Invoke(PlacementRun.CenterPoint, shift), Holder222.Invoke(StaticHolder0583.Get(PlacementRun)));
 
 			if (hostLine is object)
 			{

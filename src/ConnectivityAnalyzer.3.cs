@@ -91,7 +91,7 @@ namespace alleBex
                                 // Every segment of the group maps to the same LineElements
                                 // instance, so the Distinct call in CollectRuns collapses them to
                                 // one entry.
-                                _linesByElementId[segment.Element.Id] = lineElements;
+                                _linesByElementId[segment.RevitElement.Id] = lineElements;
                             }
                         }
                     }

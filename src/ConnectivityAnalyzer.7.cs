@@ -108,7 +108,7 @@ namespace alleBex
         {
             public XYZ Point;
 
-            internal bool IsAtPoint(ConnectionSegment segment)
+            internal bool IsAtPoint(LineSegment segment)
             {
                 // A segment counts as at the point when the derived point lies within the table
                 // tolerance of Point, not only when the two are exactly equal.
@@ -189,7 +189,7 @@ namespace alleBex
 
             internal (LineElements, InsulationSegment) PairWithDistance(LineElements source)
             {
-                return (source, SentinelHolder73.Invoke(ValueHolder117.Call(Owner), source).WithOffset(Offset));
+                return (source, SentinelHolder73.Invoke(ValueHolder117.Call(Owner), source).FindElementAt(Offset));
             }
         }
 
@@ -254,8 +254,8 @@ namespace alleBex
         {
             public LineElements First;
             public LineElements Second;
-            public Func<ConnectionSegment, bool> FirstMatchPredicate;
-            public Func<ConnectionSegment, bool> SecondMatchPredicate;
+            public Func<LineSegment, bool> FirstMatchPredicate;
+            public Func<LineSegment, bool> SecondMatchPredicate;
 
             /// <summary>
             /// The predicate is made once and cached in its field so repeated Any calls reuse the
@@ -263,8 +263,8 @@ namespace alleBex
             /// </summary>
             internal bool HasFirstMatch(InsulationSegment segment)
             {
-                ConnectionSegment[] segments = HollowConduit.Invoke(segment);
-                Func<ConnectionSegment, bool> predicate = FirstMatchPredicate;
+                LineSegment[] segments = HollowConduit.Invoke(segment);
+                Func<LineSegment, bool> predicate = FirstMatchPredicate;
                 if (predicate == null)
                 {
                     predicate = FirstMatchPredicate = MatchesFirst;
@@ -272,15 +272,15 @@ namespace alleBex
                 return segments.Any(predicate);
             }
 
-            internal bool MatchesFirst(ConnectionSegment segment)
+            internal bool MatchesFirst(LineSegment segment)
             {
                 return LinesIntersect(Sentinel001.Invoke(segment), WainscotPanel.Invoke(First));
             }
 
             internal bool HasSecondMatch(InsulationSegment segment)
             {
-                ConnectionSegment[] segments = HollowConduit.Invoke(segment);
-                Func<ConnectionSegment, bool> predicate = SecondMatchPredicate;
+                LineSegment[] segments = HollowConduit.Invoke(segment);
+                Func<LineSegment, bool> predicate = SecondMatchPredicate;
                 if (predicate == null)
                 {
                     predicate = SecondMatchPredicate = MatchesSecond;
@@ -288,7 +288,7 @@ namespace alleBex
                 return segments.Any(predicate);
             }
 
-            internal bool MatchesSecond(ConnectionSegment segment)
+            internal bool MatchesSecond(LineSegment segment)
             {
                 return LinesIntersect(Sentinel001.Invoke(segment), WainscotPanel.Invoke(Second));
             }

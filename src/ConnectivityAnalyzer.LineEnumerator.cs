@@ -16,10 +16,10 @@ namespace alleBex
         /// segment between two of its connectors, and any other element yields one segment per
         /// connector/length pair from the selector.
         /// </summary>
-        private sealed class LineEnumerator : IEnumerable<ConnectionSegment>, IEnumerable, IEnumerator<ConnectionSegment>, IDisposable, IEnumerator
+        private sealed class LineEnumerator : IEnumerable<LineSegment>, IEnumerable, IEnumerator<LineSegment>, IDisposable, IEnumerator
         {
             private int state;
-            private ConnectionSegment currentSegment;
+            private LineSegment currentSegment;
             private int initialThreadId;
             /// <summary>
             /// Must be set before enumeration; MoveNext reads it to fetch the element's connectors.
@@ -93,7 +93,7 @@ namespace alleBex
                             {
                                 XYZ start = ConnectorPoints.Apply(ends[ConstantTable.GetInt(75612)]);
                                 XYZ end = ConnectorPoints.Apply(ends[ConstantTable.GetInt(75616)]);
-                                currentSegment = new ConnectionSegment(elementSource, LineFactory.Invoke(start, end), startRatio, endRatio, offset);
+                                currentSegment = new LineSegment(elementSource, LineFactory.Invoke(start, end), startRatio, endRatio, offset);
                                 // Moves to the state whose next MoveNext call ends the sequence.
                                 state = ConstantTable.GetInt(75620);
                                 result = ConstantTable.GetInt(75624) != 0;
@@ -139,7 +139,7 @@ namespace alleBex
                         XYZ direction = DirectionFactory.Invoke(PipeGeometry.GetConnectorFrame(connector).Item4);
                         XYZ origin = ConnectorPoints.Apply(connector);
                         XYZ endPoint = VectorAdder.Invoke(origin, VectorScaler.Invoke(direction, length));
-                        currentSegment = new ConnectionSegment(elementSource, LineFactory.Invoke(origin, endPoint), startRatio, endRatio, offset);
+                        currentSegment = new LineSegment(elementSource, LineFactory.Invoke(origin, endPoint), startRatio, endRatio, offset);
                         state = ConstantTable.GetInt(75636);
                         result = ConstantTable.GetInt(75640) != 0;
                         finished = true;
@@ -171,7 +171,7 @@ namespace alleBex
                 }
             }
 
-            ConnectionSegment IEnumerator<ConnectionSegment>.Current
+            LineSegment IEnumerator<LineSegment>.Current
             {
                 [DebuggerHidden]
                 get
@@ -198,7 +198,7 @@ namespace alleBex
             }
 
             [DebuggerHidden]
-            IEnumerator<ConnectionSegment> IEnumerable<ConnectionSegment>.GetEnumerator()
+            IEnumerator<LineSegment> IEnumerable<LineSegment>.GetEnumerator()
             {
                 LineEnumerator enumerator;
                 // The instance hands itself out only while it is still in its initial state and
@@ -222,7 +222,7 @@ namespace alleBex
             [DebuggerHidden]
             IEnumerator IEnumerable.GetEnumerator()
             {
-                return ((IEnumerable<ConnectionSegment>)this).GetEnumerator();
+                return ((IEnumerable<LineSegment>)this).GetEnumerator();
             }
         }
     }

@@ -1,7 +1,5 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
-using alleBex.Data;
-using alleBexUtils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

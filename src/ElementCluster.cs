@@ -69,7 +69,7 @@ namespace alleBex
         {
             // Only the first run fixes the orientation; the others are assumed to share this
             // cross-section.
-            var endPoints = RevitExtensions.GetEndPoints(Elements.First().Segment.Lines.First().Curve);
+            var endPoints = RevitExtensions.GetEndPoints(Elements.First().ElementInfo.Lines.First().Line);
             var startZ = endPoints.Item1.Z;
             var endZ = endPoints.Item2.Z;
 
@@ -93,7 +93,7 @@ namespace alleBex
 
             (double, double, PlacedRun) GetExtent(PlacedRun run)
             {
-                workPlane.Project(run.Segment.Lines.First().StartPoint, out var uv, out _);
+                workPlane.Project(run.ElementInfo.Lines.First().Endpoint1, out var uv, out _);
                 return (uv.U, uv.V, run);
             }
 
@@ -107,7 +107,7 @@ namespace alleBex
 
             foreach (var extent in Ordered)
             {
-                var element = extent.Item3.Segment.Element;
+                var element = extent.Item3.ElementInfo.RevitElement;
                 // Sizes are halved so each extent stores a centre plus half-size per axis; Add
                 // throws if the same run appears twice in Elements.
                 var halfWidth = RevitExtensions.GetWidth(element, ConstantTable.GetInt32(27040) != 0, ConstantTable.GetInt32(27044) != 0, ConstantTable.GetDouble(27048), ConstantTable.GetInt32(27056) != 0) / ConstantTable.GetDouble(27060);
@@ -181,12 +181,12 @@ namespace alleBex
                     {
                         // Insulation adds its thickness to every side, so a 0.5 half-width with
                         // 0.1 insulation becomes 0.6.
-                        var thickness = run.Segment.InsulationThickness;
+                        var thickness = run.ElementInfo.InsulationThickness;
                         halfWidth += thickness;
                         halfHeight += thickness;
                     }
 
-                    var frame = RevitExtensions.GetConnectorFrame(run.Segment.Connector);
+                    var frame = RevitExtensions.GetConnectorFrame(run.ElementInfo.ConnectorInRunDirection);
                     var origin = frame.Item1;
                     // The connector frame's third axis gives width and second gives height; the
                     // four corners of the section rectangle are projected onto the plane.
@@ -209,7 +209,7 @@ namespace alleBex
                 var center = new UV(uRange.Item1 + uSpan / 2, vRange.Item1 + vSpan / 2);
                 var bounds = new BoundingBoxUV(uRange.Item1, vRange.Item1, uRange.Item2, vRange.Item2);
 
-                return new NestedElement(runs.Select(m => m.Segment).ToArray(), workPlane, center, bounds);
+                return new NestedElement(runs.Select(m => m.ElementInfo).ToArray(), workPlane, center, bounds);
             }
 
             OpaqueComparableType BuildAreaInformation(bool includeThickness)

@@ -68,7 +68,7 @@ namespace alleBex
 		/// </summary>
 		protected PlacementContext PlacementContext { get; private set; }
 
-		protected ElementCluster PlacementRun => PlacementContext.Cluster;
+		protected ElementCluster PlacementRun => PlacementContext.Placement;
 
 		protected int RodCount => InstanceHolder1234.Get(StaticHolder0712.Get(PlacementRun)).Length;
 
@@ -153,8 +153,8 @@ namespace alleBex
 			}
 
 			var start = StaticHolder0143.Invoke();
-			var placement = PlacementRun.Placements.First();
-			var frame = RevitExtensions.GetConnectorFrame(Holder67.Get(placement.Item3).Connector);
+			var placement = PlacementRun.Ordered.First();
+			var frame = RevitExtensions.GetConnectorFrame(Holder67.Get(placement.Item3).ConnectorInRunDirection);
 			return Line.CreateBound(start, frame.Item3);
 		}
 
@@ -174,7 +174,7 @@ namespace alleBex
 			else
 			{
 				positions = new (int Index, XYZ Position)[ConstantTable.GetInt32(33980)];
-				positions[ConstantTable.GetInt32(33984)] = (ConstantTable.GetInt32(33988), PlacementRun.Origin);
+				positions[ConstantTable.GetInt32(33984)] = (ConstantTable.GetInt32(33988), PlacementRun.CenterPoint);
 			}
 			RodPositions = positions;
 			// RodDirection is derived from RodPositions and has to be refreshed whenever the array

@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using beldaTra;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -40,7 +40,7 @@ namespace alleBex
             {
                 return null;
             }
-            return route.Segment;
+            return route.Element;
         }
     }
 }

@@ -9,7 +9,6 @@ using alleBex.Core.Revit;
 using alleBex.Core.Revit.Sleeves;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
-using alleBex.Core.Utilities;
 
 namespace alleBex
 {

@@ -133,7 +133,7 @@ namespace alleBex
                     foreach (RunLine run in analyzer.ResultBranches)
                     {
                         RevitExtensions.ApplyColorOverride(view,
-                            run.Lines.SelectMany(l => l.Segments.Select(s => s.Element)),
+                            run.Runs.SelectMany(l => l.Elements.Select(s => s.RevitElement)),
                             NextColor(ref hue, step), null, ConstantTable.GetInt(26136),
                             ConstantTable.GetInt(26140) != 0);
                     }
@@ -147,10 +147,10 @@ namespace alleBex
                         int hue = ConstantTable.GetInt(26152);
                         // The step depends on this run's line count, so a run with few lines gets
                         // widely spaced hues and one with many gets close ones.
-                        double step = ConstantTable.GetDouble(26156) / run.Lines.Length;
-                        foreach (LineElements line in run.Lines)
+                        double step = ConstantTable.GetDouble(26156) / run.Runs.Length;
+                        foreach (LineElements line in run.Runs)
                         {
-                            RevitExtensions.ApplyColorOverride(view, line.Segments.Select(s => s.Element),
+                            RevitExtensions.ApplyColorOverride(view, line.Elements.Select(s => s.RevitElement),
                                 NextColor(ref hue, step), null, ConstantTable.GetInt(26168),
                                 ConstantTable.GetInt(26172) != 0);
                         }
@@ -161,19 +161,19 @@ namespace alleBex
                 // colour override.
                 foreach (RunLine run in analyzer.ResultBranches)
                 {
-                    foreach (LineElements line in run.Lines)
+                    foreach (LineElements line in run.Runs)
                     {
                         // The arrow head's sideways axes come from the frame of the first
                         // connector of the first segment, so every line and run must have at least
                         // one segment or First throws.
-                        var frame = RevitExtensions.GetConnectorFrame(line.Segments.First().Connector);
-                        DrawLineSegment(line.CenterLine, Holder63.Get());
-                        DrawQuad(frame.Item3, frame.Item2, line.CenterLine, Holder63.Get());
+                        var frame = RevitExtensions.GetConnectorFrame(line.Elements.First().ConnectorInRunDirection);
+                        DrawLineSegment(line.Line, Holder63.Get());
+                        DrawQuad(frame.Item3, frame.Item2, line.Line, Holder63.Get());
                     }
 
-                    var runFrame = RevitExtensions.GetConnectorFrame(run.Lines.First().Segments.First().Connector);
-                    DrawLineSegment(run.CenterLine, InstanceHolder0443.Get());
-                    DrawQuad(runFrame.Item3, runFrame.Item2, run.CenterLine, InstanceHolder0443.Get());
+                    var runFrame = RevitExtensions.GetConnectorFrame(run.Runs.First().Elements.First().ConnectorInRunDirection);
+                    DrawLineSegment(run.Line, InstanceHolder0443.Get());
+                    DrawQuad(runFrame.Item3, runFrame.Item2, run.Line, InstanceHolder0443.Get());
                 }
 
                 transaction.Commit();
@@ -215,18 +215,18 @@ namespace alleBex
             // colour.
             void DrawFacePlanes(PlacementContext context)
             {
-                ElementCluster cluster = context.Cluster;
+                ElementCluster cluster = context.Placement;
                 Plane front = Plane.CreateByOriginAndBasis(
-                    cluster.Plane.Origin + cluster.Normal * ConstantTable.GetDouble(75248),
+                    cluster.Plane.Origin + cluster.Direction * ConstantTable.GetDouble(75248),
                     cluster.Plane.XVec, cluster.Plane.YVec);
                 Plane back = Plane.CreateByOriginAndBasis(
-                    cluster.Plane.Origin + cluster.Normal * ConstantTable.GetDouble(75256) *
+                    cluster.Plane.Origin + cluster.Direction * ConstantTable.GetDouble(75256) *
                     ConstantTable.GetDouble(75264),
                     cluster.Plane.XVec, cluster.Plane.YVec);
-                OpaqueComparableType layout = cluster.Layout;
+                OpaqueComparableType layout = cluster.AreaInformation;
                 DrawCurves(front, layout.FrontItems, InstanceHolder0443.Get());
                 DrawCurves(back, layout.BackItems, SelfHolder44.Get());
-                DrawCurves(cluster.Plane, CollectionHelper.ToEnumerable<NestedElement>(layout.MainItem),
+                DrawCurves(cluster.Plane, CollectionHelper.ToEnumerable<NestedElement>(layout.Overall),
                     Holder0652.Get());
             }
 

@@ -7,12 +7,9 @@ namespace alleBex.Core.Revit.HangerPlacement
 
     using Autodesk.Revit.DB;
     using Autodesk.Revit.DB.Mechanical;
-    using alleBex.Core.Forge;
-    using alleBex.Core.Plugins;
     using alleBex.Core.Revit;
     using alleBex.Core.Revit.Framework;
     using alleBex.Core.Revit.HangerPlacement;
-    using alleBex.Core.Revit.PipeBendRecovery;
 
     /// <summary>
     /// Serializable base for the stored hanger settings; subclasses supply the profiles, the family

@@ -7,7 +7,6 @@ namespace alleBex.Core.Revit.HangerPlacement
     using alleBex.Core.Revit;
     using alleBex.Core.Revit.Framework;
     using alleBex.Core.Revit.HangerPlacement;
-    using alleBex.Core.Revit.PipeBendRecovery;
 
     [Serializable]
     public class StrutTierData

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Autodesk.Revit.DB;
 using alleBex.Core.Revit.Framework;
-using alleBex.Core.Utils;
 
 namespace alleBex.Core.Revit.Sleeves
 {

@@ -3,8 +3,6 @@ using System;
 using System.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using alleBex.Shared.Global;
-using alleBex.Shared.Global.HangerPlacement;
 
 #endregion
 
