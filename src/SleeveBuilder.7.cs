@@ -99,8 +99,8 @@ namespace alleBex
 				// The same offset, derived from the clearance, is passed to both face lookups, so
 				// the near and far planes move by one amount.
 				offset.Offset = Clearance / ConstantTable.GetDouble(70904);
-				(PlanarFace face, Plane nearPlane) = SleeveBuilder.GetOffsetFace(SharedValueHolder64.Invoke(sleeve), SingletonHolder1037.Invoke(sleeve), ref offset);
-				Plane farPlane = SleeveBuilder.GetOffsetFace(SleeveFaceHolder.Invoke(sleeve), Holder0093.Invoke(sleeve), ref offset).Item2;
+				(PlanarFace face, Plane nearPlane) = SleeveBuilder.PairFaceWithPlane(SharedValueHolder64.Invoke(sleeve), SingletonHolder1037.Invoke(sleeve), ref offset);
+				Plane farPlane = SleeveBuilder.PairFaceWithPlane(SleeveFaceHolder.Invoke(sleeve), Holder0093.Invoke(sleeve), ref offset).Item2;
 				Transform transform = SleeveBuilder.CreateTransform(SingletonHolder91.Invoke(PlacementGeometryHolder.Invoke(sleeve)), OakHolder.Invoke(sleeve.PassThroughLine));
 				// Depth is read from the geometry only when it is included; otherwise a constant
 				// takes its place.
