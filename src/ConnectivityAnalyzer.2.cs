@@ -19,8 +19,8 @@ namespace alleBex
             LineCacheAction.Invoke(LineCacheHolder.Call(this));
             InstanceHolder0432.Invoke(SingletonHolder0912.Call(this));
             TraverseConnectors();
-            ResolveSegments();
-            FinalizeSegments();
+            CollectSegments();
+            CollectRuns();
             Holder0127.Call(this, InstanceHolder0166.Call());
             SentinelHolder036.Call(this, SingletonHolder545.Call());
             foreach (RunLine runLine in StaticHolder0912.Call(this))

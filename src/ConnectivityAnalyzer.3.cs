@@ -22,7 +22,7 @@ namespace alleBex
             // Each group array is stored under every member's id, so a connected group is
             // enumerated once and later members reuse the same array.
             var groupsById = new Dictionary<ElementId, Element[][]>();
-            foreach (var element in RevitExtensions.ToElements(_selectedElements.Keys, _document))
+            foreach (var element in RevitExtensions.ToElements(elements.Keys, document))
             {
                 if (!groupsById.TryGetValue(element.Id, out var groups))
                 {
@@ -40,7 +40,7 @@ namespace alleBex
                     // Whether a group is processed depends on its size, whether the tested member
                     // is selected, and how many cached lines that member has.
                     if (group.Length != ConstantTable.ReadInt32(26408) ||
-                        !_selectedElements.ContainsKey(group[ConstantTable.ReadInt32(26412)].Id) ||
+                        !elements.ContainsKey(group[ConstantTable.ReadInt32(26412)].Id) ||
                         GetCachedLines(group[ConstantTable.ReadInt32(26416)]).Length <= ConstantTable.ReadInt32(26420))
                     {
                         var segments = new List<InsulationSegment>();
@@ -50,7 +50,7 @@ namespace alleBex
                         for (var j = ConstantTable.ReadInt32(26424); j < group.Length; j += ConstantTable.ReadInt32(26460))
                         {
                             var part = group[j];
-                            if (_selectedElements.ContainsKey(part.Id))
+                            if (elements.ContainsKey(part.Id))
                             {
                                 LineSegment[] lines = GetCachedLines(part);
                                 if (lines.Any())
@@ -91,7 +91,7 @@ namespace alleBex
                                 // Every segment of the group maps to the same LineElements
                                 // instance, so the Distinct call in CollectRuns collapses them to
                                 // one entry.
-                                _linesByElementId[segment.RevitElement.Id] = lineElements;
+                                runs[segment.RevitElement.Id] = lineElements;
                             }
                         }
                     }
@@ -103,7 +103,7 @@ namespace alleBex
         {
             var chainBuilder = new ConnectorChainBuilder();
             chainBuilder.Owner = this;
-            chainBuilder.Elements2 = _linesByElementId.Values.Distinct().ToArray();
+            chainBuilder.Elements2 = runs.Values.Distinct().ToArray();
 
             // Neighbours are computed once per line, before the walk starts.
             var connectedLines = chainBuilder.Elements2.ToArray().ToDictionary(x => x, chainBuilder.FilterElements);
@@ -150,22 +150,22 @@ namespace alleBex
                 runs.Add(run);
             }
 
-            _runLines.AddRange(runs.Select(chainBuilder.BuildChain));
+            branches.AddRange(runs.Select(chainBuilder.BuildChain));
         }
 
         public ConnectivityAnalyzer Execute(Func<Element, bool> filter = null)
         {
-            // Any nonzero _step makes Execute return without doing any work.
-            if (_step != 0)
+            // A failure recorded earlier makes Execute return without doing any work.
+            if (FailureReason != PlacementFailure.Null)
             {
                 return this;
             }
 
-            _filter = filter;
+            TraverseFilter = filter;
             ComputeLines();
             // Placement runs only when a placement list exists. Otherwise only the lines are
             // computed.
-            if (_placements != null)
+            if (PlacementHandler != null)
             {
                 PlaceRuns();
             }
@@ -175,17 +175,17 @@ namespace alleBex
 
         private void PlaceRuns()
         {
-            foreach (var run in _runLines)
+            foreach (var run in branches)
             {
                 // Offset, position and index are reset for each run.
                 var checker = new ToleranceChecker();
-                _lastOffset = ConstantTable.ReadDouble(26496);
-                _currentPosition = ConstantTable.ReadDouble(26504);
+                PreviousPlacementOffset = ConstantTable.ReadDouble(26496);
+                CurrentPlacementOffset = ConstantTable.ReadDouble(26504);
                 var index = ConstantTable.ReadInt32(26512);
                 var usedPositions = new List<double>();
-                checker.Candidates = new RunPathFinder(this, run.Path,
-                    run.Lines.Select(GetPathSegment).ToArray());
-                while (checker.Candidates.Advance())
+                checker.Target = new RunPathFinder(this, run.Line,
+                    run.Runs.Select(GetPathSegment).ToArray());
+                while (checker.Target.Advance())
                 {
                     // Any candidate within range of an earlier placement on this run is skipped.
                     // This keeps items from stacking at one spot.
@@ -197,32 +197,32 @@ namespace alleBex
                     // The index is bumped before the cluster is built, so a null cluster below
                     // leaves a gap in the numbering.
                     index += ConstantTable.ReadInt32(26516);
-                    _currentPosition = checker.Candidates.Position;
-                    ElementCluster cluster = _usePath
-                        ? BuildPath(run, _spacing)
-                        : BuildPathFromSegments(run, checker.Candidates.CandidateRuns, checker.Candidates.Position);
+                    CurrentPlacementOffset = checker.Target.CurrentOffset;
+                    ElementCluster cluster = IsSinglePlacementMode
+                        ? BuildPath(run, PlacementOffset)
+                        : BuildPathFromSegments(run, checker.Target.CandidateRuns, checker.Target.CurrentOffset);
                     if (cluster == null)
                     {
                         continue;
                     }
 
                     var placement = new PlacementContext(this, run, index, cluster);
-                    _placements.Add(placement);
+                    PlacementHandler(placement);
                     // After a placement, the walk moves one spacing forward, and that new position
                     // is recorded as used.
-                    _lastOffset = _spacing;
-                    checker.Candidates.MoveBy(_spacing);
-                    usedPositions.Add(checker.Candidates.Position);
+                    PreviousPlacementOffset = PlacementOffset;
+                    checker.Target.MoveBy(PlacementOffset);
+                    usedPositions.Add(checker.Target.CurrentOffset);
                     // This return ends PlaceRuns entirely, so any remaining runs get no
                     // placements. In path mode that means only the first run is processed.
-                    if (placement.IsFinished || _usePath)
+                    if (placement.ManuallyFinishAllPlacements || IsSinglePlacementMode)
                     {
                         return;
                     }
 
                     // A blocked placement only stops the current run; the next run still starts
                     // fresh.
-                    if (placement.IsBlocked)
+                    if (placement.ManuallyFinishBranch)
                     {
                         break;
                     }

@@ -112,7 +112,7 @@ namespace alleBex
                             (Connector, Connector) pair = analyzer.FindConnectorPair(elements[index - ConstantTable.GetInt(75708)], elements[index], ref cursor);
                             // A change in connector direction between neighbours beyond the
                             // tolerance closes the batch, so each batch stays collinear.
-                            if (!PipeGeometry.IsAlmostEqual(PipeGeometry.GetConnectorFrame(pair.Item1).Item4, PipeGeometry.GetConnectorFrame(pair.Item2).Item4, ConstantTable.GetDouble(75712)))
+                            if (!RevitExtensions.IsAlmostEqual(RevitExtensions.GetConnectorFrame(pair.Item1).Item4, RevitExtensions.GetConnectorFrame(pair.Item2).Item4, ConstantTable.GetDouble(75712)))
                             {
                                 currentChunk = analyzer.ExtractElements(ref cursor);
                                 state = ConstantTable.GetInt(75720);

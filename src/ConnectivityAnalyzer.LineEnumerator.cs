@@ -84,12 +84,12 @@ namespace alleBex
                             Connector[] ends = analyzer.GetElementConnectors(elementSource).Item2;
                             // Ratios and offset are computed once and shared by every segment this
                             // element yields.
-                            startRatio = PipeGeometry.GetStartValue(elementSource, ConstantTable.GetInt(75556) != 0, ConstantTable.GetInt(75560) != 0, ConstantTable.GetDouble(75564), ConstantTable.GetInt(75572) != 0) / ConstantTable.GetDouble(75576);
-                            endRatio = PipeGeometry.GetEndValue(elementSource, ConstantTable.GetInt(75584) != 0, ConstantTable.GetInt(75588) != 0, ConstantTable.GetDouble(75592), ConstantTable.GetInt(75600) != 0) / ConstantTable.GetDouble(75604);
-                            offset = PipeGeometry.GetOffset(elementSource);
+                            startRatio = RevitExtensions.GetConnectorSize(elementSource, ConstantTable.GetInt(75556) != 0, ConstantTable.GetInt(75560) != 0, ConstantTable.GetDouble(75564), ConstantTable.GetInt(75572) != 0) / ConstantTable.GetDouble(75576);
+                            endRatio = RevitExtensions.GetParameterSize(elementSource, ConstantTable.GetInt(75584) != 0, ConstantTable.GetInt(75588) != 0, ConstantTable.GetDouble(75592), ConstantTable.GetInt(75600) != 0) / ConstantTable.GetDouble(75604);
+                            offset = RevitExtensions.GetInsulationThickness(elementSource);
                             // A linear element has exactly one segment, so the pair enumerator is
                             // never created on this path.
-                            if (PipeGeometry.IsLinear(elementSource))
+                            if (RevitExtensions.IsCurveElement(elementSource))
                             {
                                 XYZ start = ConnectorPoints.Apply(ends[ConstantTable.GetInt(75612)]);
                                 XYZ end = ConnectorPoints.Apply(ends[ConstantTable.GetInt(75616)]);
@@ -136,7 +136,7 @@ namespace alleBex
                         (Connector connector, double length) = CurrentReader.Apply(pairEnumerator);
                         // Each segment runs from the connector origin along the direction taken
                         // from Item4 of the connector frame, scaled by the paired length.
-                        XYZ direction = DirectionFactory.Invoke(PipeGeometry.GetConnectorFrame(connector).Item4);
+                        XYZ direction = DirectionFactory.Invoke(RevitExtensions.GetConnectorFrame(connector).Item4);
                         XYZ origin = ConnectorPoints.Apply(connector);
                         XYZ endPoint = VectorAdder.Invoke(origin, VectorScaler.Invoke(direction, length));
                         currentSegment = new LineSegment(elementSource, LineFactory.Invoke(origin, endPoint), startRatio, endRatio, offset);

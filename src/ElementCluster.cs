@@ -110,8 +110,8 @@ namespace alleBex
                 var element = extent.Item3.ElementInfo.RevitElement;
                 // Sizes are halved so each extent stores a centre plus half-size per axis; Add
                 // throws if the same run appears twice in Elements.
-                var halfWidth = RevitExtensions.GetWidth(element, ConstantTable.GetInt32(27040) != 0, ConstantTable.GetInt32(27044) != 0, ConstantTable.GetDouble(27048), ConstantTable.GetInt32(27056) != 0) / ConstantTable.GetDouble(27060);
-                var halfHeight = RevitExtensions.GetHeight(element, ConstantTable.GetInt32(27068) != 0, ConstantTable.GetInt32(27072) != 0, ConstantTable.GetDouble(27076), ConstantTable.GetInt32(27084) != 0) / ConstantTable.GetDouble(27088);
+                var halfWidth = RevitExtensions.GetConnectorSize(element, ConstantTable.GetInt32(27040) != 0, ConstantTable.GetInt32(27044) != 0, ConstantTable.GetDouble(27048), ConstantTable.GetInt32(27056) != 0) / ConstantTable.GetDouble(27060);
+                var halfHeight = RevitExtensions.GetParameterSize(element, ConstantTable.GetInt32(27068) != 0, ConstantTable.GetInt32(27072) != 0, ConstantTable.GetDouble(27076), ConstantTable.GetInt32(27084) != 0) / ConstantTable.GetDouble(27088);
                 extentsByElement.Add(extent.Item3, (extent.Item1, extent.Item2, halfWidth, halfHeight));
             }
 

@@ -227,6 +227,14 @@ internal class RunPathFinder
     }
 
     /// <summary>
+    /// Moves the position along the line by the given distance.
+    /// </summary>
+    public void MoveBy(double distance)
+    {
+        CurrentOffset += distance;
+    }
+
+    /// <summary>
     /// The filter used depends on the set states. One branch tests the run start against the offset
     /// plus the standard clearance, and the other tests placement containment.
     /// </summary>

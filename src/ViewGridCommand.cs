@@ -114,14 +114,14 @@ namespace alleBex
             {
                 transaction.Start();
 
-                ConnectivityAnalyzer analyzer = new ConnectivityAnalyzer(commandData.Application.ActiveUIDocument,
+                ConnectivityAnalyzer analyzer = new ConnectivityAnalyzer(commandData.Application.ActiveUIDocument.Document,
                         ConstantTable.GetInt(26108) != 0)
                     .SelectElements(SelectionPromptHolder.Get(), SelectionFilterHolder2.SelectionFilter)
                     .AddBranchByDirection(SingletonHolder110.Get())
                     .WithSource(new SpacingSettings((ConnectorAnchorMode)ConstantTable.GetInt(26112), spacing1,
                         spacing2, spacing3, ConstantTable.GetInt(26116) != 0));
                 analyzer.ConfigureLimits(limit1, limit2, limit3, DrawFacePlanes);
-                analyzer.FilterElements(ElementPredicateHolder.ElementPredicate);
+                analyzer.Execute(ElementPredicateHolder.ElementPredicate);
 
                 if (option == Holder0886.Get())
                 {

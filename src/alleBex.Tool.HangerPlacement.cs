@@ -184,7 +184,7 @@ namespace alleBex
 					.ConfigureLimits(spacing, spacing, limit, processElement)
 					.SetAllowPartialFit((int)SingletonHolder723.Apply(targetParameters) == ConstantTable.GetInt32(76744))
 					.SetSecondaryFlag(ConstantTable.GetInt32(76748) != 0)
-					.Run(matchesLastPoint);
+					.Execute(matchesLastPoint);
 			};
 
 			RevitExtensions.RunInTransaction(doc, ParameterIds.GetString(151823), placeHangers);

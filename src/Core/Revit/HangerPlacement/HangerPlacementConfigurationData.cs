@@ -16,7 +16,7 @@ public class HangerPlacementConfigurationData : ConfigurationDataBase
 
     public MultiRunActionModes PlacementMode { get; set; } = MultiRunActionModes.Single;
 
-    public RodLengthOption AttachRodTo { get; set; } = RodLengthOption.Floor;
+    public RodLengthOption AttachRodTo { get; set; } = RodLengthOption.ToStructureAbove;
 
     internal static Guid RevitStorageSchemaGuidValue
     {
