@@ -91,7 +91,7 @@ namespace alleBex
                                 // Every segment of the group maps to the same LineElements
                                 // instance, so the Distinct call in CollectRuns collapses them to
                                 // one entry.
-                                runs[segment.RevitElement.Id] = lineElements;
+                                runs[segment.Element.Id] = lineElements;
                             }
                         }
                     }

@@ -74,7 +74,7 @@ namespace alleBex
         {
             // Only the first run fixes the orientation; the others are assumed to share this
             // cross-section.
-            var endPoints = RevitExtensions.GetEndPoints(Elements.First().ElementInfo.Lines.First().Line);
+            var endPoints = RevitExtensions.GetEndPoints(Elements.First().ElementInfo.Segments.First().Line);
             var startZ = endPoints.Item1.Z;
             var endZ = endPoints.Item2.Z;
 
@@ -98,7 +98,7 @@ namespace alleBex
 
             (double, double, PlacedRun) GetExtent(PlacedRun run)
             {
-                workPlane.Project(run.ElementInfo.Lines.First().Endpoint1, out var uv, out _);
+                workPlane.Project(run.ElementInfo.Segments.First().Endpoint1, out var uv, out _);
                 return (uv.U, uv.V, run);
             }
 
@@ -112,7 +112,7 @@ namespace alleBex
 
             foreach (var extent in Ordered)
             {
-                var element = extent.Item3.ElementInfo.RevitElement;
+                var element = extent.Item3.ElementInfo.Element;
                 // Sizes are halved so each extent stores a centre plus half-size per axis; Add
                 // throws if the same run appears twice in Elements.
                 var halfWidth = RevitExtensions.GetConnectorSize(element, ConstantTable.GetInt32(27040) != 0, ConstantTable.GetInt32(27044) != 0, ConstantTable.GetDouble(27048), ConstantTable.GetInt32(27056) != 0) / ConstantTable.GetDouble(27060);

@@ -133,7 +133,7 @@ namespace alleBex
                     foreach (RunLine run in analyzer.ResultBranches)
                     {
                         RevitExtensions.ApplyColorOverride(view,
-                            run.Runs.SelectMany(l => l.Elements.Select(s => s.RevitElement)),
+                            run.Runs.SelectMany(l => l.Elements.Select(s => s.Element)),
                             NextColor(ref hue, step), null, ConstantTable.GetInt(26136),
                             ConstantTable.GetInt(26140) != 0);
                     }
@@ -150,7 +150,7 @@ namespace alleBex
                         double step = ConstantTable.GetDouble(26156) / run.Runs.Length;
                         foreach (LineElements line in run.Runs)
                         {
-                            RevitExtensions.ApplyColorOverride(view, line.Elements.Select(s => s.RevitElement),
+                            RevitExtensions.ApplyColorOverride(view, line.Elements.Select(s => s.Element),
                                 NextColor(ref hue, step), null, ConstantTable.GetInt(26168),
                                 ConstantTable.GetInt(26172) != 0);
                         }
