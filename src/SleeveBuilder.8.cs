@@ -12,7 +12,7 @@ namespace alleBex
         /// Lazily yields one placement for each connector whose path crosses at least two of its
         /// faces, so nothing runs until the caller enumerates.
         /// </summary>
-        private static IEnumerable<SleevePlacement> GetSleevePlacements(Element element, ElementThickness[] connectors, SleevesConfigurationData configData)
+        internal static IEnumerable<SleevePlacement> GetSleevePlacements(Element element, ElementThickness[] connectors, SleevesConfigurationData configData)
         {
             var facePairs = new List<(PlanarFace Face, XYZ Point)>();
             var faceFilter = new PartGeometry(element);
@@ -22,7 +22,7 @@ namespace alleBex
                 // without a configuration the default placement rule is used
                 var definition = configData == null
                     ? SleevePlacementHolder.DefaultSleevePlacement
-                    : configData.SleevePlacementDefinitions.FirstOrDefault(d => MatchesDefinition(d, element, connector));
+                    : configData.PlacementDefinitions.FirstOrDefault(d => MatchesDefinition(d, element, connector));
 
                 // With a configuration present, a connector that matches no definition gets no
                 // sleeve.
@@ -46,8 +46,8 @@ namespace alleBex
                 var placement = new SleevePlacement
                 {
                     Definition = definition,
-                    Geometry = faceFilter,
-                    Thickness = connector
+                    PassThrough = faceFilter,
+                    Structure = connector
                 };
 
                 // the sleeve spans the two crossing points that lie farthest apart
@@ -59,23 +59,29 @@ namespace alleBex
                         // Using >= means a later pair of equal length replaces an earlier one, and
                         // a pair of identical points can still be chosen when all distances are
                         // zero.
-                        if (distance >= placement.Length)
+                        if (distance >= placement.PassThroughDistance)
                         {
-                            placement.StartPoint = startPoint;
-                            placement.EndPoint = endPoint;
-                            placement.StartFace = startFace;
-                            placement.EndFace = endFace;
-                            placement.Length = distance;
+                            placement.Intersection1 = startPoint;
+                            placement.Intersection2 = endPoint;
+                            placement.Face1 = startFace;
+                            placement.Face2 = endFace;
+                            placement.PassThroughDistance = distance;
                         }
                     }
                 }
 
-                // Points one unit apart along X give direction (1, 0, 0).
-                placement.Direction = (placement.EndPoint - placement.StartPoint).Normalize();
-                placement.FamilyInstance = element as FamilyInstance;
 
                 yield return placement;
             }
+        }
+
+        /// <summary>
+        /// A sleeve rule applies when its run filter takes the crossing element and its host
+        /// filter takes the crossed host.
+        /// </summary>
+        private static bool MatchesDefinition(SleevePlacementDefinition definition, Element element, ElementThickness host)
+        {
+            return definition.RunSelectionFilter.Matches(element) && definition.HostSelectionFilter.Matches(host.Element);
         }
     }
 }

@@ -56,11 +56,11 @@ var isModifierKeyPressed = ColumnEditorBinder.IsModifierKeyPressed(uiDocument);
 
 var settings = DocumentStorageExtensions.GetConfiguration<SleevesConfigurationData>(document);
 
-var configuration = settings.TypeConfigurations.ToArray();
+var configuration = settings.PlacementDefinitions.ToArray();
 
 // Placement is refused while any sleeve or box-out type configuration still has pending edits, so
 // sleeves are never built from settings the user has not saved.
-if (configuration.Any(x => ChangeTrackerGridExtensions.HasChanges(x)) || settings.BoxOutTypeConfigurations.Any(x => ChangeTrackerGridExtensions.HasChanges(x)))
+if (configuration.Any(x => ChangeTrackerGridExtensions.HasChanges(x)) || settings.BoxOutPlacementDefinitions.Any(x => ChangeTrackerGridExtensions.HasChanges(x)))
 {
     Logger.ShowWarning(
         string.Format(LanguageHelper.SleevesConfigurationHasChanges, ResourceSource.TabName, new SleevesCommand().InternalName),
@@ -68,18 +68,18 @@ if (configuration.Any(x => ChangeTrackerGridExtensions.HasChanges(x)) || setting
     return Result.Cancelled;
 }
 
-if (settings.RequiresPlacementConfirmation(uiDocument.Document))
+if (settings.HasLinkedModelIssues(uiDocument.Document))
 {
     if (!Logger.Confirm(LanguageHelper.SleevesPlacementConfirmation, StringHolder.Text)) return Result.Cancelled;
 }
 
-var systems = placementService.SelectElements(document, false);
+var systems = placementService.SelectSleeveElements(document, false);
 
 // A null result means selection was abandoned; an empty collection still continues and places
 // nothing.
 if (systems == null) return Result.Cancelled;
 
-var hosts = SleeveBuilder.CollectHosts(document, isModifierKeyPressed, false);
+var hosts = SleeveBuilder.PickSleeveElements(document, isModifierKeyPressed, false);
 if (null == hosts) return Result.Cancelled;
 
 try
@@ -96,14 +96,14 @@ try
         var thicknesses = hosts.Select(host => new ElementThickness(placementService, host)).Where(x => x.IsValid).ToArray();
         foreach (var target in source)
         {
-            // Each element yields one placement, so the progress count matches the number of
-            // selected elements.
-            results.Add(SleeveBuilder.CreatePlacement(settings, target, thicknesses));
+            // Each element yields a placement for every host that it crosses; the progress count
+            // follows the selected elements.
+            results.AddRange(SleeveBuilder.GetSleevePlacements(target, thicknesses, settings));
             dialog.Increment();
         }
     });
 
-    placementService.Place(document, results.ToArray(), null, InternalName, false, false);
+    placementService.WriteSleeveReport(document, results.ToArray(), null, InternalName, false, false);
 
     return Result.Succeeded;
 }

@@ -53,7 +53,7 @@ internal class ElementThickness
       _isValid = true;
       this._worker = worker;
       this._element = elem;
-      _type = elem.Name();
+      _type = elem.Name;
       _family = elem.FamilyName();
       // Faces are gathered before the bounding-box check, so an element that ends up invalid still
       // holds its planar faces.
@@ -73,9 +73,9 @@ internal class ElementThickness
       }
       if (elem is WallFoundation wallFoundation)
       {
-         var height = wallFoundation.GetParameterValue<double>(ParameterIds.GetString(35619), false, ParameterScope.Type);
-         var depth = wallFoundation.GetParameterValue<double>(ParameterIds.GetString(35632), false, ParameterScope.Type);
-         var width = wallFoundation.GetParameterValue<double>(ParameterIds.GetString(35645), false, ParameterScope.Type);
+         var height = wallFoundation.GetParameterValue<double>(ParameterIds.GetString(35619), 0, ParameterScope.Type);
+         var depth = wallFoundation.GetParameterValue<double>(ParameterIds.GetString(35632), 0, ParameterScope.Type);
+         var width = wallFoundation.GetParameterValue<double>(ParameterIds.GetString(35645), 0, ParameterScope.Type);
          // The three type parameter values combine as height / (depth * width); a zero depth or
          // width gives infinity or NaN rather than an exception.
          _thickness = height / (depth * width);
@@ -111,8 +111,8 @@ internal class ElementThickness
    private IEnumerable<PlanarFace> GetSleeveObjFaces(Document sleeveDoc)
    {
       var options = new Options { ComputeReferences = true, DetailLevel = ViewDetailLevel.Fine, IncludeNonVisibleObjects = true };
-      var cachedLinkedModels = Worker.LinkedModels;
-      var sourceDocName = _element.Document.GetFileName();
+      var cachedLinkedModels = Worker.LinkedDocuments;
+      var sourceDocName = _element.Document.GetTitleOrEmpty();
       // A source document missing from the linked-model cache yields (null, null), and its
       // geometry then stays untransformed.
       var linkedModelInfo = cachedLinkedModels.TryGetValue(sourceDocName, out var inf) ?

@@ -48,11 +48,11 @@ namespace alleBex
             var modifierPressed = ColumnEditorBinder.IsModifierKeyPressed(uiDocument);
             var configuration = DocumentStorageExtensions.GetConfiguration<SleevesConfigurationData>(en);
             var familySymbols = SleeveBuilder.GetFamilySymbolsByName(ConstantTable.Get(0x1AB8) != 0);
-            var fams = sleeveBuilder.SelectElements(en, ConstantTable.Get(0x1ABC) != 0);
+            var fams = sleeveBuilder.SelectSleeveElements(en, ConstantTable.Get(0x1ABC) != 0);
             // A null selection means the pick was abandoned, so the command stops before any host
             // is asked for or any dialog is built.
             if (fams == null) return (Autodesk.Revit.UI.Result)ConstantTable.Get(0x1AC0);
-            var hosts = SleeveBuilder.SelectHosts(en, modifierPressed, ConstantTable.Get(0x1AC4) != 0);
+            var hosts = SleeveBuilder.PickSleeveElements(en, modifierPressed, ConstantTable.Get(0x1AC4) != 0);
             // Hosts are picked only after the pipes or ducts; a null here ends the command the
             // same way, with nothing placed.
             if (hosts == null) return (Autodesk.Revit.UI.Result)ConstantTable.Get(0x1AC8);
@@ -67,7 +67,7 @@ namespace alleBex
                     // SelectMany below, so each element gets its own set of ElementThickness
                     // wrappers.
                     var etes = hosts.Select(x => new ElementThickness(sleeveBuilder, x));
-                    var placements = CollectionHelper.Collect(fams.SelectMany(x => SleeveBuilder.GetPlacements(null, x, etes.ToArray())));
+                    var placements = CollectionHelper.Collect(fams.SelectMany(x => SleeveBuilder.GetSleevePlacements(x, etes.ToArray(), null)));
                     bool useAlternative = ConstantTable.Get(0x1AD4) != 0;
                     // The extra choice is offered only when more elements were picked than the
                     // configured count and the sleeve parameters call for it; otherwise
@@ -91,7 +91,7 @@ namespace alleBex
                     }
                     try
                     {
-                        sleeveBuilder.PlaceSleeves(en, placements.ToArray(), sleeveParameters, InternalName, useAlternative, ConstantTable.Get(0x1AF0) != 0);
+                        sleeveBuilder.WriteSleeveReport(en, placements.ToArray(), sleeveParameters, InternalName, useAlternative, ConstantTable.Get(0x1AF0) != 0);
                     }
                     catch (OperationCanceledException)
                     {

@@ -55,7 +55,7 @@ public class HangerPlacementConfigurationData : ConfigurationDataBase
 
     internal Document FindLinkedDocument(Document currentDocument)
     {
-        return currentDocument.GetOpenableLinkDocuments().Values.Select(t => t.Item2)
+        return currentDocument.GetAllLinkedDocuments().Values.Select(t => t.Item2)
             .FirstOrDefault(d => IsReferencingDocument(d));
     }
 

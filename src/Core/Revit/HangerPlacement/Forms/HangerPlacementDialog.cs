@@ -46,7 +46,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
         {
             HangerPlacementDialog dialog = new HangerPlacementDialog();
             dialog.ProfileComboBoxEdit.Properties.Items.AddRange(FamiliesConfigurationLoader.Apply(SingletonHolder1164.Invoke(), document).GetProfiles().Select(profile => profile.Name).ToArray());
-            dialog.LinkedDocumentLookUpEdit.Properties.DataSource = document.GetOpenableLinkDocuments().Values
+            dialog.LinkedDocumentLookUpEdit.Properties.DataSource = document.GetAllLinkedDocuments().Values
                 .Select(link => new KeyValuePair<string, string>(link.Item2.DocumentKey(), link.Item2.Title)).ToList();
             dialog.ReferencePlaneLookUpEdit.Properties.DataSource = new FilteredElementCollector(document).OfClass(typeof(ReferencePlane))
                 .Select(plane => new KeyValuePair<string, string>(plane.UniqueId, plane.Name)).ToList();

@@ -28,17 +28,17 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             // Validation is refreshed before the saved defaults are written into the editors.
             UpdateValidation();
             // A null saved family keeps whatever the combo already shows.
-            var selected = Configuration.DefaultFamily ?? FamilyComboBoxEdit.Text;
+            var selected = Configuration.LastManualFamilyName ?? FamilyComboBoxEdit.Text;
 
             FamilyComboBoxEdit.Text = selected;
-            TypeComboBoxEdit.Text = Configuration.DefaultType ?? TypeComboBoxEdit.Text;
+            TypeComboBoxEdit.Text = Configuration.LastManualFamilyType ?? TypeComboBoxEdit.Text;
             EnsureSelectedItem(FamilyComboBoxEdit);
             EnsureSelectedItem(TypeComboBoxEdit);
             if (LoadsDimensionsFromConfig)
             {
-                WidthTextEdit.EditValue = Configuration.DefaultWidth;
-                LengthTextEdit.EditValue = Configuration.DefaultLength;
-                HeightTextEdit.EditValue = Configuration.DefaultHeight;
+                WidthTextEdit.EditValue = Configuration.LastManualWidth;
+                LengthTextEdit.EditValue = Configuration.LastManualLength;
+                HeightTextEdit.EditValue = Configuration.LastManualHeight;
             }
         }
 
@@ -50,13 +50,13 @@ namespace alleBex.Core.Revit.Sleeves.Forms
                 if (IsValid())
                     if (LoadsDimensionsFromConfig)
                     {
-                        Configuration.DefaultFamily = FamilyComboBoxEdit.Text;
-                        Configuration.DefaultType = TypeComboBoxEdit.Text;
+                        Configuration.LastManualFamilyName = FamilyComboBoxEdit.Text;
+                        Configuration.LastManualFamilyType = TypeComboBoxEdit.Text;
                         // The casts assume each EditValue is a boxed double; any other value
                         // throws here.
-                        Configuration.DefaultWidth = (double)WidthTextEdit.EditValue;
-                        Configuration.DefaultLength = (double)LengthTextEdit.EditValue;
-                        Configuration.DefaultHeight = (double)HeightTextEdit.EditValue;
+                        Configuration.LastManualWidth = (double)WidthTextEdit.EditValue;
+                        Configuration.LastManualLength = (double)LengthTextEdit.EditValue;
+                        Configuration.LastManualHeight = (double)HeightTextEdit.EditValue;
                         DocumentStorageExtensions.StoreConfigurationData(Document, Configuration);
                     }
         }

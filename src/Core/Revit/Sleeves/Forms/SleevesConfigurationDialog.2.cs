@@ -64,34 +64,34 @@ namespace alleBex.Core.Revit.Sleeves.Forms
                 // so later grid edits don't change a returned object.
                 return new SleevesConfigurationData
                 {
-                    PlacingDefinitions = SleevePlacementDefinitions.ToArray(),
-                    BoxOutPlacingDefinitions = BoxOutPlacementDefinitions.ToArray(),
-                    UseSourceElementLevel = UseSourceElementLevelCheckEdit.Checked,
+                    PlacementDefinitions = SleeveDefinitions.ToArray(),
+                    BoxOutPlacementDefinitions = BoxOutDefinitions.ToArray(),
+                    UseSourceElementLevelForSleeve = UseSourceElementLevelCheckEdit.Checked,
                     PlaceAlignmentLocks = PlaceAlignmentLocksCheckEdit.Checked,
-                    UseSourceModelAsDataSource = IncludePrimaryModelAsSourceCheckEdit.Checked,
-                    IncludeLinkedModelsNames = LinkedModelsCheckedListBoxControl.CheckedIndices.Cast<int>().Select<int, string>(GetLinkedModelName).ToArray(),
-                    StatusOnPlacement = StatusOnPlacementComboBoxEdit.Text,
+                    IncludePrimaryModelAsSource = IncludePrimaryModelAsSourceCheckEdit.Checked,
+                    LinkedModelSources = LinkedModelsCheckedListBoxControl.CheckedIndices.Cast<int>().Select<int, string>(GetLinkedModelName).ToArray(),
+                    PlacementStatus = StatusOnPlacementComboBoxEdit.Text,
                 };
             }
             set
             {
-                SleevePlacementDefinitions.Clear();
-                SleevePlacementDefinitions.AddRange(value.PlacingDefinitions);
-                BoxOutPlacementDefinitions.Clear();
-                BoxOutPlacementDefinitions.AddRange(value.BoxOutPlacingDefinitions);
+                SleeveDefinitions.Clear();
+                CollectionHelper.AddRange(SleeveDefinitions, value.PlacementDefinitions);
+                BoxOutDefinitions.Clear();
+                CollectionHelper.AddRange(BoxOutDefinitions, value.BoxOutPlacementDefinitions);
 
-                UseSourceElementLevelCheckEdit.Checked = value.UseSourceElementLevel;
+                UseSourceElementLevelCheckEdit.Checked = value.UseSourceElementLevelForSleeve;
                 PlaceAlignmentLocksCheckEdit.Checked = value.PlaceAlignmentLocks;
-                IncludePrimaryModelAsSourceCheckEdit.Checked = value.UseSourceModelAsDataSource;
+                IncludePrimaryModelAsSourceCheckEdit.Checked = value.IncludePrimaryModelAsSource;
 
                 // Only checks items whose name is listed, and never unchecks any. Items already
                 // checked stay checked. Items with a null value match only a null name.
                 LinkedModelsCheckedListBoxControl.Items.Cast<CheckedListBoxItem>()
                     .Select((item, index) => new { Name = item.Value?.ToString(), Index = index })
-                    .Where(item => value.IncludeLinkedModelsNames.Any(name => Equals(name, item.Name)))
+                    .Where(item => value.LinkedModelSources.Any(name => Equals(name, item.Name)))
                     .ForEach(item => LinkedModelsCheckedListBoxControl.SetItemChecked(item.Index, true));
 
-                StatusOnPlacementComboBoxEdit.EditValue = value.StatusOnPlacement;
+                StatusOnPlacementComboBoxEdit.EditValue = value.PlacementStatus;
             }
         }
 
@@ -108,8 +108,8 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         /// </summary>
         public void Execute()
         {
-            SleevesGridView.RefreshTrackers<SleevePlacementDefinition>(SleevePlacementDefinitions);
-            BoxOutGridView.RefreshTrackers<BoxOutPlacementDefinition>(BoxOutPlacementDefinitions);
+            SleevesGridView.RefreshTrackers<SleevePlacementDefinition>(SleeveDefinitions);
+            BoxOutGridView.RefreshTrackers<BoxOutPlacementDefinition>(BoxOutDefinitions);
         }
 
         protected override void Dispose(bool disposing)

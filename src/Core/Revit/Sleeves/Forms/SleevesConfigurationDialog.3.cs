@@ -13,12 +13,12 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 		{
 			// Validates every sleeve row, passing the same text holder used for box-out
 			// validation.
-			return ChangeTrackerGridExtensions.ValidateAll<SleevePlacementDefinition>(GetSleevePlacements(), StringHolder.Text);
+			return ChangeTrackerGridExtensions.ValidateAll<SleevePlacementDefinition>(SleeveDefinitions, StringHolder.Text);
 		}
 
 		private bool HasBoxOutPlacements()
 		{
-			return ChangeTrackerGridExtensions.ValidateAll<BoxOutPlacementDefinition>(GetBoxOutPlacements(), StringHolder.Text);
+			return ChangeTrackerGridExtensions.ValidateAll<BoxOutPlacementDefinition>(BoxOutDefinitions, StringHolder.Text);
 		}
 
 		private void OnTabPageChanged(object sender, TabPageChangedEventArgs b)
@@ -31,7 +31,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 			// The empty string is prepended after de-duplicating names, so the list always starts
 			// with a blank choice and each box-out name appears once; the list is rebuilt on every
 			// tab change so edits to box-out rows show up.
-			FillComboBoxItems(SleevesConvertToBoxOutComboBox, CollectionHelper.Prepend<string>(CollectionHelper.Distinct<string>(((IEnumerable<BoxOutPlacementDefinition>)GetBoxOutPlacements()).Select(x => x.RuleName)), ""), (TextEditStyles)ConstantTable.GetInt32(0x1F70));
+			FillComboBoxItems(SleevesConvertToBoxOutComboBox, CollectionHelper.Prepend<string>(CollectionHelper.Distinct<string>(((IEnumerable<BoxOutPlacementDefinition>)BoxOutDefinitions).Select(x => x.RuleName)), ""), (TextEditStyles)ConstantTable.GetInt32(0x1F70));
 		}
 
 		private void OnCellValueChanged(object sender, CellValueChangedEventArgs e)
