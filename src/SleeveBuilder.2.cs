@@ -244,7 +244,7 @@ namespace alleBex
             var levels = Holder0082.Get(this);
             // When passage levels are allowed and the elements yield a level (compared by Id),
             // that level becomes the only candidate. Otherwise the default levels are used.
-            if(customConfig.GetAllowPassageLevels())
+            if(customConfig.UseSourceElementLevelForSleeve)
             {
                 var additionalLevel = CollectionHelper.SingleDistinctOrDefault(CollectionHelper.WhereNotNull(elements.Select(DelegateCache.Instance.GetElementLevel)), l => l.Id);
 

@@ -47,6 +47,14 @@ namespace alleBex
             return (face, InstanceHolder845.Call(CurrencyRates2.Invoke(face), SingletonHolder1336.Call(origin, Holder0707.Call(CurrencyRates2.Invoke(face), offsetHolder.Offset))));
         }
 
+        /// <summary>
+        /// The cells of one column of a size table, read lazily row by row.
+        /// </summary>
+        private static IEnumerable<string> GetSizeTableColumn(FamilySizeTable sizeTable, int column)
+        {
+            return new FamilySizeIterator(ConstantTable.ReadInt32(70700)) { SizeTable = sizeTable, Column = column };
+        }
+
         private sealed class FamilySizeIterator : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
         {
             private int state;

@@ -83,11 +83,11 @@ namespace alleBex
                                      Targets.Length :
                                      ConstantTable.ReadInt32(70836);
 
-                Owner.Levels = RevitExtensions.GetLevelsByElevation(Document);
+                Owner.CurrentLevels = RevitExtensions.GetLevelsByElevation(Document);
 
                 // With no levels, only a message is recorded and no dialog is shown or sleeve
                 // placed.
-                if (CollectionHelper.IsNullOrEmpty<Level>(Owner.Levels))
+                if (CollectionHelper.IsNullOrEmpty<Level>(Owner.CurrentLevels))
                 {
                     Messages.Add(ViewRangeAdjuster.GetMessage());
                     return;

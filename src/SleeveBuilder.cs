@@ -155,16 +155,16 @@ namespace alleBex
                 .SelectMany(f => f.GetFamilySymbolIds().Select(id => f.Document.GetElement(id)))
                 .Cast<FamilySymbol>()
                 .Where(s => includeInactive || IsSleeveEnabled(s))
-                .GroupBy(s => s.GetParameterAsString(Strings.Params.ESC_SLEEVE_TYPE_COMPONENT))
-                            .ToDictionary(s => s.Key, s => s.Select(t => t.GetParameterAsString(Strings.Params.ESC_SLEEVE_SUBCOMPONENT))
+                .GroupBy(s => s.GetParameterValue<string>(Strings.Params.ESC_SLEEVE_TYPE_COMPONENT))
+                            .ToDictionary(s => s.Key, s => s.Select(t => t.GetParameterValue<string>(Strings.Params.ESC_SLEEVE_SUBCOMPONENT))
                             .Distinct().ToArray());
         }
 
         private static IEnumerable<Element> GetSleeveElements(Document doc, SleevesConfigurationData sleeveData)
         {
-            // The host document is included only when the linked-model template is used; linked
+            // The host document is included only when the primary model is a source; linked
             // documents whose title contains "TEMPLATE", in any case, are always included.
-            var docs = (sleeveData.UseLinkedModelTemplate ? CollectionHelper.Yield(doc) : Enumerable.Empty<Document>())
+            var docs = (sleeveData.IncludePrimaryModelAsSource ? CollectionHelper.Yield(doc) : Enumerable.Empty<Document>())
                 .Concat(doc.GetAllLinkedDocuments().Where(a => a.Value.Document.Title.ToUpper().Contains("TEMPLATE")).Select(p => p.Value.Document));
             return docs.SelectMany(a => a.GetElements());
         }
@@ -174,7 +174,7 @@ namespace alleBex
         /// </summary>
         public static FamilyInstance[] GetSleeveInstances(Document doc)
         {
-            UIDocument udoc = doc.GetUIDocument();
+            UIDocument udoc = new UIDocument(doc);
             Predicate<Element>[] filterValues = ElementPredicateArrayFactory.CreateElementPredicateArray(ConstantTable.GetInt32(6096));
             // Only the configured slot is replaced, so just family instances can be picked.
             filterValues[ConstantTable.GetInt32(6100)] = elm => elm is FamilyInstance;

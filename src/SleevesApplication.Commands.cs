@@ -50,17 +50,17 @@ namespace alleBex
 
 			// The modifier key state is passed to the target pipe lookup, so holding it while
 			// starting the command changes which pipes are considered.
-			Element[] FraTargetPipes = SleeveBuilder.GetTargetFraPipes(revitDocument, modifierPressed, false);
+			Element[] FraTargetPipes = SleeveBuilder.PickSleeveElements(revitDocument, modifierPressed, false);
 
 			if (FraTargetPipes == null)
 			{
 				return Result.Cancelled;
 			}
 
-			ManualSleevesDialog dialog = new(revitDocument, configuration, new SleevesSettings(), fraMaterialTypes, configuration.PipeTypes);
+			ManualSleevesDialog dialog = new(revitDocument, configuration, new SleevesSettings(), fraMaterialTypes, configuration.PlacementDefinitions);
 			try
 			{
-				dialog.IsLinkedDocument = false;
+				dialog.LoadsDimensionsFromConfig = false;
 				dialog.Tag = InternalName;
 				ColumnEditorBinder.ApplyFormLayout(dialog, this, true);
 
@@ -71,11 +71,11 @@ namespace alleBex
 
 					// Placements are built once before the progress dialog opens, so their count
 					// can size the progress bar; wrappers is re-materialized for every sleeve.
-					SleevePlacement[] currentDocumentPipes = elementsToModify.SelectMany(sleeve => SleeveBuilder.SleevesTargetElements(null, sleeve, wrappers.ToArray())).ToArray();
+					SleevePlacement[] currentDocumentPipes = elementsToModify.SelectMany(sleeve => SleeveBuilder.GetSleevePlacements(sleeve, wrappers.ToArray(), null)).ToArray();
 
 					try
 					{
-						revitDocument.RunWithProgressIndicator(Strings.Gen_prgModifyingSleeves, () =>
+						revitDocument.RunInTransaction(Strings.Gen_prgModifyingSleeves, () =>
 						{
 							ProgressTrackerDialog progressForm = ProgressTrackerDialog.NewInstance().WithTitle(Strings.Gen_prgModifyingSleeves).WithProgress(currentDocumentPipes.Length);
 							ProgressDialogState dialogState = progressForm.Run(form =>
@@ -83,7 +83,7 @@ namespace alleBex
 								int num = 0;
 								// The first callback counts modified sleeves for the log; the
 								// second only advances the progress bar, once per placement.
-								sleeves.ModifyPipes(revitDocument, currentDocumentPipes.ToArray(), manualSleeveParameters, () =>
+								sleeves.PlaceSleeves(revitDocument, currentDocumentPipes.ToArray(), manualSleeveParameters, () =>
 								{
 									num++;
 								}, (p) =>
@@ -93,10 +93,10 @@ namespace alleBex
 
 								string summaryFormat = Strings.Gen_lblSleevesModifyResult;
 
-								// The first count is placements whose Sleeve is
+								// The first count is placements whose PlacedSleeve is
 								// FamilyInstanceHolder.Instance, the second is the number of
 								// modifications, e.g. "12" and "9".
-								Logger.Log(string.Format(summaryFormat, currentDocumentPipes.Count(p => p.Sleeve == FamilyInstanceHolder.Instance), num), StringHolder.Text);
+								Logger.Log(string.Format(summaryFormat, currentDocumentPipes.Count(p => p.PlacedSleeve == FamilyInstanceHolder.Instance), num), StringHolder.Text);
 							});
 						});
 					}
