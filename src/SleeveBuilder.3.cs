@@ -26,10 +26,10 @@ namespace alleBex
             var sleeveConfigurations = DocumentStorageExtensions.GetConfiguration<SleevesConfigurationData>(doc);
             var data = connectors;
             var connectorsByKey = data
-                .GroupBy(k => k.Connector.Owner.GetTypeId())
+                .GroupBy(k => k.PassThrough.Element.GetTypeId())
                 .ToDictionary(g => g.Key, g => g.ToArray())
                 .Select(pair => pair.Value
-                    .GroupBy(k => k.Connector.Owner.Name)
+                    .GroupBy(k => k.PassThrough.Element.Name)
                     .ToDictionary(g => g.Key, g => g.ToArray()))
                 .SelectMany(grouping => grouping);
             foreach (var pair in connectorsByKey)
@@ -79,17 +79,17 @@ namespace alleBex
                                 var closeness = targetLine.Item1.Project(takenLine.Item1.GetEndPoint(ConstantTable.ReadInt32(6260))).Distance;
                                 // For edge-to-edge spacing, size terms are subtracted so the gap
                                 // is measured between outer faces rather than centre lines.
-                                if (boxOutGroup.BoxOutDefinition.BoxOutInsertionType == BoxOutInsertionType.EdgeToEdge)
+                                if (boxOutGroup.BoxOutDefinition.AssociationMethod == BoxOutAssociationMethod.EdgeToEdge)
                                 {
                                     closeness -= takenLine.Item2 / ConstantTable.ReadDouble(6264);
                                     closeness -= targetLine.Item2 / ConstantTable.ReadDouble(6272);
-                                    if (boxOutGroup.BoxOutDefinition.IsBranchSleeveRecieved)
+                                    if (boxOutGroup.BoxOutDefinition.EvaluateInsulation)
                                     {
                                         closeness -= takenLine.Item3;
                                         closeness -= targetLine.Item3;
                                     }
                                 }
-                                if (closeness <= boxOutGroup.BoxOutDefinition.BoxOutSepDistance + ConstantTable.ReadDouble(6280))
+                                if (closeness <= boxOutGroup.BoxOutDefinition.AssociationValue + ConstantTable.ReadDouble(6280))
                                 {
                                     SyncConnectorState(ref boxOutGroup, ref batch, ref item);
                                     break;
@@ -163,7 +163,7 @@ namespace alleBex
                 SleevePlacement toPipeConnector = array[i];
                 // Only the owner's first connector decides the shape. Round gets circle points,
                 // and every other shape gets rectangle points.
-                ConnectorProfileType connectorProfileType = RevitExtensions.GetConnectors(toPipeConnector.Connector.Owner).First<Connector>().Shape;
+                ConnectorProfileType connectorProfileType = RevitExtensions.GetConnectors(toPipeConnector.PassThrough.Element).First<Connector>().Shape;
                 IEnumerable<XYZ> enumerable;
                 IEnumerable<XYZ> collection;
                 if (connectorProfileType != ConnectorProfileType.Round)

@@ -60,7 +60,7 @@ namespace alleBex.Core.Revit.Sleeves
             set => SleeveFamilyFilePath = value.CollapseEnvironmentalVariablePath();
         }
 
-        public IncrementByOption IncrementWidthBy { get; set; } = IncrementByOption.RoundUp;
+        public IncrementByOption IncrementWidthBy { get; set; } = IncrementByOption.IndexPosition;
 
         /// <summary>
         /// Options to display within the UI.
@@ -74,11 +74,11 @@ namespace alleBex.Core.Revit.Sleeves
         [System.Xml.Serialization.XmlIgnore]
         public string IncrementWidthValueDisplayValue
         {
-            // Factor values show as inch-formatted lengths of the active document; other options
+            // Value entries show as inch-formatted lengths of the active document; other options
             // show the matching index label, or null when the value is not an index.
             get => IncrementWidthBy switch
             {
-                IncrementByOption.Factor => RevitExtensions.FormatValue(IncrementWidthValue, ActiveUiDocument.Document, DisplayUnit.Inches, ConstantProvider.GetInt32(6440) != 0),
+                IncrementByOption.Value => RevitExtensions.FormatValue(IncrementWidthValue, ActiveUiDocument.Document, UnitSettings.UT_Length, ConstantProvider.GetInt32(6440) != 0),
                 _ => IncrementByIndexOptions.GetValueOrDefault(IncrementWidthValue),
             };
             // Parses the display text back by the current increment option, so set
@@ -88,7 +88,7 @@ namespace alleBex.Core.Revit.Sleeves
                 var displayValue = value;
                 var result = IncrementWidthBy switch
                 {
-                    IncrementByOption.Factor => RevitExtensions.ParseDisplayValue(displayValue, ActiveUiDocument.Document, DisplayUnit.Inches),
+                    IncrementByOption.Value => RevitExtensions.ParseDisplayValue(displayValue, ActiveUiDocument.Document, UnitSettings.UT_Length),
                     _ => IncrementByIndexOptions.Where(kvp => kvp.Value == displayValue).Select(kvp => kvp.Key).FirstOrDefault(),
                 };
                 IncrementWidthValue = result;
@@ -134,20 +134,20 @@ namespace alleBex.Core.Revit.Sleeves
             parameters.FamilyName = SleeveFamilyName;
             parameters.FamilyType = SleeveFamilyType;
             parameters.EvaluateInsulation = EvaluateInsulation;
-            // Only the Factor option carries a real factor; for index-based options the width and
+            // Only the Value option carries a real factor; for index-based options the width and
             // length factors take fixed constants instead of the stored index.
-            parameters.IncrementWidthFactor = IncrementWidthBy == IncrementByOption.Factor ? IncrementWidthValue : ConstantProvider.GetDouble(6480);
+            parameters.IncrementWidthFactor = IncrementWidthBy == IncrementByOption.Value ? IncrementWidthValue : ConstantProvider.GetDouble(6480);
             // Length reuses the width value, since this rule keeps no separate length factor in
             // use here.
-            parameters.IncrementLengthFactor = IncrementWidthBy == IncrementByOption.Factor ? IncrementWidthValue : ConstantProvider.GetDouble(6492);
+            parameters.IncrementLengthFactor = IncrementWidthBy == IncrementByOption.Value ? IncrementWidthValue : ConstantProvider.GetDouble(6492);
             return parameters;
         }
 
         public BoxOutPlacementDefinition ToBoxOutDefinition()
         {
             var boxDefinition = new BoxOutPlacementDefinition();
-            boxDefinition.SleeveFamilyName = SleeveFamilyName;
-            boxDefinition.SleeveFamilyType = SleeveFamilyType;
+            boxDefinition.FamilyName = SleeveFamilyName;
+            boxDefinition.FamilyType = SleeveFamilyType;
             boxDefinition.EvaluateInsulation = EvaluateInsulation;
             boxDefinition.IncrementWidthValue = IncrementWidthValue;
             // A box-out's height increment mirrors the width increment because a sleeve rule
