@@ -41,6 +41,8 @@ namespace alleBexMechanical
 
         internal override void InitializeRibbon(UIControlledApplication application, string tabName)
         {
+            // Every hanger profile is placed by the trapeze hanger worker, a fresh one per run.
+            HangerPlacementCommand.WorkerGenerator = profile => () => new FamilyTrapezeHanger();
         }
 
         internal override void PopulateRibbonPanel(RibbonPanel ribbonPanel)
