@@ -93,7 +93,7 @@ namespace alleBex
                 try
                 {
                     alleBex.Core.Revit.SelectionFilter.SelectionFilter baseFilter;
-                    PredicateSelectionFilter filter = ValueHolder111.Invoke(SingletonHolder0811.Get(), doc).CreateSelectionFilter((SelectionConfigurationFeatures)ConstantTable.GetInt(2508), out baseFilter);
+                    PredicateSelectionFilter filter = ValueHolder111.Invoke(SingletonHolder0811.Get(), doc).GetSelectionFilter((SelectionConfigurationFeatures)ConstantTable.GetInt(2508), out baseFilter);
                     filter.AddFilter(element => RevitExtensions.IsAlignable(element));
 
                     string promptSuffix = ContinuouslyAlign ? Holder03.Get() : "";

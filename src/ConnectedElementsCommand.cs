@@ -44,7 +44,7 @@ namespace alleBex
 			context.CurrentDocument = context.UiDocument.Document;
 			bool modifierPressed = ColumnEditorBinder.IsModifierKeyPressed(context.UiDocument);
 			SelectionFilter selectionFilter;
-			PredicateSelectionFilter filter = ValueHolder111.Invoke(SingletonHolder0811.Get(), context.UiDocument.Document).Build(SelectionConfigurationFeatures.Connectors, out selectionFilter);
+			PredicateSelectionFilter filter = ValueHolder111.Invoke(SingletonHolder0811.Get(), context.UiDocument.Document).GetSelectionFilter(SelectionConfigurationFeatures.Connectors, out selectionFilter);
 			if (!modifierPressed)
 			{
 				ConnectorGatherer gatherer = new ConnectorGatherer();

@@ -293,7 +293,7 @@ namespace alleBex
         {
             Connector pickedConnector = null;
             ValueHolder111.Invoke(SingletonHolder0811.Call(), uiDocument.Document)
-                .CreateFilter((alleBex.Core.Revit.Settings.SelectionConfigurationFeatures)ConstantTable.GetInt32(16384), out alleBex.Core.Revit.SelectionFilter.SelectionFilter categoryFilter);
+                .GetSelectionFilter((alleBex.Core.Revit.Settings.SelectionConfigurationFeatures)ConstantTable.GetInt32(16384), out alleBex.Core.Revit.SelectionFilter.SelectionFilter categoryFilter);
             HashSet<BuiltInCategory> categories = CollectionHelper.ToHashSet(categoryFilter.GetBuiltInCategories());
 
             var filter = new PredicateSelectionFilter();

@@ -73,7 +73,7 @@ internal class FlowSequenceCommand : RibbonCommandBase
 		{
 			directionSign = ConstantTable.GetInt(3392);
 		}
-		PredicateSelectionFilter filter = ValueHolder111.Call(SingletonHolder0811.Invoke(), document).CreateFilter((SelectionConfigurationFeatures)ConstantTable.GetInt(3396), out SelectionFilter _);
+		PredicateSelectionFilter filter = ValueHolder111.Call(SingletonHolder0811.Invoke(), document).GetSelectionFilter((SelectionConfigurationFeatures)ConstantTable.GetInt(3396), out SelectionFilter _);
 		filter.AddFilter(element =>
 		{
 			if (AssemblyInstanceCaster.TryCastToAssemblyInstance(element) == null)
@@ -198,7 +198,7 @@ internal class FlowSequenceCommand : RibbonCommandBase
 		try
 		{
 			HashSet<ElementId> candidateIds = CollectionHelper.ToHashSet(candidates.Select(element => SharedHolder8.Call(element)));
-			PredicateSelectionFilter filter = ValueHolder111.Call(SingletonHolder0811.Invoke(), document).CreateFilter((SelectionConfigurationFeatures)ConstantTable.GetInt(3428), out SelectionFilter _);
+			PredicateSelectionFilter filter = ValueHolder111.Call(SingletonHolder0811.Invoke(), document).GetSelectionFilter((SelectionConfigurationFeatures)ConstantTable.GetInt(3428), out SelectionFilter _);
 			filter.AddFilter(element => RouteTable.Call(candidateIds, SharedHolder8.Call(element)));
 			if (!SelectionFilterExtensions.TryPickElements(filter, uiDocument, ConstantTable.GetInt(3432) != 0, Holder0385.Invoke(), out IEnumerable<Element> picked, null, ConstantTable.GetInt(3436) != 0, ConstantTable.GetInt(3440) != 0))
 			{

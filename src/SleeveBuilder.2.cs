@@ -32,7 +32,7 @@ namespace alleBex
             {
                 SelectionFilter filter;
                 var selection = ValueHolder111.Invoke(SingletonHolder0811.Get(), doc)
-                    .CreateSelectionFilter(SelectionConfigurationFeatures.CreateSleeve, out filter);
+                    .GetSelectionFilter(SelectionConfigurationFeatures.Sleeves, out filter);
                 selection.AddFilter(DelegateCache.Instance.IsSleeveCandidate);
 
                 // Host filtering by configured definitions applies only outside preview, so

@@ -80,7 +80,7 @@ namespace alleBex
 
 			alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
 			PredicateSelectionFilter selection = ValueHolder111.Apply(SingletonHolder0811.Invoke(), doc)
-				.CreateSelectionFilter((SelectionConfigurationFeatures)ConstantTable.GetInt32(33960), out selectionFilter);
+				.GetSelectionFilter((SelectionConfigurationFeatures)ConstantTable.GetInt32(33960), out selectionFilter);
 			selection.AddFilter(element => RevitExtensions.IsValidElement(element));
 
 			Result result = (Result)ConstantTable.GetInt32(33964);
