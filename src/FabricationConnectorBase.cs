@@ -93,8 +93,8 @@ namespace alleBex
         {
             Connector farConnector = RevitExtensions.GetOppositeConnector(connector.Owner, connector, (View)null);
             Connector otherFarConnector = RevitExtensions.GetOppositeConnector(other.Owner, other, (View)null);
-            double length = RevitExtensions.GetLength(connector.Owner, (View)null);
-            double otherLength = RevitExtensions.GetLength(other.Owner, (View)null);
+            double length = RevitExtensions.GetLength(connector.Owner);
+            double otherLength = RevitExtensions.GetLength(other.Owner);
             double totalLength = length + otherLength;
             Connector neighbour = RevitExtensions.FindConnectedConnector(farConnector);
 
@@ -280,7 +280,7 @@ namespace alleBex
             var filter = new PredicateSelectionFilter();
             // The filter allows only references whose key is in the map, so the lookup after the
             // pick should find it.
-            filter.AllowReference = (reference, point) => connectors.ContainsKey(ConnectorReferences.GetKey(uiDocument.Document, reference));
+            filter.ReferenceFilter = (reference, point) => connectors.ContainsKey(ConnectorReferences.GetKey(uiDocument.Document, reference));
             connector = null;
             if (SelectionFilterExtensions.TryPickReference(filter, uiDocument, (ObjectType)ConstantTable.GetInt32(16372), prompt, out Reference picked, ConstantTable.GetInt32(16376) != 0))
             {
@@ -300,7 +300,7 @@ namespace alleBex
             // The filter callback writes the candidate into pickedConnector through ref, and that
             // last accepted value is what gets returned. The picked Reference itself is not read
             // again.
-            filter.AllowReference = (reference, point) => IsPickableConnector(uiDocument, categories, excludedIds, startConnector, reference, point, ref pickedConnector);
+            filter.ReferenceFilter = (reference, point) => IsPickableConnector(uiDocument, categories, excludedIds, startConnector, reference, point, ref pickedConnector);
             if (!SelectionFilterExtensions.TryPickReference(filter, uiDocument, (ObjectType)ConstantTable.GetInt32(16388), prompt, out Reference picked, ConstantTable.GetInt32(16392) != 0))
             {
                 connector = null;

@@ -684,10 +684,10 @@ namespace alleBex
 			}
 			if (includeBoth)
 			{
-				bool firstStartMatches = HasMatchingParameters(first.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72924), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(firstConnector) ? ConstantTable.ReadInt32(72932) : ConstantTable.ReadInt32(72928)));
-				bool firstEndMatches = HasMatchingParameters(first.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72936), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(firstConnector) ? ConstantTable.ReadInt32(72944) : ConstantTable.ReadInt32(72940)));
-				bool secondStartMatches = HasMatchingParameters(second.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72948), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(secondConnector) ? ConstantTable.ReadInt32(72956) : ConstantTable.ReadInt32(72952)));
-				bool secondEndMatches = HasMatchingParameters(second.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72960), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(secondConnector) ? ConstantTable.ReadInt32(72968) : ConstantTable.ReadInt32(72964)));
+				bool firstStartMatches = IsWithinParameterRange(first.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72924), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(firstConnector) ? ConstantTable.ReadInt32(72932) : ConstantTable.ReadInt32(72928)));
+				bool firstEndMatches = IsWithinParameterRange(first.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72936), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(firstConnector) ? ConstantTable.ReadInt32(72944) : ConstantTable.ReadInt32(72940)));
+				bool secondStartMatches = IsWithinParameterRange(second.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72948), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(secondConnector) ? ConstantTable.ReadInt32(72956) : ConstantTable.ReadInt32(72952)));
+				bool secondEndMatches = IsWithinParameterRange(second.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72960), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(secondConnector) ? ConstantTable.ReadInt32(72968) : ConstantTable.ReadInt32(72964)));
 				if (firstStartMatches & firstEndMatches & secondStartMatches & secondEndMatches)
 				{
 					yield return part;

@@ -127,6 +127,8 @@ namespace Autodesk.Revit.DB
         public static UV operator /(UV left, double value) => new UV(left.U / value, left.V / value);
 
         public override string ToString() => $"({U}, {V})";
+
+        public double DistanceTo(UV source) => (this - source).GetLength();
     }
 
     /// <summary>A rigid transform: three basis vectors and an origin.</summary>
