@@ -152,7 +152,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
         private void RefreshProfileList(string newName)
         {
-            var profileNames = ConfigProfiles.Select(x => x.ProfileName).ToArray();
+            var profileNames = ConfigProfiles.Select(x => x.Name).ToArray();
 
             ProfileComboBoxEdit.Properties.Items.Clear();
             ProfileComboBoxEdit.Properties.Items.AddRange(profileNames);
@@ -276,7 +276,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
         private bool TryGetSelectedProfileIndex(out int profileIndex)
         {
-            profileIndex = ConfigProfiles.FindIndex(x => x.ProfileName == ProfileComboBoxEdit.Text);
+            profileIndex = ConfigProfiles.FindIndex(x => x.Name == ProfileComboBoxEdit.Text);
             return profileIndex >= 0;
         }
 
