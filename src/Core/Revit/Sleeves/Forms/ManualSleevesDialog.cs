@@ -26,7 +26,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         protected override void OnLoad(EventArgs e)
         {
             // Validation is refreshed before the saved defaults are written into the editors.
-            UpdateValidation();
+            Validation.ValidateAll();
             // A null saved family keeps whatever the combo already shows.
             var selected = Configuration.LastManualFamilyName ?? FamilyComboBoxEdit.Text;
 
@@ -47,7 +47,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             // Defaults are stored only on OK with valid input, and only when the dialog loads its
             // dimensions from the configuration.
             if (DialogResult is System.Windows.Forms.DialogResult.OK)
-                if (IsValid())
+                if (!Validation.HasErrors)
                     if (LoadsDimensionsFromConfig)
                     {
                         Configuration.LastManualFamilyName = FamilyComboBoxEdit.Text;
@@ -112,7 +112,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
                 // Resets the rule picker to ObjectHolder.Value once the rule's values are taken,
                 // so picking the same rule again raises SelectedIndexChanged again.
                 PredefinedRulesComboEdit.EditValue = ObjectHolder.Value;
-                var item = predefined.As<ManualSleeveParameters>();
+                var item = predefined.GetSleeveParameters();
                 FamilyComboBoxEdit.Text = item.FamilyName;
                 TypeComboBoxEdit.Text = item.FamilyType;
                 WidthTextEdit.EditValue = item.Width;
@@ -133,7 +133,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         private void ManualSleeveCustomDisplayText(object sender, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs e)
         {
             // Values that are not manual sleeve parameters display as empty text.
-            e.DisplayText = SleeveParametersCaster.AsSleeveParameters(e.Value)?.As<ManualSleeveParameters>()?.ToString() ?? "";
+            e.DisplayText = SleeveParametersCaster.AsSleeveParameters(e.Value)?.GetSleeveParameters()?.ToString() ?? "";
         }
 
         private void ManualSleeveCustomItemDisplayText(object sender, DevExpress.XtraEditors.CustomItemDisplayTextEventArgs e)
@@ -142,7 +142,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             var Ele = SleeveParametersCaster.AsSleeveParameters(e.Value);
             if (Ele is not null)
             {
-                var sleeve = Ele.As<ManualSleeveParameters>();
+                var sleeve = Ele.GetSleeveParameters();
                 if (sleeve is not null)
                 {
                     displayText = sleeve.ToString();
@@ -163,12 +163,12 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 
         private void ConfigurationFormAction_PinChanged(object sender, EventArgs e)
         {
-            UpdateValidation();
+            Validation.ValidateAll();
         }
 
         private void ConfigurationFormAction_PinChanged_1(object sender, EventArgs e)
         {
-            UpdateValidation();
+            Validation.ValidateAll();
         }
     }
 }
