@@ -77,7 +77,7 @@ namespace alleBex
 					{
 						revitDocument.RunInTransaction(Strings.Gen_prgModifyingSleeves, () =>
 						{
-							ProgressTrackerDialog progressForm = ProgressTrackerDialog.NewInstance().WithTitle(Strings.Gen_prgModifyingSleeves).WithProgress(currentDocumentPipes.Length);
+							ProgressTrackerDialog progressForm = new ProgressTrackerDialog().WithTitle(Strings.Gen_prgModifyingSleeves).WithProgress(currentDocumentPipes.Length);
 							ProgressDialogState dialogState = progressForm.Run(form =>
 							{
 								int num = 0;

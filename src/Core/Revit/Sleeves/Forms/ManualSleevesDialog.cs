@@ -23,6 +23,26 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         private SleevesConfigurationData Configuration { get; }
         public bool LoadsDimensionsFromConfig { get; set; } = true;
 
+        /// <summary>
+        /// Lists the sleeve families, their types for the chosen family, and the predefined rules
+        /// whose values a pick copies into the editors.
+        /// </summary>
+        public ManualSleevesDialog(Document document, SleevesConfigurationData configuration, SleevesSettings settings, Dictionary<string, string[]> familyTypeMap, ISleeveParameters[] predefined)
+        {
+            Document = document;
+            Configuration = configuration;
+            FamilyTypeMap = familyTypeMap;
+            Predefined = predefined;
+            InitializeComponent();
+
+            FamilyComboBoxEdit.SelectedIndexChanged += (sender, e) => PopulateComboBox(TypeComboBoxEdit, FamilyTypeMap.TryGetValue(FamilyComboBoxEdit.Text, out var types) ? types : new string[0]);
+            PopulateComboBox(FamilyComboBoxEdit, FamilyTypeMap.Keys);
+            PredefinedRulesComboEdit.Properties.Items.AddRange(Predefined);
+            PredefinedRulesComboEdit.CustomDisplayText += ManualSleeveCustomDisplayText;
+            PredefinedRulesComboEdit.Properties.CustomItemDisplayText += ManualSleeveCustomItemDisplayText;
+            PredefinedRulesComboEdit.SelectedIndexChanged += PredefinedRulesComboEdit_SelectedIndexChanged;
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             // Validation is refreshed before the saved defaults are written into the editors.
