@@ -103,7 +103,7 @@ namespace alleBex
         {
             var chainBuilder = new ConnectorChainBuilder();
             chainBuilder.Owner = this;
-            chainBuilder.Elements2 = runs.Values.Distinct().ToArray();
+            chainBuilder.Elements2 = Runs.Values.Distinct().ToArray();
 
             // Neighbours are computed once per line, before the walk starts.
             var connectedLines = chainBuilder.Elements2.ToArray().ToDictionary(x => x, chainBuilder.FilterElements);

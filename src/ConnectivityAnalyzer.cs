@@ -97,7 +97,7 @@ namespace alleBex
             // Without a caller-supplied filter, a default PredicateSelectionFilter is used.
             if (selectionFilter is null)
                 selectionFilter = new PredicateSelectionFilter();
-            if (!DataAssembly.PickElements(selectionFilter, ObjectType.Element, ShowElementDataForm, refMessage, out var sel))
+            if (!SelectionFilterExtensions.TryPickElements(selectionFilter, ResourceSource.ActiveUIDocument, false, refMessage, out var sel))
             {
                 FailureReason = PlacementFailure.InvalidSelection_EmptyResult;
 
@@ -194,8 +194,7 @@ namespace alleBex
             // Each selected element is paired with each of its connectors. The pairs are ordered
             // by distance to the pick line, and the connector from the closest pair becomes the
             // start connector.
-            InitialDirection = InitialSelection
-                .SelectManyPaired<Element, Autodesk.Revit.DB.Connector>(context.GetConnectors)
+            InitialDirection = CollectionHelper.ExpandWith<Element, Autodesk.Revit.DB.Connector>(InitialSelection, context.GetConnectors)
                 .OrderBy(context.DistanceToSegment)
                 .First().Item2;
             return this;

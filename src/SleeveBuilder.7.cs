@@ -60,8 +60,8 @@ namespace alleBex
 			internal void AssignLevel()
 			{
 				Parameter levelParameter = DualHolder54.Invoke(Instance, (BuiltInParameter)ConstantTable.GetInt(70900));
-				IEnumerable<Element> elements = Placements.Select<SleevePlacement, Element>(DelegateCache.Instance.ToElement);
-				Level level = Builder.FindLevel(Configuration, Location, elements).Item1;
+				IEnumerable<Element> elements = Placements.Select<SleevePlacement, Element>(DelegateCache.Instance.GetOwningElement);
+				Level level = Builder.GetSleeveLevelAndPoint(Configuration, Location, elements).Item1;
 				ElementId levelId;
 				// When no level is found the parameter still gets set, using a cached id in place
 				// of a level id.
@@ -132,7 +132,7 @@ namespace alleBex
 				corners[ConstantTable.GetInt(88800)] = frame.Item3;
 				corners[ConstantTable.GetInt(88804)] = frame.Item4;
 				IEnumerable<XYZ> points = corners
-					.Concat(corners.Select<XYZ, XYZ>(DelegateCache.Instance.MirrorPoint))
+					.Concat(corners.Select<XYZ, XYZ>(DelegateCache.Instance.CopyPoint))
 					.Select<XYZ, XYZ>(scaler.ApplyScale);
 				foreach (XYZ point in points)
 				{

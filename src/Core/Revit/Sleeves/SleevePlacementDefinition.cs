@@ -9,7 +9,7 @@ using alleBex.Core.Revit.UI;
 namespace alleBex.Core.Revit.Sleeves
 {
     [Serializable]
-    public class SleevePlacementDefinition : PlacementDefinitionBase, ISleeveParameters
+    public class SleevePlacementDefinition : PlacementDefinitionBase, ISleeveParameters, IStatusProvider
     {
         /// <summary>
         /// Runtime-only state; rebuilt or resolved after deserialization rather than saved.
