@@ -306,7 +306,7 @@ namespace alleBex
             internal Line FindLineInView(Element element, View view)
             {
                 var filter = new LineFilterContext();
-                filter.Owner = this;
+                filter.Record = this;
                 filter.Geometry = RevitExtensions.CreateViewContext(element, view, ConstantTable.ReadInt32(70876) != 0);
 
                 var geometryInstance = Holder0884.GetInstance(filter.Geometry);
@@ -327,8 +327,8 @@ namespace alleBex
                 // returned, or null when none qualify.
                 return QueryHelpers.FirstOrNull<Line>(
                     QueryHelpers.SortBy<Line, double>(
-                        geometry.OfType<Line>().Where(filter.IsCandidate),
-                        filter.DistanceOf
+                        geometry.OfType<Line>().Where(filter.IsAlignedWithRecord),
+                        filter.GetDistanceToRecord
                     )
                 );
             }

@@ -19,12 +19,12 @@ namespace alleBex
 			{
 				// The line is moved by the context transform before it is compared with the record
 				// axis within a tolerance.
-				return RevitExtensions.IsAligned(OakHolder.Invoke(SleeveBuilder.TransformLine(Transform, line)), Holder0597.Invoke(Record.AxisLine), ConstantTable.GetDouble(70888));
+				return RevitExtensions.IsAligned(OakHolder.Invoke(SleeveBuilder.TransformLine(Transform, line)), Holder0597.Invoke((Line)Record.Connector.Curve), ConstantTable.GetDouble(70888));
 			}
 
 			internal double GetDistanceToRecord(Line line)
 			{
-				return InstanceHolder12712.Invoke(InstanceHolder0223.Invoke(line, Geometry.ToLocal(Record.Origin)));
+				return InstanceHolder12712.Invoke(InstanceHolder0223.Invoke(line, Geometry.ToLocal(Record.Point)));
 			}
 		}
 
