@@ -79,7 +79,7 @@ namespace alleBex
                             string[] options = StringArrayFactory.CreateArray(ConstantTable.Get(0x1ADC));
                             options[ConstantTable.Get(0x1AE0)] = Holder033.Invoke();
                             options[ConstantTable.Get(0x1AE4)] = SingletonHolder037.Invoke();
-                            var choice = ColumnEditorBinder.ShowChoiceDialog<string>(options.ToDictionary(x => x, x => x), null, StaticInstanceHolder129.Apply(this), HelpTopic, SentinelHolder127.Invoke(), Holder37.Invoke(), Holder033.Invoke(), "");
+                            var choice = ColumnEditorBinder.ShowChoiceByKey<string>(options.ToDictionary(x => x, x => x), null, StaticInstanceHolder129.Apply(this), HelpTopic, SentinelHolder127.Invoke(), Holder37.Invoke(), Holder033.Invoke(), "");
 
                             // Closing the choice dialog without picking an option ends the command
                             // before any sleeve is placed.

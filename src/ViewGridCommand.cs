@@ -97,7 +97,7 @@ namespace alleBex
             // against these same holder strings below; the third option is the per-line mode and
             // the second the per-run mode.
             string[] strings = new string[] { StaticHolder028.Get(), Holder0886.Get(), SilverSpindle.Get() };
-            string option = ColumnEditorBinder.ShowOptionDialog<string>(strings.ToDictionary(s => s, s => s),
+            string option = ColumnEditorBinder.ShowChoiceByKey<string>(strings.ToDictionary(s => s, s => s),
                 ResourceSource.MainWindow, null, null, StaticHolder0232.Get(), InternalName, Holder0886.Get(), null);
             // Cancelling the mode dialog returns before the transaction is created, leaving the
             // document untouched.
