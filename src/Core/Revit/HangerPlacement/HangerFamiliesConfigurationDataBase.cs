@@ -18,7 +18,7 @@ namespace alleBex.Core.Revit.HangerPlacement
     [Serializable]
     public abstract class HangerFamiliesConfigurationDataBase : ConfigurationDataBase
     {
-        public string ClashHighlightColor { get; set; } = System.Drawing.Color.Red.ToHex();
+        public string ClashHighlightColor { get; set; } = System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.Red);
 
         protected HangerFamiliesConfigurationDataBase() { }
 
