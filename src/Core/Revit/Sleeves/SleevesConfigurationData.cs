@@ -61,9 +61,9 @@ namespace alleBex.Core.Revit.Sleeves
 
             bool IsIssue(string source)
             {
-                var linkedModels = document.GetLinkedModels();
+                var linkedModels = document.GetAllLinkedDocuments().Values;
 
-                return linkedModels.Any(x => x.GetLinkDocument() == DocumentHolder.Document);
+                return linkedModels.Any(x => x.Document == DocumentHolder.Document);
             }
         }
 
