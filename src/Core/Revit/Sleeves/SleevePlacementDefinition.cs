@@ -36,13 +36,13 @@ namespace alleBex.Core.Revit.Sleeves
         public string HostSelectionFilterData
         {
             get => HostSelectionFilter?.SerializeFilter();
-            set => HostSelectionFilter = SelectionFilter.SelectionFilter.FromSettingsString(value);
+            set => HostSelectionFilter = SelectionFilter.SelectionFilter.DeserializeFilter(value);
         }
 
         public string RunSelectionFilterData
         {
             get => RunSelectionFilter?.SerializeFilter();
-            set => RunSelectionFilter = SelectionFilter.SelectionFilter.FromSettingsString(value);
+            set => RunSelectionFilter = SelectionFilter.SelectionFilter.DeserializeFilter(value);
         }
 
         public string SleeveFamilyName { get; set; }
@@ -187,6 +187,6 @@ namespace alleBex.Core.Revit.Sleeves
         /// family name, type or path does not refresh it. A lookup that yields null is retried on
         /// the next call.
         /// </summary>
-        internal FamilySymbol GetSleeveFamilySymbol(Document doc) => SleeveFamilySymbol ??= doc.FindFamilySymbol(SleeveFamilyType, SleeveFamilyName, SleeveFamilyFilePathExpanded);
+        internal FamilySymbol GetSleeveFamilySymbol(Document doc) => SleeveFamilySymbol ??= doc.GetOrLoadFamilySymbol(SleeveFamilyType, SleeveFamilyName, SleeveFamilyFilePathExpanded);
     }
 }
