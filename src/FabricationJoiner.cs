@@ -819,6 +819,14 @@ namespace alleBex
 		private sealed partial class ConnectorHolder
 		{
 			public ScheduleItem Node;
+
+			/// <summary>
+			/// Whether the pair meets the run held here at its second end.
+			/// </summary>
+			internal bool MatchesNode(ConnectorPair pair)
+			{
+				return pair.Second.Owner == Node;
+			}
 		}
 	}
 }
