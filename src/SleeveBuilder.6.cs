@@ -22,7 +22,7 @@ namespace alleBex
             /// </summary>
             internal void AppendMatching(IEnumerable<Element> elements)
             {
-                Candidates.AddRange(elements.Where(IsValidElement));
+                Candidates.AddRange(elements.Where(RevitExtensions.IsValidElement));
             }
 
             internal bool HasElements()
