@@ -151,7 +151,7 @@ namespace alleBex
         {
             // StandardClearance serves as the distance tolerance, so points within that gap count
             // as on the line.
-            return RevitExtensions.ContainsPoint(line, point, StandardClearance);
+            return RevitExtensions.GetDistance(line, point) <= StandardClearance;
         }
 
         private IEnumerable<Element[]> EnumerateElementGroups(Element element)
