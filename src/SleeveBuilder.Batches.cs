@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Autodesk.Revit.DB;
 using alleBex.Core.Revit.Sleeves;
 
 namespace alleBex
@@ -28,6 +29,32 @@ namespace alleBex
         private struct SleeveItemBox
         {
             public SleevePlacement Sleeve;
+        }
+
+        /// <summary>
+        /// Takes the connector that sits at the location.
+        /// </summary>
+        private sealed class ConnectorFilter
+        {
+            public XYZ Location;
+
+            internal bool MatchesConnector(Connector connector)
+            {
+                return connector.Origin.IsAlmostEqualTo(Location);
+            }
+        }
+
+        /// <summary>
+        /// Scales the outline's corner offsets by the sleeve's size.
+        /// </summary>
+        private sealed class OffsetPointHolder
+        {
+            public double Scale;
+
+            internal XYZ ApplyScale(XYZ point)
+            {
+                return point.Multiply(Scale);
+            }
         }
 
         /// <summary>
