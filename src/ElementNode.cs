@@ -21,7 +21,7 @@ namespace alleBex
         {
             // The node is cast to a binding handle so its underlying source can be appended to
             // this element.
-            ElementHandle handle = BindingHandleCaster.CastToBindingHandle(node);
+            NodeBase handle = BindingHandleCaster.CastToBindingHandle(node);
             ElementAppender.Invoke(Element, handle.Source);
             children = ItemListHolder.
                 Items;
