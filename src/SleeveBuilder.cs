@@ -166,7 +166,7 @@ namespace alleBex
             // documents whose title contains "TEMPLATE", in any case, are always included.
             var docs = (sleeveData.IncludePrimaryModelAsSource ? CollectionHelper.Yield(doc) : Enumerable.Empty<Document>())
                 .Concat(doc.GetAllLinkedDocuments().Where(a => a.Value.Document.Title.ToUpper().Contains("TEMPLATE")).Select(p => p.Value.Document));
-            return docs.SelectMany(a => a.GetElements());
+            return docs.SelectMany(a => new FilteredElementCollector(a).WhereElementIsNotElementType());
         }
 
         /// <summary>
