@@ -172,6 +172,14 @@ namespace alleBex
         }
 
         /// <summary>
+        /// A connector with a nearest connector found; the rest are handled as open ends below.
+        /// </summary>
+        static bool IsPairCandidate(KeyValuePair<Connector, Connector> pair)
+        {
+            return (object)pair.Value != ConnectorHolder.Connector;
+        }
+
+        /// <summary>
         /// Considers only connectors on other elements that pass the part-type filter, are
         /// collinear within tolerance and pass the distance test. Returns null when none remain,
         /// because the default tuple holds a null connector.
