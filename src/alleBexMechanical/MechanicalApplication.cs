@@ -98,7 +98,7 @@ namespace alleBexMechanical
 
         private protected override GlobalUserSettingsDataBase LoadUserSettingsData()
         {
-            return UserSettingsDataCore = GlobalUserSettingsDataBase.Load<UserSettingsData>();
+            return GlobalUserSettingsDataBase.Load<UserSettingsData>();
         }
 
         private protected override void SaveUserSettingsData()
