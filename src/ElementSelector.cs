@@ -84,6 +84,14 @@ namespace alleBex
 
         #endregion Public Properties
 
+        /// <summary>
+        /// Elements still in the document can be picked.
+        /// </summary>
+        private static bool IsSelectable(Element element)
+        {
+            return element != null && element.IsValidObject;
+        }
+
         //--------------------------------------------------------------------------
         //TryPickElements
         //--------------------------------------------------------------------------
@@ -102,7 +110,7 @@ namespace alleBex
             Dictionary<ElementId, ElementId> elementIdMap = new Dictionary<ElementId, ElementId>();
 
             // Map the sub-elements of every element and keep the selectable elements
-            var visibleElements = elementIdSet.ForAll(e =>
+            var visibleElements = elementIdSet.Each(e =>
             {
                 // Add each sub-element id and its parent element id to the dictionary
                 e.GetSubComponents(true, true).ForEach(sub => elementIdMap[sub.Id] = e.Id);

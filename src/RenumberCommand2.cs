@@ -117,7 +117,7 @@ namespace alleBex
         {
             RenumberOptions = DocumentStorageExtensions.GetConfiguration<RenumberOptionsConfigurationData>(document);
             RenumberConfig = DocumentStorageExtensions.GetConfiguration<RenumberConfigurationData>(document);
-            if (RenumberConfig.Rules.Any(rule => rule.HideInView))
+            if (RenumberConfig.ProcessingRules.Any(rule => rule.TagItems))
             {
                 if (!RevitExtensions.CanHide(view, out var reason))
                 {
@@ -182,15 +182,15 @@ namespace alleBex
                             processed = current + ConstantTable.ReadInt32(71712);
                             dialog.Advance(current);
 
-                            var rule = RenumberConfig.Rules.FirstOrDefault(item => item.MatchesElement(element));
+                            var rule = RenumberConfig.ProcessingRules.FirstOrDefault(item => item.MatchesElement(element));
                             Logger.Instance.LogInfo(string.Format(ParameterIds.ReadString(238076),
-                                element.Id.IntegerValue, rule?.Name ?? ParameterIds.ReadString(238149)));
+                                element.Id.IntegerValue, rule?.Description ?? ParameterIds.ReadString(238149)));
                             if (rule == null)
                             {
                                 continue;
                             }
 
-                            if (!rule.IncludeSupportItems && RevitExtensions.IsSupportItem(element))
+                            if (!rule.ProcessNestedElements && RevitExtensions.IsSupportItem(element))
                             {
                                 Logger.Instance.LogInfo(string.Concat(element.Name, ParameterIds.ReadString(238180)));
                                 continue;
@@ -222,29 +222,29 @@ namespace alleBex
                             // The separator is only added when a prefix or suffix parameter is
                             // named, even if that parameter reads empty. With separator "-",
                             // prefix "A", value "12" and suffix "B", the result is "A-12-B".
-                            var prefix = StringExtensions.IsNullOrEmpty(rule.PrefixParameter)
+                            var prefix = StringExtensions.IsNullOrEmpty(rule.Prefix)
                                 ? ""
                                 : string.Concat(
-                                    RevitExtensions.GetParameterValueAsString(element, rule.PrefixParameter,
+                                    RevitExtensions.GetParameterValueAsString(element, rule.Prefix,
                                         (Func<Parameter, bool>)null, (ParameterScope)ConstantTable.ReadInt32(71724),
                                         ConstantTable.ReadInt32(71728) != 0),
                                     RenumberConfig.Separator);
-                            var suffix = StringExtensions.IsNullOrEmpty(rule.SuffixParameter)
+                            var suffix = StringExtensions.IsNullOrEmpty(rule.Suffix)
                                 ? ""
                                 : string.Concat(RenumberConfig.Separator,
-                                    RevitExtensions.GetParameterValueAsString(element, rule.SuffixParameter,
+                                    RevitExtensions.GetParameterValueAsString(element, rule.Suffix,
                                         (Func<Parameter, bool>)null, (ParameterScope)ConstantTable.ReadInt32(71732),
                                         ConstantTable.ReadInt32(71736) != 0));
                             value = string.Concat(prefix, value, suffix);
 
                             // Every target parameter gets the same value. The result of each set
                             // is not checked, so one failing parameter does not stop the others.
-                            QueryHelpers.ForEach(rule.TargetParameters,
+                            QueryHelpers.ForEach(rule.WriteToParameters,
                                 parameterName => RevitExtensions.TrySetParameterValue(element, parameterName, value,
                                     ConstantTable.ReadInt32(71740) != 0,
                                     (ParameterScope)ConstantTable.ReadInt32(71744)));
 
-                            if (rule.HideInView)
+                            if (rule.TagItems)
                             {
                                 // Nothing happens here when no action has been registered.
                                 ViewElementAction?.Invoke(documentData, element, view);
@@ -441,7 +441,7 @@ namespace alleBex
         /// </summary>
         private string GetRuleValue(Element element, RenumberConfigurationRulesData rule)
         {
-            if (!rule.ReuseForIdenticalParts)
+            if (!rule.SameForIdenticalParts)
             {
                 return rule.ApplyPendingChange();
             }
@@ -472,7 +472,7 @@ namespace alleBex
         /// </summary>
         private static bool HasExistingValues(Element element, RenumberConfigurationRulesData rule)
         {
-            return rule.TargetParameters.Any(parameterName =>
+            return rule.WriteToParameters.Any(parameterName =>
             {
                 var value = RevitExtensions.GetParameterValue(element, parameterName,
                     (ParameterScope)ConstantTable.ReadInt32(71748), ConstantTable.ReadInt32(71752) != 0);
@@ -538,7 +538,7 @@ namespace alleBex
                 // Once every remaining element has been covered, the selection mode is switched.
                 if (visited.Count >= elements.Length)
                 {
-                    args.Mode = (Mode001)ConstantTable.ReadInt32(71784);
+                    args.Result = (Mode001)ConstantTable.ReadInt32(71784);
                 }
             };
 
@@ -583,7 +583,7 @@ namespace alleBex
 
         private bool HasNoMatchingRule(Element element)
         {
-            return CollectionHelper.None(RenumberConfig.Rules, rule => rule.MatchesElement(element));
+            return CollectionHelper.None(RenumberConfig.ProcessingRules, rule => rule.MatchesElement(element));
         }
 
         #endregion

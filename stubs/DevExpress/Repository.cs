@@ -722,6 +722,11 @@ namespace DevExpress.XtraEditors.Repository
         {
             return Description ?? Value?.ToString();
         }
+
+        public TokenEditToken(object value)
+            : this(value, value?.ToString())
+        {
+        }
     }
 
     public class TokenEditValidateTokenEventArgs : EventArgs
@@ -731,11 +736,22 @@ namespace DevExpress.XtraEditors.Repository
             Description = description;
         }
 
-        public string Description { get; }
+        public string Description { get; set; }
 
         public object Value { get; set; }
 
         public bool IsValid { get; set; }
+    }
+
+    public class TokenEditTokenCollection : Collection<TokenEditToken>
+    {
+        public void AddRange(IEnumerable<TokenEditToken> tokens)
+        {
+            foreach (TokenEditToken token in tokens)
+            {
+                Add(token);
+            }
+        }
     }
 
     public delegate void TokenEditValidateTokenEventHandler(object sender, TokenEditValidateTokenEventArgs e);
@@ -750,7 +766,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public override string EditorTypeName => "TokenEdit";
 
-        public Collection<TokenEditToken> Tokens { get; } = new Collection<TokenEditToken>();
+        public TokenEditTokenCollection Tokens { get; } = new TokenEditTokenCollection();
 
         public List<string> Separators { get; } = new List<string>();
 
@@ -785,7 +801,7 @@ namespace DevExpress.XtraEditors.Repository
                 ValidateToken?.Invoke(this, args);
                 if (args.IsValid)
                 {
-                    values.Add((args.Value ?? word).ToString());
+                    values.Add((args.Value ?? args.Description).ToString());
                 }
             }
             return string.Join(EditValueSeparatorChar.ToString(), values);

@@ -143,6 +143,19 @@ namespace Autodesk.Revit.DB
                 part.ConnectorManager.connectors.Add(new Connector(part, i, XYZ.Zero, directions[i % directions.Length]));
             return part;
         }
+
+        /// <summary>Whether the other part is made the same way: same service, pattern, insulation and dimensions. Length, quantity and mark are not compared.</summary>
+        public bool IsSameAs(FabricationPart otherPart, IList<Autodesk.Revit.DB.Fabrication.FabricationPartCompareType> ignoreFields)
+        {
+            return otherPart != null
+                && ServiceId == otherPart.ServiceId
+                && ProductListEntry == otherPart.ProductListEntry
+                && Straight == otherPart.Straight
+                && InsulationType == otherPart.InsulationType
+                && Name == otherPart.Name
+                && Dimensions.Count == otherPart.Dimensions.Count
+                && Dimensions.All(dimension => otherPart.Dimensions.TryGetValue(dimension.Key, out double value) && value == dimension.Value);
+        }
     }
 
     public class FabricationHostedInfo

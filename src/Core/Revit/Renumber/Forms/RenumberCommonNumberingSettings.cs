@@ -42,12 +42,12 @@ namespace alleBex.Core.Revit.Renumber.Forms
 
         private void _Load(object sender, EventArgs e)
         {
-            var _FabricationPartCompareType = Rule.IgnoreItems;
+            var _FabricationPartCompareType = Rule.IgnoreFields;
             // Checked state is matched by display name, so each name must be unique across the
             // list.
             var _IgnoreItemNames = new HashSet<string>(_FabricationPartCompareType.Select(_ => new FabricationPartCompareTypeStringFilterHashSetList()[_]));
 
-            if (Rule.OptionIgnoreDynamicHolas)
+            if (Rule.IgnoreDynamicHoles)
                 _IgnoreItemNames.Add(IgnoreDynamicHolesEntry.Value);
 
             for (int i = 0; i <= IgnoreCheckedListBox.ItemCount - 1; i++)
@@ -57,7 +57,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
                 IgnoreCheckedListBox.SetItemChecked(i, _IgnoreItemNames.Contains(_ItemName));
             }
 
-            ChangeTracker = new DirtyStateTracker(this);
+            DirtyTracker = new DirtyStateTracker(this);
             IgnoreCheckedListBox.ItemCheck += OnFormClosed;
         }
 
@@ -71,11 +71,11 @@ namespace alleBex.Core.Revit.Renumber.Forms
 
             // Checked names are mapped back to compare types by name; only names in the compare
             // type list are kept.
-            Rule.IgnoreItems = _Ignore.Where(_ => new FabricationPartCompareTypeStringFilterHashSetList().ContainsValue(_.Value))
+            Rule.IgnoreFields = _Ignore.Where(_ => new FabricationPartCompareTypeStringFilterHashSetList().ContainsValue(_.Value))
                 .Select(_ => new FabricationPartCompareTypeStringFilterHashSetList().First(__ => __.Value == _.Value).Key).ToArray();
 
-            // The dynamic holes choice is stored in its own flag rather than in IgnoreItems.
-            Rule.OptionIgnoreDynamicHolas = _Ignore.Any(_ => _.Key == IgnoreDynamicHolesEntry.Key);
+            // The dynamic holes choice is stored in its own flag rather than in IgnoreFields.
+            Rule.IgnoreDynamicHoles = _Ignore.Any(_ => _.Key == IgnoreDynamicHolesEntry.Key);
         }
     }
 }

@@ -84,7 +84,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
                     args.IsValid = true;
                 }
             };
-            Validator.RegisterGrid<RenumberConfigurationRulesData>(RulesBandedGridView, StringHolder.Text);
+            Validation.AddGridValidator<RenumberConfigurationRulesData>(RulesBandedGridView, StringHolder.Text);
         }
 
         #endregion
@@ -225,7 +225,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
             {
                 var data = new RenumberConfigurationData();
                 data.Separator = (string)SeparatorBarEditItem.EditValue;
-                data.Rules = RulesData.ToArray();
+                data.RenumberRules = RulesData.ToArray();
 
                 return data;
             }
@@ -235,7 +235,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
                 // so errors in loaded data show straight away.
                 SeparatorBarEditItem.EditValue = value.Separator;
                 RulesData.Clear();
-                CollectionHelper.AddRange(RulesData, value.Rules);
+                CollectionHelper.AddRange(RulesData, value.RenumberRules);
                 ChangeTrackerGridExtensions.ValidateAll(RulesData, StringHolder.Text);
             }
         }

@@ -18,16 +18,16 @@ namespace alleBex.Core.Revit.Renumber.Forms
             // value for the Options getter to cast.
             RenumberByRadioGroup.Properties.Items.Clear();
 
-            RenumberByRadioGroup.Properties.Items.Add(new RadioGroupItem(RenumberCollectionMode.AllElements,
+            RenumberByRadioGroup.Properties.Items.Add(new RadioGroupItem(RenumberCollectionMode.Normal,
                 Properties.Resources.AllElements));
 
-            RenumberByRadioGroup.Properties.Items.Add(new RadioGroupItem(RenumberCollectionMode.ByRun,
+            RenumberByRadioGroup.Properties.Items.Add(new RadioGroupItem(RenumberCollectionMode.BySpool,
                 Properties.Resources.ByRun));
 
             // ByZone is offered only where zones are supported.
             if (DialogResources.SupportsZones)
             {
-                RenumberByRadioGroup.Properties.Items.Add(new RadioGroupItem(RenumberCollectionMode.ByZone,
+                RenumberByRadioGroup.Properties.Items.Add(new RadioGroupItem(RenumberCollectionMode.ByService,
                     Properties.Resources.ByZone));
             }
 
@@ -77,26 +77,26 @@ namespace alleBex.Core.Revit.Renumber.Forms
                 var p = new RenumberOptionsConfigurationData();
                 // The cast relies on every radio item having been added with a
                 // RenumberCollectionMode value in the constructor.
-                p.RenumberBy = (RenumberCollectionMode)RenumberByRadioGroup.EditValue;
+                p.CollectionMode = (RenumberCollectionMode)RenumberByRadioGroup.EditValue;
 
                 // The starting-element box takes precedence over the run box; with neither checked
-                // the order is RunOrderOnly.
+                // the order is None.
                 var orderedBy = SelectElementCheckEdit.IsChecked()
-                    ? RenumberOrderMode.StartingPointElement
+                    ? RenumberOrderMode.ByRun
                     : SelectRunCheckEdit.IsChecked()
-                        ? RenumberOrderMode.RunOrder
-                        : RenumberOrderMode.RunOrderOnly;
+                        ? RenumberOrderMode.BySelection
+                        : RenumberOrderMode.None;
 
-                p.RenumberOrder = orderedBy;
+                p.OrderMode = orderedBy;
                 return p;
             }
             set
             {
-                RenumberByRadioGroup.EditValue = (int)value.RenumberBy;
-                // With RunOrderOnly both boxes end up unchecked, so the getter maps that state
-                // back to RunOrderOnly.
-                SelectElementCheckEdit.Checked = value.RenumberOrder == RenumberOrderMode.StartingPointElement;
-                SelectRunCheckEdit.Checked = value.RenumberOrder == RenumberOrderMode.RunOrder;
+                RenumberByRadioGroup.EditValue = (int)value.CollectionMode;
+                // With None both boxes end up unchecked, so the getter maps that state
+                // back to None.
+                SelectElementCheckEdit.Checked = value.OrderMode == RenumberOrderMode.ByRun;
+                SelectRunCheckEdit.Checked = value.OrderMode == RenumberOrderMode.BySelection;
             }
         }
         public string Title => string.Format(Properties.Resources.RenumberDialogTitle, new RenumberCommand().InternalName);
