@@ -72,7 +72,7 @@ namespace alleBex
                     // place this viewport itself.
                     if (!InstanceHolder10510.Invoke(this).CanPlaceViewport(view, cats, viewportIndex))
                     {
-                        var viewPlacedOnSheet = cats.PlaceOnSheet(sheet, view, StaticHolder0872.Run(InstanceHolder10510.Invoke(this)));
+                        var viewPlacedOnSheet = cats.TryPlaceOnSheet(sheet, view, StaticHolder0872.Run(InstanceHolder10510.Invoke(this)));
                     }
 
                     InstanceHolder10510.Invoke(this).UpdateAssemblyViews(view, cats, assemblyInstance);
@@ -147,7 +147,7 @@ namespace alleBex
                 // it.
                 QueryHelpers.ForEach(sections, tuple =>
                 {
-                    var result = tuple.Detail.PlaceOnSheet(sheet, tuple.View, StaticHolder0872.Run(InstanceHolder10510.Invoke(this)));
+                    var result = tuple.Detail.TryPlaceOnSheet(sheet, tuple.View, StaticHolder0872.Run(InstanceHolder10510.Invoke(this)));
                 });
             }
 

@@ -42,7 +42,7 @@ namespace alleBex
 
         public override string HelpTopic => Properties.Resources.SaveToArchiveCommand_Description;
         public override System.IO.Stream IconResource => Assembly.GetExecutingAssembly().GetManifestResourceStream(Properties.Resources.ResourceName_LargeImages_SaveToArchiveCommand);
-        protected override Type CommandType => typeof(SaveToArchiveLoggedInConstant);
+        protected override Type CommandType => typeof(CommandAvailability);
         protected override bool UsesTransactionGroup => BuildProperties.Default.BuildConstantSupportObjects;
 
         #endregion
@@ -135,7 +135,7 @@ namespace alleBex
             var saveOptions = new SaveAsOptions();
             saveOptions.OverwriteExistingFile = true;
 
-            ProgressDialogState.BuildState()
+            new ProgressTrackerDialog()
                 .WithOwner(ResourceSource.MainWindow)
                 .WithTitle(InternalName)
                 .WithProgress(files.Count)

@@ -62,9 +62,9 @@ namespace alleBex
 
                 // Schedules from disabled builders are still created and named, but only enabled
                 // ones are placed on the sheet.
-                foreach ((ViewSchedule schedule, ViewBuilderBase builder) in schedules.Where(item => item.Builder.IsEnabled))
+                foreach ((ViewSchedule schedule, ViewBuilderBase builder) in schedules.Where(item => item.Builder.PlaceOnSheet))
                 {
-                    ScheduleSheetInstance.Create(Creator.Document, sheet.Id, schedule.Id, builder.SheetPosition);
+                    ScheduleSheetInstance.Create(Creator.Document, sheet.Id, schedule.Id, builder.Location);
                 }
             });
 
@@ -114,15 +114,15 @@ namespace alleBex
             // A missing viewport type becomes InvalidElementId rather than null, so placement
             // always receives an id.
             ElementId planViewportTypeId = planViewportType == null ? ElementId.InvalidElementId : planViewportType.Id;
-            plans.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, planViewportTypeId));
+            plans.ForEach(item => item.Builder.TryPlaceOnSheet(sheet, item.View, planViewportTypeId));
 
             ElementType view3DViewportType = Creator.Settings.Get3DViewportType(Creator.Document);
             ElementId view3DViewportTypeId = view3DViewportType == null ? ElementId.InvalidElementId : view3DViewportType.Id;
-            views3D.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, view3DViewportTypeId));
+            views3D.ForEach(item => item.Builder.TryPlaceOnSheet(sheet, item.View, view3DViewportTypeId));
 
             ElementType sectionViewportType = Creator.Settings.GetSectionViewportType(Creator.Document);
             ElementId sectionViewportTypeId = sectionViewportType == null ? ElementId.InvalidElementId : sectionViewportType.Id;
-            sections.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, sectionViewportTypeId));
+            sections.ForEach(item => item.Builder.TryPlaceOnSheet(sheet, item.View, sectionViewportTypeId));
 
             RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138292), () =>
             {

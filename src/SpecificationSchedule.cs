@@ -46,15 +46,15 @@ namespace alleBex
         internal override void Configure(ElementContext slave, Document activeDoc)
         {
             base.Configure(slave, activeDoc);
-            var nameParameter = slave.Element.LookupParameter(ParameterIds.GetString(66213));
+            var nameParameter = slave.DrivingAnnotation.LookupParameter(ParameterIds.GetString(66213));
             // Without the name parameter on the element, the fallback text is used as the schedule
             // name instead.
             ScheduleToCopy = nameParameter == null ? StringHolder.Text : nameParameter.AsValueString();
 
             // A ViewFamilyType already set is kept. Only when none is set does the document's
             // default schedule view type get used.
-            if (ViewFamilyType == null)
-                ViewFamilyType = activeDoc.GetElement(activeDoc.GetDefaultElementTypeId(ElementTypeGroup.ScheduleViewType)) as ViewFamilyType;
+            if (ViewType == null)
+                ViewType = activeDoc.GetElement(activeDoc.GetDefaultElementTypeId(ElementTypeGroup.ScheduleViewType)) as ViewFamilyType;
         }
 
         internal override ViewSchedule CreateSchedule(Document doc, ElementId viewTemplateId, Element[] parameterCollection)
@@ -68,8 +68,8 @@ namespace alleBex
             var vs = RevitExtensions.DuplicateSchedule(sourceItem);
             // Duplicating keeps the source's type, so the copy is switched to the resolved
             // ViewFamilyType. ChangeTypeId runs only when the types differ.
-            if (vs.GetTypeId() != ViewFamilyType.Id)
-                vs.ChangeTypeId(ViewFamilyType.Id);
+            if (vs.GetTypeId() != ViewType.Id)
+                vs.ChangeTypeId(ViewType.Id);
 
             // The filter field is fetched or added as an instance field, so it exists even if the
             // source schedule lacks it.

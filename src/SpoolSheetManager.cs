@@ -262,6 +262,15 @@ namespace alleBex
       SingletonHolder076.Instance.Enqueue(ParameterIds.Get(24464), () => ProcessedAssemblyIds = ElementIdArrayHolder.ElementIds);
     }
 
+    /// <summary>
+    /// Nothing is done for a change without element ids, for family documents (whose spools are
+    /// never cached) and while the updater is suspended.
+    /// </summary>
+    static bool ShouldSkipUpdate(Document document, ICollection<ElementId> elementIds, ElementUpdater updater)
+    {
+      return !elementIds.Any() || document.IsFamilyDocument || !updater.IsEnabled;
+    }
+
     static void HandleDeletedSpools(object sender, UpdaterData data)
     {
       Document document = data.GetDocument();

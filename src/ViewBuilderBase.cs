@@ -27,6 +27,8 @@ namespace alleBex
 
         private Viewport createdViewport;
 
+        private readonly List<string> notes = new List<string>();
+
         protected ViewBuilderBase()
         {
             // This default is overwritten by Configure from the element context.
@@ -126,12 +128,12 @@ namespace alleBex
             this.PlaceOnSheet = info.PlaceOnSheet;
 
             //Adds the view template
-            View viewTemplate = RevitExtensions.FindElementByName<View>(doc, info.ViewTemplateName, view => view.IsTemplate, ConstantTable.ReadInt32(13904) != 0);
+            View viewTemplate = RevitExtensions.FindElementByName<View>(doc, info.TemplateName, view => view.IsTemplate, ConstantTable.ReadInt32(13904) != 0);
             // An invalid id means no template was found by that name.
             this.ViewTemplateId = viewTemplate?.Id ?? ElementId.InvalidElementId;
 
             //Adds the view type
-            string viewTypeName = RevitExtensions.GetParameterValue<string>(info.Element, ParameterIds.ReadString(66161), null, (ParameterScope)ConstantTable.ReadInt32(13908));
+            string viewTypeName = RevitExtensions.GetParameterValue<string>(info.DrivingAnnotation, ParameterIds.ReadString(66161), null, (ParameterScope)ConstantTable.ReadInt32(13908));
             this.ViewType = RevitExtensions.FindElementByName<ViewFamilyType>(doc, viewTypeName, null, ConstantTable.ReadInt32(13912) != 0);
             this.ViewLabel = StringExtensions.OrIfEmpty(info.Label, info.Name);
         }
@@ -173,6 +175,29 @@ namespace alleBex
             }
 
             return ConstantTable.ReadInt32(13916) != 0;
+        }
+
+        /// <summary>
+        /// Places the view on the sheet at its location in the slot; the viewport takes the given
+        /// type unless the default type is kept or the id is invalid.
+        /// </summary>
+        private Viewport PlaceViewport(bool keepDefaultType, Document doc, ElementId sheetId, ElementId viewId, View view, ElementId viewTypeId)
+        {
+            Viewport viewport = Viewport.Create(doc, sheetId, viewId, this.ComputeSheetLocation(view));
+            if (!keepDefaultType && viewTypeId != ElementId.InvalidElementId)
+            {
+                viewport.ChangeTypeId(viewTypeId);
+            }
+
+            return viewport;
+        }
+
+        /// <summary>
+        /// Keeps a note about the view that the builder makes.
+        /// </summary>
+        internal void AddNote(string note)
+        {
+            this.notes.Add(note);
         }
 
         public void RepositionViewport()
