@@ -126,7 +126,7 @@ namespace alleBex
 						position += ConstantTable.ReadInt32(72724);
 					}
 				}
-				ConnectorPair[] sorted = bank.SelectMany(entry => PairListReader.Invoke(entry)).OrderBy(match => match.Length).ToArray();
+				ConnectorPair[] sorted = bank.SelectMany(entry => PairListReader.Invoke(entry)).OrderBy(match => match.Distance).ToArray();
 				if (CollectionHelper.IsEmpty(sorted))
 				{
 					throw new CommandException(errorMessage);
@@ -165,7 +165,7 @@ namespace alleBex
 			bool shouldContinue;
 			// All per-pair transactions sit inside one group, so declining the size prompt rolls
 			// back everything, including the parameter transaction above.
-			TransactionGroup group = SingletonHolder874.Call(ReceiptPrinter.Call(this), new TrimConnectorsCommand().TransactionName);
+			TransactionGroup group = SingletonHolder874.Call(ReceiptPrinter.Call(this), new TrimConnectorsCommand().InternalName);
 			try
 			{
 				TransactionGroupStarter.Invoke(group);
