@@ -151,7 +151,7 @@ namespace alleBex
                         // RelativePath keeps its leading separator, because SelectedPath has none.
                         // So "C:\Out" + "\sub\a.rfa" gives "C:\Out\sub\a.rfa".
                         var dest = targetFolder + file.RelativePath;
-                        Logger.Instance.Info(String.Concat("Exporting ", file.FullPath, " to ", dest));
+                        Logger.Instance.LogInfo(String.Concat("Exporting ", file.FullPath, " to ", dest));
                         Directory.CreateDirectory(Path.GetDirectoryName(dest));
 
                         if(file.IsRevitProject)

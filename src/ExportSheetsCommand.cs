@@ -61,7 +61,7 @@ namespace alleBex
 
             #region filter for active sheet
             SelectionFilter sheetFilterSettings;
-            PredicateSelectionFilter sheetFilter = ValueHolder111.Invoke(SingletonHolder0811.Get(), document).CreateFilter(SelectionConfigurationFeatures.PromptForSheetElementsOnly, out sheetFilterSettings);
+            PredicateSelectionFilter sheetFilter = ValueHolder111.Invoke(SingletonHolder0811.Get(), document).GetSelectionFilter(SelectionConfigurationFeatures.Spooling, out sheetFilterSettings);
             sheetFilter.AddFilter(element => element != null && Sentinel054.Get(element)
                 ? (StringExtensions.IsNullOrEmpty(SpoolNameReader.GetName(element)) ? 1 : 0) == ConstantTable.GetInt(69988)
                 : ConstantTable.GetInt(69992) != 0);
@@ -112,7 +112,7 @@ namespace alleBex
 
             sheets = sheetRecord.GetAllElements(ConstantTable.GetInt(3524) != 0);
 
-            PredicateSelectionFilter elementFilter = ValueHolder111.Invoke(SingletonHolder0811.Get(), document).CreateFilter(SelectionConfigurationFeatures.PromptForScheduleType, out selectionFilter);
+            PredicateSelectionFilter elementFilter = ValueHolder111.Invoke(SingletonHolder0811.Get(), document).GetSelectionFilter(SelectionConfigurationFeatures.Spooling, out selectionFilter);
 
             elementFilter.AddFilter(element => element != null && Sentinel054.Get(element)
                 ? (RevitExtensions.IsValid(ObjectHolder117.Invoke(element)) ? 1 : 0) == ConstantTable.GetInt(69996)

@@ -434,5 +434,22 @@ namespace alleBex
          }
          return ConstantTable.GetInt32(70112) != 0;
       }
+
+      /// <summary>
+      /// The record has a number once its sheet is known.
+      /// </summary>
+      private bool IsNumberAssigned
+      {
+         get { return ViewSheet != null; }
+      }
+
+      /// <summary>
+      /// Assemblies and their members are reached through the spools, so only the elements in no
+      /// assembly count as elements of the sheet.
+      /// </summary>
+      private static bool BelongsToSpool(Element element)
+      {
+         return element != null && !(element is AssemblyInstance) && element.AssemblyInstanceId == ElementId.InvalidElementId;
+      }
    }
 }

@@ -111,7 +111,7 @@ namespace alleBex
                 return (Autodesk.Revit.UI.Result)ConstantTable.GetValue(3552);
             }
 
-            var selectionFilter = ValueHolder111.Invoke(SingletonHolder0811.Call(), document).CreateSelectionFilter((alleBex.Core.Revit.Settings.SelectionConfigurationFeatures)ConstantTable.GetValue(3556), out var baseFilter);
+            var selectionFilter = ValueHolder111.Invoke(SingletonHolder0811.Call(), document).GetSelectionFilter((alleBex.Core.Revit.Settings.SelectionConfigurationFeatures)ConstantTable.GetValue(3556), out var baseFilter);
             // Extends the selection filter so that an element passes only if it is not null,
             // passes the Sentinel054 check, has a valid ObjectHolder117 value and has no spool
             // name yet. Any other element gets the constant fallback result.
@@ -137,7 +137,7 @@ namespace alleBex
             // selection, so the next prompt starts empty.
             while (true)
             {
-                if (!SelectionFilterExtensions.PickElements(selectionFilter, uiDocument, ConstantTable.GetValue(3560) != 0, InstanceHolder586.Call(Sentinel036.Call(), statusText), out var pickedElements, null, ConstantTable.GetValue(3564) != 0, ConstantTable.GetValue(3568) != 0))
+                if (!SelectionFilterExtensions.TryPickElements(selectionFilter, uiDocument, ConstantTable.GetValue(3560) != 0, InstanceHolder586.Call(Sentinel036.Call(), statusText), out var pickedElements, null, ConstantTable.GetValue(3564) != 0, ConstantTable.GetValue(3568) != 0))
                 {
                     break;
                 }
