@@ -220,6 +220,15 @@ namespace alleBex
 
             return FindSheetByNumber(instance.Document, GetAssemblyName(instance));
         }
+        /// <summary>
+        ///     The elements that a spool keeps as members: elements still in the model that are not
+        ///     nested in another family.
+        /// </summary>
+        public static IEnumerable<Element> FilterSpoolElements(IEnumerable<Element> elements)
+        {
+            return elements.Where(element => element != null && !SpoolNameReader.IsNested(element));
+        }
+
         public static ViewSheet FindSheetByNumber(this Document doc, string sheetNumber)
         {
             // This is a prefix match that takes the first sheet in collector order, so "P1" also

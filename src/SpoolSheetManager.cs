@@ -82,8 +82,8 @@ namespace alleBex
         return ConstantTable.GetInt32(4272) != 0;
       }
 
-      AssemblyInstance spoolAssembly = (AssemblyInstance)sheetTask.Document.GetElement(sheetTask.SpoolAssemblyId);
-      ViewSheet existingSheet = SpoolSheetHelper.GetAssemblySheet(spoolAssembly);
+      AssemblyInstance spoolAssembly = (AssemblyInstance)sheetTask.TaskDocument.GetElement(sheetTask.SpoolAssemblyId);
+      ViewSheet existingSheet = RevitExtensions2.FindSheetForAssembly(spoolAssembly);
       if (null != existingSheet)
       {
         if (sheetTask.DoNotPrompt ||
@@ -102,9 +102,9 @@ namespace alleBex
           sheetTask.TitleBlockFamilyName = null != titleBlock ? RevitExtensions.GetFamilyName(titleBlock) : StringHolder.Text;
           sheetTask.TitleBlockTypeName = null != titleBlock ? RevitExtensions.GetTypeName(titleBlock) : StringHolder.Text;
           // Deletion runs in its own transaction, separate from the later sheet creation.
-          RevitExtensions.RunInTransaction(sheetTask.Document,
+          RevitExtensions.RunInTransaction(sheetTask.TaskDocument,
                                            string.Format(ParameterIds.Get(23257), spoolAssembly.Name),
-                                           () => SpoolSheetHelper.DeleteAssemblySheet(spoolAssembly));
+                                           () => RevitExtensions2.ReassignSheetElements(spoolAssembly));
           return ConstantTable.GetInt32(4284) != 0;
         }
       }
@@ -115,11 +115,11 @@ namespace alleBex
     {
       // The assembly may have been deleted between queueing and running this task; in that case no
       // sheet is made.
-      if (null == sheetTask.Document.GetElement(sheetTask.SpoolAssemblyId))
+      if (null == sheetTask.TaskDocument.GetElement(sheetTask.SpoolAssemblyId))
       {
         return;
       }
-      sheetTask.SheetGenerator.Configure(sheetTask.Document, sheetTask.TitleBlockFamilyName, sheetTask.TitleBlockTypeName);
+      sheetTask.SheetGenerator.Configure(sheetTask.TaskDocument, sheetTask.TitleBlockFamilyName, sheetTask.TitleBlockTypeName);
       if (sheetTask.SheetGenerator.TryPrepare())
       {
         sheetTask.SheetGenerator.CreateAssemblySheet(sheetTask.SpoolAssemblyId, sheetTask.SpoolNumber, ElementIdEnumerableHolder.ElementIds);
@@ -128,7 +128,7 @@ namespace alleBex
 
     static void CreatePackageSheet(PackagePreFabTask packageTask)
     {
-      using (TransactionGroup transactionGroup = new TransactionGroup(packageTask.Document, string.Format(Properties.Resources.PackageSheetTransactionName, packageTask.PackageData.SheetNumber)))
+      using (TransactionGroup transactionGroup = new TransactionGroup(packageTask.TaskDocument, string.Format(Properties.Resources.PackageSheetTransactionName, packageTask.PackageData.Name)))
       {
         transactionGroup.Start();
         packageTask.PackageData.TrySetSheetNumber(ConstantTable.GetInt32(4292) != 0);
@@ -286,7 +286,7 @@ namespace alleBex
         string spoolName = GetCachedSpool(document, deletedId).Item1;
         if (!string.IsNullOrEmpty(spoolName))
         {
-          SpoolSheetHelper.RemoveSpoolSheet(document, spoolName, deletedId);
+          RevitExtensions2.MoveElementToSheet(document, spoolName, deletedId);
         }
         NotifySpoolUpdated(document, new SpoolUpdateEventArgs(SpoolUpdateAction.Deleted, document, deletedId, null, StringSequenceHolder.Sequence));
       }
@@ -330,14 +330,14 @@ namespace alleBex
         IEnumerable<Element> addedElements = currentMemberIds.Except(cachedMemberIds).Select(document.GetElement);
 
         SheetRecord sheetRecord = new SheetRecord(spoolAssembly);
-        if (!string.IsNullOrEmpty(sheetRecord.SheetNumber))
+        if (!string.IsNullOrEmpty(sheetRecord.Name))
         {
           // This only runs for spools that already have a sheet number.
           sheetRecord.CheckAssemblies(spoolAssembly, ConstantTable.GetInt32(4364) != 0);
         }
 
-        ElementId[] addedElementIds = SpoolSheetHelper.FilterSpoolElements(addedElements).Select(element => element.Id).ToArray();
-        ElementId[] removedElementIds = SpoolSheetHelper.FilterSpoolElements(cachedMemberIds.Except(currentMemberIds).Select(document.GetElement)).Select(element => element.Id).ToArray();
+        ElementId[] addedElementIds = RevitExtensions2.FilterSpoolElements(addedElements).Select(element => element.Id).ToArray();
+        ElementId[] removedElementIds = RevitExtensions2.FilterSpoolElements(cachedMemberIds.Except(currentMemberIds).Select(document.GetElement)).Select(element => element.Id).ToArray();
         if (!addedElementIds.Any() && !removedElementIds.Any())
         {
           continue;
@@ -347,9 +347,9 @@ namespace alleBex
         // each task in its own transaction.
         AddRemoveSpoolElementsEvent.Enqueue(new AssemblySpoolTask
         {
-          SpoolAssembly = spoolAssembly,
-          AddedElementIds = addedElementIds,
-          RemovedElementIds = removedElementIds,
+          Spool = spoolAssembly,
+          AddIds = addedElementIds,
+          RemoveIds = removedElementIds,
         });
         // The cache is updated right away so the next pass compares against current membership and
         // does not queue the same difference again.
@@ -362,38 +362,38 @@ namespace alleBex
       // Runs through the updater's RunGuarded call.
       AddRemoveSpoolElementsUpdater.RunGuarded(() =>
       {
-        AssemblyInstance spoolAssembly = spoolTask.SpoolAssembly;
+        AssemblyInstance spoolAssembly = spoolTask.Spool;
         // The assembly may have been deleted before the queued task ran.
         if (spoolAssembly?.IsValidObject != true)
         {
           return;
         }
 
-        using (Transaction transaction = new Transaction(spoolTask.Document, spoolTask.TaskName))
+        using (Transaction transaction = new Transaction(spoolTask.TaskDocument, spoolTask.TaskName))
         {
           transaction.Start();
-          if (spoolTask.AddedElementIds.Any())
+          if (spoolTask.AddIds.Any())
           {
             // Ids that are already members are dropped, so AddMemberIds only receives new ones.
             // The notification still lists every requested id.
-            ElementId[] newMemberIds = spoolTask.AddedElementIds.Except(spoolAssembly.GetMemberIds()).ToArray();
+            ElementId[] newMemberIds = spoolTask.AddIds.Except(spoolAssembly.GetMemberIds()).ToArray();
             if (newMemberIds.Any())
             {
               spoolAssembly.AddMemberIds(newMemberIds);
             }
-            NotifySpoolUpdated(spoolAssembly.Document, new SpoolUpdateEventArgs(SpoolUpdateAction.Added, spoolAssembly, spoolTask.AddedElementIds.Select(spoolAssembly.Document.GetElement).ToArray(), StringSequenceHolder.Sequence));
+            NotifySpoolUpdated(spoolAssembly.Document, new SpoolUpdateEventArgs(SpoolUpdateAction.Added, spoolAssembly, spoolTask.AddIds.Select(spoolAssembly.Document.GetElement).ToArray(), StringSequenceHolder.Sequence));
           }
-          if (spoolTask.RemovedElementIds.Any())
+          if (spoolTask.RemoveIds.Any())
           {
             // Only ids that are still members are removed.
-            ElementId[] staleMemberIds = spoolTask.RemovedElementIds.Intersect(spoolAssembly.GetMemberIds()).ToArray();
+            ElementId[] staleMemberIds = spoolTask.RemoveIds.Intersect(spoolAssembly.GetMemberIds()).ToArray();
             if (staleMemberIds.Any())
             {
               spoolAssembly.RemoveMemberIds(staleMemberIds);
             }
-            // staleMemberIds is a subset of RemovedElementIds, so the Union reports the requested
+            // staleMemberIds is a subset of RemoveIds, so the Union reports the requested
             // ids without duplicates.
-            NotifySpoolUpdated(spoolAssembly.Document, new SpoolUpdateEventArgs(SpoolUpdateAction.Removed, spoolAssembly, spoolTask.RemovedElementIds.Union(staleMemberIds).Select(spoolAssembly.Document.GetElement).ToArray(), StringSequenceHolder.Sequence));
+            NotifySpoolUpdated(spoolAssembly.Document, new SpoolUpdateEventArgs(SpoolUpdateAction.Removed, spoolAssembly, spoolTask.RemoveIds.Union(staleMemberIds).Select(spoolAssembly.Document.GetElement).ToArray(), StringSequenceHolder.Sequence));
           }
           transaction.Commit();
         }
@@ -550,7 +550,7 @@ namespace alleBex
 
     internal class PackagePreFabTask : DocumentTaskBase
     {
-      public override string TaskName => PackageData.SheetNumber;
+      public override string TaskName => PackageData.Name;
 
       public SheetRecord PackageData { get; set; }
     }
