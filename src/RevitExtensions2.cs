@@ -6,25 +6,18 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Plumbing;
 using System.Windows;
 using System.Windows.Forms;
-using alleBex.Data_Model;
-using alleBex.Core.DataManagers;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using alleBex.Core.Extensions;
-using alleBex.Core.Utilities;
 using System.Windows.Input;
 using UIFramework;
 using MouseButtonState = System.Windows.Input.MouseButtonState;
 using Key = System.Windows.Input.Key;
 using DataGridColumn = System.Windows.Controls.DataGridColumn;
-using QueryString = alleBex.Core.Common.QueryString;
-using alleBex.DataAccess.DataManagers;
-using alleBex.OperationalBusinessObjects;
 using View = Autodesk.Revit.DB.View;
 using MessageBoxButton = System.Windows.MessageBoxButton;
 using ComboBox = System.Windows.Controls.ComboBox;
 
-using alleBex.SpoolPlanning.VM;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
@@ -84,8 +77,8 @@ namespace alleBex
         public static IEnumerable<string> EnumerateParameterNames(Document doc)
         {
             SelectionFilter filter;
-            SelectionConfigurationManager.Instance.GetConfiguration(doc).TryGetFilter(
-                SelectionConfigurationFeatures.IncludeAssembliesOnly | SelectionConfigurationFeatures.ExcludeChildrenElements,
+            SelectionConfiguration.Load().ForDocument(doc).GetSelectionFilter(
+                SelectionConfigurationFeatures.Spooling,
                 out filter);
             // Names are gathered per built-in category of the assemblies-only filter. Names
             // repeated across categories are removed by the Distinct below.

@@ -156,6 +156,8 @@ namespace Autodesk.Revit.DB
                 && Dimensions.Count == otherPart.Dimensions.Count
                 && Dimensions.All(dimension => otherPart.Dimensions.TryGetValue(dimension.Key, out double value) && value == dimension.Value);
         }
+
+        public string SpoolName { get; set; }
     }
 
     public class FabricationHostedInfo
