@@ -121,7 +121,7 @@ namespace alleBex
                 {
                     if (Sentinel054.Call(element))
                     {
-                        if (!RevitExtensions.IsInvalid(ObjectHolder117.Invoke(element)))
+                        if (RevitExtensions.IsValid(ObjectHolder117.Invoke(element)))
                         {
                             return StringExtensions.IsNullOrEmpty(SpoolNameReader.GetName(element));
                         }
@@ -187,6 +187,14 @@ namespace alleBex
             internal bool ShouldAssignTemplate()
             {
                 return ConstantTable.GetValue(70036) != 0;
+            }
+
+            /// <summary>
+            /// Picked elements other than assemblies join the spool; an assembly adds its members.
+            /// </summary>
+            internal bool IsIncludedElement(Autodesk.Revit.DB.Element element)
+            {
+                return !(element is Autodesk.Revit.DB.AssemblyInstance);
             }
         }
 
