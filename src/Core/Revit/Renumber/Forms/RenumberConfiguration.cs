@@ -67,7 +67,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
         {
             InitializeComponent();
             SelectionFilterGridColumn.Caption = new SelectionFilterCommand2().InternalName;
-            SelectionFilterEditButton.ConfigurationName = Name;
+            SelectionFilterEditButton.DialogTitle = Name;
             // The token editor must split on the same ';' that SplitTokens uses, so the stored
             // value and the edited tokens agree.
             WriteToRepositoryItemTokenEdit.Separators.Clear();
@@ -154,16 +154,15 @@ namespace alleBex.Core.Revit.Renumber.Forms
             // focused, the editors keep whatever list they last held.
             if (RulesBandedGridView.GetFocusedRow() is RenumberConfigurationRulesData data)
             {
-                var elementType = data.TagElement ?? "";
+                var elementType = data.SelectionFilterData ?? "";
 
-                // Parameter names are cached per TagElement string, with null folded into "", so
+                // Parameter names are cached per selection filter string, with null folded into "", so
                 // each category set queries the document only once per dialog instance. The cache
                 // is never cleared, so parameters added to the document while the dialog is open
                 // are not offered.
                 if (!AvailableParameters.TryGetValue(elementType, out var paramNames))
                 {
-                    var categoryFilter = NamingUtils.GetCategoryIds(NamingUtils.GetItemizedDictionary(data.TagElement))
-                        .Select(p => (BuiltInCategory)p);
+                    var categoryFilter = data.SelectionFilter?.GetBuiltInCategories() ?? Enumerable.Empty<BuiltInCategory>();
 
                     paramNames = RevitExtensions.GetParameterNames(ResourceSource.Document, categoryFilter, Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope.Instance, false).ToArray();
                     AvailableParameters[elementType] = paramNames;
@@ -391,7 +390,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
             resources.ApplyResources(this.SelectionFilterEditButton, "SelectionFilterEditButton");
             this.SelectionFilterEditButton.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.SelectionFilterEditButton.ConfigurationName = "RenumberConfiguration";
+            this.SelectionFilterEditButton.DialogTitle = "RenumberConfiguration";
             this.SelectionFilterEditButton.ExportMode = DevExpress.XtraEditors.Repository.ExportMode.DisplayText;
             this.SelectionFilterEditButton.IconStream = StreamHolder2.Stream;
             this.SelectionFilterEditButton.Name = "SelectionFilterEditButton";
