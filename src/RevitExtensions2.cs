@@ -222,6 +222,23 @@ namespace alleBex
             return elements.Where(element => element != null && !SpoolNameReader.IsNested(element));
         }
 
+        /// <summary>
+        ///     The 3D views of the document, templates excluded, in which the element has a box.
+        /// </summary>
+        public static IEnumerable<View3D> Views_3D(this Element element)
+        {
+            return new FilteredElementCollector(element.Document).OfClass(typeof(View3D)).Cast<View3D>()
+                .Where(view => !view.IsTemplate && element.get_BoundingBox(view) != null);
+        }
+
+        /// <summary>
+        ///     True when the element belongs to no assembly.
+        /// </summary>
+        public static bool Is_Not_AssemblyMember(this Element element)
+        {
+            return element.AssemblyInstanceId == ElementId.InvalidElementId;
+        }
+
         public static ViewSheet FindSheetByNumber(this Document doc, string sheetNumber)
         {
             // This is a prefix match that takes the first sheet in collector order, so "P1" also

@@ -1,14 +1,13 @@
 using Talnelia;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
 using DevExpress.XtraEditors;
-using alleBex.Revit;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace alleBex
 {
-	internal class SheetCreator : SheetBuilderBase<ActionCommand, SheetCreator>
+	internal class SheetCreator : SheetBuilderBase<SheetViewCreator, SheetCreator>
 	{
 		public SheetCreator()
 		{
@@ -16,7 +15,7 @@ namespace alleBex
 		protected override bool ValidateViews(ref List<string> errors)
 		{
 			SingletonHolder1218.Invoke(this, Holder0183.Run(DefaultSource.Invoke()));
-			SingletonHolder0603.Invoke(this, new ActionCommand(this, ParameterIds.Get(22149)));
+			SingletonHolder0603.Invoke(this, new SheetViewCreator(this, ParameterIds.Get(22149)));
 			return ConstantTable.Value(3724) != 0;
 		}
 		internal Autodesk.Revit.DB.ViewSheet CreateSheet(string sheetName, Autodesk.Revit.DB.Element[] elements)

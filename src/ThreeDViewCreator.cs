@@ -24,8 +24,8 @@ namespace alleBex {
 
             // Keeps a type already set by the base initializer; only falls back to the document's
             // default 3D view type.
-            if (ViewFamilyType == null) {
-                ViewFamilyType = doc.GetElement(doc.GetDefaultElementTypeId(ElementTypeGroup.ViewType3D)) as ViewFamilyType;
+            if (ViewType == null) {
+                ViewType = doc.GetElement(doc.GetDefaultElementTypeId(ElementTypeGroup.ViewType3D)) as ViewFamilyType;
             }
         }
 
@@ -41,7 +41,7 @@ namespace alleBex {
             // Creation, naming and parameter setting run together in one transaction so a failure
             // leaves no half-configured view.
             void viewCreatorAction() {
-                resultView = View3D.CreateIsometric(doc, ViewFamilyType.Id);
+                resultView = View3D.CreateIsometric(doc, ViewType.Id);
 
                 resultView.SetSectionBox(bbox);
 

@@ -31,17 +31,17 @@ namespace alleBex
         internal void PopulateSheet(ViewSheet sheet, Element[] elements, string sheetName, bool shouldRefresh)
         {
 
-            var view3d = Owner.Document.GetOrCreate3DView(ViewFilterCache.ViewFilter);
+            var view3d = Generator.Document.GetOrCreate3DView(ViewFilterCache.ViewFilter);
             var envelope = Sheet_Envelope(elements, view3d);
 
             // Assembly member ids are merged with elements that have 3D views. Union drops an id
             // that appears in both sources.
-            var elementIds = (from a in elements.OfType<AssemblyInstance>()
+            var elementIds = CollectionHelper.ToHashSet((from a in elements.OfType<AssemblyInstance>()
                               from b in a.GetMemberIds()
-                              select b).Union(elements.Where(x => x.Views_3D().Any()).ToElementIds()).Hash();
+                              select b).Union(elements.Where(x => x.Views_3D().Any()).ToElementIds()));
 
-            var views3d = Views3D.Cast<ThreeDViewCreator>()
-                .Select(x => (view: x.CreateView(Owner.Document, envelope, sheetName, elementIds, shouldRefresh), creator: x))
+            var views3d = Ortho3d.Cast<ThreeDViewCreator>()
+                .Select(x => (view: x.CreateView(Generator.Document, envelope, sheetName, elementIds, shouldRefresh), creator: x))
                 .ToArray();
 
             // The section and plan creators only get views here. Hiding runs later in its own
@@ -50,34 +50,34 @@ namespace alleBex
                 context => new AssemblySectionCreator(sheetName, elementIds),
                 ConstantTable.ReadInt32(3736) != 0, out AssemblySectionCreator[] sectionCreators);
             var sections = sectionCreators
-                .Select(x => (creator: x, view: x.CreateSection(Owner.Document, envelope)))
+                .Select(x => (creator: x, view: x.CreateSection(Generator.Document, envelope)))
                 .ToArray();
 
             TryGetViews<PlanViewCreator>(ParameterIds.ReadString(22218),
                 context => new PlanViewCreator(),
                 ConstantTable.ReadInt32(3740) != 0, out PlanViewCreator[] planCreators);
             var plans = planCreators
-                .Select(x => (creator: x, view: x.CreatePlan(Owner.Document, sheetName, elements, elementIds, envelope, shouldRefresh)))
+                .Select(x => (creator: x, view: x.CreatePlan(Generator.Document, sheetName, elements, elementIds, envelope, shouldRefresh)))
                 .ToArray();
 
-            Owner.Document.RunInTransaction(ParameterIds.ReadString(22237), () =>
+            Generator.Document.RunInTransaction(ParameterIds.ReadString(22237), () =>
             {
-                sections.For_Each(x => HideElementsInView(x.view));
+                sections.ForEach(x => HideElementsInView(x.view));
 
-                plans.For_Each(x => HideElementsInView(x.view));
+                plans.ForEach(x => HideElementsInView(x.view));
             });
 
             var schedules = Array.Empty<(FilteredScheduleBuilder builder, ViewSchedule schedule)>();
 
             // The result is assigned inside the callback, so if the transaction body never runs,
             // schedules stays empty and nothing is placed.
-            Owner.Document.RunInTransaction(ParameterIds.ReadString(22296), () =>
+            Generator.Document.RunInTransaction(ParameterIds.ReadString(22296), () =>
             {
-                schedules = Schedules.OfType<FilteredScheduleBuilder>().Select(x =>
+                schedules = ScheduleViews.OfType<FilteredScheduleBuilder>().Select(x =>
                 {
                     // This index comes from the constant table, so elements must hold more entries
                     // than that value or the indexer throws.
-                    var schedule = x.CreateSchedule(Owner.Document, elements[ConstantTable.ReadInt32(70120)].Id, elements);
+                    var schedule = x.CreateSchedule(Generator.Document, elements[ConstantTable.ReadInt32(70120)].Id, elements);
                     if (schedule != null)
                     {
                         schedule.TrySetParameterValue(ParameterIds.ReadString(21966), sheetName,
@@ -90,21 +90,21 @@ namespace alleBex
                 }).ToArray();
             });
 
-            Owner.Document.RunInTransaction(ParameterIds.ReadString(22315), () =>
+            Generator.Document.RunInTransaction(ParameterIds.ReadString(22315), () =>
             {
                 // Builders with PlaceOnSheet off still keep their schedule; it just isn't put on
                 // the sheet.
                 schedules
                     .Where(x => x.builder.PlaceOnSheet)
                     .Where(x => x.schedule != null)
-                    .For_Each(x => ScheduleSheetInstance.Create(Owner.Document, sheet.Id, x.schedule.Id, x.builder.Location));
+                    .ForEach(x => ScheduleSheetInstance.Create(Generator.Document, sheet.Id, x.schedule.Id, x.builder.Location));
             });
 
-            views3d.For_Each(x => x.creator.TryPlaceOnSheet(sheet, x.view, Owner.ViewportTypeId));
+            views3d.ForEach(x => x.creator.TryPlaceOnSheet(sheet, x.view, Generator.ViewportTypeId));
 
-            sections.For_Each(x => x.creator.TryPlaceOnSheet(sheet, x.view, Owner.ViewportTypeId));
+            sections.ForEach(x => x.creator.TryPlaceOnSheet(sheet, x.view, Generator.ViewportTypeId));
 
-            plans.For_Each(x => x.creator.TryPlaceOnSheet(sheet, x.view, Owner.ViewportTypeId));
+            plans.ForEach(x => x.creator.TryPlaceOnSheet(sheet, x.view, Generator.ViewportTypeId));
         }
 
         /// <summary>
