@@ -1,4 +1,11 @@
+using System.Collections.Generic;
+using System.Linq;
+
 using Autodesk.Revit.DB;
+
+using Talnelia.Autodesk.Revit.PublicDefinitions;
+
+using alleBex.alleBexUtilityFunctions;
 
 #nullable enable
 
@@ -13,9 +20,57 @@ namespace alleBex {
 
             // Keeps a type set by the base initializer; otherwise uses the document's default
             // floor plan type.
-            if (ViewFamilyType == null) {
-                ViewFamilyType = doc.GetElement(doc.GetDefaultElementTypeId(ElementTypeGroup.ViewTypeFloorPlan)) as ViewFamilyType;
+            if (ViewType == null) {
+                ViewType = doc.GetElement(doc.GetDefaultElementTypeId(ElementTypeGroup.ViewTypeFloorPlan)) as ViewFamilyType;
             }
+        }
+
+        /// <summary>
+        /// Builds a plan on the level of the first element that has one, cropped to the box, then
+        /// hides the elements that match the sheet's parameter filter and are not excluded.
+        /// </summary>
+        internal ViewPlan CreatePlan(
+            Document doc,
+            string viewName,
+            Element[] elements,
+            HashSet<ElementId> excludedElementIds,
+            BoundingBoxXYZ bbox,
+            bool cropActive)
+        {
+            ViewPlan? resultView = null;
+            Level? level = CollectionHelper.WhereNotNull(elements.Select(element => RevitExtensions.GetLevel(element))).FirstOrDefault();
+
+            void viewCreatorAction() {
+                resultView = ViewPlan.Create(doc, ViewType.Id, level!.Id);
+
+                resultView.CropBox = bbox;
+
+                resultView.CropBoxActive = cropActive;
+
+                resultView.Name = viewName + ParameterIds.ReadString(4653) + ViewLabel;
+
+                RevitExtensions.SetParameterValue(resultView, eveParams.CONTENT_HEADER_GROUPING, viewName, true, ParameterScope.Instance);
+            };
+
+            RevitExtensions.RunInTransaction(doc, StringKeys.keyTransactionName_ChartingShodow2, viewCreatorAction);
+
+            var collector = new FilteredElementCollector(doc, resultView!.Id).WherePasses(FilterHelpers.CreateParameterFilter(doc, viewName));
+
+            if (excludedElementIds.Any()) {
+                collector = collector.Excluding(excludedElementIds);
+            }
+
+            ICollection<ElementId> idsToHide = collector.ToElementIds();
+
+            void hideAction() {
+                resultView.HideElements(idsToHide);
+            };
+
+            if (idsToHide.Any()) {
+                RevitExtensions.RunInTransaction(doc, StringKeys.keyTransactionName_ChartingPlanFC, hideAction);
+            }
+
+            return resultView;
         }
     }
 }

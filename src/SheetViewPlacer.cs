@@ -54,7 +54,7 @@ namespace alleBex
                         schedule = Generator.ResolveViewName(
                             schedule,
                             location,
-                            string.Concat(setup.Name, ParameterIds.GetString(4661), Generator.Settings.ScheduleNameSuffix),
+                            string.Concat(setup.ViewLabel, ParameterIds.GetString(4661), Generator.Settings.ScheduleNameSuffix),
                             Generator.Settings.ScheduleNameConflictOption);
                         schedules.Add((schedule, (ViewBuilderBase)setup));
                     }
@@ -79,7 +79,7 @@ namespace alleBex
                         Generator.ResolveViewName(
                             builder.CreateThreeDView(Generator.Document, location, Generator.Settings.Orientation),
                             location,
-                            string.Concat(Generator.Settings.ViewNamePrefix, builder.Name),
+                            string.Concat(Generator.Settings.ViewNamePrefix, builder.ViewLabel),
                             Generator.Settings.ViewNameConflictOption),
                         builder))
                     .ToArray();
@@ -166,7 +166,7 @@ namespace alleBex
                 return Generator.ResolveViewName(
                     plan,
                     location,
-                    string.Concat(Generator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.Name),
+                    string.Concat(Generator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.ViewLabel),
                     Generator.Settings.ViewNameConflictOption);
             }
 

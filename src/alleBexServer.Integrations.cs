@@ -84,7 +84,7 @@ namespace alleBex
                             ConstantTable.ReadInt32(70124) != 0, ParameterScope.Instance);
                         // The name is sheet name, separator, then builder name. Revit rejects a
                         // view name that is already taken, so builder names must differ.
-                        schedule.Name = sheetName + ParameterIds.ReadString(4653) + x.Name;
+                        schedule.Name = sheetName + ParameterIds.ReadString(4653) + x.ViewLabel;
                     }
                     return (builder: x, schedule: schedule);
                 }).ToArray();
