@@ -198,6 +198,8 @@ namespace Autodesk.Revit.DB
             parameterList.Add(parameter);
             return parameter;
         }
+
+        public static ChangeType GetChangeTypeElementDeletion() => ChangeType.Deletion;
     }
 
     public class ElementType : Element
