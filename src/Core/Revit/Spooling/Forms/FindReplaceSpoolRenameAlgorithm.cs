@@ -24,13 +24,13 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// </summary>
         public override IEnumerable<SpoolRenameData> GenerateRenames(SpoolRenameDataSource selectedItems)
         {
-            foreach ((SpoolManagerDataBase spoolData, SheetRecord templateItem) in selectedItems.GetItemsWithData())
+            foreach ((SpoolManagerDataBase spoolData, SheetRecord templateItem) in selectedItems)
             {
                 string newName;
 
-                // JSON format renames the package display name; the result sets PreFabPackage and
+                // A package source renames the package display name; the result sets PreFabPackage and
                 // leaves Spool null.
-                if (selectedItems.UseJsonFormat)
+                if (selectedItems.RenamingPreFabWithSpoolReference)
                 {
                     if (!MatchCase)
                     {

@@ -244,7 +244,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // A renamed spool with no matching entry in SpoolsData is skipped by the
             // null-conditional call.
             renamer.ApplyRenames(renamedSpool =>
-                SpoolsData.FirstOrDefault(s => s.SpoolId == renamedSpool.SpoolData.SpoolId)?
+                SpoolsData.FirstOrDefault(s => s.SpoolId == renamedSpool.Spool.SpoolId)?
                     .RenameSpool(renamer.Options, renamedSpool));
         }
         #endregion

@@ -27,6 +27,11 @@ namespace alleBex.Core.Revit.Spooling.Forms
         public SheetRecord[] PreFabPackages { get; }
 
         /// <summary>
+        /// Packages are renamed when the source was made from packages.
+        /// </summary>
+        public bool RenamingPreFabWithSpoolReference => PreFabPackages != null;
+
+        /// <summary>
         /// Every pair has exactly one side set: packages alone, or spools alone.
         /// </summary>
         public IEnumerator<(SpoolManagerDataBase Spool, SheetRecord PreFabPackge)> GetEnumerator()
