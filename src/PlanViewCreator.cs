@@ -54,21 +54,7 @@ namespace alleBex {
 
             RevitExtensions.RunInTransaction(doc, StringKeys.keyTransactionName_ChartingShodow2, viewCreatorAction);
 
-            var collector = new FilteredElementCollector(doc, resultView!.Id).WherePasses(FilterHelpers.CreateParameterFilter(doc, viewName));
-
-            if (excludedElementIds.Any()) {
-                collector = collector.Excluding(excludedElementIds);
-            }
-
-            ICollection<ElementId> idsToHide = collector.ToElementIds();
-
-            void hideAction() {
-                resultView.HideElements(idsToHide);
-            };
-
-            if (idsToHide.Any()) {
-                RevitExtensions.RunInTransaction(doc, StringKeys.keyTransactionName_ChartingPlanFC, hideAction);
-            }
+            HideFilteredElements(doc, resultView!, viewName, excludedElementIds);
 
             return resultView;
         }

@@ -56,24 +56,7 @@ namespace alleBex {
 
             // The view must exist before collecting, so this runs after the first transaction;
             // resultView is always assigned once it commits.
-            var collector = new FilteredElementCollector(doc, resultView!.Id).WherePasses(FilterHelpers.CreateParameterFilter(doc, viewName));
-
-            // Excluding an empty set is skipped, so with no exclusions every element passing the
-            // filter is hidden.
-            if (excludedElementIds.Any()) {
-                collector = collector.Excluding(excludedElementIds);
-            }
-
-            ICollection<ElementId> idsToHide = collector.ToElementIds();
-
-            void hideAction() {
-                resultView.HideElements(idsToHide);
-            };
-
-            // A second transaction is opened only when there is something to hide.
-            if (idsToHide.Any()) {
-                RevitExtensions.RunInTransaction(doc, StringKeys.keyTransactionName_ChartingPlanFC, hideAction);
-            }
+            HideFilteredElements(doc, resultView!, viewName, excludedElementIds);
 
             return resultView;
         }

@@ -193,6 +193,30 @@ namespace alleBex
         }
 
         /// <summary>
+        /// Hides the elements of the view that match the parameter filter of the value, except
+        /// the excluded ones.
+        /// </summary>
+        protected static void HideFilteredElements(Document doc, View view, string filterValue, ICollection<ElementId> excludedElementIds)
+        {
+            var collector = new FilteredElementCollector(doc, view.Id).WherePasses(FilterHelpers.CreateParameterFilter(doc, filterValue));
+
+            // Excluding an empty set is skipped, so with no exclusions every element passing the
+            // filter is hidden.
+            if (excludedElementIds.Any())
+            {
+                collector = collector.Excluding(excludedElementIds);
+            }
+
+            ICollection<ElementId> idsToHide = collector.ToElementIds();
+
+            // A second transaction is opened only when there is something to hide.
+            if (idsToHide.Any())
+            {
+                RevitExtensions.RunInTransaction(doc, StringKeys.keyTransactionName_ChartingPlanFC, () => view.HideElements(idsToHide));
+            }
+        }
+
+        /// <summary>
         /// Keeps a note about the view that the builder makes.
         /// </summary>
         internal void AddNote(string note)
