@@ -62,7 +62,7 @@ namespace alleBex
                     {
                         angle -= ConstantTable.GetDouble(31828);
                     }
-                    ViewBuilderBase.RotateView(viewPlan, angle);
+                    ViewBuilderBase.DrawViewBoundary(viewPlan, angle);
                 }
             }
             return viewPlan;

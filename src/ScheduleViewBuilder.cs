@@ -19,7 +19,7 @@ namespace alleBex
             base.Configure(Properties, Document);
             // The category text comes from the settings each time Configure runs and also becomes
             // the schedule name.
-            ScheduleCategoryName = Properties.ForecastCategory;
+            ScheduleCategoryName = Properties.ScheduleType;
         }
         internal override string ScheduleName
         {
@@ -35,13 +35,13 @@ namespace alleBex
             if (CategoryId == ElementId.InvalidElementId)
                 return null;
             ViewSchedule Schedule = ViewScheduleFactory.Create(Document, CategoryID, CategoryId, ScheduleName, AssignTemplate);
-            var ViewFamilyType = ScheduleViewFamilyType;
+            var ViewFamilyType = ViewType;
             if (ViewFamilyType != null && ViewFamilyType.ViewFamily == ViewFamily.Schedule)
             {
                 // The type is only changed when it differs and the preferred type is a schedule
                 // family type, avoiding a needless change call.
-                if (Schedule.GetTypeId() != ScheduleViewFamilyType.Id)
-                    Schedule.ChangeTypeId(ScheduleViewFamilyType.Id);
+                if (Schedule.GetTypeId() != ViewType.Id)
+                    Schedule.ChangeTypeId(ViewType.Id);
             }
             return Schedule;
         }
