@@ -18,6 +18,11 @@ namespace alleBex
         public LocationConfigurationData Settings { get; private set; }
         #endregion
 
+        /// <summary>
+        /// The title block types of the document.
+        /// </summary>
+        FilteredElementCollector TitleBlockTypes => new FilteredElementCollector(Document).OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsElementType();
+
         public override void Configure(Document doc, string inputID, string inputName)
         {
             base.Configure(doc, inputID, inputName);
@@ -29,7 +34,7 @@ namespace alleBex
         protected override bool ValidateViews(ref List<string> diagnostics)
         {
             // The placer is made here so it exists before any sheet is created.
-            ViewPlacer = new SheetViewPlacer(this);
+            Views = new SheetViewPlacer(this);
             return ConstantTable.Get(32080) != 0;
         }
         #endregion
@@ -62,7 +67,7 @@ namespace alleBex
                 #region BOUNDING BOX
                 // The box is read in the temporary 3D view, and its corners are mapped through the
                 // box transform so that sheetBox holds model coordinates.
-                BoundingBoxXYZ elementBox = view.Element.get_BoundingBox(view3D);
+                BoundingBoxXYZ elementBox = view.Instance.get_BoundingBox(view3D);
 
                 BoundingBoxXYZ newBBXYZ = new BoundingBoxXYZ();
                 newBBXYZ.Min = elementBox.Transform.OfPoint(elementBox.Min);
@@ -86,7 +91,7 @@ namespace alleBex
                 #region SHEET
                 // A chosen title block wins; otherwise the first title block type is used, and
                 // First throws if there is none.
-                ElementId titleBlockId = TitleBlock?.Id ?? TitleBlockTypes.ToElementIds().First();
+                ElementId titleBlockId = TitleBlockType?.Id ?? TitleBlockTypes.ToElementIds().First();
                 sheet = ViewSheet.Create(Document, titleBlockId);
 
                 ApplySheetName(sheet, view, Settings.SheetNameConflictOption);
@@ -96,7 +101,7 @@ namespace alleBex
                 // exists.
                 creation_transaction.Commit();
 
-                ElementId GetViewId() => view.Element.LevelId;
+                ElementId GetViewId() => view.Instance.LevelId;
 
                 ElementId GetFirstLevelId()
                 {
@@ -113,7 +118,7 @@ namespace alleBex
                     .OfClass(typeof(Level)).Cast<Level>().ToArray());
             }
 
-            ViewPlacer.PlaceViewsOnSheet(sheet, view, sheetBox, levelId, areaElement);
+            Views.PlaceViewsOnSheet(sheet, view, sheetBox, levelId, areaElement);
 
             Document.ExecuteTransaction(ParameterIds.Get(138426), RegisterSheet);
 
@@ -155,14 +160,14 @@ namespace alleBex
         /// </summary>
         private void ApplySheetName(ViewSheet sheet, LbsLocation view, ViewNameConflictOptions conflictOption)
         {
-            string sheetName = Settings.FormatSheetNumber(view.Element);
+            string sheetName = Settings.FormatSheetNumber(view.Instance);
             if (sheetName.IsNullOrEmpty())
             {
                 Logger.Error(Properties.Resources.MissingParameterValue + Settings.SheetNumberParameter, null);
                 throw new AbortedException();
             }
 
-            sheet.Name = view.Element.GetParameterString(Settings.SheetNameParameter, null, (ParameterScope)ConstantTable.Get(32112), ConstantTable.Get(32116) != 0);
+            sheet.Name = view.Instance.GetParameterString(Settings.SheetNameParameter, null, (ParameterScope)ConstantTable.Get(32112), ConstantTable.Get(32116) != 0);
 
             // Keyed by sheet number, so ToDictionary throws if two sheets share a number. The map
             // is a snapshot and is not updated when numbers change below.
@@ -241,7 +246,7 @@ namespace alleBex
         internal T ResolveViewName<T>(T newView, LbsLocation view, string parameterName, ViewNameConflictOptions conflictOption)
         where T : View
         {
-            string viewName = view.Element.GetParameterString(parameterName, null, (ParameterScope)ConstantTable.Get(32128), ConstantTable.Get(32132) != 0);
+            string viewName = view.Instance.GetParameterString(parameterName, null, (ParameterScope)ConstantTable.Get(32128), ConstantTable.Get(32132) != 0);
             if (viewName.IsNullOrEmpty())
             {
                 Logger.Error(Properties.Resources.MissingParameterValue + parameterName, null);

@@ -20,16 +20,16 @@ namespace alleBex.Core.Revit.Spooling.Forms
         {
             this.InitializeComponent();
 
-            this.Validator.
-                For(this.NameDynamicNameTextEdit, LabelControlHolder.Label).
+            this.Validation.
+                AddControlValidator(this.NameDynamicNameTextEdit, LabelControlHolder.Label).
                 AddRule(new Func<DynamicNameTextEdit, string>(this.GetNameValidationErrorMessage), ErrorType.Critical);
             // The title block family and type boxes are validated and enabled only while sheet
             // creation is checked.
-            this.Validator.
-                For(this.TitleBlockComboEdit, this.TitleBlockLabel).
+            this.Validation.
+                AddControlValidator(this.TitleBlockComboEdit, this.TitleBlockLabel).
                 EnabledWhen(new Func<bool>(this.IsTitleBlockSheetCreationEnabled));
-            this.Validator.
-                For(this.TitleBlockTypeComboEdit, this.TitleBlockTypeLabel).
+            this.Validation.
+                AddControlValidator(this.TitleBlockTypeComboEdit, this.TitleBlockTypeLabel).
                 EnabledWhen(new Func<bool>(this.IsTitleBlockTypeSheetCreationEnabled));
         }
 
@@ -44,10 +44,10 @@ namespace alleBex.Core.Revit.Spooling.Forms
                             Type.GetTypeFromHandle(ModelTypeHandleProvider.GetModelTypeHandle())));
 
             alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
-            SelectionConfigurations.Current.
+            SelectionConfiguration.Load().
                 ForDocument(ActiveUiDocument.Document).
-                CreateGenericEditor(
-                    SelectionConfigurationFeatures.SheetCreation,
+                GetSelectionFilter(
+                    SelectionConfigurationFeatures.Spooling,
                     out selectionFilter);
 
             this.NameDynamicNameTextEdit.Properties.AddParameterNames(
@@ -84,15 +84,15 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 SchemaQueries.GetActiveSchemaInstanceMemberNames(ActiveUiDocument.Document));
 
             // A null spool name becomes empty, which the name rule then reports as missing.
-            this.NameDynamicNameTextEdit.Text = data.SpoolNameParameterValue ?? "";
+            this.NameDynamicNameTextEdit.Text = data.NextSpoolName ?? "";
 
             this.PopulateTitleBlockControls(
-                    data.TitleBlockFamilyName,
-                    data.TitleBlockTypename);
+                    data.LastSelectedTitleBlock,
+                    data.LastSelectedTitleBlockType);
 
             ColumnEditorBinder.ApplyDarkColorsIfNecessary(this.CreateSheetsCheckEdit);
 
-            this.OpenSheetsCheckEdit.Checked = App.ClientSettings.OpenSheetsAfterCreationForSpools;
+            this.OpenSheetsCheckEdit.Checked = alleBex.Core.Revit.Framework.ApplicationBase.UserSettingsDataCore.SpoolingRememberedData.OpenSheetsOnCreation;
 
             this.Text = DialogResources.CreatePackageOrSpoolDialog_CreateSpoolTitle;
 
@@ -217,7 +217,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         public override DialogResult GetDialogResult()
         {
             // Owned by the Revit main window so the dialog stays modal over it.
-            return ((Form)this).ShowDialog(RevitUIWrapper.MainWindow);
+            return ((Form)this).ShowDialog(ResourceSource.MainWindow);
         }
 
         protected override void Dispose(bool disposing)
@@ -416,7 +416,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // handler, so only spools remember it.
             if (this.DialogResult == DialogResult.OK)
             {
-                App.ClientSettings.OpenSheetsAfterCreationForSpools = this.OpenSheetsCheckEdit.Checked;
+                alleBex.Core.Revit.Framework.ApplicationBase.UserSettingsDataCore.SpoolingRememberedData.OpenSheetsOnCreation = this.OpenSheetsCheckEdit.Checked;
             }
         }
     }
