@@ -6,25 +6,18 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Plumbing;
 using System.Windows;
 using System.Windows.Forms;
-using alleBex.Data_Model;
-using alleBex.Core.DataManagers;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using alleBex.Core.Extensions;
-using alleBex.Core.Utilities;
 using System.Windows.Input;
 using UIFramework;
 using MouseButtonState = System.Windows.Input.MouseButtonState;
 using Key = System.Windows.Input.Key;
 using DataGridColumn = System.Windows.Controls.DataGridColumn;
-using QueryString = alleBex.Core.Common.QueryString;
-using alleBex.DataAccess.DataManagers;
-using alleBex.OperationalBusinessObjects;
 using View = Autodesk.Revit.DB.View;
 using MessageBoxButton = System.Windows.MessageBoxButton;
 using ComboBox = System.Windows.Controls.ComboBox;
 
-using alleBex.SpoolPlanning.VM;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
@@ -84,8 +77,8 @@ namespace alleBex
         public static IEnumerable<string> EnumerateParameterNames(Document doc)
         {
             SelectionFilter filter;
-            SelectionConfigurationManager.Instance.GetConfiguration(doc).TryGetFilter(
-                SelectionConfigurationFeatures.IncludeAssembliesOnly | SelectionConfigurationFeatures.ExcludeChildrenElements,
+            SelectionConfiguration.Load().ForDocument(doc).GetSelectionFilter(
+                SelectionConfigurationFeatures.Spooling,
                 out filter);
             // Names are gathered per built-in category of the assemblies-only filter. Names
             // repeated across categories are removed by the Distinct below.
@@ -220,6 +213,32 @@ namespace alleBex
 
             return FindSheetByNumber(instance.Document, GetAssemblyName(instance));
         }
+        /// <summary>
+        ///     The elements that a spool keeps as members: elements still in the model that are not
+        ///     nested in another family.
+        /// </summary>
+        public static IEnumerable<Element> FilterSpoolElements(IEnumerable<Element> elements)
+        {
+            return elements.Where(element => element != null && !SpoolNameReader.IsNested(element));
+        }
+
+        /// <summary>
+        ///     The 3D views of the document, templates excluded, in which the element has a box.
+        /// </summary>
+        public static IEnumerable<View3D> Views_3D(this Element element)
+        {
+            return new FilteredElementCollector(element.Document).OfClass(typeof(View3D)).Cast<View3D>()
+                .Where(view => !view.IsTemplate && element.get_BoundingBox(view) != null);
+        }
+
+        /// <summary>
+        ///     True when the element belongs to no assembly.
+        /// </summary>
+        public static bool Is_Not_AssemblyMember(this Element element)
+        {
+            return element.AssemblyInstanceId == ElementId.InvalidElementId;
+        }
+
         public static ViewSheet FindSheetByNumber(this Document doc, string sheetNumber)
         {
             // This is a prefix match that takes the first sheet in collector order, so "P1" also
