@@ -45,44 +45,44 @@ namespace alleBex
             PSJSONContract.PS_JSON_Part part = new PSJSONContract.PS_JSON_Part();
             // UniqueId is used as the part id, so exporting the same element again gives the same
             // id.
-            part.id = element.UniqueId;
-            part.created = DateTime.Now;
+            part.CADImportID = element.UniqueId;
+            part.DateCreated = DateTime.Now;
             part.pipesys = "Other";
             part.project_number = element.Document.ProjectInformation.get_Parameter(BuiltInParameter.PROJECT_NUMBER).AsString();
-            part.model = Path.GetFileNameWithoutExtension(element.Document.PathName);
-            part.units = units;
+            part.ImportedFrom = Path.GetFileNameWithoutExtension(element.Document.PathName);
+            part.Units = units;
 
             PSJSONContract.PS_JSON_PartEnd start = new PSJSONContract.PS_JSON_PartEnd();
-            start.location = ToPoint3D(BipToExportedPoint(point));
-            part.start = start;
+            start.EndPoint = ToPoint3D(BipToExportedPoint(point));
+            part.PartEnd1 = start;
 
             PSJSONContract.PS_JSON_PartEnd end = new PSJSONContract.PS_JSON_PartEnd();
-            end.location = ToPoint3D(BipToExportedPoint(endPoint));
-            part.end = end;
+            end.EndPoint = ToPoint3D(BipToExportedPoint(endPoint));
+            part.PartEnd2 = end;
 
             // Math.Round uses banker's rounding by default, so a value of 2.5 becomes 2 and 3.5
             // becomes 4. Results are whole numbers in the exported unit.
-            part.diameter = Math.Round(element.get_Parameter(BuiltInParameter.FABRICATION_PART_DIAMETER_IN).AsDouble() * convertRevitUnitsToInches(units));
-            part.length = Math.Round(GetElementLength(element) * convertRevitUnitsToInches(units));
+            part.OuterDiameter = (decimal)Math.Round(element.get_Parameter(BuiltInParameter.FABRICATION_PART_DIAMETER_IN).AsDouble() * convertRevitUnitsToInches(units));
+            part.Length = (decimal)Math.Round(GetElementLength(element) * convertRevitUnitsToInches(units));
             // Scaling the difference vector before taking its length gives the same result as
             // scaling the length, because every axis uses the same factor.
             part.cl_length = Math.Round(BipToExportedPoint(endPoint - point).GetLength());
 
             // The empty string passed here is the default for any property missing from
             // allProperties.
-            part.design_group = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.DesignGroup, "");
-            part.notes = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Notes, "");
-            part.mark = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Mark, "");
-            part.material_type = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.MaterialType, "");
-            part.name = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Name, "");
-            part.job = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Job, "");
-            part.part_spool_id = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.PartSpoolId, "");
-            part.spool_sheet = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.SpoolSheet, "");
-            part.custom_field_1 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField1, "");
-            part.custom_field_2 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField2, "");
-            part.custom_field_3 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField3, "");
-            part.custom_field_4 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField4, "");
-            part.custom_field_5 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField5, "");
+            part.DesignGroup = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.DesignGroup, "");
+            part.Notes = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Notes, "");
+            part.Markings = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Mark, "");
+            part.MaterialType = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.MaterialType, "");
+            part.Name = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Name, "");
+            part.Job = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.Job, "");
+            part.PartSpoolID = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.PartSpoolId, "");
+            part.SpoolSheet = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.SpoolSheet, "");
+            part.CustomField1 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField1, "");
+            part.CustomField2 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField2, "");
+            part.CustomField3 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField3, "");
+            part.CustomField4 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField4, "");
+            part.CustomField5 = CollectionHelper.GetValueOrDefault(allProperties, ParameterNames.CustomField5, "");
 
             return part;
         }

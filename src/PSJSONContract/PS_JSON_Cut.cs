@@ -548,6 +548,47 @@ namespace PSJSONContract
         [DbName(nameof(GCodes))]
         public PS_JSON_GCodeStep[] GCodes { get; set; }
 
+        /// <summary>
+        /// Where the cut's coordinates start on the pipe.
+        /// </summary>
+        public enum SpoolOriginOptions
+        {
+            pipe_2d_uv
+        }
+
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [EnumSource(typeof(EnumLocalizationSource))]
+        public SpoolOriginOptions? PipeSpoolOrigin { get; set; }
+
+        /// <summary>
+        /// Settings of the older cut format, converted with the part's units.
+        /// </summary>
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public decimal? Start2 { get; set; }
+
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public decimal? Duct_Diameter { get; set; }
+
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public decimal? Face_Elevation { get; set; }
+
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public decimal? Mull_Off { get; set; }
+
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public decimal? Neck_Orientation { get; set; }
+
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public decimal? Neck_Size { get; set; }
+
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public decimal? Run_Diameter { get; set; }
+
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public decimal? Vane_Count { get; set; }
+
+        private static readonly CutFilterLanguage _cutFilterLanguage = new CutFilterLanguage();
+
 
 
         /// <summary>

@@ -459,13 +459,13 @@ namespace PSJSONContract
 		public static void ShiftGCodeYStartsToCenterOfGCode(PS_JSON_Cut jCut)
 		{
 			Point3D? nullable;
-			if (jCut.PipeSpoolOrigin != PS_JSON_Cut.SpoolOriginOptions.pipe_2d_uv || jCut.JGCode == null || jCut.JGCode.Count<PS_JSON_GCodeStep>() == 0)
+			if (jCut.PipeSpoolOrigin != PS_JSON_Cut.SpoolOriginOptions.pipe_2d_uv || jCut.GCodes == null || jCut.GCodes.Count<PS_JSON_GCodeStep>() == 0)
 			{
 				return;
 			}
 			double value = 0.0;
 			double count = 0.0;
-			PS_JSON_GCodeStep[] jGCode = jCut.JGCode;
+			PS_JSON_GCodeStep[] jGCode = jCut.GCodes;
 			for (int i = 0; i < jGCode.Length; i++)
 			{
 				PS_JSON_GCodeStep pSJSONGCodeStep = jGCode[i];
@@ -491,14 +491,14 @@ namespace PSJSONContract
 			// 3.5 becomes 4.
 			decimal num1 = Math.Round(num);
 			// Nothing is moved when both the exact mean and the rounded mean already equal
-			// PSShift.
-			if (num != jCut.PSShift || num1 != jCut.PSShift)
+			// YStart.
+			if (num != jCut.YStart || num1 != jCut.YStart)
 			{
-				// The offset is taken from PSShift before PSShift is overwritten on the next line.
+				// The offset is taken from YStart before YStart is overwritten on the next line.
 				// Swapping these two lines would change the offset.
-				double num2 = System.Convert.ToDouble(num1 * jCut.PSShift);
-				jCut.PSShift = num1;
-				PS_JSON_GCodeStep[] jGCode1 = jCut.JGCode;
+				double num2 = System.Convert.ToDouble(num1 - jCut.YStart);
+				jCut.YStart = num1;
+				PS_JSON_GCodeStep[] jGCode1 = jCut.GCodes;
 				for (int j = 0; j < jGCode1.Length; j++)
 				{
 					PS_JSON_GCodeStep pSJSONGCodeStep1 = jGCode1[j];
@@ -518,6 +518,29 @@ namespace PSJSONContract
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Copies every value of this step into target.
+		/// </summary>
+		public void CopyTo(PS_JSON_GCodeStep target)
+		{
+			target.Comment = this.Comment;
+			target.CoordSystem = this.CoordSystem;
+			target.CutSurface = this.CutSurface;
+			target.CutterComp = this.CutterComp;
+			target.Feedrate = this.Feedrate;
+			target.TorchOn = this.TorchOn;
+			target.Leadin = this.Leadin;
+			target.Metadata = this.Metadata;
+			target.NumTabs = this.NumTabs;
+			target.Scale = this.Scale;
+			target.stepNumber = this.stepNumber;
+			target.TorchType = this.TorchType;
+			target.UAngle = this.UAngle;
+			target.VAngle = this.VAngle;
+			target.Position = this.Position;
+			target.AuxPosition = this.AuxPosition;
 		}
 	}
 

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Media.Media3D;
 using alleBex;
 using alleBexMechanical;
-using Application = alleBex.Application;
+using Application = alleBex.ZenbeRia.Revit.Application;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using PropertyRequirement = Newtonsoft.Json.JsonPropertyAttribute;
@@ -82,6 +82,9 @@ namespace PSJSONContract
         bool? _CreateAsPart;
         string _VendorId;
         string _VendorData;
+        string _pipesys;
+        string _project_number;
+        double _cl_length;
 
         /// <summary>
         /// New parts start on the application's default pipe schedule and in Feet0_Inches1 units.
@@ -198,7 +201,7 @@ namespace PSJSONContract
                     // directly. For example, ends at (0,0,0) and (3,4,0) give a vector length of
                     // 5.
                     PS_JSON_Part rpart = this;
-                    Vector3D vec = PartEnd1.XYZ - PartEnd2.XYZ;
+                    Vector3D vec = PartEnd1.EndPoint - PartEnd2.EndPoint;
                     rpart._Length = Convert.ToDecimal(vec.Length);
                     // When the units are not Feet0_Inches1 the end-point distance is multiplied by
                     // 12 / 2.5 = 4.8, so ends 5 apart give a length of 24.
@@ -211,8 +214,8 @@ namespace PSJSONContract
                         // A single cut has no span, so the length stays 0. Null entries are
                         // skipped before the cuts are counted.
                         if (cuts.Count() > 1) {
-                            decimal limin = cuts.Min(c => c.Start);
-                            decimal limax = cuts.Max(c => c.Start);
+                            decimal limin = cuts.Min(c => c.YStart);
+                            decimal limax = cuts.Max(c => c.YStart);
                             _Length = limax - limin;
                         }
                     }
@@ -464,6 +467,28 @@ namespace PSJSONContract
             set { _VendorData = value; }
         }
 
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public string pipesys {
+            get { return _pipesys; }
+            set { _pipesys = value; }
+        }
+
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public string project_number {
+            get { return _project_number; }
+            set { _project_number = value; }
+        }
+
+        /// <summary>
+        /// The distance between the part's two ends, in the part's units.
+        /// </summary>
+        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [MeasureUnitType(enum_MeasureUnitType.Distance)]
+        public double cl_length {
+            get { return _cl_length; }
+            set { _cl_length = value; }
+        }
+
 
         /// <summary>
         /// Returns null when deserialization fails, with the exception text appended to errors
@@ -522,11 +547,11 @@ namespace PSJSONContract
                 return 0.0M;
             }
             foreach (PS_JSON_Cut cut in Cuts) {
-                if (cut.Start < least) {
-                    least = cut.Start;
+                if (cut.YStart < least) {
+                    least = cut.YStart;
                 }
-                if (cut.Start > most) {
-                    most = cut.Start;
+                if (cut.YStart > most) {
+                    most = cut.YStart;
                 }
             }
             return most - least;
@@ -587,7 +612,7 @@ namespace PSJSONContract
                 cut.Neck_Orientation = UnitConversion(cut.Neck_Orientation);
                 cut.Neck_Size = UnitConversion(cut.Neck_Size);
                 cut.Run_Diameter = UnitConversion(cut.Run_Diameter);
-                cut.Start = UnitConversion(cut.Start);
+                cut.YStart = UnitConversion(cut.YStart);
                 cut.Start2 = UnitConversion(cut.Start2);
                 cut.Vane_Count = UnitConversion(cut.Vane_Count);
             }

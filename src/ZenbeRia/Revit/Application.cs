@@ -17,6 +17,11 @@ namespace alleBex.ZenbeRia.Revit
 
         internal static UserSettingsData UserSettings { get; private set; }
 
+        /// <summary>
+        /// The pipe schedule that new exported parts start on; none until it is set.
+        /// </summary>
+        internal static string DefaultPipeScheduleName { get; set; }
+
         public Application() { }
 
         public Result OnStartup(UIControlledApplication application)
