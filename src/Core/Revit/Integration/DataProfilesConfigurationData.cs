@@ -35,9 +35,9 @@ namespace alleBex.Core.Revit.Integration
             get { return alleBex.Resources.Strings.Ext01DataProfilesConfigurationFieldName(); }
         }
 
-        internal override SchemaDescriptor GetSchemaBuilder()
+        internal override ICommandItem GetSchemaBuilder()
         {
-            return new SchemaDescriptor(ResourceSource.DataProfiles);
+            return new Forms.DataProfilesConfiguration(ResourceSource.Document);
         }
 
         internal override string DefaultConfigurationData

@@ -54,7 +54,7 @@ namespace alleBex.Core.Revit.Reporting
             // A missing table is reported as an argument error rather than a default date.
             if (tableInfo == null) throw new ArgumentException(string.Format(Resources.TableNotFoundMessage, tableName));
 
-            return tableInfo.LastUpdated;
+            return tableInfo.DataLastUpdatedOn;
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace alleBex.Core.Revit.Reporting
             tableInfo.Name = name;
             // Existing tables have their read-only flag, data and metadata overwritten on every
             // save, even when only the data changed.
-            tableInfo.IsReadOnly = isReadOnly;
+            tableInfo.ReadOnly = isReadOnly;
             tableInfo.Data = data;
             tableInfo.Metadata = metadata;
 

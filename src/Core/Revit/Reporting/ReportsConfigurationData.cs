@@ -34,8 +34,7 @@ namespace alleBex.Core.Revit.Reporting
 
         internal override ICommandItem GetSchemaBuilder()
         {
-            return new PropertyString(RevitStorageSchemaGuid, RevitFieldName, String.Empty,
-                DefaultConfigurationData);
+            return new Forms.ReportsConfigurationDialog();
         }
 
         /// <summary>
@@ -43,7 +42,7 @@ namespace alleBex.Core.Revit.Reporting
         /// </summary>
         internal override String DefaultConfigurationData
         {
-            get { return new ReportsConfigurationData().Serialize(); }
+            get { return ConfigUIHelper.SerializedObject<ReportsConfigurationData>().XmlContent; }
         }
 
         public String DefaultFolderPath { get; set; }
@@ -54,12 +53,12 @@ namespace alleBex.Core.Revit.Reporting
         /// </summary>
         internal string BuildReportNameFilter()
         {
-            if (Reports.Any(x => String.IsNullOrWhiteSpace(x.FileName)))
+            if (Reports.Any(x => String.IsNullOrWhiteSpace(x.ReportFilePath)))
             {
                 var result = "Found a report without a filename in Settings in the chosen Stage.";
 
                 // If that report's Name is null, the message text itself stands in for the name.
-                var blankTitle = Reports.FirstOrDefault(x => String.IsNullOrWhiteSpace(x.FileName)).Name ?? result;
+                var blankTitle = Reports.FirstOrDefault(x => String.IsNullOrWhiteSpace(x.ReportFilePath)).Name ?? result;
 
                 result = string.Format("{0} Report Name : {1}.", result, blankTitle);
 

@@ -241,12 +241,12 @@ namespace alleBex.Core.Revit.Reporting.Forms
         private string GetDataTablesText(ReportItem report)
         {
             var separator = DataTablesRepositoryItemCheckedComboBoxEdit.SeparatorChar;
-            return string.Join(separator.ToString(), report.DataTables);
+            return string.Join(separator.ToString(), report.DataTableNames);
         }
 
         private void SetDataTablesValues(ReportItem report, string text)
         {
-            report.DataTables = ColumnEditorBinder.GetCheckedValues(DataTablesRepositoryItemCheckedComboBoxEdit, text).ToArray();
+            report.DataTableNames = ColumnEditorBinder.GetCheckedValues(DataTablesRepositoryItemCheckedComboBoxEdit, text).ToArray();
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                 return string.Format("{0} is missing.", ProfileGridColumn.Caption);
             if (report.AdditionalProfileNames.Any(profileName => profiles.None(profile => profile.ContainsInvariant(profileName))))
                 return string.Format("{0} contains invalid entries.", AdditionalProfilesGridColumn.Caption);
-            if (report.DataTables.Any(tableName => IsUnknownDataTable(tableName)))
+            if (report.DataTableNames.Any(tableName => IsUnknownDataTable(tableName)))
                 return string.Format("{0} contains invalid entries.", DataTablesGridColumn.Caption);
             if (!report.ReportFileExists)
                 return string.Format("{0} is missing.", ReportPathGridColumn.Caption);

@@ -41,7 +41,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             // The metadata button's tag holds the working copy of the description until the dialog
             // is accepted.
             this.MetadataBarButtonItem.Tag = data.Metadata;
-            this.DataGridControl.DataSource = data.Table;
+            this.DataGridControl.DataSource = data.DataTable;
             // The read-only flag is stored in the grid's tag because Form_Load reads it from there
             // instead of taking a parameter.
             this.DataGridControl.Tag = isReadOnly;
@@ -63,7 +63,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                     {
                         // The grid's data source is assigned back, so any columns added, removed
                         // or imported during the session replace the original table.
-                        data.Table = this.gridTable;
+                        data.DataTable = this.gridTable;
                         data.Metadata = this.MetadataBarButtonItem.Tag as string;
                     }
                 }
@@ -71,7 +71,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
 
             // The snapshot is taken once, before any edits, so every later comparison is made
             // against the table as it was opened.
-            var currentTableData = StringExtensions.EncryptAes(data.CompressedData, string.Empty, string.Empty);
+            var currentTableData = StringExtensions.EncryptAes(data.Data, string.Empty, string.Empty);
             this.DirtyTracker = new DirtyStateTracker(this);
             // Changes are detected by comparing the current grid table, run through the same
             // compress-and-encrypt steps, against the snapshot taken at construction; the metadata
