@@ -1,6 +1,5 @@
 using Autodesk.Revit.UI;
 using alleBex.Core.Revit.Reporting;
-using alleBex.Utilities;
 
 namespace alleBex
 {
@@ -28,7 +27,7 @@ namespace alleBex
 		/// The id is derived from the class name, so renaming this class changes the pane id Revit
 		/// registers and remembers.
 		/// </summary>
-		public override DockablePaneId PaneId => GetDockPaneId(nameof(FindElementsDockPane));
+		public override DockablePaneId PaneId => new DockablePaneId(new System.Guid(Label));
 	}
 	#endregion
 }

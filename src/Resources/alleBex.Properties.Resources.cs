@@ -211,10 +211,10 @@ namespace alleBex.Properties
         internal static string Export_Msg_NoFilesFound => nameof(Export_Msg_NoFilesFound);
         internal static string alleBexREVIT_DlgDesc_SelectVersion => nameof(alleBexREVIT_DlgDesc_SelectVersion);
         internal static string Archive_DlgError_InvalidCentralFilePath => nameof(Archive_DlgError_InvalidCentralFilePath);
-        internal static string FIND_ELEMENTS_DOCKING() => nameof(FIND_ELEMENTS_DOCKING);
+        internal static string FIND_ELEMENTS_DOCKING => nameof(FIND_ELEMENTS_DOCKING);
         // A fixed identifier of its own, because Revit needs a GUID here.
         internal static string FIND_ELEMENTS => "0610DD1E-FEC7-48C8-AEDC-DC132744AEEA";
-        internal static string FIND_ELEMENTS_TAB_TITLE() => nameof(FIND_ELEMENTS_TAB_TITLE);
+        internal static string FIND_ELEMENTS_TAB_TITLE => nameof(FIND_ELEMENTS_TAB_TITLE);
         internal static string MissingParameterValue => nameof(MissingParameterValue);
         internal static string SheetConflictTitle => nameof(SheetConflictTitle);
         internal static string SheetConflictMessage => nameof(SheetConflictMessage);

@@ -85,9 +85,9 @@ namespace alleBex.Core.Revit.Integration
         {
             return document
                 .GetConfiguration<DataProfilesConfigurationData>()
-                .Profiles
+                .Definitions
                 .Where(p => p.Direction == direction)
-                .Where(p => selectionListName.IsNullOrEmpty() || p.SelectionListName == selectionListName)
+                .Where(p => selectionListName.IsNullOrEmpty() || p.ColumnNameSelectionList == selectionListName)
                 .Select(p => p.Name)
                 .OrderBy(p => p).ToArray();
         }
@@ -162,7 +162,7 @@ namespace alleBex.Core.Revit.Integration
 
                 // Fields are added in Index order. GetAsDataTable takes its columns from the keys
                 // of the first element's dictionary.
-                foreach (var field in definition.Fields.OrderBy(field => field.Index))
+                foreach (var field in definition.Fields.OrderBy(field => field.Order))
                 {
                     var value = skippedFields.Contains(field.ColumnName) ?
                         null :
@@ -171,7 +171,7 @@ namespace alleBex.Core.Revit.Integration
 
                     // Scripts run only on a non-null value. A missing parameter or an already
                     // skipped column stays null without evaluation.
-                    if (value != null && !field.Script.IsNullOrEmpty())
+                    if (value != null && !field.PowerShellScript.IsNullOrEmpty())
                     {
                         Parameter parameter = null;
 
@@ -184,7 +184,7 @@ namespace alleBex.Core.Revit.Integration
                             : StorageType.String;
 
                         var result = AlleBexUtilities.EvaluateScript(field, element, storageType, out var failed, false,
-                            scripts.GetOrAdd(field.Script, _ => field.ScriptText), value, false);
+                            scripts.GetOrAdd(field.PowerShellScript, _ => field.PowerShellScriptDisplay), value, false);
 
                         value = result?.ToString();
 
@@ -196,7 +196,7 @@ namespace alleBex.Core.Revit.Integration
                             skippedFields.Add(field.ColumnName);
                         }
                         else if (field.UseDisplayValue &&
-                            !storageType.In(StorageType.String, StorageType.ElementId))
+                            !CollectionHelper.In(storageType, StorageType.String, StorageType.ElementId))
                         {
                             // parameter is non-null here: a storage type other than String or
                             // ElementId only comes from a parameter that was found.
@@ -385,7 +385,7 @@ namespace alleBex.Core.Revit.Integration
                                 // matches. The catch below turns that into an unmapped column.
                                 var field = definition.GetField(key);
                                 var result = AlleBexUtilities.EvaluateScript(field, element, StorageType.String,
-                                    out var failed, true, scripts.GetOrAdd(field.Script, _ => field.ScriptText),
+                                    out var failed, true, scripts.GetOrAdd(field.PowerShellScript, _ => field.PowerShellScriptDisplay),
                                     value, false);
                                 var newValue = result?.ToString();
 
@@ -493,7 +493,7 @@ namespace alleBex.Core.Revit.Integration
             // SingleOrDefault throws InvalidOperationException when more than one profile of this
             // direction matches the name. No match gives KeyNotFoundException.
             return document
-                .GetConfiguration<DataProfilesConfigurationData>().Profiles
+                .GetConfiguration<DataProfilesConfigurationData>().Definitions
                 .Where(p => p.Direction == direction)
                 .Where(p => p.Name.ContainsInvariant(profileName))
                 .SingleOrDefault() ?? throw new KeyNotFoundException(string.Format(
@@ -518,21 +518,21 @@ namespace alleBex.Core.Revit.Integration
             // Determine which elements are of interest...
             //============================================
 
-            var selectionFilter = new SelectionFilter.SelectionFilter(definition.SelectionCriteria);
+            var selectionFilter = SelectionFilter.SelectionFilter.Create(definition.SelectionFilterData);
             
-            SelectionScope selectionScope = definition.GetSelectionScope();
+            SelectionScope selectionScope = definition.SelectionScope;
 
-            // A scope of All means the user picks one. The choice lists every scope except All,
-            // defaults to Document, and returns None on cancel.
-            if (selectionScope == SelectionScope.All)
+            // A scope of Prompt means the user picks one. The choice lists every scope except Prompt,
+            // defaults to Project, and returns None on cancel.
+            if (selectionScope == SelectionScope.Prompt)
             {
                 selectionScope = ColumnEditorBinder.ShowChoiceByKey(
                     Enum.GetValues(typeof(SelectionScope)).Cast<SelectionScope>()
-                        .Where(scope => scope != SelectionScope.All)
+                        .Where(scope => scope != SelectionScope.Prompt)
                         .ToDictionary(scope => scope, scope => scope.ToString()),
                     ResourceSource.MainWindowHandle, Resources.ProductIcon, null,
                     "Select document or selection set to include in data action", definition.Name,
-                    SelectionScope.Document, SelectionScope.None);
+                    SelectionScope.Project, SelectionScope.None);
 
                 // Null, not an empty set, signals cancellation so callers can stop without doing
                 // work.
@@ -542,21 +542,21 @@ namespace alleBex.Core.Revit.Integration
                 }
             }
 
-            bool useSelectedElements = selectionScope == SelectionScope.SelectedElements;
+            bool useSelectedElements = selectionScope == SelectionScope.Selection;
 
-            // The current UI selection is read only when the scope is SelectedElements.
+            // The current UI selection is read only when the scope is Selection.
             var selectedElementIds = useSelectedElements
                 ? ResourceSource.ActiveUIDocument.Selection.GetElementIds()
                 : null;
 
-            var eligibleElements = selectionFilter.FindAllElementsInDocument(
+            var eligibleElements = selectionFilter.GetSelectionFilterElementIds(
                 useSelectedElements, out elements, selectedElementIds).ToHashSet();
 
             // Group and assembly members are expanded only when the profile asks for it and the
             // filter includes a groupable category.
-            if (definition.GroupMemberInclusion != GroupMemberInclusion.None)
+            if (definition.ExpansionOption != ExpansionOption.NoExpansion)
             {
-                if (selectionFilter.CategoryIds.Any(id => CategoryLists.GroupableCategories.Contains((BuiltInCategory)id)))
+                if (selectionFilter.CategoryIds.Any(id => RevitExtensions.ContainerCategories.Contains((BuiltInCategory)id)))
                 {
                     if (elements == null)
                     {
@@ -572,10 +572,10 @@ namespace alleBex.Core.Revit.Integration
                     var memberElements = assemblyInstances.SelectMany(ai => ai.GetMemberElements())
                         .Concat(groups.SelectMany(g => g.GetMemberList(false, true))).ToList();
 
-                    // In MembersOnly mode, each group or assembly is replaced by its members.
+                    // In ExpandAndExcludeContainer mode, each group or assembly is replaced by its members.
                     // Nested groups are dropped from the members and the containers are dropped
                     // from the elements.
-                    if (definition.GroupMemberInclusion == GroupMemberInclusion.MembersOnly)
+                    if (definition.ExpansionOption == ExpansionOption.ExpandAndExcludeContainer)
                     {
                         // Nested groups and the containing groups and assemblies are replaced by their members
                         var nestedGroupIds = memberElements.OfType<Group>().ToElementIds().ToHashSet();

@@ -16,7 +16,7 @@ namespace alleBex.Core.Revit.Integration
     /// </summary>
     [Serializable]
     [XmlType(TypeName = "ExternalIntegrationDefinition")]
-    public class DataProfileDefinition : IStatusTrackable
+    public class DataProfileDefinition : IStatusProvider
     {
         /// <summary>
         /// The tracker is excluded from serialization and rebuilt in the constructor, so a
@@ -78,7 +78,7 @@ namespace alleBex.Core.Revit.Integration
         /// Nested is removed from All when ExpansionOption is None; any other option leaves All
         /// unchanged.
         /// </summary>
-        internal ParameterScope ParameterScope { get { return (ParameterScope)((byte)ParameterScope.All & ~(byte)(ExpansionOption != ExpansionOption.None ? ParameterScope.None : ParameterScope.Nested)); } }
+        internal ParameterScope ParameterScope { get { return (ParameterScope)((byte)ParameterScope.All & ~(byte)(ExpansionOption != ExpansionOption.NoExpansion ? ParameterScope.None : ParameterScope.Nested)); } }
 
         private alleBex.Core.Revit.SelectionFilter.SelectionFilter _executeSelectionFilter;
 

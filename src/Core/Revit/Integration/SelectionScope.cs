@@ -12,5 +12,6 @@ namespace alleBex.Core.Revit.Integration
         View = 1,
         Selection = 2,
         Prompt = 3,
+        None = -1,
     }
 }

@@ -76,11 +76,11 @@ namespace alleBex.Core.Revit.Reporting
                 new DataProfilesCommand().InternalName);
 
             BaseControl[] selectionFilterControls = { OverrideSelectionFilterCheckEdit, OverrideSelectionFilterEdit };
-            QueryHelpers.ForEach(selectionFilterControls, x => ColumnEditorBinder.ApplyToolTip(x, ToolTipController,
+            QueryHelpers.ForEach(selectionFilterControls, x => ColumnEditorBinder.ShareToolTip(x, ToolTipController,
                 OverrideSelectionFilterEdit, new[] { ProfileGroupControl.Text }));
 
             BaseControl[] scopeControls = { OverrideScopeCheckEdit, OverrideScopeLookUpEdit };
-            QueryHelpers.ForEach(scopeControls, x => ColumnEditorBinder.ApplyToolTip(x, ToolTipController,
+            QueryHelpers.ForEach(scopeControls, x => ColumnEditorBinder.ShareToolTip(x, ToolTipController,
                 OverrideScopeLookUpEdit, new[] { ProfileGroupControl.Text }));
 
             RefreshDataBarButtonItem.ImageOptions.SvgImage = ImageResources.Image59840;
@@ -105,11 +105,11 @@ namespace alleBex.Core.Revit.Reporting
                 string.Empty);
 
             // ActiveView is the default scope, used whenever the scope override is switched on.
-            OverrideScopeLookUpEdit.EditValue = SelectionScope.ActiveView;
+            OverrideScopeLookUpEdit.EditValue = SelectionScope.View;
             // Each check box enables or disables its paired editor, so an override value can only
             // be entered while its box is checked.
-            ColumnEditorBinder.ToggleControlStatus(OverrideSelectionFilterCheckEdit, OverrideSelectionFilterEdit);
-            ColumnEditorBinder.ToggleControlStatus(OverrideScopeCheckEdit, OverrideScopeLookUpEdit);
+            ColumnEditorBinder.BindEnabledToCheck(OverrideSelectionFilterCheckEdit, OverrideSelectionFilterEdit);
+            ColumnEditorBinder.BindEnabledToCheck(OverrideScopeCheckEdit, OverrideScopeLookUpEdit);
 
             ColumnEditorBinder.ConfigureBarManager(BarManager);
         }
@@ -119,7 +119,7 @@ namespace alleBex.Core.Revit.Reporting
             UniqueIdToElementId = new Dictionary<string, ElementId>();
             SelectionScopeLookup = new Dictionary<SelectionScope, string>
             {
-                { SelectionScope.ActiveView, Resources.ActiveViewScopeText },
+                { SelectionScope.View, Resources.ActiveViewScopeText },
                 { SelectionScope.Selection, Resources.SelectionScopeText },
                 { SelectionScope.Project, Resources.ProjectScopeText }
             };
@@ -165,10 +165,10 @@ namespace alleBex.Core.Revit.Reporting
             // Reads the hidden CellKey value from each row handle the binder returns, and drops
             // nulls at each stage; a UniqueId missing from the table gives no ElementId, so the
             // result can be shorter than the grid.
-            var uniqueIdentifiers = CollectionHelper.WhereNotNull(ColumnEditorBinder.GetRowHandles(DataGridView)
+            var uniqueIdentifiers = CollectionHelper.WhereNotNull(ColumnEditorBinder.GetDataRowHandles(DataGridView)
                 .Select(x => DataGridView.GetRowCellValue(x, Resources.CellKey).ToString()));
             var elementIdentifiers = CollectionHelper.WhereNotNull(uniqueIdentifiers
-                .Select(x => CollectionHelper.GetValueOrDefault(UniqueIdToElementId, x, null)));
+                .Select(x => CollectionHelper.GetValueOrDefault(UniqueIdToElementId, x, (ElementId)null)));
 
             return elementIdentifiers.ToArray();
         }
@@ -440,7 +440,7 @@ namespace alleBex.Core.Revit.Reporting
             {
                 // If the profile cannot be found or loaded, the error is logged and the refresh
                 // ends before the grid or the stopwatch result is touched.
-                profile = Integration.API.GetDataProfile(document, ProfilesComboBoxEdit.Text, ProfileDirection.Export);
+                profile = Integration.API.GetProfileDefinition(document, ProfilesComboBoxEdit.Text, ProfileDirection.Export);
             }
             catch (Exception exception)
             {
@@ -470,7 +470,7 @@ namespace alleBex.Core.Revit.Reporting
             {
                 // The cast assumes EditValue holds a SelectionScope; the constructor seeds it with
                 // ActiveView and the lookup offers only the three keys of SelectionScopeLookup.
-                profile.Scope = (SelectionScope)OverrideScopeLookUpEdit.EditValue;
+                profile.SelectionScope = (SelectionScope)OverrideScopeLookUpEdit.EditValue;
             }
 
             // Shows a single placeholder column while the profile is evaluated; it is cleared
@@ -488,7 +488,7 @@ namespace alleBex.Core.Revit.Reporting
                 // then fails, the table stays empty and Find and Copy do nothing.
                 UniqueIdToElementId.Clear();
                 List<Element> elementsInView;
-                var elements = Integration.API.GetElementsFromScope(profile, document, out elementsInView);
+                var elements = Integration.API.ResolveSelection(profile, document, out elementsInView);
                 Integration.API.OnElementProcessed elementAfterProcessed =
                     (index, count, element, values, columns) =>
                     {
@@ -498,7 +498,7 @@ namespace alleBex.Core.Revit.Reporting
                         UniqueIdToElementId[element.UniqueId] = element.Id;
                         return true;
                     };
-                var dataTable = DataTableConverter.ToDataTable(Integration.API.GeneratePBIView(profile,
+                var dataTable = Integration.API.GetAsDataTable(Integration.API.ProcessElements(profile,
                     elementsInView ?? RevitExtensions.GetElements(elements, document).ToList(),
                     elementAfterProcessed), profile.Name);
                 // The placeholder columns have to be removed before PopulateColumns so that only
@@ -540,7 +540,7 @@ namespace alleBex.Core.Revit.Reporting
             DataInfoBarButtonItem.Hint = string.Concat(string.Format(Resources.DataInfoMessage, DateTime.Now, document.Title,
                 ResourceSource.UIDocument.ActiveView.Name, ProfileGroupControl.Text, profile.Name,
                 OverrideSelectionFilterCheckEdit.Checked ? string.Concat(" (", OverrideSelectionFilterCheckEdit.Text, ")") : "",
-                SelectionScopeLookup[profile.Scope]), "\n", ColumnEditorBinder.FormatElapsed(Stopwatch));
+                SelectionScopeLookup[profile.SelectionScope]), "\n", ColumnEditorBinder.FormatElapsedTime(Stopwatch));
         }
 
         private void FindProfiles()
