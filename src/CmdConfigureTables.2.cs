@@ -21,7 +21,7 @@ namespace alleBex
         /// serialization.
         /// </summary>
         [Serializable()]
-        public class TableInfo : RecordBase
+        public class TableInfo : RecordBase, IStatusProvider
         {
             [NonSerialized()]
             private readonly ChangeTracker __StatusInfo;

@@ -29,12 +29,12 @@ namespace alleBex.Core.Revit.Reporting
         {
             // Every public entry point checks the license first, so unlicensed callers fail before
             // any document access.
-            Integration.API.CheckLicense();
+            Integration.API.EnsureLicensed();
 
             // Names are sorted with the default string comparer, so callers get a stable order
             // independent of storage order.
             return DocumentStorageExtensions.GetConfiguration<TablesConfigurationData>(document)
-                .Tables
+                .TableSources
                 .Select(tableInfo => tableInfo.Name)
                 .OrderBy(tableName => tableName)
                 .ToArray();
@@ -48,7 +48,7 @@ namespace alleBex.Core.Revit.Reporting
         /// <returns>The date and time when the table has been last updated.</returns>
         public static DateTime GetLastUpdated(this Document document, string tableName)
         {
-            Integration.API.CheckLicense();
+            Integration.API.EnsureLicensed();
 
             var tableInfo = DocumentStorageExtensions.GetConfiguration<TablesConfigurationData>(document).FindTable(tableName);
             // A missing table is reported as an argument error rather than a default date.
@@ -66,7 +66,7 @@ namespace alleBex.Core.Revit.Reporting
         /// <returns>Table data.</returns>
         public static DataTable GetTable(this Document document, string name, out string metadata)
         {
-            Integration.API.CheckLicense();
+            Integration.API.EnsureLicensed();
 
             // Metadata is assigned by the lookup even when the table is missing, but the caller
             // only sees it on success because a null table throws.
@@ -92,7 +92,7 @@ namespace alleBex.Core.Revit.Reporting
         /// <param name="metadata">JSON-encoded table headers schema.</param>
         public static void SaveTable(this Document document, string name, string description, bool isReadOnly, DataTable data, string metadata)
         {
-            Integration.API.CheckLicense();
+            Integration.API.EnsureLicensed();
 
             var tablesConfigurationData = DocumentStorageExtensions.GetConfiguration<TablesConfigurationData>(document);
 
@@ -116,7 +116,7 @@ namespace alleBex.Core.Revit.Reporting
 
                 // The array is rebuilt with the new entry appended, so a table name that is not
                 // yet present is added exactly once.
-                tablesConfigurationData.Tables = tablesConfigurationData.Tables.Concat(new[] { tableInfo }).ToArray();
+                tablesConfigurationData.TableSources = tablesConfigurationData.TableSources.Concat(new[] { tableInfo }).ToArray();
             }
 
             // update
@@ -124,7 +124,7 @@ namespace alleBex.Core.Revit.Reporting
             // Existing tables have their read-only flag, data and metadata overwritten on every
             // save, even when only the data changed.
             tableInfo.ReadOnly = isReadOnly;
-            tableInfo.Data = data;
+            tableInfo.DataTable = data;
             tableInfo.Metadata = metadata;
 
             // update description only if not null
@@ -146,7 +146,7 @@ namespace alleBex.Core.Revit.Reporting
         /// <param name="document">Revit document</param>
         public static void OpenTablesConfigurationDialog(this Document document)
         {
-            Integration.API.CheckLicense();
+            Integration.API.EnsureLicensed();
 
             // The dialog result is not acted on; the call only blocks until the dialog closes.
             DialogResult result = DocumentStorageExtensions.ShowConfigurationForm<TablesConfigurationData>(document);

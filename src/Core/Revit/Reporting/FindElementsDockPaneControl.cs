@@ -128,10 +128,10 @@ namespace alleBex.Core.Revit.Reporting
         public override bool CanUpdate => true;
 
         /// <summary>
-        /// Runs through RevitTaskRunner because the configuration form reads the Revit document,
+        /// Runs through PaneRegistrar because the configuration form reads the Revit document,
         /// which has to be done in the Revit API context.
         /// </summary>
-        public void ShowDataProfiles() => RevitTaskRunner.Instance.Run(
+        public void ShowDataProfiles() => PaneRegistrar.Instance.Execute(
             string.Concat("Open ", new DataProfilesCommand().InternalName),
             () => DocumentStorageExtensions.ShowConfigurationForm<DataProfilesConfigurationData>(ResourceSource.Document));
 
@@ -146,18 +146,18 @@ namespace alleBex.Core.Revit.Reporting
         }
 
         /// <summary>
-        /// Every action below is queued on RevitTaskRunner and labelled with its button caption
+        /// Every action below is queued on PaneRegistrar and labelled with its button caption
         /// rather than run directly from the UI event.
         /// </summary>
-        private void RefreshProfilesButtonClick(object sender, EventArgs e) => RevitTaskRunner.Instance.Run(
+        private void RefreshProfilesButtonClick(object sender, EventArgs e) => PaneRegistrar.Instance.Execute(
             RefreshProfilesButton.Text, FindProfiles);
 
-        private void RefreshDataBarButtonItemClick(object sender, ItemClickEventArgs e) => RevitTaskRunner.Instance.Run(
+        private void RefreshDataBarButtonItemClick(object sender, ItemClickEventArgs e) => PaneRegistrar.Instance.Execute(
             RefreshDataBarButtonItem.Caption, RefreshData);
-        private void FindElementsBarButtonItemClick(object sender, ItemClickEventArgs e) => RevitTaskRunner.Instance.Run(
+        private void FindElementsBarButtonItemClick(object sender, ItemClickEventArgs e) => PaneRegistrar.Instance.Execute(
             FindElementsBarButtonItem.Caption, FindElements);
 
-        private void CopyIdsBarButtonItemClick(object sender, ItemClickEventArgs e) => RevitTaskRunner.Instance.Run(
+        private void CopyIdsBarButtonItemClick(object sender, ItemClickEventArgs e) => PaneRegistrar.Instance.Execute(
             CopyIdsBarButtonItem.Caption, CopyIds);
 
         private ElementId[] GetElementIdsFromUniqueIdentifiers()

@@ -11,7 +11,7 @@ using alleBex.Core.Revit.UI;
 namespace alleBex.Core.Revit.Reporting
 {
     [Serializable]
-    public class ReportItem : RecordBase
+    public class ReportItem : RecordBase, IStatusProvider
     {
         #region  private member variables
 
@@ -102,7 +102,7 @@ namespace alleBex.Core.Revit.Reporting
             state.MissingColumns = new List<string>();
             string profilesSource = new DataProfilesCommand().InternalName;
             string tablesSource = new ConfigureTablesCommand().InternalName;
-            DataTable primaryTable = DataProfileLoader.Load(ResourceSource.Document, ProfileName, null).ToDataTable(nameof(AECObject));
+            DataTable primaryTable = Integration.API.GetData(ResourceSource.Document, ProfileName, null).GetAsDataTable("AECObject");
             DataSet dataSource = new DataSet("ReportData");
             // The primary profile table is named after AECObject because the report's DataMember
             // binds to that name. The additional profile tables become Profile1, Profile2 and so
@@ -112,8 +112,8 @@ namespace alleBex.Core.Revit.Reporting
 
             foreach ((int tableIndex, string tableName) in AdditionalProfileNames.WithIndex())
             {
-                DataTable table = DataProfileLoader.Load(ResourceSource.Document, tableName, null)
-                    .ToDataTable(string.Format("{0}{1}", "Profile", tableIndex + 1));
+                DataTable table = Integration.API.GetData(ResourceSource.Document, tableName, null)
+                    .GetAsDataTable(string.Format("{0}{1}", "Profile", tableIndex + 1));
                 dataSource.Tables.Add(AddSourceColumn(table, profilesSource, tableName, ref state));
             }
 
@@ -121,7 +121,7 @@ namespace alleBex.Core.Revit.Reporting
             {
                 // The loaded table is copied before it is renamed and given a Source column, so
                 // the instance returned by the loader stays untouched.
-                DataTable table = CustomTableLoader.Load(ResourceSource.Document, tableName, out _).Copy();
+                DataTable table = API.GetTable(ResourceSource.Document, tableName, out _).Copy();
                 table.TableName = string.Format("{0}{1}", "Table", tableIndex + 1);
                 dataSource.Tables.Add(AddSourceColumn(table, tablesSource, tableName, ref state));
             }
@@ -137,13 +137,13 @@ namespace alleBex.Core.Revit.Reporting
 
             if (!ReportFileExists && designMode)
             {
-                StatusReporter.Current?.Report("Creating report template");
+                Logger.Current?.LogInfo("Creating report template");
                 PageHeaderBand headerBand = new PageHeaderBand { HeightF = 25F };
                 DetailBand detailBand = new DetailBand { HeightF = 25F };
                 // ElementId and Source are left out of the generated layout. Every other primary
                 // column gets a header label and a bound detail label.
                 DataColumn[] nonLookupColumns = primaryTable.Columns.Cast<DataColumn>()
-                    .Where(c => !new[] { DataProfileColumns.ElementId, "Source" }.Contains(c.ColumnName)).ToArray();
+                    .Where(c => !new[] { Integration.API.IdColumnName, "Source" }.Contains(c.ColumnName)).ToArray();
                 if (nonLookupColumns.Length > 100)
                 {
                     Logger.Warn(string.Format("WARNING: This report template contains more than {0} primary columns. Only the first {0} columns will be populated.", 100),
@@ -153,7 +153,7 @@ namespace alleBex.Core.Revit.Reporting
                 int x = 0;
                 foreach (DataColumn column in nonLookupColumns.Take(100))
                 {
-                    StatusReporter.Current?.Report(string.Format("Adding column {0}", column.ColumnName));
+                    Logger.Current?.LogInfo(string.Format("Adding column {0}", column.ColumnName));
                     XRLabel headerLabel = new XRLabel { Text = column.ColumnName, Left = x };
                     headerBand.Controls.Add(headerLabel);
                     XRLabel detailLabel = new XRLabel();
@@ -176,7 +176,7 @@ namespace alleBex.Core.Revit.Reporting
             // .repx is rebound to the freshly gathered data each time.
             report.SourceUrl = ReportFilePath;
             report.DataSource = dataSource;
-            report.DataMember = nameof(AECObject);
+            report.DataMember = "AECObject";
 
             // The snapshot is taken before the hidden parameters are added below, so lookups in
             // the loop only see parameters defined in the template.

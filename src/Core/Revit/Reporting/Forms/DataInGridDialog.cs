@@ -25,7 +25,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             DataGridView = new GridView(DataGridControl);
             DataGridControl.MainView = DataGridView;
             DataGridView.OptionsSelection.MultiSelect = showSelection;
-            DataGridControl.DataSource = API.GetAsDataTable(data, Text);
+            DataGridControl.DataSource = Integration.API.GetAsDataTable(data, Text);
             Controls.Add(DataGridControl);
             Controls.Add(InfoLabelControl);
         }
@@ -34,7 +34,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
         /// The unique IDs of the selected rows.
         /// </summary>
         internal string[] SelectedIds => DataGridView.GetSelectedRows()
-            .Select(rowHandle => DataGridView.GetRowCellValue(rowHandle, API.IdColumnName)?.ToString())
+            .Select(rowHandle => DataGridView.GetRowCellValue(rowHandle, Integration.API.IdColumnName)?.ToString())
             .Where(id => id != null).ToArray();
     }
 }

@@ -31,10 +31,10 @@ namespace alleBex.Core.Revit.Reporting.Forms
         {
             InitializeComponent();
 
-            Validator.AddGridValidator<TableInfo>(TablesGridView, StringHolder.Text);
+            Validation.AddGridValidator<TableInfo>(TablesGridView, StringHolder.Text);
 
             // The form validates only while the current configuration can build its name query.
-            _ = Validator.AddRule(() => Configuration.BuildNameQuery());
+            _ = Validation.AddRule(() => Configuration.BuildNameQuery());
         }
         #endregion
 
@@ -65,9 +65,27 @@ namespace alleBex.Core.Revit.Reporting.Forms
             ColumnEditorBinder.ConfigureBarManager(BarManager);
         }
 
+        private void EditTableButtonItem_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            var selectedRows = ColumnEditorBinder.GetSelectedItems<TableInfo>(TablesGridView).ToArray();
+            if (selectedRows.Length is 0)
+            {
+                Logger.ShowWarning(UI.Strings.TablesConfigurationDialog_NoTableSelected, EditTableButtonItem.ToCaptionString());
+                return;
+            }
+
+            // The first selected table is opened; a read-only table or storage opens it read-only.
+            var tableInfo = selectedRows[0];
+            using (var dialog = new TableDataDialog(tableInfo, TablesAreReadOnly || tableInfo.ReadOnly))
+            {
+                dialog.ShowDialog(this);
+            }
+            TablesGridView.RefreshData();
+        }
+
         private void TableInfoButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var selectedRows = ColumnEditorBinder.SelectedRows<TableInfo>(TablesGridView).ToArray();
+            var selectedRows = ColumnEditorBinder.GetSelectedItems<TableInfo>(TablesGridView).ToArray();
             // An empty selection only warns and leaves the dialog unchanged.
             if (selectedRows is null || selectedRows.Length is 0)
             {
@@ -83,7 +101,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                                      {
                                          foreach (var tableInfo in selectedRows)
                                          {
-                                             var table = tableInfo.DataTable();
+                                             var table = tableInfo.DataTable;
                                              info.Add(string.Format(UI.Strings.TablesConfigurationDialog_TableInfoButtonItemClick_Line,
                                                                     tableInfo.Name,
                                                                     table.Rows.Count,
@@ -99,7 +117,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
 
         private void ExportTablesButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var selectedRows = ColumnEditorBinder.SelectedRows<TableInfo>(TablesGridView).ToArray();
+            var selectedRows = ColumnEditorBinder.GetSelectedItems<TableInfo>(TablesGridView).ToArray();
 
             if (selectedRows is null || selectedRows.Length <= 0)
             {
@@ -171,7 +189,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                 var tables = new TablesConfigurationData();
                 // The getter hands out a fresh array copied from the list on each call. Later grid
                 // edits do not change a value that was already returned.
-                tables.Tables = TablesData.ToArray();
+                tables.TableSources = TablesData.ToArray();
 
                 return tables;
             }
@@ -182,7 +200,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                 // tables already listed.
                 TablesData.Clear();
 
-                CollectionHelper.AddRange(TablesData, value.Tables);
+                CollectionHelper.AddRange(TablesData, value.TableSources);
                 // The read-only state comes from the data storage of the active Revit document, so
                 // setting the configuration needs an open UI document.
                 TablesAreReadOnly = RevitExtensions.IsReadOnly(DocumentStorageExtensions.GetDataStorage(value, ActiveUiDocument.Document), out _);
