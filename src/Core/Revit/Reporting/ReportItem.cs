@@ -6,6 +6,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
+using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.UI;
 
 namespace alleBex.Core.Revit.Reporting

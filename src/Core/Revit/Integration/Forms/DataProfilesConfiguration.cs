@@ -118,6 +118,6 @@ internal partial class DataProfilesConfiguration : ValidatedForm, IConfigurable<
         ColumnEditorBinder.ConfigureBarManager(BarManager);
 
         // Last step, so the display text provider is bound once all controls are ready.
-        FormBinder.Create(this).Apply(new Func<string>(GetDisplayText));
+        FormBinder.Create(this).AddRule(new Func<string>(GetDisplayText));
     }
 }

@@ -67,13 +67,13 @@ namespace alleBex.Core.Revit.Reporting.Forms
             DataTablesRepositoryItemCheckedComboBoxEdit.SeparatorChar = AdditionalProfilesRepositoryItemCheckedComboBoxEdit.SeparatorChar;
 
             //default folder
-            FormBinder.For(this).AddEditor<TextEdit>(DefaultFolderTextEdit, null).Required(DefaultFolderGroupControl.Text);
+            FormBinder.For(this).AddControlValidator<TextEdit>(DefaultFolderTextEdit, null).RequireText(DefaultFolderGroupControl.Text);
 
             //grid
-            FormBinder.For(this).AddGrid<ReportItem>(ReportsGridView, null);
+            FormBinder.For(this).AddGridValidator<ReportItem>(ReportsGridView, null);
 
             //set validation rules
-            FormBinder.For(this).AddValidation(() => Configuration.BuildReportNameFilter());
+            FormBinder.For(this).AddRule(() => Configuration.BuildReportNameFilter());
         }
 
         private void ReportsConfigurationDialog_Load(object sender, EventArgs e)
@@ -144,7 +144,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             DataTablesRepositoryItemCheckedComboBoxEdit.Items.Clear();
             // Data tables come from the document, separate from the export profiles used by the
             // two profile editors.
-            DataTablesRepositoryItemCheckedComboBoxEdit.Items.AddRange(ResourceSource.ActiveDocument.GetDataTableNames());
+            DataTablesRepositoryItemCheckedComboBoxEdit.Items.AddRange(ResourceSource.ActiveDocument.GetTableNames());
 
             ReportsGridView.RefreshData();
         }
@@ -163,8 +163,8 @@ namespace alleBex.Core.Revit.Reporting.Forms
             {
                 var schedules = new ReportsConfigurationData();
 
-                schedules.DefaultFolder = DefaultFolderTextEdit.Text;
-                schedules.Items = Reports.ToArray();
+                schedules.DefaultFolderPath = DefaultFolderTextEdit.Text;
+                schedules.Reports = Reports.ToArray();
 
                 return schedules;
             }
@@ -172,9 +172,9 @@ namespace alleBex.Core.Revit.Reporting.Forms
             {
                 // Setting replaces every row; the setter dereferences value, so it must not be
                 // null.
-                DefaultFolderTextEdit.Text = value.DefaultFolder;
+                DefaultFolderTextEdit.Text = value.DefaultFolderPath;
                 Reports.Clear();
-                Reports.AddRange(value.Items);
+                CollectionHelper.AddRange(Reports, value.Reports);
             }
         }
 
@@ -235,7 +235,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
         {
             // Only values the editor recognises as checked items are kept, so typed unknown names
             // are dropped.
-            report.AdditionalProfileNames = ColumnEditorBinder.GetCheckedValues(AdditionalProfilesRepositoryItemCheckedComboBoxEdit, text).ToArray();
+            report.AdditionalProfileNames = ColumnEditorBinder.SplitValues(AdditionalProfilesRepositoryItemCheckedComboBoxEdit, text).ToArray();
         }
 
         private string GetDataTablesText(ReportItem report)
@@ -246,7 +246,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
 
         private void SetDataTablesValues(ReportItem report, string text)
         {
-            report.DataTableNames = ColumnEditorBinder.GetCheckedValues(DataTablesRepositoryItemCheckedComboBoxEdit, text).ToArray();
+            report.DataTableNames = ColumnEditorBinder.SplitValues(DataTablesRepositoryItemCheckedComboBoxEdit, text).ToArray();
         }
 
         /// <summary>
@@ -379,9 +379,9 @@ namespace alleBex.Core.Revit.Reporting.Forms
             }
             var profiles = GetProfiles();
             //profiles
-            var profileName = ColumnEditorBinder.SelectItem(profiles.ToDictionary(key => key, value => value)
+            var profileName = ColumnEditorBinder.ShowChoiceByKey(profiles.ToDictionary(key => key, value => value)
                 , this
-                , Icon
+                , IconResource
                 , Text
                 , string.Format("Select the {0} for the new report.", ProfileGridColumn.Caption)
                 , NewReportBarButtonItem.Caption
@@ -425,6 +425,17 @@ namespace alleBex.Core.Revit.Reporting.Forms
             }
         }
 
+        /// <summary>
+        /// A report path is usable when it names a report template file.
+        /// </summary>
+        private bool IsValidReportPath(string path)
+        {
+            if (StringExtensions.ContainsInvariant(Path.GetExtension(path), ReportItem.ReportFileExtension))
+                return true;
+            Logger.Warning(string.Format("The report template must be a {0} file:\n\t{1}", ReportItem.ReportFileExtension, path), ReportPathGridColumn.Caption);
+            return false;
+        }
+
         private static string ReportFilesFilter()
         {
             // Produces "Report Files (*.repx)|*.repx" for file dialogs.
@@ -466,7 +477,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                     {
                         // Imported items are appended to the existing list; rows already present,
                         // including ones with the same name, are kept.
-                        Reports.AddRange(JsonHelper.LoadFromFile<ReportItem[]>(openFileDialog.FileName, false, false));
+                        CollectionHelper.AddRange(Reports, JsonHelper.LoadFromFile<ReportItem[]>(openFileDialog.FileName, false, false));
                     }
                     catch (Exception ex)
                     {
