@@ -1,4 +1,3 @@
-using alleBex.Core.Revit.Electrical;
 
 namespace alleBex.Core.Revit.Reporting
 {

@@ -1,4 +1,3 @@
-using alleBex.Core.Revit.HVAC;
 using System;
 
 namespace alleBex.Core.Revit.Reporting

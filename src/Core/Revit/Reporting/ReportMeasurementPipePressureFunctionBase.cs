@@ -1,5 +1,3 @@
-using alleBex.Core.Revit.Electrical;
-using alleBex.Core.Revit.Plumbing;
 using System;
 
 namespace alleBex.Core.Revit.Reporting

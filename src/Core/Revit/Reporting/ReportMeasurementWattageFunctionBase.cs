@@ -1,4 +1,3 @@
-using alleBex.Core.Revit.Electrical;
 using System;
 
 namespace alleBex.Core.Revit.Reporting

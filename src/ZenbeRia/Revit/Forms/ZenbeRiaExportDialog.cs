@@ -19,8 +19,8 @@ namespace alleBex.ZenbeRia.Revit.Forms
             Load += ZenbeRiaExportDialog_Load;
 
             // Each validated control is paired with the label that names it.
-            Validators.Add(ProjectComboBoxEdit, ProjectLabel);
-            Validators.Add(FileTextEdit, FileLabel);
+            Validation.AddControlValidator(ProjectComboBoxEdit, ProjectLabel);
+            Validation.AddControlValidator(FileTextEdit, FileLabel);
         }
 
         /// <summary>

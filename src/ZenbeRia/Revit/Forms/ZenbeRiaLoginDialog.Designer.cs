@@ -1,9 +1,6 @@
 namespace alleBex.ZenbeRia.Revit.Forms
 {
     using DevExpress.XtraEditors;
-    using alleBex.Core.Common;
-    using alleBex.Core.Diagnostics;
-    using alleBex.Core.Revit.Declarations;
     using alleBex.Core.Revit.UI;
     using System.ComponentModel;
     using System.Drawing;

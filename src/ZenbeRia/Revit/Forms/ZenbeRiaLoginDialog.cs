@@ -1,10 +1,6 @@
 namespace alleBex.ZenbeRia.Revit.Forms
 {
-    using alleBex.Core.Common;
-    using alleBex.Core.Diagnostics;
     using alleBex.Core.Extensions;
-    using alleBex.Core.Revit.Declarations;
-    using alleBex.Core.Revit.Diagnostics;
     using alleBex.Core.Revit.UI;
     using System.Windows.Forms;
 
@@ -14,9 +10,9 @@ namespace alleBex.ZenbeRia.Revit.Forms
         {
             InitializeComponent();
 
-            Validator.AddControlValidator(UserNameTextEdit, UserNameLabel);
-            Validator.AddControlValidator(PasswordTextEdit, PasswordLabel);
-            Validator.AddRule(GetLoginError);
+            Validation.AddControlValidator(UserNameTextEdit, UserNameLabel);
+            Validation.AddControlValidator(PasswordTextEdit, PasswordLabel);
+            Validation.AddRule(GetLoginError);
         }
 
         /// <summary>
