@@ -472,7 +472,7 @@ namespace alleBex
             // late-bound call on this instance fails. The session is detached last.
             NewLateBinding.LateCall(objExternalApplication, null, ParameterIds.GetString(6300), new object[0], null, null, null, true);
             objExternalApplication = null;
-            MyAllebexDbContext.Detach();
+            MyAllebexDbContext.RemoveReleasedChildren();
         }
 
         /// <summary>

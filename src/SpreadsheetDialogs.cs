@@ -83,7 +83,7 @@ namespace alleBex
                 workbook = session.AddEntry();
                 // A single sheet is added before saving so the new file is not written as an empty
                 // workbook.
-                sheet = workbook.AddSheet("", null, null, ConstantTable.GetInt(964) != 0);
+                sheet = workbook.GetOrAddChild("", null, null, ConstantTable.GetInt(964) != 0);
                 workbook.SaveAs(fileName, (SpreadsheetFormats.SaveFormat)ConstantTable.GetInt(968), "");
                 return ConstantTable.GetInt(972) != 0;
             }
@@ -137,7 +137,7 @@ namespace alleBex
         {
             if (release)
             {
-                workbook?.Release();
+                workbook?.Close();
                 if (session != null)
                 {
                     session.Release();

@@ -10,7 +10,7 @@ namespace alleBex.Core.Revit.Integration
     /// </summary>
     [System.Serializable]
     [XmlType(TypeName = "ExternalIntegrationFieldDefinition")]
-    public class DataProfileFieldDefinition : ProfileFieldBase, IStatusProvider
+    public class DataProfileFieldDefinition : ProfileFieldBase, IStatusProvider, IPowerShellOptions
     {
         /// <summary>
         /// The tracker is not serialized; the constructor recreates it so deserialized fields are
