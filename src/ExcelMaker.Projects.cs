@@ -14,7 +14,7 @@ namespace alleBex
             Core.Revit.LorbenixApi.Responses.WorkPhase[] workPhases = LorbenixClient.GetWorkPhases(key);
             // The raw records are serialized before any table work, so the caller gets the full
             // response text.
-            columnString = workPhases.Serialize();
+            columnString = JsonHelper.Serialize(workPhases);
             dataTable = new System.Data.DataTable(this.GetTableName());
 
             dataTable.Columns.Add("entity_code");
@@ -56,7 +56,7 @@ namespace alleBex
         protected override void LoadTable(string key, out string columnString, out System.Data.DataTable dataTable)
         {
             Core.Revit.LorbenixApi.Responses.Location[] locations = LorbenixClient.GetLocations(key);
-            columnString = locations.Serialize();
+            columnString = JsonHelper.Serialize(locations);
             string[] separators = new[] { "," };
 
             // ToDictionary throws if two locations share a Code or a Code is null, and Split
@@ -107,7 +107,7 @@ namespace alleBex
                                                 location.LaydownResourceNeeded,
                                                 location.Id);
 
-                var scheduledWorkdays = scheduledWorkdaysByLocationCode.TryGetValue(location.Code, Array.Empty<string>());
+                var scheduledWorkdays = CollectionHelper.GetValueOrDefault(scheduledWorkdaysByLocationCode, location.Code, Array.Empty<string>());
                 for (int i = 1; i <= scheduledWorkdays.Length; i++)
                 {
                     // Column names are 1-based while the array is 0-based, hence i - 1.
