@@ -326,7 +326,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
 
                 // On cancel, rows already added are cleared, but the imported columns stay in
                 // place.
-                if (result != DialogResult.Cancel)
+                if (result != ProgressDialogState.Canceled)
                 {
                     Logger.ShowInfo(string.Format("{0} rows were imported.", this.gridTable.Rows.Count), this.Text);
                 }
