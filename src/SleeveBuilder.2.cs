@@ -2,10 +2,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using alleBex.Core.Revit;
-using alleBex.Core.Revit.Connection;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
-using alleBex.Core.Revit.Shared;
 using alleBex.Core.Revit.Sleeves;
 using alleBex.Core.Revit.Sleeves.Forms;
 using System;
@@ -34,7 +32,7 @@ namespace alleBex
             {
                 SelectionFilter filter;
                 var selection = ValueHolder111.Invoke(SingletonHolder0811.Get(), doc)
-                    .CreateSelectionFilter(SelectionConfigurationFeatures.CreateSleeve, out filter);
+                    .GetSelectionFilter(SelectionConfigurationFeatures.Sleeves, out filter);
                 selection.AddFilter(DelegateCache.Instance.IsSleeveCandidate);
 
                 // Host filtering by configured definitions applies only outside preview, so
@@ -246,7 +244,7 @@ namespace alleBex
             var levels = Holder0082.Get(this);
             // When passage levels are allowed and the elements yield a level (compared by Id),
             // that level becomes the only candidate. Otherwise the default levels are used.
-            if(customConfig.GetAllowPassageLevels())
+            if(customConfig.UseSourceElementLevelForSleeve)
             {
                 var additionalLevel = CollectionHelper.SingleDistinctOrDefault(CollectionHelper.WhereNotNull(elements.Select(DelegateCache.Instance.GetElementLevel)), l => l.Id);
 

@@ -80,7 +80,7 @@ namespace alleBex
 
 			alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
 			PredicateSelectionFilter selection = ValueHolder111.Apply(SingletonHolder0811.Invoke(), doc)
-				.CreateSelectionFilter((SelectionConfigurationFeatures)ConstantTable.GetInt32(33960), out selectionFilter);
+				.GetSelectionFilter((SelectionConfigurationFeatures)ConstantTable.GetInt32(33960), out selectionFilter);
 			selection.AddFilter(element => RevitExtensions.IsValidElement(element));
 
 			Result result = (Result)ConstantTable.GetInt32(33964);
@@ -184,7 +184,7 @@ namespace alleBex
 					.ConfigureLimits(spacing, spacing, limit, processElement)
 					.SetAllowPartialFit((int)SingletonHolder723.Apply(targetParameters) == ConstantTable.GetInt32(76744))
 					.SetSecondaryFlag(ConstantTable.GetInt32(76748) != 0)
-					.Run(matchesLastPoint);
+					.Execute(matchesLastPoint);
 			};
 
 			RevitExtensions.RunInTransaction(doc, ParameterIds.GetString(151823), placeHangers);
