@@ -77,9 +77,9 @@ namespace alleBex.Core.Revit.Reporting.Forms
             // compress-and-encrypt steps, against the snapshot taken at construction; the metadata
             // in the button tag is compared separately, so editing only the description also
             // counts as a change.
-            this.DirtyTracker.Options.HasChanges = () =>
+            this.DirtyTracker.CustomEvaluations.Add(() =>
                 StringExtensions.EncryptAes(TableInfo.CompressTable(this.gridTable), string.Empty, string.Empty) != currentTableData
-                || (this.MetadataBarButtonItem.Tag as string) != data.Metadata;
+                || (this.MetadataBarButtonItem.Tag as string) != data.Metadata);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             var binder = GridBinder.Bind<object>(this.DataGridView, null, true, null, true, true)
                 .ConfigureView()
                 .WithRowActions(null, null, null, null, null, CallbackCache.Callback)
-                .WithDuplicateRow(this.DuplicateRow);
+                .CustomDuplicateAction(this.DuplicateRow);
 
             if (isReadonly)
             {
