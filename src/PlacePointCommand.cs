@@ -69,7 +69,7 @@ namespace alleBex
                 return Result.Cancelled;
             }
 
-            FamilySymbol placementFamilySymbol = RevitFamilyHelper.GetOrLoadFamilySymbol(doc, pointGenerationData.PlacementFamilyUniqueName, out string errorMessage);
+            FamilySymbol placementFamilySymbol = RevitFamilyHelper.GetOrLoadFamilySymbol(doc, pointGenerationData.DefaultPumpType, out string errorMessage);
             if (placementFamilySymbol == null)
             {
                 Logger.ShowError(errorMessage, null);
@@ -85,7 +85,7 @@ namespace alleBex
             List<string> paramValues = val.ToList();
 
             bool? transDone;
-            if (pointform.Mode == PointPlacementMode.GridIntersection)
+            if (pointform.Mode == PointType.Grid)
                 transDone = PlaceAtGridIntersections(uiDoc, pointGenerationData, pointform,
                     paramValues, placementFamilySymbol);
             else
@@ -97,8 +97,8 @@ namespace alleBex
             if (transDone.HasValue)
             {
                 PointGenerationData ppointGenerationData = pointGenerationData;
-                var newTupleValues = RevitFamilyHelper.BuildUniqueName(pointGenerationData.PointName, paramValues, true);
-                ppointGenerationData.PointName = newTupleValues.Item1;
+                var newTupleValues = RevitFamilyHelper.BuildUniqueName(pointGenerationData.StartingPointNumber, paramValues, true);
+                ppointGenerationData.StartingPointNumber = newTupleValues.Item1;
                 if (transDone == true)
                 {
                     Logger.ShowInformation(Properties.Resources.EXLContainNamingInPlace, InternalName);
@@ -194,10 +194,10 @@ namespace alleBex
                     .Select(gridLine => -((Line)gridLine.Curve).Direction));
 
                 List<XYZ> resultPoints = new List<XYZ>();
-                AddPointIfRelevant(Direction.Right, view.RightDirection);
-                AddPointIfRelevant(Direction.Up, view.UpDirection);
-                AddPointIfRelevant(Direction.Left, -view.RightDirection);
-                AddPointIfRelevant(Direction.Down, -view.UpDirection);
+                AddPointIfRelevant(Direction.East, view.RightDirection);
+                AddPointIfRelevant(Direction.North, view.UpDirection);
+                AddPointIfRelevant(Direction.West, -view.RightDirection);
+                AddPointIfRelevant(Direction.South, -view.UpDirection);
 
                 RevitExtensions.RunInTransaction(document, Properties.Resources.EX_PlacePoint_PlaceTransaction, PlaceInstances);
                 isMirrored = false;
@@ -275,11 +275,11 @@ namespace alleBex
                         // keeps the stored name if that name is still unique. Every later point
                         // asks for the next name.
                         bool increment = !isMirrored || i > 0;
-                        (string name, bool changed) = RevitFamilyHelper.BuildUniqueName(pointData.PointName, parameterNames, increment);
-                        pointData.PointName = name;
+                        (string name, bool changed) = RevitFamilyHelper.BuildUniqueName(pointData.StartingPointNumber, parameterNames, increment);
+                        pointData.StartingPointNumber = name;
                         hasChanges |= changed;
-                        RevitFamilyHelper.PlaceOrUpdatePoint(document, null, resultPoints[i], pointData.PointName,
-                            pointData.PointGroup, symbol, pointData.PointComment,
+                        RevitFamilyHelper.PlaceOrUpdatePoint(document, null, resultPoints[i], pointData.StartingPointNumber,
+                            pointData.Layer, symbol, pointData.Description,
                             RevitFamilyHelper.ParameterNames.PointDescriptionName, "");
                     }
                 }
@@ -304,7 +304,7 @@ namespace alleBex
                 PromptForFamilyInstancePlacementOptions options = new PromptForFamilyInstancePlacementOptions();
                 // Work-plane mode places on the work plane. Every other mode places on a picked
                 // face.
-                options.FaceBasedPlacementType = dialog.Mode != PointPlacementMode.WorkPlane
+                options.FaceBasedPlacementType = dialog.Mode != PointType.Single
                     ? FaceBasedPlacementType.PlaceOnFace
                     : FaceBasedPlacementType.PlaceOnWorkPlane;
                 // The user can place several instances here. Cancelling is the normal way to
@@ -340,11 +340,11 @@ namespace alleBex
                     {
                         for (int i = 0; i < matchedInstances.Length; i++)
                         {
-                            (string name, bool changed) = RevitFamilyHelper.BuildUniqueName(pointData.PointName, parameterNames, i > 0);
-                            pointData.PointName = name;
+                            (string name, bool changed) = RevitFamilyHelper.BuildUniqueName(pointData.StartingPointNumber, parameterNames, i > 0);
+                            pointData.StartingPointNumber = name;
                             hasChanges |= changed;
-                            RevitFamilyHelper.PlaceOrUpdatePoint(document, matchedInstances[i], null, pointData.PointName,
-                                pointData.PointGroup, null, pointData.PointComment,
+                            RevitFamilyHelper.PlaceOrUpdatePoint(document, matchedInstances[i], null, pointData.StartingPointNumber,
+                                pointData.Layer, null, pointData.Description,
                                 RevitFamilyHelper.ParameterNames.PointDescriptionName, "");
                             progressDialog.Increment();
                         }

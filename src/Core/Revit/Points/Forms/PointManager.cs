@@ -114,7 +114,7 @@ namespace alleBex.Core.Revit.Points.Forms
             this.RefreshPoints();
             // This is loaded after the first refresh, so numbering in that pass starts from a null
             // default unless a point supplies its own number.
-            this.DefaultOrLastUsedNumberForPoint = ResourceSource.Document.GetConfiguration<PointGenerationData>().LastUsedNumber;
+            this.DefaultOrLastUsedNumberForPoint = ResourceSource.Document.GetConfiguration<PointGenerationData>().StartingPointNumber;
         }
         #endregion
 
