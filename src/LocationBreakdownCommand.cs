@@ -32,9 +32,8 @@ namespace alleBex
         #region main command execute method        
         protected override Result ExecuteCommand(ExternalCommandData data, ref string message, ElementSet elements)
         {
-            // The manager is bound to the document active at launch and keeps that reference after
-            // the command returns.
-            LocationBreakdownManager LBM = new LocationBreakdownManager(data.Application.ActiveUIDocument.Document);
+            // The manager reads the active document itself and takes the command's icon.
+            LocationBreakdownManager LBM = new LocationBreakdownManager(IconResource);
             // The ID tags which modeless form this is before it is shown.
             LBM.ID = ModelessFormTypes.LocationBreakdown;
             LBM.ShowModeless(this);

@@ -38,7 +38,7 @@ namespace alleBex
         /// </summary>
         internal static DialogResult ShowLocationConfiguration(Document doc)
         {            
-            return LocationConfigurationData.FillLocationConfigurationData<LocationConfigurationData>(doc);
+            return DocumentStorageExtensions.ShowConfigurationForm<LocationConfigurationData>(doc);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace alleBex
     /// A base implementation of the <see cref="Autodesk.Revit.UI.IExternalCommand"/> interface
     /// which provides the ribbon button data of a command and wraps its execution.
     /// </summary>
-    internal abstract class RibbonCommandBase : IExternalCommand
+    internal abstract partial class RibbonCommandBase : IExternalCommand
     {
         #region static properties
 
