@@ -84,7 +84,7 @@ namespace alleBex
 
                         try
                         {
-                            OriginatorMemoryService.Instance.LogExecutionText(string.Format("{0} {1} {2}", propgatorTargetIdentifer, RevitExtensions.GetDisplayName(fabricationHangerFamilyInstance), item.Id));
+                            Logger.Instance.LogDebug(string.Format("{0} {1} {2}", propgatorTargetIdentifer, RevitExtensions.GetDisplayName(fabricationHangerFamilyInstance), item.Id));
 
                             hasAppliedPropagatorUpdater |=
                                 RevitFamilyHelper.CopyParameterValue
@@ -107,7 +107,7 @@ namespace alleBex
 
                 if (!handledBySuperComponent)
                 {
-                    OriginatorMemoryService.Instance.LogExecutionText(string.Format("{0} {1} {2}", propgatorTargetIdentifer, RevitExtensions.GetDisplayName(item), item.Id));
+                    Logger.Instance.LogDebug(string.Format("{0} {1} {2}", propgatorTargetIdentifer, RevitExtensions.GetDisplayName(item), item.Id));
 
                     string parameterName = "VISIBILITY_IsWalk";
 
@@ -117,7 +117,7 @@ namespace alleBex
                     // looked up.
                     if (fabricationPart != null && fabricationPart.ServiceName == null)
                     {
-                        OriginatorMemoryService.Instance.LogExecutionText("Skipped fabrication part without a service");
+                        Logger.Instance.LogDebug("Skipped fabrication part without a service");
                         continue;
                     }
 
@@ -135,7 +135,7 @@ namespace alleBex
 
                 if (hasAppliedPropagatorUpdater)
                 {
-                    OriginatorMemoryService.Instance.LogExecutionText(string.Format("hasAppliedPropagatorUpdater - True - {0}", statusValue));
+                    Logger.Instance.LogDebug(string.Format("hasAppliedPropagatorUpdater - True - {0}", statusValue));
                 }
             }
 
