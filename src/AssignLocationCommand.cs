@@ -123,7 +123,7 @@ namespace alleBex
         if (scope == SelectionScope.EntireProject)
         {
           alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
-          ValueHolder111.Invoke(SingletonHolder0811.Invoke(), document).Refine(alleBex.Core.Revit.Settings.SelectionConfigurationFeatures.OutsideLocations, out selectionFilter);
+          ValueHolder111.Invoke(SingletonHolder0811.Invoke(), document).GetSelectionFilter(alleBex.Core.Revit.Settings.SelectionConfigurationFeatures.LocationAreas, out selectionFilter);
           // Elements that are not one of the processed location instances get their location
           // parameters written with nulls.
           QueryHelpers.Each(
@@ -244,6 +244,30 @@ namespace alleBex
       internal void ResolveParents()
       {
         Children.ForEach(child => child.Parents.Add(this));
+      }
+      /// <summary>
+      /// The id of a node is its nearest parent's id and its own layout joined by the separator; a
+      /// node outside the picked ones keeps the name it already carries.
+      /// </summary>
+      internal void AssignInceptionIds(string separator, HashSet<ElementId> selectedIds)
+      {
+        if (InceptionId != null)
+        {
+          return;
+        }
+        if (selectedIds != null && !selectedIds.Contains(Instance.Id))
+        {
+          InceptionId = Name;
+          return;
+        }
+        SpatialNode parent = Parents.OrderBy(candidate => candidate.Volume).FirstOrDefault();
+        if (parent == null)
+        {
+          InceptionId = Layout;
+          return;
+        }
+        parent.AssignInceptionIds(separator, selectedIds);
+        InceptionId = string.Concat(parent.InceptionId, separator, Layout);
       }
     }
   }

@@ -195,6 +195,29 @@ namespace alleBex
                 element => WriteParameters(element, parameterValue, Type, Layout));
         }
 
+        /// <summary> Get the Elements whose geometry meets the largest solid of this Location
+        /// Bounding Solid, leaving out and then adding the Ids of the given set </summary>
+        /// <param name="view">The View to collect from; the whole document when null</param>
+        /// <param name="inverted">Whether the Elements outside the solid are taken instead</param>
+        /// <param name="elementIds">The Ids already taken; null takes every Element</param>
+        internal IEnumerable<Element> GetContainedElements(View view, bool inverted, HashSet<ElementId> elementIds)
+        {
+            Options options = new Options();
+            options.View = view;
+            Solid shape = Instance.get_Geometry(options).OfType<GeometryInstance>().First()
+                .GetInstanceGeometry().OfType<Solid>().OrderByDescending(solid => solid.Volume).First();
+            FilteredElementCollector collector = view == null
+                ? new FilteredElementCollector(Instance.Document)
+                : new FilteredElementCollector(Instance.Document, view.Id);
+            Element[] elements = collector
+                .WhereElementIsNotElementType()
+                .WherePasses(new ElementIntersectsSolidFilter(shape, inverted))
+                .Where(element => element.Id != Instance.Id && (elementIds == null || !elementIds.Contains(element.Id)))
+                .ToArray();
+            QueryHelpers.ForEach<Element>(elements, element => elementIds?.Add(element.Id));
+            return elements;
+        }
+
         /// <summary> Write the Location Bounding Solid parameters onto the given Element </summary>
         /// <param name="element">The Element to write to</param>
         /// <param name="name">The Name value</param>
@@ -222,7 +245,7 @@ namespace alleBex
             // points and the box spans them rather than only the vertices. Geometry that is not a
             // Solid is ignored; if no solid edges are found, the Max and Min calls below throw on
             // the empty sequence.
-            var points = geometry.Objects
+            var points = geometry.Geometry
                 .OfType<Solid>()
                 .SelectMany(solid => solid.Edges.Cast<Edge>())
                 .Select(edge => edge.AsCurve())
@@ -246,7 +269,7 @@ namespace alleBex
 
         /// <summary> Get the Space Element matching the bounds of the Location Bounding Solid </summary>
         public Element GetSpaceElement()
-            => ViewBuilderBase.GetSpaceElement(Instance.Document, GetBounds());
+            => ViewBuilderBase.FindBestElement(Instance.Document, GetBounds());
 
         public override bool Equals(object obj)
         {

@@ -52,7 +52,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }
 
             string filterData;
-            if (ExtensibleStorageHelper.TryGetValue<string>(LocationData.GetLocationElem(), LbsLocation.CreateSchema(), ParameterIds.Get(137807), out filterData))
+            if (ExtensibleStorageHelper.TryGetValue<string>(LocationData.Instance, LbsLocation.CreateSchema(), ParameterIds.Get(137807), out filterData))
                 SelectionFilterData = filterData;
             // An empty stored title block falls back to TitleBlockData.Name. With
             // TitleBlockFromSpace set, a non-empty space element name replaces it, and the warning
@@ -77,7 +77,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // ViewSheet null.
             if (configuration != null && configuration.DrawingSheetStrategy == SheetTitleStrategy.NAME)
             {
-                string sheetNum = configuration.GetName(LocationData.GetLocationElem());
+                string sheetNum = configuration.GetName(LocationData.Instance);
                 ViewSheet = sheets?.FirstOrDefault(sht => StringExtensions.ContainsInvariant(sht.SheetNumber, sheetNum));
             }
             else if (Layout)
@@ -86,7 +86,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }
 
             EntityCache.Add(this);
-            ParameterCache = new ElementGroupParameters(LocationData.GetLocationElem(), () => LocationData.GetAllElms().ToArray<Element>(), ParameterScope.Instance);
+            ParameterCache = new ElementGroupParameters(LocationData.Instance, () => LocationData.GetContainedElements(null, false, null).ToArray<Element>(), ParameterScope.Instance);
         }
 
         public ElementParameterSet ParameterCache
@@ -96,7 +96,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
         #region Data
 
-        FamilyInstance IElementHolder<FamilyInstance>.Element2 => LocationData.GetLocationElem();
+        FamilyInstance IElementHolder<FamilyInstance>.Element2 => LocationData.Instance;
 
         public LbsLocation LocationData
         {
@@ -147,7 +147,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 LocationData.IsLocked = Layout;
                 LocationData.LorbenixId = TitleBlock;
                 // The filter string is written even when null, replacing any stored filter.
-                ExtensibleStorageHelper.SetValue<string>(LocationData.GetLocationElem(), LbsLocation.CreateSchema(), ParameterIds.Get(137807), SelectionFilterData);
+                ExtensibleStorageHelper.SetValue<string>(LocationData.Instance, LbsLocation.CreateSchema(), ParameterIds.Get(137807), SelectionFilterData);
                 ParameterCache.ApplyModifications();
                 ChangeTrackerGridExtensions.SetChangeState(this, ChangeTrackerState.UI_DATA_OK_LINKED);
             }

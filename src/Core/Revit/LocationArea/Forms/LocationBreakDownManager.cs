@@ -247,7 +247,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }
 
             // A confirmation appears only when the command returns Succeeded.
-            if (AssignLocationCommand.AssignLocations(ResourceSource.Document, null, SelectionScope.Source, selectedLocations.Select(data => data.Location).ToArray()) == Result.Succeeded)
+            if (AssignLocationCommand.AssignLocations(ResourceSource.Document, null, SelectionScope.ExistingLocations, selectedLocations.Select(data => data.Location).ToArray()) == Result.Succeeded)
             {
                 Logger.ShowMessage(string.Format(Properties.Resources.LocationsAssigned, Text), AssignLocationButton.Caption);
             }
