@@ -9,11 +9,8 @@ using Autodesk.Revit.DB;
 
 using DevExpress.Utils.Extensions;
 
-using alleBex.Core.Logging;
 using alleBex.Core.Revit.Framework;
-using alleBex.Core.Revit.Macro;
 using alleBex.Core.Revit.Settings;
-using alleBex.Core.Revit.Utility;
 using alleBex.Core.Revit.Utility.Extensions;
 
 namespace alleBex.Core.Revit.LocationArea
@@ -28,7 +25,7 @@ namespace alleBex.Core.Revit.LocationArea
     internal override Guid RevitStorageSchemaGuid => LocationConfigurationData.RevitStorageSchemaGuidValue;
     internal override string RevitFieldName => "LocationSettings";
 
-    internal override ICommandItem GetSchemaBuilder() => new LocationConfigurationDataMacroMachinary();
+    internal override ICommandItem GetSchemaBuilder() => new Forms.LocationConfiguration();
     internal override string DefaultConfigurationFileName => "Eclips.Modules.LocationModule_ConfigurationFileName";
 
 
@@ -46,11 +43,11 @@ namespace alleBex.Core.Revit.LocationArea
     /// <summary>
     /// NullIfEmpty on an empty literal leaves these templates unset by default.
     /// </summary>
-    public string ViewNameTemplate { get; set; } = "".NullIfEmpty();
-    public ViewNameConflictOptions ViewNameConflictStrategy { get; set; } = ViewNameConflictOptions.AppendViewBurstInFolderIdCounter;
+    public string ViewNameTemplate { get; set; } = "".OrIfEmpty(null);
+    public ViewNameConflictOptions ViewNameConflictStrategy { get; set; } = ViewNameConflictOptions.AddSuffixToNew;
 
-    public int ViewportCropRegionWidth { get; set; }
-    public int ViewportCropRegionHeight { get; set; }
+    public double ViewportCropRegionWidth { get; set; }
+    public double ViewportCropRegionHeight { get; set; }
     public bool ScaleToFitPlanViews { get; set; } = false;
     public bool ScaleToFit3DOrthoViews { get; set; } = true;
     public bool ViewViewTemplateAssign { get; set; } = true; //Bug 525: [CONFIGURABILITY] Match aboe checkbox to property = true by default
@@ -67,9 +64,9 @@ namespace alleBex.Core.Revit.LocationArea
     public OrientationDirection ViewTypeOrientation { get; set; }
     public bool RotateViewBasedOnScopeBox { get; set; } = true;
 
-    public string ScheduleNameTemplate { get; set; } = "".NullIfEmpty();
-    public ViewNameConflictOptions ScheduleNameConflictStrategy { get; set; } = ViewNameConflictOptions.AppendViewBurstInFolderIdCounter;
-    public string LocationIdTemplate { get; set; } = "".NullIfEmpty();
+    public string ScheduleNameTemplate { get; set; } = "".OrIfEmpty(null);
+    public ViewNameConflictOptions ScheduleNameConflictStrategy { get; set; } = ViewNameConflictOptions.AddSuffixToNew;
+    public string LocationIdTemplate { get; set; } = "".OrIfEmpty(null);
     public double LocationInceptionFillRatio { get; set; } = 0;
 
     public string ScheduleFilterParameterName { get; set; } = "";
@@ -95,7 +92,7 @@ namespace alleBex.Core.Revit.LocationArea
 
     public string LocationParameterValueToAppend { get; set; } = "";
 
-    public string SheetNameTemplate { get; set; } = "".NullIfEmpty();
+    public string SheetNameTemplate { get; set; } = "".OrIfEmpty(null);
 
     /// <summary>
     /// Start text and parameter numbering are exclusive; this flag is always the inverse of
@@ -104,17 +101,16 @@ namespace alleBex.Core.Revit.LocationArea
     public bool SheetNumberingStartTextEnabled => !SheetNumberingParameterEnabled;
     public string SheetNumberingStartText { get; set; } = null;
     public bool SheetNumberingParameterEnabled { get; set; } = false;
-    public string SheetNumberingParameterName { get; set; } = "".NullIfEmpty();
+    public string SheetNumberingParameterName { get; set; } = "".OrIfEmpty(null);
     /// <summary>
     /// When parameter numbering is off, every location gets the same start text; otherwise the
     /// number is read from the named parameter on the given element.
     /// </summary>
-    public string GetSheetNumber(Element locationData) => !SheetNumberingParameterEnabled ? SheetNumberingStartText : locationData.GetParameterString(SheetNumberingParameterName);
+    public string GetSheetNumber(Element locationData) => !SheetNumberingParameterEnabled ? SheetNumberingStartText : locationData.GetParameterValueAsString(SheetNumberingParameterName);
     /// <summary>
-    /// Sheet numbers default to the sheet counter, while view and schedule names default to the
-    /// view counter.
+    /// Sheet numbers, like view and schedule names, default to a suffix on the new one.
     /// </summary>
-    public ViewNameConflictOptions SheetNumberConflictStrategy { get; set; } = ViewNameConflictOptions.AppendSheetBurstInFolderIdCounter;
+    public ViewNameConflictOptions SheetNumberConflictStrategy { get; set; } = ViewNameConflictOptions.AddSuffixToNew;
     #endregion
   }
 
@@ -130,7 +126,7 @@ namespace alleBex.Core.Revit.LocationArea
     public override string Name
     {
       // With no stored name, the trimmed colour name stands in as the display name.
-      get => StringExtensions.OrIfEmpty(_name, Colour.TrimColorName());
+      get => StringExtensions.OrIfEmpty(_name, Color.TrimColorName());
       set
       {
         _name = value;

@@ -12,6 +12,7 @@ namespace alleBex.Core.Revit.LocationArea
         OverrideExisting,
         AddSuffixToNew,
         RenameExistingWithSuffix,
-        DoNotCreateNew
+        DoNotCreateNew,
+        Cancel
     }
 }

@@ -260,17 +260,17 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             HashSet<string> locationsWithoutTitleBlock = CollectionHelper.ToHashSet(
                 locations.Where(location => StringExtensions.IsNullOrEmpty(location.TitleBlock)).Select(location => location.LocationName));
 
-            ViewNameConflictOptions conflictOption = Settings.ViewNameConflictOption;
+            ViewNameConflictOptions conflictOption = Settings.ViewNameConflictStrategy;
             string message;
             switch (conflictOption)
             {
-                case ViewNameConflictOptions.Overwrite:
+                case ViewNameConflictOptions.OverrideExisting:
                     message = Properties.Resources.OverwriteConflictMessage;
                     break;
-                case ViewNameConflictOptions.Skip:
+                case ViewNameConflictOptions.DoNotCreateNew:
                     message = Properties.Resources.SkipConflictMessage;
                     break;
-                case ViewNameConflictOptions.Rename:
+                case ViewNameConflictOptions.RenameExistingWithSuffix:
                     message = Properties.Resources.RenameConflictMessage;
                     break;
                 default:
@@ -291,7 +291,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 }
                 // With the Cancel option, no prompt is shown (its message is empty), and
                 // generation stops after listing the affected locations.
-                if (Settings.ViewNameConflictOption == ViewNameConflictOptions.Cancel)
+                if (Settings.ViewNameConflictStrategy == ViewNameConflictOptions.Cancel)
                 {
                     Logger.ShowMessage(string.Format(Properties.Resources.GenerateSheetsCancelled, Environment.NewLine, QueryHelpers.JoinStrings(locationsWithoutTitleBlock, Environment.NewLine)), null);
                     return;

@@ -40,42 +40,42 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
 
             // ToArray takes a snapshot, so later edits in the status grid do not change data that
             // has already been returned.
-            data.LocationStatusColors = LocationStatusColors.ToArray();
-            data.ChangeLocationStatus = ChangeLocationStatusCheckEdit.Checked;
-            data.ChangeLocationStatusConditionalParameter = ChangeLocationStatusLookUpEdit.Text;
-            data.ViewsNamingParameters = ViewsNamingParametersDynamicNameTextEdit.Text;
+            data.StatusColors = LocationStatusColors.ToArray();
+            data.StatusToSetOnSheetCreationEnabled = ChangeLocationStatusCheckEdit.Checked;
+            data.StatusToSetOnSheetCreation = ChangeLocationStatusLookUpEdit.Text;
+            data.ViewNameTemplate = ViewsNamingParametersDynamicNameTextEdit.Text;
             // Convert.ToInt32 turns a null EditValue into 0 and rounds a decimal to the nearest
             // even number, so 2.5 becomes 2 and 3.5 becomes 4.
-            data.ViewsPercentFill = Convert.ToInt32(PercentageFillSpinEdit.EditValue);
+            data.LocationInceptionFillRatio = Convert.ToInt32(PercentageFillSpinEdit.EditValue);
             // This unboxing cast needs the lookup's EditValue to hold a ViewNameConflictOptions
             // value. A null or a value of another type throws here. The same rule applies to the
             // other enum casts below.
-            data.ViewsNamingDuplicateOption = (ViewNameConflictOptions)ViewsNamingDuplicateLookUpEdit.EditValue;
-            data.ViewsCropRegionWidthValue = Convert.ToDouble(ViewsCropRegionWidthSpinEdit.Value);
-            data.ViewsCropRegionHeightValue = Convert.ToDouble(ViewsCropRegionHeightSpinEdit.Value);
-            data.ViewsTitleBlockViewWindowsScalePlan = ViewsTitleBlockViewWindowsScalePlanCheckEdit.Checked;
-            data.ViewsTitleBlockViewWindowsScaleOrtho = ViewsTitleBlockViewWindowsScaleOrthoCheckEdit.Checked;
+            data.ViewNameConflictStrategy = (ViewNameConflictOptions)ViewsNamingDuplicateLookUpEdit.EditValue;
+            data.ViewportCropRegionWidth = Convert.ToDouble(ViewsCropRegionWidthSpinEdit.Value);
+            data.ViewportCropRegionHeight = Convert.ToDouble(ViewsCropRegionHeightSpinEdit.Value);
+            data.ScaleToFitPlanViews = ViewsTitleBlockViewWindowsScalePlanCheckEdit.Checked;
+            data.ScaleToFit3DOrthoViews = ViewsTitleBlockViewWindowsScaleOrthoCheckEdit.Checked;
             // The cast to bool throws if no template option is selected, so the lookup must always
             // hold a value before Configuration is read.
-            data.ViewsTemplate = (bool)ViewsTemplateLookUpEdit.EditValue;
-            data.PlanViews = PlanViewsComboBoxEdit.Text;
-            data.View3D = View3DComboBoxEdit.Text;
-            data.SectionViews = SectionViewsComboBox.Text;
-            data.ViewportTypeOrientation = (OrientationDirection)ViewportTypeOrientationLookUpEdit.EditValue;
-            data.RotateBasedOnScopeBox = RotateBasedOnScopeBoxCheckEdit.Checked;
-            data.AutoAssignScopeBoxes = AutoAssignScopeBoxesCheckEdit.Checked;
-            data.SheetsNumberingStartText = SheetsNumberingStartTextEdit.Text;
-            data.SheetsNumberingParametersCheck = SheetsNumberingParametersCheckEdit.Checked;
-            data.SheetsNumberingParameters = SheetsNumberingParametersDynamicNameTextEdit.Text;
-            data.SheetsNumberingDuplicateOption = (ViewNameConflictOptions)SheetsNumberingDuplicateLookUpEdit.EditValue;
-            data.SheetsNamingParameters = SheetsNamingParametersDynamicNameTextEdit.Text;
-            data.SchedulesNamingParameters = SchedulesNamingParametersDynamicNameTextEdit.Text;
-            data.SchedulesNamingDuplicateOption = (ViewNameConflictOptions)SchedulesNamingDuplicateLookUpEdit.EditValue;
-            data.SchedulesFilterBy = SchedulesFilterByComboBoxEdit.Text;
+            data.ViewViewTemplateAssign = (bool)ViewsTemplateLookUpEdit.EditValue;
+            data.ViewportTypeNameForPlanView = PlanViewsComboBoxEdit.Text;
+            data.ViewportTypeNameForView3D = View3DComboBoxEdit.Text;
+            data.ViewportTypeNameForSectionView = SectionViewsComboBox.Text;
+            data.ViewTypeOrientation = (OrientationDirection)ViewportTypeOrientationLookUpEdit.EditValue;
+            data.RotateViewBasedOnScopeBox = RotateBasedOnScopeBoxCheckEdit.Checked;
+            data.AutoAssignScopeBox = AutoAssignScopeBoxesCheckEdit.Checked;
+            data.SheetNumberingStartText = SheetsNumberingStartTextEdit.Text;
+            data.SheetNumberingParameterEnabled = SheetsNumberingParametersCheckEdit.Checked;
+            data.SheetNumberingParameterName = SheetsNumberingParametersDynamicNameTextEdit.Text;
+            data.SheetNumberConflictStrategy = (ViewNameConflictOptions)SheetsNumberingDuplicateLookUpEdit.EditValue;
+            data.SheetNameTemplate = SheetsNamingParametersDynamicNameTextEdit.Text;
+            data.ScheduleNameTemplate = SchedulesNamingParametersDynamicNameTextEdit.Text;
+            data.ScheduleNameConflictStrategy = (ViewNameConflictOptions)SchedulesNamingDuplicateLookUpEdit.EditValue;
+            data.ScheduleFilterParameterName = SchedulesFilterByComboBoxEdit.Text;
             // EditValue must be a boxed Autodesk.Revit.DB.ScheduleFilterType for this cast to
             // succeed.
-            data.SchedulesFilterCondition = (Autodesk.Revit.DB.ScheduleFilterType)SchedulesFilterConditionLookUpEdit.EditValue;
-            data.SchedulesApplyParameter = SchedulesApplyParameterComboBoxEdit.Text;
+            data.ScheduleFilterCondition = (Autodesk.Revit.DB.ScheduleFilterType)SchedulesFilterConditionLookUpEdit.EditValue;
+            data.LocationParameterValueToAppend = SchedulesApplyParameterComboBoxEdit.Text;
 
             return data;
         }
@@ -84,42 +84,42 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
             // The list is cleared first so that assigning Configuration twice replaces the status colours
             // instead of appending duplicates.
             LocationStatusColors.Clear();
-            CollectionHelper.AddRange<StatusColor>(LocationStatusColors, value.LocationStatusColors);
-            ChangeLocationStatusCheckEdit.Checked = value.ChangeLocationStatus;
-            ChangeLocationStatusLookUpEdit.EditValue = value.ChangeLocationStatusConditionalParameter;
+            CollectionHelper.AddRange<StatusColor>(LocationStatusColors, value.StatusColors);
+            ChangeLocationStatusCheckEdit.Checked = value.StatusToSetOnSheetCreationEnabled;
+            ChangeLocationStatusLookUpEdit.EditValue = value.StatusToSetOnSheetCreation;
             // Each naming field passes its own ConstantProvider flag, treated as true when
             // nonzero, together with the active UI document into ParseDynamicName. The text is
             // resolved against the current document when it is loaded, so Configuration needs an active
             // document.
-            ViewsNamingParametersDynamicNameTextEdit.Text = value.ViewsNamingParameters.ParseDynamicName(ConstantProvider.GetValue(33384) != 0, ActiveUiDocument.Current);
-            PercentageFillSpinEdit.EditValue = value.ViewsPercentFill;
-            ViewsNamingDuplicateLookUpEdit.EditValue = value.ViewsNamingDuplicateOption;
+            ViewsNamingParametersDynamicNameTextEdit.Text = value.ViewNameTemplate.ParseDynamicName(ConstantProvider.GetValue(33384) != 0, ActiveUiDocument.Current);
+            PercentageFillSpinEdit.EditValue = value.LocationInceptionFillRatio;
+            ViewsNamingDuplicateLookUpEdit.EditValue = value.ViewNameConflictStrategy;
             // The spin editors work in decimal, so the stored doubles are converted here and back
             // again in the getter.
-            ViewsCropRegionWidthSpinEdit.Value = Convert.ToDecimal(value.ViewsCropRegionWidthValue);
-            ViewsCropRegionHeightSpinEdit.Value = Convert.ToDecimal(value.ViewsCropRegionHeightValue);
-            ViewsTitleBlockViewWindowsScalePlanCheckEdit.Checked = value.ViewsTitleBlockViewWindowsScalePlan;
-            ViewsTitleBlockViewWindowsScaleOrthoCheckEdit.Checked = value.ViewsTitleBlockViewWindowsScaleOrtho;
-            ViewsTemplateLookUpEdit.EditValue = value.ViewsTemplate;
-            PlanViewsComboBoxEdit.Text = value.PlanViews;
-            View3DComboBoxEdit.Text = value.View3D;
-            SectionViewsComboBox.Text = value.SectionViews;
-            ViewportTypeOrientationLookUpEdit.EditValue = value.ViewportTypeOrientation;
-            RotateBasedOnScopeBoxCheckEdit.Checked = value.RotateBasedOnScopeBox;
-            AutoAssignScopeBoxesCheckEdit.Checked = value.AutoAssignScopeBoxes;
-            SheetsNumberingStartCheckEdit.Checked = value.SheetsNumberingCheck;
-            SheetsNumberingStartTextEdit.Text = value.SheetsNumberingStartText;
-            SheetsNumberingParametersCheckEdit.Checked = value.SheetsNumberingParametersCheck;
-            SheetsNumberingParametersDynamicNameTextEdit.Text = value.SheetsNumberingParameters.ParseDynamicName(ConstantProvider.GetValue(33388) != 0, ActiveUiDocument.Current);
-            SheetsNumberingDuplicateLookUpEdit.EditValue = value.SheetsNumberingDuplicateOption;
-            SheetsNamingParametersDynamicNameTextEdit.Text = value.SheetsNamingParameters.ParseDynamicName(ConstantProvider.GetValue(33392) != 0, ActiveUiDocument.Current);
-            SchedulesNamingParametersDynamicNameTextEdit.Text = value.SchedulesNamingParameters.ParseDynamicName(ConstantProvider.GetValue(33396) != 0, ActiveUiDocument.Current);
-            SchedulesNamingDuplicateLookUpEdit.EditValue = value.SchedulesNamingDuplicateOption;
+            ViewsCropRegionWidthSpinEdit.Value = Convert.ToDecimal(value.ViewportCropRegionWidth);
+            ViewsCropRegionHeightSpinEdit.Value = Convert.ToDecimal(value.ViewportCropRegionHeight);
+            ViewsTitleBlockViewWindowsScalePlanCheckEdit.Checked = value.ScaleToFitPlanViews;
+            ViewsTitleBlockViewWindowsScaleOrthoCheckEdit.Checked = value.ScaleToFit3DOrthoViews;
+            ViewsTemplateLookUpEdit.EditValue = value.ViewViewTemplateAssign;
+            PlanViewsComboBoxEdit.Text = value.ViewportTypeNameForPlanView;
+            View3DComboBoxEdit.Text = value.ViewportTypeNameForView3D;
+            SectionViewsComboBox.Text = value.ViewportTypeNameForSectionView;
+            ViewportTypeOrientationLookUpEdit.EditValue = value.ViewTypeOrientation;
+            RotateBasedOnScopeBoxCheckEdit.Checked = value.RotateViewBasedOnScopeBox;
+            AutoAssignScopeBoxesCheckEdit.Checked = value.AutoAssignScopeBox;
+            SheetsNumberingStartCheckEdit.Checked = value.SheetNumberingStartTextEnabled;
+            SheetsNumberingStartTextEdit.Text = value.SheetNumberingStartText;
+            SheetsNumberingParametersCheckEdit.Checked = value.SheetNumberingParameterEnabled;
+            SheetsNumberingParametersDynamicNameTextEdit.Text = value.SheetNumberingParameterName.ParseDynamicName(ConstantProvider.GetValue(33388) != 0, ActiveUiDocument.Current);
+            SheetsNumberingDuplicateLookUpEdit.EditValue = value.SheetNumberConflictStrategy;
+            SheetsNamingParametersDynamicNameTextEdit.Text = value.SheetNameTemplate.ParseDynamicName(ConstantProvider.GetValue(33392) != 0, ActiveUiDocument.Current);
+            SchedulesNamingParametersDynamicNameTextEdit.Text = value.ScheduleNameTemplate.ParseDynamicName(ConstantProvider.GetValue(33396) != 0, ActiveUiDocument.Current);
+            SchedulesNamingDuplicateLookUpEdit.EditValue = value.ScheduleNameConflictStrategy;
             // Combo box text is resolved the same way as the naming fields, and only when it is
             // loaded. The getter stores whatever text the box then shows.
-            SchedulesFilterByComboBoxEdit.Text = value.SchedulesFilterBy.ParseDynamicName(ConstantProvider.GetValue(33400) != 0, ActiveUiDocument.Current);
-            SchedulesFilterConditionLookUpEdit.EditValue = value.SchedulesFilterCondition;
-            SchedulesApplyParameterComboBoxEdit.Text = value.SchedulesApplyParameter.ParseDynamicName(ConstantProvider.GetValue(33404) != 0, ActiveUiDocument.Current);
+            SchedulesFilterByComboBoxEdit.Text = value.ScheduleFilterParameterName.ParseDynamicName(ConstantProvider.GetValue(33400) != 0, ActiveUiDocument.Current);
+            SchedulesFilterConditionLookUpEdit.EditValue = value.ScheduleFilterCondition;
+            SchedulesApplyParameterComboBoxEdit.Text = value.LocationParameterValueToAppend.ParseDynamicName(ConstantProvider.GetValue(33404) != 0, ActiveUiDocument.Current);
         }
     }
 

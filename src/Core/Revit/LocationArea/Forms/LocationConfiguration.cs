@@ -110,14 +110,14 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             var orientationDisplay = new Dictionary<OrientationDirection, string>();
             // Entries follow a compass layout: northern row, then west, center, the southern row,
             // and east last.
-            orientationDisplay.Add(OrientationDirection.NorthWest, Resources.Messages.NorthWestDescription);
+            orientationDisplay.Add(OrientationDirection.NorthwestIso, Resources.Messages.NorthWestDescription);
             orientationDisplay.Add(OrientationDirection.North, Resources.Messages.NorthDescription);
-            orientationDisplay.Add(OrientationDirection.NorthEast, Resources.Messages.NorthEastDescription);
+            orientationDisplay.Add(OrientationDirection.NortheastIso, Resources.Messages.NorthEastDescription);
             orientationDisplay.Add(OrientationDirection.West, Resources.Messages.WestDescription);
-            orientationDisplay.Add(OrientationDirection.Center, Resources.Messages.CenterDescription);
-            orientationDisplay.Add(OrientationDirection.SouthWest, Resources.Messages.SouthWestDescription);
+            orientationDisplay.Add(OrientationDirection.Top, Resources.Messages.CenterDescription);
+            orientationDisplay.Add(OrientationDirection.SouthwestIso, Resources.Messages.SouthWestDescription);
             orientationDisplay.Add(OrientationDirection.South, Resources.Messages.SouthDescription);
-            orientationDisplay.Add(OrientationDirection.SouthEast, Resources.Messages.SouthEastDescription);
+            orientationDisplay.Add(OrientationDirection.SoutheastIso, Resources.Messages.SouthEastDescription);
             orientationDisplay.Add(OrientationDirection.East, Resources.Messages.EastDescription);
 
             // No default is passed, so the orientation lookup starts with no selection until one

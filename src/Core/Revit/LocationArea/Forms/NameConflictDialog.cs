@@ -23,10 +23,10 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
         public static void ResetLastSelectedOption()
         {
-            NameConflictDialog.LastSelectedConflictOption = ViewNameConflictOptions.Prompt;
+            NameConflictDialog.LastSelectedConflictOption = ViewNameConflictOptions.PromptAtEachOccurrence;
         }
 
-        public static bool IsSelectionRemembered => NameConflictDialog.LastSelectedConflictOption != ViewNameConflictOptions.Prompt;
+        public static bool IsSelectionRemembered => NameConflictDialog.LastSelectedConflictOption != ViewNameConflictOptions.PromptAtEachOccurrence;
 
         public static bool ShowConflictDialog(string viewName, string errorMessage, out ViewNameConflictOptions conflictOption)
         {

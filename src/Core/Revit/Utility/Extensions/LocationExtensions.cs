@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex.Core.Revit.Utility.Extensions
+{
+    /// <summary>
+    /// The look-ups that the location configuration makes on types, enums and colours.
+    /// </summary>
+    internal static class LocationExtensions
+    {
+        /// <summary>
+        /// Whether the name is the type's full name, its family's name and its own joined by ": ".
+        /// </summary>
+        internal static bool MatchesFullname(this ElementType elementType, string fullName)
+            => string.Equals(string.Concat(elementType.FamilyName, ": ", elementType.Name), fullName);
+
+        /// <summary>
+        /// Every value of the enum with the text that names it.
+        /// </summary>
+        internal static Dictionary<T, string> GetAllLookedupDescriptions<T>(this T value) where T : struct, Enum
+            => Enum.GetValues(typeof(T)).Cast<T>().ToDictionary(item => item, item => item.ToString());
+
+        /// <summary>
+        /// The colour's name without surrounding blanks.
+        /// </summary>
+        internal static string TrimColorName(this System.Drawing.Color color)
+            => color.Name.Trim();
+    }
+}
