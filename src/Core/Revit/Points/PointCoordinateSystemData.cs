@@ -23,7 +23,7 @@ namespace alleBex.Core.Revit.Points
         /// <inheritdoc />
         internal override string DefaultConfigurationData =>
             "{" +
-                $"\"{nameof(OriginPoint)}\":\"{OriginPoint.alleBex}\"," +
+                $"\"{nameof(OriginPoint)}\":\"{OriginPoint.InternalOrigin}\"," +
                 $"\"{nameof(UseTrueNorth)}\":false," +
                 $"\"{nameof(IncludeDwgBackground)}\":false," +
                 $"\"{nameof(IncludeLinkedDocuments)}\":false" +
@@ -37,7 +37,7 @@ namespace alleBex.Core.Revit.Points
         internal override ICommandItem GetSchemaBuilder() => null;
 
         /// <summary>
-        /// The default JSON sets this to OriginPoint.alleBex.
+        /// The default JSON sets this to OriginPoint.InternalOrigin.
         /// </summary>
         public OriginPoint OriginPoint { get; set; }
 

@@ -20,7 +20,7 @@ using Talnelia.Autodesk.Revit.PublicDefinitions;
 
 namespace alleBex.Core.Revit.LocationArea.Forms
 {
-    internal class LocationAreaData : IStatusProvider, IElementHolder<FamilyInstance>, IStatusReport, ISheetInfo
+    internal class LocationAreaData : IStatusProvider, ElementCollection<FamilyInstance>, PropertyBinding, ISheetInfo
     {
         public LocationAreaData()
         { }
@@ -47,7 +47,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 if (!scopeBox.ContainsKey(ScopeBoxName))
                 {
                     ScopeBoxName = "";
-                    ChangeTrackerGridExtensions.SetChangeState(this, ChangeTrackerState.UI_MISSING_VIEW);
+                    ChangeTrackerGridExtensions.SetChangeState(this, ChangeTrackerState.Error);
                 }
             }
 
@@ -66,7 +66,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                     if (!StringExtensions.IsNullOrEmpty(titleblockTypeName))
                     {
                         TitleBlock = titleblockTypeName;
-                        StatusInfo.State = ChangeTrackerState.UI_CHANGE_WARNING;
+                        StatusInfo.ChangeTrackerState = ChangeTrackerState.Modified;
                     }
                 }
             }
@@ -77,7 +77,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // ViewSheet null.
             if (configuration != null && configuration.DrawingSheetStrategy == SheetTitleStrategy.NAME)
             {
-                string sheetNum = configuration.GetName(LocationData.Instance);
+                string sheetNum = configuration.GetSheetNumber(LocationData.Instance);
                 ViewSheet = sheets?.FirstOrDefault(sht => StringExtensions.ContainsInvariant(sht.SheetNumber, sheetNum));
             }
             else if (Layout)
@@ -96,7 +96,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
         #region Data
 
-        FamilyInstance IElementHolder<FamilyInstance>.Element2 => LocationData.Instance;
+        FamilyInstance ElementCollection<FamilyInstance>.Instance => LocationData.Instance;
 
         public LbsLocation LocationData
         {
@@ -111,7 +111,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
         public string LocationStatus { get; set; }
 
-        string IStatusReport.Status { get => LocationStatus; set => LocationStatus = value; }
+        string PropertyBinding.Status { get => LocationStatus; set => LocationStatus = value; }
 
         public string ScopeBoxName { get; set; }
 
@@ -119,7 +119,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         {
             // The filter is parsed again on every read. An empty or null SelectionFilterData means
             // no filter.
-            get => StringExtensions.IsNullOrEmpty(SelectionFilterData) ? null : SelectionFilter.SelectionFilter.Parse(SelectionFilterData);
+            get => StringExtensions.IsNullOrEmpty(SelectionFilterData) ? null : SelectionFilter.SelectionFilter.Deserialize(SelectionFilterData);
             set => SelectionFilterData = value == null ? null : value.SerializeFilter();
         }
 
@@ -149,7 +149,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 // The filter string is written even when null, replacing any stored filter.
                 ExtensibleStorageHelper.SetValue<string>(LocationData.Instance, LbsLocation.CreateSchema(), ParameterIds.Get(137807), SelectionFilterData);
                 ParameterCache.ApplyModifications();
-                ChangeTrackerGridExtensions.SetChangeState(this, ChangeTrackerState.UI_DATA_OK_LINKED);
+                ChangeTrackerGridExtensions.SetChangeState(this, ChangeTrackerState.NoChange);
             }
             catch (Exception ex)
             {

@@ -125,7 +125,7 @@ namespace alleBex.Core.Revit.Points.Forms
             // existing are left unchanged.
             if (data.Exists)
             {
-                ChangeTrackerGridExtensions.SetChangeState(data, ChangeTrackerState.PendingDelete);
+                ChangeTrackerGridExtensions.SetChangeState(data, ChangeTrackerState.Deleted);
             }
 
             return;

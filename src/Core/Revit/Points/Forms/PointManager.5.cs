@@ -34,11 +34,11 @@ namespace alleBex.Core.Revit.Points.Forms
                     {
                         switch (ChangeTrackerGridExtensions.GetChangeState(point))
                         {
-                            case ChangeTrackerState.isRemoved:
+                            case ChangeTrackerState.Deleted:
                                 ActiveUiDocument.Document.Delete(point.Instance.Id);
                                 break;
 
-                            case ChangeTrackerState.isNew:
+                            case ChangeTrackerState.New:
                                 string errorMessage;
                                 FamilySymbol selectedSymbol = RevitFamilyHelper.GetOrLoadFamilySymbol(ActiveUiDocument.Document, ResourceStrings.GetString(106523), out errorMessage);
                                 if (selectedSymbol == null) throw new InvalidOperationException(errorMessage);
@@ -52,7 +52,7 @@ namespace alleBex.Core.Revit.Points.Forms
                                     point.ParameterValue);
                                 break;
 
-                            case ChangeTrackerState.isUpdated:
+                            case ChangeTrackerState.Modified:
                                 // Updated points always write to the ID parameter, whatever
                                 // UseIdParameter says.
                                 point.TargetParameter = RevitFamilyHelper.ParameterNames.PointIdName;

@@ -206,7 +206,7 @@ namespace alleBex.Core.Revit.Points.Forms
                 }
                 // Points start unaltered, so changes made during loading and numbering are not
                 // reported as user edits.
-                point.SetChangeState(ChangeTrackerState.Unaltered);
+                point.SetChangeState(ChangeTrackerState.NoChange);
             }
             this.IncludeDwgExportCheckItem.Visibility = this.IsSelectingEntireScope ? BarItemVisibility.Always : BarItemVisibility.Never;
             this.CoordinatesGridControl.DataSource = this.Points;
