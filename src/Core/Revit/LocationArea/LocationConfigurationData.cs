@@ -111,6 +111,11 @@ namespace alleBex.Core.Revit.LocationArea
     /// Sheet numbers, like view and schedule names, default to a suffix on the new one.
     /// </summary>
     public ViewNameConflictOptions SheetNumberConflictStrategy { get; set; } = ViewNameConflictOptions.AddSuffixToNew;
+    /// <summary>
+    /// A location without a title block takes the name of the space that matches its bounds.
+    /// </summary>
+    public bool TitleBlockFromSpace { get; set; } = false;
+    public SheetTitleStrategy DrawingSheetStrategy { get; set; } = SheetTitleStrategy.LAYOUT;
     #endregion
   }
 

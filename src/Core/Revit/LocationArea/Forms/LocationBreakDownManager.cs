@@ -88,7 +88,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
             // The categories come from the LocationBreakdown selection filter. The filter editor
             // offers only scopes whose built-in category is in that set.
-            SelectionFilterRepositoryManager.Instance.GetCollection(ResourceSource.Document).GetSelectionFilter(SelectionConfigurationFeatures.LocationBreakdown, out alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter);
+            SelectionConfiguration.Load().ForDocument(ResourceSource.Document).GetSelectionFilter(SelectionConfigurationFeatures.LocationAreas, out alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter);
             HashSet<BuiltInCategory> locationCategories = CollectionHelper.ToHashSet(selectionFilter.GetBuiltInCategories());
             SelectionFilterRepositoryItemEditButton.IncludeAvailableCategoryScopes = category => locationCategories.Contains(RevitExtensions.GetBuiltInCategory(category));
             SelectionFilterRepositoryItemEditButton.AllowDefaultElementListIfNull = true;
@@ -97,7 +97,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 .WithColumn(LocationNameColumn, data => data.LocationName, null, true, false, false, false, null, null, null)
                 .WithColumn(LocationIdColumn, data => data.LocationId, null, true, false, false, false, null, null, null)
                 .WithColumn(LorbenixLocationIdColumn, data => data.LorbenixId, null, false, false, false, false, null, null, null)
-                .WithColumn(ElementFilterColumn, data => data.Filter, null, false, false, false, false, null, null, null)
+                .WithColumn(ElementFilterColumn, data => data.SelectionFilterItem, null, false, false, false, false, null, null, null)
                 .WithColumn(StatusColumn, data => data.LocationStatus, null, false, false, false, false, null, null, null)
                 .WithColumn(LocationTypeColumn, data => data.Type, null, true, false, false, false, null, null, null)
                 .WithColumn(TitleBlockColumn, data => data.TitleBlock, null, false, false, false, false, null, null, null)
@@ -247,7 +247,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }
 
             // A confirmation appears only when the command returns Succeeded.
-            if (AssignLocationCommand.AssignLocations(ResourceSource.Document, null, SelectionScope.ExistingLocations, selectedLocations.Select(data => data.Location).ToArray()) == Result.Succeeded)
+            if (AssignLocationCommand.AssignLocations(ResourceSource.Document, null, SelectionScope.ExistingLocations, selectedLocations.Select(data => data.LocationData).ToArray()) == Result.Succeeded)
             {
                 Logger.ShowMessage(string.Format(Properties.Resources.LocationsAssigned, Text), AssignLocationButton.Caption);
             }
@@ -311,7 +311,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 {
                     // Conflict choices are cleared at the start of each run so they do not carry
                     // over from an earlier run.
-                    NameConflictDialog.Reset();
+                    NameConflictDialog.ResetLastSelectedOption();
                     int progress = 0;
                     foreach (LocationAreaData location in locations)
                     {
@@ -323,7 +323,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                         generator.Configure(ResourceSource.Document, location.TitleBlock, location.TitleBlockType);
                         generator.TryPrepare();
                         // An unknown or empty scope box name passes null as the scope box.
-                        location.ViewSheet = generator.CreateSheet(location.Location, CollectionHelper.GetValueOrDefault(ScopeBoxesLookup, location.ScopeBoxName, null));
+                        location.ViewSheet = generator.CreateSheet(location.LocationData, CollectionHelper.GetValueOrDefault(ScopeBoxesLookup, location.ScopeBoxName, null));
                     }
                 });
         }
