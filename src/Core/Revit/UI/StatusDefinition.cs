@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 
 namespace alleBex.Core.Revit.UI
@@ -9,7 +11,7 @@ namespace alleBex.Core.Revit.UI
     /// itself is excluded from XML.
     /// </summary>
     [Serializable]
-    public class StatusDefinition : INamedColor, IStatusProvider
+    public class StatusDefinition : INamedColor, IStatusProvider, INotifyPropertyChanged
     {
         public virtual string Name { get; set; }
 
@@ -56,5 +58,14 @@ namespace alleBex.Core.Revit.UI
             return null;
         }
 
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Tells bound editors that the named property has a new value.
+        /// </summary>
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
     }
 }

@@ -3,18 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Autodesk.Revit.DB;
-using alleBex.Core.Data;
-using alleBex.Core.Revit.Common.LocationSheetAreaLib;
-using alleBex.Core.Revit.Common.LocationSheetAreaLib.Repository;
-using alleBex.Core.Revit.Parameters;
-using alleBex.Core.Revit.Util.Cache;
-using alleBexUtilities;
-using UtilityLibrary;
-using alleBex.Core.Revit.External;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.Transaction;
 using alleBex.Core.Revit.UI;
-using alleBexUtilities.Resources;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
 
 

@@ -41,7 +41,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // the loading of the site-location lookup is retried.
             RetryHelper.Retry(() =>
             {
-                DataTable table = ScheduleTableReader.GetTable(ResourceSource.Document, new LocationTableSource().GetTableName(), out string errors);
+                DataTable table = ReportingApplication.GetTable(ResourceSource.Document, new LocationTableSource().GetTableName(), out string errors);
                 // Rows with an empty id are dropped so they cannot clash with the blank entry
                 // added above.
                 var locations = table.AsEnumerable()
@@ -206,11 +206,11 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // Worksheet columns are 1-based and follow the on-screen order. For example, three
             // visible columns get indexes 1, 2 and 3. Hidden columns are skipped, and grouped
             // columns are skipped unless ShowGroupedColumns is set.
-            ColumnIndexPair<GridColumn, int>[] visibleColumnsInOrder = LocationManagerGridView.Columns
+            Tuple<GridColumn, int>[] visibleColumnsInOrder = LocationManagerGridView.Columns
                 .Where(column => column.Visible)
                 .Where(column => column.GroupIndex == -1 || LocationManagerGridView.OptionsView.ShowGroupedColumns)
                 .OrderBy(column => column.VisibleIndex)
-                .Select((column, index) => new ColumnIndexPair<GridColumn, int>(column, index + 1))
+                .Select((column, index) => new Tuple<GridColumn, int>(column, index + 1))
                 .ToArray();
 
             new ProgressTrackerDialog()
@@ -233,7 +233,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
             worksheet.Text = Text;
             // The workbook is saved as xlsx under the name it already has.
-            workbook.SaveAs(workbook.FullName, ExcelFileFormat.SaveFormat.Xlsx, "");
+            workbook.SaveAs(workbook.FullName, SpreadsheetFormats.SaveFormat.OpenXmlWorkbook, "");
             SpreadsheetDialogs.CloseSpreadsheet(session, workbook, true);
         }
         private void AssignLocations(object sender, ItemClickEventArgs e)
