@@ -95,7 +95,7 @@ namespace alleBex
 
                 Connector[] nearestElementConnectors = RevitExtensions.GetConnectors(nearestElement, Array.Empty<ConnectorType>()).ToArray();
 
-                using (Autodesk.Revit.DB.Transaction transaction = new Autodesk.Revit.DB.Transaction(doc, DialogStyle))
+                using (Autodesk.Revit.DB.Transaction transaction = new Autodesk.Revit.DB.Transaction(doc, InternalName))
                 {
                     transaction.Start();
 
@@ -152,7 +152,7 @@ namespace alleBex
             processArgs[ConstantTable.ReadInt32(15304)] = JoinsCreated;
             // The slot indices must match the placeholders in the message, or string.Format throws
             // or shows the wrong values.
-            Logger.ShowMessage(string.Format(processMsg, processArgs), DialogStyle);
+            Logger.ShowMessage(string.Format(processMsg, processArgs), InternalName);
 
             return Result.Succeeded;
         }
@@ -209,7 +209,7 @@ namespace alleBex
             if (Token060.Apply(owner) || RevitExtensions.TryGetWorksharingOwner(owner, out worksharingOwner, ConstantTable.ReadInt32(72488) != 0))
                 return ConstantTable.ReadInt32(72492) != 0;
 
-            using (Autodesk.Revit.DB.Transaction transaction = new Autodesk.Revit.DB.Transaction(doc, DialogStyle))
+            using (Autodesk.Revit.DB.Transaction transaction = new Autodesk.Revit.DB.Transaction(doc, InternalName))
             {
                 transaction.Start();
                 // Validation runs only after a successful connect; if either step fails, the whole
