@@ -17,9 +17,9 @@ namespace alleBex
     {
       Dictionary<ViewNameConflictOptions, string> conflictOptions = new Dictionary<ViewNameConflictOptions, string>
       {
-        { ViewNameConflictOptions.Skip, ViewNameConflictOptions.Skip.GetDescription() },
-        { ViewNameConflictOptions.Overwrite, ViewNameConflictOptions.Overwrite.GetDescription() },
-        { ViewNameConflictOptions.AppendCounter, ViewNameConflictOptions.AppendCounter.GetDescription() },
+        { ViewNameConflictOptions.DoNotCreateNew, ViewNameConflictOptions.DoNotCreateNew.GetDescription() },
+        { ViewNameConflictOptions.OverrideExisting, ViewNameConflictOptions.OverrideExisting.GetDescription() },
+        { ViewNameConflictOptions.AddSuffixToNew, ViewNameConflictOptions.AddSuffixToNew.GetDescription() },
         { ViewNameConflictOptions.AppendViewBurstInFolderIdCounter, ViewNameConflictOptions.AppendViewBurstInFolderIdCounter.GetDescription() },
         { ViewNameConflictOptions.AppendSheetBurstInFolderIdCounter, ViewNameConflictOptions.AppendSheetBurstInFolderIdCounter.GetDescription() }
       };

@@ -44,7 +44,7 @@ namespace alleBex.Core.Revit.LocationArea
     /// NullIfEmpty on an empty literal leaves these templates unset by default.
     /// </summary>
     public string ViewNameTemplate { get; set; } = "".OrIfEmpty(null);
-    public ViewNameConflictOptions ViewNameConflictStrategy { get; set; } = ViewNameConflictOptions.AddSuffixToNew;
+    public ViewNameConflictOptions ViewNameConflictStrategy { get; set; } = ViewNameConflictOptions.AppendViewBurstInFolderIdCounter;
 
     public double ViewportCropRegionWidth { get; set; }
     public double ViewportCropRegionHeight { get; set; }
@@ -65,7 +65,7 @@ namespace alleBex.Core.Revit.LocationArea
     public bool RotateViewBasedOnScopeBox { get; set; } = true;
 
     public string ScheduleNameTemplate { get; set; } = "".OrIfEmpty(null);
-    public ViewNameConflictOptions ScheduleNameConflictStrategy { get; set; } = ViewNameConflictOptions.AddSuffixToNew;
+    public ViewNameConflictOptions ScheduleNameConflictStrategy { get; set; } = ViewNameConflictOptions.AppendViewBurstInFolderIdCounter;
     public string LocationIdTemplate { get; set; } = "".OrIfEmpty(null);
     public double LocationInceptionFillRatio { get; set; } = 0;
 
@@ -108,9 +108,10 @@ namespace alleBex.Core.Revit.LocationArea
     /// </summary>
     public string GetSheetNumber(Element locationData) => !SheetNumberingParameterEnabled ? SheetNumberingStartText : locationData.GetParameterValueAsString(SheetNumberingParameterName);
     /// <summary>
-    /// Sheet numbers, like view and schedule names, default to a suffix on the new one.
+    /// Sheet numbers default to the sheet counter, while view and schedule names default to the
+    /// view counter.
     /// </summary>
-    public ViewNameConflictOptions SheetNumberConflictStrategy { get; set; } = ViewNameConflictOptions.AddSuffixToNew;
+    public ViewNameConflictOptions SheetNumberConflictStrategy { get; set; } = ViewNameConflictOptions.AppendSheetBurstInFolderIdCounter;
     /// <summary>
     /// A location without a title block takes the name of the space that matches its bounds.
     /// </summary>

@@ -13,6 +13,8 @@ namespace alleBex.Core.Revit.LocationArea
         AddSuffixToNew,
         RenameExistingWithSuffix,
         DoNotCreateNew,
-        Cancel
+        Cancel,
+        AppendViewBurstInFolderIdCounter,
+        AppendSheetBurstInFolderIdCounter
     }
 }

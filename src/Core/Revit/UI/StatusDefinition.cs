@@ -52,7 +52,7 @@ namespace alleBex.Core.Revit.UI
         {
             if (Name.IsNullOrEmpty())
             {
-                return string.Empty.AddString(this.GetPropertyDisplayName(s => s.Name));
+                return string.Concat(string.Empty, GridBinder.GetDisplayName(this, s => s.Name));
             }
 
             return null;

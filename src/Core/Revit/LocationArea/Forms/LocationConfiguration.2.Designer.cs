@@ -5,7 +5,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationConfiguration));
-            this.ConfigurationFormAction = new DevExpress.XtraEditors.SimpleButton();
+            this.ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             this.LocationConfigurationTabControl = new DevExpress.XtraTab.XtraTabControl();
             this.LocationSettingsTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.PercentageFillSpinEdit = new DevExpress.XtraEditors.SpinEdit();

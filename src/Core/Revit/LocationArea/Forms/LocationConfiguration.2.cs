@@ -40,7 +40,7 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
 
             // ToArray takes a snapshot, so later edits in the status grid do not change data that
             // has already been returned.
-            data.StatusColors = LocationStatusColors.ToArray();
+            data.StatusColors = StatusColorData.ToArray();
             data.StatusToSetOnSheetCreationEnabled = ChangeLocationStatusCheckEdit.Checked;
             data.StatusToSetOnSheetCreation = ChangeLocationStatusLookUpEdit.Text;
             data.ViewNameTemplate = ViewsNamingParametersDynamicNameTextEdit.Text;
@@ -83,8 +83,8 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
         {
             // The list is cleared first so that assigning Configuration twice replaces the status colours
             // instead of appending duplicates.
-            LocationStatusColors.Clear();
-            CollectionHelper.AddRange<StatusColor>(LocationStatusColors, value.StatusColors);
+            StatusColorData.Clear();
+            CollectionHelper.AddRange<StatusColor>(StatusColorData, value.StatusColors);
             ChangeLocationStatusCheckEdit.Checked = value.StatusToSetOnSheetCreationEnabled;
             ChangeLocationStatusLookUpEdit.EditValue = value.StatusToSetOnSheetCreation;
             // Each naming field passes its own ConstantProvider flag, treated as true when
@@ -126,11 +126,11 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
     public Action SaveToRevit { get; set; }
 
     /// <summary>
-    /// Brings the status grid's change tracking back in line with LocationStatusColors, for example
+    /// Brings the status grid's change tracking back in line with StatusColorData, for example
     /// after Data has replaced the list.
     /// </summary>
     public void Execute()
-        => ChangeTrackerGridExtensions.RefreshTrackers<StatusColor>(LocationStatusGridView, LocationStatusColors);
+        => ChangeTrackerGridExtensions.RefreshTrackers<StatusColor>(LocationStatusGridView, StatusColorData);
 
     /// <summary> 
     /// Clean up any resources being used.

@@ -188,7 +188,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             SharedHolder282.Apply(NaveButtress.Apply(LocationStatusGridView), ConstantTable.ReadInt32(33252) != 0);
 
             LookupExtensions
-                .BindDataSource<StatusColor>(
+                .PopulateColorsFor<StatusColor>(
                     ComboItemsAccessor.Apply(ChangeLocationStatusLookUpEdit),
                     SingletonHolder555.Invoke(this),
                     StatusGridColumn);

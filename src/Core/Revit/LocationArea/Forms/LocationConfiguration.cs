@@ -73,7 +73,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }, HandlerCache.Handlers.InitializeDuplicateNameSchemeLookup);
             // [Views]
             // Template
-            ColumnEditorBinder.RenderClassicLookupViewsTemplatesEdit(
+            ColumnEditorBinder.PopulateBooleanLookUp(
                 this.ViewsTemplateLookUpEdit.Properties);
             SharedValueHolder33.Apply(this.SchedulesFilterConditionLookUpEdit.Properties, Sentinel048.Create());
             StaticHolder1215.Apply(this.SchedulesFilterConditionLookUpEdit.Properties, SingletonHolder865.Apply(Sentinel048.Create()));
@@ -89,7 +89,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // Both sheet check edits are drawn as toggles before being bound together as one
             // group.
             QueryHelpers.ForEach(sheetsCheckEdits, HandlerCache.Handlers.RenderAsToggle);
-            ColumnEditorBinder.BindCheckEdits(sheetsCheckEdits, CheckEditHolder.CheckEdit);
+            ColumnEditorBinder.SetExclusiveCheck(sheetsCheckEdits, CheckEditHolder.CheckEdit);
             // Views
             control.viewSelections = RevitExtensions.GetViewFamilyTypes(ActiveUiDocument.Document)
                 .Select(x => x.Name)

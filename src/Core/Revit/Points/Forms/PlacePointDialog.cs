@@ -55,7 +55,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
 			// Makes the two check edits act as one radio group, so at most one placement type is
 			// checked at a time.
-			ColumnEditorBinder.GroupCheckedEditsRadio(checkEdits, null);
+			ColumnEditorBinder.SetExclusiveCheck(checkEdits, null);
 			// Grid is the starting choice because single-point placement is disabled when there is
 			// no host family.
 			ColumnEditorBinder.SetCheckedAndUpdateAppearance(GridPointCheckEdit);
@@ -67,7 +67,7 @@ namespace alleBex.Core.Revit.Points.Forms
 			};
 
 			QueryHelpers.ForEach(dialogTextControls, control =>
-				ColumnEditorBinder.SetupToolTip(control, toolTipController, FamilyTypeComboBoxEdit, RevitFamilyHelper.PointFamilyName));
+				ColumnEditorBinder.ShareToolTip(control, toolTipController, FamilyTypeComboBoxEdit, RevitFamilyHelper.PointFamilyName));
 
 
 			var pointTextControls = new DevExpress.XtraEditors.BaseControl[] {
@@ -76,7 +76,7 @@ namespace alleBex.Core.Revit.Points.Forms
 			};
 
 			QueryHelpers.ForEach(pointTextControls, control =>
-				ColumnEditorBinder.SetupToolTip(control, toolTipController, StartingPointNumberTextEdit));
+				ColumnEditorBinder.ShareToolTip(control, toolTipController, StartingPointNumberTextEdit));
 
 
 			var layerControls = new DevExpress.XtraEditors.BaseControl[] {
@@ -85,7 +85,7 @@ namespace alleBex.Core.Revit.Points.Forms
 			};
 
 			QueryHelpers.ForEach(layerControls, control =>
-				ColumnEditorBinder.SetupToolTip(control, toolTipController, LayerTextEdit));
+				ColumnEditorBinder.ShareToolTip(control, toolTipController, LayerTextEdit));
 
 			var textControls = new DevExpress.XtraEditors.BaseControl[] {
 				DescriptionLabel,
@@ -94,7 +94,7 @@ namespace alleBex.Core.Revit.Points.Forms
 			};
 
 			QueryHelpers.ForEach(textControls, control =>
-				ColumnEditorBinder.SetupToolTip(control, toolTipController, DescriptionTextEdit));
+				ColumnEditorBinder.ShareToolTip(control, toolTipController, DescriptionTextEdit));
 
 
 			var controls = new DevExpress.XtraEditors.BaseControl[] {
@@ -103,7 +103,7 @@ namespace alleBex.Core.Revit.Points.Forms
 			};
 
 			QueryHelpers.ForEach(controls, control =>
-				ColumnEditorBinder.SetupToolTip(control, toolTipController, OffsetValueTextEdit));
+				ColumnEditorBinder.ShareToolTip(control, toolTipController, OffsetValueTextEdit));
 
 			new FormValidator2(this)
 				.AddControlValidator<ComboBoxEdit>(FamilyTypeComboBoxEdit, FamilyTypeLabelControl);

@@ -9,6 +9,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.Utility.Extensions;
 
 namespace alleBex.Core.Revit.Points.Forms
 {
@@ -95,17 +96,17 @@ namespace alleBex.Core.Revit.Points.Forms
 
             //SELECTION SCOPE
             ColumnEditorBinder.PopulateLookUp(this.SelectionScopeLookUpEdit, new Dictionary<RevitFamilyHelper.CollectionScope, string>() { 
-                { RevitFamilyHelper.CollectionScope.SelectAll, RevitFamilyHelper.CollectionScope.SelectAll.ToDescription() },
-                { RevitFamilyHelper.CollectionScope.SelectInView, RevitFamilyHelper.CollectionScope.SelectInView.ToDescription() },
-                { RevitFamilyHelper.CollectionScope.SelectNonGroupedInView, RevitFamilyHelper.CollectionScope.SelectNonGroupedInView.ToDescription() }},
+                { RevitFamilyHelper.CollectionScope.SelectAll, RevitFamilyHelper.CollectionScope.SelectAll.GetDescription() },
+                { RevitFamilyHelper.CollectionScope.SelectInView, RevitFamilyHelper.CollectionScope.SelectInView.GetDescription() },
+                { RevitFamilyHelper.CollectionScope.SelectNonGroupedInView, RevitFamilyHelper.CollectionScope.SelectNonGroupedInView.GetDescription() }},
                 "Description", StringHolder.Text);
             this.SelectionScopeBarEditItem.EditValue = selectionScope;
 
             //ORIGIN
             ColumnEditorBinder.PopulateLookUp(this.OriginLookUpEdit, new Dictionary<OriginPoint, string>() {
-                { OriginPoint.SurveyPoint, OriginPoint.SurveyPoint.ToDescription() },
-                { OriginPoint.ProjectBasePoint, OriginPoint.ProjectBasePoint.ToDescription() },
-                { OriginPoint.InternalOrigin, OriginPoint.InternalOrigin.ToDescription() } },
+                { OriginPoint.SurveyPoint, OriginPoint.SurveyPoint.GetDescription() },
+                { OriginPoint.ProjectBasePoint, OriginPoint.ProjectBasePoint.GetDescription() },
+                { OriginPoint.InternalOrigin, OriginPoint.InternalOrigin.GetDescription() } },
                 null, StringHolder.Text);
 
             // The transform must exist before RefreshPoints, because the scope points are built

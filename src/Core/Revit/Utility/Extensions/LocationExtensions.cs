@@ -6,7 +6,7 @@ using Autodesk.Revit.DB;
 namespace alleBex.Core.Revit.Utility.Extensions
 {
     /// <summary>
-    /// The look-ups that the location configuration makes on types, enums and colours.
+    /// The look-ups that the location and point tools make on types, enums and colours.
     /// </summary>
     internal static class LocationExtensions
     {
@@ -17,10 +17,16 @@ namespace alleBex.Core.Revit.Utility.Extensions
             => string.Equals(string.Concat(elementType.FamilyName, ": ", elementType.Name), fullName);
 
         /// <summary>
+        /// The text that names the enum value.
+        /// </summary>
+        internal static string GetDescription<T>(this T value) where T : struct, Enum
+            => value.ToString();
+
+        /// <summary>
         /// Every value of the enum with the text that names it.
         /// </summary>
         internal static Dictionary<T, string> GetAllLookedupDescriptions<T>(this T value) where T : struct, Enum
-            => Enum.GetValues(typeof(T)).Cast<T>().ToDictionary(item => item, item => item.ToString());
+            => Enum.GetValues(typeof(T)).Cast<T>().ToDictionary(item => item, item => item.GetDescription());
 
         /// <summary>
         /// The colour's name without surrounding blanks.
