@@ -47,7 +47,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // Shared parameter names from the active document are captured once here, so both
             // schedule combo boxes and the naming editors offer the same list; parameters added
             // later appear only after the form is rebuilt.
-            control.parameters = ParameterQueries.GetSharedParameterNames(ActiveUiDocument.Document).ToArray();
+            control.parameters = RevitExtensions.GetSharedParameterGuids(ActiveUiDocument.Document).Keys.ToArray();
             // Load the parameters to the dropdown controls
             QueryHelpers.ForEach(new DevExpress.XtraEditors.ComboBoxEdit[]
             {
