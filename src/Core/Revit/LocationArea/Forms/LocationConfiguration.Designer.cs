@@ -86,52 +86,44 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         {
             InitializeComponent();
             ConfigureStatusGrid();
-            ConfigureEditors();
+            InitializeConfigurationControlComponent();
             BindControls();
         }
         private void BindControls()
         {
-            FormBinder
-                .Invoke(this)
+            new FormValidator2(this)
                 .AddRule(GetStatusText);
-            FormBinder
-                .Invoke(this)
+            new FormValidator2(this)
                 .AddRule(GetSelectedLocationStatus)
                 .AddControlValidator<DevExpress.XtraEditors.LookUpEdit>(
                     ChangeLocationStatusLookUpEdit,
                     LabelControlHolder.Label);
-            FormBinder
-                .Invoke(this)
+            new FormValidator2(this)
                 .AddControlValidator<DynamicNameTextEdit>(
                     ViewsNamingParametersDynamicNameTextEdit,
                     LabelControlHolder.Label)
                 .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(ViewsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(ViewsNamingParametersLabelControl)));
-            FormBinder
-                .Invoke(this)
+            new FormValidator2(this)
                 .AddControlValidator<DynamicNameTextEdit>(
                     SchedulesNamingParametersDynamicNameTextEdit,
                     LabelControlHolder.Label)
                 .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SchedulesGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SchedulesNamingParametersLabelControl)));
-            FormBinder
-                .Invoke(this)
+            new FormValidator2(this)
                 .AddControlValidator<DevExpress.XtraEditors.ComboBoxEdit>(
                     SchedulesFilterByComboBoxEdit,
                     LabelControlHolder.Label)
                 .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SchedulesGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SchedulesFilterByLabelControl)));
-            FormBinder
-                .Invoke(this)
+            new FormValidator2(this)
                 .AddControlValidator<DevExpress.XtraEditors.ComboBoxEdit>(
                     SchedulesApplyParameterComboBoxEdit,
                     LabelControlHolder.Label)
                 .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SchedulesGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SchedulesApplyParameterLabelControl)));
-            FormBinder
-                .Invoke(this)
+            new FormValidator2(this)
                 .AddControlValidator<DynamicNameTextEdit>(
                     SheetsNamingParametersDynamicNameTextEdit,
                     LabelControlHolder.Label)
                 .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SheetsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SheetsNamingParametersLabelControl)));
-            FormBinder
-                .Invoke(this)
+            new FormValidator2(this)
                 .AddControlValidator<DevExpress.XtraEditors.TextEdit>(
                     SheetsNumberingStartTextEdit,
                     LabelControlHolder.Label)
@@ -139,8 +131,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                     SheetsNumberingStartCheckEdit,
                     ConstantTable.ReadInt32(33184) != 0)
                 .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SheetsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SheetsNumberingStartCheckEdit)));
-            FormBinder
-                .Invoke(this)
+            new FormValidator2(this)
                 .AddControlValidator<DynamicNameTextEdit>(
                     SheetsNumberingParametersDynamicNameTextEdit,
                     LabelControlHolder.Label)
