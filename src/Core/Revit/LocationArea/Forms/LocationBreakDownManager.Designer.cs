@@ -354,11 +354,11 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // 
             // FamilyTypeNamesComponent
             // 
-            this.FamilyTypeNamesComponent.SourceParameterNameRepositoryItemComboBox = null;
-            this.FamilyTypeNamesComponent.SourceParameterNameGridColumn = null;
-            this.FamilyTypeNamesComponent.SourceParameterGridColumn = this.TitleBlockColumn;
-            this.FamilyTypeNamesComponent.SourceParameterTypeGridColumn = this.TitleBlockTypeColumn;
-            this.FamilyTypeNamesComponent.SourceParameterTypeRepositoryItemComboBox = this.TitleBlockTypeComboBox;
+            this.FamilyTypeNamesComponent.FamilyFilePathBrowseButton = null;
+            this.FamilyTypeNamesComponent.FamilyFilePathColumn = null;
+            this.FamilyTypeNamesComponent.FamilyNameColumn = this.TitleBlockColumn;
+            this.FamilyTypeNamesComponent.FamilyTypeColumn = this.TitleBlockTypeColumn;
+            this.FamilyTypeNamesComponent.FamilyTypeComboBox = this.TitleBlockTypeComboBox;
             // 
             // LorbenixLocationIdColumn
             // 
