@@ -189,7 +189,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.SelectionFilterRepositoryItemEditButton.NullText = "";
             this.SelectionFilterRepositoryItemEditButton.ExportMode = DevExpress.XtraEditors.Repository.ExportMode.DisplayText;
-            this.SelectionFilterRepositoryItemEditButton.IncludeAvailableCategoryScopes = null;
+            this.SelectionFilterRepositoryItemEditButton.CategoryAllowedInFilter = null;
             this.SelectionFilterRepositoryItemEditButton.Name = "SelectionFilterRepositoryItemEditButton";
             // 
             // LayoutColumn

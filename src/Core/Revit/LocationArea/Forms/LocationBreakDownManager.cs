@@ -90,7 +90,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // offers only scopes whose built-in category is in that set.
             SelectionConfiguration.Load().ForDocument(ResourceSource.Document).GetSelectionFilter(SelectionConfigurationFeatures.LocationAreas, out alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter);
             HashSet<BuiltInCategory> locationCategories = CollectionHelper.ToHashSet(selectionFilter.GetBuiltInCategories());
-            SelectionFilterRepositoryItemEditButton.IncludeAvailableCategoryScopes = category => locationCategories.Contains(RevitExtensions.GetBuiltInCategory(category));
+            SelectionFilterRepositoryItemEditButton.CategoryAllowedInFilter = category => locationCategories.Contains(RevitExtensions.GetBuiltInCategory(category));
             SelectionFilterRepositoryItemEditButton.AllowDefaultElementListIfNull = true;
 
             ColumnGridBinder<LocationAreaData> binder = GridBinder.Create<LocationAreaData>(LocationManagerGridView, null, true, null, true, true)
