@@ -117,9 +117,9 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             GridColumn[] parameterColumns = ColumnEditorBinder.AddParameterColumns(
                 LocationManagerGridView,
                 binder,
-                ProjectParameterManager.Instance.GetParameters(ResourceSource.Document)
-                    .Where(data => data.Visible)
-                    .Select(data => data.Name)
+                StartupApplication3.GetProjectParameterData(ResourceSource.Document)
+                    .Where(data => data.ShowInLocationBreakdown)
+                    .Select(data => data.ParameterName)
                     .Where(name => !excludeFromCustomColumns.Contains(name))
                     .Select(name => RevitExtensions.GetProjectParameter(ResourceSource.Document, name)),
                 null,
