@@ -62,7 +62,7 @@ namespace alleBex
                 #region BOUNDING BOX
                 // The box is read in the temporary 3D view, and its corners are mapped through the
                 // box transform so that sheetBox holds model coordinates.
-                BoundingBoxXYZ elementBox = view.Element.get_BoundingBox(view3D);
+                BoundingBoxXYZ elementBox = view.Instance.get_BoundingBox(view3D);
 
                 BoundingBoxXYZ newBBXYZ = new BoundingBoxXYZ();
                 newBBXYZ.Min = elementBox.Transform.OfPoint(elementBox.Min);
@@ -89,18 +89,18 @@ namespace alleBex
                 ElementId titleBlockId = TitleBlock?.Id ?? TitleBlockTypes.ToElementIds().First();
                 sheet = ViewSheet.Create(Document, titleBlockId);
 
-                ApplySheetName(sheet, view, Settings.SheetNameConflictOption);
+                ApplySheetName(sheet, view, Settings.SheetNumberConflictStrategy);
                 #endregion
 
                 // Commits before the views are placed, since placement works on the sheet that now
                 // exists.
                 creation_transaction.Commit();
 
-                ElementId GetViewId() => view.Element.LevelId;
+                ElementId GetViewId() => view.Instance.LevelId;
 
                 ElementId GetFirstLevelId()
                 {
-                    Element[] elements = view.GetElementsInView(view3D, ConstantTable.Get(76500) != 0, null);
+                    Element[] elements = view.GetContainedElements(view3D, ConstantTable.Get(76500) != 0, null).ToArray();
                     // The result is null when no element has a level, and calling IsValid on it
                     // relies on an extension that copes with null.
                     return elements.Select(element => element.GetLevel()).FirstOrDefault(level => level != null)?.Id;
@@ -155,14 +155,14 @@ namespace alleBex
         /// </summary>
         private void ApplySheetName(ViewSheet sheet, LbsLocation view, ViewNameConflictOptions conflictOption)
         {
-            string sheetName = Settings.FormatSheetNumber(view.Element);
+            string sheetName = Settings.GetSheetNumber(view.Instance);
             if (sheetName.IsNullOrEmpty())
             {
-                Logger.Error(Properties.Resources.MissingParameterValue + Settings.SheetNumberParameter, null);
+                Logger.Error(Properties.Resources.MissingParameterValue + Settings.SheetNumberingParameterName, null);
                 throw new AbortedException();
             }
 
-            sheet.Name = view.Element.GetParameterString(Settings.SheetNameParameter, null, (ParameterScope)ConstantTable.Get(32112), ConstantTable.Get(32116) != 0);
+            sheet.Name = view.Instance.GetParameterValueAsString(Settings.SheetNameTemplate, null, (ParameterScope)ConstantTable.Get(32112), ConstantTable.Get(32116) != 0);
 
             // Keyed by sheet number, so ToDictionary throws if two sheets share a number. The map
             // is a snapshot and is not updated when numbers change below.
@@ -241,7 +241,7 @@ namespace alleBex
         internal T ResolveViewName<T>(T newView, LbsLocation view, string parameterName, ViewNameConflictOptions conflictOption)
         where T : View
         {
-            string viewName = view.Element.GetParameterString(parameterName, null, (ParameterScope)ConstantTable.Get(32128), ConstantTable.Get(32132) != 0);
+            string viewName = view.Instance.GetParameterValueAsString(parameterName, null, (ParameterScope)ConstantTable.Get(32128), ConstantTable.Get(32132) != 0);
             if (viewName.IsNullOrEmpty())
             {
                 Logger.Error(Properties.Resources.MissingParameterValue + parameterName, null);

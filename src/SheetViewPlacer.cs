@@ -46,7 +46,7 @@ namespace alleBex
                 // this loop throw.
                 foreach (AreaViewSetup setup in ScheduleBuilders.Cast<AreaViewSetup>())
                 {
-                    ViewSchedule schedule = setup.CreateSchedule(Creator.Document, location.Element.Id, Array.Empty<Element>());
+                    ViewSchedule schedule = setup.CreateSchedule(Creator.Document, location.Instance.Id, Array.Empty<Element>());
                     // A builder that returns no schedule is skipped, so the list can be shorter
                     // than the builder count.
                     if (schedule != null)
@@ -176,7 +176,7 @@ namespace alleBex
                 // Array size and index come from the constant table; the location element is
                 // written at that index and the rest stay null.
                 ElementId[] isolatedIds = new ElementId[ConstantTable.GetInt(76488)];
-                isolatedIds[ConstantTable.GetInt(76492)] = location.Element.Id;
+                isolatedIds[ConstantTable.GetInt(76492)] = location.Instance.Id;
                 // Temporary isolation is applied before naming, on the newly created section.
                 section.IsolateElementsTemporary(isolatedIds);
                 return Creator.ResolveViewName(

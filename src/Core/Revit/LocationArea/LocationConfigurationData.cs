@@ -117,6 +117,11 @@ namespace alleBex.Core.Revit.LocationArea
     /// </summary>
     public bool TitleBlockFromSpace { get; set; } = false;
     public SheetTitleStrategy DrawingSheetStrategy { get; set; } = SheetTitleStrategy.LAYOUT;
+    /// <summary>
+    /// When set, a new sheet gives its location the stored guid instead of the location's own.
+    /// </summary>
+    public bool OverrideLocationGuid { get; set; } = false;
+    public string LocationGuid { get; set; } = null;
     #endregion
   }
 
