@@ -18,6 +18,12 @@ namespace alleBex
         public LocationConfigurationData Settings { get; private set; }
         #endregion
 
+        /// <summary>
+        /// The title block types of the document.
+        /// </summary>
+        private FilteredElementCollector TitleBlockTypes => new FilteredElementCollector(Document)
+            .OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsElementType();
+
         public override void Configure(Document doc, string inputID, string inputName)
         {
             base.Configure(doc, inputID, inputName);
@@ -29,7 +35,7 @@ namespace alleBex
         protected override bool ValidateViews(ref List<string> diagnostics)
         {
             // The placer is made here so it exists before any sheet is created.
-            ViewPlacer = new SheetViewPlacer(this);
+            Views = new SheetViewPlacer(this);
             return ConstantTable.Get(32080) != 0;
         }
         #endregion
@@ -86,7 +92,7 @@ namespace alleBex
                 #region SHEET
                 // A chosen title block wins; otherwise the first title block type is used, and
                 // First throws if there is none.
-                ElementId titleBlockId = TitleBlock?.Id ?? TitleBlockTypes.ToElementIds().First();
+                ElementId titleBlockId = TitleBlockType?.Id ?? TitleBlockTypes.ToElementIds().First();
                 sheet = ViewSheet.Create(Document, titleBlockId);
 
                 ApplySheetName(sheet, view, Settings.SheetNumberConflictStrategy);
@@ -113,7 +119,7 @@ namespace alleBex
                     .OfClass(typeof(Level)).Cast<Level>().ToArray());
             }
 
-            ViewPlacer.PlaceViewsOnSheet(sheet, view, sheetBox, levelId, areaElement);
+            Views.PlaceViewsOnSheet(sheet, view, sheetBox, levelId, areaElement);
 
             Document.ExecuteTransaction(ParameterIds.Get(138426), RegisterSheet);
 

@@ -28,8 +28,8 @@ namespace alleBex
             // Sheet center is derived from the configured sheet width and height, and is passed to
             // every plan builder.
             XYZ center = new XYZ(
-                Creator.Settings.SheetWidth / ConstantTable.GetDouble(31772),
-                Creator.Settings.SheetHeight / ConstantTable.GetDouble(31780),
+                Generator.Settings.SheetWidth / ConstantTable.GetDouble(31772),
+                Generator.Settings.SheetHeight / ConstantTable.GetDouble(31780),
                 ConstantTable.GetDouble(31788));
 
             TryGetViews<PlanViewBuilder>(ParameterIds.GetString(22218), context => new PlanViewBuilder(), ConstantTable.GetInt(31796) != 0, out PlanViewBuilder[] planBuilders);
@@ -37,25 +37,25 @@ namespace alleBex
 
             // Capacity is the number of schedule builders, since at most one schedule is kept per
             // builder.
-            List<(ViewSchedule Schedule, ViewBuilderBase Builder)> schedules = new List<(ViewSchedule Schedule, ViewBuilderBase Builder)>(ScheduleBuilders.Length);
+            List<(ViewSchedule Schedule, ViewBuilderBase Builder)> schedules = new List<(ViewSchedule Schedule, ViewBuilderBase Builder)>(ScheduleViews.Length);
 
             // Schedules
-            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138119), () =>
+            RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138119), () =>
             {
                 // Every schedule builder is cast to AreaViewSetup; a builder of another type makes
                 // this loop throw.
-                foreach (AreaViewSetup setup in ScheduleBuilders.Cast<AreaViewSetup>())
+                foreach (AreaViewSetup setup in ScheduleViews.Cast<AreaViewSetup>())
                 {
-                    ViewSchedule schedule = setup.CreateSchedule(Creator.Document, location.Instance.Id, Array.Empty<Element>());
+                    ViewSchedule schedule = setup.CreateSchedule(Generator.Document, location.Instance.Id, Array.Empty<Element>());
                     // A builder that returns no schedule is skipped, so the list can be shorter
                     // than the builder count.
                     if (schedule != null)
                     {
-                        schedule = Creator.ResolveViewName(
+                        schedule = Generator.ResolveViewName(
                             schedule,
                             location,
-                            string.Concat(setup.Name, ParameterIds.GetString(4661), Creator.Settings.ScheduleNameSuffix),
-                            Creator.Settings.ScheduleNameConflictOption);
+                            string.Concat(setup.Name, ParameterIds.GetString(4661), Generator.Settings.ScheduleNameSuffix),
+                            Generator.Settings.ScheduleNameConflictOption);
                         schedules.Add((schedule, (ViewBuilderBase)setup));
                     }
                 }
@@ -64,30 +64,30 @@ namespace alleBex
                 // ones are placed on the sheet.
                 foreach ((ViewSchedule schedule, ViewBuilderBase builder) in schedules.Where(item => item.Builder.IsEnabled))
                 {
-                    ScheduleSheetInstance.Create(Creator.Document, sheet.Id, schedule.Id, builder.SheetPosition);
+                    ScheduleSheetInstance.Create(Generator.Document, sheet.Id, schedule.Id, builder.SheetPosition);
                 }
             });
 
             // 3D views
             (View3D View, ThreeDViewBuilder Builder)[] views3D = Array.Empty<(View3D View, ThreeDViewBuilder Builder)>();
-            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138156), () =>
+            RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138156), () =>
             {
                 // ToArray forces creation inside the transaction; a lazy query would create the
                 // views after it closed.
-                views3D = OrthoViews.Cast<ThreeDViewBuilder>()
+                views3D = Ortho3d.Cast<ThreeDViewBuilder>()
                     .Select(builder => (
-                        Creator.ResolveViewName(
-                            builder.CreateThreeDView(Creator.Document, location, Creator.Settings.Orientation),
+                        Generator.ResolveViewName(
+                            builder.CreateThreeDView(Generator.Document, location, Generator.Settings.Orientation),
                             location,
-                            string.Concat(Creator.Settings.ViewNamePrefix, builder.Name),
-                            Creator.Settings.ViewNameConflictOption),
+                            string.Concat(Generator.Settings.ViewNamePrefix, builder.Name),
+                            Generator.Settings.ViewNameConflictOption),
                         builder))
                     .ToArray();
             });
 
             // Plan views
             (ViewPlan View, PlanViewBuilder Builder)[] plans = Array.Empty<(ViewPlan View, PlanViewBuilder Builder)>();
-            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138185), () =>
+            RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138185), () =>
             {
                 // Plans are materialized inside the transaction for the same reason as the 3D
                 // views.
@@ -96,55 +96,55 @@ namespace alleBex
 
             // Sections
             (ViewSection View, SectionViewCreator Builder)[] sections = Array.Empty<(ViewSection View, SectionViewCreator Builder)>();
-            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138224), () =>
+            RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138224), () =>
             {
                 sections = sectionBuilders.Select(builder => (CreateSectionView(builder), builder)).ToArray();
             });
 
             // Element hiding runs after all three view kinds exist and before any of them is
             // placed on the sheet.
-            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138259), () =>
+            RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138259), () =>
             {
                 plans.ForEach(item => HideElementsInView(item.View));
                 views3D.ForEach(item => HideElementsInView(item.View));
                 sections.ForEach(item => HideElementsInView(item.View));
             });
 
-            ElementType planViewportType = Creator.Settings.GetPlanViewportType(Creator.Document);
+            ElementType planViewportType = Generator.Settings.GetPlanViewportType(Generator.Document);
             // A missing viewport type becomes InvalidElementId rather than null, so placement
             // always receives an id.
             ElementId planViewportTypeId = planViewportType == null ? ElementId.InvalidElementId : planViewportType.Id;
             plans.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, planViewportTypeId));
 
-            ElementType view3DViewportType = Creator.Settings.Get3DViewportType(Creator.Document);
+            ElementType view3DViewportType = Generator.Settings.Get3DViewportType(Generator.Document);
             ElementId view3DViewportTypeId = view3DViewportType == null ? ElementId.InvalidElementId : view3DViewportType.Id;
             views3D.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, view3DViewportTypeId));
 
-            ElementType sectionViewportType = Creator.Settings.GetSectionViewportType(Creator.Document);
+            ElementType sectionViewportType = Generator.Settings.GetSectionViewportType(Generator.Document);
             ElementId sectionViewportTypeId = sectionViewportType == null ? ElementId.InvalidElementId : sectionViewportType.Id;
             sections.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, sectionViewportTypeId));
 
-            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138292), () =>
+            RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138292), () =>
             {
                 // Only builders whose HiddenElementId is valid get a visibility change; the same
                 // settings value applies to plans, 3D views and sections.
                 plans.Where(item => RevitExtensions.IsValid(item.Builder.HiddenElementId))
-                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Creator.Settings.ElementVisibility));
+                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Generator.Settings.ElementVisibility));
                 views3D.Where(item => RevitExtensions.IsValid(item.Builder.HiddenElementId))
-                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Creator.Settings.ElementVisibility));
+                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Generator.Settings.ElementVisibility));
                 sections.Where(item => RevitExtensions.IsValid(item.Builder.HiddenElementId))
-                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Creator.Settings.ElementVisibility));
+                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Generator.Settings.ElementVisibility));
             });
 
             // Sections have no hide option here; only 3D views and plans are hidden, each under
             // its own setting.
-            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138345), () =>
+            RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138345), () =>
             {
-                if (Creator.Settings.Hide3DViews)
+                if (Generator.Settings.Hide3DViews)
                 {
                     views3D.ForEach(item => item.Builder.Hide(item.View, DefaultUvHolder.DefaultUv));
                 }
-                if (Creator.Settings.HidePlanViews)
+                if (Generator.Settings.HidePlanViews)
                 {
                     plans.ForEach(item => item.Builder.Hide(item.View, DefaultUvHolder.DefaultUv));
                 }
@@ -152,7 +152,7 @@ namespace alleBex
 
             // Release is called for 3D and plan builders only, after hiding, since hiding uses the
             // views they hold.
-            RevitExtensions.RunInTransaction(Creator.Document, ParameterIds.GetString(138368), () =>
+            RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138368), () =>
             {
                 views3D.ForEach(item => item.Builder.Release());
                 plans.ForEach(item => item.Builder.Release());
@@ -162,28 +162,28 @@ namespace alleBex
             // and element.
             ViewPlan CreatePlan(PlanViewBuilder builder)
             {
-                ViewPlan plan = builder.CreatePlanView(Creator.Document, boundingBox, levelId, location, center, Creator.Settings.CropPlanViews, element);
-                return Creator.ResolveViewName(
+                ViewPlan plan = builder.CreatePlanView(Generator.Document, boundingBox, levelId, location, center, Generator.Settings.CropPlanViews, element);
+                return Generator.ResolveViewName(
                     plan,
                     location,
-                    string.Concat(Creator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.Name),
-                    Creator.Settings.ViewNameConflictOption);
+                    string.Concat(Generator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.Name),
+                    Generator.Settings.ViewNameConflictOption);
             }
 
             ViewSection CreateSectionView(SectionViewCreator builder)
             {
-                ViewSection section = builder.CreateSection(Creator.Document, boundingBox);
+                ViewSection section = builder.CreateSection(Generator.Document, boundingBox);
                 // Array size and index come from the constant table; the location element is
                 // written at that index and the rest stay null.
                 ElementId[] isolatedIds = new ElementId[ConstantTable.GetInt(76488)];
                 isolatedIds[ConstantTable.GetInt(76492)] = location.Instance.Id;
                 // Temporary isolation is applied before naming, on the newly created section.
                 section.IsolateElementsTemporary(isolatedIds);
-                return Creator.ResolveViewName(
+                return Generator.ResolveViewName(
                     section,
                     location,
-                    string.Concat(Creator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.DirectionName),
-                    Creator.Settings.ViewNameConflictOption);
+                    string.Concat(Generator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.DirectionName),
+                    Generator.Settings.ViewNameConflictOption);
             }
         }
 
@@ -193,7 +193,7 @@ namespace alleBex
         /// </summary>
         protected override ScheduleBuilder CreateScheduleView(ElementContext context)
         {
-            return new AreaViewSetup(Creator.Settings);
+            return new AreaViewSetup(Generator.Settings);
         }
 
         protected override Func<ElementContext, ViewBuilderBase> GetOrtho3dFactory()
