@@ -28,8 +28,8 @@ namespace alleBex
             // Sheet center is derived from the configured sheet width and height, and is passed to
             // every plan builder.
             XYZ center = new XYZ(
-                Generator.Settings.SheetWidth / ConstantTable.GetDouble(31772),
-                Generator.Settings.SheetHeight / ConstantTable.GetDouble(31780),
+                Generator.Settings.ViewportCropRegionWidth / ConstantTable.GetDouble(31772),
+                Generator.Settings.ViewportCropRegionHeight / ConstantTable.GetDouble(31780),
                 ConstantTable.GetDouble(31788));
 
             TryGetViews<PlanViewBuilder>(ParameterIds.GetString(22218), context => new PlanViewBuilder(), ConstantTable.GetInt(31796) != 0, out PlanViewBuilder[] planBuilders);
@@ -54,8 +54,8 @@ namespace alleBex
                         schedule = Generator.ResolveViewName(
                             schedule,
                             location,
-                            string.Concat(setup.Name, ParameterIds.GetString(4661), Generator.Settings.ScheduleNameSuffix),
-                            Generator.Settings.ScheduleNameConflictOption);
+                            string.Concat(setup.Name, ParameterIds.GetString(4661), Generator.Settings.ScheduleNameTemplate),
+                            Generator.Settings.ScheduleNameConflictStrategy);
                         schedules.Add((schedule, (ViewBuilderBase)setup));
                     }
                 }
@@ -77,10 +77,10 @@ namespace alleBex
                 views3D = Ortho3d.Cast<ThreeDViewBuilder>()
                     .Select(builder => (
                         Generator.ResolveViewName(
-                            builder.CreateThreeDView(Generator.Document, location, Generator.Settings.Orientation),
+                            builder.CreateThreeDView(Generator.Document, location, Generator.Settings.ViewTypeOrientation),
                             location,
-                            string.Concat(Generator.Settings.ViewNamePrefix, builder.Name),
-                            Generator.Settings.ViewNameConflictOption),
+                            string.Concat(Generator.Settings.ViewNameTemplate, builder.Name),
+                            Generator.Settings.ViewNameConflictStrategy),
                         builder))
                     .ToArray();
             });
@@ -110,17 +110,17 @@ namespace alleBex
                 sections.ForEach(item => HideElementsInView(item.View));
             });
 
-            ElementType planViewportType = Generator.Settings.GetPlanViewportType(Generator.Document);
+            ElementType planViewportType = Generator.Settings.FindPlanViewType(Generator.Document);
             // A missing viewport type becomes InvalidElementId rather than null, so placement
             // always receives an id.
             ElementId planViewportTypeId = planViewportType == null ? ElementId.InvalidElementId : planViewportType.Id;
             plans.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, planViewportTypeId));
 
-            ElementType view3DViewportType = Generator.Settings.Get3DViewportType(Generator.Document);
+            ElementType view3DViewportType = Generator.Settings.FindView3DType(Generator.Document);
             ElementId view3DViewportTypeId = view3DViewportType == null ? ElementId.InvalidElementId : view3DViewportType.Id;
             views3D.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, view3DViewportTypeId));
 
-            ElementType sectionViewportType = Generator.Settings.GetSectionViewportType(Generator.Document);
+            ElementType sectionViewportType = Generator.Settings.FindSectionViewType(Generator.Document);
             ElementId sectionViewportTypeId = sectionViewportType == null ? ElementId.InvalidElementId : sectionViewportType.Id;
             sections.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, sectionViewportTypeId));
 
@@ -166,8 +166,8 @@ namespace alleBex
                 return Generator.ResolveViewName(
                     plan,
                     location,
-                    string.Concat(Generator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.Name),
-                    Generator.Settings.ViewNameConflictOption);
+                    string.Concat(Generator.Settings.ViewNameTemplate, ParameterIds.GetString(4661), builder.Name),
+                    Generator.Settings.ViewNameConflictStrategy);
             }
 
             ViewSection CreateSectionView(SectionViewCreator builder)
@@ -182,8 +182,8 @@ namespace alleBex
                 return Generator.ResolveViewName(
                     section,
                     location,
-                    string.Concat(Generator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.DirectionName),
-                    Generator.Settings.ViewNameConflictOption);
+                    string.Concat(Generator.Settings.ViewNameTemplate, ParameterIds.GetString(4661), builder.DirectionName),
+                    Generator.Settings.ViewNameConflictStrategy);
             }
         }
 
