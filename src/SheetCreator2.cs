@@ -172,7 +172,7 @@ namespace alleBex
 
             // Keyed by sheet number, so ToDictionary throws if two sheets share a number. The map
             // is a snapshot and is not updated when numbers change below.
-            Dictionary<string, ViewSheet> sheetsByName = SheetQueries.GetSheets(Document).ToDictionary(vs => vs.SheetNumber, vs => vs);
+            Dictionary<string, ViewSheet> sheetsByName = RevitExtensions2.GetAllSheets(Document).ToDictionary(vs => vs.SheetNumber, vs => vs);
 
             // A number that is free, or already held by this sheet, is used as it stands with no
             // conflict handling.
@@ -185,12 +185,12 @@ namespace alleBex
             switch (conflictOption)
             {
                 case ViewNameConflictOptions.PromptAtEachOccurrence:
-                    if (!NameConflictDialog.UserInput(Properties.Resources.SheetConflictTitle, Properties.Resources.SheetConflictMessage + sheetName, out conflictOption)) throw new AbortedException();
+                    if (!NameConflictDialog.ShowConflictDialog(Properties.Resources.SheetConflictTitle, Properties.Resources.SheetConflictMessage + sheetName, out conflictOption)) throw new AbortedException();
                     ApplySheetName(sheet, view, conflictOption);
                     return;
 
                 case ViewNameConflictOptions.OverrideExisting:
-                    if (NameConflictDialog.OverrideConflictingName || Logger.Confirm(Properties.Resources.ConfirmReplaceSheet + sheetName, null))
+                    if (NameConflictDialog.IsSelectionRemembered || Logger.Confirm(Properties.Resources.ConfirmReplaceSheet + sheetName, null))
                     {
                         RetryHelper.Retry(ReplaceExistingSheet, null, null, ConstantTable.Get(32120), ConstantTable.Get(32124));
                         sheet.SheetNumber = sheetName;
@@ -206,7 +206,7 @@ namespace alleBex
                     // The free suffixed number is worked out first, from the sheet numbers taken
                     // before any change.
                     string renameExisting = GetUniqueSheetName(sheetName);
-                    ViewSheet cur = SheetQueries.GetSheet(Document, sheetName);
+                    ViewSheet cur = RevitExtensions2.FindSheetByNumber(Document, sheetName);
                     // The existing sheet is moved to a placeholder number before the new sheet
                     // takes the base number, so the two sheets never hold the same number at once.
                     cur.SheetNumber = ParameterIds.Get(138478);
@@ -221,7 +221,7 @@ namespace alleBex
                     throw new ArgumentOutOfRangeException(ParameterIds.Get(138539), ParameterIds.Get(138580));
             }
 
-            void ReplaceExistingSheet() => SheetQueries.GetSheet(Document, sheetName).Delete();
+            void ReplaceExistingSheet() => RevitExtensions2.FindSheetByNumber(Document, sheetName).Delete();
 
             string GetUniqueSheetName(string name)
             {
@@ -266,13 +266,13 @@ namespace alleBex
                 switch (conflictOption)
                 {
                     case ViewNameConflictOptions.PromptAtEachOccurrence:
-                        if (!NameConflictDialog.UserInput(Properties.Resources.ViewConflictTitle, Properties.Resources.ViewConflictMessage + viewName, out conflictOption)) throw new AbortedException();
+                        if (!NameConflictDialog.ShowConflictDialog(Properties.Resources.ViewConflictTitle, Properties.Resources.ViewConflictMessage + viewName, out conflictOption)) throw new AbortedException();
                         // Starts over with the option the user picked; choosing prompt again asks
                         // once more on the next clash.
                         return ResolveViewName(newView, view, parameterName, conflictOption);
 
                     case ViewNameConflictOptions.OverrideExisting:
-                        if (!NameConflictDialog.OverrideConflictingName)
+                        if (!NameConflictDialog.IsSelectionRemembered)
                         {
                             if (!Logger.Confirm(Properties.Resources.ConfirmReplaceView, null))
                                 throw new AbortedException();
@@ -318,7 +318,7 @@ namespace alleBex
 
             bool FindExisting()
             {
-                existingView = Document.GetElementByName<T>(viewName, null, ConstantTable.Get(32136) != 0);
+                existingView = Document.FindElementByName<T>(viewName, null, ConstantTable.Get(32136) != 0);
                 return existingView != null;
             }
         }
