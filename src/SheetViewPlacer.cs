@@ -54,7 +54,7 @@ namespace alleBex
                         schedule = Generator.ResolveViewName(
                             schedule,
                             location,
-                            string.Concat(setup.Name, ParameterIds.GetString(4661), Generator.Settings.ScheduleNameTemplate),
+                            string.Concat(setup.Title, ParameterIds.GetString(4661), Generator.Settings.ScheduleNameTemplate),
                             Generator.Settings.ScheduleNameConflictStrategy);
                         schedules.Add((schedule, (ViewBuilderBase)setup));
                     }
@@ -62,9 +62,9 @@ namespace alleBex
 
                 // Schedules from disabled builders are still created and named, but only enabled
                 // ones are placed on the sheet.
-                foreach ((ViewSchedule schedule, ViewBuilderBase builder) in schedules.Where(item => item.Builder.IsEnabled))
+                foreach ((ViewSchedule schedule, ViewBuilderBase builder) in schedules.Where(item => item.Builder.PlaceOnSheet))
                 {
-                    ScheduleSheetInstance.Create(Generator.Document, sheet.Id, schedule.Id, builder.SheetPosition);
+                    ScheduleSheetInstance.Create(Generator.Document, sheet.Id, schedule.Id, builder.Location);
                 }
             });
 
@@ -79,7 +79,7 @@ namespace alleBex
                         Generator.ResolveViewName(
                             builder.CreateThreeDView(Generator.Document, location, Generator.Settings.ViewTypeOrientation),
                             location,
-                            string.Concat(Generator.Settings.ViewNameTemplate, builder.Name),
+                            string.Concat(Generator.Settings.ViewNameTemplate, builder.Title),
                             Generator.Settings.ViewNameConflictStrategy),
                         builder))
                     .ToArray();
@@ -114,15 +114,15 @@ namespace alleBex
             // A missing viewport type becomes InvalidElementId rather than null, so placement
             // always receives an id.
             ElementId planViewportTypeId = planViewportType == null ? ElementId.InvalidElementId : planViewportType.Id;
-            plans.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, planViewportTypeId));
+            plans.ForEach(item => item.Builder.TryPlaceOnSheet(sheet, item.View, planViewportTypeId));
 
             ElementType view3DViewportType = Generator.Settings.FindView3DType(Generator.Document);
             ElementId view3DViewportTypeId = view3DViewportType == null ? ElementId.InvalidElementId : view3DViewportType.Id;
-            views3D.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, view3DViewportTypeId));
+            views3D.ForEach(item => item.Builder.TryPlaceOnSheet(sheet, item.View, view3DViewportTypeId));
 
             ElementType sectionViewportType = Generator.Settings.FindSectionViewType(Generator.Document);
             ElementId sectionViewportTypeId = sectionViewportType == null ? ElementId.InvalidElementId : sectionViewportType.Id;
-            sections.ForEach(item => item.Builder.PlaceOnSheet(sheet, item.View, sectionViewportTypeId));
+            sections.ForEach(item => item.Builder.TryPlaceOnSheet(sheet, item.View, sectionViewportTypeId));
 
             RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138292), () =>
             {
@@ -166,7 +166,7 @@ namespace alleBex
                 return Generator.ResolveViewName(
                     plan,
                     location,
-                    string.Concat(Generator.Settings.ViewNameTemplate, ParameterIds.GetString(4661), builder.Name),
+                    string.Concat(Generator.Settings.ViewNameTemplate, ParameterIds.GetString(4661), builder.Title),
                     Generator.Settings.ViewNameConflictStrategy);
             }
 
