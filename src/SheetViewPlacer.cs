@@ -136,33 +136,33 @@ namespace alleBex
                     .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Generator.Settings.ElementVisibility));
             });
 
-            // Sections have no hide option here; only 3D views and plans are hidden, each under
-            // its own setting.
+            // Sections have no scale-to-fit option here; only 3D views and plans are scaled, each
+            // under its own setting.
             RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138345), () =>
             {
-                if (Generator.Settings.Hide3DViews)
+                if (Generator.Settings.ScaleToFit3DOrthoViews)
                 {
-                    views3D.ForEach(item => item.Builder.Hide(item.View, DefaultUvHolder.DefaultUv));
+                    views3D.ForEach(item => item.Builder.CenterViewOnSheet(item.View));
                 }
-                if (Generator.Settings.HidePlanViews)
+                if (Generator.Settings.ScaleToFitPlanViews)
                 {
-                    plans.ForEach(item => item.Builder.Hide(item.View, DefaultUvHolder.DefaultUv));
+                    plans.ForEach(item => item.Builder.CenterViewOnSheet(item.View));
                 }
             });
 
-            // Release is called for 3D and plan builders only, after hiding, since hiding uses the
-            // views they hold.
+            // Viewports are repositioned for 3D and plan builders only, after scaling, since the
+            // scale sets the size of the viewports they hold.
             RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138368), () =>
             {
-                views3D.ForEach(item => item.Builder.Release());
-                plans.ForEach(item => item.Builder.Release());
+                views3D.ForEach(item => item.Builder.RepositionViewport());
+                plans.ForEach(item => item.Builder.RepositionViewport());
             });
 
             // Local function so it can reuse the method's bounding box, level, location, center
             // and element.
             ViewPlan CreatePlan(PlanViewBuilder builder)
             {
-                ViewPlan plan = builder.CreatePlanView(Generator.Document, boundingBox, levelId, location, center, Generator.Settings.CropPlanViews, element);
+                ViewPlan plan = builder.CreatePlanView(Generator.Document, boundingBox, levelId, location, center, Generator.Settings.RotateViewBasedOnScopeBox, element);
                 return Generator.ResolveViewName(
                     plan,
                     location,
