@@ -333,7 +333,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // Rows that have no sheet are left out.
             ViewSheet[] viewSheets = CollectionHelper.WhereNotNull(locations.Select(location => location.ViewSheet)).ToArray();
 
-            if (SheetNavigator.OpenViews(new UIDocument(ResourceSource.Document), viewSheets))
+            if (RevitExtensions2.ActivateSheets(new UIDocument(ResourceSource.Document), viewSheets))
             {
                 // The message appears only after opening succeeds and only when some selected rows
                 // had no sheet.
@@ -349,12 +349,12 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // With no selection, nothing is exported and the saved path is left unchanged.
             if (CollectionHelper.IsNullOrEmpty(locations)) { return; }
 
-            LocationSheetExporter exporter = new LocationSheetExporter(ResourceSource.Document, IconResource);
+            SheetSetPrinter exporter = new SheetSetPrinter(ResourceSource.Document, IconResource);
             string path = Properties.Settings.Default.ViewSheetSetPath;
 
             // The path is passed by ref, and the setting is updated only when the sheet set is
             // created.
-            if (exporter.CreateViewSheetSet(this, locations.Select(location => location.ViewSheet), ref path))
+            if (exporter.PrintSheets(this, locations.Select(location => location.ViewSheet), ref path))
             {
                 Properties.Settings.Default.ViewSheetSetPath = path;
             }
