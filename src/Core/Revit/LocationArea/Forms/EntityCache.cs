@@ -7,9 +7,9 @@ namespace alleBex.Core.Revit.LocationArea.Forms
     /// </summary>
     internal static class EntityCache
     {
-        private static readonly List<LocationAreaData> entities = new List<LocationAreaData>();
+        private static readonly List<object> entities = new List<object>();
 
-        internal static void Add(LocationAreaData entity)
+        internal static void Add(object entity)
         {
             entities.Add(entity);
         }
