@@ -732,10 +732,18 @@ namespace alleBex
             { 32112, (int)TalneliaScope.All },
             { 32120, 1 },
             { 32128, (int)TalneliaScope.All },
+            { 32136, 1 },  // an existing view is found by its exact name
             { 76508, (int)TalneliaScope.All },
             // AssignLocationCommand.cs
             { 32152, 1 }, { 32168, 1 },
+            { 32176, 1 },  // the pick prompt ends with the Esc hint, as by default
+            { 32200, 1 },  // every element but model text
+            { 76528, 1 },  // a containment ratio of 1 or more leaves no slack
+            { 76544, 1 },  // the location box's solid counts even where it is not shown
             { 76548, 1 },  // the part of the volume not contained
+            { 76556, (int)RevitDB.BuiltInCategory.OST_GenericModel },  // location boxes are generic models
+            // LocationAreaData.cs
+            { 32468, 1 },  // location rows track their changes
             // alleBex.Tool.HangerPlacement.cs
             { 33940, (int)WinForms.DialogResult.OK },
             { 33944, (int)RevitUI.Result.Cancelled },
