@@ -35,7 +35,7 @@ namespace alleBex.Core.Revit.Points.Forms
             {
                 // A failure to store settings is only logged, so points are still applied with the
                 // settings already in the model.
-                ResourceSource.Document.StoreConfigurationData(Settings);
+                ResourceSource.Document.StoreConfigurationData(CoordinateSystemData);
                 StartPoint = Settings.StartPoint;
             }
             catch (Exception e)
@@ -120,8 +120,8 @@ namespace alleBex.Core.Revit.Points.Forms
 
         private void OnSettingsChanged(object sender, EventArgs e)
         {
-            Settings.Origin = (OriginPoint)OriginBarEditItem.EditValue;
-            Settings.UseTrueNorth = UseTrueNorthBarCheckItem.Checked;
+            CoordinateSystemData.OriginPoint = (OriginPoint)OriginBarEditItem.EditValue;
+            CoordinateSystemData.UseTrueNorth = UseTrueNorthBarCheckItem.Checked;
             // The origin is reapplied straight away so shown coordinates follow the new settings.
             ApplyOrigin();
         }

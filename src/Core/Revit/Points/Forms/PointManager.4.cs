@@ -181,11 +181,11 @@ namespace alleBex.Core.Revit.Points.Forms
 
         private void RefreshOnEvent(object sender, EventArgs e) => this.RefreshPoints();
 
-        private void IncludeDwgExportClick(object sender, ItemClickEventArgs e) => this.Settings.IncludeGeneratedDwgExportPoints = this.IncludeDwgExportCheckItem.Checked;
+        private void IncludeDwgExportClick(object sender, ItemClickEventArgs e) => this.CoordinateSystemData.IncludeDwgBackground = this.IncludeDwgExportCheckItem.Checked;
 
         private void ShowLinkedPointsClick(object sender, ItemClickEventArgs e)
         {
-            this.Settings.ShowLinkedPoints = this.ShowLinkedPointsBarCheckItem.Checked;
+            this.CoordinateSystemData.IncludeLinkedDocuments = this.ShowLinkedPointsBarCheckItem.Checked;
             // Changing the linked-points setting reloads the grid so linked rows appear or vanish
             // at once; the drawing-export toggle only stores its setting.
             this.RefreshPoints();

@@ -59,10 +59,10 @@ namespace alleBex.Core.Revit.Points.Forms
             ImportPointsButtonItem.ItemClick += ImportPointsClick;
             AutoButton.ImageOptions.Image = ImageResources.Image58532;
             ExportGridDataButton.ImageOptions.Image = ImageResources.Image59013;
-            OriginBarEditItem.EditValue = Settings.Origin;
-            UseTrueNorthBarCheckItem.Checked = Settings.UseTrueNorth;
-            IncludeDwgExportCheckItem.Checked = Settings.IncludeDwgExport;
-            ShowLinkedPointsBarCheckItem.Checked = Settings.ShowLinkedPoints;
+            OriginBarEditItem.EditValue = CoordinateSystemData.OriginPoint;
+            UseTrueNorthBarCheckItem.Checked = CoordinateSystemData.UseTrueNorth;
+            IncludeDwgExportCheckItem.Checked = CoordinateSystemData.IncludeDwgBackground;
+            ShowLinkedPointsBarCheckItem.Checked = CoordinateSystemData.IncludeLinkedDocuments;
             SelectionScopeBarEditItem.ItemClick += ExportGridClick;
             SelectionScopeBarEditItem.EditValueChanged += RefreshOnEvent;
             SelectionScopeBarEditItem.Edit.EditValueChanging += OnSelectionScopeChanging;

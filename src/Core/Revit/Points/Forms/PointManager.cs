@@ -196,7 +196,7 @@ namespace alleBex.Core.Revit.Points.Forms
             RevitFamilyHelper.CollectPointInstances(ResourceSource.Document, this.CurrentSelectionScope, out familyInstances, out errorMessages);
             // The list combines collected family instances, scope points and, when enabled, points
             // from linked models. A null result from GetScopePoints is treated as empty.
-            this.Points = new BindingList<PointManagerData>(familyInstances.Select(x => this.CreatePointData(x)).Concat(PointManagerData.GetScopePoints(ResourceSource.UIDocument, ResourceSource.Document, this.CoordinateSystem, this.CurrentSelectionScope) ?? Enumerable.Empty<PointManagerData>()).Concat(this.CoordinateSystemData.ShowLinkedPoints ? this.GetLinkedPointData() : Enumerable.Empty<PointManagerData>()).ToList());
+            this.Points = new BindingList<PointManagerData>(familyInstances.Select(x => this.CreatePointData(x)).Concat(PointManagerData.GetScopePoints(ResourceSource.UIDocument, ResourceSource.Document, this.CoordinateSystem, this.CurrentSelectionScope) ?? Enumerable.Empty<PointManagerData>()).Concat(this.CoordinateSystemData.IncludeLinkedDocuments ? this.GetLinkedPointData() : Enumerable.Empty<PointManagerData>()).ToList());
             foreach (var point in this.Points)
             {
                 if (point.Origin is null)
