@@ -21,12 +21,8 @@ namespace alleBex
         /// <summary>
         /// The title block types of the document.
         /// </summary>
-<<<<<<< HEAD
-        FilteredElementCollector TitleBlockTypes => new FilteredElementCollector(Document).OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsElementType();
-=======
         private FilteredElementCollector TitleBlockTypes => new FilteredElementCollector(Document)
             .OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsElementType();
->>>>>>> h/locpoints
 
         public override void Configure(Document doc, string inputID, string inputName)
         {
@@ -165,22 +161,14 @@ namespace alleBex
         /// </summary>
         private void ApplySheetName(ViewSheet sheet, LbsLocation view, ViewNameConflictOptions conflictOption)
         {
-<<<<<<< HEAD
-            string sheetName = Settings.FormatSheetNumber(view.Instance);
-=======
             string sheetName = Settings.GetSheetNumber(view.Instance);
->>>>>>> h/locpoints
             if (sheetName.IsNullOrEmpty())
             {
                 Logger.Error(Properties.Resources.MissingParameterValue + Settings.SheetNumberingParameterName, null);
                 throw new AbortedException();
             }
 
-<<<<<<< HEAD
-            sheet.Name = view.Instance.GetParameterString(Settings.SheetNameParameter, null, (ParameterScope)ConstantTable.Get(32112), ConstantTable.Get(32116) != 0);
-=======
             sheet.Name = view.Instance.GetParameterValueAsString(Settings.SheetNameTemplate, null, (ParameterScope)ConstantTable.Get(32112), ConstantTable.Get(32116) != 0);
->>>>>>> h/locpoints
 
             // Keyed by sheet number, so ToDictionary throws if two sheets share a number. The map
             // is a snapshot and is not updated when numbers change below.
@@ -259,11 +247,7 @@ namespace alleBex
         internal T ResolveViewName<T>(T newView, LbsLocation view, string parameterName, ViewNameConflictOptions conflictOption)
         where T : View
         {
-<<<<<<< HEAD
-            string viewName = view.Instance.GetParameterString(parameterName, null, (ParameterScope)ConstantTable.Get(32128), ConstantTable.Get(32132) != 0);
-=======
             string viewName = view.Instance.GetParameterValueAsString(parameterName, null, (ParameterScope)ConstantTable.Get(32128), ConstantTable.Get(32132) != 0);
->>>>>>> h/locpoints
             if (viewName.IsNullOrEmpty())
             {
                 Logger.Error(Properties.Resources.MissingParameterValue + parameterName, null);

@@ -28,13 +28,8 @@ namespace alleBex
             // Sheet center is derived from the configured sheet width and height, and is passed to
             // every plan builder.
             XYZ center = new XYZ(
-<<<<<<< HEAD
-                Generator.Settings.SheetWidth / ConstantTable.GetDouble(31772),
-                Generator.Settings.SheetHeight / ConstantTable.GetDouble(31780),
-=======
                 Generator.Settings.ViewportCropRegionWidth / ConstantTable.GetDouble(31772),
                 Generator.Settings.ViewportCropRegionHeight / ConstantTable.GetDouble(31780),
->>>>>>> h/locpoints
                 ConstantTable.GetDouble(31788));
 
             TryGetViews<PlanViewBuilder>(ParameterIds.GetString(22218), context => new PlanViewBuilder(), ConstantTable.GetInt(31796) != 0, out PlanViewBuilder[] planBuilders);
@@ -59,13 +54,8 @@ namespace alleBex
                         schedule = Generator.ResolveViewName(
                             schedule,
                             location,
-<<<<<<< HEAD
-                            string.Concat(setup.ViewLabel, ParameterIds.GetString(4661), Generator.Settings.ScheduleNameSuffix),
-                            Generator.Settings.ScheduleNameConflictOption);
-=======
                             string.Concat(setup.Title, ParameterIds.GetString(4661), Generator.Settings.ScheduleNameTemplate),
                             Generator.Settings.ScheduleNameConflictStrategy);
->>>>>>> h/locpoints
                         schedules.Add((schedule, (ViewBuilderBase)setup));
                     }
                 }
@@ -87,17 +77,10 @@ namespace alleBex
                 views3D = Ortho3d.Cast<ThreeDViewBuilder>()
                     .Select(builder => (
                         Generator.ResolveViewName(
-<<<<<<< HEAD
-                            builder.CreateThreeDView(Generator.Document, location, Generator.Settings.Orientation),
-                            location,
-                            string.Concat(Generator.Settings.ViewNamePrefix, builder.ViewLabel),
-                            Generator.Settings.ViewNameConflictOption),
-=======
                             builder.CreateThreeDView(Generator.Document, location, Generator.Settings.ViewTypeOrientation),
                             location,
                             string.Concat(Generator.Settings.ViewNameTemplate, builder.Title),
                             Generator.Settings.ViewNameConflictStrategy),
->>>>>>> h/locpoints
                         builder))
                     .ToArray();
             });
@@ -127,29 +110,17 @@ namespace alleBex
                 sections.ForEach(item => HideElementsInView(item.View));
             });
 
-<<<<<<< HEAD
-            ElementType planViewportType = Generator.Settings.GetPlanViewportType(Generator.Document);
-=======
             ElementType planViewportType = Generator.Settings.FindPlanViewType(Generator.Document);
->>>>>>> h/locpoints
             // A missing viewport type becomes InvalidElementId rather than null, so placement
             // always receives an id.
             ElementId planViewportTypeId = planViewportType == null ? ElementId.InvalidElementId : planViewportType.Id;
             plans.ForEach(item => item.Builder.TryPlaceOnSheet(sheet, item.View, planViewportTypeId));
 
-<<<<<<< HEAD
-            ElementType view3DViewportType = Generator.Settings.Get3DViewportType(Generator.Document);
-            ElementId view3DViewportTypeId = view3DViewportType == null ? ElementId.InvalidElementId : view3DViewportType.Id;
-            views3D.ForEach(item => item.Builder.TryPlaceOnSheet(sheet, item.View, view3DViewportTypeId));
-
-            ElementType sectionViewportType = Generator.Settings.GetSectionViewportType(Generator.Document);
-=======
             ElementType view3DViewportType = Generator.Settings.FindView3DType(Generator.Document);
             ElementId view3DViewportTypeId = view3DViewportType == null ? ElementId.InvalidElementId : view3DViewportType.Id;
             views3D.ForEach(item => item.Builder.TryPlaceOnSheet(sheet, item.View, view3DViewportTypeId));
 
             ElementType sectionViewportType = Generator.Settings.FindSectionViewType(Generator.Document);
->>>>>>> h/locpoints
             ElementId sectionViewportTypeId = sectionViewportType == null ? ElementId.InvalidElementId : sectionViewportType.Id;
             sections.ForEach(item => item.Builder.TryPlaceOnSheet(sheet, item.View, sectionViewportTypeId));
 
@@ -165,39 +136,22 @@ namespace alleBex
                     .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Generator.Settings.ElementVisibility));
             });
 
-<<<<<<< HEAD
-            // Sections have no hide option here; only 3D views and plans are hidden, each under
-            // its own setting.
-            RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138345), () =>
-            {
-                if (Generator.Settings.Hide3DViews)
-=======
             // Sections have no scale-to-fit option here; only 3D views and plans are scaled, each
             // under its own setting.
             RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138345), () =>
             {
                 if (Generator.Settings.ScaleToFit3DOrthoViews)
->>>>>>> h/locpoints
                 {
                     views3D.ForEach(item => item.Builder.CenterViewOnSheet(item.View));
                 }
-<<<<<<< HEAD
-                if (Generator.Settings.HidePlanViews)
-=======
                 if (Generator.Settings.ScaleToFitPlanViews)
->>>>>>> h/locpoints
                 {
                     plans.ForEach(item => item.Builder.CenterViewOnSheet(item.View));
                 }
             });
 
-<<<<<<< HEAD
-            // Release is called for 3D and plan builders only, after hiding, since hiding uses the
-            // views they hold.
-=======
             // Viewports are repositioned for 3D and plan builders only, after scaling, since the
             // scale sets the size of the viewports they hold.
->>>>>>> h/locpoints
             RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138368), () =>
             {
                 views3D.ForEach(item => item.Builder.RepositionViewport());
@@ -208,21 +162,12 @@ namespace alleBex
             // and element.
             ViewPlan CreatePlan(PlanViewBuilder builder)
             {
-<<<<<<< HEAD
-                ViewPlan plan = builder.CreatePlanView(Generator.Document, boundingBox, levelId, location, center, Generator.Settings.CropPlanViews, element);
-                return Generator.ResolveViewName(
-                    plan,
-                    location,
-                    string.Concat(Generator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.ViewLabel),
-                    Generator.Settings.ViewNameConflictOption);
-=======
                 ViewPlan plan = builder.CreatePlanView(Generator.Document, boundingBox, levelId, location, center, Generator.Settings.RotateViewBasedOnScopeBox, element);
                 return Generator.ResolveViewName(
                     plan,
                     location,
                     string.Concat(Generator.Settings.ViewNameTemplate, ParameterIds.GetString(4661), builder.Title),
                     Generator.Settings.ViewNameConflictStrategy);
->>>>>>> h/locpoints
             }
 
             ViewSection CreateSectionView(SectionViewCreator builder)
@@ -237,13 +182,8 @@ namespace alleBex
                 return Generator.ResolveViewName(
                     section,
                     location,
-<<<<<<< HEAD
-                    string.Concat(Generator.Settings.ViewNamePrefix, ParameterIds.GetString(4661), builder.DirectionName),
-                    Generator.Settings.ViewNameConflictOption);
-=======
                     string.Concat(Generator.Settings.ViewNameTemplate, ParameterIds.GetString(4661), builder.DirectionName),
                     Generator.Settings.ViewNameConflictStrategy);
->>>>>>> h/locpoints
             }
         }
 
