@@ -162,7 +162,7 @@ namespace alleBex
 
     internal static class EncodingConverter
     {
-        internal static string Run(System.Text.Encoding encoding, byte[] bytes) => encoding.GetString(bytes);
+        internal static byte[] Run(System.Text.Encoding encoding, char[] chars) => encoding.GetBytes(chars);
     }
 
     internal static class EndsWithProxy

@@ -812,9 +812,9 @@ namespace alleBex
 
     internal static class InstanceHolder0815
     {
-        internal static void Call(Transform transform, XYZ basisZ) => transform.BasisZ = basisZ;
+        internal static void Call(Transform transform, XYZ basisX) => transform.BasisX = basisX;
 
-        internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(Transform transform, XYZ basisZ) => transform.BasisZ = basisZ;
+        internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(Transform transform, XYZ basisX) => transform.BasisX = basisX;
     }
 
     internal static class InstanceHolder0817
@@ -905,9 +905,9 @@ namespace alleBex
 
     internal static class InstanceHolder098
     {
-        internal static ParameterSpec Get() => ParameterSpec.YesNo;
+        internal static ParameterSpec Get() => ParameterSpec.MultilineText;
 
-        internal static ParameterSpec GetValue() => ParameterSpec.YesNo;
+        internal static ParameterSpec GetValue() => ParameterSpec.MultilineText;
     }
 
     internal static class InstanceHolder0993

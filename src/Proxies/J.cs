@@ -89,9 +89,9 @@ namespace alleBex
 
     internal static class JollyBeacon
     {
-        internal static ParameterSpec GetValue() => ParameterSpec.Integer;
+        internal static ParameterSpec GetValue() => ParameterSpec.Text;
 
-        internal static ParameterSpec Invoke() => ParameterSpec.Integer;
+        internal static ParameterSpec Invoke() => ParameterSpec.Text;
     }
 
     internal static class JollyConduit

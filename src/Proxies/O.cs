@@ -98,7 +98,7 @@ namespace alleBex
 
     internal static class ObjectHolder066
     {
-        internal static ParameterSpec GetValue() => ParameterSpec.NumberOfPoles;
+        internal static ParameterSpec GetValue() => ParameterSpec.Url;
     }
 
     internal static class ObjectHolder071

@@ -109,7 +109,7 @@ namespace alleBex
 
     internal static class ParameterValidator
     {
-        internal static IList<Reference> Invoke(Autodesk.Revit.UI.Selection.Selection selection, Autodesk.Revit.UI.Selection.ObjectType objectType, Autodesk.Revit.UI.Selection.ISelectionFilter filter) => selection.PickObjects(objectType, filter);
+        internal static Reference Invoke(Autodesk.Revit.UI.Selection.Selection selection, Autodesk.Revit.UI.Selection.ObjectType objectType, string statusPrompt) => selection.PickObject(objectType, statusPrompt);
     }
 
     internal static class PartEnumeratorFactory

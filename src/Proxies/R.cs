@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Electrical;
 using alleBex.Core.Revit;
 using alleBex.Core.Revit.AssignLevel;
 using alleBex.Core.Revit.FamilyBrowser;

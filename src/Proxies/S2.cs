@@ -146,9 +146,9 @@ namespace alleBex
 
     internal static class SingletonHolder04
     {
-        internal static ParameterSpec Get() => ParameterSpec.MultilineText;
-        internal static ParameterSpec GetValue() => ParameterSpec.MultilineText;
-        internal static ParameterSpec Invoke() => ParameterSpec.MultilineText;
+        internal static ParameterSpec Get() => ParameterSpec.Integer;
+        internal static ParameterSpec GetValue() => ParameterSpec.Integer;
+        internal static ParameterSpec Invoke() => ParameterSpec.Integer;
     }
 
     internal static class SingletonHolder0434

@@ -96,7 +96,7 @@ namespace alleBex
 
     internal static class SpecHolder00
     {
-        internal static ParameterSpec GetValue() => ParameterSpec.Url;
+        internal static ParameterSpec GetValue() => ParameterSpec.YesNo;
     }
 
     internal static class SpecHolder01
