@@ -144,6 +144,16 @@ namespace alleBex
         internal static QueuedEvent DefaultSelection => null;
     }
 
+    internal static class SelectionPrompt
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SelectionPrompt;
+    }
+
+    internal static class SelectionPromptHolder
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SelectionPromptHolder;
+    }
+
     internal static class SelectionSetter
     {
         internal static void Call(Selection selection, ICollection<ElementId> elementIds) => selection.SetElementIds(elementIds);
@@ -159,9 +169,29 @@ namespace alleBex
         internal static double Call(RunPlacement run) => run.PlacementStart;
     }
 
+    internal static class SelfHolder103
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SelfHolder103;
+    }
+
     internal static class SelfHolder104
     {
         internal static void Invoke<T>(List<T> list, IEnumerable<T> collection) => list.AddRange(collection);
+    }
+
+    internal static class SelfHolder105
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SelfHolder105;
+    }
+
+    internal static class SelfHolder112
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SelfHolder112;
+    }
+
+    internal static class SelfHolder118
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SelfHolder118;
     }
 
     internal static class SelfHolder129
@@ -201,6 +231,12 @@ namespace alleBex
         internal static void Invoke(AlignmentAndSpacingPreferences preferences, int id) => preferences.SelectedReferencePlaneElementId = id;
     }
 
+    // A colour of the development-mode run drawing; no call site tells which.
+    internal static class SelfHolder44
+    {
+        internal static System.Drawing.Color Get() => throw new NotImplementedException("SelfHolder44: the colour of the back outlines in ViewGridCommand; no call site tells which colour");
+    }
+
     internal static class SelfHolder45
     {
         internal static bool Invoke(DefinitionBindingMapIterator iterator) => iterator.MoveNext();
@@ -216,6 +252,11 @@ namespace alleBex
         internal static void Invoke<T>(List<T> list) => list.Clear();
     }
 
+    internal static class SelfHolder75
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SelfHolder75;
+    }
+
     internal static class SelfHolder80
     {
         internal static UnitSettings Call() => UnitSettings.UT_Length;
@@ -223,6 +264,16 @@ namespace alleBex
         internal static UnitSettings GetUnit() => UnitSettings.UT_Length;
         internal static UnitSettings GetUnitType() => UnitSettings.UT_Length;
         internal static UnitSettings Invoke() => UnitSettings.UT_Length;
+    }
+
+    internal static class SelfHolder84
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SelfHolder84;
+    }
+
+    internal static class SelfHolder90
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SelfHolder90;
     }
 
     internal static class SelfHolder91
@@ -250,6 +301,11 @@ namespace alleBex
         internal static float Apply(double value) => Convert.ToSingle(value);
     }
 
+    internal static class Sentinel013
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.Sentinel013;
+    }
+
     internal static class Sentinel016
     {
         internal static void Call(Document document, Connector connector, Connector fixedConnector, double rotation) => FabricationPart.AlignPartByConnectors(document, connector, fixedConnector, rotation);
@@ -265,6 +321,21 @@ namespace alleBex
         internal static double Call(FabricationPart part, FabricationDimensionDefinition definition) => part.GetDimensionValue(definition);
     }
 
+    internal static class Sentinel036
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.Sentinel036;
+    }
+
+    internal static class Sentinel048
+    {
+        internal static ScheduleFilterType[] Create() => (ScheduleFilterType[])Enum.GetValues(typeof(ScheduleFilterType));
+    }
+
+    internal static class Sentinel051
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.Sentinel051;
+    }
+
     internal static class Sentinel052
     {
         internal static TValue Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
@@ -275,6 +346,11 @@ namespace alleBex
         internal static bool Call(Element element) => element.IsValidObject;
         internal static bool Get(Element element) => element.IsValidObject;
         internal static bool Invoke(Element element) => element.IsValidObject;
+    }
+
+    internal static class Sentinel056
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.Sentinel056;
     }
 
     internal static class Sentinel065
@@ -307,6 +383,16 @@ namespace alleBex
         internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.HeightBuffer;
     }
 
+    internal static class Sentinel103
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.Sentinel103;
+    }
+
+    internal static class Sentinel104
+    {
+        internal static string GetValue() => global::alleBex.Properties.Resources.Sentinel104;
+    }
+
     internal static class Sentinel107
     {
         internal static Document Execute(DocumentChangeArgs args) => args.Document;
@@ -325,6 +411,11 @@ namespace alleBex
     internal static class Sentinel125
     {
         internal static Element Invoke(FilteredElementCollector collector) => collector.FirstElement();
+    }
+
+    internal static class Sentinel131
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.Sentinel131;
     }
 
     internal static class Sentinel132
@@ -367,6 +458,11 @@ namespace alleBex
         internal static void Call(ConnectivityAnalyzer analyzer, Dictionary<LineElements, RunPlacement> placements) => analyzer.PlacementDataByRun = placements;
     }
 
+    internal static class SentinelHolder05
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SentinelHolder05;
+    }
+
     internal static class SentinelHolder052
     {
         internal static ElementId Invoke(Reference reference) => reference.ElementId;
@@ -391,6 +487,11 @@ namespace alleBex
         internal static double Invoke(double value) => Math.Round(value);
     }
 
+    internal static class SentinelHolder077
+    {
+        internal static string GetText() => global::alleBex.Properties.Resources.SentinelHolder077;
+    }
+
     internal static class SentinelHolder087
     {
         internal static HashSet<RunPlacement> Invoke(RunPathFinder finder) => finder.Current;
@@ -406,11 +507,21 @@ namespace alleBex
         internal static DefinitionBindingMapIterator Invoke(BindingMap map) => map.ForwardIterator();
     }
 
+    internal static class SentinelHolder1002
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SentinelHolder1002;
+    }
+
     internal static class SentinelHolder104
     {
         internal static XYZ Call(XYZ vector) => vector.Normalize();
         internal static XYZ Get(XYZ vector) => vector.Normalize();
         internal static XYZ Invoke(XYZ vector) => vector.Normalize();
+    }
+
+    internal static class SentinelHolder106
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SentinelHolder106;
     }
 
     internal static class SentinelHolder1062
@@ -460,6 +571,11 @@ namespace alleBex
     internal static class SentinelHolder1252
     {
         internal static DefaultBoolean Invoke(GridOptionsBehavior options) => options.AllowAddRows;
+    }
+
+    internal static class SentinelHolder127
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SentinelHolder127;
     }
 
     internal static class SentinelHolder21
@@ -518,6 +634,11 @@ namespace alleBex
         internal static bool Invoke(char c) => char.IsLetterOrDigit(c);
     }
 
+    internal static class SentinelHolder68
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SentinelHolder68;
+    }
+
     internal static class SentinelHolder69
     {
         internal static Document Invoke(SheetCreator creator) => creator.Document;
@@ -551,6 +672,11 @@ namespace alleBex
     internal static class SentinelHolder82
     {
         internal static void Invoke(ContainerControl control, SizeF dimensions) => control.AutoScaleDimensions = dimensions;
+    }
+
+    internal static class SentinelHolder90
+    {
+        internal static string GetValue() => global::alleBex.Properties.Resources.SentinelHolder90;
     }
 
     internal static class SentinelHolder98
@@ -593,6 +719,11 @@ namespace alleBex
     internal static class SettingsMigrator
     {
         internal static SpoolSheetsCommand.DelegateCache Call() => new SpoolSheetsCommand.DelegateCache();
+    }
+
+    internal static class ShaftOpener
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.ShaftOpener;
     }
 
     internal static class SharedHolder02
@@ -685,6 +816,11 @@ namespace alleBex
         internal static int Invoke(FabricationPart part) => part.ProductListEntry;
     }
 
+    internal static class SharedHolder18
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SharedHolder18;
+    }
+
     internal static class SharedHolder23
     {
         internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.CalculatedDepth;
@@ -703,6 +839,11 @@ namespace alleBex
     internal static class SharedHolder29
     {
         internal static double Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutWidthRounding;
+    }
+
+    internal static class SharedHolder3
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SharedHolder3;
     }
 
     internal static class SharedHolder31
@@ -766,6 +907,11 @@ namespace alleBex
         internal static ViewFamilyType Invoke(ViewBuilderBase builder) => builder.ViewType;
     }
 
+    internal static class SharedHolder51
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SharedHolder51;
+    }
+
     internal static class SharedHolder563
     {
         internal static object Invoke(Hashtable table, object key) => table[key];
@@ -779,6 +925,11 @@ namespace alleBex
     internal static class SharedHolder6
     {
         internal static ParameterSpec GetValue() => ParameterSpec.SectionProperty;
+    }
+
+    internal static class SharedHolder60
+    {
+        internal static string Call() => SpoolManagerCommand.HelpLinkUrl;
     }
 
     internal static class SharedHolder62
@@ -815,6 +966,11 @@ namespace alleBex
     {
         internal static IEnumerator Invoke(IEnumerable enumerable) => enumerable.GetEnumerator();
         internal static IEnumerator ec7a59ad40f5a883eaa70a722c8e5266cb0(IEnumerable enumerable) => enumerable.GetEnumerator();
+    }
+
+    internal static class SharedHolder77
+    {
+        internal static string GetValue() => ConfigurationButton.HelpLinkUrl;
     }
 
     internal static class SharedHolder8
@@ -878,6 +1034,11 @@ namespace alleBex
         internal static void Invoke<T>(List<T> list) => list.Clear();
     }
 
+    internal static class SharedValueHolder108
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SharedValueHolder108;
+    }
+
     internal static class SharedValueHolder109
     {
         internal static Dictionary<(ElementId, int), bool> Call() => new Dictionary<(ElementId, int), bool>();
@@ -932,6 +1093,22 @@ namespace alleBex
         internal static XYZ Invoke(PartGeometry geometry) => geometry.End2;
     }
 
+    internal static class SharedValueHolder18
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SharedValueHolder18;
+        internal static string Get() => global::alleBex.Properties.Resources.SharedValueHolder18;
+    }
+
+    internal static class SharedValueHolder20
+    {
+        internal static string Create() => global::alleBex.Properties.Resources.SharedValueHolder20;
+    }
+
+    internal static class SharedValueHolder28
+    {
+        internal static string GetMessage() => global::alleBex.Properties.Resources.SharedValueHolder28;
+    }
+
     internal static class SharedValueHolder31
     {
         internal static List<AssemblyDetailViewCreator> Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.AssemblyDetails;
@@ -951,6 +1128,11 @@ namespace alleBex
     internal static class SharedValueHolder34
     {
         internal static void Call(object obj) => Monitor.Exit(obj);
+    }
+
+    internal static class SharedValueHolder38
+    {
+        internal static string GetCaption() => global::alleBex.Properties.Resources.SharedValueHolder38;
     }
 
     internal static class SharedValueHolder42
@@ -983,6 +1165,16 @@ namespace alleBex
         internal static TValue Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
     }
 
+    internal static class SharedValueHolder77
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SharedValueHolder77;
+    }
+
+    internal static class SharedValueHolder81
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SharedValueHolder81;
+    }
+
     internal static class SharedValueHolder82
     {
         internal static int Run(string text, string value) => text.IndexOf(value);
@@ -1010,6 +1202,21 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.ElectricalCurrent;
     }
 
+    internal static class SheetPromptText
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SheetPromptText;
+    }
+
+    internal static class SheetSetSavedMessage
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SheetSetSavedMessage;
+    }
+
+    internal static class SheetWarningTexts
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SheetWarningTexts;
+    }
+
     internal static class SignatureVerifier
     {
         internal static bool Invoke(CancelEventArgs e) => e.Cancel;
@@ -1018,6 +1225,11 @@ namespace alleBex
     internal static class SilverCradle
     {
         internal static bool Invoke(DefinitionBindingMap map, Definition definition) => map.Contains(definition);
+    }
+
+    internal static class SilverSpindle
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SilverSpindle;
     }
 
     internal static class SingleRodFlag
@@ -1055,10 +1267,25 @@ namespace alleBex
         internal static double Invoke(ViewBuilderBase builder) => builder.Width;
     }
 
+    internal static class SingletonHolder0113
+    {
+        internal static string Invoke() => SupportCommand.HelpLinkUrl;
+    }
+
     internal static class SingletonHolder0116
     {
         internal static Connector Apply(ScheduleItem item) => item.Connector2;
         internal static Connector Invoke(ScheduleItem item) => item.Connector2;
+    }
+
+    internal static class SingletonHolder0122
+    {
+        internal static string Invoke() => MacroExecutionCommand.HelpLinkUrl;
+    }
+
+    internal static class SingletonHolder0123
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder0123;
     }
 
     internal static class SingletonHolder0133

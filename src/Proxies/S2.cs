@@ -134,6 +134,11 @@ namespace alleBex
         internal static ElementId Invoke(Element element) => element.LevelId;
     }
 
+    internal static class SingletonHolder037
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder037;
+    }
+
     internal static class SingletonHolder0374
     {
         internal static int Invoke(TreeListNodeBase node) => node.ParentId;
@@ -149,6 +154,11 @@ namespace alleBex
         internal static ParameterSpec Get() => ParameterSpec.Integer;
         internal static ParameterSpec GetValue() => ParameterSpec.Integer;
         internal static ParameterSpec Invoke() => ParameterSpec.Integer;
+    }
+
+    internal static class SingletonHolder0403
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SingletonHolder0403;
     }
 
     internal static class SingletonHolder0434
@@ -169,6 +179,11 @@ namespace alleBex
     internal static class SingletonHolder0463
     {
         internal static OptionsColumn Invoke(GridColumn column) => column.OptionsColumn;
+    }
+
+    internal static class SingletonHolder048
+    {
+        internal static string GetValue() => global::alleBex.Properties.Resources.SingletonHolder048;
     }
 
     internal static class SingletonHolder0482
@@ -193,6 +208,11 @@ namespace alleBex
         internal static double Apply(ConduitSize size) => size.OuterDiameter;
     }
 
+    internal static class SingletonHolder0512
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder0512;
+    }
+
     internal static class SingletonHolder0543
     {
         internal static void Invoke(ColumnBinding binding, Action<object, object> setter) => binding.Setter = setter;
@@ -203,6 +223,11 @@ namespace alleBex
         internal static void Invoke(GridColumn column, string fieldName) => column.FieldName = fieldName;
     }
 
+    internal static class SingletonHolder0592
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SingletonHolder0592;
+    }
+
     internal static class SingletonHolder06
     {
         internal static void Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key, TValue value) => dictionary[key] = value;
@@ -211,6 +236,11 @@ namespace alleBex
     internal static class SingletonHolder0603
     {
         internal static void Invoke(SheetCreator creator, ActionCommand views) => creator.Views = views;
+    }
+
+    internal static class SingletonHolder0613
+    {
+        internal static string GetValue() => global::alleBex.Properties.Resources.SingletonHolder0613;
     }
 
     internal static class SingletonHolder0633
@@ -243,6 +273,19 @@ namespace alleBex
         internal static object Invoke(BaseEdit editor) => editor.EditValue;
     }
 
+    internal static class SingletonHolder076
+    {
+        internal static PaneRegistrar Call() => PaneRegistrar.Instance;
+        internal static PaneRegistrar Get() => PaneRegistrar.Instance;
+        internal static PaneRegistrar GetInstance() => PaneRegistrar.Instance;
+        internal static PaneRegistrar Invoke() => PaneRegistrar.Instance;
+    }
+
+    internal static class SingletonHolder0762
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder0762;
+    }
+
     internal static class SingletonHolder077
     {
         internal static void Invoke(ConnectivityAnalyzer analyzer, double value) => analyzer.PlacementFromStart = value;
@@ -256,6 +299,11 @@ namespace alleBex
     internal static class SingletonHolder0774
     {
         internal static SetComparisonResult Call(Curve curve, Curve other, ref IntersectionResultArray results) => curve.Intersect(other, out results);
+    }
+
+    internal static class SingletonHolder0783
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SingletonHolder0783;
     }
 
     internal static class SingletonHolder0784
@@ -273,6 +321,11 @@ namespace alleBex
     internal static class SingletonHolder0812
     {
         internal static void Invoke(RunPathFinder finder, bool value) => finder.First = value;
+    }
+
+    internal static class SingletonHolder0832
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder0832;
     }
 
     internal static class SingletonHolder0833
@@ -410,6 +463,11 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACDuctInsulationThickness;
     }
 
+    internal static class SingletonHolder1044
+    {
+        internal static IReadOnlyDictionary<AssemblyDetailViewOrientation, string> Invoke() => RevitExtensions.AssemblyDetailViewOrientationLookup;
+    }
+
     internal static class SingletonHolder1045
     {
         internal static System.Drawing.Color Call(int red, int green, int blue) => System.Drawing.Color.FromArgb(red, green, blue);
@@ -423,6 +481,11 @@ namespace alleBex
     internal static class SingletonHolder1069
     {
         internal static double Invoke(Connector connector) => connector.Height;
+    }
+
+    internal static class SingletonHolder107
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder107;
     }
 
     internal static class SingletonHolder1072
@@ -440,14 +503,30 @@ namespace alleBex
         internal static EditorButtonCollection Invoke(RepositoryItemButtonEdit properties) => properties.Buttons;
     }
 
+    internal static class SingletonHolder1086
+    {
+        internal static string Invoke() => PlaceSleevesCommand.HelpLinkUrl;
+    }
+
     internal static class SingletonHolder1087
     {
         internal static void Invoke<T>(List<T> list, IEnumerable<T> collection) => list.AddRange(collection);
     }
 
+    internal static class SingletonHolder1089
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder1089;
+    }
+
     internal static class SingletonHolder11
     {
         internal static int Invoke(GridColumn column) => column.VisibleIndex;
+    }
+
+    internal static class SingletonHolder110
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder110;
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder110;
     }
 
     internal static class SingletonHolder1106
@@ -458,6 +537,11 @@ namespace alleBex
     internal static class SingletonHolder1112
     {
         internal static T Invoke<T>(ref T? value) where T : struct => value.GetValueOrDefault();
+    }
+
+    internal static class SingletonHolder1119
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder1119;
     }
 
     internal static class SingletonHolder1134
@@ -512,6 +596,18 @@ namespace alleBex
         internal static TKey Invoke<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Key;
     }
 
+    // The hanger families configuration that the placement command loads; no concrete class of
+    // it exists to tell which.
+    internal static class SingletonHolder1164
+    {
+        internal static object Invoke() => throw new NotImplementedException("SingletonHolder1164: the hanger families configuration handed to FamiliesConfigurationLoader; no concrete HangerFamiliesConfigurationDataBase exists to tell which");
+    }
+
+    internal static class SingletonHolder1174
+    {
+        internal static string Get() => ExportSheetsCommand.HelpLinkUrl;
+    }
+
     internal static class SingletonHolder118
     {
         internal static OptionFlags Call(ConnectivityAnalyzer analyzer) => analyzer.PlacementBehavior;
@@ -533,9 +629,19 @@ namespace alleBex
         internal static List<SheetRecord> Call() => new List<SheetRecord>();
     }
 
+    internal static class SingletonHolder1211
+    {
+        internal static FabricationFilter Invoke() => FabricationFilter.Hangers;
+    }
+
     internal static class SingletonHolder1214
     {
         internal static ParameterSpec GetValue() => ParameterSpec.PipingTemperature;
+    }
+
+    internal static class SingletonHolder1217
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder1217;
     }
 
     internal static class SingletonHolder1219
@@ -574,9 +680,24 @@ namespace alleBex
         internal static XYZ Invoke(View view) => view.ViewDirection;
     }
 
+    internal static class SingletonHolder1283
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder1283;
+    }
+
+    internal static class SingletonHolder129
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder129;
+    }
+
     internal static class SingletonHolder13
     {
         internal static GridViewMenu Invoke(PopupMenuShowingEventArgs e) => e.Menu;
+    }
+
+    internal static class SingletonHolder131
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder131;
     }
 
     internal static class SingletonHolder1313
@@ -604,6 +725,16 @@ namespace alleBex
     internal static class SingletonHolder1343
     {
         internal static Assembly[] Call(AppDomain domain) => domain.GetAssemblies();
+    }
+
+    internal static class SingletonHolder137
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SingletonHolder137;
+    }
+
+    internal static class SingletonHolder14
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder14;
     }
 
     internal static class SingletonHolder142
@@ -652,9 +783,19 @@ namespace alleBex
         internal static T Execute<T>(List<T> list, int index) => list[index];
     }
 
+    internal static class SingletonHolder223
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder223;
+    }
+
     internal static class SingletonHolder23
     {
         internal static ParameterSpec GetValue() => ParameterSpec.HVACFactor;
+    }
+
+    internal static class SingletonHolder236
+    {
+        internal static string Invoke() => HangerPlacementCommand.HelpLinkUrl;
     }
 
     internal static class SingletonHolder24
@@ -725,6 +866,11 @@ namespace alleBex
         internal static FilteredElementCollector Invoke(FilteredElementCollector collector) => collector.WhereElementIsNotElementType();
     }
 
+    internal static class SingletonHolder37
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SingletonHolder37;
+    }
+
     internal static class SingletonHolder375
     {
         internal static View3D Call(View3DFactory factory) => factory.View3D;
@@ -745,6 +891,16 @@ namespace alleBex
         internal static ViewSheetSet[] Invoke(SheetSetPrinter printer) => printer.AvailableSets;
     }
 
+    internal static class SingletonHolder404
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder404;
+    }
+
+    internal static class SingletonHolder426
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SingletonHolder426;
+    }
+
     internal static class SingletonHolder44
     {
         internal static FilterStringRuleEvaluator Invoke() => new FilterStringBeginsWith();
@@ -755,6 +911,11 @@ namespace alleBex
         internal static XYZ Apply(BoundingBoxXYZ box) => box.Max;
         internal static XYZ Call(BoundingBoxXYZ box) => box.Max;
         internal static XYZ Invoke(BoundingBoxXYZ box) => box.Max;
+    }
+
+    internal static class SingletonHolder45
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder45;
     }
 
     internal static class SingletonHolder46
@@ -799,6 +960,11 @@ namespace alleBex
         internal static Func<ValidatedForm> Call() => ExportConfigurationsCommand.GetNewDialog;
     }
 
+    internal static class SingletonHolder553
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder553;
+    }
+
     internal static class SingletonHolder58
     {
         internal static SelectionFilterRememberedData Apply(GlobalUserSettingsDataBase settings) => settings.SelectionFilterRememberedData;
@@ -824,6 +990,11 @@ namespace alleBex
         internal static TransactionStatus Run(Transaction transaction) => transaction.Commit();
     }
 
+    internal static class SingletonHolder664
+    {
+        internal static string Get() => ConnectedElementsCommand.HelpLinkUrl;
+    }
+
     internal static class SingletonHolder665
     {
         internal static SketchPlane Invoke(Document document, Reference reference) => SketchPlane.Create(document, reference);
@@ -832,6 +1003,11 @@ namespace alleBex
     internal static class SingletonHolder672
     {
         internal static void Invoke(HttpHeaders headers, string name, string value) => headers.Add(name, value);
+    }
+
+    internal static class SingletonHolder683
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder683;
     }
 
     internal static class SingletonHolder685
@@ -856,9 +1032,19 @@ namespace alleBex
         internal static alleBex.Core.Revit.MultiRun.MultiRunActionModes Call(MultiRunConfiguration configuration) => configuration.PlacementMode;
     }
 
+    internal static class SingletonHolder745
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder745;
+    }
+
     internal static class SingletonHolder755
     {
         internal static bool Call(ConnectivityAnalyzer analyzer) => analyzer.IsSinglePlacementMode;
+    }
+
+    internal static class SingletonHolder78
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder78;
     }
 
     internal static class SingletonHolder803
@@ -872,6 +1058,11 @@ namespace alleBex
         internal static bool IsStraight(FabricationPart part) => part.IsStraight();
     }
 
+    internal static class SingletonHolder812
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.SingletonHolder812;
+    }
+
     internal static class SingletonHolder83
     {
         internal static void Invoke(PartGeometry geometry, double value) => geometry.Height = value;
@@ -880,6 +1071,11 @@ namespace alleBex
     internal static class SingletonHolder832
     {
         internal static ArgumentException Invoke(string message) => new ArgumentException(message);
+    }
+
+    internal static class SingletonHolder833
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder833;
     }
 
     internal static class SingletonHolder835
@@ -944,6 +1140,12 @@ namespace alleBex
         internal static bool Run(ViewBuilderBase builder) => builder.PlaceOnSheet;
     }
 
+    internal static class SingletonHolder9
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder9;
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder9;
+    }
+
     internal static class SingletonHolder904
     {
         internal static DialogResult Call(Form form, IWin32Window owner) => form.ShowDialog(owner);
@@ -969,6 +1171,11 @@ namespace alleBex
     internal static class SingletonHolder965
     {
         internal static ElementId Call(ViewBuilderBase builder) => builder.ViewTemplateId;
+    }
+
+    internal static class SingletonHolder982
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder982;
     }
 
     internal static class SingletonHolder993
@@ -1002,6 +1209,11 @@ namespace alleBex
         internal static SleevePlacementDefinition DefaultSleevePlacement => null;
     }
 
+    internal static class SleevesConfigurationSchema
+    {
+        internal static global::alleBex.Core.Revit.Sleeves.Forms.SleevesConfigurationDialog Create() => new global::alleBex.Core.Revit.Sleeves.Forms.SleevesConfigurationDialog();
+    }
+
     internal static class Slot001
     {
         internal static void Call(FamilyBrowserRememberedData data, string[] favorites) => data.Favorites = favorites;
@@ -1027,6 +1239,11 @@ namespace alleBex
         internal static double Invoke(ViewBuilderBase builder) => builder.Height;
     }
 
+    internal static class Slot031
+    {
+        internal static string GetValue() => TrimConnectorsCommand.HelpLinkUrl;
+    }
+
     internal static class Slot035
     {
         internal static bool Invoke(Responses.Location location) => location.hasChildren;
@@ -1035,6 +1252,12 @@ namespace alleBex
     internal static class Slot039
     {
         internal static string Call(FamilyEntry entry) => entry.Category;
+    }
+
+    internal static class Slot041
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.Slot041;
+        internal static string Get() => global::alleBex.Properties.Resources.Slot041;
     }
 
     internal static class Slot044

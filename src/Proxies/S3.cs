@@ -305,14 +305,29 @@ namespace alleBex
         internal static MultiRunConfiguration Invoke(HangerPlacementBase hanger) => hanger.MultiRunConfigData;
     }
 
+    internal static class StateHolder60
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StateHolder60;
+    }
+
     internal static class StateHolder63
     {
         internal static Document GetDocument(UnitFieldHandler handler) => handler.Document;
     }
 
+    internal static class StateHolder81
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StateHolder81;
+    }
+
     internal static class StateHolder84
     {
         internal static void Execute(AlertControl control, Form owner, string caption, string text, string hotTrackedText, Image image, object tag, bool autoHeight) => control.Show(owner, caption, text, hotTrackedText, image, tag, autoHeight);
+    }
+
+    internal static class StateHolder90
+    {
+        internal static string Invoke() => ElementVisibilityCommand.HelpLinkUrl;
     }
 
     internal static class StateHolder94
@@ -330,9 +345,19 @@ namespace alleBex
         internal static ViewSheet Invoke(SheetRecord record) => record.ViewSheet;
     }
 
+    internal static class StaticHolder0043
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0043;
+    }
+
     internal static class StaticHolder0052
     {
         internal static Hashtable Call() => new Hashtable();
+    }
+
+    internal static class StaticHolder0082
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder0082;
     }
 
     internal static class StaticHolder0083
@@ -361,6 +386,21 @@ namespace alleBex
         internal static void Invoke(PartGeometry geometry, double value) => geometry.Length = value;
     }
 
+    internal static class StaticHolder012
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder012;
+    }
+
+    internal static class StaticHolder0124
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StaticHolder0124;
+    }
+
+    internal static class StaticHolder0134
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0134;
+    }
+
     internal static class StaticHolder0143
     {
         internal static XYZ Invoke() => XYZ.Zero;
@@ -374,6 +414,11 @@ namespace alleBex
     internal static class StaticHolder0153
     {
         internal static UnboundColumnType Invoke(GridColumn column) => column.UnboundType;
+    }
+
+    internal static class StaticHolder016
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StaticHolder016;
     }
 
     internal static class StaticHolder018
@@ -408,6 +453,11 @@ namespace alleBex
         internal static List<Responses.Project> Invoke(Responses.Projects page) => page.data;
     }
 
+    internal static class StaticHolder0232
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder0232;
+    }
+
     internal static class StaticHolder0254
     {
         internal static StringBuilder Invoke(StringBuilder builder, double value) => builder.Append(value);
@@ -423,15 +473,31 @@ namespace alleBex
         internal static bool Call<T>(ref List<T>.Enumerator enumerator) => enumerator.MoveNext();
     }
 
+    internal static class StaticHolder028
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder028;
+    }
+
     internal static class StaticHolder0282
     {
         internal static ParameterSpec GetValue() => ParameterSpec.HVACAirflowDensity;
+    }
+
+    internal static class StaticHolder0303
+    {
+        internal static string GetString() => global::alleBex.Properties.Resources.StaticHolder0303;
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0303;
     }
 
     internal static class StaticHolder0314
     {
         internal static GridStateStore Call() => GridStateStore.Current;
         internal static GridStateStore Create() => GridStateStore.Current;
+    }
+
+    internal static class StaticHolder0332
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0332;
     }
 
     internal static class StaticHolder0363
@@ -449,6 +515,11 @@ namespace alleBex
         internal static void Execute(Form form) => form.Close();
     }
 
+    internal static class StaticHolder0392
+    {
+        internal static string Invoke() => WorksetManagerCommand.HelpLinkUrl;
+    }
+
     internal static class StaticHolder040
     {
         internal static void Invoke(LocationCurve location, Curve curve) => location.Curve = curve;
@@ -462,6 +533,11 @@ namespace alleBex
     internal static class StaticHolder0403
     {
         internal static List<ConnectorPair> Invoke() => new List<ConnectorPair>();
+    }
+
+    internal static class StaticHolder041
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder041;
     }
 
     internal static class StaticHolder0414
@@ -483,6 +559,11 @@ namespace alleBex
     internal static class StaticHolder0453
     {
         internal static XYZ Call(ConnectivityAnalyzer analyzer) => analyzer.InitialPickPoint;
+    }
+
+    internal static class StaticHolder0454
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder0454;
     }
 
     internal static class StaticHolder0472
@@ -599,6 +680,11 @@ namespace alleBex
         internal static SpacingSettings Apply(ConnectivityAnalyzer analyzer) => analyzer.SpacingConfiguration;
     }
 
+    internal static class StaticHolder0724
+    {
+        internal static string GetDefaultMessage() => global::alleBex.Properties.Resources.StaticHolder0724;
+    }
+
     internal static class StaticHolder0763
     {
         internal static void Invoke(TextOptions options, HorzAlignment alignment) => options.HAlignment = alignment;
@@ -607,6 +693,11 @@ namespace alleBex
     internal static class StaticHolder0803
     {
         internal static PaneRegistrar Call(QueuedEvent queuedEvent) => queuedEvent.Source;
+    }
+
+    internal static class StaticHolder0812
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StaticHolder0812;
     }
 
     internal static class StaticHolder082
@@ -661,6 +752,11 @@ namespace alleBex
         internal static RepositoryItemLookUpEdit Call() => new RepositoryItemLookUpEdit();
     }
 
+    internal static class StaticHolder094
+    {
+        internal static SleevesSettings Invoke() => new SleevesSettings();
+    }
+
     internal static class StaticHolder0942
     {
         internal static Responses.WorkPhase[] Invoke(Responses.WorkPhases page) => page.data;
@@ -691,9 +787,24 @@ namespace alleBex
         internal static string Invoke() => ResourceSource.ProductName;
     }
 
+    internal static class StaticHolder1014
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1014;
+    }
+
     internal static class StaticHolder1053
     {
         internal static void Invoke(ToolTipItem item, Image image) => item.Image = image;
+    }
+
+    internal static class StaticHolder1054
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1054;
+    }
+
+    internal static class StaticHolder106
+    {
+        internal static string GetValue() => global::alleBex.Properties.Resources.StaticHolder106;
     }
 
     internal static class StaticHolder1064
@@ -722,6 +833,11 @@ namespace alleBex
         internal static TValue Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
     }
 
+    internal static class StaticHolder1135
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1135;
+    }
+
     internal static class StaticHolder1143
     {
         internal static Exception Invoke() => new Exception();
@@ -745,6 +861,11 @@ namespace alleBex
         internal static int Run(StringBuilder builder) => builder.Length;
     }
 
+    internal static class StaticHolder1192
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder1192;
+    }
+
     internal static class StaticHolder1215
     {
         internal static void Apply(RepositoryItemLookUpEdit properties, int rows) => properties.DropDownRows = rows;
@@ -755,6 +876,11 @@ namespace alleBex
     {
         internal static string Call(FileDialogBase dialog) => dialog.FileName;
         internal static string Invoke(FileDialogBase dialog) => dialog.FileName;
+    }
+
+    internal static class StaticHolder1224
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1224;
     }
 
     internal static class StaticHolder125
@@ -772,12 +898,22 @@ namespace alleBex
         internal static T Call<T>(ref List<T>.Enumerator enumerator) => enumerator.Current;
     }
 
+    internal static class StaticHolder1282
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1282;
+    }
+
     internal static class StaticHolder1293
     {
         internal static GlobalUserSettingsDataBase Call() => ApplicationBase.UserSettingsDataCore;
         internal static GlobalUserSettingsDataBase Get() => ApplicationBase.UserSettingsDataCore;
         internal static GlobalUserSettingsDataBase GetValue() => ApplicationBase.UserSettingsDataCore;
         internal static GlobalUserSettingsDataBase Invoke() => ApplicationBase.UserSettingsDataCore;
+    }
+
+    internal static class StaticHolder132
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder132;
     }
 
     internal static class StaticHolder1323
@@ -830,6 +966,16 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACCrossSection;
     }
 
+    internal static class StaticHolder16
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StaticHolder16;
+    }
+
+    internal static class StaticHolder17
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StaticHolder17;
+    }
+
     internal static class StaticHolder18
     {
         internal static void Invoke(ElementContext context, LocationPoint end) => context.End = end;
@@ -838,6 +984,11 @@ namespace alleBex
     internal static class StaticHolder19
     {
         internal static void Invoke(LookUpColumnInfoCollection columns, LookUpColumnInfo column) => columns.Add(column);
+    }
+
+    internal static class StaticHolder27
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder27;
     }
 
     internal static class StaticHolder28
@@ -850,9 +1001,19 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.ElectricalTemperatureDifference;
     }
 
+    internal static class StaticHolder40
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder40;
+    }
+
     internal static class StaticHolder49
     {
         internal static IEnumerable<XAttribute> Invoke(XElement element) => element.Attributes();
+    }
+
+    internal static class StaticHolder55
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder55;
     }
 
     internal static class StaticHolder58
@@ -947,6 +1108,11 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACPowerDensity;
     }
 
+    internal static class StaticInstanceHolder075
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticInstanceHolder075;
+    }
+
     internal static class StaticInstanceHolder077
     {
         internal static void Invoke() => ProjectData.ClearProjectError();
@@ -992,6 +1158,11 @@ namespace alleBex
         internal static byte[] Run(Encoding encoding, string text) => encoding.GetBytes(text);
     }
 
+    internal static class StaticInstanceHolder096
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticInstanceHolder096;
+    }
+
     internal static class StaticInstanceHolder109
     {
         internal static bool Call(HangerFamiliesConfigurationProfileBase profile) => profile.AlignHangerToBottomOfInsulation;
@@ -1023,6 +1194,12 @@ namespace alleBex
     internal static class StringArrayLength
     {
         internal static int GetLength(string[] array) => array.Length;
+    }
+
+    // The highlight colour of the flow-sequence candidates; no call site tells which.
+    internal static class StringCache
+    {
+        internal static System.Drawing.Color Invoke() => throw new NotImplementedException("StringCache: the colour FlowSequenceCommand highlights the open ends with; no call site tells which colour");
     }
 
     internal static class StringCaster
@@ -1084,5 +1261,10 @@ namespace alleBex
     internal static class SuffixProxy
     {
         internal static bool Run(string text, string value) => text.EndsWith(value);
+    }
+
+    internal static class SurveyForm
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SurveyForm;
     }
 }

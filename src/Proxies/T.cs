@@ -89,6 +89,11 @@ namespace alleBex
         internal static bool Invoke<T>(HashSet<T> set, T item) => set.Contains(item);
     }
 
+    internal static class TestRuleGetter
+    {
+        internal static global::alleBex.Core.Revit.Utilities.PowerShellTestRule Invoke() => PowerShellScriptCommand.TestRule;
+    }
+
     internal static class TetherCord
     {
         internal static void Call(HotKeyBinding binding, string key) => binding.Key = key;
@@ -97,6 +102,11 @@ namespace alleBex
     internal static class TextMatcher
     {
         internal static bool Invoke(string text, string value, StringComparison comparisonType) => text.StartsWith(value, comparisonType);
+    }
+
+    internal static class TextTokenizer
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.TextTokenizer;
     }
 
     internal static class ThemeManager
@@ -149,6 +159,16 @@ namespace alleBex
         internal static double Get(HangerPlacementConfigurationData configuration) => configuration.DistanceBelowLevel;
     }
 
+    internal static class Token017
+    {
+        internal static string Invoke() => SelectionFilterCommand.HelpLinkUrl;
+    }
+
+    internal static class Token018
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.Token018;
+    }
+
     internal static class Token020
     {
         internal static bool Execute(NotificationInfo info) => info.IncludeNormalInIndicator;
@@ -162,6 +182,11 @@ namespace alleBex
     internal static class Token030
     {
         internal static bool Invoke<T>(HashSet<T> set, T item) => set.Add(item);
+    }
+
+    internal static class Token031
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.Token031;
     }
 
     internal static class Token032
@@ -182,6 +207,11 @@ namespace alleBex
     internal static class Token049
     {
         internal static GridOptionsBehavior Invoke(GridView view) => view.OptionsBehavior;
+    }
+
+    internal static class Token052
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.Token052;
     }
 
     internal static class Token057
@@ -219,6 +249,11 @@ namespace alleBex
     internal static class Token093
     {
         internal static Document Invoke(SheetSetPrinter printer) => printer.Document;
+    }
+
+    internal static class Token102
+    {
+        internal static Func<Autodesk.Revit.DB.Connector[], Autodesk.Revit.DB.Connector[], bool> GetValue() => TrimConnectorsCommand.MultiTrimExtension;
     }
 
     internal static class Token104
@@ -260,6 +295,16 @@ namespace alleBex
         internal static string Invoke(string text, char oldChar, char newChar) => text.Replace(oldChar, newChar);
     }
 
+    internal static class TooltipText
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.TooltipText;
+    }
+
+    internal static class TooltipTextHolder
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.TooltipTextHolder;
+    }
+
     internal static class TransactionGroupHolder
     {
         internal static TransactionGroup Group => null;
@@ -283,6 +328,11 @@ namespace alleBex
         internal static Selection Call(UIDocument uiDocument) => uiDocument.Selection;
         internal static Selection Get(UIDocument uiDocument) => uiDocument.Selection;
         internal static Selection Invoke(UIDocument uiDocument) => uiDocument.Selection;
+    }
+
+    internal static class TransactionNameSource
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.TransactionNameSource;
     }
 
     internal static class TransformAxisHolder

@@ -75,6 +75,11 @@ namespace alleBex
         internal static Assembly Call(byte[] rawAssembly) => Assembly.Load(rawAssembly);
     }
 
+    internal static class UsedFormTypeHandle
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(object).TypeHandle;
+    }
+
     internal static class UserDataNameReader
     {
         internal static string Apply(SelectionFilterUserData data) => data.HotKey;

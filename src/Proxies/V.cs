@@ -148,6 +148,11 @@ namespace alleBex
         internal static UIDocument Invoke(UIApplication application) => application.ActiveUIDocument;
     }
 
+    internal static class ValueHolder102
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.ValueHolder102;
+    }
+
     internal static class ValueHolder103
     {
         internal static void Invoke<T>(List<T> list, int index, T item) => list.Insert(index, item);
@@ -261,6 +266,11 @@ namespace alleBex
         internal static object Invoke(Func<object> factory) => factory();
     }
 
+    internal static class ViewRangeAdjuster
+    {
+        internal static string GetMessage() => global::alleBex.Properties.Resources.ViewRangeAdjuster;
+    }
+
     internal static class ViewSheetHolder
     {
         internal static ViewSheet DefaultViewSheet => null;
@@ -279,5 +289,10 @@ namespace alleBex
     internal static class ViewTypeProvider
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(ViewSheet).TypeHandle;
+    }
+
+    internal static class VistaHolder
+    {
+        internal static string Invoke() => PowerShellScriptCommand.HelpLinkUrl;
     }
 }

@@ -64,6 +64,11 @@ namespace alleBex
         internal static Line Invoke(LineElements line) => line.Line;
     }
 
+    internal static class WarningTextHolder
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.WarningTextHolder;
+    }
+
     internal static class WidgetTree
     {
         internal static void Invoke(ContainerControl control, AutoScaleMode mode) => control.AutoScaleMode = mode;
