@@ -174,10 +174,9 @@ namespace alleBex
         internal static T Call<T>(Func<T> factory) => factory();
     }
 
-    // Real member not shown by the call sites.
     internal static class CommandHolder
     {
-        internal static void Invoke(RibbonCommandBase command) => throw new NotImplementedException(nameof(CommandHolder));
+        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.ColorizerData>.DisplaySettings.SourceCommand = command;
     }
 
     internal static class ComponentReleaser

@@ -692,10 +692,9 @@ namespace alleBex
         internal static HashSet<ElementId> Call() => new HashSet<ElementId>();
     }
 
-    // Real member not shown by the call sites.
     internal static class Holder095
     {
-        internal static int GetKind(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => throw new NotImplementedException(nameof(Holder095));
+        internal static global::alleBex.Core.Revit.Sleeves.IncrementByOption GetKind(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.IncrementWidthBy;
     }
 
     internal static class Holder0954
@@ -1257,10 +1256,9 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.Holder942;
     }
 
-    // Real member not shown by the call sites.
     internal static class Holder962
     {
-        internal static object Call<T>(T args) => throw new NotImplementedException(nameof(Holder962));
+        internal static Action<FamilySymbol> Call(SymbolCollector collector) => collector.SymbolLoaded;
     }
 
     internal static class HollowConduit

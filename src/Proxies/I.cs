@@ -171,7 +171,7 @@ namespace alleBex
 
     internal static class ImageCropper
     {
-        internal static string Invoke(alleBex.Core.Revit.Spooling.SpoolGenerationData configuration) => configuration.LastSelectedTitleBlockType;
+        internal static string Invoke(alleBex.Core.Revit.Spooling.SpoolPackage package) => package.TitleBlockType;
     }
 
     internal static class ImageFactory

@@ -487,6 +487,11 @@ namespace alleBex
         internal static double Invoke(double value) => Math.Round(value);
     }
 
+    internal static class SentinelHolder072
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.Spooling.SpoolPackage package) => package.TitleBlockName;
+    }
+
     internal static class SentinelHolder077
     {
         internal static string GetText() => global::alleBex.Properties.Resources.SentinelHolder077;
@@ -568,6 +573,11 @@ namespace alleBex
         internal static bool Apply(Connector connector, Connector other) => connector.IsConnectedTo(other);
     }
 
+    internal static class SentinelHolder121
+    {
+        internal static int Get(ref int location, int value) => Interlocked.Exchange(ref location, value);
+    }
+
     internal static class SentinelHolder1252
     {
         internal static DefaultBoolean Invoke(GridOptionsBehavior options) => options.AllowAddRows;
@@ -576,6 +586,13 @@ namespace alleBex
     internal static class SentinelHolder127
     {
         internal static string Invoke() => global::alleBex.Properties.Resources.SentinelHolder127;
+    }
+
+    // Called for the previously used statuses of the sleeves configuration; nothing in src or
+    // the stand-ins reads earlier values of a named parameter from a document.
+    internal static class SentinelHolder1272
+    {
+        internal static string[] Invoke(string name, Document document) => throw new NotImplementedException("SentinelHolder1272: the earlier values named by a text in a document; no member in src or the stand-ins gives them");
     }
 
     internal static class SentinelHolder21
@@ -642,6 +659,13 @@ namespace alleBex
     internal static class SentinelHolder69
     {
         internal static Document Invoke(SheetCreator creator) => creator.Document;
+    }
+
+    // Only BindExportButton, which nothing calls, uses it, and PaneRegistrar has no Subscribe to
+    // tell what it takes from the button.
+    internal static class SentinelHolder72
+    {
+        internal static object Invoke(DevExpress.XtraBars.Navigation.NavigatorCustomButton button) => throw new NotImplementedException("SentinelHolder72: what BindExportButton hands to PaneRegistrar.Subscribe from the export button; nothing calls it and no Subscribe exists to tell");
     }
 
     internal static class SentinelHolder73
@@ -726,6 +750,11 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.ShaftOpener;
     }
 
+    internal static class ShapeRenderer
+    {
+        internal static string GetText(FabricationPart part, int index) => part.GetProductListEntryName(index);
+    }
+
     internal static class SharedHolder02
     {
         internal static object GetTag(Control control) => control.Tag;
@@ -735,6 +764,11 @@ namespace alleBex
     internal static class SharedHolder03
     {
         internal static TKey Call<TKey, TElement>(IGrouping<TKey, TElement> group) => group.Key;
+    }
+
+    internal static class SharedHolder1
+    {
+        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, string name, IEnumerable<SheetRecord> packages, IEnumerable<SheetRecord> selectedPackages) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, name, packages, selectedPackages);
     }
 
     internal static class SharedHolder100
@@ -905,6 +939,11 @@ namespace alleBex
     {
         internal static ViewFamilyType Call(ViewBuilderBase builder) => builder.ViewType;
         internal static ViewFamilyType Invoke(ViewBuilderBase builder) => builder.ViewType;
+    }
+
+    internal static class SharedHolder503
+    {
+        internal static T3 Run<T1, T2, T3>(OrientationPair<T1, T2, T3> pair) => pair.Item3;
     }
 
     internal static class SharedHolder51
@@ -1130,6 +1169,11 @@ namespace alleBex
         internal static void Call(object obj) => Monitor.Exit(obj);
     }
 
+    internal static class SharedValueHolder37
+    {
+        internal static void SetDirty(ValidatedForm form, bool changesWereMade) => form.ChangesWereMade = changesWereMade;
+    }
+
     internal static class SharedValueHolder38
     {
         internal static string GetCaption() => global::alleBex.Properties.Resources.SharedValueHolder38;
@@ -1260,6 +1304,11 @@ namespace alleBex
     internal static class SingletonHolder0093
     {
         internal static bool Call(AssemblyDetailViewCreator creator) => creator.AssignTemplate;
+    }
+
+    internal static class SingletonHolder01
+    {
+        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.WorksetManagerData>.DisplaySettings.SourceCommand = command;
     }
 
     internal static class SingletonHolder0103

@@ -238,6 +238,13 @@ namespace alleBex
         internal static void Invoke(SheetCreator creator, ActionCommand views) => creator.Views = views;
     }
 
+    // IsNullEntry, which nothing calls, asks it of a column's binding; ColumnBinding has several
+    // flags and none is named by the call site.
+    internal static class SingletonHolder0604
+    {
+        internal static bool Invoke(ColumnBinding binding) => throw new NotImplementedException("SingletonHolder0604: a flag of a column binding read by IsNullEntry; nothing calls it and no flag is named");
+    }
+
     internal static class SingletonHolder0613
     {
         internal static string GetValue() => global::alleBex.Properties.Resources.SingletonHolder0613;
@@ -376,6 +383,11 @@ namespace alleBex
     internal static class SingletonHolder0914
     {
         internal static Encoding Invoke() => Encoding.UTF8;
+    }
+
+    internal static class SingletonHolder0923
+    {
+        internal static void Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager, string number) => manager.DefaultOrLastUsedNumberForPoint = number;
     }
 
     internal static class SingletonHolder093
@@ -591,6 +603,13 @@ namespace alleBex
         internal static string Invoke(XElement element) => element.Value;
     }
 
+    // Cancels the editor of the focused point row; ChangeTracker has no member that is true for
+    // a row failing its check (HasChanges is true for a valid row).
+    internal static class SingletonHolder1155
+    {
+        internal static bool Invoke(global::alleBex.Core.Revit.UI.ChangeTracker tracker) => throw new NotImplementedException("SingletonHolder1155: the change-tracker test that keeps a point row from being edited; no ChangeTracker member fits");
+    }
+
     internal static class SingletonHolder1158
     {
         internal static TKey Invoke<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Key;
@@ -642,6 +661,11 @@ namespace alleBex
     internal static class SingletonHolder1217
     {
         internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder1217;
+    }
+
+    internal static class SingletonHolder1218
+    {
+        internal static void Invoke(SheetCreator creator, bool assignTemplate) => creator.AssignTemplate = assignTemplate;
     }
 
     internal static class SingletonHolder1219
@@ -818,6 +842,11 @@ namespace alleBex
         internal static double Apply(GlobalUserSettingsDataBase settings) => settings.LastUsedReconnectTolerance;
     }
 
+    internal static class SingletonHolder302
+    {
+        internal static void Call<T>(Action<T> action, T arg) => action(arg);
+    }
+
     internal static class SingletonHolder313
     {
         internal static object Invoke(XtraInputBoxArgs args) => XtraInputBox.Show(args);
@@ -837,6 +866,13 @@ namespace alleBex
     {
         internal static CultureInfo Call() => CultureInfo.InvariantCulture;
         internal static CultureInfo Invoke() => CultureInfo.InvariantCulture;
+    }
+
+    // The first of the two hanger profile extents whose smaller one widens the obstruction
+    // search; the call site names only the other one (BeamOffsetDistance).
+    internal static class SingletonHolder334
+    {
+        internal static double Invoke(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => throw new NotImplementedException("SingletonHolder334: which distance of the hanger profile is paired with BeamOffsetDistance can't be told");
     }
 
     internal static class SingletonHolder343
@@ -918,6 +954,11 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder45;
     }
 
+    internal static class SingletonHolder455
+    {
+        internal static GeometryElement GetGeometry(ElementGeometry geometry) => geometry.Geometry;
+    }
+
     internal static class SingletonHolder46
     {
         internal static IEnumerator<T> Invoke<T>(IEnumerable<T> enumerable) => enumerable.GetEnumerator();
@@ -963,6 +1004,16 @@ namespace alleBex
     internal static class SingletonHolder553
     {
         internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder553;
+    }
+
+    internal static class SingletonHolder555
+    {
+        internal static BindingList<StatusColor> Invoke(global::alleBex.Core.Revit.LocationArea.Forms.LocationConfiguration form) => form.StatusColorData;
+    }
+
+    internal static class SingletonHolder56
+    {
+        internal static string Invoke(FabricationConfiguration configuration, int serviceId) => configuration.GetServiceName(serviceId);
     }
 
     internal static class SingletonHolder58
@@ -1178,6 +1229,11 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder982;
     }
 
+    internal static class SingletonHolder99
+    {
+        internal static DevExpress.XtraGrid.Views.Base.ColumnViewOptionsSelection Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view) => view.OptionsSelection;
+    }
+
     internal static class SingletonHolder993
     {
         internal static void Call(FabricationRodInfo rodInfo, bool value) => rodInfo.CanRodsBeHosted = value;
@@ -1247,6 +1303,11 @@ namespace alleBex
     internal static class Slot035
     {
         internal static bool Invoke(Responses.Location location) => location.hasChildren;
+    }
+
+    internal static class Slot038
+    {
+        internal static Dimension Create(Autodesk.Revit.Creation.Document creator, Autodesk.Revit.DB.View view, Reference first, Reference second) => creator.NewAlignment(view, first, second);
     }
 
     internal static class Slot039

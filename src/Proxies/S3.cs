@@ -239,6 +239,11 @@ namespace alleBex
         internal static string[] Run(string text, char[] separator, StringSplitOptions options) => text.Split(separator, options);
     }
 
+    internal static class SpoolRenamerFactory
+    {
+        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, string name, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> spools, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> selectedSpools) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, name, spools, selectedSpools);
+    }
+
     internal static class SpriteSheet
     {
         internal static string Invoke(Responses.Location location) => location.locationId;
@@ -305,6 +310,13 @@ namespace alleBex
         internal static MultiRunConfiguration Invoke(HangerPlacementBase hanger) => hanger.MultiRunConfigData;
     }
 
+    // The source's value that decides, through Holder0183, whether a request opens its own
+    // transaction group; PaneRegistrar holds several and the call site names none.
+    internal static class StateHolder56
+    {
+        internal static object Call(PaneRegistrar source) => throw new NotImplementedException("StateHolder56: which value of the request source Holder0183 tests can't be told");
+    }
+
     internal static class StateHolder60
     {
         internal static string Get() => global::alleBex.Properties.Resources.StateHolder60;
@@ -348,6 +360,12 @@ namespace alleBex
     internal static class StaticHolder0043
     {
         internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0043;
+    }
+
+    // Compared with StaticHolder94's value of the designer; neither side is named.
+    internal static class StaticHolder0044
+    {
+        internal static object Invoke(global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => throw new NotImplementedException("StaticHolder0044: the value of a filter operation that MatchesSelectedOperation compares with the designer's; not named by the call site");
     }
 
     internal static class StaticHolder0052
@@ -500,6 +518,11 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0332;
     }
 
+    internal static class StaticHolder0353
+    {
+        internal static Action Call(QueuedEvent queuedEvent) => queuedEvent.Action;
+    }
+
     internal static class StaticHolder0363
     {
         internal static ParameterSpec GetValue() => ParameterSpec.PipingRoughness;
@@ -572,6 +595,11 @@ namespace alleBex
         internal static string Run(ViewBuilderBase builder) => builder.Title;
     }
 
+    internal static class StaticHolder048
+    {
+        internal static void Invoke(View3D view, XYZ forwardDirection) => view.OrientTo(forwardDirection);
+    }
+
     internal static class StaticHolder0492
     {
         internal static int Invoke(ColumnView view) => view.FocusedRowHandle;
@@ -599,6 +627,13 @@ namespace alleBex
     internal static class StaticHolder0543
     {
         internal static ParameterSpec GetValue() => ParameterSpec.UnitWeight;
+    }
+
+    // Points of the manager whose presence lets the drawing export run; the manager has several
+    // point lists and the call site names none.
+    internal static class StaticHolder0552
+    {
+        internal static IEnumerable<object> Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager) => throw new NotImplementedException("StaticHolder0552: which points of the point manager allow the drawing export can't be told");
     }
 
     internal static class StaticHolder0563
@@ -730,6 +765,11 @@ namespace alleBex
         internal static Func<string> Invoke(ActionEventHandler handler) => handler.GetNameFunc;
     }
 
+    internal static class StaticHolder09
+    {
+        internal static void Invoke(DevExpress.XtraGrid.Views.Base.ColumnViewOptionsSelection options, bool multiSelect) => options.MultiSelect = multiSelect;
+    }
+
     internal static class StaticHolder0912
     {
         internal static List<RunLine> Call(ConnectivityAnalyzer analyzer) => analyzer.Branches;
@@ -787,6 +827,11 @@ namespace alleBex
         internal static string Invoke() => ResourceSource.ProductName;
     }
 
+    internal static class StaticHolder1003
+    {
+        internal static bool Invoke(global::alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.AutoAssignScopeBox;
+    }
+
     internal static class StaticHolder1014
     {
         internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1014;
@@ -826,6 +871,11 @@ namespace alleBex
     internal static class StaticHolder1093
     {
         internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier4;
+    }
+
+    internal static class StaticHolder1102
+    {
+        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilter GetElementFilter(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.RunSelectionFilter;
     }
 
     internal static class StaticHolder1112
@@ -909,6 +959,11 @@ namespace alleBex
         internal static GlobalUserSettingsDataBase Get() => ApplicationBase.UserSettingsDataCore;
         internal static GlobalUserSettingsDataBase GetValue() => ApplicationBase.UserSettingsDataCore;
         internal static GlobalUserSettingsDataBase Invoke() => ApplicationBase.UserSettingsDataCore;
+    }
+
+    internal static class StaticHolder1313
+    {
+        internal static bool Apply(global::alleBex.Core.Revit.Sleeves.ManualSleeveParameters parameters) => parameters.IsBoxOut;
     }
 
     internal static class StaticHolder132
@@ -1037,6 +1092,18 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.Rotation;
     }
 
+    internal static class StaticHolder84
+    {
+        internal static Func<string> Call(PaneRegistrar source) => source.GroupName;
+    }
+
+    // The designer's value compared with StaticHolder0044's value of each operation; neither
+    // side is named.
+    internal static class StaticHolder94
+    {
+        internal static object Get(global::alleBex.Core.Revit.SelectionFilter.Forms.SelectionFilterDesigner designer) => throw new NotImplementedException("StaticHolder94: the value of the filter designer that MatchesSelectedOperation compares; not named by the call site");
+    }
+
     internal static class StaticHolder95
     {
         internal static XName Call(string expandedName) => XName.Get(expandedName);
@@ -1101,6 +1168,13 @@ namespace alleBex
     internal static class StaticInstanceHolder070
     {
         internal static bool IsHidden(Category category) => category.IsVisibleInUI;
+    }
+
+    // Ids of the fabrication configuration whose names GetSystemNames lists; like
+    // CommandDispatcher for GetAlternateNames, the list can't be told.
+    internal static class StaticInstanceHolder071
+    {
+        internal static IList<int> Invoke(FabricationConfiguration configuration, FabricationPart part) => throw new NotImplementedException("StaticInstanceHolder071: which id list of the fabrication configuration GetSystemNames reads can't be told");
     }
 
     internal static class StaticInstanceHolder073

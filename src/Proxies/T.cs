@@ -74,6 +74,11 @@ namespace alleBex
         internal static Responses.Location[] Invoke(Responses.Locations page) => page.data;
     }
 
+    internal static class TagPlacer
+    {
+        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.MacroExecutionData>.DisplaySettings.SourceCommand = command;
+    }
+
     internal static class TagStyleCaster
     {
         internal static ValidatedForm CastToTagStyle(object value) => (ValidatedForm)value;
@@ -293,6 +298,12 @@ namespace alleBex
     internal static class Token137
     {
         internal static string Invoke(string text, char oldChar, char newChar) => text.Replace(oldChar, newChar);
+    }
+
+    // The names listed for the linked models; the call site names no member of a link.
+    internal static class TooltipCache
+    {
+        internal static IEnumerable<string> Invoke(IEnumerable<RevitLinkInstance> linkedModels) => throw new NotImplementedException("TooltipCache: which text of each linked model the sleeves dialog lists can't be told");
     }
 
     internal static class TooltipText

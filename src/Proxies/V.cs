@@ -110,6 +110,12 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.WireSize;
     }
 
+    internal static class ValueHolder034
+    {
+        internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(SheetSpooler spooler) => spooler.Package;
+        internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(PackageWorker worker) => worker.Package;
+    }
+
     internal static class ValueHolder044
     {
         internal static IEnumerator<T> Invoke<T>(IEnumerable<T> enumerable) => enumerable.GetEnumerator();
@@ -271,6 +277,13 @@ namespace alleBex
         internal static string GetMessage() => global::alleBex.Properties.Resources.ViewRangeAdjuster;
     }
 
+    // The schedule that ScheduleViewBuilder makes from the category and name; no member in src or
+    // the stand-ins takes these five values.
+    internal static class ViewScheduleFactory
+    {
+        internal static ViewSchedule Create(Document document, ElementId viewTemplateId, ElementId categoryId, string name, bool assignTemplate) => throw new NotImplementedException("ViewScheduleFactory: the schedule made from a template id, category, name and template flag; no member takes these values");
+    }
+
     internal static class ViewSheetHolder
     {
         internal static ViewSheet DefaultViewSheet => null;
@@ -286,9 +299,20 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(ViewSheetSet).TypeHandle;
     }
 
+    // The options-view flag that AllowAddRows follows; not named by the call site.
+    internal static class ViewTypeFinder
+    {
+        internal static bool Invoke(GridOptionsView options) => throw new NotImplementedException("ViewTypeFinder: which flag of the grid's view options decides AllowAddRows can't be told");
+    }
+
     internal static class ViewTypeProvider
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(ViewSheet).TypeHandle;
+    }
+
+    internal static class ViewportSerializer
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.Utilities.PropertiesPanelProfileData profile) => profile.DisplayTextOnPanel1;
     }
 
     internal static class VistaHolder

@@ -84,6 +84,11 @@ namespace alleBex
         internal static void Invoke(Form form, FormWindowState state) => form.WindowState = state;
     }
 
+    internal static class WorkerStatusCheck
+    {
+        internal static bool Invoke(global::alleBex.Core.Revit.Spooling.SpoolPackage package) => package.OpenSheets;
+    }
+
     internal static class WorksetHolder
     {
         internal static Workset DefaultWorkset => null;
