@@ -29,6 +29,11 @@ namespace alleBex
         internal static void Invoke(string path, IEnumerable<string> contents) => System.IO.File.WriteAllLines(path, contents);
     }
 
+    internal static class AggregateExceptionCaster
+    {
+        internal static AggregateException AsAggregateException(Exception exception) => exception as AggregateException;
+    }
+
     internal static class AlderHolder
     {
         internal static string Call() => alleBex.Properties.Resources.AlderHolder;
@@ -94,6 +99,11 @@ namespace alleBex
         internal static double Invoke(PartGeometry geometry) => geometry.Length;
     }
 
+    internal static class ArrayFactoryEc31520a
+    {
+        internal static DataTypeId[] CreateGridBandArray(int length) => new DataTypeId[length];
+    }
+
     internal static class ArrayHelper
     {
         internal static int GetLength<T>(T[] array) => array.Length;
@@ -109,10 +119,25 @@ namespace alleBex
         internal static global::alleBex.Core.Revit.Utilities.PowerShellTestRule Invoke() => new global::alleBex.Core.Revit.Utilities.PowerShellTestRule();
     }
 
+    internal static class AssemblyCaster
+    {
+        internal static System.Reflection.Assembly AsAssembly(object value) => value as System.Reflection.Assembly;
+    }
+
     // Real member not shown by the call sites.
     internal static class AssemblyGuard
     {
         internal static void Check(AssemblyInstance assembly) => throw new NotImplementedException(nameof(AssemblyGuard));
+    }
+
+    internal static class AssemblyInstanceCaster
+    {
+        internal static AssemblyInstance TryCastToAssemblyInstance(Element element) => element as AssemblyInstance;
+    }
+
+    internal static class AssemblyInstanceCaster2
+    {
+        internal static AssemblyInstance CastToAssemblyInstance(Element element) => (AssemblyInstance)element;
     }
 
     internal static class AssemblyMemberQuery

@@ -97,6 +97,16 @@ namespace alleBex
         internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior options, DevExpress.Utils.DefaultBoolean value) => options.AllowAddRows = value;
     }
 
+    internal static class BindingCast
+    {
+        internal static Autodesk.Revit.DB.Binding Cast(object value) => (Autodesk.Revit.DB.Binding)value;
+    }
+
+    internal static class BindingHandleCaster
+    {
+        internal static ElementHandle CastToBindingHandle(object value) => (ElementHandle)value;
+    }
+
     internal static class BitmapCodec
     {
         internal static OverrideGraphicSettings Call(View view, ElementId elementId) => view.GetElementOverrides(elementId);
@@ -195,6 +205,11 @@ namespace alleBex
     {
         internal static string Get() => alleBex.Properties.Resources.ButtonTextHolder;
         internal static string Invoke() => alleBex.Properties.Resources.ButtonTextHolder;
+    }
+
+    internal static class ByteArrayFactory
+    {
+        internal static byte[] CreateByteArray(int length) => new byte[length];
     }
 
     internal static class ByteArrayLength

@@ -9,6 +9,11 @@ using alleBex.Core.Revit.UI.Forms;
 
 namespace alleBex
 {
+    internal static class CableTrayCaster
+    {
+        internal static Autodesk.Revit.DB.Electrical.CableTray TryCastToCableTray(Element element) => element as Autodesk.Revit.DB.Electrical.CableTray;
+    }
+
     internal static class CalendarGrid
     {
         internal static string Invoke(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastCreatedSpoolViewSheetSetName;
@@ -69,6 +74,11 @@ namespace alleBex
     internal static class CharArrayFactory
     {
         internal static char[] CreateArray(int length) => new char[length];
+    }
+
+    internal static class CharArrayLengthReader
+    {
+        internal static int GetCharArrayLength(char[] array) => array.Length;
     }
 
     internal static class CharsToStringProxy
@@ -184,6 +194,16 @@ namespace alleBex
         internal static void Execute(IDisposable disposable) => disposable.Dispose();
     }
 
+    internal static class ConduitCaster
+    {
+        internal static Autodesk.Revit.DB.Electrical.Conduit AsConduit(Element element) => element as Autodesk.Revit.DB.Electrical.Conduit;
+    }
+
+    internal static class ConduitTypeCaster
+    {
+        internal static Autodesk.Revit.DB.Electrical.ConduitType CastToConduitType(Element element) => (Autodesk.Revit.DB.Electrical.ConduitType)element;
+    }
+
     internal static class ConfigLoader
     {
         internal static ViewSection Call(Document document, ElementId assemblyInstanceId, AssemblyDetailViewOrientation viewOrientation, ElementId viewTemplateId, bool isAssigned) => AssemblyViewUtils.CreateDetailSection(document, assemblyInstanceId, viewOrientation, viewTemplateId, isAssigned);
@@ -197,6 +217,11 @@ namespace alleBex
     internal static class ConfigWriter
     {
         internal static void Invoke(QueuedEvent queuedEvent) => EventDispatcher2.CurrentEvent = queuedEvent;
+    }
+
+    internal static class ConfigurationDataCaster
+    {
+        internal static global::alleBex.Core.Revit.Framework.ConfigurationDataBase CastToConfigurationDataBase(object value) => (global::alleBex.Core.Revit.Framework.ConfigurationDataBase)value;
     }
 
     internal static class ConflictResolver
@@ -229,6 +254,11 @@ namespace alleBex
         internal static XYZ Apply(Connector connector) => connector.Origin;
     }
 
+    internal static class ConnectorProfileTypeArrayFactory
+    {
+        internal static ConnectorProfileType[] CreateConnectorProfileTypeArray(int length) => new ConnectorProfileType[length];
+    }
+
     internal static class ConnectorSizeReader
     {
         internal static int Invoke(Connector connector) => connector.Id;
@@ -239,6 +269,13 @@ namespace alleBex
         internal static ConnectorType[] CreateArray(int length) => new ConnectorType[length];
     }
 
+    // The duplicated row is tested as a content node before its change state is set; no type of
+    // that name exists to tell which.
+    internal static class ContentNodeCaster
+    {
+        internal static object AsContentNode(object value) => throw new NotImplementedException("ContentNodeCaster: the row type a duplicated grid row is cast to before its change state is set can't be told");
+    }
+
     internal static class ContextProvider
     {
         internal static ParameterSpec GetValue() => ParameterSpec.ElectricalApparentPower;
@@ -247,6 +284,11 @@ namespace alleBex
     internal static class ContextProvider2
     {
         internal static string Create() => Environment.UserName;
+    }
+
+    internal static class ControlCast
+    {
+        internal static System.Windows.Forms.Control Cast(object value) => (System.Windows.Forms.Control)value;
     }
 
     internal static class ControlTagReader

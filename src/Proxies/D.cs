@@ -34,6 +34,11 @@ namespace alleBex
         internal static TValue Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
     }
 
+    internal static class DateTimeTypeHandles
+    {
+        internal static RuntimeTypeHandle GetDateTimeTypeHandle() => typeof(DateTime).TypeHandle;
+    }
+
     internal static class DecimalTypeHandle
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(decimal).TypeHandle;
@@ -131,10 +136,25 @@ namespace alleBex
         internal static void Invoke(ElementContext context, string title) => context.Title = title;
     }
 
+    internal static class DisposableCaster
+    {
+        internal static IDisposable AsDisposable(object value) => value as IDisposable;
+    }
+
     internal static class DocumentAction
     {
         internal static void Invoke(Document document) => document.Regenerate();
         internal static ICollection<ElementId> Invoke(Document document, ElementId elementId) => document.Delete(elementId);
+    }
+
+    internal static class DocumentTaskCaster
+    {
+        internal static DocumentTask AsDocumentTask(object value) => value as DocumentTask;
+    }
+
+    internal static class DoubleArrayFactory
+    {
+        internal static double[] CreateDoubleArray(int length) => new double[length];
     }
 
     internal static class DoubleSetterHolder
@@ -186,6 +206,11 @@ namespace alleBex
     internal static class DualHolder82
     {
         internal static System.Reflection.PropertyInfo Call(Type type, string name) => type.GetProperty(name);
+    }
+
+    internal static class DuctCaster
+    {
+        internal static Autodesk.Revit.DB.Mechanical.Duct AsDuct(Element element) => element as Autodesk.Revit.DB.Mechanical.Duct;
     }
 
     internal static class DuskyEmber

@@ -26,6 +26,11 @@ namespace alleBex
         internal static void Run(Element element, string name) => element.Name = name;
     }
 
+    internal static class EdgeCaster
+    {
+        internal static Edge CastToEdge(GeometryObject geometryObject) => (Edge)geometryObject;
+    }
+
     internal static class EditorFactoryBinder
     {
         internal static void Invoke(ColumnBinding binding, Func<object, DevExpress.XtraEditors.Repository.RepositoryItem> editorFactory) => binding.EditorFactory = editorFactory;
@@ -46,6 +51,21 @@ namespace alleBex
         internal static T[] Apply<T>(IEnumerable<T> source) => source.ToArray();
     }
 
+    internal static class ElementArrayFactory
+    {
+        internal static Element[] CreateElementArray(int length) => new Element[length];
+    }
+
+    internal static class ElementArrayLengthHelper
+    {
+        internal static int GetElementsLength(Element[] elements) => elements.Length;
+    }
+
+    internal static class ElementCollectionCaster
+    {
+        internal static ElementCollection<Element> CastToElementCollection(object value) => (ElementCollection<Element>)value;
+    }
+
     internal static class ElementCollectorFactory
     {
         internal static FilteredElementCollector Invoke(FilteredElementCollector collector, Type type) => collector.OfClass(type);
@@ -61,6 +81,21 @@ namespace alleBex
     internal static class ElementDisposer
     {
         internal static void Execute(Element element) => element.Dispose();
+    }
+
+    internal static class ElementFilterRuleCaster
+    {
+        internal static ElementFilterRule AsElementFilterRule(object value) => value as ElementFilterRule;
+    }
+
+    internal static class ElementHandle2
+    {
+        internal static RuntimeTypeHandle GetElementTypeHandle() => typeof(FabricationPart).TypeHandle;
+    }
+
+    internal static class ElementIdArrayFactory
+    {
+        internal static ElementId[] CreateElementIdArray(int length) => new ElementId[length];
     }
 
     internal static class ElementIdConverter
@@ -92,6 +127,11 @@ namespace alleBex
     {
         internal static T[] Apply<T>(List<T> list) => list.ToArray();
         internal static Reference Call(Autodesk.Revit.UI.Selection.Selection selection, Autodesk.Revit.UI.Selection.ObjectType objectType, Autodesk.Revit.UI.Selection.ISelectionFilter selectionFilter, string statusPrompt) => selection.PickObject(objectType, selectionFilter, statusPrompt);
+    }
+
+    internal static class ElementPredicateArrayFactory
+    {
+        internal static Predicate<Element>[] CreateElementPredicateArray(int length) => new Predicate<Element>[length];
     }
 
     internal static class ElementSource
@@ -173,6 +213,11 @@ namespace alleBex
     internal static class EnergyAnalyzer
     {
         internal static T Call<T>(ref T? value) where T : struct => value.Value;
+    }
+
+    internal static class EnumerableCaster
+    {
+        internal static System.Collections.IEnumerable CastToEnumerable(object value) => (System.Collections.IEnumerable)value;
     }
 
     internal static class EnumeratorAccess

@@ -9,6 +9,21 @@ using alleBex.Core.Revit.UI.Forms;
 
 namespace alleBex
 {
+    internal static class FabricationPartCaster
+    {
+        internal static FabricationPart AsFabricationPart(Element element) => element as FabricationPart;
+    }
+
+    internal static class FabricationPartConverter
+    {
+        internal static FabricationPart Cast(Element element) => (FabricationPart)element;
+    }
+
+    internal static class FabricationPartTypeCaster
+    {
+        internal static FabricationPartType CastToFabricationPartType(ElementType elementType) => (FabricationPartType)elementType;
+    }
+
     internal static class FailedParameterText
     {
         internal static string Get() => alleBex.Properties.Resources.FailedParameterText;
@@ -25,6 +40,16 @@ namespace alleBex
         internal static ElementIdComparer<Family> Create() => ElementIdComparer<Family>.Instance;
     }
 
+    internal static class FamilyInstanceCaster
+    {
+        internal static FamilyInstance CastToFamilyInstance(Element element) => (FamilyInstance)element;
+    }
+
+    internal static class FamilyInstanceTryCast
+    {
+        internal static FamilyInstance TryCast(Element element) => element as FamilyInstance;
+    }
+
     // Real member not shown by the call sites.
     internal static class FamilyLoadSource
     {
@@ -39,6 +64,16 @@ namespace alleBex
     internal static class FamilySizeReader
     {
         internal static string Invoke(FamilySizeTable table, int row, int column) => table.AsValueString(row, column);
+    }
+
+    internal static class FamilySymbolCaster
+    {
+        internal static FamilySymbol AsFamilySymbol(Element element) => element as FamilySymbol;
+    }
+
+    internal static class FamilySymbolCaster2
+    {
+        internal static FamilySymbol Cast(Element element) => (FamilySymbol)element;
     }
 
     internal static class FamilySymbolHandles
@@ -119,6 +154,16 @@ namespace alleBex
         internal static void Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key, TValue value) => dictionary[key] = value;
     }
 
+    internal static class FlexDuctCast
+    {
+        internal static Autodesk.Revit.DB.Mechanical.FlexDuct AsFlexDuct(Element element) => element as Autodesk.Revit.DB.Mechanical.FlexDuct;
+    }
+
+    internal static class FlexPipeCaster
+    {
+        internal static Autodesk.Revit.DB.Plumbing.FlexPipe AsFlexPipe(Element element) => element as Autodesk.Revit.DB.Plumbing.FlexPipe;
+    }
+
     internal static class FlushProxy
     {
         internal static void Run(System.Security.Cryptography.CryptoStream stream) => stream.FlushFinalBlock();
@@ -137,6 +182,11 @@ namespace alleBex
     internal static class FontRasterizer
     {
         internal static DevExpress.XtraEditors.Repository.RepositoryItemTextEdit Invoke(DevExpress.XtraEditors.TextEdit edit) => edit.Properties;
+    }
+
+    internal static class FormCaster2
+    {
+        internal static System.Windows.Forms.Form CastToForm(object value) => (System.Windows.Forms.Form)value;
     }
 
     internal static class FormClosingSubscriber

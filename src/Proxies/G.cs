@@ -91,6 +91,11 @@ namespace alleBex
         internal static string Get() => alleBex.Properties.Resources.GorgeHolder;
     }
 
+    internal static class GridColumnArrayFactory
+    {
+        internal static DevExpress.XtraGrid.Columns.GridColumn[] CreateColumnArray(int length) => new DevExpress.XtraGrid.Columns.GridColumn[length];
+    }
+
     internal static class GridLayout2
     {
         internal static string Invoke(global::alleBex.Core.Revit.Framework.ConfigurationDataBase configuration) => configuration.DefaultConfigurationFileName;
@@ -99,5 +104,20 @@ namespace alleBex
     internal static class GridStateKeySetter
     {
         internal static void Invoke(GridState state, string name) => state.Name = name;
+    }
+
+    internal static class GridStringIdCaster
+    {
+        internal static DevExpress.XtraGrid.Localization.GridStringId? AsGridStringId(object value) => value as DevExpress.XtraGrid.Localization.GridStringId?;
+    }
+
+    internal static class GridViewCastConverter
+    {
+        internal static DevExpress.XtraGrid.Views.Grid.GridView Cast(object view) => (DevExpress.XtraGrid.Views.Grid.GridView)view;
+    }
+
+    internal static class GridViewCaster
+    {
+        internal static DevExpress.XtraGrid.Views.Grid.GridView AsGridView(object view) => view as DevExpress.XtraGrid.Views.Grid.GridView;
     }
 }

@@ -1306,6 +1306,11 @@ namespace alleBex
         internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.CalculatedWidth;
     }
 
+    internal static class HttpClientCaster
+    {
+        internal static System.Net.Http.HttpClient AsHttpClient(object value) => value as System.Net.Http.HttpClient;
+    }
+
     internal static class HttpClientConstructor
     {
         internal static System.Net.Http.HttpClient Call() => new System.Net.Http.HttpClient();

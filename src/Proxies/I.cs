@@ -221,6 +221,11 @@ namespace alleBex
         internal static string Invoke() => alleBex.Core.Revit.Sheets.SheetsResources.ViewSheetSetNamePromptTitle;
     }
 
+    internal static class InstanceBindingCaster
+    {
+        internal static InstanceBinding AsInstanceBinding(Autodesk.Revit.DB.Binding binding) => binding as InstanceBinding;
+    }
+
     internal static class InstanceBindingFactory
     {
         internal static InstanceBinding Call() => new InstanceBinding();
@@ -2309,9 +2314,19 @@ namespace alleBex
         internal static int? TryCast(object value) => value as int?;
     }
 
+    internal static class IntBoolMapCaster
+    {
+        internal static Dictionary<int, bool> AsIntBoolMap(object value) => value as Dictionary<int, bool>;
+    }
+
     internal static class IntTypeHandle
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(int).TypeHandle;
+    }
+
+    internal static class InternalDefinitionCaster2
+    {
+        internal static InternalDefinition AsInternalDefinition(Definition definition) => definition as InternalDefinition;
     }
 
     internal static class InvalidSheetMessage
@@ -2345,6 +2360,11 @@ namespace alleBex
         internal static IEnumerable<int> Invoke(int start, int count) => Enumerable.Range(start, count);
 
         internal static IEnumerable<int> Get(int start, int count) => Enumerable.Range(start, count);
+    }
+
+    internal static class ItemRecordArrayLength
+    {
+        internal static int GetItemRecordCount(RunPlacement[] runs) => runs.Length;
     }
 
     internal static class ItemSelectionCheck

@@ -107,6 +107,16 @@ namespace alleBex
         internal static Dictionary<ElementId, LineSegment[]> Call(ConnectivityAnalyzer analyzer) => analyzer.ElementLines;
     }
 
+    internal static class LineCaster
+    {
+        internal static Line AsLine(Curve curve) => curve as Line;
+    }
+
+    internal static class LineCaster2
+    {
+        internal static Line CastToLine(Curve curve) => (Line)curve;
+    }
+
     internal static class LineFactory
     {
         internal static Line Invoke(XYZ start, XYZ end) => Line.CreateBound(start, end);
@@ -159,6 +169,11 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.LocaleSelector;
     }
 
+    internal static class LocationCurveCaster
+    {
+        internal static LocationCurve CastToLocationCurve(Location location) => (LocationCurve)location;
+    }
+
     internal static class LocationListConverter
     {
         internal static T[] Invoke<T>(List<T> list) => list.ToArray();
@@ -172,6 +187,11 @@ namespace alleBex
     internal static class LocationPathReader
     {
         internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.FullLocationName;
+    }
+
+    internal static class LocationPointCaster
+    {
+        internal static LocationPoint AsLocationPoint(Location location) => location as LocationPoint;
     }
 
     internal static class LocationTransformer

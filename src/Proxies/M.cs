@@ -47,6 +47,11 @@ using alleBex.Core.Revit.Utilities.Forms;
 
 namespace alleBex
 {
+    internal static class MEPCurveCast
+    {
+        internal static MEPCurve AsMEPCurve(Element element) => element as MEPCurve;
+    }
+
     internal static class MapperAccessor
     {
         internal static FabricationJoiner Invoke(ScheduleItem item) => item.Mapper;
@@ -234,6 +239,11 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.MessageSource;
     }
 
+    internal static class MethodInfoCaster
+    {
+        internal static System.Reflection.MethodInfo CastToMethodInfo(System.Reflection.MethodBase method) => (System.Reflection.MethodInfo)method;
+    }
+
     internal static class MetricsCollector2
     {
         internal static int ec7a59ad40f5a883eaa70a722c8e5266cb0(ElementId id) => id.IntegerValue;
@@ -244,6 +254,16 @@ namespace alleBex
         internal static double Call(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastUsedRotationAngle;
 
         internal static double Invoke(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastUsedRotationAngle;
+    }
+
+    internal static class ModelTextTypeHandleProvider
+    {
+        internal static RuntimeTypeHandle GetModelTextTypeHandle() => typeof(ModelText).TypeHandle;
+    }
+
+    internal static class ModelTypeHandleProvider
+    {
+        internal static RuntimeTypeHandle GetModelTypeHandle() => typeof(RevitProfileExport.ElementParameterNames).TypeHandle;
     }
 
     internal static class ModuleActivator

@@ -102,6 +102,16 @@ namespace alleBex
         internal static bool Call(FabricationPart part, int customId) => part.HasCustomData(customId);
     }
 
+    internal static class ParameterElementCaster
+    {
+        internal static ParameterElement CastToParameterElement(Element element) => (ParameterElement)element;
+    }
+
+    internal static class ParameterExpressionArrayFactory
+    {
+        internal static System.Linq.Expressions.ParameterExpression[] CreateParameterExpressionArray(int length) => new System.Linq.Expressions.ParameterExpression[length];
+    }
+
     internal static class ParameterSetter
     {
         internal static bool Invoke(Parameter parameter, double value) => parameter.Set(value);
@@ -135,6 +145,11 @@ namespace alleBex
     internal static class PinBoard
     {
         internal static DevExpress.XtraGrid.Columns.GridColumn Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view) => view.FocusedColumn;
+    }
+
+    internal static class PipeCaster
+    {
+        internal static Autodesk.Revit.DB.Plumbing.Pipe AsPipe(Element element) => element as Autodesk.Revit.DB.Plumbing.Pipe;
     }
 
     internal static class PlacementAccessor

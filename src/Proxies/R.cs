@@ -98,6 +98,11 @@ namespace alleBex
         internal static Reference Get(Element element) => new Reference(element);
     }
 
+    internal static class ReferencePlaneDirectCaster
+    {
+        internal static ReferencePlane CastToReferencePlane(Element element) => (ReferencePlane)element;
+    }
+
     internal static class ReportBuilder
     {
         internal static Element[] Call(ConnectivityAnalyzer analyzer) => analyzer.InitialSelection;
@@ -132,6 +137,11 @@ namespace alleBex
     internal static class RotorHub
     {
         internal static ConduitSizeSettings Invoke(Document document) => ConduitSizeSettings.GetConduitSizeSettings(document);
+    }
+
+    internal static class RowDataArrayFactory
+    {
+        internal static DocumentState[] CreateRowDataArray(int length) => new DocumentState[length];
     }
 
     internal static class RowEntryArrayFactory

@@ -665,7 +665,7 @@ namespace alleBex
     // tell what it takes from the button.
     internal static class SentinelHolder72
     {
-        internal static object Invoke(DevExpress.XtraBars.Navigation.NavigatorCustomButton button) => throw new NotImplementedException("SentinelHolder72: what BindExportButton hands to PaneRegistrar.Subscribe from the export button; nothing calls it and no Subscribe exists to tell");
+        internal static object Invoke(DevExpress.XtraEditors.NavigatorCustomButton button) => throw new NotImplementedException("SentinelHolder72: what BindExportButton hands to PaneRegistrar.Subscribe from the export button; nothing calls it and no Subscribe exists to tell");
     }
 
     internal static class SentinelHolder73

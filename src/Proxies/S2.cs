@@ -1008,7 +1008,7 @@ namespace alleBex
 
     internal static class SingletonHolder555
     {
-        internal static BindingList<StatusColor> Invoke(global::alleBex.Core.Revit.LocationArea.Forms.LocationConfiguration form) => form.StatusColorData;
+        internal static System.ComponentModel.BindingList<global::alleBex.Core.Revit.LocationArea.StatusColor> Invoke(global::alleBex.Core.Revit.LocationArea.Forms.LocationConfiguration form) => form.StatusColorData;
     }
 
     internal static class SingletonHolder56
@@ -1307,7 +1307,7 @@ namespace alleBex
 
     internal static class Slot038
     {
-        internal static Dimension Create(Autodesk.Revit.Creation.Document creator, Autodesk.Revit.DB.View view, Reference first, Reference second) => creator.NewAlignment(view, first, second);
+        internal static Autodesk.Revit.DB.Dimension Create(Autodesk.Revit.Creation.Document creator, Autodesk.Revit.DB.View view, Reference first, Reference second) => creator.NewAlignment(view, first, second);
     }
 
     internal static class Slot039

@@ -119,6 +119,11 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.AreaForce;
     }
 
+    internal static class ThirdPartyAsCaster
+    {
+        internal static ValidatedForm AsThirdParty(object value) => value as ValidatedForm;
+    }
+
     internal static class ThreadContext
     {
         internal static int Invoke() => Environment.CurrentManagedThreadId;
