@@ -19,6 +19,11 @@ namespace alleBex
         internal static void Call(ActionEventHandler handler, Action<Autodesk.Revit.UI.UIApplication> action) => handler.ExecuteAction = action;
     }
 
+    internal static class ActionHolder
+    {
+        internal static Action<DocumentChangeArgs, Exception> Handler => null;
+    }
+
     internal static class ActivityLogger
     {
         internal static int Invoke(System.Windows.Forms.MouseEventArgs args) => args.X;
@@ -84,6 +89,11 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.AnchorPoint;
     }
 
+    internal static class AppIconHolder
+    {
+        internal static System.Drawing.Icon AppIcon => null;
+    }
+
     internal static class ArcadeBay
     {
         internal static bool Call<T>(ref T? value) where T : struct => value.HasValue;
@@ -130,6 +140,11 @@ namespace alleBex
         internal static void Check(AssemblyInstance assembly) => throw new NotImplementedException(nameof(AssemblyGuard));
     }
 
+    internal static class AssemblyHolder
+    {
+        internal static System.Reflection.Assembly LoadedAssembly => null;
+    }
+
     internal static class AssemblyInstanceCaster
     {
         internal static AssemblyInstance TryCastToAssemblyInstance(Element element) => element as AssemblyInstance;
@@ -138,6 +153,11 @@ namespace alleBex
     internal static class AssemblyInstanceCaster2
     {
         internal static AssemblyInstance CastToAssemblyInstance(Element element) => (AssemblyInstance)element;
+    }
+
+    internal static class AssemblyInstanceHolder
+    {
+        internal static AssemblyInstance[] AssemblyInstances => null;
     }
 
     internal static class AssemblyMemberQuery

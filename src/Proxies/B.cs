@@ -112,6 +112,11 @@ namespace alleBex
         internal static OverrideGraphicSettings Call(View view, ElementId elementId) => view.GetElementOverrides(elementId);
     }
 
+    internal static class BitmapFrameHolder
+    {
+        internal static System.Windows.Media.Imaging.BitmapFrame Frame => null;
+    }
+
     internal static class BluffHolder
     {
         internal static System.Text.StringBuilder Invoke(System.Text.StringBuilder builder, string value) => builder.Append(value);
@@ -121,6 +126,11 @@ namespace alleBex
     internal static class BoolArrayFactory
     {
         internal static bool[] CreateArray(int length) => new bool[length];
+    }
+
+    internal static class BoolArrayHolder
+    {
+        internal static bool[] Flags => null;
     }
 
     internal static class BoolTypeHandle
@@ -210,6 +220,11 @@ namespace alleBex
     internal static class ByteArrayFactory
     {
         internal static byte[] CreateByteArray(int length) => new byte[length];
+    }
+
+    internal static class ByteArrayHolder
+    {
+        internal static byte[] DefaultByteArray => null;
     }
 
     internal static class ByteArrayLength

@@ -29,6 +29,11 @@ namespace alleBex
         internal static System.Runtime.CompilerServices.CallSite<Func<System.Runtime.CompilerServices.CallSite, object, global::alleBex.Core.Revit.GlobalUserSettingsDataBase>> Call(System.Runtime.CompilerServices.CallSiteBinder binder) => System.Runtime.CompilerServices.CallSite<Func<System.Runtime.CompilerServices.CallSite, object, global::alleBex.Core.Revit.GlobalUserSettingsDataBase>>.Create(binder);
     }
 
+    internal static class CallbackCache
+    {
+        internal static Action Callback => null;
+    }
+
     internal static class CalmEmber
     {
         internal static void Apply(View3D view, BoundingBoxXYZ sectionBox) => view.SetSectionBox(sectionBox);
@@ -54,6 +59,11 @@ namespace alleBex
     internal static class CategoryLookup
     {
         internal static Category Invoke(Categories categories, BuiltInCategory category) => categories.get_Item(category);
+    }
+
+    internal static class CategorySetCache
+    {
+        internal static CategorySet CachedCategorySet => null;
     }
 
     internal static class CellTextReader
@@ -239,9 +249,24 @@ namespace alleBex
         internal static PartGeometry Invoke(SleevePlacement placement) => placement.PassThrough;
     }
 
+    internal static class ConnectorHolder
+    {
+        internal static Autodesk.Revit.DB.Connector Connector => null;
+
+        // The connector of the segment whose frame orients the hanger cluster; the segment has
+        // more than one (SegmentConnectorReader reads ConnectorInRunDirection) and the call site
+        // names none.
+        internal static Autodesk.Revit.DB.Connector Get(InsulationSegment segment) => throw new NotImplementedException("ConnectorHolder.Get: which connector of the insulation segment gives the frame can't be told");
+    }
+
     internal static class ConnectorIndexReader
     {
         internal static int Invoke(Connector connector) => connector.Id;
+    }
+
+    internal static class ConnectorInfoHolder
+    {
+        internal static MEPConnectorInfo Info => null;
     }
 
     internal static class ConnectorListArrayLengthReader
@@ -252,6 +277,11 @@ namespace alleBex
     internal static class ConnectorPoints
     {
         internal static XYZ Apply(Connector connector) => connector.Origin;
+    }
+
+    internal static class ConnectorPredicateHolder
+    {
+        internal static Func<Autodesk.Revit.DB.Connector, bool> ConnectorPredicate => null;
     }
 
     internal static class ConnectorProfileTypeArrayFactory
@@ -291,6 +321,16 @@ namespace alleBex
         internal static System.Windows.Forms.Control Cast(object value) => (System.Windows.Forms.Control)value;
     }
 
+    internal static class ControlHolder
+    {
+        internal static System.Windows.Forms.Control Host => null;
+    }
+
+    internal static class ControlSequenceHolder
+    {
+        internal static IEnumerable<System.Windows.Forms.Control> Controls => null;
+    }
+
     internal static class ControlTagReader
     {
         internal static object Invoke(System.Windows.Forms.Control control) => control.Tag;
@@ -324,6 +364,11 @@ namespace alleBex
     internal static class CropRegionHolder
     {
         internal static void Invoke(SheetRecord record, string titleBlockType) => record.TitleBlockType = titleBlockType;
+    }
+
+    internal static class CultureHolder
+    {
+        internal static System.Globalization.CultureInfo DefaultCulture => null;
     }
 
     // Real member not shown by the call sites.

@@ -24,6 +24,11 @@ namespace alleBex
         internal static string Invoke() => PropertiesPanelCommand.HelpLinkUrl;
     }
 
+    internal static class DataProfileFieldBindingListHolder
+    {
+        internal static System.ComponentModel.BindingList<global::alleBex.Core.Revit.Integration.DataProfileFieldDefinition> DataProfileFieldBindingList => null;
+    }
+
     internal static class DateFormatter
     {
         internal static void Invoke(System.Xml.Linq.XElement element, string value) => element.Value = value;
@@ -68,6 +73,16 @@ namespace alleBex
     internal static class DefaultSource
     {
         internal static object Invoke() => throw new NotImplementedException(nameof(DefaultSource));
+    }
+
+    internal static class DefaultUvHolder
+    {
+        internal static UV DefaultUv => null;
+    }
+
+    internal static class DefinitionBindingHolder
+    {
+        internal static Autodesk.Revit.DB.Binding Binding => null;
     }
 
     internal static class DelegateCacheFactory
@@ -147,6 +162,11 @@ namespace alleBex
         internal static ICollection<ElementId> Invoke(Document document, ElementId elementId) => document.Delete(elementId);
     }
 
+    internal static class DocumentHolder
+    {
+        internal static Document Document => null;
+    }
+
     internal static class DocumentTaskCaster
     {
         internal static DocumentTask AsDocumentTask(object value) => value as DocumentTask;
@@ -155,6 +175,11 @@ namespace alleBex
     internal static class DoubleArrayFactory
     {
         internal static double[] CreateDoubleArray(int length) => new double[length];
+    }
+
+    internal static class DoubleArrayHolder
+    {
+        internal static double[] DoubleValues => null;
     }
 
     internal static class DoubleSetterHolder

@@ -56,6 +56,11 @@ namespace alleBex
         internal static Element[] CreateElementArray(int length) => new Element[length];
     }
 
+    internal static class ElementArrayHolder
+    {
+        internal static Element[] Elements => null;
+    }
+
     internal static class ElementArrayLengthHelper
     {
         internal static int GetElementsLength(Element[] elements) => elements.Length;
@@ -93,14 +98,34 @@ namespace alleBex
         internal static RuntimeTypeHandle GetElementTypeHandle() => typeof(FabricationPart).TypeHandle;
     }
 
+    internal static class ElementHolder
+    {
+        internal static Element RevitElement => null;
+    }
+
     internal static class ElementIdArrayFactory
     {
         internal static ElementId[] CreateElementIdArray(int length) => new ElementId[length];
     }
 
+    internal static class ElementIdCache
+    {
+        internal static ElementId Id => null;
+    }
+
+    internal static class ElementIdCollectionHolder
+    {
+        internal static ICollection<ElementId> ElementIds => null;
+    }
+
     internal static class ElementIdConverter
     {
         internal static int Invoke(ElementId id) => id.IntegerValue;
+    }
+
+    internal static class ElementIdEnumerableHolder
+    {
+        internal static IEnumerable<ElementId> ElementIds => null;
     }
 
     internal static class ElementIdReader
@@ -134,6 +159,16 @@ namespace alleBex
         internal static Predicate<Element>[] CreateElementPredicateArray(int length) => new Predicate<Element>[length];
     }
 
+    internal static class ElementPredicateHolder
+    {
+        internal static Func<Element, bool> ElementPredicate => null;
+    }
+
+    internal static class ElementQueryFactory
+    {
+        internal static Element[] Select(Element element, Func<Autodesk.Revit.DB.Connector, bool> connectorFilter) => RevitExtensions.GetConnectedElements(element, connectorFilter);
+    }
+
     internal static class ElementSource
     {
         internal static IEnumerable<ElementUpdater> Call(PaneRegistrar source) => source.Updaters;
@@ -152,6 +187,11 @@ namespace alleBex
     internal static class EmailSender
     {
         internal static string Get() => alleBex.Properties.Resources.EmailSender;
+    }
+
+    internal static class EmptyEnumerables
+    {
+        internal static IEnumerable<(Autodesk.Revit.DB.Connector, double)> Value => null;
     }
 
     internal static class EmptyHolder05
@@ -193,6 +233,16 @@ namespace alleBex
     internal static class EmptyHolder60
     {
         internal static string Invoke() => alleBex.Properties.Resources.EmptyHolder60;
+    }
+
+    internal static class EmptyLateBoundObject
+    {
+        internal static LateBoundObject Value => null;
+    }
+
+    internal static class EmptyNodeList
+    {
+        internal static List<INode> Instance => null;
     }
 
     internal static class EmptySelectionText
@@ -245,10 +295,20 @@ namespace alleBex
         internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior options, DevExpress.Utils.EditorShowMode mode) => options.EditorShowMode = mode;
     }
 
+    internal static class ExceptionActionHolder
+    {
+        internal static Action<Exception> ExceptionHandler => null;
+    }
+
     // Real member not shown by the call sites.
     internal static class ExportCheckHolder
     {
         internal static bool Invoke<T>(T owner) => throw new NotImplementedException(nameof(ExportCheckHolder));
+    }
+
+    internal static class ExportSettingsHolder
+    {
+        internal static global::alleBex.Core.Revit.Spooling.SpoolingRememberedData Settings => null;
     }
 
     internal static class ExternalEventRaiser

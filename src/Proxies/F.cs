@@ -19,6 +19,11 @@ namespace alleBex
         internal static FabricationPart Cast(Element element) => (FabricationPart)element;
     }
 
+    internal static class FabricationPartHolder
+    {
+        internal static FabricationPart Part => null;
+    }
+
     internal static class FabricationPartTypeCaster
     {
         internal static FabricationPartType CastToFabricationPartType(ElementType elementType) => (FabricationPartType)elementType;
@@ -64,6 +69,11 @@ namespace alleBex
     internal static class FamilySizeReader
     {
         internal static string Invoke(FamilySizeTable table, int row, int column) => table.AsValueString(row, column);
+    }
+
+    internal static class FamilySizeTableHolder
+    {
+        internal static FamilySizeTable SizeTable => null;
     }
 
     internal static class FamilySymbolCaster

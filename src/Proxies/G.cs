@@ -96,9 +96,19 @@ namespace alleBex
         internal static DevExpress.XtraGrid.Columns.GridColumn[] CreateColumnArray(int length) => new DevExpress.XtraGrid.Columns.GridColumn[length];
     }
 
+    internal static class GridColumnEnumerableHolder
+    {
+        internal static IEnumerable<DevExpress.XtraGrid.Columns.GridColumn> GridColumns => null;
+    }
+
     internal static class GridLayout2
     {
         internal static string Invoke(global::alleBex.Core.Revit.Framework.ConfigurationDataBase configuration) => configuration.DefaultConfigurationFileName;
+    }
+
+    internal static class GridStateHolder
+    {
+        internal static GridState State => null;
     }
 
     internal static class GridStateKeySetter

@@ -1261,6 +1261,11 @@ namespace alleBex
         internal static Action<FamilySymbol> Call(SymbolCollector collector) => collector.SymbolLoaded;
     }
 
+    internal static class HolderOfEc8a808
+    {
+        internal static InsulationSegment Value => null;
+    }
+
     internal static class HollowConduit
     {
         internal static LineSegment[] Invoke(InsulationSegment segment) => segment.Segments;

@@ -181,9 +181,19 @@ namespace alleBex
         internal static System.Drawing.Image Call(Stream stream) => System.Drawing.Image.FromStream(stream);
     }
 
+    internal static class ImageHolder
+    {
+        internal static System.Drawing.Image Image => null;
+    }
+
     internal static class ImageLookup
     {
         internal static System.Drawing.Image Invoke(System.Windows.Forms.ImageList.ImageCollection images, int index) => images[index];
+    }
+
+    internal static class ImageSourceHolder
+    {
+        internal static System.Windows.Media.ImageSource Icon => null;
     }
 
     internal static class IncidentTicket
@@ -2329,6 +2339,11 @@ namespace alleBex
         internal static InternalDefinition AsInternalDefinition(Definition definition) => definition as InternalDefinition;
     }
 
+    internal static class InternalValueHolder
+    {
+        internal static SpacingSettings DefaultInternalValue => null;
+    }
+
     internal static class InvalidSheetMessage
     {
         internal static string Invoke() => alleBex.Core.Revit.Sheets.SheetsResources.ViewSheetSetSheetGenerationRequiredError;
@@ -2360,6 +2375,11 @@ namespace alleBex
         internal static IEnumerable<int> Invoke(int start, int count) => Enumerable.Range(start, count);
 
         internal static IEnumerable<int> Get(int start, int count) => Enumerable.Range(start, count);
+    }
+
+    internal static class ItemListHolder
+    {
+        internal static List<INode> Items => null;
     }
 
     internal static class ItemRecordArrayLength

@@ -52,6 +52,11 @@ namespace alleBex
         internal static TValue Invoke<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
     }
 
+    internal static class LabelControlHolder
+    {
+        internal static DevExpress.XtraEditors.LabelControl Label => null;
+    }
+
     internal static class LaurelCatalog
     {
         internal static string Execute(ProjectConfigurationData configuration) => configuration.ProjectId;
@@ -192,6 +197,11 @@ namespace alleBex
     internal static class LocationPointCaster
     {
         internal static LocationPoint AsLocationPoint(Location location) => location as LocationPoint;
+    }
+
+    internal static class LocationPointHolder
+    {
+        internal static LocationPoint DefaultLocationPoint => null;
     }
 
     internal static class LocationTransformer

@@ -195,6 +195,11 @@ namespace alleBex
         internal static string GetMessage() => alleBex.Properties.Resources.MatteLayer;
     }
 
+    internal static class MemberInfoHolder
+    {
+        internal static System.Reflection.MemberInfo Member => null;
+    }
+
     internal static class MemoryStreamFactory
     {
         internal static MemoryStream Invoke() => new MemoryStream();

@@ -129,6 +129,21 @@ namespace alleBex
         internal static bool Invoke(FabricationPart part) => part.IsAHanger();
     }
 
+    internal static class NullElements
+    {
+        internal static Element Value => null;
+    }
+
+    internal static class NullEnumerators
+    {
+        internal static IEnumerator<(Autodesk.Revit.DB.Connector, double)> Value => null;
+    }
+
+    internal static class NullValues
+    {
+        internal static Func<Autodesk.Revit.DB.Connector, bool> Value => null;
+    }
+
     internal static class NullableAccessor
     {
         internal static bool Invoke<T>(ref T? value) where T : struct => value.HasValue;

@@ -61,6 +61,11 @@ namespace alleBex
         internal static object[] CreateArray(int length) => new object[length];
     }
 
+    internal static class ObjectHolder
+    {
+        internal static object Value => null;
+    }
+
     internal static class ObjectHolder002
     {
         internal static ElementId ec7a59ad40f5a883eaa70a722c8e5266cb0(Element element) => element.Id;
@@ -182,6 +187,11 @@ namespace alleBex
     internal static class ObjectHolder121
     {
         internal static TValue Invoke<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
+    }
+
+    internal static class ObjectHolderD
+    {
+        internal static ElementRecord StoredValueD => null;
     }
 
     internal static class ObjectJaggedArrayFactory

@@ -247,6 +247,11 @@ namespace alleBex
         internal static TValue Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
     }
 
+    internal static class ProfileMapHolder
+    {
+        internal static ProfileMap Profiles => null;
+    }
+
     internal static class ProfileNameAccessor
     {
         internal static string Invoke(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;

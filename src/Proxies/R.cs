@@ -110,6 +110,11 @@ namespace alleBex
         internal static Element[] Apply(ConnectivityAnalyzer analyzer) => analyzer.InitialSelection;
     }
 
+    internal static class RepositoryItemHolder
+    {
+        internal static DevExpress.XtraEditors.Repository.RepositoryItem RepositoryItem => null;
+    }
+
     internal static class RequestUriReader
     {
         internal static Uri Invoke(System.Net.Http.HttpRequestMessage request) => request.RequestUri;
