@@ -133,6 +133,11 @@ namespace alleBex
         internal static bool[] Flags => null;
     }
 
+    internal static class BoolConverter
+    {
+        internal static object Convert(object value) => System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(value);
+    }
+
     internal static class BoolTypeHandle
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(bool).TypeHandle;

@@ -111,6 +111,11 @@ namespace alleBex
         internal static void Invoke(System.Windows.Forms.Control control, string name) => control.Name = name;
     }
 
+    internal static class ClearanceReader
+    {
+        internal static double Read(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.IncrementWidthValue;
+    }
+
     internal static class ClipboardAdapter
     {
         internal static void Invoke(SleevePlacement placement, global::alleBex.Core.Revit.Sleeves.BoxOutPlacementDefinition definition) => placement.BoxOutDefinition = definition;
@@ -259,6 +264,12 @@ namespace alleBex
         internal static Autodesk.Revit.DB.Connector Get(InsulationSegment segment) => throw new NotImplementedException("ConnectorHolder.Get: which connector of the insulation segment gives the frame can't be told");
     }
 
+    internal static class ConnectorIdReader
+    {
+        internal static int GetId(Autodesk.Revit.DB.Connector connector) => connector.Id;
+        internal static int Invoke(Autodesk.Revit.DB.Connector connector) => connector.Id;
+    }
+
     internal static class ConnectorIndexReader
     {
         internal static int Invoke(Connector connector) => connector.Id;
@@ -401,5 +412,10 @@ namespace alleBex
     internal static class CurtainGridSplitter
     {
         internal static Element Call(ParameterCopier copier) => copier.SourceElement;
+    }
+
+    internal static class CustomTableLoader
+    {
+        internal static System.Data.DataTable Load(Document document, string tableName, out string lookupFieldNames) => ReportingApplication.GetTable(document, tableName, out lookupFieldNames);
     }
 }

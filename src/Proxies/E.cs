@@ -128,6 +128,15 @@ namespace alleBex
         internal static IEnumerable<ElementId> ElementIds => null;
     }
 
+    internal static class ElementIdFormatter
+    {
+        internal static string Call(object value) => value.ToString();
+        internal static string Format(object value) => value.ToString();
+        internal static string Get(object value) => value.ToString();
+        internal static string Invoke(object value) => value.ToString();
+        internal static string Run(object value) => value.ToString();
+    }
+
     internal static class ElementIdReader
     {
         internal static int GetLength<T>(T[] array) => array.Length;
@@ -172,6 +181,15 @@ namespace alleBex
     internal static class ElementSource
     {
         internal static IEnumerable<ElementUpdater> Call(PaneRegistrar source) => source.Updaters;
+    }
+
+    internal static class ElementTypeNameReader
+    {
+        internal static string Apply(Element element) => element.Name;
+        internal static string Call(Element element) => element.Name;
+        internal static string Execute(Element element) => element.Name;
+        internal static string Get(Element element) => element.Name;
+        internal static string Invoke(Element element) => element.Name;
     }
 
     internal static class EllipseShape

@@ -231,6 +231,13 @@ namespace alleBex
         internal static string Invoke() => alleBex.Core.Revit.Sheets.SheetsResources.ViewSheetSetNamePromptTitle;
     }
 
+    // The size of the part that the number after the product entry's first number is measured
+    // against; ComputeOffset, its only caller, is itself never called and names none.
+    internal static class InsetReader
+    {
+        internal static double GetOffset(PartGeometry geometry) => throw new NotImplementedException("InsetReader: which size of the part the trailing size is measured against can't be told");
+    }
+
     internal static class InstanceBindingCaster
     {
         internal static InstanceBinding AsInstanceBinding(Autodesk.Revit.DB.Binding binding) => binding as InstanceBinding;

@@ -149,9 +149,40 @@ namespace alleBex
         internal static bool Invoke<T>(ref T? value) where T : struct => value.HasValue;
     }
 
+    internal static class NullableBoolReader
+    {
+        internal static bool GetValueOrDefault(ref bool? value) => value.GetValueOrDefault();
+        internal static bool Invoke(ref bool? value) => value.GetValueOrDefault();
+    }
+
+    internal static class NullableBoolResetter
+    {
+        internal static void ResetNullableBool(ref bool? value) => value = null;
+    }
+
     internal static class NullableCheckHolder
     {
         internal static bool Invoke<T>(ref T? value) where T : struct => value.HasValue;
+    }
+
+    internal static class NullableDoubleResetter
+    {
+        internal static void ResetToDefault(ref double? value) => value = null;
+    }
+
+    internal static class NullableIntConverter
+    {
+        internal static object Convert(object value) => System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(value);
+    }
+
+    internal static class NullableIntReset
+    {
+        internal static void ResetValue(ref int? value) => value = null;
+    }
+
+    internal static class NullableSecondaryStructResetter
+    {
+        internal static void ResetNullableSecondaryStruct(ref ParameterSpec? value) => value = null;
     }
 
     internal static class NullableStorageReader
@@ -159,8 +190,18 @@ namespace alleBex
         internal static T Call<T>(ref T? value) where T : struct => value.Value;
     }
 
+    internal static class NullableStorageTypeResetter
+    {
+        internal static void ResetNullableStorageType(ref StorageType? value) => value = null;
+    }
+
     internal static class NullableTupleReader
     {
         internal static T Invoke<T>(ref T? value) where T : struct => value.Value;
+    }
+
+    internal static class NullableValueResetter
+    {
+        internal static void ResetNullableValue(ref UnitSettings? value) => value = null;
     }
 }

@@ -261,6 +261,11 @@ namespace alleBex
         internal static string GetName(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
     }
 
+    internal static class ProfileNameWriter
+    {
+        internal static void SetName(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile, string name) => profile.Name = name;
+    }
+
     internal static class PromptCaption
     {
         internal static string Invoke() => alleBex.Properties.Resources.PromptCaption;

@@ -69,6 +69,11 @@ namespace alleBex
         internal static RuntimeTypeHandle GetScheduleSheetInstanceTypeHandle() => typeof(ScheduleSheetInstance).TypeHandle;
     }
 
+    internal static class ScheduleTableReader
+    {
+        internal static System.Data.DataTable GetTable(Document document, string name, out string metadata) => global::alleBex.Core.Revit.Reporting.API.GetTable(document, name, out metadata);
+    }
+
     internal static class ScheduleTypeAssigner
     {
         internal static void Invoke(ViewBuilderBase builder, ViewFamilyType viewType) => builder.ViewType = viewType;
@@ -1254,6 +1259,11 @@ namespace alleBex
     internal static class SheetSetSavedMessage
     {
         internal static string Invoke() => global::alleBex.Properties.Resources.SheetSetSavedMessage;
+    }
+
+    internal static class SheetTitleFormatHolder
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SheetTitleFormatHolder;
     }
 
     internal static class SheetWarningTexts

@@ -345,5 +345,6 @@ namespace alleBex.Properties
         internal static string ValueHolder102 => nameof(ValueHolder102);
         internal static string ViewRangeAdjuster => nameof(ViewRangeAdjuster);
         internal static string WarningTextHolder => nameof(WarningTextHolder);
+        internal static string SheetTitleFormatHolder => nameof(SheetTitleFormatHolder);
     }
 }
