@@ -66,7 +66,7 @@ namespace alleBex
             {
                 GestureTracker.Execute(components);
             }
-            StaticHolder0882.Invoke(this, disposing);
+            base.Dispose(disposing);
         }
         #region Windows
 

@@ -89,6 +89,13 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.AnchorPoint;
     }
 
+    internal static class AppDataFolderProvider
+    {
+        internal static string Get() => System.Windows.Forms.Application.UserAppDataPath;
+        internal static string GetFolderPath() => System.Windows.Forms.Application.UserAppDataPath;
+        internal static string Invoke() => System.Windows.Forms.Application.UserAppDataPath;
+    }
+
     internal static class AppIconHolder
     {
         internal static System.Drawing.Icon AppIcon => null;

@@ -143,6 +143,11 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(bool).TypeHandle;
     }
 
+    internal static class BorderStyle
+    {
+        internal static int Apply(HashSet<string> set) => set.Count;
+    }
+
     internal static class BottomNameHolder
     {
         internal static string Invoke() => alleBex.Properties.Resources.BottomNameHolder;

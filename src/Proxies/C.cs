@@ -50,6 +50,11 @@ namespace alleBex
         internal static void Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key, TValue value) => dictionary[key] = value;
     }
 
+    internal static class CarrierRouter
+    {
+        internal static Transform GetTransform(GeometryInstance instance) => instance.Transform;
+    }
+
     internal static class CategoryFilterFactory
     {
         internal static FilteredElementCollector Call(FilteredElementCollector collector, Type type) => collector.OfClass(type);
@@ -69,6 +74,12 @@ namespace alleBex
     internal static class CellTextReader
     {
         internal static string Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column) => view.GetRowCellDisplayText(rowHandle, column);
+    }
+
+    internal static class CertificateStore
+    {
+        internal static Element GetElement(ElementThickness thickness) => thickness.Element;
+        internal static FamilySymbol Invoke(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.SleeveFamilySymbol;
     }
 
     internal static class CharAppender
@@ -144,6 +155,11 @@ namespace alleBex
     internal static class CollisionAdjustmentConverter
     {
         internal static bool Get(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.CollisionAdjustmentEnabled;
+    }
+
+    internal static class CollisionLabels
+    {
+        internal static TValue Lookup<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
     }
 
     internal static class ColumnCollection
@@ -283,6 +299,11 @@ namespace alleBex
     internal static class ConnectorListArrayLengthReader
     {
         internal static int GetLength<T>(T[] array) => array.Length;
+    }
+
+    internal static class ConnectorListUtil
+    {
+        internal static bool IsAnyOf<T>(T value, T[] values) => CollectionHelper.IsAnyOf(value, values);
     }
 
     internal static class ConnectorPoints

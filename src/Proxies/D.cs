@@ -105,6 +105,12 @@ namespace alleBex
         internal static Dictionary<TKey, TValue>.KeyCollection Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary) => dictionary.Keys;
     }
 
+    internal static class DialogFactory
+    {
+        internal static int GetCount(FabricationPart part) => part.GetProductListEntryCount();
+        internal static int Invoke(FabricationPart part) => part.GetProductListEntryCount();
+    }
+
     internal static class DialogResultReader
     {
         internal static System.Windows.Forms.DialogResult Invoke(System.Windows.Forms.Form form) => form.DialogResult;
@@ -165,6 +171,12 @@ namespace alleBex
     internal static class DocumentHolder
     {
         internal static Document Document => null;
+    }
+
+    internal static class DocumentRegenerator
+    {
+        internal static void Invoke(Document document) => document.Regenerate();
+        internal static void Regenerate(Document document) => document.Regenerate();
     }
 
     internal static class DocumentTaskCaster
@@ -236,6 +248,11 @@ namespace alleBex
     internal static class DuctCaster
     {
         internal static Autodesk.Revit.DB.Mechanical.Duct AsDuct(Element element) => element as Autodesk.Revit.DB.Mechanical.Duct;
+    }
+
+    internal static class DurationConverter
+    {
+        internal static double Invoke(ref TimeSpan timeSpan) => timeSpan.TotalMilliseconds;
     }
 
     internal static class DuskyEmber

@@ -303,6 +303,11 @@ namespace alleBex
         internal static IEnumerator<T> Invoke<T>(IEnumerable<T> source) => source.GetEnumerator();
     }
 
+    internal static class EqualityChecker
+    {
+        internal static bool AreEqual(object first, object second) => object.Equals(first, second);
+    }
+
     internal static class ErrorMessageReader
     {
         internal static string Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Error error) => error.title;

@@ -9,6 +9,13 @@ using alleBex.Core.Revit.UI.Forms;
 
 namespace alleBex
 {
+    internal static class FabricationLookup
+    {
+        internal static FabricationPart AsFabricationPart(Element element) => element as FabricationPart;
+        internal static FabricationPart GetFabricationPart(Element element) => element as FabricationPart;
+        internal static FabricationPart Resolve(Element element) => element as FabricationPart;
+    }
+
     internal static class FabricationPartCaster
     {
         internal static FabricationPart AsFabricationPart(Element element) => element as FabricationPart;
@@ -192,6 +199,23 @@ namespace alleBex
     internal static class FontRasterizer
     {
         internal static DevExpress.XtraEditors.Repository.RepositoryItemTextEdit Invoke(DevExpress.XtraEditors.TextEdit edit) => edit.Properties;
+    }
+
+    internal static class ForgeTypeIdConverter
+    {
+        internal static ParameterSpec ToSpecTypeId(ForgeTypeId forgeTypeId) => forgeTypeId;
+    }
+
+    internal static class ForgeTypeIdResolver
+    {
+        internal static ForgeTypeId ToForgeTypeId(ParameterSpec spec) => spec;
+    }
+
+    // UnitSettings, written as an enum, holds no ForgeTypeId to turn into; the call site implies a
+    // unit type that carries one, as ParameterSpec does.
+    internal static class ForgeTypeResolver
+    {
+        internal static UnitSettings ResolveForgeTypeId(ForgeTypeId forgeTypeId) => throw new NotImplementedException("ForgeTypeResolver: UnitSettings is an enum with no ForgeTypeId conversion");
     }
 
     internal static class FormCaster2

@@ -64,6 +64,18 @@ namespace alleBex
         internal static string Invoke(Definition definition) => definition.Name;
     }
 
+    internal static class GestureTracker
+    {
+        internal static void Apply(IDisposable disposable) => disposable.Dispose();
+        internal static void Call(IDisposable disposable) => disposable.Dispose();
+        internal static void Dispose(IDisposable disposable) => disposable.Dispose();
+        internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(IDisposable disposable) => disposable.Dispose();
+        internal static void Execute(IDisposable disposable) => disposable.Dispose();
+        internal static void Invoke(IDisposable disposable) => disposable.Dispose();
+        internal static void Release(IDisposable disposable) => disposable.Dispose();
+        internal static void Run(IDisposable disposable) => disposable.Dispose();
+    }
+
     internal static class GinkgoHolder
     {
         internal static TValue Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;

@@ -682,6 +682,11 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.Holder0926;
     }
 
+    internal static class Holder0935
+    {
+        internal static IEnumerator<T> Invoke<T>(IEnumerable<T> source) => source.GetEnumerator();
+    }
+
     internal static class Holder094
     {
         internal static global::alleBex.Core.Revit.ProductInfo.NotificationInfo Invoke() => new global::alleBex.Core.Revit.ProductInfo.NotificationInfo();

@@ -114,6 +114,12 @@ namespace alleBex
         internal static double Invoke(HangerPlacementBase placement) => placement.RodDiameter;
     }
 
+    internal static class IResourcePack
+    {
+        internal static XYZ Invoke(XYZ point, double factor) => point.Multiply(factor);
+        internal static XYZ Multiply(XYZ point, double factor) => point.Multiply(factor);
+    }
+
     internal static class ISchemaCache
     {
         internal static System.Net.Http.HttpRequestMessage Call(System.Net.Http.HttpMethod method, string requestUri) => new System.Net.Http.HttpRequestMessage(method, requestUri);
@@ -122,6 +128,11 @@ namespace alleBex
     internal static class IStateMachine
     {
         internal static string Invoke() => alleBex.Properties.Resources.IStateMachine;
+    }
+
+    internal static class IStyleSheet
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.IStyleSheet;
     }
 
     internal static class ITextShaper
@@ -167,6 +178,11 @@ namespace alleBex
     internal static class IdeasLabelHolder
     {
         internal static string Invoke() => alleBex.Properties.Resources.IdeasLabelHolder;
+    }
+
+    internal static class IdentityComparer
+    {
+        internal static bool AreEqual(object first, object second) => object.ReferenceEquals(first, second);
     }
 
     internal static class ImageCropper
@@ -738,6 +754,11 @@ namespace alleBex
         internal static ElementId Invoke(Category category) => category.Id;
     }
 
+    internal static class InstanceHolder0634
+    {
+        internal static void Invoke(GridState state, string name) => state.Name = name;
+    }
+
     internal static class InstanceHolder0636
     {
         internal static double Execute(alleBex.Core.Revit.ProductInfo.NotificationInfo info) => info.CheckInterval;
@@ -830,6 +851,11 @@ namespace alleBex
     internal static class InstanceHolder0792
     {
         internal static string Invoke() => alleBex.Properties.Resources.InstanceHolder0792;
+    }
+
+    internal static class InstanceHolder0812
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.InstanceHolder0812;
     }
 
     internal static class InstanceHolder0815

@@ -174,6 +174,12 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.LocaleSelector;
     }
 
+    // The localised name of a task key; no resource set in src is named for it.
+    internal static class Localizer
+    {
+        internal static string GetString(string key) => throw new NotImplementedException("Localizer: which localised text set a task name key is read from can't be told");
+    }
+
     internal static class LocationCurveCaster
     {
         internal static LocationCurve CastToLocationCurve(Location location) => (LocationCurve)location;

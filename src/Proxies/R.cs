@@ -58,6 +58,11 @@ namespace alleBex
         internal static List<alleBex.Core.Revit.LorbenixApi.Responses.Location> Call() => new List<alleBex.Core.Revit.LorbenixApi.Responses.Location>();
     }
 
+    internal static class RateLimiter
+    {
+        internal static System.Net.Http.HttpMethod Call(string method) => new System.Net.Http.HttpMethod(method);
+    }
+
     internal static class RebarMapper
     {
         internal static string Invoke() => alleBex.Properties.Resources.RebarMapper;
@@ -120,9 +125,28 @@ namespace alleBex
         internal static Uri Invoke(System.Net.Http.HttpRequestMessage request) => request.RequestUri;
     }
 
+    internal static class RequestValidator
+    {
+        internal static bool Call(QueuedEvent queuedEvent) => queuedEvent.IsValid;
+    }
+
     internal static class ResetExceptionFactory
     {
         internal static NotSupportedException Invoke() => new NotSupportedException();
+    }
+
+    internal static class ResourceTextSource
+    {
+        internal static string Execute(string text) => text.ToUpperInvariant();
+        internal static string Invoke(string text) => text.ToUpperInvariant();
+        internal static string Normalize(string text) => text.ToUpperInvariant();
+    }
+
+    internal static class RetryScheduler
+    {
+        internal static FilteredElementCollector Call(Document document, ElementId viewId) => new FilteredElementCollector(document, viewId);
+        internal static FilteredElementCollector GetElements(Document document, ICollection<ElementId> elementIds) => new FilteredElementCollector(document, elementIds);
+        internal static FilteredElementCollector Invoke(Document document, ElementId viewId) => new FilteredElementCollector(document, viewId);
     }
 
     internal static class ReturnDesk
@@ -139,9 +163,20 @@ namespace alleBex
         internal static System.Windows.Forms.Form Invoke(DevExpress.XtraEditors.XtraMessageShowingArgs args) => args.Form;
     }
 
+    internal static class RiverbedAtlas
+    {
+        internal static string GetTitle() => global::alleBex.Properties.Resources.RiverbedAtlas;
+    }
+
     internal static class RotorHub
     {
         internal static ConduitSizeSettings Invoke(Document document) => ConduitSizeSettings.GetConduitSizeSettings(document);
+    }
+
+    internal static class RouteTable
+    {
+        internal static bool Call<T>(ICollection<T> collection, T item) => collection.Contains(item);
+        internal static bool Invoke<T>(ICollection<T> collection, T item) => collection.Contains(item);
     }
 
     internal static class RowDataArrayFactory

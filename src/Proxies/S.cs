@@ -1137,6 +1137,11 @@ namespace alleBex
         internal static XYZ Invoke(PartGeometry geometry) => geometry.End2;
     }
 
+    internal static class SharedValueHolder17
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SharedValueHolder17;
+    }
+
     internal static class SharedValueHolder18
     {
         internal static string Call() => global::alleBex.Properties.Resources.SharedValueHolder18;

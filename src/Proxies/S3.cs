@@ -1341,4 +1341,9 @@ namespace alleBex
     {
         internal static string Invoke() => global::alleBex.Properties.Resources.SurveyForm;
     }
+
+    internal static class SwiftPacket
+    {
+        internal static void Send(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.ParameterSyncData>.DisplaySettings.SourceCommand = command;
+    }
 }

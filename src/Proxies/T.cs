@@ -89,6 +89,11 @@ namespace alleBex
         internal static void Call(HotKeyBinding binding, string familyId) => binding.FamilyId = familyId;
     }
 
+    internal static class TaskNameKeys
+    {
+        internal static string AssemblySpool() => global::alleBex.Properties.Resources.TaskNameKeys;
+    }
+
     internal static class TaskScheduler2
     {
         internal static bool Invoke<T>(HashSet<T> set, T item) => set.Contains(item);
@@ -102,6 +107,11 @@ namespace alleBex
     internal static class TetherCord
     {
         internal static void Call(HotKeyBinding binding, string key) => binding.Key = key;
+    }
+
+    internal static class TextCheck
+    {
+        internal static bool IsEmpty(string text) => string.IsNullOrEmpty(text);
     }
 
     internal static class TextMatcher
@@ -132,6 +142,11 @@ namespace alleBex
     internal static class Tier1Selector
     {
         internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier1;
+    }
+
+    internal static class TimeSlicer
+    {
+        internal static bool IsMatch(ForgeTypeId forgeTypeId) => Category.IsBuiltInCategory(forgeTypeId);
     }
 
     internal static class TimeZoneMap

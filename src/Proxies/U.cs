@@ -75,6 +75,13 @@ namespace alleBex
         internal static Assembly Call(byte[] rawAssembly) => Assembly.Load(rawAssembly);
     }
 
+    // UnitSettings, written as an enum, holds no ForgeTypeId; the call sites imply a unit type
+    // that carries one, as ParameterSpec does.
+    internal static class UnitForgeTypeAccessor
+    {
+        internal static ForgeTypeId GetForgeTypeId(UnitSettings unit) => throw new NotImplementedException("UnitForgeTypeAccessor: UnitSettings is an enum with no ForgeTypeId");
+    }
+
     internal static class UsedFormTypeHandle
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(object).TypeHandle;

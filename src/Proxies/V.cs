@@ -69,6 +69,11 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.PipingVelocity;
     }
 
+    internal static class ValueComparison
+    {
+        internal static bool AreEqual(object first, object second) => object.Equals(first, second);
+    }
+
     internal static class ValueEqualityChecker
     {
         internal static bool AreEqual(RunPlacement left, RunPlacement right) => left != right;

@@ -346,5 +346,10 @@ namespace alleBex.Properties
         internal static string ViewRangeAdjuster => nameof(ViewRangeAdjuster);
         internal static string WarningTextHolder => nameof(WarningTextHolder);
         internal static string SheetTitleFormatHolder => nameof(SheetTitleFormatHolder);
+        internal static string InstanceHolder0812 => nameof(InstanceHolder0812);
+        internal static string IStyleSheet => nameof(IStyleSheet);
+        internal static string RiverbedAtlas => nameof(RiverbedAtlas);
+        internal static string SharedValueHolder17 => nameof(SharedValueHolder17);
+        internal static string TaskNameKeys => nameof(TaskNameKeys);
     }
 }

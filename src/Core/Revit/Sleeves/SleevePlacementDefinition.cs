@@ -103,7 +103,7 @@ namespace alleBex.Core.Revit.Sleeves
 
         public ChangeTracker StatusInfo => statusInfo;
 
-        private FamilySymbol SleeveFamilySymbol
+        internal FamilySymbol SleeveFamilySymbol
         {
             get => sleeveFamilySymbol;
             set => sleeveFamilySymbol = value;
