@@ -44,7 +44,7 @@ namespace alleBex
 			context.CurrentDocument = context.UiDocument.Document;
 			bool modifierPressed = ColumnEditorBinder.IsModifierKeyPressed(context.UiDocument);
 			SelectionFilter selectionFilter;
-			PredicateSelectionFilter filter = ValueHolder111.Invoke(SingletonHolder0811.Get(), context.UiDocument.Document).Build(SelectionConfigurationFeatures.Connectors, out selectionFilter);
+			PredicateSelectionFilter filter = ValueHolder111.Invoke(SingletonHolder0811.Get(), context.UiDocument.Document).GetSelectionFilter(SelectionConfigurationFeatures.Connectors, out selectionFilter);
 			if (!modifierPressed)
 			{
 				ConnectorGatherer gatherer = new ConnectorGatherer();
@@ -103,6 +103,18 @@ namespace alleBex
 			internal IEnumerable<Connector> GetConnectors(Element element)
 			{
 				return RevitExtensions.GetConnectors(element);
+			}
+
+			/// <summary>
+			/// An open connector is joined to the open connector of another element that lies on
+			/// it; a joined one is left as it is.
+			/// </summary>
+			internal void ConnectToAdjacent(Connector connector)
+			{
+				if (!connector.IsConnected)
+				{
+					RevitExtensions.ConnectToNearest(connector);
+				}
 			}
 		}
 

@@ -24,9 +24,9 @@ namespace alleBex
 			}
 		}
 
-		private Document Document { get; }
+		internal Document Document { get; }
 
-		private ScheduleItem[] BankA { get; }
+		internal ScheduleItem[] BankA { get; }
 
 		internal IEnumerable<Connector> BankAConnectors
 		{
@@ -38,7 +38,7 @@ namespace alleBex
 
 		public XYZ BankADirectionVector { get; set; }
 
-		private ScheduleItem[] BankB { get; }
+		internal ScheduleItem[] BankB { get; }
 
 		internal IEnumerable<Connector> BankBConnectors
 		{
@@ -50,13 +50,13 @@ namespace alleBex
 
 		public XYZ BankBDirectionVector { get; set; }
 
-		private ScheduleItem[] AllElements { get; }
+		internal ScheduleItem[] AllElements { get; }
 
-		private ConnectorPair[] Pairs { get; set; }
+		internal ConnectorPair[] Pairs { get; set; }
 
-		private TrimConnectorsCommand Command { get; }
+		internal TrimConnectorsCommand Command { get; }
 
-		private Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>> ElbowButtons { get; } = new Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>>();
+		internal Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>> ElbowButtons { get; } = new Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>>();
 
 		public void AlignToConnectors()
 		{
@@ -126,7 +126,7 @@ namespace alleBex
 						position += ConstantTable.ReadInt32(72724);
 					}
 				}
-				ConnectorPair[] sorted = bank.SelectMany(entry => PairListReader.Invoke(entry)).OrderBy(match => match.Length).ToArray();
+				ConnectorPair[] sorted = bank.SelectMany(entry => PairListReader.Invoke(entry)).OrderBy(match => match.Distance).ToArray();
 				if (CollectionHelper.IsEmpty(sorted))
 				{
 					throw new CommandException(errorMessage);
@@ -165,7 +165,7 @@ namespace alleBex
 			bool shouldContinue;
 			// All per-pair transactions sit inside one group, so declining the size prompt rolls
 			// back everything, including the parameter transaction above.
-			TransactionGroup group = SingletonHolder874.Call(ReceiptPrinter.Call(this), new TrimConnectorsCommand().TransactionName);
+			TransactionGroup group = SingletonHolder874.Call(ReceiptPrinter.Call(this), new TrimConnectorsCommand().InternalName);
 			try
 			{
 				TransactionGroupStarter.Invoke(group);
@@ -684,10 +684,10 @@ namespace alleBex
 			}
 			if (includeBoth)
 			{
-				bool firstStartMatches = HasMatchingParameters(first.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72924), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(firstConnector) ? ConstantTable.ReadInt32(72932) : ConstantTable.ReadInt32(72928)));
-				bool firstEndMatches = HasMatchingParameters(first.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72936), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(firstConnector) ? ConstantTable.ReadInt32(72944) : ConstantTable.ReadInt32(72940)));
-				bool secondStartMatches = HasMatchingParameters(second.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72948), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(secondConnector) ? ConstantTable.ReadInt32(72956) : ConstantTable.ReadInt32(72952)));
-				bool secondEndMatches = HasMatchingParameters(second.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72960), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(secondConnector) ? ConstantTable.ReadInt32(72968) : ConstantTable.ReadInt32(72964)));
+				bool firstStartMatches = IsWithinParameterRange(first.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72924), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(firstConnector) ? ConstantTable.ReadInt32(72932) : ConstantTable.ReadInt32(72928)));
+				bool firstEndMatches = IsWithinParameterRange(first.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72936), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(firstConnector) ? ConstantTable.ReadInt32(72944) : ConstantTable.ReadInt32(72940)));
+				bool secondStartMatches = IsWithinParameterRange(second.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72948), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(secondConnector) ? ConstantTable.ReadInt32(72956) : ConstantTable.ReadInt32(72952)));
+				bool secondEndMatches = IsWithinParameterRange(second.Item1, (BuiltInParameter)ConstantTable.ReadInt32(72960), (BuiltInParameter)(RevitExtensions.IsConnectorInUse(secondConnector) ? ConstantTable.ReadInt32(72968) : ConstantTable.ReadInt32(72964)));
 				if (firstStartMatches & firstEndMatches & secondStartMatches & secondEndMatches)
 				{
 					yield return part;
@@ -819,6 +819,14 @@ namespace alleBex
 		private sealed partial class ConnectorHolder
 		{
 			public ScheduleItem Node;
+
+			/// <summary>
+			/// Whether the pair meets the run held here at its second end.
+			/// </summary>
+			internal bool MatchesNode(ConnectorPair pair)
+			{
+				return pair.Second.Owner == Node;
+			}
 		}
 	}
 }

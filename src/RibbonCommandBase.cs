@@ -15,7 +15,7 @@ namespace alleBex
     /// A base implementation of the <see cref="Autodesk.Revit.UI.IExternalCommand"/> interface
     /// which provides the ribbon button data of a command and wraps its execution.
     /// </summary>
-    internal abstract class RibbonCommandBase : IExternalCommand
+    internal abstract partial class RibbonCommandBase : IExternalCommand
     {
         #region static properties
 
@@ -126,6 +126,14 @@ namespace alleBex
         {
             get { return IconResource; }
         }
+
+        public Stream IconStream => IconResource;
+
+        public Stream GetResourceStream() => IconResource;
+
+        public string CommandName => InternalName;
+
+        public string GetCommandDescription() => HelpTopic;
 
         /// <summary>
         /// The type used as the availability class of the command.

@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using beldaTra;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -65,7 +64,7 @@ internal class RunPathFinder
         }
     }
 
-    private HashSet<RunPlacement> Completed
+    internal HashSet<RunPlacement> Completed
     {
         get
         {
@@ -73,7 +72,7 @@ internal class RunPathFinder
         }
     }
 
-    private HashSet<RunPlacement> Current
+    internal HashSet<RunPlacement> Current
     {
         get
         {
@@ -93,7 +92,7 @@ internal class RunPathFinder
         }
     }
 
-    private double FarthestPoint
+    internal double FarthestPoint
     {
         get
         {
@@ -105,7 +104,7 @@ internal class RunPathFinder
         }
     }
 
-    private Line Line
+    internal Line Line
     {
         get
         {
@@ -113,7 +112,7 @@ internal class RunPathFinder
         }
     }
 
-    private RunPlacement[] Runs
+    internal RunPlacement[] Runs
     {
         get
         {
@@ -121,7 +120,7 @@ internal class RunPathFinder
         }
     }
 
-    private ConnectivityAnalyzer Traversal
+    internal ConnectivityAnalyzer Traversal
     {
         get
         {
@@ -225,6 +224,14 @@ internal class RunPathFinder
         // The non-short-circuit "|" evaluates the count comparison even when the result is already
         // true.
         return ((CountProxy.Call(StateHolder94.Invoke(this)) == (int)ItemRecordArrayLength.GetItemRecordCount(InstanceHolder1143.Invoke(this))) ? 1 : 0) == ConstantTable.GetInt(26824) | result;
+    }
+
+    /// <summary>
+    /// Moves the position along the line by the given distance.
+    /// </summary>
+    public void MoveBy(double distance)
+    {
+        CurrentOffset += distance;
     }
 
     /// <summary>

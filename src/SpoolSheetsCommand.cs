@@ -111,7 +111,7 @@ namespace alleBex
                 return (Autodesk.Revit.UI.Result)ConstantTable.GetValue(3552);
             }
 
-            var selectionFilter = ValueHolder111.Invoke(SingletonHolder0811.Call(), document).CreateSelectionFilter((alleBex.Core.Revit.Settings.SelectionConfigurationFeatures)ConstantTable.GetValue(3556), out var baseFilter);
+            var selectionFilter = ValueHolder111.Invoke(SingletonHolder0811.Call(), document).GetSelectionFilter((alleBex.Core.Revit.Settings.SelectionConfigurationFeatures)ConstantTable.GetValue(3556), out var baseFilter);
             // Extends the selection filter so that an element passes only if it is not null,
             // passes the Sentinel054 check, has a valid ObjectHolder117 value and has no spool
             // name yet. Any other element gets the constant fallback result.
@@ -121,9 +121,9 @@ namespace alleBex
                 {
                     if (Sentinel054.Call(element))
                     {
-                        if (!RevitExtensions.IsInvalid(ObjectHolder117.Invoke(element)))
+                        if (RevitExtensions.IsValid(ObjectHolder117.Invoke(element)))
                         {
-                            return StringExtensions.IsNullOrEmpty(SheetSpooler.GetSpoolName(element));
+                            return StringExtensions.IsNullOrEmpty(SpoolNameReader.GetName(element));
                         }
 
                     }
@@ -137,7 +137,7 @@ namespace alleBex
             // selection, so the next prompt starts empty.
             while (true)
             {
-                if (!SelectionFilterExtensions.PickElements(selectionFilter, uiDocument, ConstantTable.GetValue(3560) != 0, InstanceHolder586.Call(Sentinel036.Call(), statusText), out var pickedElements, null, ConstantTable.GetValue(3564) != 0, ConstantTable.GetValue(3568) != 0))
+                if (!SelectionFilterExtensions.TryPickElements(selectionFilter, uiDocument, ConstantTable.GetValue(3560) != 0, InstanceHolder586.Call(Sentinel036.Call(), statusText), out var pickedElements, null, ConstantTable.GetValue(3564) != 0, ConstantTable.GetValue(3568) != 0))
                 {
                     break;
                 }
@@ -146,7 +146,7 @@ namespace alleBex
                 // any picked element that IsIncludedElement accepts. The assemblies themselves are
                 // passed to CreateSheets separately.
                 var spoolElements = System.Linq.Enumerable.Concat(System.Linq.Enumerable.SelectMany(System.Linq.Enumerable.OfType<Autodesk.Revit.DB.AssemblyInstance>(pickedElements), assembly => RevitExtensions.GetMemberElements(assembly)), System.Linq.Enumerable.Where(pickedElements, element => DelegateCache.Instance.IsIncludedElement(element)));
-                statusText = ValueHolder034.Invoke(context.Spooler).UpdateSheets(spoolElements, statusText);
+                statusText = ValueHolder034.Invoke(context.Spooler).ResolveName(spoolElements, statusText);
                 SpoolSheetManager.ShowSpoolWarning();
                 // Sheets from every pass are collected in one list, so crop, view and export run
                 // once after the loop and not once per pick.
@@ -187,6 +187,14 @@ namespace alleBex
             internal bool ShouldAssignTemplate()
             {
                 return ConstantTable.GetValue(70036) != 0;
+            }
+
+            /// <summary>
+            /// Picked elements other than assemblies join the spool; an assembly adds its members.
+            /// </summary>
+            internal bool IsIncludedElement(Autodesk.Revit.DB.Element element)
+            {
+                return !(element is Autodesk.Revit.DB.AssemblyInstance);
             }
         }
 

@@ -28,9 +28,9 @@ namespace alleBex
                 );
         }
 
-        Document Document => document;
-        ElementId View3DTypeId => view3DTypeId;
-        View3D View3D => view3D;
+        internal Document Document => document;
+        internal ElementId View3DTypeId => view3DTypeId;
+        internal View3D View3D => view3D;
 
         /// <summary>
         /// Steps run in order: create, name, size to the elements, hide, then apply the box and the

@@ -73,6 +73,7 @@ namespace alleBex
             // PowerShellScriptCommand.cs
             { 1880, (int)RevitUI.Result.Cancelled },  // the rule editor was cancelled
             { 1888, 1 },
+            { 1908, 1 },  // the engine's errors are thrown and shown by the catch that follows
             { 1912, (int)RevitUI.Result.Succeeded },
             // PropertiesPanelCommand.cs
             { 2004, (int)RevitUI.Result.Succeeded },
@@ -155,6 +156,7 @@ namespace alleBex
             { 3884, (int)RevitUI.Result.Cancelled },
             { 3888, (int)RevitUI.Result.Cancelled },  // nothing named, or the confirmation declined
             { 3892, (int)RevitUI.Result.Succeeded },
+            { 70160, (int)RevitDB.ViewFamily.ThreeDimensional },  // View3DFactory: the 3D view type
             { 70188, 1 }, { 70196, 1 },
             // SpoolCommandBase.cs
             { 3896, 1 },
@@ -173,7 +175,8 @@ namespace alleBex
             { 4080, (int)RevitUI.Result.Cancelled },
             { 4084, 1 },
             { 4088, (int)RevitUI.Result.Succeeded },
-            // AssemblyDetailView.cs: 70272 wants ViewFamily.ThreeDimensional, which the Revit stand-in lacks for now
+            // AssemblyDetailView.cs
+            { 70272, (int)RevitDB.ViewFamily.ThreeDimensional },
             { 4092, (int)TalneliaScope.All },
             { 4096, 1 },
             { 4112, (int)TalneliaScope.All },
@@ -233,6 +236,7 @@ namespace alleBex
             { 8076, (int)TextEditStyles.Standard },
             { 8084, 1 },  // the two lookups differ by this flag
             // SelectionFilterEditButton.cs
+            { 8172, 1 },  // the edit button's filter is embedded in its form
             { 8176, 1 },
             // SelectionFilterCommand.cs
             { 8184, 1 }, { 8188, 1 },
@@ -241,8 +245,11 @@ namespace alleBex
             { 8200, (int)Core.Revit.SelectionFilter.SelectionFilterAction.Select },  // the fallback action: select
             { 8204, (int)RevitUI.Result.Succeeded },
             // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner_cf.cs
+            { 9908, 1 },  // visible operations only
             { 9916, (int)TalneliaScope.All },
             { 9976, 1 },  // category nodes are not edited
+            { 9988, 1 }, { 9996, 1 }, { 10004, 1 },  // the add buttons act on the root itself
+            { 10012, 1 }, { 10020, 1 },  // the convert buttons act on the focused group itself
             // RenumberCommand.cs
             { 10840, (int)RevitUI.Result.Succeeded },
             // RenumberCommand2.cs
@@ -289,7 +296,8 @@ namespace alleBex
             { 14064, (int)RevitDB.ViewFamily.Section },
             // TransformedBox.cs
             { 14068, 0.5 },  // the centre
-            // SheetSetPrinter.cs: 14132 wants PrintRange.Select, which the Revit stand-in lacks for now
+            // SheetSetPrinter.cs
+            { 14132, (int)RevitDB.PrintRange.Select },
             { 14108, 1 },
             { 14112, (int)SuppressibleMessageBox.MessageIconKind.Warning },
             { 14120, 1 },
@@ -590,7 +598,8 @@ namespace alleBex
             { 74548, 1 }, { 74580, 1 },
             { 74588, 1 },  // a match on the first two prefixes falls through to here
             { 74592, 1 },
-            // RibbonExtensions.cs: 74608 wants Autodesk.Windows.RibbonItemSize.Large, which the stand-in lacks for now
+            // RibbonExtensions.cs
+            { 74608, (int)Autodesk.Windows.RibbonItemSize.Large },
             { 22412, 1 }, { 22428, 3 }, { 22436, 1 }, { 22440, 2 },
             { 22444, 2 },  // two non-empty groups make a stacked pair
             { 22456, 1 },  // more than one command makes a pulldown
@@ -716,7 +725,8 @@ namespace alleBex
             { 32008, 0.4082482904638631 },
             { 32016, 0.4082482904638631 },
             { 32024, 0.8164965809277261 },
-            // SheetCreator2.cs: 76496 wants ViewFamily.ThreeDimensional, which the Revit stand-in lacks for now
+            // SheetCreator2.cs
+            { 76496, (int)RevitDB.ViewFamily.ThreeDimensional },
             { 32080, 1 },
             { 32108, -1 },  // LastIndexOf: not found
             { 32112, (int)TalneliaScope.All },
@@ -1065,6 +1075,7 @@ namespace alleBex
             { 70920, -2 }, { 88788, 4 }, { 88796, 1 }, { 88800, 2 }, { 88804, 3 },
             // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner.5.cs
             { 71636, 1 },  // an empty filter is allowed
+            { 71640, 1 }, { 71644, 1 },
             { 71652, 1 },
             // ColumnGridBinder.7.cs
             { 71904, 6 }, { 71912, 1 }, { 71916, 2 }, { 71920, 3 }, { 71924, 4 }, { 71928, 5 },

@@ -16,7 +16,7 @@ public class HangerPlacementConfigurationData : ConfigurationDataBase
 
     public MultiRunActionModes PlacementMode { get; set; } = MultiRunActionModes.Single;
 
-    public RodLengthOption AttachRodTo { get; set; } = RodLengthOption.Floor;
+    public RodLengthOption AttachRodTo { get; set; } = RodLengthOption.ToStructureAbove;
 
     internal static Guid RevitStorageSchemaGuidValue
     {
@@ -55,7 +55,7 @@ public class HangerPlacementConfigurationData : ConfigurationDataBase
 
     internal Document FindLinkedDocument(Document currentDocument)
     {
-        return currentDocument.GetOpenableLinkDocuments().Values.Select(t => t.Item2)
+        return currentDocument.GetAllLinkedDocuments().Values.Select(t => t.Item2)
             .FirstOrDefault(d => IsReferencingDocument(d));
     }
 

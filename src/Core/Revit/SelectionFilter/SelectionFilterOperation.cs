@@ -2,6 +2,8 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using Autodesk.Revit.DB;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
 using alleBex.Core.Revit.UI;
@@ -30,6 +32,21 @@ namespace alleBex.Core.Revit.SelectionFilter
         }
 
         internal SelectionFilter Filter { get; set; }
+
+        /// <summary>
+        /// The operation above this one in the designer's tree; null for the top one.
+        /// </summary>
+        internal SelectionFilterOperation Parent { get; set; }
+
+        internal int Level => Parent == null ? 0 : Parent.Level + 1;
+
+        /// <summary>
+        /// A new operation of the given type below the parent.
+        /// </summary>
+        internal static SelectionFilterOperation Create(SelectionFilterOperationType operationType, SelectionFilterOperation parent)
+        {
+            return new SelectionFilterOperation { OperationType = operationType, Parent = parent };
+        }
 
         public SelectionFilterOperationType OperationType { get; set; }
 
@@ -62,7 +79,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         internal bool IsRoot => OperationType == SelectionFilterOperationType.Root;
 
-        internal bool IsGroup => OperationType.IsIn(SelectionFilterOperationType.Group, SelectionFilterOperationType.Not);
+        internal bool IsGroup => OperationType.IsIn(SelectionFilterOperationType.And, SelectionFilterOperationType.Or);
 
         internal bool IsCondition => OperationType == SelectionFilterOperationType.Condition;
 
@@ -85,23 +102,23 @@ namespace alleBex.Core.Revit.SelectionFilter
             return true;
         }
 
-        internal Stage MatchElement(Element element)
+        internal SelectionFilterMatch MatchElement(Element element)
         {
             switch (OperationType)
             {
-                case SelectionFilterOperationType.Group:
-                    // Group is an AND: it yields False only when it has children and at least one
+                case SelectionFilterOperationType.And:
+                    // And yields False only when it has children and at least one
                     // child is not True. A child returning Unknown therefore makes the group
                     // False, and an empty group is True.
-                    return Children.Any() && (!Children.All(fo => fo.MatchElement(element) == Stage.True)) ? Stage.False : Stage.True;
-                case SelectionFilterOperationType.Not:
-                    // Not yields False only when it has children and none of them is True, so it
-                    // acts as an OR. An empty Not is True.
-                    return Children.Any() && (!Children.Any(fo => fo.MatchElement(element) == Stage.True)) ? Stage.False : Stage.True;
+                    return Children.Any() && (!Children.All(fo => fo.MatchElement(element) == SelectionFilterMatch.True)) ? SelectionFilterMatch.False : SelectionFilterMatch.True;
+                case SelectionFilterOperationType.Or:
+                    // Or yields False only when it has children and none of them is True. An empty
+                    // Or is True.
+                    return Children.Any() && (!Children.Any(fo => fo.MatchElement(element) == SelectionFilterMatch.True)) ? SelectionFilterMatch.False : SelectionFilterMatch.True;
                 case SelectionFilterOperationType.Condition:
                     return EvaluateCondition(element);
                 default:
-                    return Stage.Unknown;
+                    return SelectionFilterMatch.Unknown;
             }
         }
 
@@ -128,7 +145,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                         // candidate parameter's storage type and units.
                         if (element.TryGetParameter(ParameterName, out var paramCandidate, ParameterScope.Instance) && element.TryGetParameter(value, out var valueParameter, ParameterScope.Instance) &&
                             paramCandidate.StorageType.IsIn(StorageType.String, StorageType.ElementId) != valueParameter.StorageType.IsIn(StorageType.String, StorageType.ElementId)
-                            && TryGetValueAsDouble((paramCandidate.StorageType, paramCandidate.GetUnitSettings()), compareString, out double numValue, false))
+                            && TryGetValueAsDouble((paramCandidate.StorageType, paramCandidate.GetUnitTypeId()), compareString, out double numValue, false))
                         {
                             compareString = numValue.ToString();
                         }
@@ -189,7 +206,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         {
             // The filter is cached per document key, so edits made to this node after the first
             // call are not reflected for that document. A null result is also cached.
-            return CachedRevitFilters.GetOrAdd(doc.SafeGuid(), key => GenerateFilter(doc));
+            return CachedRevitFilters.GetOrAdd(doc.GetDocumentKey(), key => GenerateFilter(doc));
         }
 
         private ElementFilter GenerateFilter(Document doc)
@@ -202,14 +219,14 @@ namespace alleBex.Core.Revit.SelectionFilter
                 // matching. An empty group also returns null, because logical filters need
                 // members.
                 if (!members.Any() || members.Any(m => m == default)) return default;
-                else if (OperationType == SelectionFilterOperationType.Group) return new LogicalAndFilter(members);
+                else if (OperationType == SelectionFilterOperationType.And) return new LogicalAndFilter(members);
                 else return new LogicalOrFilter(members);
             }
             else if (InputType == SelectionFilterOperand.Parameter) return default;
 
             else
             {
-                var NotApplicable = new[] { SelectionFilterOperator.IsNull, SelectionFilterOperator.NotNull };
+                var NotApplicable = new[] { SelectionFilterOperator.IsBlank, SelectionFilterOperator.IsNotBlank };
                 // IsNull and NotNull have no value to compare against, so no native rule is built
                 // for them.
                 if (Operator.IsIn(NotApplicable)) return default;
@@ -235,16 +252,16 @@ namespace alleBex.Core.Revit.SelectionFilter
             {
                 var definition = ((ParameterElement)doc.GetElement(parameterId)).GetDefinition();
                 storageType = definition.GetStorageType();
-                valueKind = ((Definition)definition).GetUnitSettings();
+                valueKind = ((Definition)definition).GetUnitTypeId();
             }
             else if (doc.FindParameter(parameterId, selectedCategories) is Parameter parameter)
             {
                 storageType = parameter.StorageType;
                 // Yes/No parameters compare against localized boolean text, so the operand strings
                 // are translated first.
-                if (parameter.GetDataType() == SpecTypeId.Boolean.YesNo)
+                if (parameter.GetDataTypeId() == ParameterSpec.YesNo)
                     values = values.Select(SelectionFilterStrings.LocalizeBooleanText).ToArray();
-                valueKind = parameter.GetUnitSettings();
+                valueKind = parameter.GetUnitTypeId();
             }
 
             var filters = values.Select<string, ElementFilter>(value =>
@@ -256,28 +273,28 @@ namespace alleBex.Core.Revit.SelectionFilter
                 if (TryGetValueAsDouble((storageType, valueKind), value, out double number, false))
                 {
                     FilterNumericRuleEvaluator evaluator = null;
-                    if (Operator.IsIn(SelectionFilterOperator.IsEqual, SelectionFilterOperator.IsNotEqual))
+                    if (Operator.IsIn(SelectionFilterOperator.Equal, SelectionFilterOperator.NotEqual))
                     {
                         evaluator = new FilterNumericEquals();
                         // Native rules have no "not equal" evaluator, so negation is expressed
                         // through the inverted flag of ElementParameterFilter. The same applies to
                         // the negated string operators below.
-                        inverted = Operator == SelectionFilterOperator.IsNotEqual;
+                        inverted = Operator == SelectionFilterOperator.NotEqual;
                     }
                     else
                     {
                         switch (Operator)
                         {
-                            case SelectionFilterOperator.IsGreaterThan:
+                            case SelectionFilterOperator.GreaterThan:
                                 evaluator = new FilterNumericGreater();
                                 break;
-                            case SelectionFilterOperator.IsGreaterThanOrEqual:
+                            case SelectionFilterOperator.GreaterThanEqual:
                                 evaluator = new FilterNumericGreaterOrEqual();
                                 break;
-                            case SelectionFilterOperator.IsLessThan:
+                            case SelectionFilterOperator.LessThan:
                                 evaluator = new FilterNumericLess();
                                 break;
-                            case SelectionFilterOperator.IsLessThanOrEqual:
+                            case SelectionFilterOperator.LessThanEqual:
                                 evaluator = new FilterNumericLessOrEqual();
                                 break;
                         }
@@ -289,7 +306,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                         // the cast, so 2.7 becomes 2. All other storage types use a double rule
                         // with the filter's tolerance.
                         if (storageType != StorageType.Integer)
-                            rule = new FilterDoubleRule(provider, evaluator, number, Filter.Tolerance);
+                            rule = new FilterDoubleRule(provider, evaluator, number, Filter.Epsilon);
                         else
                             rule = new FilterIntegerRule(provider, evaluator, (int)number);
                     }
@@ -299,36 +316,36 @@ namespace alleBex.Core.Revit.SelectionFilter
                     FilterStringRuleEvaluator evaluator = null;
                     switch (Operator)
                     {
-                        case SelectionFilterOperator.IsEqual:
-                        case SelectionFilterOperator.IsNotEqual:
+                        case SelectionFilterOperator.Equal:
+                        case SelectionFilterOperator.NotEqual:
                             evaluator = new FilterStringEquals();
-                            inverted = Operator == SelectionFilterOperator.IsNotEqual;
+                            inverted = Operator == SelectionFilterOperator.NotEqual;
                             break;
                         case SelectionFilterOperator.Contains:
-                        case SelectionFilterOperator.DoesNotContain:
+                        case SelectionFilterOperator.NotContains:
                             evaluator = new FilterStringContains();
-                            inverted = Operator == SelectionFilterOperator.DoesNotContain;
+                            inverted = Operator == SelectionFilterOperator.NotContains;
                             break;
-                        case SelectionFilterOperator.BeginsWith:
-                        case SelectionFilterOperator.DoesNotBeginWith:
+                        case SelectionFilterOperator.StartsWith:
+                        case SelectionFilterOperator.NotStartsWith:
                             evaluator = new FilterStringBeginsWith();
-                            inverted = Operator == SelectionFilterOperator.DoesNotBeginWith;
+                            inverted = Operator == SelectionFilterOperator.NotStartsWith;
                             break;
                         case SelectionFilterOperator.EndsWith:
-                        case SelectionFilterOperator.DoesNotEndWith:
+                        case SelectionFilterOperator.NotEndsWith:
                             evaluator = new FilterStringEndsWith();
-                            inverted = Operator == SelectionFilterOperator.DoesNotEndWith;
+                            inverted = Operator == SelectionFilterOperator.NotEndsWith;
                             break;
-                        case SelectionFilterOperator.IsGreaterThan:
+                        case SelectionFilterOperator.GreaterThan:
                             evaluator = new FilterStringGreater();
                             break;
-                        case SelectionFilterOperator.IsGreaterThanOrEqual:
+                        case SelectionFilterOperator.GreaterThanEqual:
                             evaluator = new FilterStringGreaterOrEqual();
                             break;
-                        case SelectionFilterOperator.IsLessThan:
+                        case SelectionFilterOperator.LessThan:
                             evaluator = new FilterStringLess();
                             break;
-                        case SelectionFilterOperator.IsLessThanOrEqual:
+                        case SelectionFilterOperator.LessThanEqual:
                             evaluator = new FilterStringLessOrEqual();
                             break;
                     }
@@ -350,6 +367,85 @@ namespace alleBex.Core.Revit.SelectionFilter
             // matching any one of them is enough.
             if (!filters.Any(filter => filter == default)) return new LogicalOrFilter(filters);
             return default;
+        }
+
+        private SelectionFilterMatch EvaluateCondition(Element element)
+        {
+            var value = GetOperandValue(element);
+            // IsBlank and IsNotBlank take no comparison value, so they are decided here.
+            if (Operator == SelectionFilterOperator.IsBlank) return StringExtensions.IsNullOrEmpty(value) ? SelectionFilterMatch.True : SelectionFilterMatch.False;
+            if (Operator == SelectionFilterOperator.IsNotBlank) return StringExtensions.IsNullOrEmpty(value) ? SelectionFilterMatch.False : SelectionFilterMatch.True;
+            if (value == null || !element.TryGetParameter(ParameterName, out var parameter, ParameterScope.Instance)) return SelectionFilterMatch.False;
+            var valueType = (parameter.StorageType, parameter.GetUnitTypeId());
+            var comparison = Filter.IsCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            // Several operands, for example several picked elements, match when any one of them
+            // does, as the native filter's OR of rules.
+            return ResolveOperandValues(element).Any(operand => CompareValues(value, operand, valueType, comparison)) ? SelectionFilterMatch.True : SelectionFilterMatch.False;
+        }
+
+        private bool CompareValues(string value, string operand, (StorageType, UnitSettings) valueType, StringComparison comparison)
+        {
+            if (operand == null) return false;
+            if (TryGetValueAsDouble(valueType, value, out double number, false) && TryGetValueAsDouble(valueType, operand, out double other, false))
+            {
+                var difference = number - other;
+                var epsilon = Filter.Epsilon;
+                switch (Operator)
+                {
+                    case SelectionFilterOperator.Equal: return Math.Abs(difference) <= epsilon;
+                    case SelectionFilterOperator.NotEqual: return Math.Abs(difference) > epsilon;
+                    case SelectionFilterOperator.GreaterThan: return difference > epsilon;
+                    case SelectionFilterOperator.GreaterThanEqual: return difference >= -epsilon;
+                    case SelectionFilterOperator.LessThan: return difference < -epsilon;
+                    case SelectionFilterOperator.LessThanEqual: return difference <= epsilon;
+                }
+            }
+            switch (Operator)
+            {
+                case SelectionFilterOperator.Equal: return string.Equals(value, operand, comparison);
+                case SelectionFilterOperator.NotEqual: return !string.Equals(value, operand, comparison);
+                case SelectionFilterOperator.Contains: return value.IndexOf(operand, comparison) >= 0;
+                case SelectionFilterOperator.NotContains: return value.IndexOf(operand, comparison) < 0;
+                case SelectionFilterOperator.StartsWith: return value.StartsWith(operand, comparison);
+                case SelectionFilterOperator.NotStartsWith: return !value.StartsWith(operand, comparison);
+                case SelectionFilterOperator.EndsWith: return value.EndsWith(operand, comparison);
+                case SelectionFilterOperator.NotEndsWith: return !value.EndsWith(operand, comparison);
+                case SelectionFilterOperator.GreaterThan: return string.Compare(value, operand, comparison) > 0;
+                case SelectionFilterOperator.GreaterThanEqual: return string.Compare(value, operand, comparison) >= 0;
+                case SelectionFilterOperator.LessThan: return string.Compare(value, operand, comparison) < 0;
+                case SelectionFilterOperator.LessThanEqual: return string.Compare(value, operand, comparison) <= 0;
+                default: return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads the text as a plain number first; a length, area or other unit-bearing double
+        /// parameter then also accepts the text in the document's display units.
+        /// </summary>
+        private static bool TryGetValueAsDouble((StorageType, UnitSettings) valueType, string value, out double number, bool useCurrentCulture)
+        {
+            number = 0;
+            if (value == null) return false;
+            if (double.TryParse(value, NumberStyles.Float, useCurrentCulture ? CultureInfo.CurrentCulture : CultureInfo.InvariantCulture, out number)) return true;
+            var (storageType, unit) = valueType;
+            return storageType == StorageType.Double && unit != UnitSettings.Empty && value.TryParseDisplayValue(ResourceSource.Document, unit, out number);
+        }
+
+        /// <summary>
+        /// A copy made through the XML form, so the runtime state (picked operands, cached Revit
+        /// filters, the owning filter) is not copied.
+        /// </summary>
+        internal T CloneForRuntime<T>() where T : SelectionFilterOperation
+        {
+            var serializer = new XmlSerializer(typeof(T));
+            using (var writer = new StringWriter())
+            {
+                serializer.Serialize(writer, this);
+                using (var reader = new StringReader(writer.ToString()))
+                {
+                    return (T)serializer.Deserialize(reader);
+                }
+            }
         }
 
         private string GetOperandValue(Element element)

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Autodesk.Revit.DB;
 using alleBex.Core.Revit.Framework;
-using alleBex.Core.Utils;
 
 namespace alleBex.Core.Revit.Sleeves
 {
@@ -48,9 +47,9 @@ namespace alleBex.Core.Revit.Sleeves
         }
 
         /// <summary>
-        /// The defaults come from a freshly built schema, serialized.
+        /// The defaults are a fresh instance, serialized.
         /// </summary>
-        internal override string DefaultConfigurationData => SleevesConfigurationSchema.Create().SerializeData();
+        internal override string DefaultConfigurationData => ConfigUIHelper.SerializedObject<SleevesConfigurationData>().XmlContent;
 
         /// <summary>
         /// Returns false when LinkedModelSources is empty. Each source re-reads the document's
@@ -62,9 +61,9 @@ namespace alleBex.Core.Revit.Sleeves
 
             bool IsIssue(string source)
             {
-                var linkedModels = document.GetLinkedModels();
+                var linkedModels = document.GetAllLinkedDocuments().Values;
 
-                return linkedModels.Any(x => x.GetLinkDocument() == DocumentHolder.Document);
+                return linkedModels.Any(x => x.Document == DocumentHolder.Document);
             }
         }
 

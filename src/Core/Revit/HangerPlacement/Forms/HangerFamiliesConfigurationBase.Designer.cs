@@ -109,8 +109,8 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             InitializeComponent();
         }
 
-        private protected System.Collections.Generic.List<HangerFamiliesConfigurationProfileBase> ConfigProfiles { get; set; }
-        private protected System.Collections.Generic.Dictionary<HardwareSize, string> HangerSizeLookup { get; }        
+        internal System.Collections.Generic.List<HangerFamiliesConfigurationProfileBase> ConfigProfiles { get; set; }
+        internal System.Collections.Generic.Dictionary<HardwareSize, string> HangerSizeLookup { get; }        
         private protected virtual System.Collections.Generic.Dictionary<ContentToBearer, string> ContentToBearerLookup { get; }
         
         private void OnProfileChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
@@ -152,7 +152,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
         private void RefreshProfileList(string newName)
         {
-            var profileNames = ConfigProfiles.Select(x => x.ProfileName).ToArray();
+            var profileNames = ConfigProfiles.Select(x => x.Name).ToArray();
 
             ProfileComboBoxEdit.Properties.Items.Clear();
             ProfileComboBoxEdit.Properties.Items.AddRange(profileNames);
@@ -276,7 +276,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
         private bool TryGetSelectedProfileIndex(out int profileIndex)
         {
-            profileIndex = ConfigProfiles.FindIndex(x => x.ProfileName == ProfileComboBoxEdit.Text);
+            profileIndex = ConfigProfiles.FindIndex(x => x.Name == ProfileComboBoxEdit.Text);
             return profileIndex >= 0;
         }
 

@@ -15,7 +15,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         /// HeightTextEdit and Height mirrors Width. Example: width 100, height field 300 gives
         /// Width 100, Height 100, Length 300.
         /// </summary>
-        public ManualSleeveParameters SleeveParameters => new ManualSleeveParameters { SteelSize = FamilyComboBoxEdit.Text, Type = TypeComboBoxEdit.Text, Width = (double)WidthTextEdit.EditValue, Height = (double)(BoxOutMode ? HeightTextEdit : WidthTextEdit).EditValue, Length = (double)(BoxOutMode ? LengthTextEdit : HeightTextEdit).EditValue, IsBoxOut = BoxOutMode };
+        public ManualSleeveParameters SleeveParameters => new ManualSleeveParameters { FamilyName = FamilyComboBoxEdit.Text, FamilyType = TypeComboBoxEdit.Text, Width = (double)WidthTextEdit.EditValue, Height = (double)(BoxOutMode ? HeightTextEdit : WidthTextEdit).EditValue, Length = (double)(BoxOutMode ? LengthTextEdit : HeightTextEdit).EditValue, IsBoxOut = BoxOutMode };
         private Document Document { get; }
         private Dictionary<string, string[]> FamilyTypeMap { get; }
         private ISleeveParameters[] Predefined { get; }
@@ -23,22 +23,42 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         private SleevesConfigurationData Configuration { get; }
         public bool LoadsDimensionsFromConfig { get; set; } = true;
 
+        /// <summary>
+        /// Lists the sleeve families, their types for the chosen family, and the predefined rules
+        /// whose values a pick copies into the editors.
+        /// </summary>
+        public ManualSleevesDialog(Document document, SleevesConfigurationData configuration, SleevesSettings settings, Dictionary<string, string[]> familyTypeMap, ISleeveParameters[] predefined)
+        {
+            Document = document;
+            Configuration = configuration;
+            FamilyTypeMap = familyTypeMap;
+            Predefined = predefined;
+            InitializeComponent();
+
+            FamilyComboBoxEdit.SelectedIndexChanged += (sender, e) => PopulateComboBox(TypeComboBoxEdit, FamilyTypeMap.TryGetValue(FamilyComboBoxEdit.Text, out var types) ? types : new string[0]);
+            PopulateComboBox(FamilyComboBoxEdit, FamilyTypeMap.Keys);
+            PredefinedRulesComboEdit.Properties.Items.AddRange(Predefined);
+            PredefinedRulesComboEdit.CustomDisplayText += ManualSleeveCustomDisplayText;
+            PredefinedRulesComboEdit.Properties.CustomItemDisplayText += ManualSleeveCustomItemDisplayText;
+            PredefinedRulesComboEdit.SelectedIndexChanged += PredefinedRulesComboEdit_SelectedIndexChanged;
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             // Validation is refreshed before the saved defaults are written into the editors.
-            UpdateValidation();
+            Validation.ValidateAll();
             // A null saved family keeps whatever the combo already shows.
-            var selected = Configuration.DefaultFamily ?? FamilyComboBoxEdit.Text;
+            var selected = Configuration.LastManualFamilyName ?? FamilyComboBoxEdit.Text;
 
             FamilyComboBoxEdit.Text = selected;
-            TypeComboBoxEdit.Text = Configuration.DefaultType ?? TypeComboBoxEdit.Text;
+            TypeComboBoxEdit.Text = Configuration.LastManualFamilyType ?? TypeComboBoxEdit.Text;
             EnsureSelectedItem(FamilyComboBoxEdit);
             EnsureSelectedItem(TypeComboBoxEdit);
             if (LoadsDimensionsFromConfig)
             {
-                WidthTextEdit.EditValue = Configuration.DefaultWidth;
-                LengthTextEdit.EditValue = Configuration.DefaultLength;
-                HeightTextEdit.EditValue = Configuration.DefaultHeight;
+                WidthTextEdit.EditValue = Configuration.LastManualWidth;
+                LengthTextEdit.EditValue = Configuration.LastManualLength;
+                HeightTextEdit.EditValue = Configuration.LastManualHeight;
             }
         }
 
@@ -47,16 +67,16 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             // Defaults are stored only on OK with valid input, and only when the dialog loads its
             // dimensions from the configuration.
             if (DialogResult is System.Windows.Forms.DialogResult.OK)
-                if (IsValid())
+                if (!Validation.HasErrors)
                     if (LoadsDimensionsFromConfig)
                     {
-                        Configuration.DefaultFamily = FamilyComboBoxEdit.Text;
-                        Configuration.DefaultType = TypeComboBoxEdit.Text;
+                        Configuration.LastManualFamilyName = FamilyComboBoxEdit.Text;
+                        Configuration.LastManualFamilyType = TypeComboBoxEdit.Text;
                         // The casts assume each EditValue is a boxed double; any other value
                         // throws here.
-                        Configuration.DefaultWidth = (double)WidthTextEdit.EditValue;
-                        Configuration.DefaultLength = (double)LengthTextEdit.EditValue;
-                        Configuration.DefaultHeight = (double)HeightTextEdit.EditValue;
+                        Configuration.LastManualWidth = (double)WidthTextEdit.EditValue;
+                        Configuration.LastManualLength = (double)LengthTextEdit.EditValue;
+                        Configuration.LastManualHeight = (double)HeightTextEdit.EditValue;
                         DocumentStorageExtensions.StoreConfigurationData(Document, Configuration);
                     }
         }
@@ -112,9 +132,9 @@ namespace alleBex.Core.Revit.Sleeves.Forms
                 // Resets the rule picker to ObjectHolder.Value once the rule's values are taken,
                 // so picking the same rule again raises SelectedIndexChanged again.
                 PredefinedRulesComboEdit.EditValue = ObjectHolder.Value;
-                var item = predefined.As<ManualSleeveParameters>();
-                FamilyComboBoxEdit.Text = item.SteelSize;
-                TypeComboBoxEdit.Text = item.Type;
+                var item = predefined.GetSleeveParameters();
+                FamilyComboBoxEdit.Text = item.FamilyName;
+                TypeComboBoxEdit.Text = item.FamilyType;
                 WidthTextEdit.EditValue = item.Width;
                 HeightTextEdit.EditValue = item.Height;
                 LengthTextEdit.EditValue = item.Length;
@@ -133,7 +153,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         private void ManualSleeveCustomDisplayText(object sender, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs e)
         {
             // Values that are not manual sleeve parameters display as empty text.
-            e.DisplayText = SleeveParametersCaster.AsSleeveParameters(e.Value)?.As<ManualSleeveParameters>()?.ToString() ?? "";
+            e.DisplayText = SleeveParametersCaster.AsSleeveParameters(e.Value)?.GetSleeveParameters()?.ToString() ?? "";
         }
 
         private void ManualSleeveCustomItemDisplayText(object sender, DevExpress.XtraEditors.CustomItemDisplayTextEventArgs e)
@@ -142,7 +162,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             var Ele = SleeveParametersCaster.AsSleeveParameters(e.Value);
             if (Ele is not null)
             {
-                var sleeve = Ele.As<ManualSleeveParameters>();
+                var sleeve = Ele.GetSleeveParameters();
                 if (sleeve is not null)
                 {
                     displayText = sleeve.ToString();
@@ -163,12 +183,12 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 
         private void ConfigurationFormAction_PinChanged(object sender, EventArgs e)
         {
-            UpdateValidation();
+            Validation.ValidateAll();
         }
 
         private void ConfigurationFormAction_PinChanged_1(object sender, EventArgs e)
         {
-            UpdateValidation();
+            Validation.ValidateAll();
         }
     }
 }

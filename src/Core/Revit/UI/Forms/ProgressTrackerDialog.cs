@@ -25,6 +25,11 @@ internal sealed class ProgressTrackerDialog : XtraForm
     ProgressBarControl Progress;
 
     /// <summary>
+    /// The session's log; null before it starts.
+    /// </summary>
+    static Logger Log => Logger.Current;
+
+    /// <summary>
     /// Captured at construction, so the owner is whichever form was active when the dialog was
     /// created.
     /// </summary>
@@ -43,6 +48,8 @@ internal sealed class ProgressTrackerDialog : XtraForm
 
     public ProgressDialogState State { get; set; }
     public Exception Error { get; private set; }
+    public Exception Fault => Error;
+    public TimeSpan Elapsed => Stopwatch.Elapsed;
 
     public bool IsCompleted => State == ProgressDialogState.Finished;
     public string InfoMessage => InfoLabel.Text;
