@@ -258,11 +258,6 @@ namespace alleBex
         internal static LateBoundObject Value => null;
     }
 
-    internal static class EmptyNodeList
-    {
-        internal static List<INode> Instance => null;
-    }
-
     internal static class EmptySelectionText
     {
         internal static string Get() => alleBex.Properties.Resources.EmptySelectionText;
@@ -342,5 +337,33 @@ namespace alleBex
     internal static class ExtraTextSetter
     {
         internal static void Invoke(ElementContext context, string viewTypeName) => context.ViewTypeName = viewTypeName;
+    }
+
+    internal static class ec1a6be37e4e3daf7aad4e09fa366388590
+    {
+        internal static ViewSection ec8891c8d34aaa140386e906e3845576110(Document document, ElementId viewFamilyTypeId, BoundingBoxXYZ sectionBox) => ViewSection.CreateSection(document, viewFamilyTypeId, sectionBox);
+    }
+
+    internal static class ec4ee854caf7ff62c3b160a0fca17ae2060
+    {
+        internal static object ec1796ae224559fd41f9eb288ee814dfce0(object value) => System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(value);
+    }
+
+    internal static class ec795a043b4b372057aa4841aef300090b0
+    {
+        internal static ConnectorType ec7a59ad40f5a883eaa70a722c8e5266cb0(Autodesk.Revit.DB.Connector connector) => connector.ConnectorType;
+    }
+
+    // The element whose id GetElementIdValue returns; it takes no argument and nothing calls it.
+    internal static class ec79acfd41f43b6ef9ac8ba11926b6f82f0
+    {
+        internal static Element ec8891c8d34aaa140386e906e3845576110() => throw new NotImplementedException("ec79acfd41f43b6ef9ac8ba11926b6f82f0: the element GetElementIdValue reads takes no argument and can't be told");
+    }
+
+    // Called with the sheet's document and id after its placed views are deleted; the call site
+    // names neither the member nor its result.
+    internal static class ece639279d71e7731b8a296c7a7534e63b0
+    {
+        internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(Document document, ElementId sheetId) => throw new NotImplementedException("ece639279d71e7731b8a296c7a7534e63b0: what RemoveSheetSchedules does with the sheet's id last can't be told");
     }
 }

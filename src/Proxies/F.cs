@@ -57,6 +57,11 @@ namespace alleBex
         internal static FamilyInstance CastToFamilyInstance(Element element) => (FamilyInstance)element;
     }
 
+    internal static class FamilyInstanceHolder
+    {
+        internal static FamilyInstance Instance => null;
+    }
+
     internal static class FamilyInstanceTryCast
     {
         internal static FamilyInstance TryCast(Element element) => element as FamilyInstance;
