@@ -42,7 +42,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         private DevExpress.XtraGrid.Columns.GridColumn StatusGridColumn;
         private DevExpress.XtraGrid.Columns.GridColumn ColorGridColumn;
         private DevExpress.XtraEditors.Repository.RepositoryItemColorEdit LocationStatusColorRepositoryItemColorEdit;
-        private System.ComponentModel.BindingList<StatusColor> StatusColorData { get; } = new System.ComponentModel.BindingList<StatusColor>();
+        internal System.ComponentModel.BindingList<StatusColor> StatusColorData { get; } = new System.ComponentModel.BindingList<StatusColor>();
         private DevExpress.XtraEditors.GroupControl ChangeLocationStatusGroupControl;
         private DevExpress.XtraEditors.CheckEdit ChangeLocationStatusCheckEdit;
         private DevExpress.XtraEditors.GroupControl ScopeBoxesGroupControl;

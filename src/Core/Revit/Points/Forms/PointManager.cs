@@ -70,7 +70,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
         private RevitFamilyHelper.CollectionScope CurrentSelectionScope => (RevitFamilyHelper.CollectionScope) this.SelectionScopeBarEditItem.EditValue;
 
-        private string DefaultOrLastUsedNumberForPoint { get; set; }
+        internal string DefaultOrLastUsedNumberForPoint { get; set; }
 
         private string[] PointNumbers => this.Points2.Select(x => x.Number).ToArray();
 
