@@ -310,7 +310,7 @@ namespace alleBex
 
     internal static class ErrorReporter4
     {
-        internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior options, DevExpress.Utils.EditorShowMode mode) => options.EditorShowMode = mode;
+        internal static void Invoke(DevExpress.XtraGrid.Views.Base.ColumnViewOptionsBehavior options, DevExpress.Utils.EditorShowMode mode) => options.EditorShowMode = mode;
     }
 
     internal static class ExceptionActionHolder

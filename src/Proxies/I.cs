@@ -918,7 +918,7 @@ namespace alleBex
 
     internal static class InstanceHolder0919
     {
-        internal static string Invoke() => alleBex.Properties.Resources.InstanceHolder0919;
+        internal static Autodesk.Revit.UI.UIApplication Invoke() => ResourceSource.RevitUIApplication;
     }
 
     internal static class InstanceHolder0934

@@ -235,7 +235,7 @@ namespace alleBex
 
     internal static class SingletonHolder0603
     {
-        internal static void Invoke(SheetCreator creator, ActionCommand views) => creator.Views = views;
+        internal static void Invoke(SheetCreator creator, SheetViewCreator views) => creator.Views = views;
     }
 
     // IsNullEntry, which nothing calls, asks it of a column's binding; ColumnBinding has several
@@ -285,6 +285,7 @@ namespace alleBex
         internal static PaneRegistrar Call() => PaneRegistrar.Instance;
         internal static PaneRegistrar Get() => PaneRegistrar.Instance;
         internal static PaneRegistrar GetInstance() => PaneRegistrar.Instance;
+        internal static PaneRegistrar Instance => PaneRegistrar.Instance;
         internal static PaneRegistrar Invoke() => PaneRegistrar.Instance;
     }
 

@@ -122,7 +122,6 @@ namespace alleBex.Properties
         internal static string InstanceHolder0792 => nameof(InstanceHolder0792);
         internal static string InstanceHolder0825 => nameof(InstanceHolder0825);
         internal static string InstanceHolder0905 => nameof(InstanceHolder0905);
-        internal static string InstanceHolder0919 => nameof(InstanceHolder0919);
         internal static string InstanceHolder0934 => nameof(InstanceHolder0934);
         internal static string InstanceHolder0943 => nameof(InstanceHolder0943);
         internal static string InstanceHolder0956 => nameof(InstanceHolder0956);
