@@ -790,7 +790,7 @@ namespace alleBex
 
     internal static class SingletonHolder204
     {
-        internal static ActionCommand Invoke(SheetCreator creator) => creator.Views;
+        internal static SheetViewCreator Invoke(SheetCreator creator) => creator.Views;
     }
 
     internal static class SingletonHolder213
