@@ -21,7 +21,12 @@ namespace alleBex
         /// <summary>
         /// The title block types of the document.
         /// </summary>
+<<<<<<< HEAD
         FilteredElementCollector TitleBlockTypes => new FilteredElementCollector(Document).OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsElementType();
+=======
+        private FilteredElementCollector TitleBlockTypes => new FilteredElementCollector(Document)
+            .OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsElementType();
+>>>>>>> h/locpoints
 
         public override void Configure(Document doc, string inputID, string inputName)
         {
@@ -94,7 +99,7 @@ namespace alleBex
                 ElementId titleBlockId = TitleBlockType?.Id ?? TitleBlockTypes.ToElementIds().First();
                 sheet = ViewSheet.Create(Document, titleBlockId);
 
-                ApplySheetName(sheet, view, Settings.SheetNameConflictOption);
+                ApplySheetName(sheet, view, Settings.SheetNumberConflictStrategy);
                 #endregion
 
                 // Commits before the views are placed, since placement works on the sheet that now
@@ -105,7 +110,7 @@ namespace alleBex
 
                 ElementId GetFirstLevelId()
                 {
-                    Element[] elements = view.GetElementsInView(view3D, ConstantTable.Get(76500) != 0, null);
+                    Element[] elements = view.GetContainedElements(view3D, ConstantTable.Get(76500) != 0, null).ToArray();
                     // The result is null when no element has a level, and calling IsValid on it
                     // relies on an extension that copes with null.
                     return elements.Select(element => element.GetLevel()).FirstOrDefault(level => level != null)?.Id;
@@ -160,18 +165,26 @@ namespace alleBex
         /// </summary>
         private void ApplySheetName(ViewSheet sheet, LbsLocation view, ViewNameConflictOptions conflictOption)
         {
+<<<<<<< HEAD
             string sheetName = Settings.FormatSheetNumber(view.Instance);
+=======
+            string sheetName = Settings.GetSheetNumber(view.Instance);
+>>>>>>> h/locpoints
             if (sheetName.IsNullOrEmpty())
             {
-                Logger.Error(Properties.Resources.MissingParameterValue + Settings.SheetNumberParameter, null);
+                Logger.Error(Properties.Resources.MissingParameterValue + Settings.SheetNumberingParameterName, null);
                 throw new AbortedException();
             }
 
+<<<<<<< HEAD
             sheet.Name = view.Instance.GetParameterString(Settings.SheetNameParameter, null, (ParameterScope)ConstantTable.Get(32112), ConstantTable.Get(32116) != 0);
+=======
+            sheet.Name = view.Instance.GetParameterValueAsString(Settings.SheetNameTemplate, null, (ParameterScope)ConstantTable.Get(32112), ConstantTable.Get(32116) != 0);
+>>>>>>> h/locpoints
 
             // Keyed by sheet number, so ToDictionary throws if two sheets share a number. The map
             // is a snapshot and is not updated when numbers change below.
-            Dictionary<string, ViewSheet> sheetsByName = SheetQueries.GetSheets(Document).ToDictionary(vs => vs.SheetNumber, vs => vs);
+            Dictionary<string, ViewSheet> sheetsByName = RevitExtensions2.GetAllSheets(Document).ToDictionary(vs => vs.SheetNumber, vs => vs);
 
             // A number that is free, or already held by this sheet, is used as it stands with no
             // conflict handling.
@@ -184,12 +197,12 @@ namespace alleBex
             switch (conflictOption)
             {
                 case ViewNameConflictOptions.PromptAtEachOccurrence:
-                    if (!NameConflictDialog.UserInput(Properties.Resources.SheetConflictTitle, Properties.Resources.SheetConflictMessage + sheetName, out conflictOption)) throw new AbortedException();
+                    if (!NameConflictDialog.ShowConflictDialog(Properties.Resources.SheetConflictTitle, Properties.Resources.SheetConflictMessage + sheetName, out conflictOption)) throw new AbortedException();
                     ApplySheetName(sheet, view, conflictOption);
                     return;
 
                 case ViewNameConflictOptions.OverrideExisting:
-                    if (NameConflictDialog.OverrideConflictingName || Logger.Confirm(Properties.Resources.ConfirmReplaceSheet + sheetName, null))
+                    if (NameConflictDialog.IsSelectionRemembered || Logger.Confirm(Properties.Resources.ConfirmReplaceSheet + sheetName, null))
                     {
                         RetryHelper.Retry(ReplaceExistingSheet, null, null, ConstantTable.Get(32120), ConstantTable.Get(32124));
                         sheet.SheetNumber = sheetName;
@@ -205,7 +218,7 @@ namespace alleBex
                     // The free suffixed number is worked out first, from the sheet numbers taken
                     // before any change.
                     string renameExisting = GetUniqueSheetName(sheetName);
-                    ViewSheet cur = SheetQueries.GetSheet(Document, sheetName);
+                    ViewSheet cur = RevitExtensions2.FindSheetByNumber(Document, sheetName);
                     // The existing sheet is moved to a placeholder number before the new sheet
                     // takes the base number, so the two sheets never hold the same number at once.
                     cur.SheetNumber = ParameterIds.Get(138478);
@@ -220,7 +233,7 @@ namespace alleBex
                     throw new ArgumentOutOfRangeException(ParameterIds.Get(138539), ParameterIds.Get(138580));
             }
 
-            void ReplaceExistingSheet() => SheetQueries.GetSheet(Document, sheetName).Delete();
+            void ReplaceExistingSheet() => RevitExtensions2.FindSheetByNumber(Document, sheetName).Delete();
 
             string GetUniqueSheetName(string name)
             {
@@ -246,7 +259,11 @@ namespace alleBex
         internal T ResolveViewName<T>(T newView, LbsLocation view, string parameterName, ViewNameConflictOptions conflictOption)
         where T : View
         {
+<<<<<<< HEAD
             string viewName = view.Instance.GetParameterString(parameterName, null, (ParameterScope)ConstantTable.Get(32128), ConstantTable.Get(32132) != 0);
+=======
+            string viewName = view.Instance.GetParameterValueAsString(parameterName, null, (ParameterScope)ConstantTable.Get(32128), ConstantTable.Get(32132) != 0);
+>>>>>>> h/locpoints
             if (viewName.IsNullOrEmpty())
             {
                 Logger.Error(Properties.Resources.MissingParameterValue + parameterName, null);
@@ -265,13 +282,13 @@ namespace alleBex
                 switch (conflictOption)
                 {
                     case ViewNameConflictOptions.PromptAtEachOccurrence:
-                        if (!NameConflictDialog.UserInput(Properties.Resources.ViewConflictTitle, Properties.Resources.ViewConflictMessage + viewName, out conflictOption)) throw new AbortedException();
+                        if (!NameConflictDialog.ShowConflictDialog(Properties.Resources.ViewConflictTitle, Properties.Resources.ViewConflictMessage + viewName, out conflictOption)) throw new AbortedException();
                         // Starts over with the option the user picked; choosing prompt again asks
                         // once more on the next clash.
                         return ResolveViewName(newView, view, parameterName, conflictOption);
 
                     case ViewNameConflictOptions.OverrideExisting:
-                        if (!NameConflictDialog.OverrideConflictingName)
+                        if (!NameConflictDialog.IsSelectionRemembered)
                         {
                             if (!Logger.Confirm(Properties.Resources.ConfirmReplaceView, null))
                                 throw new AbortedException();
@@ -317,7 +334,7 @@ namespace alleBex
 
             bool FindExisting()
             {
-                existingView = Document.GetElementByName<T>(viewName, null, ConstantTable.Get(32136) != 0);
+                existingView = Document.FindElementByName<T>(viewName, null, ConstantTable.Get(32136) != 0);
                 return existingView != null;
             }
         }
