@@ -773,7 +773,7 @@ namespace alleBex
 
     internal static class SharedHolder1
     {
-        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, string name, IEnumerable<SheetRecord> packages, IEnumerable<SheetRecord> selectedPackages) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, name, packages, selectedPackages);
+        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<SheetRecord> packages, IEnumerable<SheetRecord> selectedPackages) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, packages, selectedPackages);
     }
 
     internal static class SharedHolder100

@@ -241,7 +241,7 @@ namespace alleBex
 
     internal static class SpoolRenamerFactory
     {
-        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, string name, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> spools, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> selectedSpools) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, name, spools, selectedSpools);
+        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> spools, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> selectedSpools) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, spools, selectedSpools);
     }
 
     internal static class SpriteSheet
