@@ -108,6 +108,11 @@ namespace alleBex
         internal static ElementId[] CreateElementIdArray(int length) => new ElementId[length];
     }
 
+    internal static class ElementIdArrayHolder
+    {
+        internal static ElementId[] ElementIds => null;
+    }
+
     internal static class ElementIdCache
     {
         internal static ElementId Id => null;
