@@ -97,9 +97,24 @@ namespace alleBex
         internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior options, DevExpress.Utils.DefaultBoolean value) => options.AllowAddRows = value;
     }
 
+    internal static class BindingCast
+    {
+        internal static Autodesk.Revit.DB.Binding Cast(object value) => (Autodesk.Revit.DB.Binding)value;
+    }
+
+    internal static class BindingHandleCaster
+    {
+        internal static ElementHandle CastToBindingHandle(object value) => (ElementHandle)value;
+    }
+
     internal static class BitmapCodec
     {
         internal static OverrideGraphicSettings Call(View view, ElementId elementId) => view.GetElementOverrides(elementId);
+    }
+
+    internal static class BitmapFrameHolder
+    {
+        internal static System.Windows.Media.Imaging.BitmapFrame Frame => null;
     }
 
     internal static class BluffHolder
@@ -113,9 +128,24 @@ namespace alleBex
         internal static bool[] CreateArray(int length) => new bool[length];
     }
 
+    internal static class BoolArrayHolder
+    {
+        internal static bool[] Flags => null;
+    }
+
+    internal static class BoolConverter
+    {
+        internal static object Convert(object value) => System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(value);
+    }
+
     internal static class BoolTypeHandle
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(bool).TypeHandle;
+    }
+
+    internal static class BorderStyle
+    {
+        internal static int Apply(HashSet<string> set) => set.Count;
     }
 
     internal static class BottomNameHolder
@@ -195,6 +225,16 @@ namespace alleBex
     {
         internal static string Get() => alleBex.Properties.Resources.ButtonTextHolder;
         internal static string Invoke() => alleBex.Properties.Resources.ButtonTextHolder;
+    }
+
+    internal static class ByteArrayFactory
+    {
+        internal static byte[] CreateByteArray(int length) => new byte[length];
+    }
+
+    internal static class ByteArrayHolder
+    {
+        internal static byte[] DefaultByteArray => null;
     }
 
     internal static class ByteArrayLength

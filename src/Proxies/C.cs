@@ -9,6 +9,11 @@ using alleBex.Core.Revit.UI.Forms;
 
 namespace alleBex
 {
+    internal static class CableTrayCaster
+    {
+        internal static Autodesk.Revit.DB.Electrical.CableTray TryCastToCableTray(Element element) => element as Autodesk.Revit.DB.Electrical.CableTray;
+    }
+
     internal static class CalendarGrid
     {
         internal static string Invoke(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastCreatedSpoolViewSheetSetName;
@@ -22,6 +27,11 @@ namespace alleBex
     internal static class CallSiteFactory
     {
         internal static System.Runtime.CompilerServices.CallSite<Func<System.Runtime.CompilerServices.CallSite, object, global::alleBex.Core.Revit.GlobalUserSettingsDataBase>> Call(System.Runtime.CompilerServices.CallSiteBinder binder) => System.Runtime.CompilerServices.CallSite<Func<System.Runtime.CompilerServices.CallSite, object, global::alleBex.Core.Revit.GlobalUserSettingsDataBase>>.Create(binder);
+    }
+
+    internal static class CallbackCache
+    {
+        internal static Action Callback => null;
     }
 
     internal static class CalmEmber
@@ -40,6 +50,11 @@ namespace alleBex
         internal static void Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key, TValue value) => dictionary[key] = value;
     }
 
+    internal static class CarrierRouter
+    {
+        internal static Transform GetTransform(GeometryInstance instance) => instance.Transform;
+    }
+
     internal static class CategoryFilterFactory
     {
         internal static FilteredElementCollector Call(FilteredElementCollector collector, Type type) => collector.OfClass(type);
@@ -51,9 +66,20 @@ namespace alleBex
         internal static Category Invoke(Categories categories, BuiltInCategory category) => categories.get_Item(category);
     }
 
+    internal static class CategorySetCache
+    {
+        internal static CategorySet CachedCategorySet => null;
+    }
+
     internal static class CellTextReader
     {
         internal static string Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column) => view.GetRowCellDisplayText(rowHandle, column);
+    }
+
+    internal static class CertificateStore
+    {
+        internal static Element GetElement(ElementThickness thickness) => thickness.Element;
+        internal static FamilySymbol Invoke(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.SleeveFamilySymbol;
     }
 
     internal static class CharAppender
@@ -69,6 +95,11 @@ namespace alleBex
     internal static class CharArrayFactory
     {
         internal static char[] CreateArray(int length) => new char[length];
+    }
+
+    internal static class CharArrayLengthReader
+    {
+        internal static int GetCharArrayLength(char[] array) => array.Length;
     }
 
     internal static class CharsToStringProxy
@@ -89,6 +120,11 @@ namespace alleBex
     internal static class ClashDetector
     {
         internal static void Invoke(System.Windows.Forms.Control control, string name) => control.Name = name;
+    }
+
+    internal static class ClearanceReader
+    {
+        internal static double Read(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.IncrementWidthValue;
     }
 
     internal static class ClipboardAdapter
@@ -119,6 +155,11 @@ namespace alleBex
     internal static class CollisionAdjustmentConverter
     {
         internal static bool Get(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.CollisionAdjustmentEnabled;
+    }
+
+    internal static class CollisionLabels
+    {
+        internal static TValue Lookup<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
     }
 
     internal static class ColumnCollection
@@ -174,15 +215,24 @@ namespace alleBex
         internal static T Call<T>(Func<T> factory) => factory();
     }
 
-    // Real member not shown by the call sites.
     internal static class CommandHolder
     {
-        internal static void Invoke(RibbonCommandBase command) => throw new NotImplementedException(nameof(CommandHolder));
+        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.ColorizerData>.DisplaySettings.SourceCommand = command;
     }
 
     internal static class ComponentReleaser
     {
         internal static void Execute(IDisposable disposable) => disposable.Dispose();
+    }
+
+    internal static class ConduitCaster
+    {
+        internal static Autodesk.Revit.DB.Electrical.Conduit AsConduit(Element element) => element as Autodesk.Revit.DB.Electrical.Conduit;
+    }
+
+    internal static class ConduitTypeCaster
+    {
+        internal static Autodesk.Revit.DB.Electrical.ConduitType CastToConduitType(Element element) => (Autodesk.Revit.DB.Electrical.ConduitType)element;
     }
 
     internal static class ConfigLoader
@@ -200,6 +250,11 @@ namespace alleBex
         internal static void Invoke(QueuedEvent queuedEvent) => EventDispatcher2.CurrentEvent = queuedEvent;
     }
 
+    internal static class ConfigurationDataCaster
+    {
+        internal static global::alleBex.Core.Revit.Framework.ConfigurationDataBase CastToConfigurationDataBase(object value) => (global::alleBex.Core.Revit.Framework.ConfigurationDataBase)value;
+    }
+
     internal static class ConflictResolver
     {
         internal static void Invoke(SuppressedDialogsRememberedData data, SuppressibleDialogMessage[] messages) => data.SuppressedMessages = messages;
@@ -215,9 +270,30 @@ namespace alleBex
         internal static PartGeometry Invoke(SleevePlacement placement) => placement.PassThrough;
     }
 
+    internal static class ConnectorHolder
+    {
+        internal static Autodesk.Revit.DB.Connector Connector => null;
+
+        // The connector of the segment whose frame orients the hanger cluster; the segment has
+        // more than one (SegmentConnectorReader reads ConnectorInRunDirection) and the call site
+        // names none.
+        internal static Autodesk.Revit.DB.Connector Get(InsulationSegment segment) => throw new NotImplementedException("ConnectorHolder.Get: which connector of the insulation segment gives the frame can't be told");
+    }
+
+    internal static class ConnectorIdReader
+    {
+        internal static int GetId(Autodesk.Revit.DB.Connector connector) => connector.Id;
+        internal static int Invoke(Autodesk.Revit.DB.Connector connector) => connector.Id;
+    }
+
     internal static class ConnectorIndexReader
     {
         internal static int Invoke(Connector connector) => connector.Id;
+    }
+
+    internal static class ConnectorInfoHolder
+    {
+        internal static MEPConnectorInfo Info => null;
     }
 
     internal static class ConnectorListArrayLengthReader
@@ -225,9 +301,24 @@ namespace alleBex
         internal static int GetLength<T>(T[] array) => array.Length;
     }
 
+    internal static class ConnectorListUtil
+    {
+        internal static bool IsAnyOf<T>(T value, T[] values) => CollectionHelper.IsAnyOf(value, values);
+    }
+
     internal static class ConnectorPoints
     {
         internal static XYZ Apply(Connector connector) => connector.Origin;
+    }
+
+    internal static class ConnectorPredicateHolder
+    {
+        internal static Func<Autodesk.Revit.DB.Connector, bool> ConnectorPredicate => null;
+    }
+
+    internal static class ConnectorProfileTypeArrayFactory
+    {
+        internal static ConnectorProfileType[] CreateConnectorProfileTypeArray(int length) => new ConnectorProfileType[length];
     }
 
     internal static class ConnectorSizeReader
@@ -240,6 +331,13 @@ namespace alleBex
         internal static ConnectorType[] CreateArray(int length) => new ConnectorType[length];
     }
 
+    // The duplicated row is tested as a content node before its change state is set; no type of
+    // that name exists to tell which.
+    internal static class ContentNodeCaster
+    {
+        internal static object AsContentNode(object value) => throw new NotImplementedException("ContentNodeCaster: the row type a duplicated grid row is cast to before its change state is set can't be told");
+    }
+
     internal static class ContextProvider
     {
         internal static ParameterSpec GetValue() => ParameterSpec.ElectricalApparentPower;
@@ -248,6 +346,21 @@ namespace alleBex
     internal static class ContextProvider2
     {
         internal static string Create() => Environment.UserName;
+    }
+
+    internal static class ControlCast
+    {
+        internal static System.Windows.Forms.Control Cast(object value) => (System.Windows.Forms.Control)value;
+    }
+
+    internal static class ControlHolder
+    {
+        internal static System.Windows.Forms.Control Host => null;
+    }
+
+    internal static class ControlSequenceHolder
+    {
+        internal static IEnumerable<System.Windows.Forms.Control> Controls => null;
     }
 
     internal static class ControlTagReader
@@ -285,6 +398,11 @@ namespace alleBex
         internal static void Invoke(SheetRecord record, string titleBlockType) => record.TitleBlockType = titleBlockType;
     }
 
+    internal static class CultureHolder
+    {
+        internal static System.Globalization.CultureInfo DefaultCulture => null;
+    }
+
     // Real member not shown by the call sites.
     internal static class CurrencyRates
     {
@@ -315,5 +433,10 @@ namespace alleBex
     internal static class CurtainGridSplitter
     {
         internal static Element Call(ParameterCopier copier) => copier.SourceElement;
+    }
+
+    internal static class CustomTableLoader
+    {
+        internal static System.Data.DataTable Load(Document document, string tableName, out string lookupFieldNames) => ReportingApplication.GetTable(document, tableName, out lookupFieldNames);
     }
 }

@@ -114,6 +114,12 @@ namespace alleBex
         internal static double Invoke(HangerPlacementBase placement) => placement.RodDiameter;
     }
 
+    internal static class IResourcePack
+    {
+        internal static XYZ Invoke(XYZ point, double factor) => point.Multiply(factor);
+        internal static XYZ Multiply(XYZ point, double factor) => point.Multiply(factor);
+    }
+
     internal static class ISchemaCache
     {
         internal static System.Net.Http.HttpRequestMessage Call(System.Net.Http.HttpMethod method, string requestUri) => new System.Net.Http.HttpRequestMessage(method, requestUri);
@@ -122,6 +128,11 @@ namespace alleBex
     internal static class IStateMachine
     {
         internal static string Invoke() => alleBex.Properties.Resources.IStateMachine;
+    }
+
+    internal static class IStyleSheet
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.IStyleSheet;
     }
 
     internal static class ITextShaper
@@ -169,9 +180,14 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.IdeasLabelHolder;
     }
 
+    internal static class IdentityComparer
+    {
+        internal static bool AreEqual(object first, object second) => object.ReferenceEquals(first, second);
+    }
+
     internal static class ImageCropper
     {
-        internal static string Invoke(alleBex.Core.Revit.Spooling.SpoolGenerationData configuration) => configuration.LastSelectedTitleBlockType;
+        internal static string Invoke(alleBex.Core.Revit.Spooling.SpoolPackage package) => package.TitleBlockType;
     }
 
     internal static class ImageFactory
@@ -181,9 +197,19 @@ namespace alleBex
         internal static System.Drawing.Image Call(Stream stream) => System.Drawing.Image.FromStream(stream);
     }
 
+    internal static class ImageHolder
+    {
+        internal static System.Drawing.Image Image => null;
+    }
+
     internal static class ImageLookup
     {
         internal static System.Drawing.Image Invoke(System.Windows.Forms.ImageList.ImageCollection images, int index) => images[index];
+    }
+
+    internal static class ImageSourceHolder
+    {
+        internal static System.Windows.Media.ImageSource Icon => null;
     }
 
     internal static class IncidentTicket
@@ -219,6 +245,18 @@ namespace alleBex
     internal static class InputPromptText
     {
         internal static string Invoke() => alleBex.Core.Revit.Sheets.SheetsResources.ViewSheetSetNamePromptTitle;
+    }
+
+    // The size of the part that the number after the product entry's first number is measured
+    // against; ComputeOffset, its only caller, is itself never called and names none.
+    internal static class InsetReader
+    {
+        internal static double GetOffset(PartGeometry geometry) => throw new NotImplementedException("InsetReader: which size of the part the trailing size is measured against can't be told");
+    }
+
+    internal static class InstanceBindingCaster
+    {
+        internal static InstanceBinding AsInstanceBinding(Autodesk.Revit.DB.Binding binding) => binding as InstanceBinding;
     }
 
     internal static class InstanceBindingFactory
@@ -716,6 +754,11 @@ namespace alleBex
         internal static ElementId Invoke(Category category) => category.Id;
     }
 
+    internal static class InstanceHolder0634
+    {
+        internal static void Invoke(GridState state, string name) => state.Name = name;
+    }
+
     internal static class InstanceHolder0636
     {
         internal static double Execute(alleBex.Core.Revit.ProductInfo.NotificationInfo info) => info.CheckInterval;
@@ -810,11 +853,16 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.InstanceHolder0792;
     }
 
+    internal static class InstanceHolder0812
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.InstanceHolder0812;
+    }
+
     internal static class InstanceHolder0815
     {
-        internal static void Call(Transform transform, XYZ basisZ) => transform.BasisZ = basisZ;
+        internal static void Call(Transform transform, XYZ basisX) => transform.BasisX = basisX;
 
-        internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(Transform transform, XYZ basisZ) => transform.BasisZ = basisZ;
+        internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(Transform transform, XYZ basisX) => transform.BasisX = basisX;
     }
 
     internal static class InstanceHolder0817
@@ -870,7 +918,7 @@ namespace alleBex
 
     internal static class InstanceHolder0919
     {
-        internal static string Invoke() => alleBex.Properties.Resources.InstanceHolder0919;
+        internal static Autodesk.Revit.UI.UIApplication Invoke() => ResourceSource.RevitUIApplication;
     }
 
     internal static class InstanceHolder0934
@@ -905,9 +953,9 @@ namespace alleBex
 
     internal static class InstanceHolder098
     {
-        internal static ParameterSpec Get() => ParameterSpec.YesNo;
+        internal static ParameterSpec Get() => ParameterSpec.MultilineText;
 
-        internal static ParameterSpec GetValue() => ParameterSpec.YesNo;
+        internal static ParameterSpec GetValue() => ParameterSpec.MultilineText;
     }
 
     internal static class InstanceHolder0993
@@ -2309,9 +2357,24 @@ namespace alleBex
         internal static int? TryCast(object value) => value as int?;
     }
 
+    internal static class IntBoolMapCaster
+    {
+        internal static Dictionary<int, bool> AsIntBoolMap(object value) => value as Dictionary<int, bool>;
+    }
+
     internal static class IntTypeHandle
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(int).TypeHandle;
+    }
+
+    internal static class InternalDefinitionCaster2
+    {
+        internal static InternalDefinition AsInternalDefinition(Definition definition) => definition as InternalDefinition;
+    }
+
+    internal static class InternalValueHolder
+    {
+        internal static SpacingSettings DefaultInternalValue => null;
     }
 
     internal static class InvalidSheetMessage
@@ -2345,6 +2408,16 @@ namespace alleBex
         internal static IEnumerable<int> Invoke(int start, int count) => Enumerable.Range(start, count);
 
         internal static IEnumerable<int> Get(int start, int count) => Enumerable.Range(start, count);
+    }
+
+    internal static class ItemListHolder
+    {
+        internal static List<INode> Items => null;
+    }
+
+    internal static class ItemRecordArrayLength
+    {
+        internal static int GetItemRecordCount(RunPlacement[] runs) => runs.Length;
     }
 
     internal static class ItemSelectionCheck

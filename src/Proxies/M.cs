@@ -47,6 +47,11 @@ using alleBex.Core.Revit.Utilities.Forms;
 
 namespace alleBex
 {
+    internal static class MEPCurveCast
+    {
+        internal static MEPCurve AsMEPCurve(Element element) => element as MEPCurve;
+    }
+
     internal static class MapperAccessor
     {
         internal static FabricationJoiner Invoke(ScheduleItem item) => item.Mapper;
@@ -190,6 +195,11 @@ namespace alleBex
         internal static string GetMessage() => alleBex.Properties.Resources.MatteLayer;
     }
 
+    internal static class MemberInfoHolder
+    {
+        internal static System.Reflection.MemberInfo Member => null;
+    }
+
     internal static class MemoryStreamFactory
     {
         internal static MemoryStream Invoke() => new MemoryStream();
@@ -234,6 +244,11 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.MessageSource;
     }
 
+    internal static class MethodInfoCaster
+    {
+        internal static System.Reflection.MethodInfo CastToMethodInfo(System.Reflection.MethodBase method) => (System.Reflection.MethodInfo)method;
+    }
+
     internal static class MetricsCollector2
     {
         internal static int ec7a59ad40f5a883eaa70a722c8e5266cb0(ElementId id) => id.IntegerValue;
@@ -244,6 +259,16 @@ namespace alleBex
         internal static double Call(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastUsedRotationAngle;
 
         internal static double Invoke(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastUsedRotationAngle;
+    }
+
+    internal static class ModelTextTypeHandleProvider
+    {
+        internal static RuntimeTypeHandle GetModelTextTypeHandle() => typeof(ModelText).TypeHandle;
+    }
+
+    internal static class ModelTypeHandleProvider
+    {
+        internal static RuntimeTypeHandle GetModelTypeHandle() => typeof(RevitProfileExport.ElementParameterNames).TypeHandle;
     }
 
     internal static class ModuleActivator

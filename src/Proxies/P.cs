@@ -102,6 +102,16 @@ namespace alleBex
         internal static bool Call(FabricationPart part, int customId) => part.HasCustomData(customId);
     }
 
+    internal static class ParameterElementCaster
+    {
+        internal static ParameterElement CastToParameterElement(Element element) => (ParameterElement)element;
+    }
+
+    internal static class ParameterExpressionArrayFactory
+    {
+        internal static System.Linq.Expressions.ParameterExpression[] CreateParameterExpressionArray(int length) => new System.Linq.Expressions.ParameterExpression[length];
+    }
+
     internal static class ParameterSetter
     {
         internal static bool Invoke(Parameter parameter, double value) => parameter.Set(value);
@@ -109,7 +119,7 @@ namespace alleBex
 
     internal static class ParameterValidator
     {
-        internal static IList<Reference> Invoke(Autodesk.Revit.UI.Selection.Selection selection, Autodesk.Revit.UI.Selection.ObjectType objectType, Autodesk.Revit.UI.Selection.ISelectionFilter filter) => selection.PickObjects(objectType, filter);
+        internal static Reference Invoke(Autodesk.Revit.UI.Selection.Selection selection, Autodesk.Revit.UI.Selection.ObjectType objectType, string statusPrompt) => selection.PickObject(objectType, statusPrompt);
     }
 
     internal static class PartEnumeratorFactory
@@ -135,6 +145,18 @@ namespace alleBex
     internal static class PinBoard
     {
         internal static DevExpress.XtraGrid.Columns.GridColumn Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view) => view.FocusedColumn;
+    }
+
+    internal static class PipeCaster
+    {
+        internal static Autodesk.Revit.DB.Plumbing.Pipe AsPipe(Element element) => element as Autodesk.Revit.DB.Plumbing.Pipe;
+    }
+
+    // The base point of a hanger cluster from a run origin, a tolerance and a flag; no member in
+    // src or the stand-ins takes these.
+    internal static class PipingBasisHolder
+    {
+        internal static XYZ Get(XYZ origin, double tolerance, bool flag) => throw new NotImplementedException("PipingBasisHolder: the point made from a run origin, a tolerance and a flag can't be told");
     }
 
     internal static class PlacementAccessor
@@ -232,6 +254,11 @@ namespace alleBex
         internal static TValue Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
     }
 
+    internal static class ProfileMapHolder
+    {
+        internal static ProfileMap Profiles => null;
+    }
+
     internal static class ProfileNameAccessor
     {
         internal static string Invoke(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
@@ -239,6 +266,11 @@ namespace alleBex
         internal static string Apply(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
 
         internal static string GetName(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
+    }
+
+    internal static class ProfileNameWriter
+    {
+        internal static void SetName(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile, string name) => profile.Name = name;
     }
 
     internal static class PromptCaption

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Electrical;
 using alleBex.Core.Revit;
 using alleBex.Core.Revit.AssignLevel;
 using alleBex.Core.Revit.FamilyBrowser;
@@ -57,6 +58,11 @@ namespace alleBex
         internal static List<alleBex.Core.Revit.LorbenixApi.Responses.Location> Call() => new List<alleBex.Core.Revit.LorbenixApi.Responses.Location>();
     }
 
+    internal static class RateLimiter
+    {
+        internal static System.Net.Http.HttpMethod Call(string method) => new System.Net.Http.HttpMethod(method);
+    }
+
     internal static class RebarMapper
     {
         internal static string Invoke() => alleBex.Properties.Resources.RebarMapper;
@@ -97,6 +103,11 @@ namespace alleBex
         internal static Reference Get(Element element) => new Reference(element);
     }
 
+    internal static class ReferencePlaneDirectCaster
+    {
+        internal static ReferencePlane CastToReferencePlane(Element element) => (ReferencePlane)element;
+    }
+
     internal static class ReportBuilder
     {
         internal static Element[] Call(ConnectivityAnalyzer analyzer) => analyzer.InitialSelection;
@@ -104,14 +115,38 @@ namespace alleBex
         internal static Element[] Apply(ConnectivityAnalyzer analyzer) => analyzer.InitialSelection;
     }
 
+    internal static class RepositoryItemHolder
+    {
+        internal static DevExpress.XtraEditors.Repository.RepositoryItem RepositoryItem => null;
+    }
+
     internal static class RequestUriReader
     {
         internal static Uri Invoke(System.Net.Http.HttpRequestMessage request) => request.RequestUri;
     }
 
+    internal static class RequestValidator
+    {
+        internal static bool Call(QueuedEvent queuedEvent) => queuedEvent.IsValid;
+    }
+
     internal static class ResetExceptionFactory
     {
         internal static NotSupportedException Invoke() => new NotSupportedException();
+    }
+
+    internal static class ResourceTextSource
+    {
+        internal static string Execute(string text) => text.ToUpperInvariant();
+        internal static string Invoke(string text) => text.ToUpperInvariant();
+        internal static string Normalize(string text) => text.ToUpperInvariant();
+    }
+
+    internal static class RetryScheduler
+    {
+        internal static FilteredElementCollector Call(Document document, ElementId viewId) => new FilteredElementCollector(document, viewId);
+        internal static FilteredElementCollector GetElements(Document document, ICollection<ElementId> elementIds) => new FilteredElementCollector(document, elementIds);
+        internal static FilteredElementCollector Invoke(Document document, ElementId viewId) => new FilteredElementCollector(document, viewId);
     }
 
     internal static class ReturnDesk
@@ -128,9 +163,25 @@ namespace alleBex
         internal static System.Windows.Forms.Form Invoke(DevExpress.XtraEditors.XtraMessageShowingArgs args) => args.Form;
     }
 
+    internal static class RiverbedAtlas
+    {
+        internal static string GetTitle() => global::alleBex.Properties.Resources.RiverbedAtlas;
+    }
+
     internal static class RotorHub
     {
         internal static ConduitSizeSettings Invoke(Document document) => ConduitSizeSettings.GetConduitSizeSettings(document);
+    }
+
+    internal static class RouteTable
+    {
+        internal static bool Call<T>(ICollection<T> collection, T item) => collection.Contains(item);
+        internal static bool Invoke<T>(ICollection<T> collection, T item) => collection.Contains(item);
+    }
+
+    internal static class RowDataArrayFactory
+    {
+        internal static DocumentState[] CreateRowDataArray(int length) => new DocumentState[length];
     }
 
     internal static class RowEntryArrayFactory
