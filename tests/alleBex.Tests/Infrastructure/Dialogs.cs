@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace alleBex.Tests
+{
+    /// <summary>
+    /// Answers the modal dialogs that a job opens, as a user would: a WinForms timer on the test's
+    /// thread (the dialog's message loop runs it) finds each expected form among the open forms
+    /// and runs its answer, in order. A dialog left unanswered for ten seconds is cancelled, so
+    /// a test fails instead of hanging.
+    /// </summary>
+    internal sealed class Dialogs : IDisposable
+    {
+        private readonly Queue<Tuple<Type, Action<Form>>> answers = new Queue<Tuple<Type, Action<Form>>>();
+        private readonly Timer timer = new Timer { Interval = 50 };
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private DateTime deadline = DateTime.Now.AddSeconds(10);
+
+        public Dialogs()
+        {
+            timer.Tick += Tick;
+            timer.Start();
+        }
+
+        /// <summary>The forms answered so far, in order.</summary>
+        public List<Form> Answered { get; } = new List<Form>();
+
+        public static Dialogs Answer<T>(Action<T> answer)
+            where T : Form => new Dialogs().Then(answer);
+
+        public Dialogs Then<T>(Action<T> answer)
+            where T : Form
+        {
+            answers.Enqueue(Tuple.Create(typeof(T), (Action<Form>)(form => answer((T)form))));
+            return this;
+        }
+
+        private void Tick(object sender, EventArgs e)
+        {
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
+            if (form == null)
+                return;
+            if (answers.Count > 0 && answers.Peek().Item1.IsInstanceOfType(form))
+            {
+                seen.Add(form);
+                Answered.Add(form);
+                deadline = DateTime.Now.AddSeconds(10);
+                answers.Dequeue().Item2(form);
+            }
+            else if (DateTime.Now > deadline)
+            {
+                seen.Add(form);
+                form.DialogResult = DialogResult.Cancel;
+                form.Close();
+            }
+        }
+
+        /// <summary>The control of the given name anywhere under <paramref name="root"/>.</summary>
+        public static T Find<T>(Control root, string name)
+            where T : Control =>
+            root.Controls.Find(name, true).OfType<T>().FirstOrDefault() ?? throw new InvalidOperationException(root.GetType().Name + " has no " + typeof(T).Name + " " + name);
+
+        /// <summary>Presses the button of the given name (a WinForms or DevExpress button).</summary>
+        public static void Click(Control root, string name)
+        {
+            Control button = root.Controls.Find(name, true).FirstOrDefault(c => c is IButtonControl) ?? throw new InvalidOperationException(root.GetType().Name + " has no button " + name);
+            ((IButtonControl)button).PerformClick();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Newtonsoft.Json.Linq;
+
+namespace alleBex.Tests
+{
+    /// <summary>
+    /// Builds a model in the Revit stand-in's JSON format (stubs/Revit/DB/ModelFile.cs), opens it
+    /// and makes it the active document, as Revit does when the user opens a project.
+    /// </summary>
+    internal sealed class ModelBuilder
+    {
+        private readonly JObject model = new JObject { ["title"] = "Test", ["elements"] = new JArray() };
+
+        public ModelBuilder Set(string key, JToken value)
+        {
+            model[key] = value;
+            return this;
+        }
+
+        /// <summary>Adds an element; <paramref name="fields"/> holds the rest of its JSON (curve, parameters, connectors, ...).</summary>
+        public ModelBuilder Add(int id, string elementClass, string category = null, string name = null, object fields = null)
+        {
+            var item = new JObject { ["id"] = id, ["class"] = elementClass, ["name"] = name ?? elementClass + " " + id };
+            if (category != null)
+                item["category"] = category;
+            if (fields != null)
+                item.Merge(JObject.FromObject(fields));
+            ((JArray)model["elements"]).Add(item);
+            return this;
+        }
+
+        /// <summary>A parameter item for the "parameters" field.</summary>
+        public static object Parameter(string name, object value, string builtIn = null) =>
+            builtIn == null ? (object)new { name, value } : new { name, value, builtIn };
+
+        public TestModel Open()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "alleBex.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, "model.json");
+            File.WriteAllText(path, model.ToString());
+            var application = new UIApplication(new Application());
+            UIDocument document = application.OpenAndActivateDocument(path);
+            return new TestModel(application, document, folder);
+        }
+    }
+
+    internal sealed class TestModel
+    {
+        public TestModel(UIApplication application, UIDocument uiDocument, string folder)
+        {
+            Application = application;
+            UIDocument = uiDocument;
+            Folder = folder;
+        }
+
+        public UIApplication Application { get; }
+
+        public UIDocument UIDocument { get; }
+
+        public Document Document => UIDocument.Document;
+
+        public string Folder { get; }
+
+        public ExternalCommandData CommandData => new ExternalCommandData(Application);
+
+        public Element this[int id] => Document.GetElement(new ElementId(id));
+
+        /// <summary>Queues the user's next PickObject answer.</summary>
+        public TestModel Pick(int id)
+        {
+            UIDocument.Selection.Picks.Enqueue(new Reference(this[id]));
+            return this;
+        }
+
+        /// <summary>Queues the user's next PickObjects answer.</summary>
+        public TestModel PickMany(params int[] ids)
+        {
+            UIDocument.Selection.Picks.Enqueue(Array.ConvertAll(ids, id => new Reference(this[id])));
+            return this;
+        }
+
+        public TestModel PickPoint(double x, double y, double z)
+        {
+            UIDocument.Selection.Picks.Enqueue(new XYZ(x, y, z));
+            return this;
+        }
+    }
+}
