@@ -27,6 +27,12 @@ namespace alleBex.Tests
         /// <summary>The forms answered so far, in order.</summary>
         public List<Form> Answered { get; } = new List<Form>();
 
+        /// <summary>The unexpected forms (messages) closed so far, in order.</summary>
+        public List<Form> Closed { get; } = new List<Form>();
+
+        /// <summary>Closes at once, rather than after ten seconds, a form that no answer expects (a message the job shows).</summary>
+        public bool CloseUnexpected { get; set; }
+
         public static Dialogs Answer<T>(Action<T> answer)
             where T : Form => new Dialogs().Then(answer);
 
@@ -49,9 +55,10 @@ namespace alleBex.Tests
                 deadline = DateTime.Now.AddSeconds(10);
                 answers.Dequeue().Item2(form);
             }
-            else if (DateTime.Now > deadline)
+            else if (CloseUnexpected || DateTime.Now > deadline)
             {
                 seen.Add(form);
+                Closed.Add(form);
                 form.DialogResult = DialogResult.Cancel;
                 form.Close();
             }

@@ -15,6 +15,20 @@ namespace alleBex.Tests
     {
         private readonly JObject model = new JObject { ["title"] = "Test", ["elements"] = new JArray() };
 
+        /// <summary>A level (id 10) and its active floor plan (id 3).</summary>
+        public static ModelBuilder Plan() => new ModelBuilder()
+            .Add(10, "Level", "OST_Levels", "Level 1")
+            .Add(3, "ViewPlan", "OST_Views", "Level 1", new { level = 10, active = true });
+
+        /// <summary>A pipe along x from <paramref name="x0"/> to <paramref name="x1"/> at height z.</summary>
+        public ModelBuilder Pipe(int id, double x0, double x1, double z = 10, object fields = null)
+        {
+            Add(id, "Pipe", "OST_PipeCurves", null, new { curve = new[] { new[] { x0, 0, z }, new[] { x1, 0, z } }, level = 10 });
+            if (fields != null)
+                ((JObject)((JArray)model["elements"]).Last).Merge(JObject.FromObject(fields));
+            return this;
+        }
+
         public ModelBuilder Set(string key, JToken value)
         {
             model[key] = value;

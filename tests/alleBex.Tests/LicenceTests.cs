@@ -1,0 +1,34 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Xunit;
+
+namespace alleBex.Tests
+{
+    public class LicenceTests
+    {
+        /// <summary>Sign-in always fails (the Cognito stand-in refuses), so Execute refuses a licensed command before it runs.</summary>
+        [Fact]
+        public void Execute_LicensedCommandWhileSignInFails_IsRefusedAndLeavesTheModel()
+        {
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Open();
+            var view = (View)model[3];
+            using (var t = new Transaction(model.Document, "override"))
+            {
+                t.Start();
+                view.SetElementOverrides(new ElementId(100), new OverrideGraphicSettings().SetHalftone(true));
+                t.Commit();
+            }
+            model.UIDocument.Selection.SetElementIds(new[] { new ElementId(100) });
+            string message = string.Empty;
+            Result result;
+            using (new Dialogs { CloseUnexpected = true })
+            {
+                result = new ElementVisibilityCommand().Execute(model.CommandData, ref message, new ElementSet());
+            }
+
+            Assert.Equal(Result.Failed, result);
+            Assert.NotEmpty(message);
+            Assert.True(view.GetElementOverrides(new ElementId(100)).Halftone);
+        }
+    }
+}

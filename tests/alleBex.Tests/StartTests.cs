@@ -1,0 +1,85 @@
+using System.IO;
+using System.Linq;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Utilities;
+using alleBexMechanical;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Xunit;
+
+namespace alleBex.Tests
+{
+    public class StartTests
+    {
+        /// <summary>
+        /// The start, as Revit runs it: the EULA first (accepted here), then every start-up hook,
+        /// then the ribbon, where under Mono it stops on WPF's BitmapFrame. Hooks register their
+        /// panes and updaters only once per session, so one test checks them all.
+        /// </summary>
+        [Fact]
+        public void OnStartup_AcceptedEula_StartsEveryHookBeforeTheRibbon()
+        {
+            File.Delete(GlobalUserSettingsDataBase.GlobalUserSettingsFileName);
+            var application = new Application();
+            var controlled = new UIControlledApplication(application);
+            using (Dialogs dialogs = Dialogs.Answer<EulaAcceptanceDialog>(d => Dialogs.Click(d, "AcceptSimpleButton")))
+            {
+                dialogs.CloseUnexpected = true;
+                new MechanicalApplication().OnStartup(controlled);
+                Assert.Single(dialogs.Answered);
+            }
+
+            // The acceptance is kept in the user settings.
+            Assert.Contains(ApplicationBase.UserSettingsDataCore.EulaAcceptances, a => a.ProductVersion == StartupApplication.ProductVersion);
+            // Panes of StartupApplication2, FamilyBrowserStartup, ReportingApplication and PropertiesPanelApplication.
+            AssertPane<ButtonPanelForm>(controlled);
+            AssertPane<SelectionFilterDockPane>(controlled);
+            AssertPane<FamilyBrowserControl>(controlled);
+            AssertPane<FindElementsDockPaneControl>(controlled);
+            AssertPane<PropertiesPanel1Control>(controlled);
+            // Updaters of ParameterSyncApplication and PointStatusApplication.
+            Assert.Equal(2, ParameterSyncApplication.ParameterSyncUpdaters.Count);
+            Assert.All(ParameterSyncApplication.ParameterSyncUpdaters, u => Assert.True(Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterRegistered(u.GetUpdaterId())));
+            Assert.True(Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterRegistered(PointStatusApplication.PointStatusUpdater.GetUpdaterId()));
+            // PropertiesPanelApplication's document events.
+            Assert.Contains(Handlers(application, "DocumentChanged"), h => h.Method.DeclaringType == typeof(PropertiesPanelApplication));
+            Assert.Contains(Handlers(application, "DocumentClosing"), h => h.Method.DeclaringType == typeof(PropertiesPanelApplication));
+            // The tab and its panel exist; under Mono the ribbon stops at the first button's image.
+            Assert.Single(controlled.GetRibbonPanels(new MechanicalApplication().TabName));
+        }
+
+        [Fact]
+        public void OnStartup_DeclinedEula_StopsBeforeAnyHook()
+        {
+            File.Delete(GlobalUserSettingsDataBase.GlobalUserSettingsFileName);
+            var controlled = new UIControlledApplication(new Application());
+            Result result;
+            using (Dialogs.Answer<EulaAcceptanceDialog>(d => Dialogs.Click(d, "DeclineSimpleButton")))
+            {
+                result = new MechanicalApplication().OnStartup(controlled);
+            }
+
+            Assert.Equal(Result.Cancelled, result);
+            Assert.Empty(controlled.GetRibbonPanels(new MechanicalApplication().TabName));
+            Assert.DoesNotContain(ApplicationBase.UserSettingsDataCore.EulaAcceptances, a => a.ProductVersion == StartupApplication.ProductVersion);
+        }
+
+        private static void AssertPane<T>(UIControlledApplication controlled)
+            where T : RevitDockablePanelBase, new()
+        {
+            DockablePaneHost<T> provider = DockablePaneRegistry.GetProvider<T>();
+            Assert.NotNull(provider);
+            Assert.NotNull(controlled.GetDockablePane(new DockablePaneId(new System.Guid(provider.Label))));
+        }
+
+        private static System.Delegate[] Handlers(Application application, string eventName) =>
+            ((System.Delegate)typeof(Application).GetField(eventName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(application))?.GetInvocationList()
+            ?? new System.Delegate[0];
+    }
+}
