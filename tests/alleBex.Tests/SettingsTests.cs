@@ -1,0 +1,102 @@
+using System;
+using System.ComponentModel;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.Settings.Forms;
+using alleBex.Core.Revit.Shortcuts;
+using alleBex.Core.Revit.Shortcuts.Forms;
+using alleBex.Core.Revit.UI;
+using alleBexMechanical;
+using Autodesk.Revit.UI;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using Xunit;
+
+namespace alleBex.Tests
+{
+    /// <summary>The settings commands: settings forms, shortcuts, configuration export and the personal-settings reset.</summary>
+    public class SettingsTests
+    {
+        /// <summary>The form openers (OpenSettingsCommand.OpenConfigurationForm, ConfigurationButton.OpenConfigurationForm, ExportConfigurationsCommand.GetNewDialog) are never assigned.</summary>
+        [Fact]
+        public void SettingsFormCommands_StopOnTheirUnassignedFormOpeners()
+        {
+            TestModel model = ModelBuilder.Plan().Open();
+            Assert.Throws<NullReferenceException>(() => Commands.Run(new OpenSettingsCommand(), model));
+            Assert.Throws<NullReferenceException>(() => Commands.Run(new ConfigurationButton(), model));
+            Assert.Throws<NullReferenceException>(() => Commands.Run(new ExportConfigurationsCommand(), model));
+        }
+
+        [Fact]
+        public void ShortcutSettings_OkSavesTheEditedShortcuts()
+        {
+            var stored = ConfigurationData.Get<ShortcutTransaction>();
+            stored.Preferences = new[] { new UserShortcut { DisplayName = "Old", FilePathValue = "a.txt" } };
+            stored.Save();
+            using (Dialogs.Answer<UserShortcutsSettingsDialog>(d =>
+            {
+                ((BindingList<UserShortcut>)Dialogs.Find<GridControl>(d, "ShortcutsGridControl").DataSource)[0].DisplayName = "New";
+                Dialogs.Click(d, "OkSimpleButton");
+            }))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new ShortcutSettingsCommand(), null));
+            }
+
+            stored.Reload();
+            Assert.Equal("New", Assert.Single(stored.Preferences).DisplayName);
+        }
+
+        [Fact]
+        public void ShortcutSettings_CancelKeepsTheStoredShortcuts()
+        {
+            var stored = ConfigurationData.Get<ShortcutTransaction>();
+            stored.Preferences = new[] { new UserShortcut { DisplayName = "Old" } };
+            stored.Save();
+            using (Dialogs.Answer<UserShortcutsSettingsDialog>(d =>
+            {
+                ((BindingList<UserShortcut>)Dialogs.Find<GridControl>(d, "ShortcutsGridControl").DataSource)[0].DisplayName = "New";
+                Dialogs.Click(d, "CancelSimpleButton");
+            }))
+            {
+                Commands.Run(new ShortcutSettingsCommand(), null);
+            }
+
+            stored.Reload();
+            Assert.Equal("Old", Assert.Single(stored.Preferences).DisplayName);
+        }
+
+        [Fact]
+        public void UserSettings_ResetSuppressedMessages_ShowsEverySuppressedMessageAgain()
+        {
+            ApplicationBase.UserSettingsDataCore = new MechanicalApplication.UserSettingsData();
+            ApplicationBase.UserSettingsDataCore.SuppressedDialogsRememberedData.SuppressedMessages = new[] { new SuppressibleDialogMessage() };
+            using (Dialogs.Answer<ResetUserSettings>(d =>
+            {
+                d.SuppressedMessagesCheckEdit.Checked = true;
+                Dialogs.Click(d, "OkSimpleButton");
+            }))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new UserSettingsCommand(), null));
+            }
+
+            Assert.Empty(ApplicationBase.UserSettingsDataCore.SuppressedDialogsRememberedData.SuppressedMessages);
+        }
+
+        [Fact]
+        public void UserSettings_Cancelled_ResetsNothing()
+        {
+            ApplicationBase.UserSettingsDataCore = new MechanicalApplication.UserSettingsData();
+            ApplicationBase.UserSettingsDataCore.SuppressedDialogsRememberedData.SuppressedMessages = new[] { new SuppressibleDialogMessage() };
+            using (Dialogs.Answer<ResetUserSettings>(d =>
+            {
+                d.SuppressedMessagesCheckEdit.Checked = true;
+                Dialogs.Click(d, "CancelSimpleButton");
+            }))
+            {
+                Assert.Equal(Result.Cancelled, Commands.Run(new UserSettingsCommand(), null));
+            }
+
+            Assert.Single(ApplicationBase.UserSettingsDataCore.SuppressedDialogsRememberedData.SuppressedMessages);
+        }
+    }
+}
