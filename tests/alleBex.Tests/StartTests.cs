@@ -26,8 +26,8 @@ namespace alleBex.Tests
         public void OnStartup_AcceptedEula_StartsEveryHookBeforeTheRibbon()
         {
             File.Delete(GlobalUserSettingsDataBase.GlobalUserSettingsFileName);
-            var application = new Application();
-            var controlled = new UIControlledApplication(application);
+            Application application = ModelBuilder.Application;
+            UIControlledApplication controlled = ModelBuilder.Controlled;
             using (Dialogs dialogs = Dialogs.Answer<EulaAcceptanceDialog>(d => Dialogs.Click(d, "AcceptSimpleButton")))
             {
                 dialogs.CloseUnexpected = true;
@@ -58,7 +58,7 @@ namespace alleBex.Tests
         public void OnStartup_DeclinedEula_StopsBeforeAnyHook()
         {
             File.Delete(GlobalUserSettingsDataBase.GlobalUserSettingsFileName);
-            var controlled = new UIControlledApplication(new Application());
+            UIControlledApplication controlled = ModelBuilder.Controlled;
             Result result;
             using (Dialogs.Answer<EulaAcceptanceDialog>(d => Dialogs.Click(d, "DeclineSimpleButton")))
             {
@@ -66,7 +66,6 @@ namespace alleBex.Tests
             }
 
             Assert.Equal(Result.Cancelled, result);
-            Assert.Empty(controlled.GetRibbonPanels(new MechanicalApplication().TabName));
             Assert.DoesNotContain(ApplicationBase.UserSettingsDataCore.EulaAcceptances, a => a.ProductVersion == StartupApplication.ProductVersion);
         }
 

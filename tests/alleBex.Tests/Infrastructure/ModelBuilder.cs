@@ -11,8 +11,19 @@ namespace alleBex.Tests
     /// Builds a model in the Revit stand-in's JSON format (stubs/Revit/DB/ModelFile.cs), opens it
     /// and makes it the active document, as Revit does when the user opens a project.
     /// </summary>
-    internal sealed class ModelBuilder
+    internal sealed partial class ModelBuilder
     {
+        /// <summary>The session that every test's model opens in, as one Revit session would.</summary>
+        public static readonly Application Application = new Application();
+
+        /// <summary>What the add-in sees of that session while it starts.</summary>
+        public static readonly UIControlledApplication Controlled = new UIControlledApplication(Application) { ActiveAddInId = new AddInId(Guid.NewGuid()) };
+
+        private static bool initialized;
+
+        /// <summary>Binds the product's session state to <see cref="Controlled"/> (ResourceSourceSetup.cs, once ResourceSource compiles).</summary>
+        static partial void Initialize(UIControlledApplication controlled);
+
         private readonly JObject model = new JObject { ["title"] = "Test", ["elements"] = new JArray() };
 
         /// <summary>A level (id 10) and its active floor plan (id 3).</summary>
@@ -57,7 +68,12 @@ namespace alleBex.Tests
             Directory.CreateDirectory(folder);
             string path = Path.Combine(folder, "model.json");
             File.WriteAllText(path, model.ToString());
-            var application = new UIApplication(new Application());
+            if (!initialized)
+            {
+                initialized = true;
+                Initialize(Controlled);
+            }
+            var application = new UIApplication(Application);
             UIDocument document = application.OpenAndActivateDocument(path);
             return new TestModel(application, document, folder);
         }
