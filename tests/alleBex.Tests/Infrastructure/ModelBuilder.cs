@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.UI;
 using Newtonsoft.Json.Linq;
 
@@ -97,6 +101,19 @@ namespace alleBex.Tests
         public string Folder { get; }
 
         public ExternalCommandData CommandData => new ExternalCommandData(Application);
+
+        /// <summary>Every value kept in the model's extensible storage, one "field=value" per line.</summary>
+        public string Stored
+        {
+            get
+            {
+                PropertyInfo values = typeof(Entity).GetProperty("Values", BindingFlags.Instance | BindingFlags.NonPublic);
+                return string.Join("\n", new FilteredElementCollector(Document).WhereElementIsNotElementType()
+                    .SelectMany(e => e.GetEntitySchemaGuids().Select(g => e.GetEntity(Schema.Lookup(g))))
+                    .SelectMany(entity => (IEnumerable<System.Collections.Generic.KeyValuePair<string, object>>)values.GetValue(entity))
+                    .Select(v => v.Key + "=" + v.Value));
+            }
+        }
 
         public Element this[int id] => Document.GetElement(new ElementId(id));
 
