@@ -108,10 +108,16 @@ namespace alleBex.Tests
             get
             {
                 PropertyInfo values = typeof(Entity).GetProperty("Values", BindingFlags.Instance | BindingFlags.NonPublic);
-                return string.Join("\n", new FilteredElementCollector(Document).WhereElementIsNotElementType()
-                    .SelectMany(e => e.GetEntitySchemaGuids().Select(g => e.GetEntity(Schema.Lookup(g))))
-                    .SelectMany(entity => (IEnumerable<System.Collections.Generic.KeyValuePair<string, object>>)values.GetValue(entity))
-                    .Select(v => v.Key + "=" + v.Value));
+                var lines = new List<string>();
+                foreach (Element element in new FilteredElementCollector(Document).WhereElementIsNotElementType())
+                {
+                    foreach (Guid guid in element.GetEntitySchemaGuids())
+                    {
+                        foreach (System.Collections.Generic.KeyValuePair<string, object> value in (IReadOnlyDictionary<string, object>)values.GetValue(element.GetEntity(Schema.Lookup(guid))))
+                            lines.Add(value.Key + "=" + value.Value);
+                    }
+                }
+                return string.Join("\n", lines);
             }
         }
 
