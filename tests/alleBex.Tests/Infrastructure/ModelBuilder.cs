@@ -35,10 +35,20 @@ namespace alleBex.Tests
             .Add(10, "Level", "OST_Levels", "Level 1")
             .Add(3, "ViewPlan", "OST_Views", "Level 1", new { level = 10, active = true });
 
-        /// <summary>A pipe along x from <paramref name="x0"/> to <paramref name="x1"/> at height z.</summary>
-        public ModelBuilder Pipe(int id, double x0, double x1, double z = 10, object fields = null)
+        /// <summary>
+        /// A pipe along x from <paramref name="x0"/> to <paramref name="x1"/> at height z, with an end
+        /// connector at each end (id 0 at x0, id 1 at x1); <paramref name="connectedTo"/> connects
+        /// its start to that pipe's end.
+        /// </summary>
+        public ModelBuilder Pipe(int id, double x0, double x1, double z = 10, int? connectedTo = null, object fields = null)
         {
-            Add(id, "Pipe", "OST_PipeCurves", null, new { curve = new[] { new[] { x0, 0, z }, new[] { x1, 0, z } }, level = 10 });
+            double sign = Math.Sign(x1 - x0);
+            var connectors = new[]
+            {
+                new { id = 0, origin = new[] { x0, 0, z }, direction = new[] { -sign, 0, 0 }, domain = "DomainPiping", radius = 0.1, connectedTo = connectedTo == null ? new int[0][] : new[] { new[] { connectedTo.Value, 1 } } },
+                new { id = 1, origin = new[] { x1, 0, z }, direction = new[] { sign, 0, 0 }, domain = "DomainPiping", radius = 0.1, connectedTo = new int[0][] },
+            };
+            Add(id, "Pipe", "OST_PipeCurves", null, new { curve = new[] { new[] { x0, 0, z }, new[] { x1, 0, z } }, level = 10, connectors });
             if (fields != null)
                 ((JObject)((JArray)model["elements"]).Last).Merge(JObject.FromObject(fields));
             return this;
