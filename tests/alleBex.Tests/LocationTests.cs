@@ -1,0 +1,109 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.Points.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace alleBex.Tests
+{
+    /// <summary>Location areas and points.</summary>
+    public class LocationTests
+    {
+        private static TestModel Grids() => ModelBuilder.Plan()
+            .Add(20, "Family", "OST_GenericModel", "PointFamilyName")
+            .Add(30, "FamilySymbol", "OST_GenericModel", "Point", new
+            {
+                family = 20,
+                active = true,
+                instanceParameters = new[] { ModelBuilder.Parameter("PointIdName", ""), ModelBuilder.Parameter("PointLayerName", ""), ModelBuilder.Parameter("PointDescriptionName", "") },
+            })
+            .Add(40, "Grid", "OST_Grids", "A", new { curve = new[] { new[] { -10.0, 0, 0 }, new[] { 10.0, 0, 0 } } })
+            .Add(41, "Grid", "OST_Grids", "1", new { curve = new[] { new[] { 0.0, -10, 0 }, new[] { 0.0, 10, 0 } } })
+            .Open();
+
+        private static FamilyInstance[] Points(TestModel model) =>
+            new FilteredElementCollector(model.Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Where(i => i.Symbol.Id.IntegerValue == 30).ToArray();
+
+        [Fact]
+        public void PlacePoint_GridIntersection_PlacesNumberedPoints()
+        {
+            TestModel model = Grids().PickPoint(0, 0, 0);
+            using (Dialogs.Answer<PlacePointDialog>(d =>
+            {
+                Dialogs.Find<TextEdit>(d, "StartingPointNumberTextEdit").Text = "P1";
+                Dialogs.Find<ComboBoxEdit>(d, "FamilyTypeComboBoxEdit").Text = "Point";
+                Dialogs.Find<CheckEdit>(d, "GridPointCheckEdit").Checked = true;
+                Dialogs.Click(d, "OKButton");
+            }))
+            {
+                Commands.Run(new PlacePointCommand(), model);
+            }
+
+            FamilyInstance[] points = Points(model);
+            Assert.NotEmpty(points);
+            Assert.Contains(points, p => p.LookupParameter("PointIdName").AsString().StartsWith("P"));
+        }
+
+        [Fact]
+        public void PlacePoint_DialogCancelled_PlacesNothing()
+        {
+            TestModel model = Grids();
+            using (Dialogs.Answer<PlacePointDialog>(d => Dialogs.Click(d, "Cancel_Button")))
+            {
+                Assert.Equal(Result.Cancelled, Commands.Run(new PlacePointCommand(), model));
+            }
+
+            Assert.Empty(Points(model));
+        }
+
+        [Fact]
+        public void AssignLocation_PromptCancelled_IsCancelled()
+        {
+            TestModel model = Grids();
+            using (Dialogs.Answer<AssignLocationOptionsPrompt>(d => Dialogs.Click(d, "CancelSimpleButton")))
+            {
+                Assert.Equal(Result.Cancelled, Commands.Run(new AssignLocationCommand(), model));
+            }
+
+            Assert.False(model.Document.IsModified);
+        }
+
+        [Fact]
+        public void LocationConfiguration_Ok_StoresTheConfiguration()
+        {
+            TestModel model = Grids();
+            using (Dialogs.Answer<Form>(f => Dialogs.Click(f, "OKButton")))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new LocationConfigurationCommand(), model));
+            }
+
+            Assert.Contains("LocationConfigurationData", model.Stored);
+        }
+
+        /// <summary>The manager is modeless: the command returns while it stays open.</summary>
+        [Fact]
+        public void LocationBreakdown_OpensTheModelessManager()
+        {
+            TestModel model = Grids();
+
+            Assert.Equal(Result.Succeeded, Commands.Run(new LocationBreakdownCommand(), model));
+
+            LocationBreakdownManager manager = Application.OpenForms.OfType<LocationBreakdownManager>().Single();
+            manager.Close();
+        }
+
+        /// <summary>The location-box family's file name is a hidden string, so no family loads and none is placed.</summary>
+        [Fact]
+        public void FamilyPlacement_StopsOnTheHiddenFamilyFileName()
+        {
+            TestModel model = Grids();
+
+            Assert.ThrowsAny<Exception>(() => Commands.Run(new FamilyPlacementCommand(), model));
+            Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(Family)).Where(f => f.Name.StartsWith("#")));
+        }
+    }
+}
