@@ -25,18 +25,13 @@ namespace alleBex.Tests
         [Fact]
         public void OnStartup_AcceptedEula_StartsEveryHookBeforeTheRibbon()
         {
-            File.Delete(GlobalUserSettingsDataBase.GlobalUserSettingsFileName);
             Application application = ModelBuilder.Application;
             UIControlledApplication controlled = ModelBuilder.Controlled;
-            using (Dialogs dialogs = Dialogs.Answer<EulaAcceptanceDialog>(d => Dialogs.Click(d, "AcceptSimpleButton")))
-            {
-                dialogs.CloseUnexpected = true;
-                new MechanicalApplication().OnStartup(controlled);
-                Assert.Single(dialogs.Answered);
-            }
+            Started.Ensure();
+            Assert.IsType<EulaAcceptanceDialog>(Assert.Single(Started.Answered));
 
-            // The acceptance is kept in the user settings.
-            Assert.Contains(ApplicationBase.UserSettingsDataCore.EulaAcceptances, a => a.ProductVersion == StartupApplication.ProductVersion);
+            // The acceptance is kept in the user settings file.
+            Assert.Contains(Started.Acceptances, a => a.ProductVersion == StartupApplication.ProductVersion);
             // Panes of StartupApplication2, FamilyBrowserStartup, ReportingApplication and PropertiesPanelApplication.
             AssertPane<ButtonPanelForm>(controlled);
             AssertPane<SelectionFilterDockPane>(controlled);

@@ -43,6 +43,14 @@ namespace alleBex.Tests
             return this;
         }
 
+        /// <summary>Picks a folder in a FolderBrowserDialog, which Mono shows as a form that keeps its dialog in "owner".</summary>
+        public Dialogs ThenFolder(string path) => Then<Form>(form =>
+        {
+            var owner = (FolderBrowserDialog)form.GetType().GetField("owner", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+            owner.SelectedPath = path;
+            form.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+        });
+
         private void Tick(object sender, EventArgs e)
         {
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
