@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using Form = System.Windows.Forms.Form;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Xunit;
@@ -39,6 +42,59 @@ namespace alleBex.Tests
             Assert.Equal(Result.Succeeded, Commands.Run(new ElementVisibilityCommand(), model));
 
             Assert.True(((View)model[3]).GetElementOverrides(new ElementId(100)).Halftone);
+        }
+
+        [Fact]
+        public void SketchPlaneSelection_PickedReferencePlane_BecomesTheViewsWorkPlane()
+        {
+            TestModel model = ModelBuilder.Plan().Add(50, "ReferencePlane", "OST_CLines", "Plane").Open();
+            model.Pick(50);
+
+            Assert.Equal(Result.Succeeded, Commands.Run(new SketchPlaneSelectionCommand(), model));
+
+            Assert.NotNull(((View)model[3]).SketchPlane);
+        }
+
+        [Fact]
+        public void SketchPlaneSelection_PickAbandoned_LeavesTheView()
+        {
+            TestModel model = ModelBuilder.Plan().Open();
+
+            Assert.Equal(Result.Cancelled, Commands.Run(new SketchPlaneSelectionCommand(), model));
+
+            Assert.Null(((View)model[3]).SketchPlane);
+        }
+
+        /// <summary>The built-in command is posted to the host, which runs it once the command ends (the stand-in reports it).</summary>
+        [Fact]
+        public void PostCommand_PostsTheBuiltInCommand()
+        {
+            TestModel model = ModelBuilder.Plan().Open();
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new PostCommandCommand(), model));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            Assert.StartsWith("PostCommand: ", output.ToString());
+        }
+
+        [Fact]
+        public void ViewGrid_ModeChoiceCancelled_DrawsNothing()
+        {
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Pipe(101, 10, 20, connectedTo: 100).Open();
+            using (Dialogs.Answer<Form>(f => f.Close()))
+            {
+                Assert.Equal(Result.Cancelled, Commands.Run(new ViewGridCommand(), model));
+            }
+
+            Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(ModelCurve)).ToElements());
         }
     }
 }
