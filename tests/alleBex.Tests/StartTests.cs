@@ -23,7 +23,7 @@ namespace alleBex.Tests
         /// panes and updaters only once per session, so one test checks them all.
         /// </summary>
         [Fact]
-        public void OnStartup_AcceptedEula_StartsEveryHookBeforeTheRibbon()
+        public void StartAndShutdown_AcceptedEula_StartsEveryHookBeforeTheRibbonAndReleasesThemAtShutdown()
         {
             Application application = ModelBuilder.Application;
             UIControlledApplication controlled = ModelBuilder.Controlled;
@@ -47,6 +47,12 @@ namespace alleBex.Tests
             Assert.Contains(Handlers(application, "DocumentClosing"), h => h.Method.DeclaringType == typeof(PropertiesPanelApplication));
             // The tab and its panel exist; under Mono the ribbon stops at the first button's image.
             Assert.Single(controlled.GetRibbonPanels(new MechanicalApplication().TabName));
+
+            // Shutdown: the hooks let go of the host's events and the user settings are saved.
+            File.Delete(GlobalUserSettingsDataBase.GlobalUserSettingsFileName);
+            Assert.Equal(Result.Succeeded, Started.Ensure().OnShutdown(controlled));
+            Assert.DoesNotContain(Handlers(application, "DocumentChanged"), h => h.Method.DeclaringType == typeof(PropertiesPanelApplication));
+            Assert.True(File.Exists(GlobalUserSettingsDataBase.GlobalUserSettingsFileName));
         }
 
         [Fact]
