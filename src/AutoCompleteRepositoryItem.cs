@@ -134,5 +134,17 @@ namespace alleBex
                 EndUpdate();
             }
         }
+
+        public DefaultBoolean AllowNull { get; set; }
+
+        public DefaultBoolean AllowSourceEdit { get; set; }
+
+        public object ResourceImages { get; set; }
+
+        public object ReferencedElementCollector { get; set; }
+
+        public DevExpress.XtraGrid.Views.Grid.GridView ReferencedGridView { get; set; }
+
+        public DevExpress.XtraGrid.Views.Grid.GridView SourceGridView { get; set; }
     }
 }

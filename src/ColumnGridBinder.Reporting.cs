@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 
 namespace alleBex
@@ -11,6 +13,57 @@ namespace alleBex
         public ColumnGridBinder<T> BindProperty<TValue>(GridColumn column, Func<T, TValue> getter, Action<T, TValue> setter)
         {
             return BindProperty(column, getter, setter, column.FieldName);
+        }
+
+        /// <summary>
+        /// Gives the navigator's append, remove, edit, end-edit and cancel-edit buttons their own
+        /// actions in place of the standard ones; a null action keeps the standard one. The last
+        /// action runs after any of these buttons.
+        /// </summary>
+        public ColumnGridBinder<T> WithRowActions(Action append, Action remove, Action edit, Action endEdit, Action cancelEdit, Action afterAction)
+        {
+            NavigatorButtons buttons = Grid.EmbeddedNavigator.Buttons;
+            Grid.EmbeddedNavigator.ButtonClick += (sender, e) =>
+            {
+                Action action = e.Button == buttons.Append ? append
+                    : e.Button == buttons.Remove ? remove
+                    : e.Button == buttons.Edit ? edit
+                    : e.Button == buttons.EndEdit ? endEdit
+                    : e.Button == buttons.CancelEdit ? cancelEdit
+                    : null;
+                if (action != null)
+                {
+                    action();
+                    e.Handled = true;
+                }
+                afterAction?.Invoke();
+            };
+            return this;
+        }
+
+        /// <summary>
+        /// Makes every column read-only.
+        /// </summary>
+        public ColumnGridBinder<T> AsReadOnly()
+        {
+            foreach (GridColumn column in View.Columns)
+            {
+                column.OptionsColumn.ReadOnly = true;
+            }
+            return this;
+        }
+
+        /// <summary>
+        /// Removes the view's columns that the binder holds no binding for, other than the status
+        /// columns.
+        /// </summary>
+        public ColumnGridBinder<T> RemoveExtraColumns()
+        {
+            foreach (GridColumn column in View.Columns.Cast<GridColumn>().Where(column => !Columns.ContainsKey(column) && !IsStatusColumn(column)).ToArray())
+            {
+                View.Columns.Remove(column);
+            }
+            return this;
         }
     }
 }

@@ -202,7 +202,7 @@ namespace alleBex
         /// line style, weight and colour are each left unchanged when they are at their default
         /// value: zero for the two enums, null for the colour.
         /// </summary>
-        public void ApplyBorders(ecb20347824ee321004bec6c08c83a42a60.ec75cccb7badb9e2ca8dce772bea63795d0 lineStyle = default(ecb20347824ee321004bec6c08c83a42a60.ec75cccb7badb9e2ca8dce772bea63795d0), ecb20347824ee321004bec6c08c83a42a60.ec1efb1060b149be013cefc1db30d6d6090 weight = default(ecb20347824ee321004bec6c08c83a42a60.ec1efb1060b149be013cefc1db30d6d6090), object color = null, bool includeEdge1 = false, bool includeEdge2 = false, bool includeEdge3 = false, bool includeEdge4 = false)
+        public void ApplyBorders(ExcelConstants.LineStyle lineStyle = default(ExcelConstants.LineStyle), ExcelConstants.BorderWeight weight = default(ExcelConstants.BorderWeight), object color = null, bool includeEdge1 = false, bool includeEdge2 = false, bool includeEdge3 = false, bool includeEdge4 = false)
         {
             // Each entry in this jagged array pairs an include flag with the edge identifier it
             // controls. Keeping the flag and its edge in one entry stops them from getting out of
@@ -211,22 +211,22 @@ namespace alleBex
             int num = ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46396);
             object[] array3 = ObjectArrayFactory.CreateArray(ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46400));
             array3[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46404)] = includeEdge1;
-            array3[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46408)] = (ecb20347824ee321004bec6c08c83a42a60.ec670df8790100abcef27318333af317fd0)ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46412);
+            array3[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46408)] = (ExcelConstants.BordersIndex)ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46412);
             array[num] = array3;
             int num2 = ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46416);
             object[] array5 = ObjectArrayFactory.CreateArray(ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46420));
             array5[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46424)] = includeEdge2;
-            array5[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46428)] = (ecb20347824ee321004bec6c08c83a42a60.ec670df8790100abcef27318333af317fd0)ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46432);
+            array5[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46428)] = (ExcelConstants.BordersIndex)ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46432);
             array[num2] = array5;
             int num3 = ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46436);
             object[] array7 = ObjectArrayFactory.CreateArray(ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46440));
             array7[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46444)] = includeEdge3;
-            array7[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46448)] = (ecb20347824ee321004bec6c08c83a42a60.ec670df8790100abcef27318333af317fd0)ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46452);
+            array7[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46448)] = (ExcelConstants.BordersIndex)ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46452);
             array[num3] = array7;
             int num4 = ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46456);
             object[] array9 = ObjectArrayFactory.CreateArray(ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46460));
             array9[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46464)] = includeEdge4;
-            array9[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46468)] = (ecb20347824ee321004bec6c08c83a42a60.ec670df8790100abcef27318333af317fd0)ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46472);
+            array9[ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46468)] = (ExcelConstants.BordersIndex)ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(46472);
             array[num4] = array9;
             object[][] array10 = array;
             // The loop index is advanced with checked arithmetic, so an overflow throws an
@@ -351,7 +351,7 @@ namespace alleBex
         /// it is null, and the text and flag arguments are also skipped when they fail their type
         /// check.
         /// </summary>
-        public void ApplyCellStyle(ecb20347824ee321004bec6c08c83a42a60.ec0fc75772c2630f1a16731f721cb9948d0 firstStyle = default(ecb20347824ee321004bec6c08c83a42a60.ec0fc75772c2630f1a16731f721cb9948d0), ecb20347824ee321004bec6c08c83a42a60.ecdf012dbcbd8acac2143128fd01c7d9310 secondStyle = default(ecb20347824ee321004bec6c08c83a42a60.ecdf012dbcbd8acac2143128fd01c7d9310), object firstText = null, object secondText = null, object firstFlag = null, object secondFlag = null, object color = null)
+        public void ApplyCellStyle(ExcelConstants.HorizontalAlignment firstStyle = default(ExcelConstants.HorizontalAlignment), ExcelConstants.VerticalAlignment secondStyle = default(ExcelConstants.VerticalAlignment), object firstText = null, object secondText = null, object firstFlag = null, object secondFlag = null, object color = null)
         {
             // These values are set directly on the wrapped object, while the colour further down
             // is set on a sub-object fetched from it.

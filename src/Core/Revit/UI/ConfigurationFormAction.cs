@@ -253,6 +253,7 @@ internal class ConfigurationFormAction : XtraUserControl
     public bool LoadFormParameters { get; set; }
     public bool LoadWindowState { get; set; }
     public bool SaveWindowState { get; set; }
+    public bool LoadConfigurationEnabled { get; set; }
     public bool SaveConfiguration { get; set; }
     public bool EnableAddColumnButton { get; set; }
     public bool EnableExtendedButtonSupport { get; set; }

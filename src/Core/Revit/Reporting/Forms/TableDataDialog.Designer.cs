@@ -84,7 +84,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-            this.ConfigurationFormAction.LoadConfiguration = true;
+            this.ConfigurationFormAction.LoadConfigurationEnabled = true;
             this.ConfigurationFormAction.LoadFormParameters = true;
             this.ConfigurationFormAction.LoadWindowState = true;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
