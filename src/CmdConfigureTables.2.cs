@@ -98,6 +98,31 @@ namespace alleBex
             {
                 get { return __StatusInfo; }
             }
+
+            /// <summary>
+            /// The name that a PowerShell rule keeps for the table, in its list of table names.
+            /// </summary>
+            internal string VariableName => Name;
+
+            /// <summary>
+            /// Reads the tables kept in the directory, each file holding tables as the export writes
+            /// them; a file that does not read as tables is passed over.
+            /// </summary>
+            internal static TableInfo[] ReadTables(string directory)
+            {
+                if (!Directory.Exists(directory))
+                {
+                    return Array.Empty<TableInfo>();
+                }
+                return Directory.GetFiles(directory)
+                    .SelectMany(path => JsonHelper.ReadFile<TableInfo[]>(path, false) ?? Array.Empty<TableInfo>())
+                    .ToArray();
+            }
+
+            internal static string[] GetTableNames(string directory)
+            {
+                return ReadTables(directory).Select(table => table.Name).ToArray();
+            }
         }
     }
 }
