@@ -100,9 +100,12 @@ namespace alleBex
             }
 
             /// <summary>
-            /// The name that a PowerShell rule keeps for the table, in its list of table names.
+            /// The name that a PowerShell rule keeps for the table, in its list of table names, and the
+            /// name that grid data is added to the table under.
             /// </summary>
             internal string VariableName => Name;
+
+            internal string DataTableName => Name;
 
             /// <summary>
             /// Reads the tables kept in the directory, each file holding tables as the export writes

@@ -18,22 +18,23 @@ namespace alleBex
         /// <summary>
         /// Gives the navigator's append, remove, edit, end-edit and cancel-edit buttons their own
         /// actions in place of the standard ones; a null action keeps the standard one. The last
-        /// action runs after any of these buttons.
+        /// action runs whenever one of these buttons is clicked.
         /// </summary>
         public ColumnGridBinder<T> WithRowActions(Action append, Action remove, Action edit, Action endEdit, Action cancelEdit, Action afterAction)
         {
             NavigatorButtons buttons = Grid.EmbeddedNavigator.Buttons;
+            NavigatorButtonBase[] rowButtons = { buttons.Append, buttons.Remove, buttons.Edit, buttons.EndEdit, buttons.CancelEdit };
+            Action[] actions = { append, remove, edit, endEdit, cancelEdit };
             Grid.EmbeddedNavigator.ButtonClick += (sender, e) =>
             {
-                Action action = e.Button == buttons.Append ? append
-                    : e.Button == buttons.Remove ? remove
-                    : e.Button == buttons.Edit ? edit
-                    : e.Button == buttons.EndEdit ? endEdit
-                    : e.Button == buttons.CancelEdit ? cancelEdit
-                    : null;
-                if (action != null)
+                int index = Array.IndexOf(rowButtons, e.Button);
+                if (index < 0)
                 {
-                    action();
+                    return;
+                }
+                if (actions[index] != null)
+                {
+                    actions[index]();
                     e.Handled = true;
                 }
                 afterAction?.Invoke();

@@ -27,5 +27,13 @@ namespace alleBex.Core.Revit.Reporting.Forms
                 row => selectedNames.Contains(row[0] as string), showRowSelector);
             return rows.Length == 0 ? null : rows.Select(row => tables[data.Rows.IndexOf(row)]).ToArray();
         }
+
+        /// <summary>
+        /// Picks one table among those kept in the data tables directory.
+        /// </summary>
+        internal static TableInfo[] GetTableInfo(IWin32Window owner)
+        {
+            return Show(owner, ResourceSource.DataTablesDirectory, System.Array.Empty<string>(), false, true);
+        }
     }
 }
