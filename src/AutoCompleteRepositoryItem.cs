@@ -135,6 +135,10 @@ namespace alleBex
             }
         }
 
+        public bool AutoComplete { get; set; }
+
+        public bool ImmediatePopup { get; set; }
+
         public DefaultBoolean AllowNull { get; set; }
 
         public DefaultBoolean AllowSourceEdit { get; set; }
