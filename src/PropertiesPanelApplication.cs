@@ -9,7 +9,6 @@ using alleBex.Core.Revit;
 using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Utilities;
-using alleBex.Core.Revit.Wrappers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,18 +66,18 @@ namespace alleBex
                 return (null, null);
             }
 
-            UsageLog.Current?.Write(string.Concat("", ResourceSource.ExtensionIdentifier));
+            Logger.Current?.Write(string.Concat("", ResourceSource.ExtensionIdentifier));
 
-            PropertiesPanelProfileData[] profiles = document.GetConfiguration<PropertiesPanelConfigurationData>().Profiles;
+            PropertiesPanelProfileData[] profiles = document.GetConfiguration<PropertiesPanelConfigurationData>().ProfileData;
 
             // Only shown profiles are kept, ordered by Sequence, and equal Sequence values fall
             // back to ProfileName so the order stays stable.
-            var ProfilesData = profiles.Where(p => p.Show).OrderBy(p => p.Sequence).ThenBy(p => p.ProfileName).ToArray();
+            var ProfilesData = profiles.Where(p => p.IsEnabledOnPanel1).OrderBy(p => p.OrderOnPanel1).ThenBy(p => p.ProfileName).ToArray();
 
-            var defs = document.GetConfiguration<DataProfilesConfigurationData>().DataProfiles
+            var defs = document.GetConfiguration<DataProfilesConfigurationData>().Definitions
                 .Where(d => d.Status == DataProfileStatus.Active)
-                .Where(d => ProfilesData.Any(p => p.ProfileName.ContainsInvariant(d.ProfileName)))
-                .Apply(d => { _ = d.CreateSelectionFilter(); })
+                .Where(d => ProfilesData.Any(p => p.ProfileName.ContainsInvariant(d.Name)))
+                .Apply(d => { _ = d.ExecuteSelectionFilter; })
                 .ToArray();
 
             var cache = DocumentParameterViewCache;
@@ -88,7 +87,7 @@ namespace alleBex
             // Each visible profile is paired with the first active definition whose name contains
             // this profile's name; with no match the value is null, so the entry is still kept and
             // readers must handle a null definition.
-            var data = ProfilesData.Select(v => new KeyValuePair<ParameterViewKey, DataProfileDefinition>(new ParameterViewKey(v.HeaderText, v.CommonParameter, v.CategoryInclusive), defs.FirstOrDefault(d => d.ProfileName.ContainsInvariant(v.ProfileName)))).ToArray();
+            var data = ProfilesData.Select(v => new KeyValuePair<ParameterViewKey, DataProfileDefinition>(new ParameterViewKey(v.DisplayTextOnPanel1, v.ShowOnlyCommonValuesPanel1, v.HideEmptyValuesPanel1), defs.FirstOrDefault(d => d.Name.ContainsInvariant(v.ProfileName)))).ToArray();
 
             (KeyValuePair<ParameterViewKey, DataProfileDefinition>[], KeyValuePair<ParameterViewKey, DataProfileDefinition>[]) views = (data, Array.Empty<KeyValuePair<ParameterViewKey, DataProfileDefinition>>());
 

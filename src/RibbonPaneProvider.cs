@@ -5,13 +5,12 @@ namespace alleBex
 {
     internal class RibbonPaneProvider : DockablePaneHost<ButtonPanelForm>
     {
-        static string providedPaneId = null;
+        static string providedPaneId = "A1E83C62-4E2F-4A10-ACFA-FFB30F0BC204";
         /// <summary>
-        /// Must hold a valid GUID string before PaneId is read; a null value makes the Guid
-        /// constructor throw.
+        /// The pane's GUID string, which Label and PaneId are built from.
         /// </summary>
         public static string ProvidedPaneId { get { return providedPaneId; } set { providedPaneId = value; } }
-        public override string Label => "MEP Diagram";
+        public override string Label => ProvidedPaneId;
         public override string PaneTitle => "MEP Diagram";
         /// <summary>
         /// Pane name comes from another command's internal name, so renaming that command renames

@@ -19,10 +19,11 @@ using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ProductInfo.Forms;
 
 using View = Autodesk.Revit.DB.View;
-using Settings = alleBex.Core.Properties.Settings;
 using File = System.IO.File;
 namespace alleBex.Core.Revit.Framework
 {
+    using Settings = alleBex.Core.Properties.Settings;
+
     public abstract partial class ApplicationBase : IExternalApplication
     {
         internal const string ResetDebugLogCaption = "Reset DebugLog";
