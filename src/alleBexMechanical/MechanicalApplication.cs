@@ -6,6 +6,7 @@ using Autodesk.Revit.UI;
 using alleBex;
 using alleBex.Core.Revit;
 using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.Settings;
 
 namespace alleBexMechanical
 {
@@ -41,6 +42,8 @@ namespace alleBexMechanical
 
         internal override void InitializeRibbon(UIControlledApplication application, string tabName)
         {
+            ConfigurationButton.OpenConfigurationForm = document => document.ShowConfigurationForm<SelectionConfigurationData>();
+            ConfigurationButton.GetConfigurationData = document => SelectionConfiguration.Load().ForDocument(document);
         }
 
         internal override void PopulateRibbonPanel(RibbonPanel ribbonPanel)

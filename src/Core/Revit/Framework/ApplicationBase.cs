@@ -324,12 +324,12 @@ namespace alleBex.Core.Revit.Framework
                 // The same filtered rules feed both the rule count and the RuleType-based count
                 // below.
                 ParameterSyncDataRule[] rules = DocumentStorageExtensions.GetConfiguration<ParameterSyncData>(document).Rules
-                    .Where(rule => (rule.Enabled ? 1 : 0) == ConstantTable.ReadInt32(74580))
+                    .Where(rule => (rule.IsEnabled ? 1 : 0) == ConstantTable.ReadInt32(74580))
                     .ToArray();
                 TransactionWrapper.LogUsage(string.Format(ParameterIds.ReadString(239263), new ParameterSyncCommand().InternalName, rules.Length),
                     ConstantTable.ReadInt32(74564) != 0);
                 TransactionWrapper.LogUsage(string.Format(ParameterIds.ReadString(239296), new ParameterSyncCommand().InternalName,
-                        rules.Count(rule => (StringExtensions.IsNullOrEmpty(rule.RuleType) ? 1 : 0) == ConstantTable.ReadInt32(74584))),
+                        rules.Count(rule => (StringExtensions.IsNullOrEmpty(rule.RuleType.ToString()) ? 1 : 0) == ConstantTable.ReadInt32(74584))),
                     ConstantTable.ReadInt32(74568) != 0);
                 TransactionWrapper.LogUsage(string.Format(ParameterIds.ReadString(239263), new MacroExecutionCommand().InternalName,
                         DocumentStorageExtensions.GetConfiguration<MacroExecutionData>(document).Rules.Length),

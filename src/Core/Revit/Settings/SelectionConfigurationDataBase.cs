@@ -50,6 +50,9 @@ namespace alleBex.Core.Revit.Settings
             return new PredicateSelectionFilter(new Predicate<Element>[] { selectionFilter.Matches });
         }
 
+        internal PredicateSelectionFilter CreateSelectionFilter(SelectionConfigurationFeatures selectionConfigurationFeature, out alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter)
+            => GetSelectionFilter(selectionConfigurationFeature, out selectionFilter);
+
         /// <summary>
         /// Only IdentifyInstanceProperties has default categories; every other feature starts with
         /// none.

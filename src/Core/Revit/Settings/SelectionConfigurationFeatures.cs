@@ -16,6 +16,8 @@ namespace alleBex.Core.Revit.Settings
         Packages,
         Sleeves,
         Spooling,
-
+        Connectors,
+        IdentifyInstanceProperties,
+        Default,
     }
 }
