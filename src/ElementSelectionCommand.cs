@@ -14,6 +14,11 @@ namespace alleBex
     {
         protected abstract bool ShouldSelectElement(Element element);
 
+        private static bool IsSelectableAssembly(Element element)
+        {
+            return element is AssemblyInstance;
+        }
+
         protected override string ButtonText => Strings.AutoTagAssemblies_ButtonText;
         protected override string Tooltip => Strings.AutoTagAssemblies_Tooltip;
 
@@ -225,8 +230,8 @@ namespace alleBex
                         EventSource2<SpoolSheetManager.SpoolSheetTask> taskQueue = SpoolSheetManager.CreateViewSheetEvent;
                         SpoolSheetManager.SpoolSheetTask task = new SpoolSheetManager.SpoolSheetTask();
                         task.DocumentKey = DocumentContext.Current.ActiveDocument.GetDocumentKey();
-                        task.AssemblyId = assembly.Id;
-                        task.AssemblyName = assembly.AssemblyTypeName;
+                        task.SpoolAssemblyId = assembly.Id;
+                        task.SpoolNumber = assembly.AssemblyTypeName;
                         task.CommandName = this.InternalName;
                         taskQueue.Publish(task);
                     });

@@ -4,8 +4,6 @@ using Autodesk.Revit.UI;
 using static alleBex.Core.Revit.LorbenixApi.Responses;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.ProductInfo.Forms;
-using alleBex.Core.Revit.Utility;
-using alleBex.Revit.PipingAndPlumbing.AppInit;
 using alleBex.Resources.Icons;
 using System;
 using System.Collections.Generic;
@@ -179,7 +177,7 @@ namespace alleBex
                     {
                         // Pop-up forms are built inside a Revit external event, because the UI
                         // must be touched from Revit's own thread.
-                        ExternalEventQueue.Instance.Raise("AddNotificationCommands", () =>
+                        PaneRegistrar.Instance.Enqueue("AddNotificationCommands", () =>
                         {
                             System.Reflection.Assembly iconAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                             System.Drawing.Bitmap icon = IconLoader.ToBitmap(IconLoader.GetResourceStream(iconAssembly, $"{iconAssembly.GetName().Name}.Resources.RibbonIcons.Notifications.PNG"));
@@ -204,7 +202,7 @@ namespace alleBex
                         }
                         return true;
                     });
-                    ExternalEventQueue.Instance.Raise("UpdateNotificationIndicators", () =>
+                    PaneRegistrar.Instance.Enqueue("UpdateNotificationIndicators", () =>
                     {
                         System.Reflection.Assembly imageAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                         // A count of zero shows the plain icon; any other count shows the "new"

@@ -5,7 +5,7 @@ namespace alleBex.Core.Revit.ProductInfo
     {
         internal static string SignInFailedMessage => nameof(SignInFailedMessage);
         internal static string LicenseExpired => nameof(LicenseExpired);
-        internal static string LicenseData() => nameof(LicenseData);
+        internal static string LicenseData => nameof(LicenseData);
         internal static string SignOutQuestion => nameof(SignOutQuestion);
     }
 }

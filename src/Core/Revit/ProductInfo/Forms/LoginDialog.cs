@@ -43,13 +43,13 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
             this.ForgotPasswordLabelControl.Click += new System.EventHandler(this.ForgotPasswordLinkLabelControl_Click);
 
-            this.Validator.AddControlValidator(UserNameTextEdit, UserNameLabelControl)
+            this.Validation.AddControlValidator(UserNameTextEdit, UserNameLabelControl)
                 .RequireChecked(RememberSigninCheckEdit, false);
 
-            this.Validator.AddControlValidator(PasswordTextEdit, PasswordLabelControl)
+            this.Validation.AddControlValidator(PasswordTextEdit, PasswordLabelControl)
                 .RequireChecked(RememberSigninCheckEdit, false);
 
-            this.Validator.AddRule(new Func<string>(UpdateCpResult));
+            this.Validation.AddRule(new Func<string>(UpdateCpResult));
 
             // A closing form is held open while DialogResult is OK. Any other result lets it
             // close.
@@ -63,7 +63,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
             try
             {
-                ColumnEditorBinder.ApplyFormLayout(view, new IsDebugging(), true);
+                ColumnEditorBinder.ApplyFormLayout(view, new LoginCommand(), true);
 
                 if (modalConfigurationDialog)
                     view.LicenseValidLabelControl.Text = string.Empty;

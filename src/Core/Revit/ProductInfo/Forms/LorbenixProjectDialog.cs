@@ -48,8 +48,8 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
             this.RefreshProjectsButton.Click += delegate { this.RefreshExistingProjects(); };
 
-            this.Validator
-                .Validate(this.ProjectComboBoxEdit, LabelControlHolder.Label)
+            this.Validation
+                .AddControlValidator(this.ProjectComboBoxEdit, LabelControlHolder.Label)
                 .ForbidText(Environment.NewLine);
         }
 

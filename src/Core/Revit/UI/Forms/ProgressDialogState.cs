@@ -1,7 +1,8 @@
 namespace alleBex.Core.Revit.UI.Forms
 {
     /// <summary>
-    /// Lifecycle of a progress dialog; Finished, Error and Canceled each end a run.
+    /// Lifecycle of a progress dialog; Finished, Error and Canceled each end a run, and
+    /// CancelPending stands until the running action stops.
     /// </summary>
     internal enum ProgressDialogState
     {
@@ -9,6 +10,7 @@ namespace alleBex.Core.Revit.UI.Forms
         Started,
         Finished,
         Error,
-        Canceled
+        Canceled,
+        CancelPending
     }
 }

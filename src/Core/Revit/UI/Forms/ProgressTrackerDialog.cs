@@ -204,7 +204,7 @@ internal sealed class ProgressTrackerDialog : XtraForm
         try
         {
             Stopwatch.Start();
-            State = ProgressDialogState.Running;
+            State = ProgressDialogState.Started;
             UpdateElapsedTime();
             Action(this);
             // An action that ignores the pending cancel and returns normally still ends as
