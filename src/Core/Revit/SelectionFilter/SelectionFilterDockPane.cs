@@ -71,7 +71,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             // from the drop-down.
             QueryHelpers.ForEach(
                 SelectionFilterActionText
-                    .Where(kvp => kvp.Key != SelectionFilterAction.NONE)
+                    .Where(kvp => kvp.Key != SelectionFilterAction.Unknown)
                     .ToArray(),
                 kvp =>
                 {
@@ -126,8 +126,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                 = this.FilterList;
 
             // Only Order and HotKey have setters, so those are the only columns the user can edit
-            // through the binding. After an edit the filter is reset so it is rebuilt from its
-            // changed data.
+            // through the binding. A duplicated filter is reset, so it gets an id of its own.
             GridBinder.Bind<SelectionFilter>(this.SelectionFilterGridView, null, true, null, false, false)
                 .WithColumn(this.NameGridColumn, filter => filter.Name, null, false, false, false, false, null, null, null)
                 .WithColumn(this.GroupGridColumn, filter => filter.Group, null, false, false, false, false, null, null, null)
@@ -140,7 +139,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                     null, null, false, false, false, false, null, null, null)
                 .BindProperty(
                     this.LastUsedGridColumn,
-                    filter => filter.GetOrCreateUserData().LastUsed,
+                    filter => filter.GetOrCreateUserData().LastUsedTime,
                     null,
                     null, null, false, false, false, false, null, null, null)
                 .BindProperty(
@@ -148,7 +147,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                     filter => filter.GetOrCreateUserData().HotKey,
                     (filter, hotKey) => filter.GetOrCreateUserData().HotKey = hotKey,
                     null, null, false, false, false, false, null, null, null)
-                .WithUpdateAction((filter, previous) => filter.Reset());
+                .DuplicateButtonAfterDuplicateAction((filter, previous) => filter.Reset());
 
             this.LastUsedGridColumn.DisplayFormat.FormatType
                 = FormatType.DateTime;
@@ -225,6 +224,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         #region Internal Fields
 
         internal static Dictionary<SelectionFilterAction, string> SelectionFilterActionText { get; }
+            = Enum.GetValues(typeof(SelectionFilterAction)).Cast<SelectionFilterAction>().ToDictionary(action => action, action => action.ToString());
 
         /// <summary>
         /// This is static, so every pane shares the last action chosen from the menu, and it lasts
@@ -271,7 +271,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         {
             if (this.TryGetFilter(out var filter, false))
             {
-                if (filter.Action == SelectionFilterAction.NONE)
+                if (filter.DefaultAction == SelectionFilterAction.Unknown)
                 {
                     // Before any menu action has been chosen, this shows the text of the enum
                     // default, so SelectionFilterActionText needs an entry for that value.
@@ -290,7 +290,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                     // SelectionFilterActionText. That does no harm, because the lookup by text
                     // below runs only for NONE filters.
                     this.SelectionFilterActionsButton.Text
-                        = string.Concat("< ", SelectionFilterActionText[filter.Action], " >");
+                        = string.Concat("< ", SelectionFilterActionText[filter.DefaultAction], " >");
 
                     this.SelectionFilterActionsButton.DropDownArrowStyle
                         = DropDownArrowStyle.Hide;
@@ -324,9 +324,9 @@ namespace alleBex.Core.Revit.SelectionFilter
                 return;
             }
 
-            var action = selectedFilter.Action;
+            var action = selectedFilter.DefaultAction;
 
-            if (action == SelectionFilterAction.NONE)
+            if (action == SelectionFilterAction.Unknown)
             {
                 // The action is found by its display text, so the texts in
                 // SelectionFilterActionText must be unique. With duplicates, the first match in
@@ -334,11 +334,11 @@ namespace alleBex.Core.Revit.SelectionFilter
                 action = SelectionFilterActionText
                     .Where(kvp => kvp.Value == this.SelectionFilterActionsButton.Text)
                     .Select(kvp => kvp.Key)
-                    .DefaultIfEmpty(SelectionFilterAction.NONE)
+                    .DefaultIfEmpty(SelectionFilterAction.Unknown)
                     .FirstOrDefault();
             }
 
-            if (action != SelectionFilterAction.NONE)
+            if (action != SelectionFilterAction.Unknown)
             {
                 this.SetButtonAction(selectedFilter, action);
                 return;
@@ -369,7 +369,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         private void SetButtonAction(SelectionFilter selectionFilter, SelectionFilterAction action)
         {
-            EventSource.Instance.Raise(
+            PaneRegistrar.Instance.Enqueue(
                 action.ToString(),
                 () =>
                 {
@@ -379,7 +379,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
                     this.SelectionFilterGridView.UpdateCurrentRow();
 
-                    var count = selectionFilter.PerformAction(
+                    var count = selectionFilter.Execute(
                         action,
                         () => this.Invoke(new Action(() => this.SelectionFilterGridControl.RefreshDataSource())));
 
@@ -426,17 +426,16 @@ namespace alleBex.Core.Revit.SelectionFilter
             {
                 var rememberedData = UserSettings.Current.SelectionFilter;
 
-                // Remembered user data is kept only for names still in the list. Filters with the
-                // same name share and keep one entry.
+                // Remembered user data is kept only for filters still in the list.
                 rememberedData.UserData = rememberedData.UserData
-                    .Where(userData => this.FilterList.Any(filter => filter.Name == userData.FilterName))
+                    .Where(userData => this.FilterList.Any(filter => filter.Id == userData.Id))
                     .ToArray();
 
                 // Only local filters go to the local file. Network filters are never written back,
                 // which keeps them read-only.
                 JsonHelper.WriteFile(
                     this.Filters.Where(filter => !filter.IsNetworkFilter).ToArray(),
-                    SelectionFilterFiles.LocalPath);
+                    SelectionFilterRememberedData.UserStoragePath);
             }
             catch
             {
@@ -459,11 +458,11 @@ namespace alleBex.Core.Revit.SelectionFilter
 
                 CollectionHelper.AddRange(
                     this.FilterList,
-                    ReadFilters(SelectionFilterFiles.LocalPath, false) ?? noFilters);
+                    ReadFilters(SelectionFilterRememberedData.UserStoragePath, false) ?? noFilters);
 
                 CollectionHelper.AddRange(
                     this.FilterList,
-                    ReadFilters(UserSettings.Current.SelectionFilter.NetworkFilterPaths, true) ?? noFilters);
+                    ReadFilters(UserSettings.Current.SelectionFilter.NetworkStoragePath, true) ?? noFilters);
             }
             catch (Exception ex)
             {
@@ -485,7 +484,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                     // value that matches a reserved hot key is rejected.
                     if (!StringExtensions.IsNullOrEmpty(value))
                     {
-                        if (StringExtensions.ContainsInvariant(value, UserSettings.Current.SelectionFilter.ReservedHotKeys))
+                        if (StringExtensions.ContainsInvariant(value, UserSettings.Current.SelectionFilter.ResetViewHotKey))
                         {
                             e.ErrorText = string.Format(
                                 Properties.Resources.SelectionFilterHotKeyInValid,
@@ -508,7 +507,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                 // designer dialog, and removing goes through the checks below.
                 e.Handled = true;
 
-                EventSource.Instance.Raise(e.Button.ButtonType.ToString(), this.AddFilter);
+                PaneRegistrar.Instance.Enqueue(e.Button.ButtonType.ToString(), this.AddFilter);
             }
 
             if (e.Button.ButtonType == NavigatorButtonType.Remove)
@@ -544,7 +543,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         private void ItemClick_ResetView(object sender, ItemClickEventArgs e)
         {
-            EventSource.Instance.Raise(
+            PaneRegistrar.Instance.Enqueue(
                 this.ResetViewButtonItem.Caption,
                 () => RevitExtensions.HideElements(ActiveUiDocument.Document.ActiveView, null, false, false));
         }
@@ -554,7 +553,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         /// </summary>
         private static void ShowSettingsForm(Forms.SelectionFilterDesigner settingsForm)
         {
-            var layoutStream = new SelectionFilterCommand2().GetLayoutStream();
+            var layoutStream = new SelectionFilterCommand2().IconStream;
 
             var helpTopic = HelpTopics.SelectionFilterDesigner;
 
@@ -573,14 +572,14 @@ namespace alleBex.Core.Revit.SelectionFilter
                 return;
             }
 
-            EventSource.Instance.Raise(
+            PaneRegistrar.Instance.Enqueue(
                 this.ModifyButtonItem.Caption,
                 () => this.EditFilter(filter));
         }
 
         private void EditFilter(SelectionFilter filter)
         {
-            var settingsForm = new Forms.SelectionFilterDesigner(filter, null, false, null, false);
+            var settingsForm = new Forms.SelectionFilterDesigner(filter, null, false, false, null);
 
             try
             {
@@ -596,7 +595,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
                     // LastUsed is set to DateTime.MinValue, so the edited filter shows as never
                     // used.
-                    filter.GetOrCreateUserData().LastUsed = DateTime.MinValue;
+                    filter.GetOrCreateUserData().LastUsedTime = DateTime.MinValue;
 
                     this.FilterList[index] = filter;
 
@@ -616,7 +615,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         private void AddFilter()
         {
-            var settingsForm = new Forms.SelectionFilterDesigner(null, null, false, null, false);
+            var settingsForm = new Forms.SelectionFilterDesigner(null, null, false, false, null);
 
             try
             {
