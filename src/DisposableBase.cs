@@ -116,4 +116,9 @@ namespace alleBex
             }
         }
     }
+
+    /// <summary>
+    /// Handles the Disposed event; the sender is the disposed object.
+    /// </summary>
+    internal delegate void CastTargetTypeC(object sender);
 }

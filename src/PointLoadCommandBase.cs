@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using alleBex.Core.Revit.DataCollection;
-using alleBex.Core.Revit.Families.Placement;
 using alleBex.Core.Revit.HangerPlacement.Forms;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
 

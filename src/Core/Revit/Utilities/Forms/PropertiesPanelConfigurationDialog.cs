@@ -16,7 +16,6 @@ using Microsoft.Win32;
 
 using alleBex.Core.Revit;
 using alleBex.Core.Revit.Integration;
-using alleBex.Core.Revit.Revit_Events;
 using alleBex.Core.Revit.UI;
 using Autodesk.Revit.UI.Events;
 using Autodesk.Revit.Exceptions;
@@ -28,7 +27,6 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraGrid.Views.Base;
-using alleBex.MechanicalViewport;
 using UIFramework;
 
 namespace alleBex.Core.Revit.Utilities.Forms
