@@ -19,7 +19,7 @@ namespace alleBex
         /// </summary>
         private const char GenericArityMarker = '`';
 
-        private static readonly HashSet<Autodesk.Revit.DB.BuiltInCategory> ConnectorCategories;
+        private static readonly HashSet<Autodesk.Revit.DB.BuiltInCategory> ConnectorCategories = new HashSet<Autodesk.Revit.DB.BuiltInCategory> { Autodesk.Revit.DB.BuiltInCategory.OST_DuctCurvesInsulation, Autodesk.Revit.DB.BuiltInCategory.OST_PipeCurvesInsulation };
 
         /// <summary>
         /// Not readonly, so the tolerance can be reassigned at run time; every comparison that
@@ -40,7 +40,7 @@ namespace alleBex
         /// <summary>
         /// Lookup is two-level: outer key is the document key, inner key the parameter name.
         /// </summary>
-        private static readonly Dictionary<string, Dictionary<string, Guid>> GuidsByGroupAndName;
+        private static readonly Dictionary<string, Dictionary<string, Guid>> GuidsByGroupAndName = new Dictionary<string, Dictionary<string, Guid>>();
 
         private const char GenericOpenChar = '<';
 

@@ -1,0 +1,2 @@
+// The parameter data type that GetDataTypeId returns is a ParameterSpec.
+global using DataTypeId = alleBex.ParameterSpec;
