@@ -186,7 +186,7 @@ namespace alleBex
                     HttpResponseMessage httpResponseMessage = ValidationRule3.Invoke(MaterialSwatcher.Invoke(HttpClient, httpRequestMessage));
                     HttpResponseMessage httpResponseMessage2 = SingletonHolder803.Invoke(httpResponseMessage);
                     string itemContent = SingletonHolder0913.Invoke(InstanceHolder722.Invoke(InstanceHolder0075.Invoke(httpResponseMessage)));
-                    TPage val = ConstantStrings.Deserialize<TPage>(itemContent);
+                    TPage val = JsonHelper.Deserialize<TPage>(itemContent);
                     // If a page fails to deserialize, the raw body is logged and the loop breaks.
                     // The caller then gets only the items gathered so far, with no exception.
                     if (val == null)
@@ -223,7 +223,7 @@ namespace alleBex
                 Holder0335.Call()?.LogError(text);
                 // When the body does not deserialize to an Error, a default Error is used. The
                 // message is still built from the exception and any detail entries.
-                Error errorResponse = ConstantStrings.Deserialize<Error>(text) ?? SentinelHolder112.Call();
+                Error errorResponse = JsonHelper.Deserialize<Error>(text) ?? SentinelHolder112.Call();
                 // The thrown message is the error's own message, or the exception's if that is
                 // null. Each detail entry is flattened after it, and all parts are joined with one
                 // separator.
@@ -249,7 +249,7 @@ namespace alleBex
                 try
                 {
                     SingletonHolder803.Invoke(response);
-                    result = ConstantStrings.Deserialize<Project>(SingletonHolder0913.Invoke(InstanceHolder722.Invoke(InstanceHolder0075.Invoke(response))));
+                    result = JsonHelper.Deserialize<Project>(SingletonHolder0913.Invoke(InstanceHolder722.Invoke(InstanceHolder0075.Invoke(response))));
                 }
                 catch when (((int)Sentinel132.Invoke(response) == ConstantTable.ReadInt32(27524) ? 1 : 0) > ConstantTable.ReadInt32(27528))
                 {
@@ -302,8 +302,8 @@ namespace alleBex
                 AddAuthHeaders(httpRequest);
                 // Send throws with the service's readable message on failure, so a returned value
                 // means the call succeeded.
-                InstanceHolder164.Invoke(httpRequest, SingletonHolder0294.Call(ConstantStrings.Serialize(new ProjectContext<string, string, string>(trackingId, AccountId, ClientSecret)), InstanceHolder0414.Call(), ParameterIds.ReadString(117035)));
-                Project result = ConstantStrings.Deserialize<Project>(Send(httpRequest));
+                InstanceHolder164.Invoke(httpRequest, SingletonHolder0294.Call(JsonHelper.Serialize(new ProjectContext<string, string, string>(trackingId, AccountId, ClientSecret)), InstanceHolder0414.Call(), ParameterIds.ReadString(117035)));
+                Project result = JsonHelper.Deserialize<Project>(Send(httpRequest));
                 Holder0335.Call()?.LogInfo(SentinelHolder058.Call(ParameterIds.ReadString(117068), (result != null) ? InstanceHolder1328.Call(result) : StringHolder.Text));
                 return result;
             }
@@ -325,8 +325,8 @@ namespace alleBex
                 AddAuthHeaders(httpRequest);
                 // The body carries the project id and the active document's title, which is ""
                 // when there is none.
-                InstanceHolder164.Invoke(httpRequest, SingletonHolder0294.Call(ConstantStrings.Serialize(new ExternalImportInfo<string, string, string>(projectId, ParameterIds.ReadString(117195), InstanceHolder114.Call(RevitExtensions.GetTitleOrEmpty(ResourceSource.ActiveDocument)))), InstanceHolder0414.Call(), ParameterIds.ReadString(117035)));
-                MaterialsBatchStart materialsBatchStart = ConstantStrings.Deserialize<MaterialsBatchStart>(Send(httpRequest));
+                InstanceHolder164.Invoke(httpRequest, SingletonHolder0294.Call(JsonHelper.Serialize(new ExternalImportInfo<string, string, string>(projectId, ParameterIds.ReadString(117195), InstanceHolder114.Call(RevitExtensions.GetTitleOrEmpty(ResourceSource.ActiveDocument)))), InstanceHolder0414.Call(), ParameterIds.ReadString(117035)));
+                MaterialsBatchStart materialsBatchStart = JsonHelper.Deserialize<MaterialsBatchStart>(Send(httpRequest));
                 // A response that does not deserialize yields StringHolder.Text instead of null.
                 string text = (materialsBatchStart != null) ? NotifyHub.Call(materialsBatchStart) : StringHolder.Text;
                 Holder0335.Call()?.LogInfo(SentinelHolder058.Call(ParameterIds.ReadString(117206), text));
@@ -348,7 +348,7 @@ namespace alleBex
             try
             {
                 AddAuthHeaders(httpRequest);
-                InstanceHolder164.Invoke(httpRequest, SingletonHolder0294.Call(ConstantStrings.Serialize(materialsBatch), InstanceHolder0414.Call(), ParameterIds.ReadString(117035)));
+                InstanceHolder164.Invoke(httpRequest, SingletonHolder0294.Call(JsonHelper.Serialize(materialsBatch), InstanceHolder0414.Call(), ParameterIds.ReadString(117035)));
                 string response = Send(httpRequest);
             }
             finally
@@ -537,5 +537,43 @@ namespace alleBex
                 return message;
             }
         }
+    }
+
+    /// <summary>
+    /// The body of a request for a project: the tracking id and the account's credentials.
+    /// </summary>
+    internal sealed class ProjectContext<TTrackingId, TAccountId, TClientSecret>
+    {
+        public ProjectContext(TTrackingId trackingId, TAccountId accountId, TClientSecret clientSecret)
+        {
+            this.trackingId = trackingId;
+            this.accountId = accountId;
+            this.clientSecret = clientSecret;
+        }
+
+        public TTrackingId trackingId { get; }
+
+        public TAccountId accountId { get; }
+
+        public TClientSecret clientSecret { get; }
+    }
+
+    /// <summary>
+    /// The body of a request that starts a materials batch: the project, the source and the model.
+    /// </summary>
+    internal sealed class ExternalImportInfo<TProjectId, TSource, TName>
+    {
+        public ExternalImportInfo(TProjectId projectId, TSource source, TName name)
+        {
+            this.projectId = projectId;
+            this.source = source;
+            this.name = name;
+        }
+
+        public TProjectId projectId { get; }
+
+        public TSource source { get; }
+
+        public TName name { get; }
     }
 }
