@@ -25,6 +25,13 @@ namespace alleBex
     {
         private static readonly Dictionary<int, double> Values = new Dictionary<int, double>
         {
+            // SecurityContracts/AESCrypto.cs, read as text through Label
+            { 856, 8 },  // bits per key byte
+            { 860, 0 }, { 864, 4 }, { 868, 0 },  // the IV length is written as a 4-byte int, then the IV
+            { 872, (int)CryptoStreamMode.Write },
+            { 876, 8 },
+            { 880, (int)CryptoStreamMode.Read },
+            { 884, 4 }, { 888, 0 }, { 892, 0 }, { 896, 0 },  // the IV length is read back the same way
             // Logger.cs
             { 904, 1 },  // the level now holds lines
             // Availability.cs
@@ -1213,6 +1220,11 @@ namespace alleBex
         internal static double ece0de8cd8f3adb2391640232630edcb740(int key) => Read(key);
 
         internal static float GetSingle(int key) => (float)Read(key);
+
+        /// <summary>
+        /// Whether the key is a number of the table; other keys are hidden strings.
+        /// </summary>
+        internal static bool HasNumber(int key) => Values.ContainsKey(key);
 
         /// <summary>
         /// A text entry of the table: a hidden string, returned as its placeholder.
