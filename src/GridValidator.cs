@@ -81,10 +81,10 @@ namespace alleBex
                 string[] errors = ColumnValidations
                     .SelectMany(x => x.Labels.Select(kv => kv.Value))
                     .Distinct()
-                    .Normalize()
+                    .WhereNotNull()
                     .ToArray();
 
-                if (errors.Every())
+                if (errors.None())
                     return Array.Empty<string>();
                 foreach (string e in errors)
                 {
@@ -102,7 +102,7 @@ namespace alleBex
                                                                from err in vk.Labels
                                                                where err.Value != null
                                                                group err by err.Key).ToArray();
-            if (groups.Every())
+            if (groups.None())
                 return Array.Empty<string>();
 
             foreach (IGrouping<T, KeyValuePair<T, string>> group in groups)
@@ -132,5 +132,31 @@ namespace alleBex
                 ColumnValidations.ForEach(x => x.Matches(item));
             }
         }
+    }
+
+    /// <summary>
+    /// The rule of one grid column; Labels holds each failing row with its message.
+    /// </summary>
+    internal class ColumnRule<T, TValue> : IColumnFilter<T>
+    {
+        private readonly GridValidator<T> validator;
+
+        private readonly Func<T, TValue> getter;
+
+        public ColumnRule(GridValidator<T> validator, GridColumn column, Func<T, TValue> getter)
+        {
+            this.validator = validator;
+            this.getter = getter;
+            Column = column;
+        }
+
+        public GridColumn Column { get; }
+
+        public KeyValuePair<T, string>[] Labels => Array.Empty<KeyValuePair<T, string>>();
+
+        /// <summary>
+        /// No check is set on the column, so every row passes.
+        /// </summary>
+        public bool Matches(T value) => true;
     }
 }
