@@ -42,7 +42,7 @@ namespace alleBex
 
         public override string HelpTopic => Properties.Resources.SaveToArchiveCommand_Description;
         public override System.IO.Stream IconResource => Assembly.GetExecutingAssembly().GetManifestResourceStream(Properties.Resources.ResourceName_LargeImages_SaveToArchiveCommand);
-        protected override Type CommandType => typeof(SaveToArchiveLoggedInConstant);
+        protected override Type CommandType => typeof(CommandAvailability);
         protected override bool UsesTransactionGroup => BuildProperties.Default.BuildConstantSupportObjects;
 
         #endregion
@@ -135,7 +135,7 @@ namespace alleBex
             var saveOptions = new SaveAsOptions();
             saveOptions.OverwriteExistingFile = true;
 
-            ProgressDialogState.BuildState()
+            new ProgressTrackerDialog()
                 .WithOwner(ResourceSource.MainWindow)
                 .WithTitle(InternalName)
                 .WithProgress(files.Count)
@@ -151,7 +151,7 @@ namespace alleBex
                         // RelativePath keeps its leading separator, because SelectedPath has none.
                         // So "C:\Out" + "\sub\a.rfa" gives "C:\Out\sub\a.rfa".
                         var dest = targetFolder + file.RelativePath;
-                        Logger.Instance.Info(String.Concat("Exporting ", file.FullPath, " to ", dest));
+                        Logger.Instance.LogInfo(String.Concat("Exporting ", file.FullPath, " to ", dest));
                         Directory.CreateDirectory(Path.GetDirectoryName(dest));
 
                         if(file.IsRevitProject)

@@ -1,11 +1,12 @@
 namespace alleBex
 {
     /// <summary>
-    /// Which of the two banks of runs that the trim command joins a run belongs to.
+    /// The bank of runs that a scheduled item of the fabrication joiner belongs to; bank B is the
+    /// default.
     /// </summary>
     internal enum Flag
     {
-        BankA,
-        BankB
+        BankB,
+        BankA
     }
 }

@@ -1,7 +1,7 @@
 namespace alleBex
 {
     /// <summary>
-    /// A record that carries a name, e.g. a status with its colour.
+    /// A record that has a name and a colour, e.g. a status.
     /// </summary>
     internal interface INamedColor
     {

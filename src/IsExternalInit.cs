@@ -1,7 +1,7 @@
 namespace System.Runtime.CompilerServices
 {
     /// <summary>
-    /// Lets records and init-only setters compile for .NET Framework.
+    /// Lets the records' init-only setters compile for .NET Framework 4.8, which lacks this type.
     /// </summary>
     internal static class IsExternalInit
     {

@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using beldaTra;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -225,6 +224,14 @@ internal class RunPathFinder
         // The non-short-circuit "|" evaluates the count comparison even when the result is already
         // true.
         return ((CountProxy.Call(StateHolder94.Invoke(this)) == (int)ItemRecordArrayLength.GetItemRecordCount(InstanceHolder1143.Invoke(this))) ? 1 : 0) == ConstantTable.GetInt(26824) | result;
+    }
+
+    /// <summary>
+    /// Moves the position along the line by the given distance.
+    /// </summary>
+    public void MoveBy(double distance)
+    {
+        CurrentOffset += distance;
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ namespace alleBex
             /// </summary>
             internal void AppendMatching(IEnumerable<Element> elements)
             {
-                Candidates.AddRange(elements.Where(IsValidElement));
+                Candidates.AddRange(elements.Where(RevitExtensions.IsValidElement));
             }
 
             internal bool HasElements()
@@ -83,11 +83,11 @@ namespace alleBex
                                      Targets.Length :
                                      ConstantTable.ReadInt32(70836);
 
-                Owner.Levels = RevitExtensions.GetLevelsByElevation(Document);
+                Owner.CurrentLevels = RevitExtensions.GetLevelsByElevation(Document);
 
                 // With no levels, only a message is recorded and no dialog is shown or sleeve
                 // placed.
-                if (CollectionHelper.IsNullOrEmpty<Level>(Owner.Levels))
+                if (CollectionHelper.IsNullOrEmpty<Level>(Owner.CurrentLevels))
                 {
                     Messages.Add(ViewRangeAdjuster.GetMessage());
                     return;
@@ -306,7 +306,7 @@ namespace alleBex
             internal Line FindLineInView(Element element, View view)
             {
                 var filter = new LineFilterContext();
-                filter.Owner = this;
+                filter.Record = this;
                 filter.Geometry = RevitExtensions.CreateViewContext(element, view, ConstantTable.ReadInt32(70876) != 0);
 
                 var geometryInstance = Holder0884.GetInstance(filter.Geometry);
@@ -327,8 +327,8 @@ namespace alleBex
                 // returned, or null when none qualify.
                 return QueryHelpers.FirstOrNull<Line>(
                     QueryHelpers.SortBy<Line, double>(
-                        geometry.OfType<Line>().Where(filter.IsCandidate),
-                        filter.DistanceOf
+                        geometry.OfType<Line>().Where(filter.IsAlignedWithRecord),
+                        filter.GetDistanceToRecord
                     )
                 );
             }

@@ -19,12 +19,12 @@ namespace alleBex
 			{
 				// The line is moved by the context transform before it is compared with the record
 				// axis within a tolerance.
-				return RevitExtensions.IsAligned(OakHolder.Invoke(SleeveBuilder.TransformLine(Transform, line)), Holder0597.Invoke(Record.AxisLine), ConstantTable.GetDouble(70888));
+				return RevitExtensions.IsAligned(OakHolder.Invoke(SleeveBuilder.TransformLine(Transform, line)), Holder0597.Invoke((Line)Record.Connector.Curve), ConstantTable.GetDouble(70888));
 			}
 
 			internal double GetDistanceToRecord(Line line)
 			{
-				return InstanceHolder12712.Invoke(InstanceHolder0223.Invoke(line, Geometry.ToLocal(Record.Origin)));
+				return InstanceHolder12712.Invoke(InstanceHolder0223.Invoke(line, Geometry.ToLocal(Record.Point)));
 			}
 		}
 
@@ -60,8 +60,8 @@ namespace alleBex
 			internal void AssignLevel()
 			{
 				Parameter levelParameter = DualHolder54.Invoke(Instance, (BuiltInParameter)ConstantTable.GetInt(70900));
-				IEnumerable<Element> elements = Placements.Select<SleevePlacement, Element>(DelegateCache.Instance.ToElement);
-				Level level = Builder.FindLevel(Configuration, Location, elements).Item1;
+				IEnumerable<Element> elements = Placements.Select<SleevePlacement, Element>(DelegateCache.Instance.GetOwningElement);
+				Level level = Builder.GetSleeveLevelAndPoint(Configuration, Location, elements).Item1;
 				ElementId levelId;
 				// When no level is found the parameter still gets set, using a cached id in place
 				// of a level id.
@@ -99,8 +99,8 @@ namespace alleBex
 				// The same offset, derived from the clearance, is passed to both face lookups, so
 				// the near and far planes move by one amount.
 				offset.Offset = Clearance / ConstantTable.GetDouble(70904);
-				(PlanarFace face, Plane nearPlane) = SleeveBuilder.GetOffsetFace(SharedValueHolder64.Invoke(sleeve), SingletonHolder1037.Invoke(sleeve), ref offset);
-				Plane farPlane = SleeveBuilder.GetOffsetFace(SleeveFaceHolder.Invoke(sleeve), Holder0093.Invoke(sleeve), ref offset).Item2;
+				(PlanarFace face, Plane nearPlane) = SleeveBuilder.PairFaceWithPlane(SharedValueHolder64.Invoke(sleeve), SingletonHolder1037.Invoke(sleeve), ref offset);
+				Plane farPlane = SleeveBuilder.PairFaceWithPlane(SleeveFaceHolder.Invoke(sleeve), Holder0093.Invoke(sleeve), ref offset).Item2;
 				Transform transform = SleeveBuilder.CreateTransform(SingletonHolder91.Invoke(PlacementGeometryHolder.Invoke(sleeve)), OakHolder.Invoke(sleeve.PassThroughLine));
 				// Depth is read from the geometry only when it is included; otherwise a constant
 				// takes its place.
@@ -132,7 +132,7 @@ namespace alleBex
 				corners[ConstantTable.GetInt(88800)] = frame.Item3;
 				corners[ConstantTable.GetInt(88804)] = frame.Item4;
 				IEnumerable<XYZ> points = corners
-					.Concat(corners.Select<XYZ, XYZ>(DelegateCache.Instance.MirrorPoint))
+					.Concat(corners.Select<XYZ, XYZ>(DelegateCache.Instance.CopyPoint))
 					.Select<XYZ, XYZ>(scaler.ApplyScale);
 				foreach (XYZ point in points)
 				{

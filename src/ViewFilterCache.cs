@@ -3,13 +3,14 @@ using Autodesk.Revit.DB;
 namespace alleBex
 {
     /// <summary>
-    /// Picks the add-in's own 3D view: the one that GetOrCreate3DView finds or creates by default.
+    /// The test that picks the 3D view in which element geometry is read.
     /// </summary>
     internal static class ViewFilterCache
     {
-        internal static bool ViewFilter(View view)
-        {
-            return view is View3D && !view.IsTemplate && view.Name == Language.IsDebuggerEnabled.Lang_0529;
-        }
+        /// <summary>
+        /// A 3D view that is not a template; as a method group it serves as a test of View and of
+        /// View3D alike.
+        /// </summary>
+        internal static bool ViewFilter(View view) => view is View3D && !view.IsTemplate;
     }
 }

@@ -19,6 +19,11 @@ namespace alleBex
         internal static void Call(ActionEventHandler handler, Action<Autodesk.Revit.UI.UIApplication> action) => handler.ExecuteAction = action;
     }
 
+    internal static class ActionHolder
+    {
+        internal static Action<DocumentChangeArgs, Exception> Handler => null;
+    }
+
     internal static class ActivityLogger
     {
         internal static int Invoke(System.Windows.Forms.MouseEventArgs args) => args.X;
@@ -27,6 +32,11 @@ namespace alleBex
     internal static class AdServer
     {
         internal static void Invoke(string path, IEnumerable<string> contents) => System.IO.File.WriteAllLines(path, contents);
+    }
+
+    internal static class AggregateExceptionCaster
+    {
+        internal static AggregateException AsAggregateException(Exception exception) => exception as AggregateException;
     }
 
     internal static class AlderHolder
@@ -79,6 +89,18 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.AnchorPoint;
     }
 
+    internal static class AppDataFolderProvider
+    {
+        internal static string Get() => System.Windows.Forms.Application.UserAppDataPath;
+        internal static string GetFolderPath() => System.Windows.Forms.Application.UserAppDataPath;
+        internal static string Invoke() => System.Windows.Forms.Application.UserAppDataPath;
+    }
+
+    internal static class AppIconHolder
+    {
+        internal static System.Drawing.Icon AppIcon => null;
+    }
+
     internal static class ArcadeBay
     {
         internal static bool Call<T>(ref T? value) where T : struct => value.HasValue;
@@ -92,6 +114,11 @@ namespace alleBex
     internal static class AreaReader
     {
         internal static double Invoke(PartGeometry geometry) => geometry.Length;
+    }
+
+    internal static class ArrayFactoryEc31520a
+    {
+        internal static DataTypeId[] CreateGridBandArray(int length) => new DataTypeId[length];
     }
 
     internal static class ArrayHelper
@@ -109,10 +136,35 @@ namespace alleBex
         internal static global::alleBex.Core.Revit.Utilities.PowerShellTestRule Invoke() => new global::alleBex.Core.Revit.Utilities.PowerShellTestRule();
     }
 
+    internal static class AssemblyCaster
+    {
+        internal static System.Reflection.Assembly AsAssembly(object value) => value as System.Reflection.Assembly;
+    }
+
     // Real member not shown by the call sites.
     internal static class AssemblyGuard
     {
         internal static void Check(AssemblyInstance assembly) => throw new NotImplementedException(nameof(AssemblyGuard));
+    }
+
+    internal static class AssemblyHolder
+    {
+        internal static System.Reflection.Assembly LoadedAssembly => null;
+    }
+
+    internal static class AssemblyInstanceCaster
+    {
+        internal static AssemblyInstance TryCastToAssemblyInstance(Element element) => element as AssemblyInstance;
+    }
+
+    internal static class AssemblyInstanceCaster2
+    {
+        internal static AssemblyInstance CastToAssemblyInstance(Element element) => (AssemblyInstance)element;
+    }
+
+    internal static class AssemblyInstanceHolder
+    {
+        internal static AssemblyInstance[] AssemblyInstances => null;
     }
 
     internal static class AssemblyMemberQuery

@@ -24,6 +24,11 @@ namespace alleBex
         internal static string Invoke() => PropertiesPanelCommand.HelpLinkUrl;
     }
 
+    internal static class DataProfileFieldBindingListHolder
+    {
+        internal static System.ComponentModel.BindingList<global::alleBex.Core.Revit.Integration.DataProfileFieldDefinition> DataProfileFieldBindingList => null;
+    }
+
     internal static class DateFormatter
     {
         internal static void Invoke(System.Xml.Linq.XElement element, string value) => element.Value = value;
@@ -32,6 +37,11 @@ namespace alleBex
     internal static class DateRangeParser
     {
         internal static TValue Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
+    }
+
+    internal static class DateTimeTypeHandles
+    {
+        internal static RuntimeTypeHandle GetDateTimeTypeHandle() => typeof(DateTime).TypeHandle;
     }
 
     internal static class DecimalTypeHandle
@@ -65,6 +75,16 @@ namespace alleBex
         internal static object Invoke() => throw new NotImplementedException(nameof(DefaultSource));
     }
 
+    internal static class DefaultUvHolder
+    {
+        internal static UV DefaultUv => null;
+    }
+
+    internal static class DefinitionBindingHolder
+    {
+        internal static Autodesk.Revit.DB.Binding Binding => null;
+    }
+
     internal static class DelegateCacheFactory
     {
         internal static global::alleBex.Core.Revit.HangerPlacement.Forms.HangerFamiliesConfigurationBase.PredicateCache Call() => new global::alleBex.Core.Revit.HangerPlacement.Forms.HangerFamiliesConfigurationBase.PredicateCache();
@@ -83,6 +103,12 @@ namespace alleBex
     internal static class DesignOptionResolver
     {
         internal static Dictionary<TKey, TValue>.KeyCollection Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary) => dictionary.Keys;
+    }
+
+    internal static class DialogFactory
+    {
+        internal static int GetCount(FabricationPart part) => part.GetProductListEntryCount();
+        internal static int Invoke(FabricationPart part) => part.GetProductListEntryCount();
     }
 
     internal static class DialogResultReader
@@ -131,10 +157,41 @@ namespace alleBex
         internal static void Invoke(ElementContext context, string title) => context.Title = title;
     }
 
+    internal static class DisposableCaster
+    {
+        internal static IDisposable AsDisposable(object value) => value as IDisposable;
+    }
+
     internal static class DocumentAction
     {
         internal static void Invoke(Document document) => document.Regenerate();
         internal static ICollection<ElementId> Invoke(Document document, ElementId elementId) => document.Delete(elementId);
+    }
+
+    internal static class DocumentHolder
+    {
+        internal static Document Document => null;
+    }
+
+    internal static class DocumentRegenerator
+    {
+        internal static void Invoke(Document document) => document.Regenerate();
+        internal static void Regenerate(Document document) => document.Regenerate();
+    }
+
+    internal static class DocumentTaskCaster
+    {
+        internal static DocumentTask AsDocumentTask(object value) => value as DocumentTask;
+    }
+
+    internal static class DoubleArrayFactory
+    {
+        internal static double[] CreateDoubleArray(int length) => new double[length];
+    }
+
+    internal static class DoubleArrayHolder
+    {
+        internal static double[] DoubleValues => null;
     }
 
     internal static class DoubleSetterHolder
@@ -186,6 +243,16 @@ namespace alleBex
     internal static class DualHolder82
     {
         internal static System.Reflection.PropertyInfo Call(Type type, string name) => type.GetProperty(name);
+    }
+
+    internal static class DuctCaster
+    {
+        internal static Autodesk.Revit.DB.Mechanical.Duct AsDuct(Element element) => element as Autodesk.Revit.DB.Mechanical.Duct;
+    }
+
+    internal static class DurationConverter
+    {
+        internal static double Invoke(ref TimeSpan timeSpan) => timeSpan.TotalMilliseconds;
     }
 
     internal static class DuskyEmber

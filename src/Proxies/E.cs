@@ -26,6 +26,11 @@ namespace alleBex
         internal static void Run(Element element, string name) => element.Name = name;
     }
 
+    internal static class EdgeCaster
+    {
+        internal static Edge CastToEdge(GeometryObject geometryObject) => (Edge)geometryObject;
+    }
+
     internal static class EditorFactoryBinder
     {
         internal static void Invoke(ColumnBinding binding, Func<object, DevExpress.XtraEditors.Repository.RepositoryItem> editorFactory) => binding.EditorFactory = editorFactory;
@@ -46,6 +51,26 @@ namespace alleBex
         internal static T[] Apply<T>(IEnumerable<T> source) => source.ToArray();
     }
 
+    internal static class ElementArrayFactory
+    {
+        internal static Element[] CreateElementArray(int length) => new Element[length];
+    }
+
+    internal static class ElementArrayHolder
+    {
+        internal static Element[] Elements => null;
+    }
+
+    internal static class ElementArrayLengthHelper
+    {
+        internal static int GetElementsLength(Element[] elements) => elements.Length;
+    }
+
+    internal static class ElementCollectionCaster
+    {
+        internal static ElementCollection<Element> CastToElementCollection(object value) => (ElementCollection<Element>)value;
+    }
+
     internal static class ElementCollectorFactory
     {
         internal static FilteredElementCollector Invoke(FilteredElementCollector collector, Type type) => collector.OfClass(type);
@@ -63,9 +88,58 @@ namespace alleBex
         internal static void Execute(Element element) => element.Dispose();
     }
 
+    internal static class ElementFilterRuleCaster
+    {
+        internal static ElementFilterRule AsElementFilterRule(object value) => value as ElementFilterRule;
+    }
+
+    internal static class ElementHandle2
+    {
+        internal static RuntimeTypeHandle GetElementTypeHandle() => typeof(FabricationPart).TypeHandle;
+    }
+
+    internal static class ElementHolder
+    {
+        internal static Element RevitElement => null;
+    }
+
+    internal static class ElementIdArrayFactory
+    {
+        internal static ElementId[] CreateElementIdArray(int length) => new ElementId[length];
+    }
+
+    internal static class ElementIdArrayHolder
+    {
+        internal static ElementId[] ElementIds => null;
+    }
+
+    internal static class ElementIdCache
+    {
+        internal static ElementId Id => null;
+    }
+
+    internal static class ElementIdCollectionHolder
+    {
+        internal static ICollection<ElementId> ElementIds => null;
+    }
+
     internal static class ElementIdConverter
     {
         internal static int Invoke(ElementId id) => id.IntegerValue;
+    }
+
+    internal static class ElementIdEnumerableHolder
+    {
+        internal static IEnumerable<ElementId> ElementIds => null;
+    }
+
+    internal static class ElementIdFormatter
+    {
+        internal static string Call(object value) => value.ToString();
+        internal static string Format(object value) => value.ToString();
+        internal static string Get(object value) => value.ToString();
+        internal static string Invoke(object value) => value.ToString();
+        internal static string Run(object value) => value.ToString();
     }
 
     internal static class ElementIdReader
@@ -94,9 +168,33 @@ namespace alleBex
         internal static Reference Call(Autodesk.Revit.UI.Selection.Selection selection, Autodesk.Revit.UI.Selection.ObjectType objectType, Autodesk.Revit.UI.Selection.ISelectionFilter selectionFilter, string statusPrompt) => selection.PickObject(objectType, selectionFilter, statusPrompt);
     }
 
+    internal static class ElementPredicateArrayFactory
+    {
+        internal static Predicate<Element>[] CreateElementPredicateArray(int length) => new Predicate<Element>[length];
+    }
+
+    internal static class ElementPredicateHolder
+    {
+        internal static Func<Element, bool> ElementPredicate => null;
+    }
+
+    internal static class ElementQueryFactory
+    {
+        internal static Element[] Select(Element element, Func<Autodesk.Revit.DB.Connector, bool> connectorFilter) => RevitExtensions.GetConnectedElements(element, connectorFilter);
+    }
+
     internal static class ElementSource
     {
         internal static IEnumerable<ElementUpdater> Call(PaneRegistrar source) => source.Updaters;
+    }
+
+    internal static class ElementTypeNameReader
+    {
+        internal static string Apply(Element element) => element.Name;
+        internal static string Call(Element element) => element.Name;
+        internal static string Execute(Element element) => element.Name;
+        internal static string Get(Element element) => element.Name;
+        internal static string Invoke(Element element) => element.Name;
     }
 
     internal static class EllipseShape
@@ -112,6 +210,11 @@ namespace alleBex
     internal static class EmailSender
     {
         internal static string Get() => alleBex.Properties.Resources.EmailSender;
+    }
+
+    internal static class EmptyEnumerables
+    {
+        internal static IEnumerable<(Autodesk.Revit.DB.Connector, double)> Value => null;
     }
 
     internal static class EmptyHolder05
@@ -155,6 +258,11 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.EmptyHolder60;
     }
 
+    internal static class EmptyLateBoundObject
+    {
+        internal static LateBoundObject Value => null;
+    }
+
     internal static class EmptySelectionText
     {
         internal static string Get() => alleBex.Properties.Resources.EmptySelectionText;
@@ -162,7 +270,7 @@ namespace alleBex
 
     internal static class EncodingConverter
     {
-        internal static string Run(System.Text.Encoding encoding, byte[] bytes) => encoding.GetString(bytes);
+        internal static byte[] Run(System.Text.Encoding encoding, char[] chars) => encoding.GetBytes(chars);
     }
 
     internal static class EndsWithProxy
@@ -173,6 +281,11 @@ namespace alleBex
     internal static class EnergyAnalyzer
     {
         internal static T Call<T>(ref T? value) where T : struct => value.Value;
+    }
+
+    internal static class EnumerableCaster
+    {
+        internal static System.Collections.IEnumerable CastToEnumerable(object value) => (System.Collections.IEnumerable)value;
     }
 
     internal static class EnumeratorAccess
@@ -190,6 +303,11 @@ namespace alleBex
         internal static IEnumerator<T> Invoke<T>(IEnumerable<T> source) => source.GetEnumerator();
     }
 
+    internal static class EqualityChecker
+    {
+        internal static bool AreEqual(object first, object second) => object.Equals(first, second);
+    }
+
     internal static class ErrorMessageReader
     {
         internal static string Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Error error) => error.title;
@@ -197,13 +315,23 @@ namespace alleBex
 
     internal static class ErrorReporter4
     {
-        internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior options, DevExpress.Utils.EditorShowMode mode) => options.EditorShowMode = mode;
+        internal static void Invoke(DevExpress.XtraGrid.Views.Base.ColumnViewOptionsBehavior options, DevExpress.Utils.EditorShowMode mode) => options.EditorShowMode = mode;
+    }
+
+    internal static class ExceptionActionHolder
+    {
+        internal static Action<Exception> ExceptionHandler => null;
     }
 
     // Real member not shown by the call sites.
     internal static class ExportCheckHolder
     {
         internal static bool Invoke<T>(T owner) => throw new NotImplementedException(nameof(ExportCheckHolder));
+    }
+
+    internal static class ExportSettingsHolder
+    {
+        internal static global::alleBex.Core.Revit.Spooling.SpoolingRememberedData Settings => null;
     }
 
     internal static class ExternalEventRaiser
@@ -214,5 +342,33 @@ namespace alleBex
     internal static class ExtraTextSetter
     {
         internal static void Invoke(ElementContext context, string viewTypeName) => context.ViewTypeName = viewTypeName;
+    }
+
+    internal static class ec1a6be37e4e3daf7aad4e09fa366388590
+    {
+        internal static ViewSection ec8891c8d34aaa140386e906e3845576110(Document document, ElementId viewFamilyTypeId, BoundingBoxXYZ sectionBox) => ViewSection.CreateSection(document, viewFamilyTypeId, sectionBox);
+    }
+
+    internal static class ec4ee854caf7ff62c3b160a0fca17ae2060
+    {
+        internal static object ec1796ae224559fd41f9eb288ee814dfce0(object value) => System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(value);
+    }
+
+    internal static class ec795a043b4b372057aa4841aef300090b0
+    {
+        internal static ConnectorType ec7a59ad40f5a883eaa70a722c8e5266cb0(Autodesk.Revit.DB.Connector connector) => connector.ConnectorType;
+    }
+
+    // The element whose id GetElementIdValue returns; it takes no argument and nothing calls it.
+    internal static class ec79acfd41f43b6ef9ac8ba11926b6f82f0
+    {
+        internal static Element ec8891c8d34aaa140386e906e3845576110() => throw new NotImplementedException("ec79acfd41f43b6ef9ac8ba11926b6f82f0: the element GetElementIdValue reads takes no argument and can't be told");
+    }
+
+    // Called with the sheet's document and id after its placed views are deleted; the call site
+    // names neither the member nor its result.
+    internal static class ece639279d71e7731b8a296c7a7534e63b0
+    {
+        internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(Document document, ElementId sheetId) => throw new NotImplementedException("ece639279d71e7731b8a296c7a7534e63b0: what RemoveSheetSchedules does with the sheet's id last can't be told");
     }
 }

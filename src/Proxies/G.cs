@@ -64,6 +64,18 @@ namespace alleBex
         internal static string Invoke(Definition definition) => definition.Name;
     }
 
+    internal static class GestureTracker
+    {
+        internal static void Apply(IDisposable disposable) => disposable.Dispose();
+        internal static void Call(IDisposable disposable) => disposable.Dispose();
+        internal static void Dispose(IDisposable disposable) => disposable.Dispose();
+        internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(IDisposable disposable) => disposable.Dispose();
+        internal static void Execute(IDisposable disposable) => disposable.Dispose();
+        internal static void Invoke(IDisposable disposable) => disposable.Dispose();
+        internal static void Release(IDisposable disposable) => disposable.Dispose();
+        internal static void Run(IDisposable disposable) => disposable.Dispose();
+    }
+
     internal static class GinkgoHolder
     {
         internal static TValue Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
@@ -91,13 +103,43 @@ namespace alleBex
         internal static string Get() => alleBex.Properties.Resources.GorgeHolder;
     }
 
+    internal static class GridColumnArrayFactory
+    {
+        internal static DevExpress.XtraGrid.Columns.GridColumn[] CreateColumnArray(int length) => new DevExpress.XtraGrid.Columns.GridColumn[length];
+    }
+
+    internal static class GridColumnEnumerableHolder
+    {
+        internal static IEnumerable<DevExpress.XtraGrid.Columns.GridColumn> GridColumns => null;
+    }
+
     internal static class GridLayout2
     {
         internal static string Invoke(global::alleBex.Core.Revit.Framework.ConfigurationDataBase configuration) => configuration.DefaultConfigurationFileName;
     }
 
+    internal static class GridStateHolder
+    {
+        internal static GridState State => null;
+    }
+
     internal static class GridStateKeySetter
     {
         internal static void Invoke(GridState state, string name) => state.Name = name;
+    }
+
+    internal static class GridStringIdCaster
+    {
+        internal static DevExpress.XtraGrid.Localization.GridStringId? AsGridStringId(object value) => value as DevExpress.XtraGrid.Localization.GridStringId?;
+    }
+
+    internal static class GridViewCastConverter
+    {
+        internal static DevExpress.XtraGrid.Views.Grid.GridView Cast(object view) => (DevExpress.XtraGrid.Views.Grid.GridView)view;
+    }
+
+    internal static class GridViewCaster
+    {
+        internal static DevExpress.XtraGrid.Views.Grid.GridView AsGridView(object view) => view as DevExpress.XtraGrid.Views.Grid.GridView;
     }
 }

@@ -52,6 +52,11 @@ namespace alleBex
         internal static TValue Invoke<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
     }
 
+    internal static class LabelControlHolder
+    {
+        internal static DevExpress.XtraEditors.LabelControl Label => null;
+    }
+
     internal static class LaurelCatalog
     {
         internal static string Execute(ProjectConfigurationData configuration) => configuration.ProjectId;
@@ -107,6 +112,16 @@ namespace alleBex
         internal static Dictionary<ElementId, LineSegment[]> Call(ConnectivityAnalyzer analyzer) => analyzer.ElementLines;
     }
 
+    internal static class LineCaster
+    {
+        internal static Line AsLine(Curve curve) => curve as Line;
+    }
+
+    internal static class LineCaster2
+    {
+        internal static Line CastToLine(Curve curve) => (Line)curve;
+    }
+
     internal static class LineFactory
     {
         internal static Line Invoke(XYZ start, XYZ end) => Line.CreateBound(start, end);
@@ -159,6 +174,17 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.LocaleSelector;
     }
 
+    // The localised name of a task key; no resource set in src is named for it.
+    internal static class Localizer
+    {
+        internal static string GetString(string key) => throw new NotImplementedException("Localizer: which localised text set a task name key is read from can't be told");
+    }
+
+    internal static class LocationCurveCaster
+    {
+        internal static LocationCurve CastToLocationCurve(Location location) => (LocationCurve)location;
+    }
+
     internal static class LocationListConverter
     {
         internal static T[] Invoke<T>(List<T> list) => list.ToArray();
@@ -172,6 +198,16 @@ namespace alleBex
     internal static class LocationPathReader
     {
         internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.FullLocationName;
+    }
+
+    internal static class LocationPointCaster
+    {
+        internal static LocationPoint AsLocationPoint(Location location) => location as LocationPoint;
+    }
+
+    internal static class LocationPointHolder
+    {
+        internal static LocationPoint DefaultLocationPoint => null;
     }
 
     internal static class LocationTransformer

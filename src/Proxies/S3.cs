@@ -96,7 +96,7 @@ namespace alleBex
 
     internal static class SpecHolder00
     {
-        internal static ParameterSpec GetValue() => ParameterSpec.Url;
+        internal static ParameterSpec GetValue() => ParameterSpec.YesNo;
     }
 
     internal static class SpecHolder01
@@ -239,6 +239,11 @@ namespace alleBex
         internal static string[] Run(string text, char[] separator, StringSplitOptions options) => text.Split(separator, options);
     }
 
+    internal static class SpoolRenamerFactory
+    {
+        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> spools, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> selectedSpools) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, spools, selectedSpools);
+    }
+
     internal static class SpriteSheet
     {
         internal static string Invoke(Responses.Location location) => location.locationId;
@@ -305,14 +310,36 @@ namespace alleBex
         internal static MultiRunConfiguration Invoke(HangerPlacementBase hanger) => hanger.MultiRunConfigData;
     }
 
+    // The source's value that decides, through Holder0183, whether a request opens its own
+    // transaction group; PaneRegistrar holds several and the call site names none.
+    internal static class StateHolder56
+    {
+        internal static object Call(PaneRegistrar source) => throw new NotImplementedException("StateHolder56: which value of the request source Holder0183 tests can't be told");
+    }
+
+    internal static class StateHolder60
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StateHolder60;
+    }
+
     internal static class StateHolder63
     {
         internal static Document GetDocument(UnitFieldHandler handler) => handler.Document;
     }
 
+    internal static class StateHolder81
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StateHolder81;
+    }
+
     internal static class StateHolder84
     {
         internal static void Execute(AlertControl control, Form owner, string caption, string text, string hotTrackedText, Image image, object tag, bool autoHeight) => control.Show(owner, caption, text, hotTrackedText, image, tag, autoHeight);
+    }
+
+    internal static class StateHolder90
+    {
+        internal static string Invoke() => ElementVisibilityCommand.HelpLinkUrl;
     }
 
     internal static class StateHolder94
@@ -330,9 +357,25 @@ namespace alleBex
         internal static ViewSheet Invoke(SheetRecord record) => record.ViewSheet;
     }
 
+    internal static class StaticHolder0043
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0043;
+    }
+
+    // Compared with StaticHolder94's value of the designer; neither side is named.
+    internal static class StaticHolder0044
+    {
+        internal static object Invoke(global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => throw new NotImplementedException("StaticHolder0044: the value of a filter operation that MatchesSelectedOperation compares with the designer's; not named by the call site");
+    }
+
     internal static class StaticHolder0052
     {
         internal static Hashtable Call() => new Hashtable();
+    }
+
+    internal static class StaticHolder0082
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder0082;
     }
 
     internal static class StaticHolder0083
@@ -361,6 +404,21 @@ namespace alleBex
         internal static void Invoke(PartGeometry geometry, double value) => geometry.Length = value;
     }
 
+    internal static class StaticHolder012
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder012;
+    }
+
+    internal static class StaticHolder0124
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StaticHolder0124;
+    }
+
+    internal static class StaticHolder0134
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0134;
+    }
+
     internal static class StaticHolder0143
     {
         internal static XYZ Invoke() => XYZ.Zero;
@@ -374,6 +432,11 @@ namespace alleBex
     internal static class StaticHolder0153
     {
         internal static UnboundColumnType Invoke(GridColumn column) => column.UnboundType;
+    }
+
+    internal static class StaticHolder016
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StaticHolder016;
     }
 
     internal static class StaticHolder018
@@ -408,6 +471,11 @@ namespace alleBex
         internal static List<Responses.Project> Invoke(Responses.Projects page) => page.data;
     }
 
+    internal static class StaticHolder0232
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder0232;
+    }
+
     internal static class StaticHolder0254
     {
         internal static StringBuilder Invoke(StringBuilder builder, double value) => builder.Append(value);
@@ -423,15 +491,36 @@ namespace alleBex
         internal static bool Call<T>(ref List<T>.Enumerator enumerator) => enumerator.MoveNext();
     }
 
+    internal static class StaticHolder028
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder028;
+    }
+
     internal static class StaticHolder0282
     {
         internal static ParameterSpec GetValue() => ParameterSpec.HVACAirflowDensity;
+    }
+
+    internal static class StaticHolder0303
+    {
+        internal static string GetString() => global::alleBex.Properties.Resources.StaticHolder0303;
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0303;
     }
 
     internal static class StaticHolder0314
     {
         internal static GridStateStore Call() => GridStateStore.Current;
         internal static GridStateStore Create() => GridStateStore.Current;
+    }
+
+    internal static class StaticHolder0332
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0332;
+    }
+
+    internal static class StaticHolder0353
+    {
+        internal static Action Call(QueuedEvent queuedEvent) => queuedEvent.Action;
     }
 
     internal static class StaticHolder0363
@@ -449,6 +538,11 @@ namespace alleBex
         internal static void Execute(Form form) => form.Close();
     }
 
+    internal static class StaticHolder0392
+    {
+        internal static string Invoke() => WorksetManagerCommand.HelpLinkUrl;
+    }
+
     internal static class StaticHolder040
     {
         internal static void Invoke(LocationCurve location, Curve curve) => location.Curve = curve;
@@ -462,6 +556,11 @@ namespace alleBex
     internal static class StaticHolder0403
     {
         internal static List<ConnectorPair> Invoke() => new List<ConnectorPair>();
+    }
+
+    internal static class StaticHolder041
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder041;
     }
 
     internal static class StaticHolder0414
@@ -485,10 +584,20 @@ namespace alleBex
         internal static XYZ Call(ConnectivityAnalyzer analyzer) => analyzer.InitialPickPoint;
     }
 
+    internal static class StaticHolder0454
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder0454;
+    }
+
     internal static class StaticHolder0472
     {
         internal static string Call(ViewBuilderBase builder) => builder.Title;
         internal static string Run(ViewBuilderBase builder) => builder.Title;
+    }
+
+    internal static class StaticHolder048
+    {
+        internal static void Invoke(View3D view, XYZ forwardDirection) => view.OrientTo(forwardDirection);
     }
 
     internal static class StaticHolder0492
@@ -518,6 +627,13 @@ namespace alleBex
     internal static class StaticHolder0543
     {
         internal static ParameterSpec GetValue() => ParameterSpec.UnitWeight;
+    }
+
+    // Points of the manager whose presence lets the drawing export run; the manager has several
+    // point lists and the call site names none.
+    internal static class StaticHolder0552
+    {
+        internal static IEnumerable<object> Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager) => throw new NotImplementedException("StaticHolder0552: which points of the point manager allow the drawing export can't be told");
     }
 
     internal static class StaticHolder0563
@@ -599,6 +715,11 @@ namespace alleBex
         internal static SpacingSettings Apply(ConnectivityAnalyzer analyzer) => analyzer.SpacingConfiguration;
     }
 
+    internal static class StaticHolder0724
+    {
+        internal static string GetDefaultMessage() => global::alleBex.Properties.Resources.StaticHolder0724;
+    }
+
     internal static class StaticHolder0763
     {
         internal static void Invoke(TextOptions options, HorzAlignment alignment) => options.HAlignment = alignment;
@@ -607,6 +728,11 @@ namespace alleBex
     internal static class StaticHolder0803
     {
         internal static PaneRegistrar Call(QueuedEvent queuedEvent) => queuedEvent.Source;
+    }
+
+    internal static class StaticHolder0812
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StaticHolder0812;
     }
 
     internal static class StaticHolder082
@@ -639,6 +765,11 @@ namespace alleBex
         internal static Func<string> Invoke(ActionEventHandler handler) => handler.GetNameFunc;
     }
 
+    internal static class StaticHolder09
+    {
+        internal static void Invoke(DevExpress.XtraGrid.Views.Base.ColumnViewOptionsSelection options, bool multiSelect) => options.MultiSelect = multiSelect;
+    }
+
     internal static class StaticHolder0912
     {
         internal static List<RunLine> Call(ConnectivityAnalyzer analyzer) => analyzer.Branches;
@@ -659,6 +790,11 @@ namespace alleBex
     internal static class StaticHolder0933
     {
         internal static RepositoryItemLookUpEdit Call() => new RepositoryItemLookUpEdit();
+    }
+
+    internal static class StaticHolder094
+    {
+        internal static SleevesSettings Invoke() => new SleevesSettings();
     }
 
     internal static class StaticHolder0942
@@ -691,9 +827,29 @@ namespace alleBex
         internal static string Invoke() => ResourceSource.ProductName;
     }
 
+    internal static class StaticHolder1003
+    {
+        internal static bool Invoke(global::alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.AutoAssignScopeBox;
+    }
+
+    internal static class StaticHolder1014
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1014;
+    }
+
     internal static class StaticHolder1053
     {
         internal static void Invoke(ToolTipItem item, Image image) => item.Image = image;
+    }
+
+    internal static class StaticHolder1054
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1054;
+    }
+
+    internal static class StaticHolder106
+    {
+        internal static string GetValue() => global::alleBex.Properties.Resources.StaticHolder106;
     }
 
     internal static class StaticHolder1064
@@ -717,9 +873,19 @@ namespace alleBex
         internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier4;
     }
 
+    internal static class StaticHolder1102
+    {
+        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilter GetElementFilter(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.RunSelectionFilter;
+    }
+
     internal static class StaticHolder1112
     {
         internal static TValue Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
+    }
+
+    internal static class StaticHolder1135
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1135;
     }
 
     internal static class StaticHolder1143
@@ -745,6 +911,11 @@ namespace alleBex
         internal static int Run(StringBuilder builder) => builder.Length;
     }
 
+    internal static class StaticHolder1192
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder1192;
+    }
+
     internal static class StaticHolder1215
     {
         internal static void Apply(RepositoryItemLookUpEdit properties, int rows) => properties.DropDownRows = rows;
@@ -755,6 +926,11 @@ namespace alleBex
     {
         internal static string Call(FileDialogBase dialog) => dialog.FileName;
         internal static string Invoke(FileDialogBase dialog) => dialog.FileName;
+    }
+
+    internal static class StaticHolder1224
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1224;
     }
 
     internal static class StaticHolder125
@@ -772,12 +948,27 @@ namespace alleBex
         internal static T Call<T>(ref List<T>.Enumerator enumerator) => enumerator.Current;
     }
 
+    internal static class StaticHolder1282
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1282;
+    }
+
     internal static class StaticHolder1293
     {
         internal static GlobalUserSettingsDataBase Call() => ApplicationBase.UserSettingsDataCore;
         internal static GlobalUserSettingsDataBase Get() => ApplicationBase.UserSettingsDataCore;
         internal static GlobalUserSettingsDataBase GetValue() => ApplicationBase.UserSettingsDataCore;
         internal static GlobalUserSettingsDataBase Invoke() => ApplicationBase.UserSettingsDataCore;
+    }
+
+    internal static class StaticHolder1313
+    {
+        internal static bool Apply(global::alleBex.Core.Revit.Sleeves.ManualSleeveParameters parameters) => parameters.IsBoxOut;
+    }
+
+    internal static class StaticHolder132
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder132;
     }
 
     internal static class StaticHolder1323
@@ -830,6 +1021,16 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACCrossSection;
     }
 
+    internal static class StaticHolder16
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StaticHolder16;
+    }
+
+    internal static class StaticHolder17
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.StaticHolder17;
+    }
+
     internal static class StaticHolder18
     {
         internal static void Invoke(ElementContext context, LocationPoint end) => context.End = end;
@@ -838,6 +1039,11 @@ namespace alleBex
     internal static class StaticHolder19
     {
         internal static void Invoke(LookUpColumnInfoCollection columns, LookUpColumnInfo column) => columns.Add(column);
+    }
+
+    internal static class StaticHolder27
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder27;
     }
 
     internal static class StaticHolder28
@@ -850,9 +1056,19 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.ElectricalTemperatureDifference;
     }
 
+    internal static class StaticHolder40
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticHolder40;
+    }
+
     internal static class StaticHolder49
     {
         internal static IEnumerable<XAttribute> Invoke(XElement element) => element.Attributes();
+    }
+
+    internal static class StaticHolder55
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder55;
     }
 
     internal static class StaticHolder58
@@ -874,6 +1090,18 @@ namespace alleBex
     internal static class StaticHolder83
     {
         internal static ParameterSpec GetValue() => ParameterSpec.Rotation;
+    }
+
+    internal static class StaticHolder84
+    {
+        internal static Func<string> Call(PaneRegistrar source) => source.GroupName;
+    }
+
+    // The designer's value compared with StaticHolder0044's value of each operation; neither
+    // side is named.
+    internal static class StaticHolder94
+    {
+        internal static object Get(global::alleBex.Core.Revit.SelectionFilter.Forms.SelectionFilterDesigner designer) => throw new NotImplementedException("StaticHolder94: the value of the filter designer that MatchesSelectedOperation compares; not named by the call site");
     }
 
     internal static class StaticHolder95
@@ -942,9 +1170,21 @@ namespace alleBex
         internal static bool IsHidden(Category category) => category.IsVisibleInUI;
     }
 
+    // Ids of the fabrication configuration whose names GetSystemNames lists; like
+    // CommandDispatcher for GetAlternateNames, the list can't be told.
+    internal static class StaticInstanceHolder071
+    {
+        internal static IList<int> Invoke(FabricationConfiguration configuration, FabricationPart part) => throw new NotImplementedException("StaticInstanceHolder071: which id list of the fabrication configuration GetSystemNames reads can't be told");
+    }
+
     internal static class StaticInstanceHolder073
     {
         internal static ParameterSpec GetValue() => ParameterSpec.HVACPowerDensity;
+    }
+
+    internal static class StaticInstanceHolder075
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.StaticInstanceHolder075;
     }
 
     internal static class StaticInstanceHolder077
@@ -992,6 +1232,11 @@ namespace alleBex
         internal static byte[] Run(Encoding encoding, string text) => encoding.GetBytes(text);
     }
 
+    internal static class StaticInstanceHolder096
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.StaticInstanceHolder096;
+    }
+
     internal static class StaticInstanceHolder109
     {
         internal static bool Call(HangerFamiliesConfigurationProfileBase profile) => profile.AlignHangerToBottomOfInsulation;
@@ -1023,6 +1268,12 @@ namespace alleBex
     internal static class StringArrayLength
     {
         internal static int GetLength(string[] array) => array.Length;
+    }
+
+    // The highlight colour of the flow-sequence candidates; no call site tells which.
+    internal static class StringCache
+    {
+        internal static System.Drawing.Color Invoke() => throw new NotImplementedException("StringCache: the colour FlowSequenceCommand highlights the open ends with; no call site tells which colour");
     }
 
     internal static class StringCaster
@@ -1084,5 +1335,15 @@ namespace alleBex
     internal static class SuffixProxy
     {
         internal static bool Run(string text, string value) => text.EndsWith(value);
+    }
+
+    internal static class SurveyForm
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.SurveyForm;
+    }
+
+    internal static class SwiftPacket
+    {
+        internal static void Send(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.ParameterSyncData>.DisplaySettings.SourceCommand = command;
     }
 }

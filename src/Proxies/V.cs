@@ -69,6 +69,11 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.PipingVelocity;
     }
 
+    internal static class ValueComparison
+    {
+        internal static bool AreEqual(object first, object second) => object.Equals(first, second);
+    }
+
     internal static class ValueEqualityChecker
     {
         internal static bool AreEqual(RunPlacement left, RunPlacement right) => left != right;
@@ -110,6 +115,12 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.WireSize;
     }
 
+    internal static class ValueHolder034
+    {
+        internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(SheetSpooler spooler) => spooler.Package;
+        internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(PackageWorker worker) => worker.Package;
+    }
+
     internal static class ValueHolder044
     {
         internal static IEnumerator<T> Invoke<T>(IEnumerable<T> enumerable) => enumerable.GetEnumerator();
@@ -146,6 +157,11 @@ namespace alleBex
         internal static UIDocument Call(UIApplication application) => application.ActiveUIDocument;
         internal static UIDocument Get(UIApplication application) => application.ActiveUIDocument;
         internal static UIDocument Invoke(UIApplication application) => application.ActiveUIDocument;
+    }
+
+    internal static class ValueHolder102
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.ValueHolder102;
     }
 
     internal static class ValueHolder103
@@ -261,6 +277,18 @@ namespace alleBex
         internal static object Invoke(Func<object> factory) => factory();
     }
 
+    internal static class ViewRangeAdjuster
+    {
+        internal static string GetMessage() => global::alleBex.Properties.Resources.ViewRangeAdjuster;
+    }
+
+    // The schedule that ScheduleViewBuilder makes from the category and name; no member in src or
+    // the stand-ins takes these five values.
+    internal static class ViewScheduleFactory
+    {
+        internal static ViewSchedule Create(Document document, ElementId viewTemplateId, ElementId categoryId, string name, bool assignTemplate) => throw new NotImplementedException("ViewScheduleFactory: the schedule made from a template id, category, name and template flag; no member takes these values");
+    }
+
     internal static class ViewSheetHolder
     {
         internal static ViewSheet DefaultViewSheet => null;
@@ -276,8 +304,24 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(ViewSheetSet).TypeHandle;
     }
 
+    // The options-view flag that AllowAddRows follows; not named by the call site.
+    internal static class ViewTypeFinder
+    {
+        internal static bool Invoke(GridOptionsView options) => throw new NotImplementedException("ViewTypeFinder: which flag of the grid's view options decides AllowAddRows can't be told");
+    }
+
     internal static class ViewTypeProvider
     {
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(ViewSheet).TypeHandle;
+    }
+
+    internal static class ViewportSerializer
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.Utilities.PropertiesPanelProfileData profile) => profile.DisplayTextOnPanel1;
+    }
+
+    internal static class VistaHolder
+    {
+        internal static string Invoke() => PowerShellScriptCommand.HelpLinkUrl;
     }
 }

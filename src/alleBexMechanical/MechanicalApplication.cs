@@ -44,6 +44,8 @@ namespace alleBexMechanical
         {
             ConfigurationButton.OpenConfigurationForm = document => document.ShowConfigurationForm<SelectionConfigurationData>();
             ConfigurationButton.GetConfigurationData = document => SelectionConfiguration.Load().ForDocument(document);
+            // Every hanger profile is placed by the trapeze hanger worker, a fresh one per run.
+            HangerPlacementCommand.WorkerGenerator = profile => () => new FamilyTrapezeHanger();
         }
 
         internal override void PopulateRibbonPanel(RibbonPanel ribbonPanel)

@@ -47,7 +47,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // Shared parameter names from the active document are captured once here, so both
             // schedule combo boxes and the naming editors offer the same list; parameters added
             // later appear only after the form is rebuilt.
-            control.parameters = ParameterQueries.GetSharedParameterNames(ActiveUiDocument.Document).ToArray();
+            control.parameters = RevitExtensions.GetSharedParameterGuids(ActiveUiDocument.Document).Keys.ToArray();
             // Load the parameters to the dropdown controls
             QueryHelpers.ForEach(new DevExpress.XtraEditors.ComboBoxEdit[]
             {
@@ -73,7 +73,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }, HandlerCache.Handlers.InitializeDuplicateNameSchemeLookup);
             // [Views]
             // Template
-            ColumnEditorBinder.RenderClassicLookupViewsTemplatesEdit(
+            ColumnEditorBinder.PopulateBooleanLookUp(
                 this.ViewsTemplateLookUpEdit.Properties);
             SharedValueHolder33.Apply(this.SchedulesFilterConditionLookUpEdit.Properties, Sentinel048.Create());
             StaticHolder1215.Apply(this.SchedulesFilterConditionLookUpEdit.Properties, SingletonHolder865.Apply(Sentinel048.Create()));
@@ -89,7 +89,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // Both sheet check edits are drawn as toggles before being bound together as one
             // group.
             QueryHelpers.ForEach(sheetsCheckEdits, HandlerCache.Handlers.RenderAsToggle);
-            ColumnEditorBinder.BindCheckEdits(sheetsCheckEdits, CheckEditHolder.CheckEdit);
+            ColumnEditorBinder.SetExclusiveCheck(sheetsCheckEdits, CheckEditHolder.CheckEdit);
             // Views
             control.viewSelections = RevitExtensions.GetViewFamilyTypes(ActiveUiDocument.Document)
                 .Select(x => x.Name)
@@ -110,14 +110,14 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             var orientationDisplay = new Dictionary<OrientationDirection, string>();
             // Entries follow a compass layout: northern row, then west, center, the southern row,
             // and east last.
-            orientationDisplay.Add(OrientationDirection.NorthWest, Resources.Messages.NorthWestDescription);
+            orientationDisplay.Add(OrientationDirection.NorthwestIso, Resources.Messages.NorthWestDescription);
             orientationDisplay.Add(OrientationDirection.North, Resources.Messages.NorthDescription);
-            orientationDisplay.Add(OrientationDirection.NorthEast, Resources.Messages.NorthEastDescription);
+            orientationDisplay.Add(OrientationDirection.NortheastIso, Resources.Messages.NorthEastDescription);
             orientationDisplay.Add(OrientationDirection.West, Resources.Messages.WestDescription);
-            orientationDisplay.Add(OrientationDirection.Center, Resources.Messages.CenterDescription);
-            orientationDisplay.Add(OrientationDirection.SouthWest, Resources.Messages.SouthWestDescription);
+            orientationDisplay.Add(OrientationDirection.Top, Resources.Messages.CenterDescription);
+            orientationDisplay.Add(OrientationDirection.SouthwestIso, Resources.Messages.SouthWestDescription);
             orientationDisplay.Add(OrientationDirection.South, Resources.Messages.SouthDescription);
-            orientationDisplay.Add(OrientationDirection.SouthEast, Resources.Messages.SouthEastDescription);
+            orientationDisplay.Add(OrientationDirection.SoutheastIso, Resources.Messages.SouthEastDescription);
             orientationDisplay.Add(OrientationDirection.East, Resources.Messages.EastDescription);
 
             // No default is passed, so the orientation lookup starts with no selection until one
