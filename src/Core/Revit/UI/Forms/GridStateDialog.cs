@@ -31,7 +31,7 @@ namespace alleBex.Core.Revit.UI.Forms
 
         private List<GridState> StateList { get; }
 
-        private GridState CurrentStateListItem => StateList.FirstOrDefault(item => XtraUtilities.AreEqual(item.Name, (string)StateComboBoxEdit.EditValue));
+        private GridState CurrentStateListItem => StateList.FirstOrDefault(item => StringExtensions.IsEqualTo(item.Name, (string)StateComboBoxEdit.EditValue));
 
         private GridState OriginalState { get; }
         private GridState CurrentState { get; }
@@ -102,7 +102,7 @@ namespace alleBex.Core.Revit.UI.Forms
             // The current state is appended so it can be chosen and previewed like a saved layout.
             if (CurrentState != null) { StateList.Add(CurrentState); }
             // Stays null when the stored selected name matches no entry.
-            DefaultState = StateList.FirstOrDefault(item => XtraUtilities.AreEqual(item.Name, savedStateList.GetSelectedState()));
+            DefaultState = StateList.FirstOrDefault(item => StringExtensions.IsEqualTo(item.Name, savedStateList.GetSelectedState()));
 
             var checkEdits = new CheckEdit[] { ShowGroupedColumnsCheckEdit, BestFitColumnsCheckEdit };
             checkEdits.ForEach(checkEdit => checkEdit.CheckedChanged += UpdatePreview);
@@ -137,7 +137,7 @@ namespace alleBex.Core.Revit.UI.Forms
 
                 if (name is null) { return null; }
 
-                name = XtraUtilities.RemoveExtraSpaces(name);
+                name = StringExtensions.SplitJoinWords(name, " ");
 
                 // The loop exits once no existing name matches. A null result means the box was
                 // cancelled, and the caller must treat null or empty as no change.
@@ -210,6 +210,19 @@ namespace alleBex.Core.Revit.UI.Forms
             // entry before it is applied to the view.
             StateComboBoxEdit.EditValue = name;
             CurrentStateListItem.ApplyTo(View);
+        }
+
+        /// <summary>
+        /// Shows the chosen state: its check boxes and, as a preview, its layout on the view.
+        /// </summary>
+        private void OnStateComboBoxEditTextChanged(object sender, EventArgs e)
+        {
+            var state = CurrentStateListItem;
+            if (state == null) { return; }
+
+            ShowGroupedColumnsCheckEdit.Checked = state.ShowGroupedColumns;
+            BestFitColumnsCheckEdit.Checked = state.BestFitColumns;
+            state.ApplyTo(View);
         }
 
         private void UpdatePreview(object sender, EventArgs e)
