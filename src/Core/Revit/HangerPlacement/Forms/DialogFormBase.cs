@@ -14,13 +14,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
         /// </summary>
         protected bool ValidateForm()
         {
-            string message = Validation.BuildErrorMessage();
-            if (message == null)
-            {
-                return true;
-            }
-            XtraMessageBox.Show(this, message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            return false;
+            return ValidateInput();
         }
     }
 }
