@@ -126,7 +126,7 @@ namespace alleBex
             }
             // Any picked assembly without a spool number triggers a question; declining cancels
             // before the model is touched.
-            if (selection.Cast<AssemblyInstance>().Any((AssemblyInstance assembly) => StringExtensions.IsNullOrEmpty(AssemblyInstanceExtensions.GetSpoolNumber(assembly))))
+            if (selection.Cast<AssemblyInstance>().Any((AssemblyInstance assembly) => StringExtensions.IsNullOrEmpty(SpoolNameReader.GetName(assembly))))
             {
                 if (Logger.AskQuestion(Strings.AutoTagAssemblies_NoSpoolNumberQuestion, StringHolder.Text))
                 {
@@ -229,7 +229,7 @@ namespace alleBex
                     {
                         EventSource2<SpoolSheetManager.SpoolSheetTask> taskQueue = SpoolSheetManager.CreateViewSheetEvent;
                         SpoolSheetManager.SpoolSheetTask task = new SpoolSheetManager.SpoolSheetTask();
-                        task.DocumentKey = DocumentContext.Current.ActiveDocument.GetDocumentKey();
+                        task.DocumentKey = ResourceSource.ActiveDocument.GetDocumentKey();
                         task.SpoolAssemblyId = assembly.Id;
                         task.SpoolNumber = assembly.AssemblyTypeName;
                         task.CommandName = this.InternalName;
