@@ -176,18 +176,18 @@ namespace alleBex.Core.Revit.Settings.Forms
       /// The getter saves only features whose filter differs from the default, so a feature left at
       /// its default writes nothing and keeps following later default changes. The setter loads
       /// each feature's saved keys when present and falls back to the default otherwise; it needs a
-      /// non-null FeatureSelectionFilterInfo.
+      /// non-null FeatureSelectionInfos.
       /// </summary>
       public TConfig Configuration
       {
          get
          {
             var configurationData = new TConfig();
-            configurationData.FeatureSelectionFilterInfo = FeatureSelectionFilterLookup.Select(_ => new FeatureSelectionInfo
+            configurationData.FeatureSelectionInfos = FeatureSelectionFilterLookup.Select(_ => new FeatureSelectionInfo
             {
-               FeatureSelectionOption = _.Key,
-               FilterKeys = GetFilterValueText(_.Value.selectionFilterButton),
-            }).Where(_ => !StringExtensions.IsNullOrEmpty(_.FilterKeys)).ToArray();
+               Feature = _.Key,
+               SelectionFilterData = GetFilterValueText(_.Value.selectionFilterButton),
+            }).Where(_ => !StringExtensions.IsNullOrEmpty(_.SelectionFilterData)).ToArray();
             return configurationData;
          }
          set
@@ -197,8 +197,8 @@ namespace alleBex.Core.Revit.Settings.Forms
                // A fresh TConfig supplies the feature's default filter, independent of what the
                // incoming value holds.
                new TConfig().GetSelectionFilter(feature, out var filter);
-               var featureField = value.FeatureSelectionFilterInfo.FirstOrDefault(_ => _.FeatureSelectionOption == feature);
-               var featureFilterKeys = featureField is null ? string.Empty : featureField.FilterKeys;
+               var featureField = value.FeatureSelectionInfos.FirstOrDefault(_ => _.Feature == feature);
+               var featureFilterKeys = featureField is null ? string.Empty : featureField.SelectionFilterData;
                selectionFilterButton.EditValue = !StringExtensions.IsNullOrEmpty(featureFilterKeys) ? SelectionFilter.SelectionFilter.DeserializeFilter(featureFilterKeys) : filter;
                // Tag always holds the serialized default filter for the feature; the reset button,
                // the change check and GetFilterValueText all compare against it.
