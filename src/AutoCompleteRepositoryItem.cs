@@ -62,6 +62,22 @@ namespace alleBex
         }
 
         public override string EditorTypeName => DynamicNameEditName;
+
+        public DefaultBoolean AllowNull { get; set; }
+
+        public DefaultBoolean AllowSourceEdit { get; set; }
+
+        public bool AutoComplete { get; set; }
+
+        public bool ImmediatePopup { get; set; }
+
+        public object ResourceImages { get; set; }
+
+        public object ReferencedElementCollector { get; set; }
+
+        public DevExpress.XtraGrid.Views.Grid.GridView ReferencedGridView { get; set; }
+
+        public DevExpress.XtraGrid.Views.Grid.GridView SourceGridView { get; set; }
         internal WordTrie? Trie { get; private set; }
         
         public override void BeginInit()
@@ -87,6 +103,22 @@ namespace alleBex
             SetTrie();
         }
         
+        /// <summary>
+        /// Adds the names to the words already offered.
+        /// </summary>
+        public void AddParameterNames(IEnumerable<string> names)
+        {
+            LoadItems(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(Items, names)));
+        }
+
+        /// <summary>
+        /// Offers exactly the given names.
+        /// </summary>
+        public void SetDynamicNames(IEnumerable<string> names)
+        {
+            LoadItems(names);
+        }
+
         private void SetTrie()
         {
             // Rebuilds the whole index from Items on every change, so the trie always mirrors the
@@ -104,7 +136,7 @@ namespace alleBex
         {
             EditorRegistrationInfo.Default.Editors.Add(
                 new EditorClassInfo(DynamicNameEditName, typeof(AutoCompleteRepositoryItem),
-                    typeof(DynamicNameTextEditView),
+                    typeof(DynamicNameTextEdit),
                     typeof(DynamicNameTextEditViewInfo), new DynamicNameTextEditPainter(),
                     true, null, typeof(DevExpress.Accessibility.PopupEditAccessible)));
         }
