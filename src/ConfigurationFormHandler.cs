@@ -26,6 +26,17 @@ namespace alleBex
         }
 
         /// <summary>
+        /// Makes the two buttons the form's accept and cancel buttons, so Enter and Escape reach
+        /// them.
+        /// </summary>
+        public ConfigurationFormHandler( ValidatedForm ownerForm, SimpleButton okButton, SimpleButton cancelButton )
+            : this( ownerForm )
+        {
+            OwnerForm.AcceptButton = okButton;
+            OwnerForm.CancelButton = cancelButton;
+        }
+
+        /// <summary>
         /// The form model is also treated as the owner form, so the model instance must actually be
         /// a ValidatedForm. Otherwise the cast throws before any handler is wired.
         /// </summary>

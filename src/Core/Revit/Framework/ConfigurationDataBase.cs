@@ -18,6 +18,11 @@ namespace alleBex.Core.Revit.Framework
 
         internal virtual bool IsUserSpecific => false;
 
+        /// <summary>
+        /// Whether the data belongs to the active view rather than to the document.
+        /// </summary>
+        internal virtual bool IsActiveView => false;
+
         internal abstract ICommandItem GetSchemaBuilder();
 
         internal abstract string DefaultConfigurationData { get; }
