@@ -62,22 +62,6 @@ namespace alleBex
         }
 
         public override string EditorTypeName => DynamicNameEditName;
-
-        public DefaultBoolean AllowNull { get; set; }
-
-        public DefaultBoolean AllowSourceEdit { get; set; }
-
-        public bool AutoComplete { get; set; }
-
-        public bool ImmediatePopup { get; set; }
-
-        public object ResourceImages { get; set; }
-
-        public object ReferencedElementCollector { get; set; }
-
-        public DevExpress.XtraGrid.Views.Grid.GridView ReferencedGridView { get; set; }
-
-        public DevExpress.XtraGrid.Views.Grid.GridView SourceGridView { get; set; }
         internal WordTrie? Trie { get; private set; }
         
         public override void BeginInit()
@@ -136,7 +120,7 @@ namespace alleBex
         {
             EditorRegistrationInfo.Default.Editors.Add(
                 new EditorClassInfo(DynamicNameEditName, typeof(AutoCompleteRepositoryItem),
-                    typeof(DynamicNameTextEdit),
+                    typeof(DynamicNameTextEditView),
                     typeof(DynamicNameTextEditViewInfo), new DynamicNameTextEditPainter(),
                     true, null, typeof(DevExpress.Accessibility.PopupEditAccessible)));
         }
