@@ -87,6 +87,22 @@ namespace alleBex
             SetTrie();
         }
         
+        /// <summary>
+        /// Adds the names to the words already offered.
+        /// </summary>
+        public void AddParameterNames(IEnumerable<string> names)
+        {
+            LoadItems(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(Items, names)));
+        }
+
+        /// <summary>
+        /// Offers exactly the given names.
+        /// </summary>
+        public void SetDynamicNames(IEnumerable<string> names)
+        {
+            LoadItems(names);
+        }
+
         private void SetTrie()
         {
             // Rebuilds the whole index from Items on every change, so the trie always mirrors the
