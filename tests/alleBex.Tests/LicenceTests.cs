@@ -1,3 +1,8 @@
+using System;
+using alleBex.Core.Revit;
+using alleBex.Core.Revit.ProductInfo;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBexMechanical;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Xunit;
@@ -29,6 +34,28 @@ namespace alleBex.Tests
             Assert.Equal(Result.Failed, result);
             Assert.NotEmpty(message);
             Assert.True(view.GetElementOverrides(new ElementId(100)).Halftone);
+        }
+
+        /// <summary>An acceptance recorded for this version is not asked again at the next start; another version's is.</summary>
+        [Fact]
+        public void Eula_AcceptedForThisVersionOnly_IsAskedAgainForAnother()
+        {
+            var settings = new MechanicalApplication.UserSettingsData { EulaAcceptances = new[] { new EulaAcceptance { ProductVersion = StartupApplication.ProductVersion } } };
+            ApplicationBase.UserSettingsDataCore = settings;
+            using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+            {
+                Assert.True(EulaAcceptanceDialog.CheckAndExecuteAgreementAction(false));
+                Assert.Empty(dialogs.Answered);
+                Assert.Empty(dialogs.Closed);
+            }
+
+            settings.EulaAcceptances = new[] { new EulaAcceptance { ProductVersion = "0.0" } };
+            using (Dialogs dialogs = Dialogs.Answer<EulaAcceptanceDialog>(d => d.Close()))
+            {
+                dialogs.CloseUnexpected = true;
+                Assert.False(EulaAcceptanceDialog.CheckAndExecuteAgreementAction(false));
+                Assert.Single(dialogs.Answered);
+            }
         }
     }
 }
