@@ -1,5 +1,6 @@
 using System;
 using alleBex.Core.Revit;
+using alleBex.Core.Revit.Framework;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBexMechanical;
