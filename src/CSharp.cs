@@ -170,6 +170,8 @@ namespace alleBex
             = new ContextHolder020();
 
         internal static ConnectorPair2 Invoke(ConnectorPair pair) => pair.First;
+
+        internal static ConnectorPair2 Apply(ConnectorPair pair) => pair.First;
     }
 
     internal sealed class ContextHolder021

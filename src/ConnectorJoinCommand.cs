@@ -222,7 +222,7 @@ namespace alleBex
                 transaction.Start();
                 // Validation runs only after a successful connect; if either step fails, the whole
                 // change is rolled back.
-                if (!ConnectFabricationPart(first, second, doc) || !ValidateConnection(first, second, doc))
+                if (!ConnectFabricationPart(first, second, doc) || !FabricationConnectorBase.ConnectConnectors(first, second, doc))
                 {
                     transaction.RollBack();
                     return ConstantTable.ReadInt32(72496) != 0;

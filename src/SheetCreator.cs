@@ -62,7 +62,7 @@ namespace alleBex
 			}
 			// Views are placed only after the sheet transaction has finished, so a placement
 			// failure does not undo the created sheet.
-			SingletonHolder204.Invoke(this).PlaceViews(viewSheet, elements, sheetName, Token058.Invoke(this));
+			SingletonHolder204.Invoke(this).PopulateSheet(viewSheet, elements, sheetName, Token058.Invoke(this));
 			return viewSheet;
 		}
 	}

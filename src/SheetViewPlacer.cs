@@ -126,14 +126,14 @@ namespace alleBex
 
             RevitExtensions.RunInTransaction(Generator.Document, ParameterIds.GetString(138292), () =>
             {
-                // Only builders whose HiddenElementId is valid get a visibility change; the same
+                // Only builders whose ViewTemplateId is valid get a visibility change; the same
                 // settings value applies to plans, 3D views and sections.
-                plans.Where(item => RevitExtensions.IsValid(item.Builder.HiddenElementId))
-                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Generator.Settings.ElementVisibility));
-                views3D.Where(item => RevitExtensions.IsValid(item.Builder.HiddenElementId))
-                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Generator.Settings.ElementVisibility));
-                sections.Where(item => RevitExtensions.IsValid(item.Builder.HiddenElementId))
-                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.HiddenElementId, Generator.Settings.ElementVisibility));
+                plans.Where(item => RevitExtensions.IsValid(item.Builder.ViewTemplateId))
+                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.ViewTemplateId, Generator.Settings.ViewViewTemplateAssign));
+                views3D.Where(item => RevitExtensions.IsValid(item.Builder.ViewTemplateId))
+                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.ViewTemplateId, Generator.Settings.ViewViewTemplateAssign));
+                sections.Where(item => RevitExtensions.IsValid(item.Builder.ViewTemplateId))
+                    .ForEach(item => RevitExtensions.SetElementVisibility(item.View, item.Builder.ViewTemplateId, Generator.Settings.ViewViewTemplateAssign));
             });
 
             // Sections have no scale-to-fit option here; only 3D views and plans are scaled, each

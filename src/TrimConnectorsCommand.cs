@@ -182,14 +182,14 @@ namespace alleBex
         }
 
         /// <summary>
-        /// Connecting the parts comes first; the comparison runs only after a successful
+        /// Connecting the parts comes first; the merge runs only after a successful
         /// connection.
         /// </summary>
         public bool AreConnectorsEqual(Autodesk.Revit.DB.Connector first, Autodesk.Revit.DB.Connector second)
         {
             if (this.ConnectFabricationPart(first, second, ResourceSource.ActiveDocument))
             {
-                return AreConnectorsEqual(first, second, ResourceSource.ActiveDocument);
+                return ConnectConnectors(first, second, ResourceSource.ActiveDocument);
             }
 
             return ConstantTable.GetInt(15896) != 0;

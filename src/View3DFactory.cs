@@ -212,6 +212,11 @@ namespace alleBex
             public View view;
             public System.Collections.Generic.IEnumerable<ElementId> elementIds;
 
+            internal bool IsCandidate(Element element)
+            {
+                return element.CanBeHidden(view);
+            }
+
             /// <summary>
             /// Membership test against the list given to HideElementsInView, compared against a
             /// constant to yield the result.

@@ -200,6 +200,9 @@ namespace Autodesk.Revit.DB
         }
 
         public static ChangeType GetChangeTypeElementDeletion() => ChangeType.Deletion;
+
+        // A view cannot hide itself; every other element can be hidden in it.
+        public bool CanBeHidden(View view) => Id != view.Id;
     }
 
     public class ElementType : Element
