@@ -202,6 +202,8 @@ namespace alleBex
         
         public static double MinimumMeasurableDistance { get; set; } = 2.35325818639433E-32;
 
+        public static string DoubleNumberFormat { get; set; } = null;
+
         public static Autodesk.Revit.DB.Document Document => ActiveDocument;
 
         public static Autodesk.Revit.DB.Document Doc => ActiveDocument;
