@@ -61,7 +61,7 @@ namespace alleBex
                 foreach (var cats in Holder0514.Invoke(this).Cast<Assembly3DViewFactory>())
                 {
                     var view = cats.Create3DView(document, assemblyInstance, viewName, OwnerFlagHolder.Run(InstanceHolder10510.Invoke(this)));
-                    var viewportIndex = cats.GetViewportIndex(view, DefaultUvHolder.DefaultUv);
+                    var viewportIndex = cats.ComputeViewScale(view, DefaultUvHolder.DefaultUv);
 
                     if (SingletonHolder885.Run(cats))
                     {

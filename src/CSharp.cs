@@ -742,7 +742,7 @@ namespace alleBex
             Instance
                 = new ContextHolder098();
 
-        internal static TValue Run<TKey, TValue>(global::System.Collections.Generic.IDictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
+        internal static TValue Run<TKey, TValue>(global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
     }
 
     internal sealed class ContextHolder099

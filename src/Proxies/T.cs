@@ -324,6 +324,8 @@ namespace alleBex
     internal static class TooltipCache
     {
         internal static IEnumerable<string> Invoke(IEnumerable<RevitLinkInstance> linkedModels) => throw new NotImplementedException("TooltipCache: which text of each linked model the sleeves dialog lists can't be told");
+
+        internal static IEnumerable<string> Invoke(IEnumerable<string> linkedModelNames) => linkedModelNames.AsEnumerable();
     }
 
     internal static class TooltipText

@@ -708,6 +708,10 @@ namespace DevExpress.XtraEditors.Repository
         public ResizeMode PopupResizeMode { get; set; }
 
         public object HtmlImages { get; set; }
+
+        public bool AutoComplete { get; set; }
+
+        public bool ImmediatePopup { get; set; }
     }
 
     public class TokenEditToken

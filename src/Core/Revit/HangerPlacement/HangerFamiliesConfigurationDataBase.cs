@@ -22,7 +22,7 @@ namespace alleBex.Core.Revit.HangerPlacement
 
         protected HangerFamiliesConfigurationDataBase() { }
 
-        internal override string RevitFieldName => HangerFamiliesConfigurationData.FieldName;
+        internal override string RevitFieldName => "HangerFamiliesConfigurationData";
 
         internal abstract HangerFamiliesConfigurationProfileBase[] GetProfiles();
 

@@ -60,7 +60,7 @@ namespace alleBex.Core.Revit.Renumber
         /// </summary>
         [XmlIgnore] public SelectionFilter.SelectionFilter SelectionFilter
         {
-            get => string.IsNullOrEmpty(SelectionFilterData) ? null : (SelectionFilter.SelectionFilter)SelectionFilter.FromString(SelectionFilterData);
+            get => string.IsNullOrEmpty(SelectionFilterData) ? null : (SelectionFilter.SelectionFilter)alleBex.Core.Revit.SelectionFilter.SelectionFilter.FromString(SelectionFilterData);
             set => SelectionFilterData = value == null ? StringHolder.Text : value.SerializeFilter();
         }
         

@@ -99,7 +99,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 
         public string HelpLink => new SleevesCommand().HelpTopic;
 
-        public System.IO.Stream IconResource => Resources_.GetStream(new SleevesCommand());
+        public System.IO.Stream IconResource => new SleevesCommand().IconResource;
 
         public Action SaveToRevit { get; set; }
 
