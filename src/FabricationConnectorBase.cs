@@ -310,6 +310,22 @@ namespace alleBex
             return ConstantTable.GetInt32(16400) != 0;
         }
 
+        /// <summary>
+        /// A reference is pickable when its element is of an allowed category, is not excluded,
+        /// and has a connector there that the start connector can join; that connector is kept.
+        /// </summary>
+        private static bool IsPickableConnector(UIDocument uiDocument, HashSet<BuiltInCategory> categories, HashSet<ElementId> excludedIds, Connector startConnector, Reference reference, XYZ point, ref Connector pickedConnector)
+        {
+            Element element = uiDocument.Document.GetElement(reference);
+            if (element?.Category == null || !categories.Contains(RevitExtensions.GetBuiltInCategory(element.Category)) || (excludedIds != null && excludedIds.Contains(element.Id)))
+                return false;
+            Connector connector = GetConnectorAtReference(uiDocument, element, reference);
+            if (connector == null || !AreConnectable(startConnector, connector))
+                return false;
+            pickedConnector = connector;
+            return true;
+        }
+
         internal static Connector GetConnectorAtReference(UIDocument uiDocument, Element element, Reference reference)
         {
             // A null element returns null at once; otherwise the element's test result decides
