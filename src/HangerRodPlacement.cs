@@ -145,15 +145,15 @@ namespace alleBex
 				// Tray is checked before threaded, so a hanger flagged as both gets the tray size.
 				if (TryReadBoolParameter(FamilyHanger, SharedParameters.EV_HARD_TRAY, out var f1) && f1)
 				{
-					offset = HardwareSizeEx.ToDiameter(HardwareSize._12In);
+					offset = HardwareSizeEx.ToDiameter(HardwareSize.Size_1_2);
 				}
 				else if (TryReadBoolParameter(FamilyHanger, SharedParameters.EV_HARD_THREADED, out var f2) && f2)
 				{
-					offset = HardwareSizeEx.ToDiameter(HardwareSize._14In);
+					offset = HardwareSizeEx.ToDiameter(HardwareSize.Size_1_4);
 				}
 				else
 				{
-					offset = HardwareSizeEx.ToDiameter(HardwareSize._18In);
+					offset = HardwareSizeEx.ToDiameter(HardwareSize.Size_3_8);
 				}
 			}
 			// The tolerance-scaled term is added for every hanger, including when neither hanger
