@@ -25,3 +25,8 @@ internal class LateBoundInvoker
 		return ZigzagRoute.Invoke(forwarder, target, args);
 	}
 }
+
+/// <summary>
+/// Makes the late-bound call on the target with the arguments.
+/// </summary>
+internal delegate TResult ArgumentForwarder<in TTarget, out TResult>(TTarget target, object[] args);

@@ -118,7 +118,7 @@ namespace alleBex
 
     internal static class ArrayFactoryEc31520a
     {
-        internal static DataTypeId[] CreateGridBandArray(int length) => new DataTypeId[length];
+        internal static ParameterSpec[] CreateGridBandArray(int length) => new ParameterSpec[length];
     }
 
     internal static class ArrayHelper

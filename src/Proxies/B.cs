@@ -104,7 +104,7 @@ namespace alleBex
 
     internal static class BindingHandleCaster
     {
-        internal static ElementHandle CastToBindingHandle(object value) => (ElementHandle)value;
+        internal static NodeBase CastToBindingHandle(object value) => (NodeBase)value;
     }
 
     internal static class BitmapCodec

@@ -179,11 +179,6 @@ namespace alleBex
         internal static void Regenerate(Document document) => document.Regenerate();
     }
 
-    internal static class DocumentTaskCaster
-    {
-        internal static DocumentTask AsDocumentTask(object value) => value as DocumentTask;
-    }
-
     internal static class DoubleArrayFactory
     {
         internal static double[] CreateDoubleArray(int length) => new double[length];

@@ -33,7 +33,7 @@ namespace alleBex
 
     internal static class EditorFactoryBinder
     {
-        internal static void Invoke(ColumnBinding binding, Func<object, DevExpress.XtraEditors.Repository.RepositoryItem> editorFactory) => binding.EditorFactory = editorFactory;
+        internal static void Invoke(ColumnBinding binding, Func<object, DevExpress.XtraEditors.Repository.RepositoryItem> editorFactory) => binding.ColumnEdit = editorFactory;
     }
 
     internal static class ElbowFittingCreator
@@ -66,11 +66,6 @@ namespace alleBex
         internal static int GetElementsLength(Element[] elements) => elements.Length;
     }
 
-    internal static class ElementCollectionCaster
-    {
-        internal static ElementCollection<Element> CastToElementCollection(object value) => (ElementCollection<Element>)value;
-    }
-
     internal static class ElementCollectorFactory
     {
         internal static FilteredElementCollector Invoke(FilteredElementCollector collector, Type type) => collector.OfClass(type);
@@ -86,11 +81,6 @@ namespace alleBex
     internal static class ElementDisposer
     {
         internal static void Execute(Element element) => element.Dispose();
-    }
-
-    internal static class ElementFilterRuleCaster
-    {
-        internal static ElementFilterRule AsElementFilterRule(object value) => value as ElementFilterRule;
     }
 
     internal static class ElementHandle2
@@ -336,7 +326,7 @@ namespace alleBex
 
     internal static class ExternalEventRaiser
     {
-        internal static Autodesk.Revit.UI.ExternalEventRequest Call(Autodesk.Revit.UI.ExternalEvent externalEvent) => externalEvent.Raise();
+        internal static void Call(Autodesk.Revit.UI.ExternalEvent externalEvent) => externalEvent.Raise();
     }
 
     internal static class ExtraTextSetter

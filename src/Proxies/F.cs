@@ -31,11 +31,6 @@ namespace alleBex
         internal static FabricationPart Part => null;
     }
 
-    internal static class FabricationPartTypeCaster
-    {
-        internal static FabricationPartType CastToFabricationPartType(ElementType elementType) => (FabricationPartType)elementType;
-    }
-
     internal static class FailedParameterText
     {
         internal static string Get() => alleBex.Properties.Resources.FailedParameterText;

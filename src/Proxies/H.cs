@@ -563,7 +563,7 @@ namespace alleBex
 
     internal static class Holder078
     {
-        internal static UnitSettings? Invoke(ColumnBinding binding) => binding.Unit;
+        internal static UnitSettings? Invoke(ColumnBinding binding) => binding.Units;
     }
 
     internal static class Holder0782
@@ -1259,11 +1259,6 @@ namespace alleBex
     internal static class Holder942
     {
         internal static string Invoke() => alleBex.Properties.Resources.Holder942;
-    }
-
-    internal static class Holder962
-    {
-        internal static Action<FamilySymbol> Call(SymbolCollector collector) => collector.SymbolLoaded;
     }
 
     internal static class HolderOfEc8a808

@@ -1548,11 +1548,6 @@ namespace alleBex
         internal static void Execute(DevExpress.XtraBars.Alerter.AlertControl control, DevExpress.XtraBars.Alerter.AlertClickEventHandler handler) => control.AlertClick += handler;
     }
 
-    internal static class InstanceHolder137
-    {
-        internal static XYZ Invoke(PlanLayout.Section section) => section.Origin;
-    }
-
     internal static class InstanceHolder139
     {
         internal static void Invoke(AssemblySheetBuilder builder, AssemblySheetBuilder.AssemblyDetailSheetBuilder views) => builder.Views = views;
@@ -2292,7 +2287,7 @@ namespace alleBex
 
     internal static class InstanceHolder917
     {
-        internal static void Invoke(ColumnBinding binding, UnitSettings? unit) => binding.Unit = unit;
+        internal static void Invoke(ColumnBinding binding, UnitSettings? unit) => binding.Units = unit;
     }
 
     internal static class InstanceHolder927

@@ -194,11 +194,6 @@ namespace alleBex
         internal static ElementRecord StoredValueD => null;
     }
 
-    internal static class ObjectHolderE
-    {
-        internal static HolderItemType StoredValueE => null;
-    }
-
     internal static class ObjectJaggedArrayFactory
     {
         internal static object[][] CreateArray(int length) => new object[length][];

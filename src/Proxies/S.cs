@@ -104,11 +104,6 @@ namespace alleBex
         internal static void Invoke(ElementContext context, string scheduleType) => context.ScheduleType = scheduleType;
     }
 
-    internal static class SectionElementIdReader
-    {
-        internal static ElementId Invoke(PlanLayout.Section section) => section.ElementId;
-    }
-
     internal static class SectionMarker
     {
         internal static void Invoke(ColumnView view, string filePath) => view.ExportToXlsx(filePath);
@@ -297,8 +292,6 @@ namespace alleBex
     {
         internal static Line Get(LineSegment segment) => segment.Line;
         internal static Line Invoke(LineSegment segment) => segment.Line;
-        internal static Line Get(ConnectionSegment segment) => segment.Line;
-        internal static Line Invoke(ConnectionSegment segment) => segment.Line;
     }
 
     internal static class Sentinel012
@@ -622,7 +615,7 @@ namespace alleBex
 
     internal static class SentinelHolder39
     {
-        internal static AboutDialog Invoke() => new AboutDialog();
+        internal static global::alleBex.Core.Revit.ProductInfo.Forms.AboutDialog Invoke() => new global::alleBex.Core.Revit.ProductInfo.Forms.AboutDialog();
     }
 
     internal static class SentinelHolder43
@@ -773,7 +766,7 @@ namespace alleBex
 
     internal static class SharedHolder1
     {
-        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<SheetRecord> packages, IEnumerable<SheetRecord> selectedPackages) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, packages, selectedPackages);
+        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<SheetRecord> packages, IEnumerable<SheetRecord> selectedPackages) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, selectedPackages.ToArray());
     }
 
     internal static class SharedHolder100

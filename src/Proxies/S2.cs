@@ -319,13 +319,6 @@ namespace alleBex
         internal static string Invoke(ref double value, string format) => value.ToString(format);
     }
 
-    internal static class SingletonHolder0811
-    {
-        internal static SelectionConfiguration Call() => SelectionConfiguration.Load();
-        internal static SelectionConfiguration Get() => SelectionConfiguration.Load();
-        internal static SelectionConfiguration Invoke() => SelectionConfiguration.Load();
-    }
-
     internal static class SingletonHolder0812
     {
         internal static void Invoke(RunPathFinder finder, bool value) => finder.First = value;
@@ -728,11 +721,6 @@ namespace alleBex
     internal static class SingletonHolder1313
     {
         internal static int Call(DocumentClosedEventArgs e) => e.DocumentId;
-    }
-
-    internal static class SingletonHolder1316
-    {
-        internal static string Invoke(ParameterSpec spec) => spec.Name;
     }
 
     internal static class SingletonHolder1325

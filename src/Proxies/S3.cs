@@ -241,7 +241,7 @@ namespace alleBex
 
     internal static class SpoolRenamerFactory
     {
-        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> spools, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> selectedSpools) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, spools, selectedSpools);
+        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> spools, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> selectedSpools) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, selectedSpools.ToArray());
     }
 
     internal static class SpriteSheet
@@ -1128,11 +1128,6 @@ namespace alleBex
     internal static class StaticInstanceHolder021
     {
         internal static ParameterSpec GetValue() => ParameterSpec.Angle;
-    }
-
-    internal static class StaticInstanceHolder022
-    {
-        internal static FamilyEntry Call(SymbolCollector collector) => collector.Entry;
     }
 
     internal static class StaticInstanceHolder027

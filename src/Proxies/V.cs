@@ -115,10 +115,9 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.WireSize;
     }
 
-    internal static class ValueHolder034
+    internal static partial class ValueHolder034
     {
         internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(SheetSpooler spooler) => spooler.Package;
-        internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(PackageWorker worker) => worker.Package;
     }
 
     internal static class ValueHolder044
@@ -177,13 +176,6 @@ namespace alleBex
     internal static class ValueHolder110
     {
         internal static string Invoke(ref DateTime value, string format) => value.ToString(format);
-    }
-
-    internal static class ValueHolder111
-    {
-        internal static SelectionConfigurationDataBase Apply(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
-        internal static SelectionConfigurationDataBase Call(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
-        internal static SelectionConfigurationDataBase Invoke(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
     }
 
     internal static class ValueHolder117

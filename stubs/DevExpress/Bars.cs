@@ -949,6 +949,8 @@ namespace DevExpress.XtraBars.Alerter
             form.Show(owner);
             timer.Start();
         }
+
+        public void Show(Form owner, string caption, string text, string hotTrackedText, Image image, object tag, bool autoHeight) => Show(owner, caption, text);
     }
 }
 

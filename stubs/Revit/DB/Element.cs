@@ -257,6 +257,10 @@ namespace Autodesk.Revit.DB
         public static Category GetCategory(Document document, BuiltInCategory categoryId) => document.Settings.Categories.get_Item(categoryId);
 
         public static Category GetCategory(Document document, ElementId categoryId) => document.Settings.Categories.get_Item((BuiltInCategory)categoryId.IntegerValue);
+
+        /// <summary>Whether the id names a built-in category ("category:" and the member's name).</summary>
+        public static bool IsBuiltInCategory(ForgeTypeId categoryTypeId) =>
+            categoryTypeId.TypeId.StartsWith("category:") && Enum.IsDefined(typeof(BuiltInCategory), categoryTypeId.TypeId.Substring("category:".Length));
     }
 
     public class CategoryNameMap : IEnumerable

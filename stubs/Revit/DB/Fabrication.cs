@@ -42,11 +42,17 @@ namespace Autodesk.Revit.DB
 
         public string InsulationType { get; set; }
 
-        public ElementId InsulationSpecification { get; internal set; } = ElementId.InvalidElementId;
+        public ElementId InsulationSpecification { get; set; } = ElementId.InvalidElementId;
+
+        internal List<string> ProductListEntries { get; } = new List<string>();
 
         public bool IsAHanger() => Hanger;
 
         public bool IsStraight() => Straight;
+
+        public int GetProductListEntryCount() => ProductListEntries.Count;
+
+        public string GetProductListEntryName(int entry) => ProductListEntries[entry];
 
         public IList<FabricationDimensionDefinition> GetDimensions() => Dimensions.Keys.Select(name => new FabricationDimensionDefinition(name)).ToList();
 
@@ -216,6 +222,8 @@ namespace Autodesk.Revit.DB
         public IList<FabricationService> GetAllServices() => services.ToList();
 
         public FabricationService GetService(int serviceId) => services.FirstOrDefault(s => s.ServiceId == serviceId);
+
+        public string GetServiceName(int serviceId) => GetService(serviceId)?.Name ?? string.Empty;
 
         public string GetLayoutName(int index) => index >= 0 && index < layoutNames.Count ? layoutNames[index] : string.Empty;
 

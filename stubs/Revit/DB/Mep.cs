@@ -23,7 +23,7 @@ namespace Autodesk.Revit.DB
     public class Connector
     {
         private readonly List<Connector> refs = new List<Connector>();
-        private readonly XYZ localOrigin;
+        private XYZ localOrigin;
         private readonly XYZ localDirection;
 
         internal Connector(Element owner, int id, XYZ origin, XYZ direction)
@@ -52,11 +52,11 @@ namespace Autodesk.Revit.DB
 
         public ConnectorProfileType ProfileType => Shape;
 
-        public double Radius { get; internal set; }
+        public double Radius { get; set; }
 
-        public double Width { get; internal set; }
+        public double Width { get; set; }
 
-        public double Height { get; internal set; }
+        public double Height { get; set; }
 
         public FlowDirectionType Direction { get; internal set; }
 
@@ -76,7 +76,23 @@ namespace Autodesk.Revit.DB
 
         private Curve Curve => CurveEnd >= 0 ? (Owner.Location as LocationCurve)?.Curve : null;
 
-        public XYZ Origin => Curve != null ? Curve.GetEndPoint(CurveEnd) : OwnerTransform.OfPoint(localOrigin);
+        public XYZ Origin
+        {
+            get => Curve != null ? Curve.GetEndPoint(CurveEnd) : OwnerTransform.OfPoint(localOrigin);
+            set
+            {
+                if (Curve != null)
+                {
+                    ((LocationCurve)Owner.Location).Curve = CurveEnd == 0
+                        ? Line.CreateBound(value, Curve.GetEndPoint(1))
+                        : Line.CreateBound(Curve.GetEndPoint(0), value);
+                }
+                else
+                {
+                    localOrigin = OwnerTransform.Inverse.OfPoint(value);
+                }
+            }
+        }
 
         /// <summary>Origin and axes of the connector; BasisZ points out of the element.</summary>
         public Transform CoordinateSystem
@@ -280,6 +296,10 @@ namespace Autodesk.Revit.DB.Plumbing
 namespace Autodesk.Revit.DB.Electrical
 {
     public class Conduit : MEPCurve
+    {
+    }
+
+    public class CableTray : MEPCurve
     {
     }
 

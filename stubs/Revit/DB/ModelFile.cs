@@ -31,7 +31,7 @@ namespace Autodesk.Revit.DB
     ///     "point": [ x, y, z ], "rotation": 0, "curve": [ [ x, y, z ], [ x, y, z ] ], "box": [ [ min ], [ max ] ],
     ///     "elevation": 0, "active": true, "partType": "Elbow", "sheetNumber": "A1", "width": 0.5, "shared": false,
     ///     "service": 1, "straight": true, "hanger": false, "rods": [ { "end": [ x, y, z ], "length": 1 } ], "domain": 0,
-    ///     "serviceType": 0, "productListEntry": -1, "insulationType": "...", "dimensions": { "Length": 1 }, "customData": { "1": "text" },
+    ///     "serviceType": 0, "productListEntry": -1, "productList": [ "..." ], "insulationType": "...", "dimensions": { "Length": 1 }, "customData": { "1": "text" },
     ///     "link": "other.json",
     ///     "parameters": [ { "name": "Comments", "builtIn": "ALL_MODEL_FAMILY_NAME", "parameterTypeId": "InstanceLengthParam", "guid": "...", "spec": "Length",
     ///                       "storage": "Double", "value": 1.5, "readOnly": false } ],
@@ -167,6 +167,7 @@ namespace Autodesk.Revit.DB
                     part.Domain = (ConnectorDomainType)((int?)item["domain"] ?? 0);
                     part.ServiceType = (int?)item["serviceType"] ?? 0;
                     part.ProductListEntry = (int?)item["productListEntry"] ?? -1;
+                    part.ProductListEntries.AddRange((item["productList"] as JArray)?.Select(t => (string)t) ?? Enumerable.Empty<string>());
                     part.InsulationType = (string)item["insulationType"];
                     foreach (JProperty dimension in (item["dimensions"] as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
                         part.Dimensions[dimension.Name] = (double)dimension.Value;

@@ -176,6 +176,21 @@ namespace Autodesk.Revit.DB
             UpDirection = newViewOrientation3D.UpDirection.Normalize();
             RightDirection = UpDirection.CrossProduct(ViewDirection).Normalize();
         }
+
+        /// <summary>Looks along the forward direction, keeping up as near the project's up as it can.</summary>
+        public void OrientTo(XYZ forwardDirection)
+        {
+            ViewDirection = forwardDirection.Negate().Normalize();
+            XYZ right = XYZ.BasisZ.CrossProduct(ViewDirection);
+            RightDirection = right.IsZeroLength() ? XYZ.BasisX : right.Normalize();
+            UpDirection = ViewDirection.CrossProduct(RightDirection).Normalize();
+        }
+    }
+
+    /// <summary>A dimension (or an alignment lock) between references, owned by a view.</summary>
+    public class Dimension : Element
+    {
+        internal readonly List<Reference> references = new List<Reference>();
     }
 
     public class ViewOrientation3D
