@@ -184,6 +184,6 @@ namespace alleBex
 
     internal static class AxisScaler
     {
-        internal static double Call(XYZ point) => point.Y;
+        internal static double Call(SurveyPoint2 point) => point.Y;
     }
 }

@@ -365,7 +365,7 @@ namespace alleBex
 
     internal static class ControlTagReader
     {
-        internal static object Invoke(System.Windows.Forms.Control control) => control.Tag;
+        internal static string Invoke(System.Windows.Forms.Control control) => (string)control.Tag;
     }
 
     internal static class CookieJar

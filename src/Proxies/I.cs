@@ -1261,7 +1261,7 @@ namespace alleBex
 
     internal static class InstanceHolder11612
     {
-        internal static void Invoke(Autodesk.Revit.UI.Selection.Selection selection, ICollection<ElementId> ids) => selection.SetElementIds(ids);
+        internal static void Invoke(Autodesk.Revit.DB.View view, ICollection<ElementId> ids) => view.IsolateElementsTemporary(ids);
     }
 
     internal static class InstanceHolder11613

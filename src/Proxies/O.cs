@@ -120,7 +120,7 @@ namespace alleBex
     {
         internal static System.Text.StringBuilder Invoke(string value) => new System.Text.StringBuilder(value);
 
-        internal static System.Text.StringBuilder Get(string value) => new System.Text.StringBuilder(value);
+        internal static string Get(string value) => new System.Text.StringBuilder(value).ToString();
     }
 
     internal static class ObjectHolder088

@@ -665,6 +665,7 @@ namespace alleBex
     internal static class StaticHolder0604
     {
         internal static void Invoke(Control control, System.Drawing.Color color) => control.BackColor = color;
+        internal static void Invoke(DevExpress.XtraEditors.CheckEdit checkEdit, object value) => checkEdit.EditValue = value;
     }
 
     internal static class StaticHolder062
