@@ -87,6 +87,11 @@ namespace alleBex
                 return element.Id;
             }
 
+            internal bool IsHighlightable(Element element)
+            {
+                return RevitExtensions.IsUsableElement(element);
+            }
+
             internal bool IsFlagSet(Element element)
             {
                 // The usable check becomes 1 or 0 and is compared with a table constant, so the

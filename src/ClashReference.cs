@@ -33,7 +33,7 @@ namespace alleBex
             }
             // Falls back to a formatted linked id only when the element id string is null; with an
             // invalid linked id the fallback is empty.
-            distinctId = StringExtension.ValueOrDefault(elementIdValue, RevitExtensions.IsValid(LinkedElementId) ? StringExtension.Format(ParameterIds.GetString(153921), LinkedElementId) : "");
+            distinctId = StringExtensions.ValueOrDefault(elementIdValue, RevitExtensions.IsValid(LinkedElementId) ? StringExtensions.Format(ParameterIds.GetString(153921), LinkedElementId) : "");
         }
 
         public Element Element { get { return element;} }

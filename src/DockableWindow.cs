@@ -31,7 +31,7 @@ namespace alleBex
             // The pane is registered with Revit before the duplicate check, so a second
             // registration of the same pane type throws only after Revit has already received the
             // second provider.
-            RevitContext.UIApplication.RegisterDockablePane(new DockablePaneId(new Guid(provider.Label)), StringExtensions.SplitJoinWords(string.Concat(RevitContext.ProductName, " ", provider.PaneName), " "), (IDockablePaneProvider)provider);
+            ResourceSource.RevitUIControlledApplication.RegisterDockablePane(new DockablePaneId(new Guid(provider.Label)), StringExtensions.SplitJoinWords(string.Concat(ResourceSource.ProductName, " ", provider.PaneName), " "), (IDockablePaneProvider)provider);
             if (Providers.ContainsKey(paneType))
             {
                 throw new InvalidOperationException("DockablePaneProvider is already registered!");
@@ -157,7 +157,7 @@ namespace alleBex
             }
         }
 
-        public DockablePane Pane => RevitContext.UIApplication.GetDockablePane(new DockablePaneId(new Guid(Label)));
+        public DockablePane Pane => ResourceSource.RevitUIControlledApplication.GetDockablePane(new DockablePaneId(new Guid(Label)));
 
         public bool IsVisible
         {

@@ -26,7 +26,7 @@ namespace alleBex
             // Parameter entries are cached so they aren't created every time
             if (Parameters.ContainsKey(builtInParameterId)) return Parameters[builtInParameterId];
 
-            Parameter parameter = RevitExtensions.FindParameter(Element, builtInParameterId);
+            Parameter parameter = RevitExtensions.FindParameterById(Element, builtInParameterId);
             if (parameter == null)
             {
                 // A missing parameter is cached as null, so the lookup is not repeated; such a
@@ -77,7 +77,7 @@ namespace alleBex
         {
             foreach (ElementId parameterEntry in ModifiedParameters)
             {
-                Parameter parameter = RevitExtensions.FindParameter(Element, parameterEntry);
+                Parameter parameter = RevitExtensions.FindParameterById(Element, parameterEntry);
                 object parameterValue = GetParameter(parameterEntry).Value;
 
                 // A cleared string value is written as an empty string rather than passed on as

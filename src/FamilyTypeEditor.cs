@@ -347,7 +347,7 @@ internal class FamilyTypeEditor : Component, ISupportInitialize
 	private void OnFamilyFilePathBrowseButtonClicked(object sender, ButtonPressedEventArgs e)
 	{
 		ButtonEdit buttonEdit = (ButtonEdit)sender;
-		XtraOpenFileDialog openFileDialog = ColumnEditorBinder.CreateFamilyFileDialog(FamilyFilePathColumn.GetCaption(), (string)buttonEdit.EditValue);
+		XtraOpenFileDialog openFileDialog = ColumnEditorBinder.CreateOpenFileDialog(FamilyFilePathColumn.GetCaption(), (string)buttonEdit.EditValue);
 		try
 		{
 			// The cell is only written when the chosen file differs, which avoids raising a value

@@ -35,7 +35,7 @@ namespace alleBex
             DevExpressRule = new RuleSet<T>(this);
             // Registering the rule set here lets the error provider show this validator's messages
             // on the control.
-            FormValidation.DxErrorProvider.SetValidationRule(Control, DevExpressRule);
+            FormValidation.DevExpressValidation.SetValidationRule(Control, DevExpressRule);
 
             // Rules apply by default until a condition replaces this one.
             EnabledWhen(() => true);
@@ -129,7 +129,7 @@ namespace alleBex
 
         public void Reset()
         {
-            FormValidation.DxErrorProvider.Validate();
+            FormValidation.DevExpressValidation.Validate();
         }
 
         /// <summary>
@@ -162,5 +162,26 @@ namespace alleBex
         public Func<T, string> Rule => rule;
 
         public ErrorType RuleErrorType => ruleErrorType;
+    }
+
+    /// <summary>
+    /// The editor's rules as one DevExpress rule: the value passes when the validator reports no
+    /// error, and the error text lists the validator's messages.
+    /// </summary>
+    internal class RuleSet<T> : ValidationRule where T : BaseEdit
+    {
+        private readonly EditValidator<T> validation;
+
+        public RuleSet(EditValidator<T> validation)
+        {
+            this.validation = validation;
+        }
+
+        public override bool Validate(Control control, object value)
+        {
+            string[] errors = validation.GetNames();
+            ErrorText = string.Join(Environment.NewLine, errors);
+            return errors.Length == 0;
+        }
     }
 }

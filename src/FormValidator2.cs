@@ -52,7 +52,7 @@ internal class FormValidator2 : DisposableBase
 		{
 			// A data source that does not enumerate T counts as valid, and rows that do not
 			// implement IStatusProvider are skipped.
-			if (!(gridView.GridControl.DataSource is IEnumerable<T> rows) || !rows.OfType<IStatusProvider>().Any((IStatusProvider x) => ChangeTrackerGridExtensions.GetChangeState(x) == ChangeState.Error))
+			if (!(gridView.GridControl.DataSource is IEnumerable<T> rows) || !rows.OfType<IStatusProvider>().Any((IStatusProvider x) => ChangeTrackerGridExtensions.GetChangeState(x) == Core.Revit.UI.ChangeTrackerState.Error))
 			{
 				return null;
 			}
@@ -139,5 +139,28 @@ internal class FormValidator2 : DisposableBase
 		{
 			DevExpressValidation.Dispose();
 		}
+	}
+}
+
+/// <summary>
+/// One custom rule: the condition returns the error text, or null when the rule passes.
+/// </summary>
+internal class DelegateValidator : INameProvider
+{
+	private readonly Func<string> condition;
+
+	public DelegateValidator(Func<string> condition)
+	{
+		this.condition = condition;
+	}
+
+	public string[] GetNames()
+	{
+		string error = condition();
+		return error == null ? Array.Empty<string>() : new[] { error };
+	}
+
+	public void Reset()
+	{
 	}
 }

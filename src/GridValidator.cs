@@ -81,10 +81,10 @@ namespace alleBex
                 string[] errors = ColumnValidations
                     .SelectMany(x => x.Labels.Select(kv => kv.Value))
                     .Distinct()
-                    .Normalize()
+                    .WhereNotNull()
                     .ToArray();
 
-                if (errors.Every())
+                if (CollectionHelper.IsNullOrEmpty(errors))
                     return Array.Empty<string>();
                 foreach (string e in errors)
                 {
@@ -102,7 +102,7 @@ namespace alleBex
                                                                from err in vk.Labels
                                                                where err.Value != null
                                                                group err by err.Key).ToArray();
-            if (groups.Every())
+            if (CollectionHelper.IsNullOrEmpty(groups))
                 return Array.Empty<string>();
 
             foreach (IGrouping<T, KeyValuePair<T, string>> group in groups)
@@ -131,6 +131,45 @@ namespace alleBex
             {
                 ColumnValidations.ForEach(x => x.Matches(item));
             }
+        }
+    }
+
+    /// <summary>
+    /// The checks of one grid column; Matches runs them on a row and keeps the row's first error.
+    /// </summary>
+    internal class ColumnRule<T, TValue> : IColumnFilter<T>
+    {
+        private readonly GridValidator<T> _validator;
+        private readonly Func<T, TValue> _getter;
+        private readonly List<Func<TValue, string>> _rules = new List<Func<TValue, string>>();
+        private readonly Dictionary<T, string> _labels = new Dictionary<T, string>();
+
+        public ColumnRule(GridValidator<T> validator, GridColumn column, Func<T, TValue> getter)
+        {
+            _validator = validator;
+            Column = column;
+            _getter = getter;
+        }
+
+        public GridColumn Column { get; }
+
+        public KeyValuePair<T, string>[] Labels => _labels.ToArray();
+
+        /// <summary>
+        /// A rule returns the error text for a value, or null when the value passes.
+        /// </summary>
+        public ColumnRule<T, TValue> AddRule(Func<TValue, string> rule)
+        {
+            _rules.Add(rule);
+            return this;
+        }
+
+        public bool Matches(T value)
+        {
+            TValue cellValue = _getter(value);
+            string error = _rules.Select(rule => rule(cellValue)).FirstOrDefault(message => message != null);
+            _labels[value] = error;
+            return error == null;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace alleBex
 		/// </summary>
 		internal static string GetValidationsFor(this IEnumerable<INamedColor> elements, string header = null)
 		{
-			var validationErrors = elements.Select(s => s.Name).Join("\n");
+			var validationErrors = elements.Select(s => s.Name).JoinStrings("\n");
 			if (!validationErrors.IsNullOrEmpty())
 			{
 				return string.Concat(header, validationErrors);

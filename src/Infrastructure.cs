@@ -42,6 +42,13 @@ namespace alleBex {
         }
 
         public static int RoundTo(this int val, int min, int max) { return (int)((double)val).RoundTo(min,max); }
+
+        /// <summary>
+        /// The absolute value rounded to the given number of decimals.
+        /// </summary>
+        public static double abs(this double val, int digits) { return Math.Round(Math.Abs(val), digits); }
+
+        public static double Round(this double val) { return Math.Round(val); }
     
         /// <summary>
         /// With snappingFactor left at -1, target and snapTo are used as given. Otherwise both

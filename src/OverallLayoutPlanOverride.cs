@@ -67,6 +67,15 @@ namespace alleBex
             }
             return viewPlan;
         }
+
+        /// <summary>
+        /// The direction of the element's location curve, or null when it has none.
+        /// </summary>
+        private static XYZ GetElementDirection(Element element)
+        {
+            Curve curve = (element?.Location as LocationCurve)?.Curve;
+            return curve == null ? null : (curve.GetEndPoint(1) - curve.GetEndPoint(0)).Normalize();
+        }
     }
 
     /// <summary>

@@ -110,6 +110,8 @@ namespace alleBex
 
         public XYZ MaxPoint => RevitExtensions.ToXyz(Plane, MaxUV);
 
+        public double Length => MinPoint.DistanceTo(MaxPoint);
+
 
         public override string ToString()
         {

@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Newtonsoft.Json.Serialization;
 
 namespace alleBex
 {

@@ -339,6 +339,8 @@ namespace Autodesk.Revit.DB
         public Category get_Item(string name) => byId.Values.FirstOrDefault(c => c.Name == name);
 
         public IEnumerator GetEnumerator() => byId.Values.GetEnumerator();
+
+        public bool Contains(string name) => get_Item(name) != null;
     }
 
     public class CategorySet : IEnumerable

@@ -16,6 +16,7 @@ namespace alleBex.Core.Revit.Settings
         Packages,
         Sleeves,
         Spooling,
+        Connectors,
 
     }
 }
