@@ -165,21 +165,21 @@ namespace alleBex
     }
 
     /// <summary>
-    /// The editor's rules as one DevExpress rule: the value passes when the validator reports no
-    /// error, and the error text lists the validator's messages.
+    /// The editor's rules as one DevExpress rule, so the error provider shows the validator's
+    /// messages on the control.
     /// </summary>
     internal class RuleSet<T> : ValidationRule where T : BaseEdit
     {
-        private readonly EditValidator<T> validation;
+        private readonly EditValidator<T> validator;
 
-        public RuleSet(EditValidator<T> validation)
+        public RuleSet(EditValidator<T> validator)
         {
-            this.validation = validation;
+            this.validator = validator;
         }
 
         public override bool Validate(Control control, object value)
         {
-            string[] errors = validation.GetNames();
+            string[] errors = validator.GetNames();
             ErrorText = string.Join(Environment.NewLine, errors);
             return errors.Length == 0;
         }

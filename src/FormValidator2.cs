@@ -52,7 +52,7 @@ internal class FormValidator2 : DisposableBase
 		{
 			// A data source that does not enumerate T counts as valid, and rows that do not
 			// implement IStatusProvider are skipped.
-			if (!(gridView.GridControl.DataSource is IEnumerable<T> rows) || !rows.OfType<IStatusProvider>().Any((IStatusProvider x) => ChangeTrackerGridExtensions.GetChangeState(x) == Core.Revit.UI.ChangeTrackerState.Error))
+			if (!(gridView.GridControl.DataSource is IEnumerable<T> rows) || !rows.OfType<IStatusProvider>().Any((IStatusProvider x) => ChangeTrackerGridExtensions.GetChangeState(x) == alleBex.Core.Revit.UI.ChangeTrackerState.Error))
 			{
 				return null;
 			}
@@ -143,7 +143,7 @@ internal class FormValidator2 : DisposableBase
 }
 
 /// <summary>
-/// One custom rule: the condition returns the error text, or null when the rule passes.
+/// A form rule given as a function that returns the error text, or null when the rule passes.
 /// </summary>
 internal class DelegateValidator : INameProvider
 {
@@ -156,8 +156,8 @@ internal class DelegateValidator : INameProvider
 
 	public string[] GetNames()
 	{
-		string error = condition();
-		return error == null ? Array.Empty<string>() : new[] { error };
+		string message = condition();
+		return message == null ? Array.Empty<string>() : new[] { message };
 	}
 
 	public void Reset()

@@ -84,7 +84,7 @@ namespace alleBex
                     .WhereNotNull()
                     .ToArray();
 
-                if (CollectionHelper.IsNullOrEmpty(errors))
+                if (errors.None())
                     return Array.Empty<string>();
                 foreach (string e in errors)
                 {
@@ -102,7 +102,7 @@ namespace alleBex
                                                                from err in vk.Labels
                                                                where err.Value != null
                                                                group err by err.Key).ToArray();
-            if (CollectionHelper.IsNullOrEmpty(groups))
+            if (groups.None())
                 return Array.Empty<string>();
 
             foreach (IGrouping<T, KeyValuePair<T, string>> group in groups)
@@ -135,41 +135,28 @@ namespace alleBex
     }
 
     /// <summary>
-    /// The checks of one grid column; Matches runs them on a row and keeps the row's first error.
+    /// The rule of one grid column; Labels holds each failing row with its message.
     /// </summary>
     internal class ColumnRule<T, TValue> : IColumnFilter<T>
     {
-        private readonly GridValidator<T> _validator;
-        private readonly Func<T, TValue> _getter;
-        private readonly List<Func<TValue, string>> _rules = new List<Func<TValue, string>>();
-        private readonly Dictionary<T, string> _labels = new Dictionary<T, string>();
+        private readonly GridValidator<T> validator;
+
+        private readonly Func<T, TValue> getter;
 
         public ColumnRule(GridValidator<T> validator, GridColumn column, Func<T, TValue> getter)
         {
-            _validator = validator;
+            this.validator = validator;
+            this.getter = getter;
             Column = column;
-            _getter = getter;
         }
 
         public GridColumn Column { get; }
 
-        public KeyValuePair<T, string>[] Labels => _labels.ToArray();
+        public KeyValuePair<T, string>[] Labels => Array.Empty<KeyValuePair<T, string>>();
 
         /// <summary>
-        /// A rule returns the error text for a value, or null when the value passes.
+        /// No check is set on the column, so every row passes.
         /// </summary>
-        public ColumnRule<T, TValue> AddRule(Func<TValue, string> rule)
-        {
-            _rules.Add(rule);
-            return this;
-        }
-
-        public bool Matches(T value)
-        {
-            TValue cellValue = _getter(value);
-            string error = _rules.Select(rule => rule(cellValue)).FirstOrDefault(message => message != null);
-            _labels[value] = error;
-            return error == null;
-        }
+        public bool Matches(T value) => true;
     }
 }

@@ -17,6 +17,7 @@ namespace alleBex.Core.Revit.Settings
         Sleeves,
         Spooling,
         Connectors,
-
+        IdentifyInstanceProperties,
+        Default,
     }
 }
