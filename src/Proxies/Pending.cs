@@ -1,6 +1,6 @@
 // Proxy classes whose receiver types are not written yet (DocumentTask, ElementFilterRule, ElementCollection,
-// FabricationPartType as an element type, SymbolCollector, PlanLayout, HolderItemType, SelectionConfiguration,
-// PackageWorker, a ParameterSpec with a Name); each wraps one real member, its receiver first.
+// FabricationPartType as an element type, SymbolCollector, PlanLayout, HolderItemType, PackageWorker, a ParameterSpec
+// with a Name); each wraps one real member, its receiver first.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -101,13 +101,6 @@ namespace alleBex
         internal static ElementId Invoke(PlanLayout.Section section) => section.ElementId;
     }
 
-    internal static class SingletonHolder0811
-    {
-        internal static SelectionConfiguration Call() => SelectionConfiguration.Load();
-        internal static SelectionConfiguration Get() => SelectionConfiguration.Load();
-        internal static SelectionConfiguration Invoke() => SelectionConfiguration.Load();
-    }
-
     internal static class SingletonHolder1316
     {
         internal static string Invoke(ParameterSpec spec) => spec.Name;
@@ -116,13 +109,6 @@ namespace alleBex
     internal static class StaticInstanceHolder022
     {
         internal static FamilyEntry Call(SymbolCollector collector) => collector.Entry;
-    }
-
-    internal static class ValueHolder111
-    {
-        internal static SelectionConfigurationDataBase Apply(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
-        internal static SelectionConfigurationDataBase Call(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
-        internal static SelectionConfigurationDataBase Invoke(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
     }
 
     internal static partial class ValueHolder034

@@ -319,6 +319,13 @@ namespace alleBex
         internal static string Invoke(ref double value, string format) => value.ToString(format);
     }
 
+    internal static class SingletonHolder0811
+    {
+        internal static SelectionConfiguration Call() => SelectionConfiguration.Load();
+        internal static SelectionConfiguration Get() => SelectionConfiguration.Load();
+        internal static SelectionConfiguration Invoke() => SelectionConfiguration.Load();
+    }
+
     internal static class SingletonHolder0812
     {
         internal static void Invoke(RunPathFinder finder, bool value) => finder.First = value;

@@ -178,6 +178,13 @@ namespace alleBex
         internal static string Invoke(ref DateTime value, string format) => value.ToString(format);
     }
 
+    internal static class ValueHolder111
+    {
+        internal static SelectionConfigurationDataBase Apply(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
+        internal static SelectionConfigurationDataBase Call(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
+        internal static SelectionConfigurationDataBase Invoke(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
+    }
+
     internal static class ValueHolder117
     {
         internal static Dictionary<LineElements, RunPlacement> Apply(ConnectivityAnalyzer analyzer) => analyzer.PlacementDataByRun;
