@@ -120,7 +120,7 @@ namespace alleBex
     {
         internal static System.Text.StringBuilder Invoke(string value) => new System.Text.StringBuilder(value);
 
-        internal static System.Text.StringBuilder Get(string value) => new System.Text.StringBuilder(value);
+        internal static string Get(string value) => new System.Text.StringBuilder(value).ToString();
     }
 
     internal static class ObjectHolder088
@@ -192,11 +192,6 @@ namespace alleBex
     internal static class ObjectHolderD
     {
         internal static ElementRecord StoredValueD => null;
-    }
-
-    internal static class ObjectHolderE
-    {
-        internal static HolderItemType StoredValueE => null;
     }
 
     internal static class ObjectJaggedArrayFactory
