@@ -25,6 +25,14 @@ namespace alleBex
 		}
 
         /// <summary>
+        /// Null when there is no message; otherwise the header directly followed by it.
+        /// </summary>
+        internal static string CreateErrorMessage(string message, string header)
+        {
+            return message.IsNullOrEmpty() ? null : string.Concat(header, message);
+        }
+
+        /// <summary>
         /// Display and value both use the column's field, so the chosen item's field value is what
         /// the cell stores; empty text stands for no selection.
         /// </summary>

@@ -1,7 +1,7 @@
 namespace alleBex
 {
     /// <summary>
-    /// A row whose status text the grids show and edit.
+    /// A grid row whose status the status column reads and writes.
     /// </summary>
     internal interface PropertyBinding
     {

@@ -76,7 +76,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }
 
             EntityCache.Add(this);
-            ParameterCache = new ElementGroupParameters(LocationData.Instance, () => LocationData.GetContainedElements(null, false, null).ToArray<Element>(), ParameterScope.Instance);
+            ParameterCache = new ElementGroupParameters(LocationData.Instance, () => LocationData.GetContainedElements(null, false, null).ToArray<Element>(), true);
         }
 
         public ElementParameterSet ParameterCache

@@ -17,12 +17,6 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraPrinting;
-using alleBex.Core.Helpers.Other;
-using alleBex.Core.Revit.DB.BuiltInCategories;
-using alleBex.Core.Revit.LocationArea.Schedule;
-using alleBex.Core.Revit.LocationArea.Sheets;
-using alleBex.Core.Revit.LocationArea.Views;
-using alleBex.Core.Revit.Mechanical;
 
 namespace alleBex.Core.Revit.LocationArea.Forms;
 
@@ -88,10 +82,10 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
             ChangeLocationStatusCheckEdit.Checked = value.StatusToSetOnSheetCreationEnabled;
             ChangeLocationStatusLookUpEdit.EditValue = value.StatusToSetOnSheetCreation;
             // Each naming field passes its own ConstantProvider flag, treated as true when
-            // nonzero, together with the active UI document into ParseDynamicName. The text is
+            // nonzero, together with the active UI document into ResolveParameterNames. The text is
             // resolved against the current document when it is loaded, so Configuration needs an active
             // document.
-            ViewsNamingParametersDynamicNameTextEdit.Text = value.ViewNameTemplate.ParseDynamicName(ConstantProvider.GetValue(33384) != 0, ActiveUiDocument.Current);
+            ViewsNamingParametersDynamicNameTextEdit.Text = value.ViewNameTemplate.ResolveParameterNames(ConstantProvider.GetValue(33384) != 0, ActiveUiDocument.Current);
             PercentageFillSpinEdit.EditValue = value.LocationInceptionFillRatio;
             ViewsNamingDuplicateLookUpEdit.EditValue = value.ViewNameConflictStrategy;
             // The spin editors work in decimal, so the stored doubles are converted here and back
@@ -110,16 +104,16 @@ internal partial class LocationConfiguration : ValidatedForm, IConfigurable<Loca
             SheetsNumberingStartCheckEdit.Checked = value.SheetNumberingStartTextEnabled;
             SheetsNumberingStartTextEdit.Text = value.SheetNumberingStartText;
             SheetsNumberingParametersCheckEdit.Checked = value.SheetNumberingParameterEnabled;
-            SheetsNumberingParametersDynamicNameTextEdit.Text = value.SheetNumberingParameterName.ParseDynamicName(ConstantProvider.GetValue(33388) != 0, ActiveUiDocument.Current);
+            SheetsNumberingParametersDynamicNameTextEdit.Text = value.SheetNumberingParameterName.ResolveParameterNames(ConstantProvider.GetValue(33388) != 0, ActiveUiDocument.Current);
             SheetsNumberingDuplicateLookUpEdit.EditValue = value.SheetNumberConflictStrategy;
-            SheetsNamingParametersDynamicNameTextEdit.Text = value.SheetNameTemplate.ParseDynamicName(ConstantProvider.GetValue(33392) != 0, ActiveUiDocument.Current);
-            SchedulesNamingParametersDynamicNameTextEdit.Text = value.ScheduleNameTemplate.ParseDynamicName(ConstantProvider.GetValue(33396) != 0, ActiveUiDocument.Current);
+            SheetsNamingParametersDynamicNameTextEdit.Text = value.SheetNameTemplate.ResolveParameterNames(ConstantProvider.GetValue(33392) != 0, ActiveUiDocument.Current);
+            SchedulesNamingParametersDynamicNameTextEdit.Text = value.ScheduleNameTemplate.ResolveParameterNames(ConstantProvider.GetValue(33396) != 0, ActiveUiDocument.Current);
             SchedulesNamingDuplicateLookUpEdit.EditValue = value.ScheduleNameConflictStrategy;
             // Combo box text is resolved the same way as the naming fields, and only when it is
             // loaded. The getter stores whatever text the box then shows.
-            SchedulesFilterByComboBoxEdit.Text = value.ScheduleFilterParameterName.ParseDynamicName(ConstantProvider.GetValue(33400) != 0, ActiveUiDocument.Current);
+            SchedulesFilterByComboBoxEdit.Text = value.ScheduleFilterParameterName.ResolveParameterNames(ConstantProvider.GetValue(33400) != 0, ActiveUiDocument.Current);
             SchedulesFilterConditionLookUpEdit.EditValue = value.ScheduleFilterCondition;
-            SchedulesApplyParameterComboBoxEdit.Text = value.LocationParameterValueToAppend.ParseDynamicName(ConstantProvider.GetValue(33404) != 0, ActiveUiDocument.Current);
+            SchedulesApplyParameterComboBoxEdit.Text = value.LocationParameterValueToAppend.ResolveParameterNames(ConstantProvider.GetValue(33404) != 0, ActiveUiDocument.Current);
         }
     }
 

@@ -1,11 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using alleBex.Core.DataStructures;
 using alleBex.Core.Extensions;
-using alleBex.Core.Revit.DocumentSettings.Forms.UserControls;
-using alleBex.Core.Revit.DocumentSettings.LocationConfiguration;
-using alleBex.Core.Revit.LocationArea.Forms.UserControls;
-using alleBex.Core.Revit.LocationArea.Validation;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;

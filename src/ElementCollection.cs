@@ -1,0 +1,10 @@
+namespace alleBex
+{
+    /// <summary>
+    /// A grid row that stands for one Revit element.
+    /// </summary>
+    internal interface ElementCollection<out T>
+    {
+        T Instance { get; }
+    }
+}
