@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -35,6 +37,14 @@ namespace alleBex
             properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
             properties.Mask.EditMask = "n" + decimals;
             properties.Mask.UseMaskAsDisplayFormat = true;
+        }
+
+        /// <summary>
+        /// The handles of the view's rows, in display order.
+        /// </summary>
+        public static IEnumerable<int> GetRowHandles(this DevExpress.XtraGrid.Views.Base.ColumnView view)
+        {
+            return Enumerable.Range(0, view.RowCount);
         }
     }
 }

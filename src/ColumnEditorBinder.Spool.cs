@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -16,6 +19,17 @@ namespace alleBex
         public static T GetFocusedItem<T>(GridView gridView) where T : class
         {
             return gridView.GetFocusedRow() as T;
+        }
+
+        /// <summary>
+        /// Under a dark skin the check edit's text is drawn light, so it stays readable.
+        /// </summary>
+        public static void ApplyDarkColorsIfNecessary(this CheckEdit checkEdit)
+        {
+            if ((UserLookAndFeel.Default.SkinName ?? "").IndexOf("Dark", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                checkEdit.ForeColor = Color.White;
+            }
         }
     }
 }

@@ -3,9 +3,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using alleBex.Core.Extensions;
-using alleBex.Core.Revit.ParametricControls;
 using alleBex.Core.Revit.UI;
-using alleBex.Core.Utilities;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,13 +33,13 @@ namespace alleBex.Core.Revit.Sheets.Forms
               // Picks the first type of the new family so the type box never keeps a type from the
               // previous family; an unknown family or "None" leaves both the list and the text
               // empty.
-              TitleBlockTypeComboEdit.Text = typeNames.FirstOrDefault("");
+              TitleBlockTypeComboEdit.Text = CollectionHelper.FirstOrDefault(typeNames, "");
             };
 
-            this.AddValidationRule<ComboBoxEdit>(TitleBlockComboEdit, TitleBlockLabel);
+            this.Validation.AddControlValidator<ComboBoxEdit>(TitleBlockComboEdit, TitleBlockLabel);
             // The type is only required when a real family is chosen, since "None" has no types
             // and would otherwise never pass validation.
-            this.AddValidationRule<ComboBoxEdit>(TitleBlockTypeComboEdit, TitleBlockTypeLabel)
+            this.Validation.AddControlValidator<ComboBoxEdit>(TitleBlockTypeComboEdit, TitleBlockTypeLabel)
                 .EnabledWhen(() => TitleBlockComboEdit.Text != "None");
         }
 
@@ -51,9 +49,9 @@ namespace alleBex.Core.Revit.Sheets.Forms
         /// </summary>
         public static (string FamiliyName, string TypeName) PromptSheetSelection(Document document, IWin32Window owner, string title, string defaultTitleBlock, Stream imagebytes, bool includeNone = true, bool showOpenSheets = true)
         {
-            var titleBlockNames = document.GetTitleBlockFamilyNames();
+            var titleBlockNames = document.GetTitleBlockNames();
 
-            using(var dialog = new GenerateSheetDialog(document.GetTitleBlockTypeLookup()))
+            using(var dialog = new GenerateSheetDialog(document.BuildTitleBlockLookup()))
             {
                 dialog.Text = title;
                 dialog.Owner = owner as System.Windows.Forms.Form;
@@ -70,13 +68,13 @@ namespace alleBex.Core.Revit.Sheets.Forms
                 // fills the type list for the preselected family.
                 dialog.TitleBlockComboEdit.Text = defaultTitleBlock;
                     
-                dialog.OpenSheetsCheckEdit.Checked = SettingsUtils.App.Sheets.OpenSheetsAfterCreate;
+                dialog.OpenSheetsCheckEdit.Checked = alleBex.Core.Revit.Framework.ApplicationBase.UserSettingsDataCore.SpoolingRememberedData.OpenSheetsOnCreation;
                 dialog.OpenSheetsCheckEdit.Visible = showOpenSheets;
                 if(dialog.ShowDialog(owner) == DialogResult.OK)
                 {
                     // The open-sheets choice is saved only when the user confirms; cancelling
                     // keeps the stored value.
-                    SettingsUtils.App.Sheets.OpenSheetsAfterCreate = dialog.OpenSheetsCheckEdit.Checked;
+                    alleBex.Core.Revit.Framework.ApplicationBase.UserSettingsDataCore.SpoolingRememberedData.OpenSheetsOnCreation = dialog.OpenSheetsCheckEdit.Checked;
                     return (dialog.TitleBlockComboEdit.Text, dialog.TitleBlockTypeComboEdit.Text);
                 }
                 // On cancel both names come back null, which callers can tell apart from a "None"

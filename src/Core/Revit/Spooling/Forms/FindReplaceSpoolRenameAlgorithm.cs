@@ -49,14 +49,14 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
                 if (!MatchCase)
                 {
-                    newName = StringExtensions.ReplaceAll(spoolData.SpoolNameWithoutPrefixAndSuffix, FindText, ReplaceText);
+                    newName = StringExtensions.ReplaceAll(spoolData.SpoolName, FindText, ReplaceText);
                 }
                 else
                 {
-                    newName = spoolData.SpoolNameWithoutPrefixAndSuffix.Replace(FindText, ReplaceText);
+                    newName = spoolData.SpoolName.Replace(FindText, ReplaceText);
                 }
 
-                yield return new SpoolRenameData { Spool = spoolData, OldName = spoolData.SpoolNameWithoutPrefixAndSuffix, NewName = RevitExtensions.AppendText(newName, "") };
+                yield return new SpoolRenameData { Spool = spoolData, OldName = spoolData.SpoolName, NewName = RevitExtensions.AppendText(newName, "") };
             }
         }
 
