@@ -299,7 +299,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }
 
             // If no title block can be resolved, nothing is generated.
-            if (!TitleBlockResolver.TryResolve(locations, this, e.Item.Caption, true, out Func<LocationAreaData, string> getTitleBlock, out Func<LocationAreaData, string> getTitleBlockType))
+            if (!TitleBlockSelector.TrySelect(locations, this, e.Item.Caption, true, out Func<LocationAreaData, string> getTitleBlock, out Func<LocationAreaData, string> getTitleBlockType))
             {
                 return;
             }

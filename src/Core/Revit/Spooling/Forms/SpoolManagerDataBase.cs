@@ -114,7 +114,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             }
 
             // A null array counts as empty, and only selected parameters become columns.
-            ColumnEditorBinder.AddParameterColumns(gridView, binder, (projectParameters ?? []).Where(pp => pp.IsSelected).Select(pp => pp.Name).Select(name => RevitExtensions.FindParameterElement(ResourceSource.ActiveDocument, name)), null, StringPredicateHolder.Predicate);
+            ColumnEditorBinder.AddParameterColumns(gridView, binder, (projectParameters ?? []).Where(pp => pp.ShowInSpoolManager).Select(pp => pp.ParameterName).Select(name => RevitExtensions.FindParameterElement(ResourceSource.ActiveDocument, name)), null, StringPredicateHolder.Predicate);
         }
 
         /// <summary>

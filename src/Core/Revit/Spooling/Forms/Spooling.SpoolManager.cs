@@ -46,13 +46,13 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 // set of rows.
                 var spools = ColumnEditorBinder.GetDataRowsOf<T>(SpoolsGridView).ToArray();
 
-                ValidateSheetSelection(SpoolsTabPage, spools.Length, spools.Select(s => s.SpoolInstance).Select(s => RevitExtensions2.FindSheetForAssembly(s)));
+                ValidateSheetSelection(SpoolsTabPage, spools.Length, spools.Select(s => s.Spool).Select(s => RevitExtensions2.FindSheetForAssembly(s)));
             }
             else if (TabControl.SelectedTabPage == PreFabPackagesTabPage)
             {
                 var packages = ColumnEditorBinder.GetDataRowsOf<SheetRecord>(PreFabPackagesGridView).ToArray();
 
-                ValidateSheetSelection(PreFabPackagesTabPage, packages.Length, packages.Select(p => p.Sheet));
+                ValidateSheetSelection(PreFabPackagesTabPage, packages.Length, packages.Select(p => p.ViewSheet));
             }
         }
 
@@ -64,7 +64,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
                 // Stores the edited names only when the prompt returns true, so a cancelled prompt
                 // leaves the stored setting unchanged. Each tab reads and writes its own setting.
-                if (PromptForSheetNames(ColumnEditorBinder.GetDataRowsOf<T>(SpoolsGridView).Select(s => s.Sheet), ref sheetNames))
+                if (PromptForSheetNames(ColumnEditorBinder.GetDataRowsOf<T>(SpoolsGridView).Select(s => s.ViewSheet), ref sheetNames))
                 {
                     SingletonHolder0244.Invoke(StaticHolder1293.Call(), sheetNames);
                 }
@@ -73,7 +73,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             {
                 string sheetNames = Holder0823.Invoke(StaticHolder1293.Call());
 
-                if (PromptForSheetNames(ColumnEditorBinder.GetDataRowsOf<SheetRecord>(PreFabPackagesGridView).Select(p => p.Sheet), ref sheetNames))
+                if (PromptForSheetNames(ColumnEditorBinder.GetDataRowsOf<SheetRecord>(PreFabPackagesGridView).Select(p => p.ViewSheet), ref sheetNames))
                 {
                     SharedValueHolder66.Invoke(StaticHolder1293.Call(), sheetNames);
                 }
