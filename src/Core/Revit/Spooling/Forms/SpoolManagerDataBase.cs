@@ -84,7 +84,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             SpoolId = spool.Id;
             ParameterCache = new ElementGroupParameters(spool, () => RevitExtensions.GetMemberElements(spool).ToArray(), ConstantTable.ReadInt32(5904) != 0);
             SpoolName = spool.Name;
-            PreFabPackageName = PackageWorker.GetPackageName(spool);
+            PreFabPackageName = SpoolNameReader.GetName(spool);
 
             // sheet setup here
             ViewSheet = viewSheets.FirstOrDefault(vs => StringExtensions.ContainsInvariant(vs.SheetNumber, PackageLabel));
