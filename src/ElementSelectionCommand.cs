@@ -14,6 +14,11 @@ namespace alleBex
     {
         protected abstract bool ShouldSelectElement(Element element);
 
+        private static bool IsSelectableAssembly(Element element)
+        {
+            return element is AssemblyInstance;
+        }
+
         protected override string ButtonText => Strings.AutoTagAssemblies_ButtonText;
         protected override string Tooltip => Strings.AutoTagAssemblies_Tooltip;
 
@@ -121,7 +126,7 @@ namespace alleBex
             }
             // Any picked assembly without a spool number triggers a question; declining cancels
             // before the model is touched.
-            if (selection.Cast<AssemblyInstance>().Any((AssemblyInstance assembly) => StringExtensions.IsNullOrEmpty(AssemblyInstanceExtensions.GetSpoolNumber(assembly))))
+            if (selection.Cast<AssemblyInstance>().Any((AssemblyInstance assembly) => StringExtensions.IsNullOrEmpty(SpoolNameReader.GetName(assembly))))
             {
                 if (Logger.AskQuestion(Strings.AutoTagAssemblies_NoSpoolNumberQuestion, StringHolder.Text))
                 {
@@ -224,9 +229,9 @@ namespace alleBex
                     {
                         EventSource2<SpoolSheetManager.SpoolSheetTask> taskQueue = SpoolSheetManager.CreateViewSheetEvent;
                         SpoolSheetManager.SpoolSheetTask task = new SpoolSheetManager.SpoolSheetTask();
-                        task.DocumentKey = DocumentContext.Current.ActiveDocument.GetDocumentKey();
-                        task.AssemblyId = assembly.Id;
-                        task.AssemblyName = assembly.AssemblyTypeName;
+                        task.DocumentKey = ResourceSource.ActiveDocument.GetDocumentKey();
+                        task.SpoolAssemblyId = assembly.Id;
+                        task.SpoolNumber = assembly.AssemblyTypeName;
                         task.CommandName = this.InternalName;
                         taskQueue.Publish(task);
                     });
