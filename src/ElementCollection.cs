@@ -6,5 +6,7 @@ namespace alleBex
     internal interface ElementCollection<out T>
     {
         T Instance { get; }
+
+        ElementParameterSet Parameters { get; }
     }
 }

@@ -88,6 +88,8 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
         FamilyInstance ElementCollection<FamilyInstance>.Instance => LocationData.Instance;
 
+        ElementParameterSet ElementCollection<FamilyInstance>.Parameters => ParameterCache;
+
         public LbsLocation LocationData
         {
             get;

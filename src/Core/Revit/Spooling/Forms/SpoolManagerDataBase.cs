@@ -66,6 +66,8 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
         AssemblyInstance ElementCollection<AssemblyInstance>.Instance => Spool;
 
+        ElementParameterSet ElementCollection<AssemblyInstance>.Parameters => ParameterCache;
+
         public ElementParameterSet ParameterCache { get; private set; }
 
         public string SpoolStatus { get; set; }
