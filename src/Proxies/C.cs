@@ -71,11 +71,6 @@ namespace alleBex
         internal static CategorySet CachedCategorySet => null;
     }
 
-    internal static class CheckEditHolder
-    {
-        internal static DevExpress.XtraEditors.CheckEdit CheckEdit => null;
-    }
-
     internal static class CellTextReader
     {
         internal static string Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column) => view.GetRowCellDisplayText(rowHandle, column);
@@ -110,6 +105,11 @@ namespace alleBex
     internal static class CharsToStringProxy
     {
         internal static string Invoke(char[] value) => new string(value);
+    }
+
+    internal static class CheckEditHolder
+    {
+        internal static DevExpress.XtraEditors.CheckEdit CheckEdit => null;
     }
 
     internal static class CinderRaft
