@@ -1,9 +1,6 @@
 #region Namespaces
 
-using alleBex.Core.Revit.Comparers;
-using alleBex.Core.Revit.Spooling.Forms.Components;
-using alleBex.Core.Spooling.APIConversion;
-using alleBex.Core.Spooling.TitleBlockControl;
+using alleBex.Core.Revit.Framework;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using System;
@@ -83,7 +80,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             // This runs after the spool columns are configured, because the setup receives the
             // finished chooser.
-            templateSpool.Setup(SpoolsGridView, spoolManagerGridColumnChooser, ResourceSource.Document);
+            templateSpool.ApplyGridColumns(SpoolsGridView, spoolManagerGridColumnChooser, ResourceSource.Document);
             
             PreFabPackagesGridControl.DataSource = PreFabPackagesData;
             var ppGridColumnChooser =
@@ -112,31 +109,31 @@ namespace alleBex.Core.Revit.Spooling.Forms
             PreFabPackagesGridView.OptionsClipboard.CopyColumnHeaders = DefaultBoolean.False;
             // The edit handler is attached after binding, so edits made during setup do not
             // trigger it.
-            PreFabPackagesGridView.CellValueChanged += PreFabPackagesGridViewOnCellValueChanged;
+            PreFabPackagesGridView.CellValueChanged += OnPackageNameChanged;
             
             // Counters are filled once both grids have their data.
             UpdateCounters();
 
-            TabControl.SelectedPageChanged += TabControlOnSelectedPageChanged;
+            TabControl.SelectedPageChanged += OnTabPageChanged;
 
             GenerateSheetsButton.ImageOptions.Image = ImageResources.Image59405;
-            GenerateSheetsButton.ItemClick += GenerateSheetsButton_Click;
+            GenerateSheetsButton.ItemClick += OnPrimaryItemClick;
             RenamePackagesButton.ImageOptions.Image = ImageResources.Image59964;
-            RenamePackagesButton.ItemClick += RenamePackagesButton_Click;
+            RenamePackagesButton.ItemClick += RenamePackage;
             RenameButton.ImageOptions.Image = ImageResources.Image59999;
-            RenameButton.ItemClick += RenameButton_Click;
+            RenameButton.ItemClick += RenameSpool;
             OpenButton.ImageOptions.Image = ImageResources.Image59712;
-            OpenButton.ItemClick += PreviewButton_Click;
+            OpenButton.ItemClick += OnSheetsItemClick;
             CreateViewSheetSetButton.ImageOptions.Image = ImageResources.Image58818;
-            CreateViewSheetSetButton.ItemClick += CreateViewSheetSetButton_Click;
+            CreateViewSheetSetButton.ItemClick += OnSearchItemClick;
             CreatePreFabPackageButton.ImageOptions.Image = ImageResources.Image58756;
-            CreatePreFabPackageButton.ItemClick += CreatePreFabPackageButton_Click;
+            CreatePreFabPackageButton.ItemClick += CreatePackage;
             UnpackageButton.ImageOptions.Image = ImageResources.Image58930;
-            UnpackageButton.ItemClick += UnpackageButton_Click;
+            UnpackageButton.ItemClick += UnpackageSelected;
             
             // Selection tracking is wired last, after the grid and toolbar are ready, so the first
             // selection event sees a configured view.
-            templateSpool.SetSelectionChanged(SpoolsBar, SpoolsGridView, ResourceSource.Document,
+            templateSpool.BuildSpoolBar(SpoolsBar, SpoolsGridView, ResourceSource.Document,
                 GetSelectedSpools);
             
             ColumnEditorBinder.ConfigureBarManager(BarManager);

@@ -80,6 +80,11 @@ namespace alleBex.Core.Revit.Spooling.Forms
             }
         }
 
+        /// <summary>
+        /// The spool rows selected in the grid.
+        /// </summary>
+        private SpoolManagerDataBase[] GetSelectedSpools() => ColumnEditorBinder.GetSelectedRows<T>(SpoolsGridView).ToArray();
+
         private SpoolManagerDataBase[] GetSpoolData()
         {
             // The array is really a T[] seen through array covariance, so storing an element of
