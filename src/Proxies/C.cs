@@ -107,6 +107,11 @@ namespace alleBex
         internal static string Invoke(char[] value) => new string(value);
     }
 
+    internal static class CheckEditHolder
+    {
+        internal static DevExpress.XtraEditors.CheckEdit CheckEdit => null;
+    }
+
     internal static class CinderRaft
     {
         internal static bool Invoke(Connector connector) => connector.IsValidObject;

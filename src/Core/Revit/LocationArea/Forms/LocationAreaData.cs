@@ -76,7 +76,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }
 
             EntityCache.Add(this);
-            ParameterCache = new ElementGroupParameters(LocationData.Instance, () => LocationData.GetContainedElements(null, false, null).ToArray<Element>(), ParameterScope.Instance);
+            ParameterCache = new ElementGroupParameters(LocationData.Instance, () => LocationData.GetContainedElements(null, false, null).ToArray<Element>(), true);
         }
 
         public ElementParameterSet ParameterCache
@@ -87,6 +87,8 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         #region Data
 
         FamilyInstance ElementCollection<FamilyInstance>.Instance => LocationData.Instance;
+
+        ElementParameterSet ElementCollection<FamilyInstance>.Parameters => ParameterCache;
 
         public LbsLocation LocationData
         {
