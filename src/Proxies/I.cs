@@ -1261,13 +1261,9 @@ namespace alleBex
 
     internal static class InstanceHolder11612
     {
-<<<<<<< HEAD
         internal static void Invoke(Autodesk.Revit.UI.Selection.Selection selection, ICollection<ElementId> ids) => selection.SetElementIds(ids);
 
-        internal static void Invoke(View view, ICollection<ElementId> ids) => view.IsolateElementsTemporary(ids);
-=======
         internal static void Invoke(Autodesk.Revit.DB.View view, ICollection<ElementId> ids) => view.IsolateElementsTemporary(ids);
->>>>>>> h/fix1
     }
 
     internal static class InstanceHolder11613
