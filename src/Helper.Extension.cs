@@ -15,7 +15,7 @@ namespace alleBex
 		/// </summary>
 		internal static string GetValidationsFor(this IEnumerable<INamedColor> elements, string header = null)
 		{
-			var validationErrors = elements.Select(s => s.Name).Join("\n");
+			var validationErrors = elements.Select(s => s.Name).JoinStrings("\n");
 			if (!validationErrors.IsNullOrEmpty())
 			{
 				return string.Concat(header, validationErrors);
@@ -23,6 +23,14 @@ namespace alleBex
 
 			return null;
 		}
+
+        /// <summary>
+        /// Null when there is no message; otherwise the header directly followed by it.
+        /// </summary>
+        internal static string CreateErrorMessage(string message, string header)
+        {
+            return message.IsNullOrEmpty() ? null : string.Concat(header, message);
+        }
 
         /// <summary>
         /// Display and value both use the column's field, so the chosen item's field value is what

@@ -730,11 +730,6 @@ namespace alleBex
         internal static int Call(DocumentClosedEventArgs e) => e.DocumentId;
     }
 
-    internal static class SingletonHolder1316
-    {
-        internal static string Invoke(ParameterSpec spec) => spec.Name;
-    }
-
     internal static class SingletonHolder1325
     {
         internal static Plane Invoke(XYZ point1, XYZ point2, XYZ point3) => Plane.CreateByThreePoints(point1, point2, point3);

@@ -260,6 +260,10 @@ namespace Autodesk.Revit.DB
         public static Category GetCategory(Document document, BuiltInCategory categoryId) => document.Settings.Categories.get_Item(categoryId);
 
         public static Category GetCategory(Document document, ElementId categoryId) => document.Settings.Categories.get_Item((BuiltInCategory)categoryId.IntegerValue);
+
+        /// <summary>Whether the id names a built-in category ("category:" and the member's name).</summary>
+        public static bool IsBuiltInCategory(ForgeTypeId categoryTypeId) =>
+            categoryTypeId.TypeId.StartsWith("category:") && Enum.IsDefined(typeof(BuiltInCategory), categoryTypeId.TypeId.Substring("category:".Length));
     }
 
     public class CategoryNameMap : IEnumerable
@@ -338,6 +342,8 @@ namespace Autodesk.Revit.DB
         public Category get_Item(string name) => byId.Values.FirstOrDefault(c => c.Name == name);
 
         public IEnumerator GetEnumerator() => byId.Values.GetEnumerator();
+
+        public bool Contains(string name) => get_Item(name) != null;
     }
 
     public class CategorySet : IEnumerable

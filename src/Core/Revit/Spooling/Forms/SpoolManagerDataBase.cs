@@ -66,6 +66,8 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
         AssemblyInstance ElementCollection<AssemblyInstance>.Instance => Spool;
 
+        ElementParameterSet ElementCollection<AssemblyInstance>.Parameters => ParameterCache;
+
         public ElementParameterSet ParameterCache { get; private set; }
 
         public string SpoolStatus { get; set; }
@@ -84,7 +86,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             SpoolId = spool.Id;
             ParameterCache = new ElementGroupParameters(spool, () => RevitExtensions.GetMemberElements(spool).ToArray(), ConstantTable.ReadInt32(5904) != 0);
             SpoolName = spool.Name;
-            PreFabPackageName = PackageWorker.GetPackageName(spool);
+            PreFabPackageName = SpoolNameReader.GetName(spool);
 
             // sheet setup here
             ViewSheet = viewSheets.FirstOrDefault(vs => StringExtensions.ContainsInvariant(vs.SheetNumber, PackageLabel));
@@ -114,7 +116,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             }
 
             // A null array counts as empty, and only selected parameters become columns.
-            ColumnEditorBinder.AddParameterColumns(gridView, binder, (projectParameters ?? []).Where(pp => pp.IsSelected).Select(pp => pp.Name).Select(name => RevitExtensions.FindParameterElement(ResourceSource.ActiveDocument, name)), null, StringPredicateHolder.Predicate);
+            ColumnEditorBinder.AddParameterColumns(gridView, binder, (projectParameters ?? []).Where(pp => pp.ShowInSpoolManager).Select(pp => pp.ParameterName).Select(name => RevitExtensions.FindParameterElement(ResourceSource.ActiveDocument, name)), null, StringPredicateHolder.Predicate);
         }
 
         /// <summary>
