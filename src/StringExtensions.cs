@@ -97,6 +97,12 @@ namespace alleBex
             }
         }
 
+        /// <summary>
+        /// The last step of undoing the product's scrambling of its own texts. Those are hidden
+        /// strings, which are not decoded here, so the text comes back as it is.
+        /// </summary>
+        private static string DecodeScrambled(string text, bool strict) => text;
+
         public static string Scramble(this string text, string key, bool encode = false, bool decode = false)
         {
             if (encode == decode)

@@ -9,6 +9,11 @@ using alleBex.Core.Revit.UI.Forms;
 
 namespace alleBex
 {
+    internal static class ActionInvoker
+    {
+        internal static void Call(Action<Autodesk.Revit.UI.UIApplication> action, Autodesk.Revit.UI.UIApplication app) => action(app);
+    }
+
     internal static class AcaciaHolder
     {
         internal static void Invoke(Connector connector, double width) => connector.Width = width;

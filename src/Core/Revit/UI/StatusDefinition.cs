@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
+using alleBex.Core.Revit.Utility.Extensions;
 
 namespace alleBex.Core.Revit.UI
 {

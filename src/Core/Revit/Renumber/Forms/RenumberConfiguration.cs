@@ -19,6 +19,12 @@ namespace alleBex.Core.Revit.Renumber.Forms
 
         private const char ListSeparator = ';';
 
+        /// <summary>
+        /// Joins a parameter's category and name in a stored token; the rule grid shows ": " in its
+        /// place.
+        /// </summary>
+        internal const string ParameterCategoryVersionSeparator = "|";
+
         #endregion
         #region Fields
 

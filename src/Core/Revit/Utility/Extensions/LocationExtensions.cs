@@ -23,6 +23,16 @@ namespace alleBex.Core.Revit.Utility.Extensions
             => value.ToString();
 
         /// <summary>
+        /// The named colour that the colour is; a colour with no name gives 0.
+        /// </summary>
+        internal static System.Drawing.KnownColor ToNet(this System.Drawing.Color color) => color.ToKnownColor();
+
+        /// <summary>
+        /// The colour that a colour name designates.
+        /// </summary>
+        internal static System.Drawing.Color GetColorFromDesignation(this string designation) => System.Drawing.Color.FromName(designation);
+
+        /// <summary>
         /// Every value of the enum with the text that names it.
         /// </summary>
         internal static Dictionary<T, string> GetAllLookedupDescriptions<T>(this T value) where T : struct, Enum
