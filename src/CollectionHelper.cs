@@ -27,6 +27,8 @@ namespace alleBex
             return source != null && source.Any();
         }
 
+        public static bool IsAny<T>(this IEnumerable<T> source) => HasItems(source);
+
         public static bool Any<T>(IEnumerable<T> source)
         {
             return source.Any();
@@ -107,7 +109,7 @@ namespace alleBex
 
         #region Single items as sequences
 
-        public static IEnumerable<T> Yield<T>(T item)
+        public static IEnumerable<T> Yield<T>(this T item)
         {
             yield return item;
         }

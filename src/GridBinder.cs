@@ -24,7 +24,7 @@ namespace alleBex
 
         #region Binders
 
-        public static ColumnGridBinder<T> Bind<T>(ColumnView view, Document document = null, bool hasGridStates = true,
+        public static ColumnGridBinder<T> Bind<T>(this ColumnView view, Document document = null, bool hasGridStates = true,
             Control parentControl = null, bool inDockPane = false, bool showRevert = true) where T : new()
         {
             return new ColumnGridBinder<T>(view, document, hasGridStates, parentControl, inDockPane, showRevert);

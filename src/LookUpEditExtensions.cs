@@ -1,4 +1,7 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 
 using DevExpress.XtraEditors;
 
@@ -32,6 +35,52 @@ namespace alleBex
       }
 
       ColumnEditorBinder.PopulateLookUp(lookUpEdit.Properties, conflictOptions, null, StringHolder.Text);
+    }
+
+    /// <summary>
+    /// Selects the row whose value, written as text, is the given text.
+    /// </summary>
+    public static void Set(this LookUpEdit lookUpEdit, string text)
+    {
+      string valueMember = lookUpEdit.Properties.ValueMember;
+      IEnumerable<object> values = (lookUpEdit.Properties.DataSource as IEnumerable)?.Cast<object>()
+        .Select(row => string.IsNullOrEmpty(valueMember) ? row : TypeDescriptor.GetProperties(row)[valueMember]?.GetValue(row)) ?? Enumerable.Empty<object>();
+      lookUpEdit.EditValue = values.FirstOrDefault(value => value?.ToString() == text);
+    }
+
+    /// <summary>
+    /// Selects the item that reads as the given text, or else takes the text itself.
+    /// </summary>
+    public static void Set(this ComboBoxEdit comboBoxEdit, string text)
+    {
+      comboBoxEdit.EditValue = comboBoxEdit.Properties.Items.Cast<object>().FirstOrDefault(item => item?.ToString() == text) ?? text;
+    }
+
+    /// <summary>
+    /// Selects the item whose value or description is the given text.
+    /// </summary>
+    public static void Set(this RadioGroup radioGroup, string text)
+    {
+      int index = radioGroup.Properties.Items.ToList().FindIndex(item => item.Value?.ToString() == text || item.Description == text);
+      if (index >= 0)
+      {
+        radioGroup.SelectedIndex = index;
+      }
+    }
+
+    public static void Set(this TextEdit textEdit, string text)
+    {
+      textEdit.Text = text;
+    }
+
+    public static void IsChecked(this CheckEdit checkEdit, bool isChecked)
+    {
+      checkEdit.Checked = isChecked;
+    }
+
+    public static bool IsChecked(this CheckEdit checkEdit)
+    {
+      return checkEdit.Checked;
     }
   }
 }

@@ -79,5 +79,7 @@ namespace Autodesk.Revit.DB
         RBS_MAX_LENGTH_PARAM = -1000012,
         RBS_START_LEVEL_PARAM = -1000013,
         ROOM_NAME = -1000014,
+        RBS_PIPING_SYSTEM_TYPE_PARAM = -1000015,
+        RBS_DUCT_SYSTEM_TYPE_PARAM = -1000016,
     }
 }

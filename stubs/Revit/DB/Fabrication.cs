@@ -143,6 +143,8 @@ namespace Autodesk.Revit.DB
                 part.ConnectorManager.connectors.Add(new Connector(part, i, XYZ.Zero, directions[i % directions.Length]));
             return part;
         }
+
+        public string SpoolName { get; set; }
     }
 
     public class FabricationHostedInfo

@@ -1,0 +1,65 @@
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace alleBex
+{
+    internal static partial class ColumnEditorBinder
+    {
+        /// <summary>
+        /// The handles of the view's rows, in display order.
+        /// </summary>
+        public static IEnumerable<int> GetRowHandles(this ColumnView thisColumnView)
+        {
+            return Enumerable.Range(0, thisColumnView.RowCount).Select(thisColumnView.GetVisibleRowHandle);
+        }
+
+        /// <summary>
+        /// The row objects of the selected rows; group rows and rows of another type are left out.
+        /// </summary>
+        public static IEnumerable<T> AllebexGetRows<T>(this ColumnView thisColumnView) where T : class
+        {
+            return thisColumnView.GetSelectedRows()
+                .Where(rowHandle => !thisColumnView.IsGroupRow(rowHandle))
+                .Select(thisColumnView.GetRow)
+                .OfType<T>();
+        }
+
+        public static ColumnBinding GetInfo(this GridColumn column) => new ColumnBinding(column);
+
+        public static void GetDataSourceValue<T>(this GridColumn column, Func<T, string> getter, Action<T, string> setter = null) => BindUnboundBoolColumn(column, getter, setter);
+
+        public static void FormatLabelText(this GridColumn column, HorzAlignment alignment)
+        {
+            column.AppearanceHeader.TextOptions.HAlignment = alignment;
+            column.AppearanceCell.TextOptions.HAlignment = alignment;
+        }
+
+        /// <summary>
+        /// Ends the edit of the focused row, so its change reaches the row object and its tracker.
+        /// </summary>
+        public static void UpdateFocusedRow(this GridView thisGridView, GridColumn column) => thisGridView.UpdateCurrentRow();
+
+        public static void SetStyle(this RepositoryItemComboBox comboBox, TextEditStyles style) => comboBox.TextEditStyle = style;
+
+        public static IEnumerable<Control> GetFormControls(this Control ctrl, bool recursive) => CenterRodCheckFinder.GetControls(ctrl, recursive);
+
+        public static IEnumerable<T> GetRecursiveControls<T>(this Control ctrl) => CenterRodCheckFinder.GetControls(ctrl, true).OfType<T>();
+
+        /// <summary>
+        /// Every control inside the group.
+        /// </summary>
+        public static IEnumerable<Control> GetAllSelected(this GroupControl group) => CenterRodCheckFinder.GetControls(group, true);
+
+        public static string ToCaptionString(this BarButtonItem item) => item.Caption;
+    }
+}

@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.UI;
+
+namespace alleBex
+{
+    internal static partial class RevitExtensions
+    {
+        #region Elements
+
+        public static Document GetDocument(this Element element) => element.Document;
+
+        public static Element ToElement(this ElementId elementId) => ToElement(elementId, ResourceSource.ActiveDocument);
+
+        public static T ToElement<T>(this ElementId elementId) where T : Element => ToElement(elementId, ResourceSource.ActiveDocument) as T;
+
+        /// <summary>
+        /// The ids of the elements that the element's connected connectors lead to.
+        /// </summary>
+        public static IEnumerable<ElementId> GetConnectedElementIds(this Element element)
+            => GetConnectors(element, Array.Empty<ConnectorType>()).Where(c => c.IsConnected).Select(GetConnectedElement).Where(e => e != null).Select(e => e.Id);
+
+        public static Element[] GetConnectedElements(this Element element, bool includeSelf, Func<Element, bool> elementFilter)
+            => (includeSelf ? new[] { element } : Enumerable.Empty<Element>())
+                .Concat(GetConnectedElementIds(element).Select(element.Document.GetElement).Where(e => e != null))
+                .Where(elementFilter ?? (_ => true)).ToArray();
+
+        /// <summary>
+        /// The integer value of the id of the piping or duct system type the element is assigned to; -1 when it has none.
+        /// </summary>
+        public static int GetSystemTypeInt(this Element element)
+        {
+            Parameter systemType = element.get_Parameter(BuiltInParameter.RBS_PIPING_SYSTEM_TYPE_PARAM) ?? element.get_Parameter(BuiltInParameter.RBS_DUCT_SYSTEM_TYPE_PARAM);
+            return systemType?.AsElementId()?.IntegerValue ?? -1;
+        }
+
+        public static ElementGeometry GetNativeView(this Element element, View view = null, bool logTypeMessage = false) => CreateViewContext(element, view, logTypeMessage);
+
+        public static string GetParameterString(this Element element, string parameterName) => GetParameterValueAsString(element, parameterName);
+
+        public static string GetParameterAsString(this FamilySymbol symbol, string parameterName) => GetParameterValueAsString(symbol, parameterName);
+
+        public static IEnumerable<T> GetSelfAndDependents<T>(this Element element) where T : Element => GetSubComponents(element, true, true).OfType<T>();
+
+        public static bool IsInGroup(this Element element) => element.GroupId != null && element.GroupId != ElementId.InvalidElementId;
+
+        public static bool Is_Not_AssemblyMember(this Element element) => element.AssemblyInstanceId == null || element.AssemblyInstanceId == ElementId.InvalidElementId;
+
+        /// <summary>
+        /// The 3D views made for the element as an assembly.
+        /// </summary>
+        public static IEnumerable<View3D> Views_3D(this Element element)
+            => new FilteredElementCollector(element.Document).OfClass(typeof(View3D)).Cast<View3D>().Where(view => view.AssociatedAssemblyInstanceId == element.Id);
+
+        public static string FamilyName(this Element element)
+            => element is FamilyInstance instance ? GetFamilyName(instance) : (element as ElementType)?.FamilyName;
+
+        public static FabricationPart GetFabricationPart(this Element element) => element as FabricationPart;
+
+        /// <summary>
+        /// The fabrication part's spool name; when asked, an assembly member that has none takes its assembly's name.
+        /// </summary>
+        public static bool TryGetSpoolName(this Element element, out string spoolName, bool useAssemblyName)
+        {
+            spoolName = (element as FabricationPart)?.SpoolName;
+            if (string.IsNullOrEmpty(spoolName) && useAssemblyName && !Is_Not_AssemblyMember(element))
+            {
+                spoolName = element.Document.GetElement(element.AssemblyInstanceId)?.Name;
+            }
+            return !string.IsNullOrEmpty(spoolName);
+        }
+
+        /// <summary>
+        /// True when the type's family and type name, written "Family: Type", or its type name alone, is the given name.
+        /// </summary>
+        public static bool MatchesFullname(this ElementType elementType, string fullName)
+            => string.Equals(elementType.FamilyName + ": " + elementType.Name, fullName, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(elementType.Name, fullName, StringComparison.OrdinalIgnoreCase);
+
+        #endregion
+
+        #region Parameters
+
+        /// <summary>
+        /// False, with the reason, when the value cannot be written to the parameter.
+        /// </summary>
+        public static bool CanSetValue(this Parameter parameter, object value, out string errorMessage) => TryGetValueAsString(parameter, value, out errorMessage);
+
+        public static bool In(this StorageType storageType, params StorageType[] storageTypes) => CollectionHelper.IsIn(storageType, storageTypes);
+
+        public static string ToCategoryName(this BuiltInCategory category) => GetDisplayName(category);
+
+        /// <summary>
+        /// The categories of the document, without tag categories unless asked and, when asked, only those shown in the UI.
+        /// </summary>
+        public static IEnumerable<Category> GetLoadedRevitCategories(this Document document, out Category[] categories, bool includeTagCategories, bool visibleInUIOnly)
+        {
+            categories = document.Settings.Categories.Cast<Category>()
+                .Where(category => (includeTagCategories || !category.IsTagCategory) && (!visibleInUIOnly || category.IsVisibleInUI)).ToArray();
+            return categories;
+        }
+
+        #endregion
+
+        #region Documents
+
+        public static UIDocument GetUIDocument(this Document document)
+            => ResourceSource.ActiveUIDocument is UIDocument active && active.Document == document ? active : new UIDocument(document);
+
+        public static void RunWithProgressIndicator(this Document document, string transactionName, Action action) => RunInTransaction(document, transactionName, action);
+
+        /// <summary>
+        /// The name that the linked-model lookups key the document under.
+        /// </summary>
+        public static string GetFileName(this Document document) => document.Title;
+
+        public static T GetElementByName<T>(this Document document, string name, Func<T, bool> filter = null, bool ignoreCase = false) where T : Element
+            => new FilteredElementCollector(document).OfClass(typeof(T)).OfType<T>()
+                .FirstOrDefault(e => string.Equals(e.Name, name, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal) && (filter == null || filter(e)));
+
+        public static Dictionary<string, (RevitLinkInstance, Document)> GetOpenableLinkDocuments(this Document document) => ToLinkedDocumentDictionary(document);
+
+        public static Dictionary<string, (RevitLinkInstance, Document)> GetLinkedSource(this Document document) => ToLinkedDocumentDictionary(document);
+
+        public static string[] GetDataTableNames(this Document document) => Core.Revit.Reporting.API.GetTableNames(document);
+
+        public static string[] GetTitleBlockFamilyNames(this Document document) => GetTitleBlockNames(document);
+
+        public static Dictionary<string, string[]> GetTitleBlockTypeLookup(this Document document) => BuildTitleBlockLookup(document);
+
+        #endregion
+
+        #region Views
+
+        public static bool ViewTemplateHasValues(this View view) => view.ViewTemplateId != null && view.ViewTemplateId != ElementId.InvalidElementId;
+
+        public static bool IsViewHasTemplateValues(this View3D view) => ViewTemplateHasValues(view);
+
+        #endregion
+
+        #region Geometry
+
+        public static bool Contains(this Plane plane, XYZ point) => ProjectOntoPlane(plane, point).IsAlmostEqualTo(point);
+
+        public static double GetDistanceToPoint(this Line line, XYZ point) => DistanceToLine(line, point);
+
+        /// <summary>
+        /// The face's plane, with the face's own X and Y directions.
+        /// </summary>
+        public static Plane Plane(this PlanarFace face) => Autodesk.Revit.DB.Plane.CreateByThreePoints(face.Origin, face.Origin + face.XVector, face.Origin + face.YVector);
+
+        #endregion
+
+        #region Fabrication
+
+        public static bool Matches(this FabricationPartType partType, FabricationPart part) => (FabricationPartType)(int)GetPartType(part) == partType;
+
+        /// <summary>
+        /// Every button of the service, with the palette it sits on.
+        /// </summary>
+        public static IEnumerable<(FabricationService Service, int Palette, FabricationServiceButton Button)> GetServicePreferences(this FabricationConfiguration configuration, int serviceId)
+        {
+            FabricationService service = configuration.GetService(serviceId);
+            if (service == null)
+            {
+                yield break;
+            }
+            for (int palette = 0; palette < service.NumberOfPalettes; palette++)
+            {
+                for (int index = 0; index < service.GetButtonCount(palette); index++)
+                {
+                    yield return (service, palette, service.GetButton(palette, index));
+                }
+            }
+        }
+
+        public static bool IsValid(this FabricationServiceButton button) => button != null;
+
+        public static bool IsParticipating(this FabricationServiceButton button) => button.ContainsFabricationPartType(FabricationPartType.Fitting);
+
+        public static bool IsRolling(this FabricationServiceButton button) => button.IsStraight;
+
+        public static int GetConnectorDomain(this FabricationServiceButton button) => button.ConditionCount;
+
+        #endregion
+
+        #region Colours
+
+        public static string ToHex(this System.Drawing.Color color) => System.Drawing.ColorTranslator.ToHtml(color);
+
+        #endregion
+    }
+}
