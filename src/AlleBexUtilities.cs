@@ -1,9 +1,12 @@
 #region Namespaces
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
+using Autodesk.Revit.DB;
+using Talnelia.Autodesk.Revit.PublicDefinitions;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -272,6 +275,35 @@ namespace alleBex
         }
 
         /// <summary>
+        /// Copies every option to the target
+        /// </summary>
+        /// <param name="source"></param>
+        /// <param name="target"></param>
+        internal static void CopyTo(this IPowerShellOptions source, IPowerShellOptions target)
+        {
+            target.SourceParameterTemplate = source.SourceParameterTemplate;
+            target.PowerShellScript = source.PowerShellScript;
+            target.PowerShellConnectedElements = source.PowerShellConnectedElements;
+            target.PowerShellContainedElements = source.PowerShellContainedElements;
+            target.PowerShellLinkedModels = source.PowerShellLinkedModels;
+            target.PowerShellNestedElements = source.PowerShellNestedElements;
+            target.PowerShellRunElements = source.PowerShellRunElements;
+            target.PowerShellRunElementsSelectionFilterData = source.PowerShellRunElementsSelectionFilterData;
+            target.PowerShellRunElementsProcessBranches = source.PowerShellRunElementsProcessBranches;
+            target.PowerShellDataTableNames = source.PowerShellDataTableNames;
+        }
+
+        /// <summary>
+        /// The selection filter stored in the text; an empty text holds none
+        /// </summary>
+        /// <param name="filterData"></param>
+        /// <returns></returns>
+        internal static Core.Revit.SelectionFilter.SelectionFilter ToSelectionFilter(this string filterData)
+        {
+            return string.IsNullOrEmpty(filterData) ? null : Core.Revit.SelectionFilter.SelectionFilter.Load(filterData);
+        }
+
+        /// <summary>
         /// Reset both stopwatches
         /// </summary>
         /// <param name="watches"></param>
@@ -312,6 +344,119 @@ namespace alleBex
         private static string GetConvention(this string name)
         {
             return name.Replace(" ", "");
+        }
+
+        /// <summary>
+        /// The text itself, or the content of the file that it names
+        /// </summary>
+        /// <param name="textOrFileName"></param>
+        /// <param name="mustBeFile">When set, a text that names no file gives an empty string</param>
+        /// <returns></returns>
+        internal static string StringFromTextOrFileName(this string textOrFileName, bool mustBeFile)
+        {
+            if (string.IsNullOrEmpty(textOrFileName))
+            {
+                return textOrFileName;
+            }
+
+            if (textOrFileName.IndexOfAny(Path.GetInvalidPathChars()) < 0 && File.Exists(textOrFileName))
+            {
+                return File.ReadAllText(textOrFileName);
+            }
+
+            return mustBeFile ? string.Empty : textOrFileName;
+        }
+
+        /// <summary>
+        /// Whether the options hold a PowerShell script
+        /// </summary>
+        /// <param name="options"></param>
+        /// <returns></returns>
+        internal static bool IsPowerShell(this IPowerShellOptions options)
+        {
+            return !string.IsNullOrWhiteSpace(options.PowerShellScript);
+        }
+
+        /// <summary>
+        /// Runs a rule's script on an element; the result is what the script returns. Without a script the
+        /// value read from the source template is returned as it is
+        /// </summary>
+        /// <param name="options">The rule</param>
+        /// <param name="element">The element the script runs on</param>
+        /// <param name="storageType">Storage type of the parameter that receives the result</param>
+        /// <param name="skip">Set when the script aborts or, with <paramref name="throwOnError"/> off, fails</param>
+        /// <param name="formatWithUnits">Whether the source value is read with its units</param>
+        /// <param name="script">The script text, or null for the rule's own script</param>
+        /// <param name="fromValue">The source value, or null to read it from the element by the rule's source template</param>
+        /// <param name="throwOnError">Whether the engine's errors are thrown</param>
+        /// <returns></returns>
+        internal static object EvaluateScript(IPowerShellOptions options, Element element, StorageType storageType, out bool skip,
+            bool formatWithUnits, string script, string fromValue, bool throwOnError)
+        {
+            skip = false;
+            // A rule without a source template has no source value
+            if (fromValue == null && !string.IsNullOrEmpty(options.SourceParameterTemplate))
+            {
+                fromValue = element.GetParameterValueAsString(options.SourceParameterTemplate, null, ParameterScope.All, formatWithUnits);
+            }
+            script = script ?? options.PowerShellScript.StringFromTextOrFileName(false);
+
+            if (string.IsNullOrWhiteSpace(script))
+            {
+                return fromValue;
+            }
+
+            PowerShell engine = PowerScriptEditor;
+            engine.Streams.Error.Clear();
+            engine.AddScript(script)
+                  .AddParameter(ReservedTokens.ElementToken.TrimStart('$'), element)
+                  .AddParameter(ReservedTokens.FromParameterToken.TrimStart('$'), fromValue);
+
+            if (options.PowerShellConnectedElements)
+            {
+                engine.AddParameter(ReservedTokens.ConnectedElementsToken.TrimStart('$'), element.GetConnectedElements());
+            }
+
+            if (options.PowerShellContainedElements)
+            {
+                engine.AddParameter(ReservedTokens.ContainedElementsToken.TrimStart('$'), element.GetDependentElements(false, true).ToArray());
+            }
+
+            if (options.PowerShellLinkedModels)
+            {
+                engine.AddParameter(ReservedTokens.LinkedModelsToken.TrimStart('$'), element.Document.GetLinkedDocuments().Values.Select(link => link.Item2).ToArray());
+            }
+
+            if (options.PowerShellNestedElements)
+            {
+                engine.AddParameter(ReservedTokens.NestedElementsToken.TrimStart('$'), element.GetNestedElements(false).ToArray());
+            }
+
+            var output = engine.Invoke();
+
+            if (engine.Streams.Error.Count > 0)
+            {
+                var errors = string.Join(Environment.NewLine, engine.Streams.Error.Select(error => error.ToString()));
+
+                if (throwOnError)
+                {
+                    throw new InvalidOperationException(errors);
+                }
+
+                skip = true;
+                return null;
+            }
+
+            var result = output.LastOrDefault()?.BaseObject;
+
+            // The abort token asks for the element to be left as it is
+            if (result as string == ReservedTokens.AbortToken)
+            {
+                skip = true;
+                return null;
+            }
+
+            return result;
         }
 
         /// <summary>
@@ -359,7 +504,7 @@ namespace alleBex
                         // Item1 has been running since the engine was created, so this logs the
                         // session length in milliseconds. The reset that follows makes the next
                         // engine start timing from zero.
-                        Holder0335.Get()?.Log(string.Format("PowerShell session ended after {0} ms",
+                        Holder0335.Get()?.LogInfo(string.Format("PowerShell session ended after {0} ms",
                             (object)Watches.Item1.ElapsedMilliseconds));
                         Watches.ResetWatches();
                     });
