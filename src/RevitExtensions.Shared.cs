@@ -45,19 +45,6 @@ namespace alleBex
 
         public static IEnumerable<T> GetSelfAndDependents<T>(this Element element) where T : Element => GetSubComponents(element, true, true).OfType<T>();
 
-        public static bool IsInGroup(this Element element) => element.GroupId != null && element.GroupId != ElementId.InvalidElementId;
-
-        public static bool Is_Not_AssemblyMember(this Element element) => element.AssemblyInstanceId == null || element.AssemblyInstanceId == ElementId.InvalidElementId;
-
-        /// <summary>
-        /// The 3D views made for the element as an assembly.
-        /// </summary>
-        public static IEnumerable<View3D> Views_3D(this Element element)
-            => new FilteredElementCollector(element.Document).OfClass(typeof(View3D)).Cast<View3D>().Where(view => view.AssociatedAssemblyInstanceId == element.Id);
-
-        public static string FamilyName(this Element element)
-            => element is FamilyInstance instance ? GetFamilyName(instance) : (element as ElementType)?.FamilyName;
-
         public static FabricationPart GetFabricationPart(this Element element) => element as FabricationPart;
 
         /// <summary>
@@ -66,7 +53,7 @@ namespace alleBex
         public static bool TryGetSpoolName(this Element element, out string spoolName, bool useAssemblyName)
         {
             spoolName = (element as FabricationPart)?.SpoolName;
-            if (string.IsNullOrEmpty(spoolName) && useAssemblyName && !Is_Not_AssemblyMember(element))
+            if (string.IsNullOrEmpty(spoolName) && useAssemblyName && !RevitExtensions2.Is_Not_AssemblyMember(element))
             {
                 spoolName = element.Document.GetElement(element.AssemblyInstanceId)?.Name;
             }
