@@ -61,5 +61,10 @@ namespace alleBex
         public static IEnumerable<Control> GetAllSelected(this GroupControl group) => CenterRodCheckFinder.GetControls(group, true);
 
         public static string ToCaptionString(this BarButtonItem item) => item.Caption;
+
+        public static void IsChecked(this CheckEdit checkEdit, bool isChecked)
+        {
+            checkEdit.Checked = isChecked;
+        }
     }
 }

@@ -72,15 +72,5 @@ namespace alleBex
     {
       textEdit.Text = text;
     }
-
-    public static void IsChecked(this CheckEdit checkEdit, bool isChecked)
-    {
-      checkEdit.Checked = isChecked;
-    }
-
-    public static bool IsChecked(this CheckEdit checkEdit)
-    {
-      return checkEdit.Checked;
-    }
   }
 }
