@@ -8,6 +8,11 @@ namespace alleBex
 {
     static class ConnectorExtensions
     {
+        /// <summary>
+        /// The face's plane, with the face's own X and Y directions.
+        /// </summary>
+        public static Plane Plane(this PlanarFace face) => Autodesk.Revit.DB.Plane.CreateByThreePoints(face.Origin, face.Origin + face.XVector, face.Origin + face.YVector);
+
         public static string NormalizeReferenceName( this Document document , Reference refer )
         {
             string shortCode = refer.ConvertToStableRepresentation( document );

@@ -42,6 +42,15 @@ namespace alleBex {
         }
 
         public static int RoundTo(this int val, int min, int max) { return (int)((double)val).RoundTo(min,max); }
+
+        /// <summary>
+        /// False when val is within the shared IsAlmostEqualToTolerance of zero.
+        /// </summary>
+        public static bool IsNotZero(this double val) { return !val.IsLessThan(0); }
+
+        public static int RoundToInt(this double val) { return (int)Math.Round(val); }
+
+        public static double Round(this double val) { return Math.Round(val); }
     
         /// <summary>
         /// With snappingFactor left at -1, target and snapTo are used as given. Otherwise both

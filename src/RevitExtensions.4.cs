@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Ext;
 using System.Globalization;
 using System.Linq;
 using Autodesk.Revit.ApplicationServices;

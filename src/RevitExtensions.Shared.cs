@@ -23,6 +23,8 @@ namespace alleBex
         public static IEnumerable<ElementId> GetConnectedElementIds(this Element element)
             => GetConnectors(element, Array.Empty<ConnectorType>()).Where(c => c.IsConnected).Select(GetConnectedElement).Where(e => e != null).Select(e => e.Id);
 
+        public static IEnumerable<Connector> AllConnectors(this Element element) => GetConnectors(element, Array.Empty<ConnectorType>());
+
         public static Element[] GetConnectedElements(this Element element, bool includeSelf, Func<Element, bool> elementFilter)
             => (includeSelf ? new[] { element } : Enumerable.Empty<Element>())
                 .Concat(GetConnectedElementIds(element).Select(element.Document.GetElement).Where(e => e != null))
@@ -133,11 +135,6 @@ namespace alleBex
         public static bool Contains(this Plane plane, XYZ point) => ProjectOntoPlane(plane, point).IsAlmostEqualTo(point);
 
         public static double GetDistanceToPoint(this Line line, XYZ point) => DistanceToLine(line, point);
-
-        /// <summary>
-        /// The face's plane, with the face's own X and Y directions.
-        /// </summary>
-        public static Plane Plane(this PlanarFace face) => Autodesk.Revit.DB.Plane.CreateByThreePoints(face.Origin, face.Origin + face.XVector, face.Origin + face.YVector);
 
         #endregion
 
