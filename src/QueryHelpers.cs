@@ -60,7 +60,7 @@ namespace alleBex
 
         public static T[] Peek<T>(this IEnumerable<T> source, Action<T> action) => Each(source, action);
 
-        public static string Join<T>(IEnumerable<T> source, string separator = "") => string.Join(separator, source);
+        public static string Join<T>(this IEnumerable<T> source, string separator = "") => string.Join(separator, source);
 
         public static string JoinStrings<T>(this IEnumerable<T> source, string separator) => Join(source, separator);
 

@@ -1,4 +1,6 @@
 using Autodesk.Revit.DB;
+using DataTypeId = alleBex.ParameterSpec;
+
 namespace alleBex
 {
     internal static partial class RevitExtensions

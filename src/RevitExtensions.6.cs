@@ -84,7 +84,7 @@ namespace alleBex
             var (f, r) = levels
                 .Select((a, b) => (a, b))
                 .DefaultIfEmpty((levels.FirstOrDefault(), levels.Any() ? ConstantTable.ReadInt32(40508) : ConstantTable.ReadInt32(40504)))
-                .LastOrDefault(a => a.a is Level l && l.Elevation <= docpoint.Z);
+                .LastOrDefault(a => a.Item1 is Level l && l.Elevation <= docpoint.Z);
 
             // Without a level, the point is offset by the table value rather than by a project
             // elevation.

@@ -4,6 +4,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
+using DataTypeId = alleBex.ParameterSpec;
 
 namespace alleBex
 {
