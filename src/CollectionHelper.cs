@@ -343,6 +343,19 @@ namespace alleBex
             return value;
         }
 
+        public static void Add2Dict<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            dictionary.Add(key, value);
+        }
+
+        /// <summary>
+        /// Adds the entry, or replaces the value of an existing one.
+        /// </summary>
+        public static void AddIfAdapted<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            dictionary[key] = value;
+        }
+
         #endregion
     }
 }

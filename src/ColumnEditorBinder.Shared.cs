@@ -8,6 +8,9 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -65,6 +68,59 @@ namespace alleBex
         public static void IsChecked(this CheckEdit checkEdit, bool isChecked)
         {
             checkEdit.Checked = isChecked;
+        }
+        public static string FormatElapsed(Stopwatch timer) => FormatElapsedTime(timer);
+
+        public static IEnumerable<T> SelectedRows<T>(GridView thisGridView) where T : class => GetSelectedRows<T>(thisGridView);
+
+        public static IEnumerable<T> GetSelectedItems<T>(GridView thisGridView) where T : class => GetSelectedRows<T>(thisGridView);
+
+        public static XtraOpenFileDialog CreateFamilyFileDialog(string title, string path) => CreateOpenFileDialog(title, path);
+
+        public static void SetCellValue(GridView view, int rowHandle, GridColumn column, object value) => SetCellValueIfChanged(view, rowHandle, column, value);
+
+        public static T ShowInputDialog<T>(IWin32Window owner, Stream content, string fileName, string prompt, string caption, string defaultResponse, Dictionary<T, string> classificationsMap, T defaultClassification = default)
+            => ShowComboBoxChoice(owner, content, fileName, prompt, caption, defaultResponse, classificationsMap, defaultClassification);
+
+        /// <summary>
+        /// Asks for one of the map's entries in a dialog that shows the icon.
+        /// </summary>
+        public static T SelectItem<T>(Dictionary<T, string> classificationsMap, IWin32Window owner, Icon icon, string fileName, string prompt, string caption, T defaultKey, T defaultClassification)
+        {
+            using (var content = new MemoryStream())
+            {
+                icon?.Save(content);
+                content.Position = 0;
+                return ShowChoiceByKey(classificationsMap, owner, icon == null ? null : content, fileName, prompt, caption, defaultKey, defaultClassification);
+            }
+        }
+
+        public static void ApplyToolTip(BaseControl control, ToolTipController toolTips, BaseControl target, string[] values) => SetDescriptor(control, toolTips, target, values);
+
+        public static void SetupToolTip(BaseControl control, ToolTipController toolTips, BaseControl target, params string[] values) => SetDescriptor(control, toolTips, target, values);
+
+        public static void ToggleControlStatus(CheckEdit check, Control target) => BindEnabledToCheck(check, target);
+
+        public static void GroupCheckedEditsRadio(IEnumerable<CheckEdit> checkEdits, CheckEdit defaultCheckEdit) => SetExclusiveCheck(checkEdits, defaultCheckEdit);
+
+        public static void BindCheckEdits(IEnumerable<CheckEdit> checkEdits, CheckEdit defaultCheckEdit) => SetExclusiveCheck(checkEdits, defaultCheckEdit);
+
+        public static void SetCheckedAndUpdateAppearance(CheckEdit checkEdit)
+        {
+            checkEdit.Checked = true;
+        }
+
+        /// <summary>
+        /// Shows and edits numbers in the format, read with the culture's separators.
+        /// </summary>
+        public static void SetDecimalPlacesDisplay(RepositoryItemTextEdit properties, string format, System.Globalization.CultureInfo culture)
+        {
+            properties.DisplayFormat.FormatType = FormatType.Numeric;
+            properties.DisplayFormat.FormatString = format;
+            properties.DisplayFormat.Format = culture;
+            properties.EditFormat.FormatType = FormatType.Numeric;
+            properties.EditFormat.FormatString = format;
+            properties.EditFormat.Format = culture;
         }
     }
 }

@@ -215,6 +215,8 @@ namespace DevExpress.Utils
             }
             return value.ToString();
         }
+
+        public IFormatProvider Format { get; set; }
     }
 
     public class ImageOptions
