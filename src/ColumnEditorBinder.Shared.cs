@@ -71,6 +71,8 @@ namespace alleBex
         }
         public static string FormatElapsed(Stopwatch timer) => FormatElapsedTime(timer);
 
+        public static int[] GetSelectedRows(ColumnView view) => view.GetSelectedRows();
+
         public static IEnumerable<T> SelectedRows<T>(GridView thisGridView) where T : class => GetSelectedRows<T>(thisGridView);
 
         public static IEnumerable<T> GetSelectedItems<T>(GridView thisGridView) where T : class => GetSelectedRows<T>(thisGridView);

@@ -72,7 +72,7 @@ namespace alleBex
                 Grid.EmbeddedNavigator.Buttons.EndEdit,
                 Grid.EmbeddedNavigator.Buttons.CancelEdit
             };
-            navigatorButtons.Each(UpdateNavigatorButton);
+            navigatorButtons.Each(DelegateCache.Instance.UpdateNavigatorButton);
 
             // Disabled custom buttons act as visual separators between button groups.
             DuplicateButtonSpacer = Grid.EmbeddedNavigator.Buttons.CustomButtons.Add();
@@ -81,7 +81,7 @@ namespace alleBex
             DuplicateButton = Grid.EmbeddedNavigator.Buttons.CustomButtons.Add();
             DuplicateButton.ImageIndex = ElementDataManager.PictureDuplicate;
             DuplicateButton.Hint = LanguageManager.DuplicateButtonHint;
-            NavigatorButtonBinder.Bind(DuplicateButton, new ClickBinding(DuplicateSelectedRow), ObjectFactoryHolder.ObjectFactory);
+            NavigatorButtonBinder.Bind(DuplicateButton, new ClickBinding(DuplicateButtonClickAction), ObjectFactoryHolder.ObjectFactory);
 
             Grid.EmbeddedNavigator.Buttons.CustomButtons.Add().Enabled = false;
 
@@ -102,7 +102,7 @@ namespace alleBex
                 gridStatesButton.Tag = ElementButtons.GridStates;
                 gridStatesButton.ImageIndex = ElementDataManager.PictureGridStates;
                 gridStatesButton.Hint = string.Concat(LanguageManager.GridStatesButtonHint, LanguageManager.GridStatesButtonShortcut);
-                NavigatorButtonBinder.Bind(gridStatesButton, new ClickBinding(CreateGridStatesAction(gridStatesButton)), ObjectFactoryHolder.ObjectFactory);
+                NavigatorButtonBinder.Bind(gridStatesButton, new ClickBinding(GridStateButtonAction(gridStatesButton)), ObjectFactoryHolder.ObjectFactory);
 
                 NavigatorCustomButton gridStatesSpacer = Grid.EmbeddedNavigator.Buttons.CustomButtons.Add();
                 gridStatesSpacer.Tag = ElementButtons.GridStatesSpacer;
@@ -158,11 +158,11 @@ namespace alleBex
             }
             // Only unbound-property columns among the remaining ones get a sort mode; other
             // columns keep their default sorting.
-            columnsCustom.Where(HasUnboundProperty).Each(SetSortMode);
+            columnsCustom.Where(DelegateCache.Instance.HasUnboundProperty).Each(DelegateCache.Instance.SetSortMode);
 
             // The handler is added on every call, so calling ConfigureColumns twice makes
-            // OnCustomColumnSort run twice per comparison.
-            View.CustomColumnSort += OnCustomColumnSort;
+            // CustomNumericSuffixSort run twice per comparison.
+            View.CustomColumnSort += CustomNumericSuffixSort;
 
             return this;
         }
