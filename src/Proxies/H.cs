@@ -682,6 +682,11 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.Holder0926;
     }
 
+    internal static class Holder0935
+    {
+        internal static IEnumerator<T> Invoke<T>(IEnumerable<T> source) => source.GetEnumerator();
+    }
+
     internal static class Holder094
     {
         internal static global::alleBex.Core.Revit.ProductInfo.NotificationInfo Invoke() => new global::alleBex.Core.Revit.ProductInfo.NotificationInfo();
@@ -692,10 +697,9 @@ namespace alleBex
         internal static HashSet<ElementId> Call() => new HashSet<ElementId>();
     }
 
-    // Real member not shown by the call sites.
     internal static class Holder095
     {
-        internal static int GetKind(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => throw new NotImplementedException(nameof(Holder095));
+        internal static global::alleBex.Core.Revit.Sleeves.IncrementByOption GetKind(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.IncrementWidthBy;
     }
 
     internal static class Holder0954
@@ -1257,10 +1261,14 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.Holder942;
     }
 
-    // Real member not shown by the call sites.
     internal static class Holder962
     {
-        internal static object Call<T>(T args) => throw new NotImplementedException(nameof(Holder962));
+        internal static Action<FamilySymbol> Call(SymbolCollector collector) => collector.SymbolLoaded;
+    }
+
+    internal static class HolderOfEc8a808
+    {
+        internal static InsulationSegment Value => null;
     }
 
     internal static class HollowConduit
@@ -1306,6 +1314,11 @@ namespace alleBex
     internal static class HoverTip
     {
         internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.CalculatedWidth;
+    }
+
+    internal static class HttpClientCaster
+    {
+        internal static System.Net.Http.HttpClient AsHttpClient(object value) => value as System.Net.Http.HttpClient;
     }
 
     internal static class HttpClientConstructor

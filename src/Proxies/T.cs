@@ -74,6 +74,11 @@ namespace alleBex
         internal static Responses.Location[] Invoke(Responses.Locations page) => page.data;
     }
 
+    internal static class TagPlacer
+    {
+        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.MacroExecutionData>.DisplaySettings.SourceCommand = command;
+    }
+
     internal static class TagStyleCaster
     {
         internal static ValidatedForm CastToTagStyle(object value) => (ValidatedForm)value;
@@ -84,9 +89,19 @@ namespace alleBex
         internal static void Call(HotKeyBinding binding, string familyId) => binding.FamilyId = familyId;
     }
 
+    internal static class TaskNameKeys
+    {
+        internal static string AssemblySpool() => global::alleBex.Properties.Resources.TaskNameKeys;
+    }
+
     internal static class TaskScheduler2
     {
         internal static bool Invoke<T>(HashSet<T> set, T item) => set.Contains(item);
+    }
+
+    internal static class TestRuleGetter
+    {
+        internal static global::alleBex.Core.Revit.Utilities.PowerShellTestRule Invoke() => PowerShellScriptCommand.TestRule;
     }
 
     internal static class TetherCord
@@ -94,14 +109,29 @@ namespace alleBex
         internal static void Call(HotKeyBinding binding, string key) => binding.Key = key;
     }
 
+    internal static class TextCheck
+    {
+        internal static bool IsEmpty(string text) => string.IsNullOrEmpty(text);
+    }
+
     internal static class TextMatcher
     {
         internal static bool Invoke(string text, string value, StringComparison comparisonType) => text.StartsWith(value, comparisonType);
     }
 
+    internal static class TextTokenizer
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.TextTokenizer;
+    }
+
     internal static class ThemeManager
     {
         internal static ParameterSpec GetValue() => ParameterSpec.AreaForce;
+    }
+
+    internal static class ThirdPartyAsCaster
+    {
+        internal static ValidatedForm AsThirdParty(object value) => value as ValidatedForm;
     }
 
     internal static class ThreadContext
@@ -112,6 +142,11 @@ namespace alleBex
     internal static class Tier1Selector
     {
         internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier1;
+    }
+
+    internal static class TimeSlicer
+    {
+        internal static bool IsMatch(ForgeTypeId forgeTypeId) => Category.IsBuiltInCategory(forgeTypeId);
     }
 
     internal static class TimeZoneMap
@@ -149,6 +184,16 @@ namespace alleBex
         internal static double Get(HangerPlacementConfigurationData configuration) => configuration.DistanceBelowLevel;
     }
 
+    internal static class Token017
+    {
+        internal static string Invoke() => SelectionFilterCommand.HelpLinkUrl;
+    }
+
+    internal static class Token018
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.Token018;
+    }
+
     internal static class Token020
     {
         internal static bool Execute(NotificationInfo info) => info.IncludeNormalInIndicator;
@@ -162,6 +207,11 @@ namespace alleBex
     internal static class Token030
     {
         internal static bool Invoke<T>(HashSet<T> set, T item) => set.Add(item);
+    }
+
+    internal static class Token031
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.Token031;
     }
 
     internal static class Token032
@@ -182,6 +232,11 @@ namespace alleBex
     internal static class Token049
     {
         internal static GridOptionsBehavior Invoke(GridView view) => view.OptionsBehavior;
+    }
+
+    internal static class Token052
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.Token052;
     }
 
     internal static class Token057
@@ -219,6 +274,11 @@ namespace alleBex
     internal static class Token093
     {
         internal static Document Invoke(SheetSetPrinter printer) => printer.Document;
+    }
+
+    internal static class Token102
+    {
+        internal static Func<Autodesk.Revit.DB.Connector[], Autodesk.Revit.DB.Connector[], bool> GetValue() => TrimConnectorsCommand.MultiTrimExtension;
     }
 
     internal static class Token104
@@ -260,6 +320,22 @@ namespace alleBex
         internal static string Invoke(string text, char oldChar, char newChar) => text.Replace(oldChar, newChar);
     }
 
+    // The names listed for the linked models; the call site names no member of a link.
+    internal static class TooltipCache
+    {
+        internal static IEnumerable<string> Invoke(IEnumerable<RevitLinkInstance> linkedModels) => throw new NotImplementedException("TooltipCache: which text of each linked model the sleeves dialog lists can't be told");
+    }
+
+    internal static class TooltipText
+    {
+        internal static string Get() => global::alleBex.Properties.Resources.TooltipText;
+    }
+
+    internal static class TooltipTextHolder
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.TooltipTextHolder;
+    }
+
     internal static class TransactionGroupHolder
     {
         internal static TransactionGroup Group => null;
@@ -283,6 +359,11 @@ namespace alleBex
         internal static Selection Call(UIDocument uiDocument) => uiDocument.Selection;
         internal static Selection Get(UIDocument uiDocument) => uiDocument.Selection;
         internal static Selection Invoke(UIDocument uiDocument) => uiDocument.Selection;
+    }
+
+    internal static class TransactionNameSource
+    {
+        internal static string Invoke() => global::alleBex.Properties.Resources.TransactionNameSource;
     }
 
     internal static class TransformAxisHolder

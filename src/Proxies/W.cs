@@ -64,6 +64,11 @@ namespace alleBex
         internal static Line Invoke(LineElements line) => line.Line;
     }
 
+    internal static class WarningTextHolder
+    {
+        internal static string Call() => global::alleBex.Properties.Resources.WarningTextHolder;
+    }
+
     internal static class WidgetTree
     {
         internal static void Invoke(ContainerControl control, AutoScaleMode mode) => control.AutoScaleMode = mode;
@@ -77,6 +82,11 @@ namespace alleBex
     internal static class WindowStateSetter
     {
         internal static void Invoke(Form form, FormWindowState state) => form.WindowState = state;
+    }
+
+    internal static class WorkerStatusCheck
+    {
+        internal static bool Invoke(global::alleBex.Core.Revit.Spooling.SpoolPackage package) => package.OpenSheets;
     }
 
     internal static class WorksetHolder

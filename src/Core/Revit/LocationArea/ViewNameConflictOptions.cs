@@ -12,6 +12,9 @@ namespace alleBex.Core.Revit.LocationArea
         OverrideExisting,
         AddSuffixToNew,
         RenameExistingWithSuffix,
-        DoNotCreateNew
+        DoNotCreateNew,
+        Cancel,
+        AppendViewBurstInFolderIdCounter,
+        AppendSheetBurstInFolderIdCounter
     }
 }

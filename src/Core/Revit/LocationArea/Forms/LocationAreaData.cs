@@ -3,24 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Autodesk.Revit.DB;
-using alleBex.Core.Data;
-using alleBex.Core.Revit.Common.LocationSheetAreaLib;
-using alleBex.Core.Revit.Common.LocationSheetAreaLib.Repository;
-using alleBex.Core.Revit.Parameters;
-using alleBex.Core.Revit.Util.Cache;
-using alleBexUtilities;
-using UtilityLibrary;
-using alleBex.Core.Revit.External;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.Transaction;
 using alleBex.Core.Revit.UI;
-using alleBexUtilities.Resources;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
 
 
 namespace alleBex.Core.Revit.LocationArea.Forms
 {
-    internal class LocationAreaData : IStatusProvider, IElementHolder<FamilyInstance>, IStatusReport, ISheetInfo
+    internal class LocationAreaData : IStatusProvider, ElementCollection<FamilyInstance>, PropertyBinding, ISheetInfo
     {
         public LocationAreaData()
         { }
@@ -47,12 +37,12 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 if (!scopeBox.ContainsKey(ScopeBoxName))
                 {
                     ScopeBoxName = "";
-                    ChangeTrackerGridExtensions.SetChangeState(this, ChangeTrackerState.UI_MISSING_VIEW);
+                    ChangeTrackerGridExtensions.SetChangeState(this, ChangeTrackerState.Error);
                 }
             }
 
             string filterData;
-            if (ExtensibleStorageHelper.TryGetValue<string>(LocationData.GetLocationElem(), LbsLocation.CreateSchema(), ParameterIds.Get(137807), out filterData))
+            if (ExtensibleStorageHelper.TryGetValue<string>(LocationData.Instance, LbsLocation.CreateSchema(), ParameterIds.Get(137807), out filterData))
                 SelectionFilterData = filterData;
             // An empty stored title block falls back to TitleBlockData.Name. With
             // TitleBlockFromSpace set, a non-empty space element name replaces it, and the warning
@@ -66,7 +56,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                     if (!StringExtensions.IsNullOrEmpty(titleblockTypeName))
                     {
                         TitleBlock = titleblockTypeName;
-                        StatusInfo.State = ChangeTrackerState.UI_CHANGE_WARNING;
+                        StatusInfo.ChangeTrackerState = ChangeTrackerState.Modified;
                     }
                 }
             }
@@ -77,7 +67,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // ViewSheet null.
             if (configuration != null && configuration.DrawingSheetStrategy == SheetTitleStrategy.NAME)
             {
-                string sheetNum = configuration.GetName(LocationData.GetLocationElem());
+                string sheetNum = configuration.GetSheetNumber(LocationData.Instance);
                 ViewSheet = sheets?.FirstOrDefault(sht => StringExtensions.ContainsInvariant(sht.SheetNumber, sheetNum));
             }
             else if (Layout)
@@ -86,7 +76,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }
 
             EntityCache.Add(this);
-            ParameterCache = new ElementGroupParameters(LocationData.GetLocationElem(), () => LocationData.GetAllElms().ToArray<Element>(), ParameterScope.Instance);
+            ParameterCache = new ElementGroupParameters(LocationData.Instance, () => LocationData.GetContainedElements(null, false, null).ToArray<Element>(), ParameterScope.Instance);
         }
 
         public ElementParameterSet ParameterCache
@@ -96,7 +86,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
         #region Data
 
-        FamilyInstance IElementHolder<FamilyInstance>.Element2 => LocationData.GetLocationElem();
+        FamilyInstance ElementCollection<FamilyInstance>.Instance => LocationData.Instance;
 
         public LbsLocation LocationData
         {
@@ -111,7 +101,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
         public string LocationStatus { get; set; }
 
-        string IStatusReport.Status { get => LocationStatus; set => LocationStatus = value; }
+        string PropertyBinding.Status { get => LocationStatus; set => LocationStatus = value; }
 
         public string ScopeBoxName { get; set; }
 
@@ -119,7 +109,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         {
             // The filter is parsed again on every read. An empty or null SelectionFilterData means
             // no filter.
-            get => StringExtensions.IsNullOrEmpty(SelectionFilterData) ? null : SelectionFilter.SelectionFilter.Parse(SelectionFilterData);
+            get => StringExtensions.IsNullOrEmpty(SelectionFilterData) ? null : SelectionFilter.SelectionFilter.Deserialize(SelectionFilterData);
             set => SelectionFilterData = value == null ? null : value.SerializeFilter();
         }
 
@@ -147,9 +137,9 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 LocationData.IsLocked = Layout;
                 LocationData.LorbenixId = TitleBlock;
                 // The filter string is written even when null, replacing any stored filter.
-                ExtensibleStorageHelper.SetValue<string>(LocationData.GetLocationElem(), LbsLocation.CreateSchema(), ParameterIds.Get(137807), SelectionFilterData);
+                ExtensibleStorageHelper.SetValue<string>(LocationData.Instance, LbsLocation.CreateSchema(), ParameterIds.Get(137807), SelectionFilterData);
                 ParameterCache.ApplyModifications();
-                ChangeTrackerGridExtensions.SetChangeState(this, ChangeTrackerState.UI_DATA_OK_LINKED);
+                ChangeTrackerGridExtensions.SetChangeState(this, ChangeTrackerState.NoChange);
             }
             catch (Exception ex)
             {

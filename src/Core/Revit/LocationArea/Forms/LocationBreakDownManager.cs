@@ -41,7 +41,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // the loading of the site-location lookup is retried.
             RetryHelper.Retry(() =>
             {
-                DataTable table = ScheduleTableReader.GetTable(ResourceSource.Document, new LocationTableSource().GetTableName(), out string errors);
+                DataTable table = ReportingApplication.GetTable(ResourceSource.Document, new LocationTableSource().GetTableName(), out string errors);
                 // Rows with an empty id are dropped so they cannot clash with the blank entry
                 // added above.
                 var locations = table.AsEnumerable()
@@ -88,16 +88,16 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
             // The categories come from the LocationBreakdown selection filter. The filter editor
             // offers only scopes whose built-in category is in that set.
-            SelectionFilterRepositoryManager.Instance.GetCollection(ResourceSource.Document).GetSelectionFilter(SelectionConfigurationFeatures.LocationBreakdown, out alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter);
+            SelectionConfiguration.Load().ForDocument(ResourceSource.Document).GetSelectionFilter(SelectionConfigurationFeatures.LocationAreas, out alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter);
             HashSet<BuiltInCategory> locationCategories = CollectionHelper.ToHashSet(selectionFilter.GetBuiltInCategories());
-            SelectionFilterRepositoryItemEditButton.IncludeAvailableCategoryScopes = category => locationCategories.Contains(RevitExtensions.GetBuiltInCategory(category));
+            SelectionFilterRepositoryItemEditButton.CategoryAllowedInFilter = category => locationCategories.Contains(RevitExtensions.GetBuiltInCategory(category));
             SelectionFilterRepositoryItemEditButton.AllowDefaultElementListIfNull = true;
 
             ColumnGridBinder<LocationAreaData> binder = GridBinder.Create<LocationAreaData>(LocationManagerGridView, null, true, null, true, true)
                 .WithColumn(LocationNameColumn, data => data.LocationName, null, true, false, false, false, null, null, null)
                 .WithColumn(LocationIdColumn, data => data.LocationId, null, true, false, false, false, null, null, null)
                 .WithColumn(LorbenixLocationIdColumn, data => data.LorbenixId, null, false, false, false, false, null, null, null)
-                .WithColumn(ElementFilterColumn, data => data.Filter, null, false, false, false, false, null, null, null)
+                .WithColumn(ElementFilterColumn, data => data.SelectionFilterItem, null, false, false, false, false, null, null, null)
                 .WithColumn(StatusColumn, data => data.LocationStatus, null, false, false, false, false, null, null, null)
                 .WithColumn(LocationTypeColumn, data => data.Type, null, true, false, false, false, null, null, null)
                 .WithColumn(TitleBlockColumn, data => data.TitleBlock, null, false, false, false, false, null, null, null)
@@ -117,9 +117,9 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             GridColumn[] parameterColumns = ColumnEditorBinder.AddParameterColumns(
                 LocationManagerGridView,
                 binder,
-                ProjectParameterManager.Instance.GetParameters(ResourceSource.Document)
-                    .Where(data => data.Visible)
-                    .Select(data => data.Name)
+                StartupApplication3.GetProjectParameterData(ResourceSource.Document)
+                    .Where(data => data.ShowInLocationBreakdown)
+                    .Select(data => data.ParameterName)
                     .Where(name => !excludeFromCustomColumns.Contains(name))
                     .Select(name => RevitExtensions.GetProjectParameter(ResourceSource.Document, name)),
                 null,
@@ -206,11 +206,11 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // Worksheet columns are 1-based and follow the on-screen order. For example, three
             // visible columns get indexes 1, 2 and 3. Hidden columns are skipped, and grouped
             // columns are skipped unless ShowGroupedColumns is set.
-            ColumnIndexPair<GridColumn, int>[] visibleColumnsInOrder = LocationManagerGridView.Columns
+            Tuple<GridColumn, int>[] visibleColumnsInOrder = LocationManagerGridView.Columns
                 .Where(column => column.Visible)
                 .Where(column => column.GroupIndex == -1 || LocationManagerGridView.OptionsView.ShowGroupedColumns)
                 .OrderBy(column => column.VisibleIndex)
-                .Select((column, index) => new ColumnIndexPair<GridColumn, int>(column, index + 1))
+                .Select((column, index) => new Tuple<GridColumn, int>(column, index + 1))
                 .ToArray();
 
             new ProgressTrackerDialog()
@@ -233,7 +233,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
             worksheet.Text = Text;
             // The workbook is saved as xlsx under the name it already has.
-            workbook.SaveAs(workbook.FullName, ExcelFileFormat.SaveFormat.Xlsx, "");
+            workbook.SaveAs(workbook.FullName, SpreadsheetFormats.SaveFormat.OpenXmlWorkbook, "");
             SpreadsheetDialogs.CloseSpreadsheet(session, workbook, true);
         }
         private void AssignLocations(object sender, ItemClickEventArgs e)
@@ -247,7 +247,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }
 
             // A confirmation appears only when the command returns Succeeded.
-            if (AssignLocationCommand.AssignLocations(ResourceSource.Document, null, SelectionScope.Source, selectedLocations.Select(data => data.Location).ToArray()) == Result.Succeeded)
+            if (AssignLocationCommand.AssignLocations(ResourceSource.Document, null, SelectionScope.ExistingLocations, selectedLocations.Select(data => data.LocationData).ToArray()) == Result.Succeeded)
             {
                 Logger.ShowMessage(string.Format(Properties.Resources.LocationsAssigned, Text), AssignLocationButton.Caption);
             }
@@ -260,17 +260,17 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             HashSet<string> locationsWithoutTitleBlock = CollectionHelper.ToHashSet(
                 locations.Where(location => StringExtensions.IsNullOrEmpty(location.TitleBlock)).Select(location => location.LocationName));
 
-            ViewNameConflictOptions conflictOption = Settings.ViewNameConflictOption;
+            ViewNameConflictOptions conflictOption = Settings.ViewNameConflictStrategy;
             string message;
             switch (conflictOption)
             {
-                case ViewNameConflictOptions.Overwrite:
+                case ViewNameConflictOptions.OverrideExisting:
                     message = Properties.Resources.OverwriteConflictMessage;
                     break;
-                case ViewNameConflictOptions.Skip:
+                case ViewNameConflictOptions.DoNotCreateNew:
                     message = Properties.Resources.SkipConflictMessage;
                     break;
-                case ViewNameConflictOptions.Rename:
+                case ViewNameConflictOptions.RenameExistingWithSuffix:
                     message = Properties.Resources.RenameConflictMessage;
                     break;
                 default:
@@ -291,7 +291,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 }
                 // With the Cancel option, no prompt is shown (its message is empty), and
                 // generation stops after listing the affected locations.
-                if (Settings.ViewNameConflictOption == ViewNameConflictOptions.Cancel)
+                if (Settings.ViewNameConflictStrategy == ViewNameConflictOptions.Cancel)
                 {
                     Logger.ShowMessage(string.Format(Properties.Resources.GenerateSheetsCancelled, Environment.NewLine, QueryHelpers.JoinStrings(locationsWithoutTitleBlock, Environment.NewLine)), null);
                     return;
@@ -311,7 +311,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 {
                     // Conflict choices are cleared at the start of each run so they do not carry
                     // over from an earlier run.
-                    NameConflictDialog.Reset();
+                    NameConflictDialog.ResetLastSelectedOption();
                     int progress = 0;
                     foreach (LocationAreaData location in locations)
                     {
@@ -323,7 +323,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                         generator.Configure(ResourceSource.Document, location.TitleBlock, location.TitleBlockType);
                         generator.TryPrepare();
                         // An unknown or empty scope box name passes null as the scope box.
-                        location.ViewSheet = generator.CreateSheet(location.Location, CollectionHelper.GetValueOrDefault(ScopeBoxesLookup, location.ScopeBoxName, null));
+                        location.ViewSheet = generator.CreateSheet(location.LocationData, CollectionHelper.GetValueOrDefault(ScopeBoxesLookup, location.ScopeBoxName, null));
                     }
                 });
         }
@@ -333,7 +333,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // Rows that have no sheet are left out.
             ViewSheet[] viewSheets = CollectionHelper.WhereNotNull(locations.Select(location => location.ViewSheet)).ToArray();
 
-            if (SheetNavigator.OpenViews(new UIDocument(ResourceSource.Document), viewSheets))
+            if (RevitExtensions2.ActivateSheets(new UIDocument(ResourceSource.Document), viewSheets))
             {
                 // The message appears only after opening succeeds and only when some selected rows
                 // had no sheet.
@@ -349,12 +349,12 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // With no selection, nothing is exported and the saved path is left unchanged.
             if (CollectionHelper.IsNullOrEmpty(locations)) { return; }
 
-            LocationSheetExporter exporter = new LocationSheetExporter(ResourceSource.Document, IconResource);
+            SheetSetPrinter exporter = new SheetSetPrinter(ResourceSource.Document, IconResource);
             string path = Properties.Settings.Default.ViewSheetSetPath;
 
             // The path is passed by ref, and the setting is updated only when the sheet set is
             // created.
-            if (exporter.CreateViewSheetSet(this, locations.Select(location => location.ViewSheet), ref path))
+            if (exporter.PrintSheets(this, locations.Select(location => location.ViewSheet), ref path))
             {
                 Properties.Settings.Default.ViewSheetSetPath = path;
             }

@@ -9,6 +9,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.Utility.Extensions;
 
 namespace alleBex.Core.Revit.Points.Forms
 {
@@ -70,7 +71,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
         private RevitFamilyHelper.CollectionScope CurrentSelectionScope => (RevitFamilyHelper.CollectionScope) this.SelectionScopeBarEditItem.EditValue;
 
-        private string DefaultOrLastUsedNumberForPoint { get; set; }
+        internal string DefaultOrLastUsedNumberForPoint { get; set; }
 
         private string[] PointNumbers => this.Points2.Select(x => x.Number).ToArray();
 
@@ -95,17 +96,17 @@ namespace alleBex.Core.Revit.Points.Forms
 
             //SELECTION SCOPE
             ColumnEditorBinder.PopulateLookUp(this.SelectionScopeLookUpEdit, new Dictionary<RevitFamilyHelper.CollectionScope, string>() { 
-                { RevitFamilyHelper.CollectionScope.SelectAll, RevitFamilyHelper.CollectionScope.SelectAll.ToDescription() },
-                { RevitFamilyHelper.CollectionScope.SelectInView, RevitFamilyHelper.CollectionScope.SelectInView.ToDescription() },
-                { RevitFamilyHelper.CollectionScope.SelectNonGroupedInView, RevitFamilyHelper.CollectionScope.SelectNonGroupedInView.ToDescription() }},
+                { RevitFamilyHelper.CollectionScope.SelectAll, RevitFamilyHelper.CollectionScope.SelectAll.GetDescription() },
+                { RevitFamilyHelper.CollectionScope.SelectInView, RevitFamilyHelper.CollectionScope.SelectInView.GetDescription() },
+                { RevitFamilyHelper.CollectionScope.SelectNonGroupedInView, RevitFamilyHelper.CollectionScope.SelectNonGroupedInView.GetDescription() }},
                 "Description", StringHolder.Text);
             this.SelectionScopeBarEditItem.EditValue = selectionScope;
 
             //ORIGIN
             ColumnEditorBinder.PopulateLookUp(this.OriginLookUpEdit, new Dictionary<OriginPoint, string>() {
-                { OriginPoint.SurveyPoint, OriginPoint.SurveyPoint.ToDescription() },
-                { OriginPoint.ProjectBasePoint, OriginPoint.ProjectBasePoint.ToDescription() },
-                { OriginPoint.InternalOrigin, OriginPoint.InternalOrigin.ToDescription() } },
+                { OriginPoint.SurveyPoint, OriginPoint.SurveyPoint.GetDescription() },
+                { OriginPoint.ProjectBasePoint, OriginPoint.ProjectBasePoint.GetDescription() },
+                { OriginPoint.InternalOrigin, OriginPoint.InternalOrigin.GetDescription() } },
                 null, StringHolder.Text);
 
             // The transform must exist before RefreshPoints, because the scope points are built
@@ -195,7 +196,7 @@ namespace alleBex.Core.Revit.Points.Forms
             RevitFamilyHelper.CollectPointInstances(ResourceSource.Document, this.CurrentSelectionScope, out familyInstances, out errorMessages);
             // The list combines collected family instances, scope points and, when enabled, points
             // from linked models. A null result from GetScopePoints is treated as empty.
-            this.Points = new BindingList<PointManagerData>(familyInstances.Select(x => this.CreatePointData(x)).Concat(PointManagerData.GetScopePoints(ResourceSource.UIDocument, ResourceSource.Document, this.CoordinateSystem, this.CurrentSelectionScope) ?? Enumerable.Empty<PointManagerData>()).Concat(this.CoordinateSystemData.ShowLinkedPoints ? this.GetLinkedPointData() : Enumerable.Empty<PointManagerData>()).ToList());
+            this.Points = new BindingList<PointManagerData>(familyInstances.Select(x => this.CreatePointData(x)).Concat(PointManagerData.GetScopePoints(ResourceSource.UIDocument, ResourceSource.Document, this.CoordinateSystem, this.CurrentSelectionScope) ?? Enumerable.Empty<PointManagerData>()).Concat(this.CoordinateSystemData.IncludeLinkedDocuments ? this.GetLinkedPointData() : Enumerable.Empty<PointManagerData>()).ToList());
             foreach (var point in this.Points)
             {
                 if (point.Origin is null)
@@ -206,7 +207,7 @@ namespace alleBex.Core.Revit.Points.Forms
                 }
                 // Points start unaltered, so changes made during loading and numbering are not
                 // reported as user edits.
-                point.SetChangeState(ChangeTrackerState.Unaltered);
+                point.SetChangeState(ChangeTrackerState.NoChange);
             }
             this.IncludeDwgExportCheckItem.Visibility = this.IsSelectingEntireScope ? BarItemVisibility.Always : BarItemVisibility.Never;
             this.CoordinatesGridControl.DataSource = this.Points;
