@@ -1,5 +1,7 @@
 using alleBex.Core.Revit;
 using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.Framework;
+using alleBex.Data;
 
 using System;
 using System.Collections.Generic;
@@ -20,7 +22,7 @@ namespace alleBex
 
             // The main library is skipped entirely when only the custom library is wanted; the
             // custom folder is always added below.
-            if (!GlobalUserSettingsContext.CurrentDataBase.UseCustomContentLibraryOnly)
+            if (!ApplicationBase.UserSettingsDataCore.DisableDefaultLibrary)
             {
                 string mainFolderName = ContentLibraryConventions.MainFolderName;
                 folderNames.Add(!mainFolderName.IsNullOrEmpty()
@@ -28,9 +30,9 @@ namespace alleBex
                     : null);
             }
 
-            folderNames.Add(GlobalUserSettingsContext
-                .CurrentDataBase
-                .ContentLibraryFolder);
+            folderNames.Add(ApplicationBase
+                .UserSettingsDataCore
+                .CustomFamilyContentLibraryPath);
 
             // Drops the null placeholder added when the main folder name is empty, and an unset
             // custom folder.
@@ -69,8 +71,8 @@ namespace alleBex
                 })
                 .Where(x => x.Items.Any());
 
-            FamilyBrowserRememberedData remembered = GlobalUserSettingsContext
-                .CurrentDataBase
+            FamilyBrowserRememberedData remembered = ApplicationBase
+                .UserSettingsDataCore
                 .FamilyBrowserRememberedData;
 
             // Sets are built once, so each item's favourite test is a lookup rather than a list
@@ -130,7 +132,7 @@ namespace alleBex
 
                         if (File.Exists(entry.ImagePath))
                         {
-                            entry.Image = Extensions.PreCache(entry.ImagePath);
+                            entry.Image = IconLoader.PreCache(entry.ImagePath);
                         }
                     }
                     catch

@@ -84,6 +84,18 @@ namespace alleBex
             return new Bitmap(stream);
         }
 
+        /// <summary>
+        /// The image of the file, read into memory so the file is not held open.
+        /// </summary>
+        public static Bitmap PreCache(string path)
+        {
+            using (var stream = new MemoryStream(File.ReadAllBytes(path)))
+            using (Image image = Image.FromStream(stream))
+            {
+                return new Bitmap(image);
+            }
+        }
+
         private static byte[] GetPlaceholderPng()
         {
             if (placeholderPng == null)

@@ -1,4 +1,4 @@
-using alleBex.Core.Tools;
+using alleBex.Data;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -75,17 +75,17 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
 
                 var item = new ContentItemData
                 {
-                    FileName = Path.GetFileNameWithoutExtension(file.Name)
+                    Name = Path.GetFileNameWithoutExtension(file.Name)
                 };
 
-                item.Category = category;
-                item.Subcategory = subcategory;
+                item.CategoryId = category;
+                item.SubCategoryId = subcategory;
                 item.SecondLevelSubcategory = "";
                 item.ThirdLevelSubcategory = "";
 
                 // Strips the root path and its following separator. Example: root C:\Lib and dir
                 // C:\Lib\Doors\Wood give "Doors\Wood".
-                item.RelativeDirectory = dirFullPath == parentFullPath ? "" : dirFullPath.Substring(parentFullPath.Length + 1).TrimEnd(new char[1] { Path.DirectorySeparatorChar });
+                item.RelativeFolder = dirFullPath == parentFullPath ? "" : dirFullPath.Substring(parentFullPath.Length + 1).TrimEnd(new char[1] { Path.DirectorySeparatorChar });
 
                 item.Description = "";
 

@@ -1,11 +1,11 @@
 namespace alleBex.Core.Revit.FamilyBrowser.Forms
 {
     /// <summary>
-    /// Picks how subcategory names are built; the member names suggest folder-based or joined.
+    /// Picks how subcategory names are built: the last folder name, or the folder names joined.
     /// </summary>
     internal enum SubcategoryNamingMode
     {
-        Folder,
+        LastFolderName,
         Concatenate,
     }
 }
