@@ -29,6 +29,15 @@ namespace alleBex
 
         public static bool IsAny<T>(this IEnumerable<T> source) => HasItems(source);
 
+        /// <summary>
+        /// The index of the first true flag; with none true, -1 when none is allowed, else 0.
+        /// </summary>
+        public static int FindTrue(this IList<bool> flags, bool allowNone = false)
+        {
+            int index = flags.IndexOf(true);
+            return index >= 0 || allowNone ? index : 0;
+        }
+
         public static bool Any<T>(IEnumerable<T> source)
         {
             return source.Any();

@@ -285,6 +285,8 @@ namespace DevExpress.XtraGrid.Views.Tile.ViewInfo
         public TileViewItemElement Element { get; }
 
         public string Text { get; }
+
+        public Rectangle TextBounds { get; set; }
     }
 
     public class TileViewItemInfo

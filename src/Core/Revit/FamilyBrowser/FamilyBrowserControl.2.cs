@@ -10,17 +10,12 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Layout.Events;
 using DevExpress.XtraGrid.Views.Tile;
-using alleBex.EConstructor;
-using alleBex.Web.Models;
-using alleBexEquipment.Settings;
-using zaldeVo;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using FCL = alleBex.Core.Library.FamilyCatalogsLibrary;
-using UIH = alleBex.Core.Utility.UI.UIHelper;
 namespace alleBex.Core.Revit.FamilyBrowser
 {
     internal partial class FamilyBrowserControl : RevitDockablePanelBase

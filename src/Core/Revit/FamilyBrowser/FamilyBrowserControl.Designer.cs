@@ -20,7 +20,7 @@ namespace alleBex.Core.Revit.FamilyBrowser
     {
         #region Static Properties
 
-        internal static FamilyEntry[] ContentItems { get; set; }
+        internal static FamilyEntry[] ContentItems => alleBex.Core.Library.FamilyCatalogsLibrary.EquipmentData?.ToArray();
 
         private CheckButton[] CardViewGroupCheckButtons { get; set; }
         private CheckedComboBoxEdit[] CardViewGroupComboBoxes { get; set; }

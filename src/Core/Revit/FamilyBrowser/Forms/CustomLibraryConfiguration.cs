@@ -126,7 +126,7 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
                     if (value[checkIndex] != @"."[0])
                     {
                         string checkText = value.Substring(startIndex, (checkIndex + 1) - startIndex);
-                        if (RevitExtensions.TryParseDisplayValue(checkText, ResourceSource.Document, DisplayValueSpec.Length, out double result))
+                        if (RevitExtensions.TryParseDisplayValue(checkText, ResourceSource.Document, UnitSettings.UT_Length, out double result))
                         {
                             bestPropertyName = checkText;
                             bestMatch = result;
@@ -308,8 +308,8 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
 
             errorMessage = state switch
             {
-                ProgressDialogState.FaultOccured => String.Concat(progressDialog.InfoMessage, ParameterIds.GetString(4664), progressDialog.Fault.Message)
-                                  ,ProgressDialogState.Cancelled => AppResources.OperationCancelled
+                ProgressDialogState.Error => String.Concat(progressDialog.InfoMessage, ParameterIds.GetString(4664), progressDialog.Fault.Message)
+                                  ,ProgressDialogState.Canceled => AppResources.OperationCancelled
                                   ,_ => errorMessage
             };
 
@@ -457,16 +457,16 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
 
             switch (state)
             {
-                case ProgressDialogState.Completed:
+                case ProgressDialogState.Finished:
                     // The save happens only on completion, in Open XML workbook format and over
                     // the path that was chosen.
                     workbook.SaveAs(workbook.FullName, SpreadsheetFormats.SaveFormat.OpenXmlWorkbook, "");
                     Logger.ShowInformation(AppResources.DefinitionFileCreated, String.Empty);
                     break;
-                case ProgressDialogState.Cancelled:
+                case ProgressDialogState.Canceled:
                     success = false;
                     break;
-                case ProgressDialogState.FaultOccured:
+                case ProgressDialogState.Error:
                     ApplicationBase.LogException(progressDialog.Fault, commandName);
                     success = false;
                     break;
