@@ -1,5 +1,4 @@
 using DevExpress.Utils;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -63,8 +62,6 @@ namespace alleBex
         /// </summary>
         public static IEnumerable<Control> GetAllSelected(this GroupControl group) => CenterRodCheckFinder.GetControls(group, true);
 
-        public static string ToCaptionString(this BarButtonItem item) => item.Caption;
-
         public static void IsChecked(this CheckEdit checkEdit, bool isChecked)
         {
             checkEdit.Checked = isChecked;
@@ -74,8 +71,6 @@ namespace alleBex
         public static int[] GetSelectedRows(ColumnView view) => view.GetSelectedRows();
 
         public static IEnumerable<T> SelectedRows<T>(GridView thisGridView) where T : class => GetSelectedRows<T>(thisGridView);
-
-        public static IEnumerable<T> GetSelectedItems<T>(GridView thisGridView) where T : class => GetSelectedRows<T>(thisGridView);
 
         public static XtraOpenFileDialog CreateFamilyFileDialog(string title, string path) => CreateOpenFileDialog(title, path);
 
@@ -106,11 +101,6 @@ namespace alleBex
         public static void GroupCheckedEditsRadio(IEnumerable<CheckEdit> checkEdits, CheckEdit defaultCheckEdit) => SetExclusiveCheck(checkEdits, defaultCheckEdit);
 
         public static void BindCheckEdits(IEnumerable<CheckEdit> checkEdits, CheckEdit defaultCheckEdit) => SetExclusiveCheck(checkEdits, defaultCheckEdit);
-
-        public static void SetCheckedAndUpdateAppearance(CheckEdit checkEdit)
-        {
-            checkEdit.Checked = true;
-        }
 
         /// <summary>
         /// Shows and edits numbers in the format, read with the culture's separators.

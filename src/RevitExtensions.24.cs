@@ -44,7 +44,7 @@ namespace alleBex
     {
       Connector first, second;
       // TryGetConnectorPair can leave first as null, which the profile choice below allows for.
-      TryGetConnectorPair(elementRef.Element, out first, out second, ViewHolder.CurrentView);
+      TryGetConnectorPair(elementRef.element, out first, out second, ViewHolder.CurrentView);
       // With no first connector, the profile falls back to a value from the constant table instead
       // of being read from a connector.
       ConnectorProfileType profile = first != null

@@ -171,6 +171,88 @@ namespace alleBex
 
         #endregion
 
+        #region Cut types
+
+        /// <summary>
+        /// The element whose cut type is resolved, passed on by reference.
+        /// </summary>
+        private struct ElementRef
+        {
+            public Element element;
+        }
+
+        #endregion
+
+        #region Section views
+
+        /// <summary>
+        /// The document that section views are made in, and the view family type they take.
+        /// </summary>
+        private struct DocumentViewFamily
+        {
+            public Document Document;
+            public ViewFamilyType FamilyType;
+        }
+
+        #endregion
+
+        #region Styles
+
+        private sealed class CategoryStyleFilter
+        {
+            public GraphicsStyleType StyleType;
+
+            internal (string, GraphicsStyle) GetCategoryStyle(Category category) => (category.Name, category.GetGraphicsStyle(StyleType));
+        }
+
+        private sealed class DimensionStyleFilter
+        {
+            public DimensionStyleType DimensionStyle;
+
+            internal bool IsOfStyle(SpotDimensionType dimensionType) => dimensionType.StyleType == DimensionStyle;
+        }
+
+        #endregion
+
+        #region Family loading
+
+        /// <summary>
+        /// The family to find by name in the document, and the file to load it from.
+        /// </summary>
+        private sealed class FamilyLoadContext
+        {
+            public Document TargetDocument;
+            public string FamilyName;
+            public IFamilyLoadOptions LoadOptions;
+            public string FilePath;
+
+            internal Family FindFamily() => GetFamilies(TargetDocument).FirstOrDefault(family => family.Name == FamilyName);
+
+            internal void LoadFamily()
+            {
+                TargetDocument.LoadFamily(FilePath, LoadOptions, out Family _);
+            }
+        }
+
+        /// <summary>
+        /// Matches a type by its name; with no name given, any type matches.
+        /// </summary>
+        private sealed class FamilySymbolNameFilter
+        {
+            public string TargetName;
+
+            internal bool HasMatchingFamilyName(FamilySymbol symbol) => string.IsNullOrEmpty(TargetName) || symbol.Name == TargetName;
+        }
+
+        private sealed class FamilySymbolLookup
+        {
+            public string TypeName;
+
+            internal bool MatchesTypeName(FamilySymbol symbol) => string.IsNullOrEmpty(TypeName) || symbol.Name == TypeName;
+        }
+
+        #endregion
+
         #region Colours
 
         public static string ToHex(this System.Drawing.Color color) => System.Drawing.ColorTranslator.ToHtml(color);

@@ -257,6 +257,10 @@ namespace Autodesk.Revit.DB
         public static Category GetCategory(Document document, BuiltInCategory categoryId) => document.Settings.Categories.get_Item(categoryId);
 
         public static Category GetCategory(Document document, ElementId categoryId) => document.Settings.Categories.get_Item((BuiltInCategory)categoryId.IntegerValue);
+
+        /// <summary>The style of the category's lines of that kind: the graphics style of the same name.</summary>
+        public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType) =>
+            Document?.Elements.OfType<GraphicsStyle>().FirstOrDefault(style => style.Name == Name && style.GraphicsStyleType == graphicsStyleType);
     }
 
     public class CategoryNameMap : IEnumerable
