@@ -127,7 +127,11 @@ namespace Autodesk.Revit.DB
     {
     }
 
-    public class ModelCurve : Element
+    public class CurveElement : Element
+    {
+    }
+
+    public class ModelCurve : CurveElement
     {
         internal ElementId SketchPlaneId { get; set; } = ElementId.InvalidElementId;
 
