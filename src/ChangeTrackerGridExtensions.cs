@@ -18,11 +18,11 @@ namespace alleBex
             ChangeStatusDisplayInfo = new Dictionary<ChangeTrackerState, (string, System.Drawing.Color)>
             {
                 [ChangeTrackerState.NoChange] = (string.Empty, System.Drawing.Color.Silver),
-                [ChangeTrackerState.PendingInsert] = ("New", System.Drawing.Color.Green),
-                [ChangeTrackerState.PendingDelete] = ("Delete", System.Drawing.Color.Red),
-                [ChangeTrackerState.PendingUpdate] = ("Update", System.Drawing.Color.Orange),
-                [ChangeTrackerState.UpdateError] = ("Error", System.Drawing.Color.Violet),
-                [ChangeTrackerState.UpdateCompleted] = ("Complete", System.Drawing.Color.Silver)
+                [ChangeTrackerState.New] = ("New", System.Drawing.Color.Green),
+                [ChangeTrackerState.Deleted] = ("Delete", System.Drawing.Color.Red),
+                [ChangeTrackerState.Modified] = ("Update", System.Drawing.Color.Orange),
+                [ChangeTrackerState.Error] = ("Error", System.Drawing.Color.Violet),
+                [ChangeTrackerState.Computed] = ("Complete", System.Drawing.Color.Silver)
             };
 
         // columns names
@@ -101,23 +101,23 @@ namespace alleBex
             view.InitNewRow += (s, args) =>
             {
                 var viewModel = (IStatusProvider)view.GetRow(args.RowHandle);
-                viewModel.SetChangeState(ChangeTrackerState.PendingInsert);
+                viewModel.SetChangeState(ChangeTrackerState.New);
             };
 
             // The row is taken from the event arguments because it is already gone from the view
             // when this fires.
             view.RowDeleted += (sender, e) =>
             {
-                ((IStatusProvider)e.Row).SetChangeState(ChangeTrackerState.PendingDelete);
+                ((IStatusProvider)e.Row).SetChangeState(ChangeTrackerState.Deleted);
             };
 
             view.RowUpdated += (sender, e) =>
             {
-                ((IStatusProvider)e.Row).SetChangeState(ChangeTrackerState.PendingUpdate);
+                ((IStatusProvider)e.Row).SetChangeState(ChangeTrackerState.Modified);
             };
 
             view.CellValueChanged += (s, e) => {
-                ((IStatusProvider)view.GetRow(e.RowHandle)).SetChangeState(ChangeTrackerState.PendingUpdate);
+                ((IStatusProvider)view.GetRow(e.RowHandle)).SetChangeState(ChangeTrackerState.Modified);
             };
         }
 
@@ -131,7 +131,7 @@ namespace alleBex
 
             // The sequence is materialised above, so it is enumerated only once even if it is
             // lazy.
-            if (changeTrackers.Any(x => x.ChangeTrackerState == ChangeTrackerState.UpdateError))
+            if (changeTrackers.Any(x => x.ChangeTrackerState == ChangeTrackerState.Error))
             {
                 if (!errorMessage.IsNullOrEmpty())
                 {
