@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -87,6 +88,10 @@ namespace alleBex
             SetTrie();
         }
         
+        public void SetDynamicNames(IEnumerable<string> names) => LoadItems(names);
+
+        public void AddParameterNames(IEnumerable<string> parameterNames) => LoadItems(Items.Concat(parameterNames).ToList());
+
         private void SetTrie()
         {
             // Rebuilds the whole index from Items on every change, so the trie always mirrors the
@@ -104,7 +109,7 @@ namespace alleBex
         {
             EditorRegistrationInfo.Default.Editors.Add(
                 new EditorClassInfo(DynamicNameEditName, typeof(AutoCompleteRepositoryItem),
-                    typeof(DynamicNameTextEditView),
+                    typeof(DynamicNameTextEdit),
                     typeof(DynamicNameTextEditViewInfo), new DynamicNameTextEditPainter(),
                     true, null, typeof(DevExpress.Accessibility.PopupEditAccessible)));
         }

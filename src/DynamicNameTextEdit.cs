@@ -7,9 +7,9 @@ namespace alleBex
     /// <summary>
     /// The editor of an AutoCompleteRepositoryItem, registered under its editor name.
     /// </summary>
-    internal sealed class DynamicNameTextEditView : ButtonEdit
+    internal sealed class DynamicNameTextEdit : ButtonEdit
     {
-        static DynamicNameTextEditView()
+        static DynamicNameTextEdit()
         {
             AutoCompleteRepositoryItem.RegisterEditorType();
         }
