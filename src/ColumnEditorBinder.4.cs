@@ -188,7 +188,7 @@ namespace alleBex
             BindUnboundColumn(column, UnboundColumnType.DateTime, new Func<object, object>(binding.GetValue), new Action<object, object>(binding.SetValue));
         }
 
-        public static void BindUnboundDoubleColumn<TRow>(this GridColumn column, MeasurementUnit format, Func<TRow, double> getter, Action<TRow, double> setter = null)
+        public static void BindUnboundDoubleColumn<TRow>(this GridColumn column, UnitSettings format, Func<TRow, double> getter, Action<TRow, double> setter = null)
         {
             var accessor = new DoubleAccessor<TRow>();
             accessor.Getter = getter;

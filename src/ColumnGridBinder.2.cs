@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid.Rows;
 using alleBex.Core.Library;
-using alleBex.Core.Model;
 using alleBex.Core.Revit.Framework;
 using alleBexMechanical;
 using System;

@@ -8,8 +8,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using alleBex.Utility;
-using alleBex.Windows;
 
 namespace alleBex
 {
