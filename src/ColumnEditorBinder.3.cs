@@ -20,9 +20,9 @@ namespace alleBex
             dm.Add2Dict(false, nameof(ePropertyValues.NO));
             dm.Add2Dict(true, nameof(ePropertyValues.YES));
 
-            // nameof passes the plain member names "DisplayValue" and "Checked" as the field
-            // names, so renaming either member changes the binding.
-            PopulateLookUp(lookUpEdit, dm, nameof(DisplayValue), nameof(CheckEdit.Checked));
+            // The plain member names "DisplayValue" and "Checked" are passed as the field names;
+            // nameof gives the second, so renaming CheckEdit.Checked changes the binding.
+            PopulateLookUp(lookUpEdit, dm, "DisplayValue", nameof(CheckEdit.Checked));
         }
 
         public static void BindCheckEditState(this CheckEdit checkEdit)

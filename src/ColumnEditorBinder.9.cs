@@ -32,7 +32,7 @@ namespace alleBex
                         Enumerable.First(Enumerable.OfType<Control>(e.Template.Controls)).Controls);
                 // The binding delegate is created once and cached, so each popup reuses the same
                 // instance.
-                QueryHelpers.ForEach(Enumerable.Where(vals, DelegateCache.Factories.FilterEditor), EditorAction ?? (EditorAction = 
+                QueryHelpers.ForEach(Enumerable.Where(vals, DelegateCache.Instance.IsTextInList), EditorAction ?? (EditorAction = 
                     BindDisplayText));
             }
             
@@ -226,8 +226,8 @@ namespace alleBex
                             // is created.
                             enumerator = Enumerable.Where(
                                 Enumerable.SelectMany<TreeListNode, TreeListNode>((IEnumerable<TreeListNode>)treeList.Nodes,
-                                    DelegateCache.Factories.ExpandNode),
-                                DelegateCache.Factories.FilterNode).GetEnumerator();
+                                    DelegateCache.Instance.GetDescendants),
+                                DelegateCache.Instance.IsNodeChecked).GetEnumerator();
                             // State -3 marks that the inner enumerator is open, so Dispose knows
                             // it must release it if enumeration stops early or throws.
                             state = -3;

@@ -36,6 +36,16 @@ namespace alleBex
                 .OfType<T>();
         }
 
+        private sealed partial class CheckEditGroup
+        {
+            public IEnumerable<CheckEdit> CheckEdits;
+
+            /// <summary>
+            /// The check edit that the group starts with checked.
+            /// </summary>
+            public CheckEdit Current;
+        }
+
         public static ColumnBinding GetInfo(this GridColumn column) => new ColumnBinding(column);
 
         public static void GetDataSourceValue<T>(this GridColumn column, Func<T, string> getter, Action<T, string> setter = null) => BindUnboundBoolColumn(column, getter, setter);

@@ -40,7 +40,7 @@ namespace alleBex
 				diagnosticsEnabled = value;
 				PaneRegistrar.Instance.Register(
 					ParameterIds.Get(5365),
-					DelegateCache.Factories.RefreshDiagnostics);
+					DelegateCache.Instance.InitializeFlags);
 			}
 		}
 		
@@ -269,7 +269,7 @@ namespace alleBex
 			{
 				QueryHelpers.ForEach(
 					grid.ViewCollection.OfType<GridView>(),
-					DelegateCache.Factories.ApplyViewDefaults);
+					DelegateCache.Instance.SubscribeGridChanged);
 			}
 			ApplyLayoutHandlers(panel, ControlSequenceHolder.Controls);
 			WireControlEvents(panel, helpTopic);
