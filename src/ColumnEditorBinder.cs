@@ -183,17 +183,17 @@ namespace alleBex
 			// A missing item list or a version other than CurrentVersion discards every stored
 			// entry and stamps the current version, so entries in an older shape are never read
 			// back.
-			if (context.Configurations.Items == null
+			if (context.Configurations.Data == null
 			    || !Equals(context.Configurations.Version, UserFormConfigurations.CurrentVersion))
 			{
-				context.Configurations.Items   = Array.Empty<UserFormConfigurationData>();
+				context.Configurations.Data   = Array.Empty<UserFormConfigurationData>();
 				context.Configurations.Version = UserFormConfigurations.CurrentVersion;
 			}
 
 			// Entries are matched by form name, falling back to the form text when the name is
 			// empty.
 			context.ConfigName = StringExtensions.OrIfEmpty(context.Form.Name, context.Form.Text);
-			context.Config     = context.Configurations.Items.FirstOrDefault(context.MatchesName);
+			context.Config     = context.Configurations.Data.FirstOrDefault(context.MatchesName);
 			if (context.Config != null)
 			{
 				try
@@ -201,26 +201,26 @@ namespace alleBex
 					var size     = context.Form.Size;
 					var location = context.Form.Location;
 					var state    = context.Form.StartPosition;
-					if (context.Config.Left > ConstantTable.Get(1560) &&
-						context.Config.Top > ConstantTable.Get(1564))
+					if (context.Config.LocationX > ConstantTable.Get(1560) &&
+						context.Config.LocationY > ConstantTable.Get(1564))
 					{
 						context.Form.StartPosition = (FormStartPosition)ConstantTable.Get(1568);
-						context.Form.Location = new Point(context.Config.Left, context.Config.Top);
+						context.Form.Location = new Point(context.Config.LocationX, context.Config.LocationY);
 					}
 					// A maximized entry sets only the window state, and the stored width and
 					// height are skipped in that case.
-					if (context.Config.IsMaximized)
+					if (context.Config.SizeIsMaximized)
 					{
 						context.Form.WindowState = (FormWindowState)ConstantTable.Get(1572);
 					}
-					else if (context.Config.Width > ConstantTable.Get(1576))
+					else if (context.Config.SizeWidth > ConstantTable.Get(1576))
 					{
-						if (context.Config.Height > ConstantTable.Get(1580))
+						if (context.Config.SizeHeight > ConstantTable.Get(1580))
 						{
 							context.Form.Size =
 								new Size(
-									Math.Max(context.Config.Width, size.Width)
-								,	Math.Max(context.Config.Height, size.Height));
+									Math.Max(context.Config.SizeWidth, size.Width)
+								,	Math.Max(context.Config.SizeHeight, size.Height));
 						}
 					}
 
@@ -245,7 +245,7 @@ namespace alleBex
 				// A form with no entry gets a new blank entry added to the list, so the close
 				// handler has an entry to write into.
 				context.Config = new UserFormConfigurationData();
-				context.Configurations.Items = context.Configurations.Items
+				context.Configurations.Data = context.Configurations.Data
 					.Union(CollectionHelper.Yield(context.Config))
 					.ToArray();
 			}
