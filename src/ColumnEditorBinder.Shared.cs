@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -56,11 +55,6 @@ namespace alleBex
             column.AppearanceCell.TextOptions.HAlignment = alignment;
         }
 
-        /// <summary>
-        /// Ends the edit of the focused row, so its change reaches the row object and its tracker.
-        /// </summary>
-        public static void UpdateFocusedRow(this GridView thisGridView, GridColumn column) => thisGridView.UpdateCurrentRow();
-
         public static void SetStyle(this RepositoryItemComboBox comboBox, TextEditStyles style) => comboBox.TextEditStyle = style;
 
         public static IEnumerable<Control> GetFormControls(this Control ctrl, bool recursive) => CenterRodCheckFinder.GetControls(ctrl, recursive);
@@ -76,11 +70,7 @@ namespace alleBex
         {
             checkEdit.Checked = isChecked;
         }
-        public static string FormatElapsed(Stopwatch timer) => FormatElapsedTime(timer);
-
         public static int[] GetSelectedRows(ColumnView view) => view.GetSelectedRows();
-
-        public static IEnumerable<T> SelectedRows<T>(GridView thisGridView) where T : class => GetSelectedRows<T>(thisGridView);
 
         public static XtraOpenFileDialog CreateFamilyFileDialog(string title, string path) => CreateOpenFileDialog(title, path);
 
@@ -101,16 +91,6 @@ namespace alleBex
                 return ShowChoiceByKey(classificationsMap, owner, icon == null ? null : content, fileName, prompt, caption, defaultKey, defaultClassification);
             }
         }
-
-        public static void ApplyToolTip(BaseControl control, ToolTipController toolTips, BaseControl target, string[] values) => SetDescriptor(control, toolTips, target, values);
-
-        public static void SetupToolTip(BaseControl control, ToolTipController toolTips, BaseControl target, params string[] values) => SetDescriptor(control, toolTips, target, values);
-
-        public static void ToggleControlStatus(CheckEdit check, Control target) => BindEnabledToCheck(check, target);
-
-        public static void GroupCheckedEditsRadio(IEnumerable<CheckEdit> checkEdits, CheckEdit defaultCheckEdit) => SetExclusiveCheck(checkEdits, defaultCheckEdit);
-
-        public static void BindCheckEdits(IEnumerable<CheckEdit> checkEdits, CheckEdit defaultCheckEdit) => SetExclusiveCheck(checkEdits, defaultCheckEdit);
 
         /// <summary>
         /// Shows and edits numbers in the format, read with the culture's separators.

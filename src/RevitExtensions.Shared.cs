@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Fabrication;
-using Autodesk.Revit.UI;
 
 namespace alleBex
 {
@@ -41,10 +40,6 @@ namespace alleBex
 
         public static ElementGeometry GetNativeView(this Element element, View view = null, bool logTypeMessage = false) => CreateViewContext(element, view, logTypeMessage);
 
-        public static string GetParameterString(this Element element, string parameterName) => GetParameterValueAsString(element, parameterName);
-
-        public static string GetParameterAsString(this FamilySymbol symbol, string parameterName) => GetParameterValueAsString(symbol, parameterName);
-
         public static IEnumerable<T> GetSelfAndDependents<T>(this Element element) where T : Element => GetSubComponents(element, true, true).OfType<T>();
 
         public static FabricationPart GetFabricationPart(this Element element) => element as FabricationPart;
@@ -73,11 +68,6 @@ namespace alleBex
 
         #region Parameters
 
-        /// <summary>
-        /// False, with the reason, when the value cannot be written to the parameter.
-        /// </summary>
-        public static bool CanSetValue(this Parameter parameter, object value, out string errorMessage) => TryGetValueAsString(parameter, value, out errorMessage);
-
         public static bool In(this StorageType storageType, params StorageType[] storageTypes) => CollectionHelper.IsIn(storageType, storageTypes);
 
         public static string ToCategoryName(this BuiltInCategory category) => GetDisplayName(category);
@@ -96,25 +86,12 @@ namespace alleBex
 
         #region Documents
 
-        public static UIDocument GetUIDocument(this Document document)
-            => ResourceSource.ActiveUIDocument is UIDocument active && active.Document == document ? active : new UIDocument(document);
-
-        public static void RunWithProgressIndicator(this Document document, string transactionName, Action action) => RunInTransaction(document, transactionName, action);
-
         /// <summary>
         /// The name that the linked-model lookups key the document under.
         /// </summary>
         public static string GetFileName(this Document document) => document.Title;
 
-        public static T GetElementByName<T>(this Document document, string name, Func<T, bool> filter = null, bool ignoreCase = false) where T : Element
-            => new FilteredElementCollector(document).OfClass(typeof(T)).OfType<T>()
-                .FirstOrDefault(e => string.Equals(e.Name, name, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal) && (filter == null || filter(e)));
-
-        public static Dictionary<string, (RevitLinkInstance, Document)> GetOpenableLinkDocuments(this Document document) => ToLinkedDocumentDictionary(document);
-
         public static Dictionary<string, (RevitLinkInstance, Document)> GetLinkedSource(this Document document) => ToLinkedDocumentDictionary(document);
-
-        public static string[] GetDataTableNames(this Document document) => Core.Revit.Reporting.API.GetTableNames(document);
 
         public static string[] GetTitleBlockFamilyNames(this Document document) => GetTitleBlockNames(document);
 
@@ -253,10 +230,5 @@ namespace alleBex
 
         #endregion
 
-        #region Colours
-
-        public static string ToHex(this System.Drawing.Color color) => System.Drawing.ColorTranslator.ToHtml(color);
-
-        #endregion
     }
 }
