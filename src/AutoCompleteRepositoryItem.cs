@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -88,9 +87,21 @@ namespace alleBex
             SetTrie();
         }
         
-        public void SetDynamicNames(IEnumerable<string> names) => LoadItems(names);
+        /// <summary>
+        /// Adds the names to the words already offered.
+        /// </summary>
+        public void AddParameterNames(IEnumerable<string> names)
+        {
+            LoadItems(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(Items, names)));
+        }
 
-        public void AddParameterNames(IEnumerable<string> parameterNames) => LoadItems(Items.Concat(parameterNames).ToList());
+        /// <summary>
+        /// Offers exactly the given names.
+        /// </summary>
+        public void SetDynamicNames(IEnumerable<string> names)
+        {
+            LoadItems(names);
+        }
 
         private void SetTrie()
         {
@@ -109,7 +120,7 @@ namespace alleBex
         {
             EditorRegistrationInfo.Default.Editors.Add(
                 new EditorClassInfo(DynamicNameEditName, typeof(AutoCompleteRepositoryItem),
-                    typeof(DynamicNameTextEdit),
+                    typeof(DynamicNameTextEditView),
                     typeof(DynamicNameTextEditViewInfo), new DynamicNameTextEditPainter(),
                     true, null, typeof(DevExpress.Accessibility.PopupEditAccessible)));
         }
@@ -139,5 +150,21 @@ namespace alleBex
                 EndUpdate();
             }
         }
+
+        public bool AutoComplete { get; set; }
+
+        public bool ImmediatePopup { get; set; }
+
+        public DefaultBoolean AllowNull { get; set; }
+
+        public DefaultBoolean AllowSourceEdit { get; set; }
+
+        public object ResourceImages { get; set; }
+
+        public object ReferencedElementCollector { get; set; }
+
+        public DevExpress.XtraGrid.Views.Grid.GridView ReferencedGridView { get; set; }
+
+        public DevExpress.XtraGrid.Views.Grid.GridView SourceGridView { get; set; }
     }
 }

@@ -55,7 +55,7 @@ namespace alleBex
             changeTrackempPandingActionTextColumn.Caption = " ";
             // An error message takes precedence over the state text, but only when it is non-null;
             // an empty message still hides the state text.
-            changeTrackempPandingActionTextColumn.GetDataSourceValue<IStatusProvider>(
+            changeTrackempPandingActionTextColumn.BindUnboundBoolColumn<IStatusProvider>(
                 item => item.GetErrorMessage() ?? item.GetChangeState().GetDisplayText(),
                 null);
             changeTrackempPandingActionTextColumn.OptionsColumn.AllowEdit = false;
@@ -65,7 +65,7 @@ namespace alleBex
 
             changeTrackempErrorTextColumn = view.Columns.AddVisible(ErrorMessageTextColumnName);
             changeTrackempErrorTextColumn.Caption = "";
-            changeTrackempErrorTextColumn.GetDataSourceValue<IStatusProvider>(
+            changeTrackempErrorTextColumn.BindUnboundBoolColumn<IStatusProvider>(
                 item => item.GetPendingActionText(),
                 null);
             changeTrackempErrorTextColumn.OptionsColumn.AllowEdit = false;
@@ -97,7 +97,7 @@ namespace alleBex
             };
 
             // This marks new rows as inserts, but any later cell edit on the same row overwrites
-            // that with PendingUpdate.
+            // that with Modified.
             view.InitNewRow += (s, args) =>
             {
                 var viewModel = (IStatusProvider)view.GetRow(args.RowHandle);

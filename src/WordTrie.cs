@@ -3,22 +3,22 @@ using System.Collections.Generic;
 namespace alleBex
 {
     /// <summary>
-    /// The words of an auto-complete list, kept letter by letter so words sharing a prefix share
-    /// their first nodes.
+    /// The words of an auto-complete list, one node per character, so that words sharing a start
+    /// share their nodes.
     /// </summary>
-    internal sealed class WordTrie
+    internal class WordTrie
     {
         private readonly Node root = new Node();
 
         public void Insert(string word)
         {
             Node node = root;
-            foreach (char letter in word ?? string.Empty)
+            foreach (char character in word)
             {
-                if (!node.Children.TryGetValue(letter, out Node child))
+                if (!node.Children.TryGetValue(character, out Node child))
                 {
                     child = new Node();
-                    node.Children.Add(letter, child);
+                    node.Children.Add(character, child);
                 }
                 node = child;
             }
@@ -31,11 +31,11 @@ namespace alleBex
             root.IsWord = false;
         }
 
-        private sealed class Node
+        private class Node
         {
-            public readonly Dictionary<char, Node> Children = new Dictionary<char, Node>();
+            public Dictionary<char, Node> Children { get; } = new Dictionary<char, Node>();
 
-            public bool IsWord;
+            public bool IsWord { get; set; }
         }
     }
 }
