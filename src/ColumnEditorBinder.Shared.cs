@@ -70,6 +70,7 @@ namespace alleBex
         {
             checkEdit.Checked = isChecked;
         }
+
         public static int[] GetSelectedRows(ColumnView view) => view.GetSelectedRows();
 
         public static XtraOpenFileDialog CreateFamilyFileDialog(string title, string path) => CreateOpenFileDialog(title, path);
@@ -90,19 +91,6 @@ namespace alleBex
                 content.Position = 0;
                 return ShowChoiceByKey(classificationsMap, owner, icon == null ? null : content, fileName, prompt, caption, defaultKey, defaultClassification);
             }
-        }
-
-        /// <summary>
-        /// Shows and edits numbers in the format, read with the culture's separators.
-        /// </summary>
-        public static void SetDecimalPlacesDisplay(RepositoryItemTextEdit properties, string format, System.Globalization.CultureInfo culture)
-        {
-            properties.DisplayFormat.FormatType = FormatType.Numeric;
-            properties.DisplayFormat.FormatString = format;
-            properties.DisplayFormat.Format = culture;
-            properties.EditFormat.FormatType = FormatType.Numeric;
-            properties.EditFormat.FormatString = format;
-            properties.EditFormat.Format = culture;
         }
     }
 }

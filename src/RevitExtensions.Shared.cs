@@ -45,19 +45,6 @@ namespace alleBex
         public static FabricationPart GetFabricationPart(this Element element) => element as FabricationPart;
 
         /// <summary>
-        /// The fabrication part's spool name; when asked, an assembly member that has none takes its assembly's name.
-        /// </summary>
-        public static bool TryGetSpoolName(this Element element, out string spoolName, bool useAssemblyName)
-        {
-            spoolName = (element as FabricationPart)?.SpoolName;
-            if (string.IsNullOrEmpty(spoolName) && useAssemblyName && !RevitExtensions2.Is_Not_AssemblyMember(element))
-            {
-                spoolName = element.Document.GetElement(element.AssemblyInstanceId)?.Name;
-            }
-            return !string.IsNullOrEmpty(spoolName);
-        }
-
-        /// <summary>
         /// True when the type's family and type name, written "Family: Type", or its type name alone, is the given name.
         /// </summary>
         public static bool MatchesFullname(this ElementType elementType, string fullName)

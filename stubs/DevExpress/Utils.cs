@@ -215,8 +215,6 @@ namespace DevExpress.Utils
             }
             return value.ToString();
         }
-
-        public IFormatProvider Format { get; set; }
     }
 
     public class ImageOptions
