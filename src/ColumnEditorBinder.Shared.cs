@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -47,8 +46,6 @@ namespace alleBex
 
         public static ColumnBinding GetInfo(this GridColumn column) => new ColumnBinding(column);
 
-        public static void GetDataSourceValue<T>(this GridColumn column, Func<T, string> getter, Action<T, string> setter = null) => BindUnboundBoolColumn(column, getter, setter);
-
         public static void FormatLabelText(this GridColumn column, HorzAlignment alignment)
         {
             column.AppearanceHeader.TextOptions.HAlignment = alignment;
@@ -79,18 +76,5 @@ namespace alleBex
 
         public static T ShowInputDialog<T>(IWin32Window owner, Stream content, string fileName, string prompt, string caption, string defaultResponse, Dictionary<T, string> classificationsMap, T defaultClassification = default)
             => ShowComboBoxChoice(owner, content, fileName, prompt, caption, defaultResponse, classificationsMap, defaultClassification);
-
-        /// <summary>
-        /// Asks for one of the map's entries in a dialog that shows the icon.
-        /// </summary>
-        public static T SelectItem<T>(Dictionary<T, string> classificationsMap, IWin32Window owner, Icon icon, string fileName, string prompt, string caption, T defaultKey, T defaultClassification)
-        {
-            using (var content = new MemoryStream())
-            {
-                icon?.Save(content);
-                content.Position = 0;
-                return ShowChoiceByKey(classificationsMap, owner, icon == null ? null : content, fileName, prompt, caption, defaultKey, defaultClassification);
-            }
-        }
     }
 }
