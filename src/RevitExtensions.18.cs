@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
 using Autodesk.Revit.DB;
-using DataTypeId = alleBex.ParameterSpec;
 
 namespace alleBex
 {

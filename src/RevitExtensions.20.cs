@@ -1,6 +1,4 @@
 using Autodesk.Revit.DB;
-using DataTypeId = alleBex.ParameterSpec;
-
 namespace alleBex
 {
     internal static partial class RevitExtensions

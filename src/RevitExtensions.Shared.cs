@@ -135,18 +135,6 @@ namespace alleBex
 
         #endregion
 
-        #region Cut types
-
-        /// <summary>
-        /// The element whose cut type is resolved, passed on by reference.
-        /// </summary>
-        private struct ElementRef
-        {
-            public Element element;
-        }
-
-        #endregion
-
         #region Section views
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
-using DataTypeId = alleBex.ParameterSpec;
 
 namespace alleBex
 {
