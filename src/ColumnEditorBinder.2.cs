@@ -100,7 +100,7 @@ namespace alleBex
             manager.AllowQuickCustomization = ConstantTable.GetInt32(1624) != 0;
             manager.AllowShowToolbarsPopup = ConstantTable.GetInt32(1628) != 0;
             manager.AllowMoveBarOnToolbar = ConstantTable.GetInt32(1632) != 0;
-            QueryHelpers.ForEach((IEnumerable<Bar>)manager.Bars, ConfigureBar);
+            QueryHelpers.ForEach((IEnumerable<Bar>)manager.Bars, DelegateCache.ConfigureBar ?? (DelegateCache.ConfigureBar = DelegateCache.Instance.SetBarVisibility));
         }
 
         public static bool IsModifierKeyPressed(this UIDocument uiDocument)
