@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -46,6 +47,27 @@ namespace alleBex
             {
                 e.Appearance.ForeColor = SystemColors.GrayText;
             }
+        }
+
+        /// <summary>
+        /// A grid that keeps grid states but has no grid-state button on its navigator still gets
+        /// its saved layout when its form or pane is shown.
+        /// </summary>
+        private void EnableGridStates()
+        {
+            if (HasGridStates && View is GridView
+                && !Grid.EmbeddedNavigator.Buttons.CustomButtons.Any(button => Equals(button.Tag, ElementButtons.GridStates)))
+            {
+                GridStateButtonAction(null);
+            }
+        }
+
+        /// <summary>
+        /// In a dockable pane the rows are exported from Revit's external event.
+        /// </summary>
+        private void ExportGridToProcessorWhileInDocPane()
+        {
+            PaneRegistrar.Instance.Enqueue(ToDataTableButton.Hint, ExportSelectedTables);
         }
 
         /// <summary>
