@@ -50,6 +50,11 @@ namespace alleBex {
 
         public static int RoundToInt(this double val) { return (int)Math.Round(val); }
 
+        /// <summary>
+        /// The absolute value rounded to the given number of decimals.
+        /// </summary>
+        public static double abs(this double val, int digits) { return Math.Round(Math.Abs(val), digits); }
+
         public static double Round(this double val) { return Math.Round(val); }
     
         /// <summary>

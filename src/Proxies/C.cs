@@ -107,6 +107,11 @@ namespace alleBex
         internal static string Invoke(char[] value) => new string(value);
     }
 
+    internal static class CheckEditHolder
+    {
+        internal static DevExpress.XtraEditors.CheckEdit CheckEdit => null;
+    }
+
     internal static class CinderRaft
     {
         internal static bool Invoke(Connector connector) => connector.IsValidObject;
@@ -365,7 +370,7 @@ namespace alleBex
 
     internal static class ControlTagReader
     {
-        internal static object Invoke(System.Windows.Forms.Control control) => control.Tag;
+        internal static string Invoke(System.Windows.Forms.Control control) => (string)control.Tag;
     }
 
     internal static class CookieJar

@@ -1263,7 +1263,7 @@ namespace alleBex
     {
         internal static void Invoke(Autodesk.Revit.UI.Selection.Selection selection, ICollection<ElementId> ids) => selection.SetElementIds(ids);
 
-        internal static void Invoke(View view, ICollection<ElementId> ids) => view.IsolateElementsTemporary(ids);
+        internal static void Invoke(Autodesk.Revit.DB.View view, ICollection<ElementId> ids) => view.IsolateElementsTemporary(ids);
     }
 
     internal static class InstanceHolder11613
@@ -1548,11 +1548,6 @@ namespace alleBex
     internal static class InstanceHolder1355
     {
         internal static void Execute(DevExpress.XtraBars.Alerter.AlertControl control, DevExpress.XtraBars.Alerter.AlertClickEventHandler handler) => control.AlertClick += handler;
-    }
-
-    internal static class InstanceHolder137
-    {
-        internal static XYZ Invoke(PlanLayout.Section section) => section.Origin;
     }
 
     internal static class InstanceHolder139
@@ -2294,7 +2289,7 @@ namespace alleBex
 
     internal static class InstanceHolder917
     {
-        internal static void Invoke(ColumnBinding binding, UnitSettings? unit) => binding.Unit = unit;
+        internal static void Invoke(ColumnBinding binding, UnitSettings? unit) => binding.Units = unit;
     }
 
     internal static class InstanceHolder927

@@ -115,10 +115,9 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.WireSize;
     }
 
-    internal static class ValueHolder034
+    internal static partial class ValueHolder034
     {
         internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(SheetSpooler spooler) => spooler.Package;
-        internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(PackageWorker worker) => worker.Package;
     }
 
     internal static class ValueHolder044

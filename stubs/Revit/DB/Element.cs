@@ -264,6 +264,10 @@ namespace Autodesk.Revit.DB
         /// <summary>The style of the category's lines of that kind: the graphics style of the same name.</summary>
         public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType) =>
             Document?.Elements.OfType<GraphicsStyle>().FirstOrDefault(style => style.Name == Name && style.GraphicsStyleType == graphicsStyleType);
+
+        /// <summary>Whether the id names a built-in category ("category:" and the member's name).</summary>
+        public static bool IsBuiltInCategory(ForgeTypeId categoryTypeId) =>
+            categoryTypeId.TypeId.StartsWith("category:") && Enum.IsDefined(typeof(BuiltInCategory), categoryTypeId.TypeId.Substring("category:".Length));
     }
 
     public class CategoryNameMap : IEnumerable
@@ -342,6 +346,8 @@ namespace Autodesk.Revit.DB
         public Category get_Item(string name) => byId.Values.FirstOrDefault(c => c.Name == name);
 
         public IEnumerator GetEnumerator() => byId.Values.GetEnumerator();
+
+        public bool Contains(string name) => get_Item(name) != null;
     }
 
     public class CategorySet : IEnumerable
