@@ -16,14 +16,6 @@ namespace alleBex
     internal static partial class ColumnEditorBinder
     {
         /// <summary>
-        /// The handles of the view's rows, in display order.
-        /// </summary>
-        public static IEnumerable<int> GetRowHandles(this ColumnView thisColumnView)
-        {
-            return Enumerable.Range(0, thisColumnView.RowCount).Select(thisColumnView.GetVisibleRowHandle);
-        }
-
-        /// <summary>
         /// The row objects of the selected rows; group rows and rows of another type are left out.
         /// </summary>
         public static IEnumerable<T> AllebexGetRows<T>(this ColumnView thisColumnView) where T : class
@@ -42,6 +34,19 @@ namespace alleBex
             /// The check edit that the group starts with checked.
             /// </summary>
             public CheckEdit Current;
+        }
+
+        /// <summary>
+        /// A check edit whose state is flipped, so its handlers see the change.
+        /// </summary>
+        private sealed class CheckEditHolder
+        {
+            public CheckEdit Check;
+
+            internal void ToggleCheck(int pass)
+            {
+                Check.Checked = !Check.Checked;
+            }
         }
 
         public static ColumnBinding GetInfo(this GridColumn column) => new ColumnBinding(column);
@@ -71,8 +76,6 @@ namespace alleBex
         public static int[] GetSelectedRows(ColumnView view) => view.GetSelectedRows();
 
         public static XtraOpenFileDialog CreateFamilyFileDialog(string title, string path) => CreateOpenFileDialog(title, path);
-
-        public static void SetCellValue(GridView view, int rowHandle, GridColumn column, object value) => SetCellValueIfChanged(view, rowHandle, column, value);
 
         public static T ShowInputDialog<T>(IWin32Window owner, Stream content, string fileName, string prompt, string caption, string defaultResponse, Dictionary<T, string> classificationsMap, T defaultClassification = default)
             => ShowComboBoxChoice(owner, content, fileName, prompt, caption, defaultResponse, classificationsMap, defaultClassification);

@@ -42,8 +42,6 @@ namespace alleBex
 
         public static IEnumerable<T> GetSelfAndDependents<T>(this Element element) where T : Element => GetSubComponents(element, true, true).OfType<T>();
 
-        public static FabricationPart GetFabricationPart(this Element element) => element as FabricationPart;
-
         /// <summary>
         /// True when the type's family and type name, written "Family: Type", or its type name alone, is the given name.
         /// </summary>

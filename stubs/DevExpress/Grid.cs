@@ -2406,11 +2406,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             base.Dispose(disposing);
         }
-
-        public int GetVisibleRowHandle(int rowVisibleIndex)
-        {
-            return rowVisibleIndex >= 0 && rowVisibleIndex < order.Count ? rowVisibleIndex : GridControl.InvalidRowHandle;
-        }
     }
 }
 
