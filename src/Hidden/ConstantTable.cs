@@ -402,6 +402,8 @@ namespace alleBex
             // FamilyBrowserStartup.cs
             { 19288, 1 }, { 19296, 1 },
             { 19300, (int)SuppressibleMessageBox.MessageIconKind.Warning },
+            { 19308, 1 },  // a family with no category folder is a library problem
+            { 19316, 1 },  // so is a family file that could not be loaded
             { 19328, 1 },
             // DetachCalculator.cs
             { 19812, 1 },  // detach type 1
