@@ -133,6 +133,35 @@ namespace alleBex
 
         #endregion
 
+        #region Value checks
+
+        /// <summary>
+        /// The reasons a value cannot be written to a parameter; as with the other missing
+        /// resources, each reason is its own name.
+        /// </summary>
+        private static class ParameterHandler
+        {
+            public const string SHAREDPARAMETERTYPE = nameof(SHAREDPARAMETERTYPE);
+            public const string NONSHAREDPARAMETERTYPE = nameof(NONSHAREDPARAMETERTYPE);
+            public const string NONSHAREDTYPE_INT_SUBTYPE = nameof(NONSHAREDTYPE_INT_SUBTYPE);
+            public const string NONSHAREDTYPE_DBL_SUBTYPE = nameof(NONSHAREDTYPE_DBL_SUBTYPE);
+            public const string NONSHAREDTYPE_ELEID_SUBTYPE = nameof(NONSHAREDTYPE_ELEID_SUBTYPE);
+            public const string NONSHAREDTYPE_NONE_SUBTYPE = nameof(NONSHAREDTYPE_NONE_SUBTYPE);
+
+            /// <summary>
+            /// The reason with the parameter's name and, when given, the rejected value.
+            /// </summary>
+            public static string CreateValuePacket(string reason, string parameterName, object value = null)
+                => string.Join(" ", new[] { reason, parameterName, value?.ToString() }.Where(part => part != null));
+        }
+
+        private static class Parser
+        {
+            public static string ToString(object value) => Convert.ToString(value);
+        }
+
+        #endregion
+
         #region Section views
 
         /// <summary>
