@@ -244,9 +244,9 @@ namespace alleBex
         {
             // The current foreground window is saved first so that focus can be handed back to it
             // after the Revit main window has been brought forward.
-            IntPtr foregroundWindow = ForegroundWindowNative.GetForegroundWindow();
-            ForegroundWindowNative.SetForegroundWindow(Autodesk.Windows.ComponentManager.ApplicationWindow);
-            ForegroundWindowNative.SetForegroundWindow(foregroundWindow);
+            IntPtr foregroundWindow = NativeMethods.GetForegroundWindow();
+            NativeMethods.SetForegroundWindow(Autodesk.Windows.ComponentManager.ApplicationWindow);
+            NativeMethods.SetForegroundWindow(foregroundWindow);
         }
 
         public static ElementFilter ToCategoryFilter(this IEnumerable<BuiltInCategory> categories)
