@@ -131,6 +131,12 @@ namespace Autodesk.Revit.DB
     {
     }
 
+    /// <summary>The insulation or lining of a pipe or duct; it is a dependent element of its host.</summary>
+    public class InsulationLiningBase : Element
+    {
+        public double Thickness { get; internal set; }
+    }
+
     public class ModelCurve : CurveElement
     {
         internal ElementId SketchPlaneId { get; set; } = ElementId.InvalidElementId;
