@@ -12,7 +12,7 @@ namespace alleBex
             /// property is cast to FieldInfo, so passing a method or event throws
             /// InvalidCastException.
             /// </summary>
-            internal ec509fd04071193ee540c8f979ad7511430<global::System.Reflection.MemberInfo, global::System.Type> CreateMemberTypePair(global::System.Reflection.MemberInfo member)
+            internal global::System.Collections.Generic.KeyValuePair<global::System.Reflection.MemberInfo, global::System.Type> CreateMemberTypePair(global::System.Reflection.MemberInfo member)
             {
                 global::System.Reflection.MemberInfo memberInfo = member;
                 global::System.Type memberType;
@@ -24,7 +24,7 @@ namespace alleBex
                 {
                     memberType = ((global::System.Reflection.PropertyInfo)(member)).PropertyType;
                 }
-                return new ec509fd04071193ee540c8f979ad7511430<global::System.Reflection.MemberInfo, global::System.Type>(memberInfo, memberType);
+                return new global::System.Collections.Generic.KeyValuePair<global::System.Reflection.MemberInfo, global::System.Type>(memberInfo, memberType);
             }
 
             internal global::System.Data.DataColumn ToDataColumn(ColumnDescriptor<global::System.Reflection.MemberInfo, global::System.Type, global::System.Data.DataColumn> descriptor)
