@@ -156,14 +156,14 @@ namespace alleBex
             {
                 // Linear scan over the merged list, so merging n references costs O(n²) name
                 // comparisons; the first reference seen for a name is the one kept.
-                int index = result.FindIndex(x => x.GetRevitName() == reference.GetRevitName());
+                int index = result.FindIndex(x => x.DistinctId == reference.DistinctId);
                 if (index >= 0)
                 {
-                    // Only the kept reference's Proximity is lowered, in place on that object; a
+                    // Only the kept reference's distance is lowered, in place on that object; a
                     // later, nearer duplicate is dropped after its distance is copied across.
-                    if (result[index].Proximity > reference.Proximity)
+                    if (result[index].DistanceToOrigin > reference.DistanceToOrigin)
                     {
-                        result[index].Proximity = reference.Proximity;
+                        result[index].DistanceToOrigin = reference.DistanceToOrigin;
                     }
                 }
                 else
