@@ -73,6 +73,25 @@ namespace alleBex
             checkEdit.Checked = isChecked;
         }
 
+        /// <summary>
+        /// Offers the plane under its label, in the plane list and, by its unique id, in the name
+        /// list.
+        /// </summary>
+        private static void AddReferencePlane(Dictionary<Autodesk.Revit.DB.ReferencePlane, string> planes, Dictionary<string, string> names, Autodesk.Revit.DB.ReferencePlane plane, string label)
+        {
+            planes[plane] = label;
+            names[plane.UniqueId] = label;
+        }
+
+        /// <summary>
+        /// A plane that shares its name with others is labelled with its id as well, e.g.
+        /// "Center [1234]".
+        /// </summary>
+        private static void AddDuplicateReferencePlane(Dictionary<Autodesk.Revit.DB.ReferencePlane, string> planes, Dictionary<string, string> names, IGrouping<string, Autodesk.Revit.DB.ReferencePlane> group, Autodesk.Revit.DB.ReferencePlane plane)
+        {
+            AddReferencePlane(planes, names, plane, string.Concat(group.Key, " [", plane.Id.IntegerValue, "]"));
+        }
+
         public static int[] GetSelectedRows(ColumnView view) => view.GetSelectedRows();
 
         public static XtraOpenFileDialog CreateFamilyFileDialog(string title, string path) => CreateOpenFileDialog(title, path);
