@@ -84,6 +84,53 @@ namespace alleBex
 
         #endregion
 
+        #region Units
+
+        /// <summary>
+        /// The spec each unit setting stands for, by its name: UT_Length is Length, ForgeAirflow
+        /// is HVACAirflow.
+        /// </summary>
+        private static readonly Dictionary<UnitSettings, ParameterSpec> UnitSpecs = new Dictionary<UnitSettings, ParameterSpec>
+        {
+            { UnitSettings.UT_General, ParameterSpec.Number },
+            { UnitSettings.UT_Length, ParameterSpec.Length },
+            { UnitSettings.UT_Volume, ParameterSpec.Volume },
+            { UnitSettings.UT_Time, ParameterSpec.TimeInterval },
+            { UnitSettings.UT_Speed, ParameterSpec.Speed },
+            { UnitSettings.UT_Slope, ParameterSpec.Slope },
+            { UnitSettings.UT_Rotation, ParameterSpec.Rotation },
+            { UnitSettings.UT_Mass, ParameterSpec.Mass },
+            { UnitSettings.UT_Mass_Density, ParameterSpec.MassDensity },
+            { UnitSettings.UT_PipeSize, ParameterSpec.PipeSize },
+            { UnitSettings.UT_PipeDimension, ParameterSpec.PipeDimension },
+            { UnitSettings.UT_Piping_InsulationThickness, ParameterSpec.PipeInsulationThickness },
+            { UnitSettings.UT_PipingPressure, ParameterSpec.PipingPressure },
+            { UnitSettings.UT_HVAC_Pressure, ParameterSpec.HVACPressure },
+            { UnitSettings.UT_Electrical_Power, ParameterSpec.ElectricalPower },
+            { UnitSettings.UT_Electrical_Current, ParameterSpec.ElectricalCurrent },
+            { UnitSettings.ForgeAngle, ParameterSpec.Angle },
+            { UnitSettings.ForgeArea, ParameterSpec.Area },
+            { UnitSettings.ForgeAirflow, ParameterSpec.HVACAirflow },
+            { UnitSettings.ForgeCurrency, ParameterSpec.Currency },
+            { UnitSettings.ForgeDuctSize, ParameterSpec.HVACDuctSize },
+            { UnitSettings.ForgeDuctLiningThickness, ParameterSpec.HVACDuctLiningThickness },
+            { UnitSettings.ForgeDuctInsulationThickness, ParameterSpec.HVACDuctInsulationThickness },
+            { UnitSettings.ForgeConduitSize, ParameterSpec.ElectricalConduitSize },
+            { UnitSettings.ForgeCableTraySize, ParameterSpec.ElectricalCableTraySize },
+        };
+
+        /// <summary>
+        /// A value in these units is kept as a double of the unit's spec; Empty and Current name
+        /// no spec.
+        /// </summary>
+        public static bool TryGetStorage(this UnitSettings unit, out StorageType storageType, out ParameterSpec spec)
+        {
+            storageType = StorageType.Double;
+            return UnitSpecs.TryGetValue(unit, out spec);
+        }
+
+        #endregion
+
         #region Views
 
         public static bool ViewTemplateHasValues(this View view) => view.ViewTemplateId != null && view.ViewTemplateId != ElementId.InvalidElementId;
