@@ -44,6 +44,13 @@ namespace alleBex {
         public static int RoundTo(this int val, int min, int max) { return (int)((double)val).RoundTo(min,max); }
 
         /// <summary>
+        /// False when val is within the shared IsAlmostEqualToTolerance of zero.
+        /// </summary>
+        public static bool IsNotZero(this double val) { return !val.IsLessThan(0); }
+
+        public static int RoundToInt(this double val) { return (int)Math.Round(val); }
+
+        /// <summary>
         /// The absolute value rounded to the given number of decimals.
         /// </summary>
         public static double abs(this double val, int digits) { return Math.Round(Math.Abs(val), digits); }
