@@ -27,6 +27,17 @@ namespace alleBex
             return source != null && source.Any();
         }
 
+        public static bool IsAny<T>(this IEnumerable<T> source) => HasItems(source);
+
+        /// <summary>
+        /// The index of the first true flag; with none true, -1 when none is allowed, else 0.
+        /// </summary>
+        public static int FindTrue(this IList<bool> flags, bool allowNone = false)
+        {
+            int index = flags.IndexOf(true);
+            return index >= 0 || allowNone ? index : 0;
+        }
+
         public static bool Any<T>(IEnumerable<T> source)
         {
             return source.Any();
@@ -107,7 +118,7 @@ namespace alleBex
 
         #region Single items as sequences
 
-        public static IEnumerable<T> Yield<T>(T item)
+        public static IEnumerable<T> Yield<T>(this T item)
         {
             yield return item;
         }
@@ -339,6 +350,19 @@ namespace alleBex
                 dictionary[key] = value;
             }
             return value;
+        }
+
+        public static void Add2Dict<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            dictionary.Add(key, value);
+        }
+
+        /// <summary>
+        /// Adds the entry, or replaces the value of an existing one.
+        /// </summary>
+        public static void AddIfAdapted<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            dictionary[key] = value;
         }
 
         #endregion

@@ -261,6 +261,10 @@ namespace Autodesk.Revit.DB
 
         public static Category GetCategory(Document document, ElementId categoryId) => document.Settings.Categories.get_Item((BuiltInCategory)categoryId.IntegerValue);
 
+        /// <summary>The style of the category's lines of that kind: the graphics style of the same name.</summary>
+        public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType) =>
+            Document?.Elements.OfType<GraphicsStyle>().FirstOrDefault(style => style.Name == Name && style.GraphicsStyleType == graphicsStyleType);
+
         /// <summary>Whether the id names a built-in category ("category:" and the member's name).</summary>
         public static bool IsBuiltInCategory(ForgeTypeId categoryTypeId) =>
             categoryTypeId.TypeId.StartsWith("category:") && Enum.IsDefined(typeof(BuiltInCategory), categoryTypeId.TypeId.Substring("category:".Length));

@@ -127,7 +127,17 @@ namespace Autodesk.Revit.DB
     {
     }
 
-    public class ModelCurve : Element
+    public class CurveElement : Element
+    {
+    }
+
+    /// <summary>The insulation or lining of a pipe or duct; it is a dependent element of its host.</summary>
+    public class InsulationLiningBase : Element
+    {
+        public double Thickness { get; internal set; }
+    }
+
+    public class ModelCurve : CurveElement
     {
         internal ElementId SketchPlaneId { get; set; } = ElementId.InvalidElementId;
 
