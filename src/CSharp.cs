@@ -116,12 +116,10 @@ namespace alleBex
             = new ContextHolder014();
     }
 
-    internal sealed class ContextHolder015
+    internal sealed partial class ContextHolder015
     {
         internal static readonly ContextHolder015 Shared
             = new ContextHolder015();
-
-        internal static bool Invoke(RunPathFinder finder) => finder.First;
     }
 
     internal sealed class ContextHolder016
@@ -156,7 +154,7 @@ namespace alleBex
     /// the same type. A reference comparison between them is false, and state set on one is not
     /// seen through the other.
     /// </summary>
-    internal sealed class ContextHolder020
+    internal sealed partial class ContextHolder020
     {
         protected internal static readonly ContextHolder020
             Instance
@@ -168,10 +166,6 @@ namespace alleBex
         /// </summary>
         internal static readonly ContextHolder020 Shared
             = new ContextHolder020();
-
-        internal static ConnectorPair2 Invoke(ConnectorPair pair) => pair.First;
-
-        internal static ConnectorPair2 Apply(ConnectorPair pair) => pair.First;
     }
 
     internal sealed class ContextHolder021

@@ -177,7 +177,7 @@ namespace alleBex
             { 3948, 1 },
             { 3952, (int)WinForms.DialogResult.OK },
             { 70220, 1 },
-            { 70224, (int)SpoolSheetManager.SpoolUpdateAction.Created },
+            { 70224, 1 /* SpoolSheetManager.SpoolUpdateAction.Created */ },
             // SpoolManagerCommand.cs
             { 4080, (int)RevitUI.Result.Cancelled },
             { 4084, 1 },
@@ -559,8 +559,8 @@ namespace alleBex
             { 22108, 1 },
             // Core/Revit/Framework/ApplicationBase.cs: the EULA and sign-in calls keep their checks: 22132, 22140, 22144 stay 0
             { 22116, (int)Environment.SpecialFolder.ApplicationData },  // per-user storage
-            { 22124, (int)Core.Revit.Framework.ApplicationBase.Languages.English },
-            { 22128, (int)Core.Revit.Framework.ApplicationBase.Languages.French },
+            { 22124, 1 /* ApplicationBase.Languages.English */ },
+            { 22128, 2 /* ApplicationBase.Languages.French */ },
             { 22136, (int)RevitUI.Result.Cancelled },  // agreement refused
             { 22152, 1 },  // suppressible, as ParameterSyncApplication shows its notices
             { 22156, (int)SuppressibleMessageBox.MessageIconKind.Error },
@@ -601,9 +601,9 @@ namespace alleBex
             { 22376, (int)StringComparison.OrdinalIgnoreCase },
             { 22380, (int)StringComparison.OrdinalIgnoreCase },
             { 22384, (int)StringComparison.OrdinalIgnoreCase },
-            { 22388, (int)Core.Revit.Framework.ApplicationBase.Languages.AutoDetect },
-            { 22392, (int)Core.Revit.Framework.ApplicationBase.Languages.English },
-            { 22396, (int)Core.Revit.Framework.ApplicationBase.Languages.French },
+            { 22388, 0 /* ApplicationBase.Languages.AutoDetect */ },
+            { 22392, 1 /* ApplicationBase.Languages.English */ },
+            { 22396, 2 /* ApplicationBase.Languages.French */ },
             { 74548, 1 }, { 74580, 1 },
             { 74588, 1 },  // a match on the first two prefixes falls through to here
             { 74592, 1 },

@@ -19,15 +19,7 @@ namespace alleBex
         internal static void Invoke(Connector connector, double width) => connector.Width = width;
     }
 
-    internal static class ActionBinder
-    {
-        internal static void Call(ActionEventHandler handler, Action<Autodesk.Revit.UI.UIApplication> action) => handler.ExecuteAction = action;
-    }
 
-    internal static class ActionHolder
-    {
-        internal static Action<DocumentChangeArgs, Exception> Handler => null;
-    }
 
     internal static class ActivityLogger
     {
@@ -69,25 +61,13 @@ namespace alleBex
         internal static Definition Invoke(DefinitionBindingMapIterator iterator) => iterator.Key;
     }
 
-    internal static class AmberLedger
-    {
-        internal static string Get() => FamilyPlacementCommand.HelpLinkUrl;
-    }
 
-    internal static class AmberMeadow
-    {
-        internal static ConnectorRoute[] Call(RunPlacement run) => run.Elements;
-    }
 
     internal static class AmberStore
     {
         internal static bool Invoke(string first, string second) => string.Equals(first, second);
     }
 
-    internal static class AmberVault
-    {
-        internal static string Apply(global::alleBex.Core.Revit.HangerPlacement.HangerPlacementConfigurationData configuration) => configuration.PlacementProfileName;
-    }
 
     internal static class AnchorPoint
     {
@@ -116,10 +96,6 @@ namespace alleBex
         internal static int ec8891c8d34aaa140386e906e3845576110(int value) => Math.Sign(value);
     }
 
-    internal static class AreaReader
-    {
-        internal static double Invoke(PartGeometry geometry) => geometry.Length;
-    }
 
     internal static class ArrayFactoryEc31520a
     {
@@ -136,10 +112,6 @@ namespace alleBex
         internal static int GetLength<T>(T[] array) => array.Length;
     }
 
-    internal static class AshHolder
-    {
-        internal static global::alleBex.Core.Revit.Utilities.PowerShellTestRule Invoke() => new global::alleBex.Core.Revit.Utilities.PowerShellTestRule();
-    }
 
     internal static class AssemblyCaster
     {

@@ -19,25 +19,9 @@ namespace alleBex
         internal static void Invoke(DevExpress.XtraGrid.Views.BandedGrid.BandedGridView view) => view.ShowCustomization();
     }
 
-    internal static class BankAReader
-    {
-        internal static ScheduleItem[] Call(FabricationJoiner joiner) => joiner.BankA;
-    }
 
-    internal static class BankAccessor
-    {
-        internal static Flag Invoke(ScheduleItem item) => item.Bank;
-    }
 
-    internal static class BankBReader
-    {
-        internal static ScheduleItem[] Call(FabricationJoiner joiner) => joiner.BankB;
-    }
 
-    internal static class BankFlagReader
-    {
-        internal static Flag Invoke(ScheduleItem item) => item.Bank;
-    }
 
     internal static class BarItemBinder
     {
@@ -69,10 +53,6 @@ namespace alleBex
         internal static TKey Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Key;
     }
 
-    internal static class BasilVault
-    {
-        internal static ScheduleFilterType Apply(global::alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.ScheduleFilterCondition;
-    }
 
     internal static class BayHolder
     {
@@ -86,11 +66,6 @@ namespace alleBex
         internal static void Invoke(BoundingBoxXYZ box, XYZ min) => box.Min = min;
     }
 
-    internal static class BeamOffsetConverter
-    {
-        internal static double Get(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.BeamOffsetDistance;
-        internal static double Invoke(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.BeamOffsetDistance;
-    }
 
     internal static class BehaviorOptionSetter
     {
@@ -153,10 +128,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.BottomNameHolder;
     }
 
-    internal static class BoundingBoxReader
-    {
-        internal static ScheduleItem[] Call(FabricationJoiner joiner) => joiner.AllElements;
-    }
 
     internal static class BoxMaxSetter
     {
@@ -216,10 +187,6 @@ namespace alleBex
         internal static string Get() => alleBex.Properties.Resources.ButtonCaption;
     }
 
-    internal static class ButtonEditBinder
-    {
-        internal static void Invoke(SelectionFilterEditRepositoryItem item, string dialogTitle) => item.DialogTitle = dialogTitle;
-    }
 
     internal static class ButtonTextHolder
     {

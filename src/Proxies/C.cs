@@ -14,20 +14,12 @@ namespace alleBex
         internal static Autodesk.Revit.DB.Electrical.CableTray TryCastToCableTray(Element element) => element as Autodesk.Revit.DB.Electrical.CableTray;
     }
 
-    internal static class CalendarGrid
-    {
-        internal static string Invoke(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastCreatedSpoolViewSheetSetName;
-    }
 
     internal static class CalendarModel
     {
         internal static System.Security.SecureString Invoke() => new System.Security.SecureString();
     }
 
-    internal static class CallSiteFactory
-    {
-        internal static System.Runtime.CompilerServices.CallSite<Func<System.Runtime.CompilerServices.CallSite, object, global::alleBex.Core.Revit.GlobalUserSettingsDataBase>> Call(System.Runtime.CompilerServices.CallSiteBinder binder) => System.Runtime.CompilerServices.CallSite<Func<System.Runtime.CompilerServices.CallSite, object, global::alleBex.Core.Revit.GlobalUserSettingsDataBase>>.Create(binder);
-    }
 
     internal static class CallbackCache
     {
@@ -76,11 +68,6 @@ namespace alleBex
         internal static string Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column) => view.GetRowCellDisplayText(rowHandle, column);
     }
 
-    internal static class CertificateStore
-    {
-        internal static Element GetElement(ElementThickness thickness) => thickness.Element;
-        internal static FamilySymbol Invoke(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.SleeveFamilySymbol;
-    }
 
     internal static class CharAppender
     {
@@ -127,25 +114,13 @@ namespace alleBex
         internal static void Invoke(System.Windows.Forms.Control control, string name) => control.Name = name;
     }
 
-    internal static class ClearanceReader
-    {
-        internal static double Read(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.IncrementWidthValue;
-    }
 
-    internal static class ClipboardAdapter
-    {
-        internal static void Invoke(SleevePlacement placement, global::alleBex.Core.Revit.Sleeves.BoxOutPlacementDefinition definition) => placement.BoxOutDefinition = definition;
-    }
 
     internal static class CloseReasonArrayFactory
     {
         internal static System.Windows.Forms.CloseReason[] CreateArray(int length) => new System.Windows.Forms.CloseReason[length];
     }
 
-    internal static class CloverHub
-    {
-        internal static Guid Invoke() => global::alleBex.Core.Revit.Utilities.PropertiesPanelConfigurationData.RevitStorageSchemaGuidValue;
-    }
 
     internal static class CobbleCourse
     {
@@ -157,10 +132,6 @@ namespace alleBex
         internal static FilteredElementCollector Get(FilteredElementCollector collector, BuiltInCategory category) => collector.OfCategory(category);
     }
 
-    internal static class CollisionAdjustmentConverter
-    {
-        internal static bool Get(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.CollisionAdjustmentEnabled;
-    }
 
     internal static class CollisionLabels
     {
@@ -182,10 +153,6 @@ namespace alleBex
         internal static DevExpress.XtraEditors.Controls.LookUpColumnInfo Call(string fieldName, string caption) => new DevExpress.XtraEditors.Controls.LookUpColumnInfo(fieldName, caption);
     }
 
-    internal static class ColumnSorter
-    {
-        internal static void Apply(PlacementContext context, bool finishBranch) => context.ManuallyFinishBranch = finishBranch;
-    }
 
     internal static class ColumnTypeReader
     {
@@ -220,10 +187,6 @@ namespace alleBex
         internal static T Call<T>(Func<T> factory) => factory();
     }
 
-    internal static class CommandHolder
-    {
-        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.ColorizerData>.DisplaySettings.SourceCommand = command;
-    }
 
     internal static class ComponentReleaser
     {
@@ -250,10 +213,6 @@ namespace alleBex
         internal static void Invoke(global::alleBex.Core.Revit.Framework.UserFormConfigurationData configuration, string name) => configuration.Name = name;
     }
 
-    internal static class ConfigWriter
-    {
-        internal static void Invoke(QueuedEvent queuedEvent) => EventDispatcher2.CurrentEvent = queuedEvent;
-    }
 
     internal static class ConfigurationDataCaster
     {
@@ -270,20 +229,7 @@ namespace alleBex
         internal static int GetLength<T>(T[] array) => array.Length;
     }
 
-    internal static class ConnectorFinder
-    {
-        internal static PartGeometry Invoke(SleevePlacement placement) => placement.PassThrough;
-    }
 
-    internal static class ConnectorHolder
-    {
-        internal static Autodesk.Revit.DB.Connector Connector => null;
-
-        // The connector of the segment whose frame orients the hanger cluster; the segment has
-        // more than one (SegmentConnectorReader reads ConnectorInRunDirection) and the call site
-        // names none.
-        internal static Autodesk.Revit.DB.Connector Get(InsulationSegment segment) => throw new NotImplementedException("ConnectorHolder.Get: which connector of the insulation segment gives the frame can't be told");
-    }
 
     internal static class ConnectorIdReader
     {
@@ -398,10 +344,6 @@ namespace alleBex
         internal static string Call() => alleBex.Properties.Resources.CrashHandler;
     }
 
-    internal static class CropRegionHolder
-    {
-        internal static void Invoke(SheetRecord record, string titleBlockType) => record.TitleBlockType = titleBlockType;
-    }
 
     internal static class CultureHolder
     {
@@ -425,23 +367,11 @@ namespace alleBex
         internal static T Apply<T>(IEnumerator<T> enumerator) => enumerator.Current;
     }
 
-    internal static class CursorEndChecker
-    {
-        internal static bool Invoke(ConnectivityAnalyzer analyzer) => analyzer.IsSinglePlacementMode;
-    }
 
     internal static class CursorTrail
     {
         internal static ISet<ElementId> ec7a59ad40f5a883eaa70a722c8e5266cb0(ViewSheet sheet) => sheet.GetAllPlacedViews();
     }
 
-    internal static class CurtainGridSplitter
-    {
-        internal static Element Call(ParameterCopier copier) => copier.SourceElement;
-    }
 
-    internal static class CustomTableLoader
-    {
-        internal static System.Data.DataTable Load(Document document, string tableName, out string lookupFieldNames) => ReportingApplication.GetTable(document, tableName, out lookupFieldNames);
-    }
 }

@@ -14,20 +14,7 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.ElectricalDemandFactor;
     }
 
-    internal static class DahliaCatalog
-    {
-        internal static Document Invoke(HangerPlacementBase placement) => placement.Document;
-    }
 
-    internal static class DahliaVault
-    {
-        internal static string Invoke() => PropertiesPanelCommand.HelpLinkUrl;
-    }
-
-    internal static class DataProfileFieldBindingListHolder
-    {
-        internal static System.ComponentModel.BindingList<global::alleBex.Core.Revit.Integration.DataProfileFieldDefinition> DataProfileFieldBindingList => null;
-    }
 
     internal static class DateFormatter
     {
@@ -59,11 +46,6 @@ namespace alleBex
         internal static System.Security.Cryptography.ICryptoTransform Run(System.Security.Cryptography.SymmetricAlgorithm algorithm, byte[] rgbKey, byte[] rgbIV) => algorithm.CreateDecryptor(rgbKey, rgbIV);
     }
 
-    internal static class DefaultConfigurationProvider
-    {
-        internal static global::alleBex.Core.Revit.Utilities.Forms.PropertiesPanelConfigurationDialog Invoke() => new global::alleBex.Core.Revit.Utilities.Forms.PropertiesPanelConfigurationDialog();
-    }
-
     internal static class DefaultDirection
     {
         internal static XYZ Call() => XYZ.Zero;
@@ -83,11 +65,6 @@ namespace alleBex
     internal static class DefinitionBindingHolder
     {
         internal static Autodesk.Revit.DB.Binding Binding => null;
-    }
-
-    internal static class DelegateCacheFactory
-    {
-        internal static global::alleBex.Core.Revit.HangerPlacement.Forms.HangerFamiliesConfigurationBase.PredicateCache Call() => new global::alleBex.Core.Revit.HangerPlacement.Forms.HangerFamiliesConfigurationBase.PredicateCache();
     }
 
     internal static class DellHolder
@@ -209,10 +186,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.DriftHolder;
     }
 
-    internal static class DualHolder123
-    {
-        internal static bool Invoke(global::alleBex.Core.Revit.Utilities.PropertiesPanelProfileData data) => data.IsEnabledOnPanel1;
-    }
 
     internal static class DualHolder54
     {
@@ -221,11 +194,6 @@ namespace alleBex
         internal static Parameter Invoke(Element element, BuiltInParameter parameterId) => element.get_Parameter(parameterId);
     }
 
-    internal static class DualHolder57
-    {
-        internal static LineElements[] Get(RunLine line) => line.Runs;
-        internal static LineElements[] Invoke(RunLine line) => line.Runs;
-    }
 
     internal static class DualHolder72
     {
@@ -250,10 +218,6 @@ namespace alleBex
         internal static double Invoke(ref TimeSpan timeSpan) => timeSpan.TotalMilliseconds;
     }
 
-    internal static class DuskyEmber
-    {
-        internal static int Invoke(global::alleBex.Core.Revit.Utilities.PropertiesPanelProfileData data) => data.OrderOnPanel1;
-    }
 
     internal static class DuskyFalcon
     {

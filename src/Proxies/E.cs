@@ -137,10 +137,6 @@ namespace alleBex
         internal static int GetLength<T>(T[] array) => array.Length;
     }
 
-    internal static class ElementIdValueGetter
-    {
-        internal static FamilyInstance Apply(LbsLocation location) => location.Instance;
-    }
 
     internal static class ElementIdValueReader
     {
@@ -168,15 +164,7 @@ namespace alleBex
         internal static Func<Element, bool> ElementPredicate => null;
     }
 
-    internal static class ElementQueryFactory
-    {
-        internal static Element[] Select(Element element, Func<Autodesk.Revit.DB.Connector, bool> connectorFilter) => RevitExtensions.GetConnectedElements(element, connectorFilter);
-    }
 
-    internal static class ElementSource
-    {
-        internal static IEnumerable<ElementUpdater> Call(PaneRegistrar source) => source.Updaters;
-    }
 
     internal static class ElementTypeNameReader
     {
@@ -248,10 +236,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.EmptyHolder60;
     }
 
-    internal static class EmptyLateBoundObject
-    {
-        internal static LateBoundObject Value => null;
-    }
 
     internal static class EmptySelectionText
     {
@@ -298,10 +282,6 @@ namespace alleBex
         internal static bool AreEqual(object first, object second) => object.Equals(first, second);
     }
 
-    internal static class ErrorMessageReader
-    {
-        internal static string Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Error error) => error.title;
-    }
 
     internal static class ErrorReporter4
     {
@@ -319,10 +299,6 @@ namespace alleBex
         internal static bool Invoke<T>(T owner) => throw new NotImplementedException(nameof(ExportCheckHolder));
     }
 
-    internal static class ExportSettingsHolder
-    {
-        internal static global::alleBex.Core.Revit.Spooling.SpoolingRememberedData Settings => null;
-    }
 
     internal static class ExternalEventRaiser
     {

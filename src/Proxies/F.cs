@@ -36,16 +36,7 @@ namespace alleBex
         internal static string Get() => alleBex.Properties.Resources.FailedParameterText;
     }
 
-    // Real member not shown by the call sites.
-    internal static class FamiliesConfigurationLoader
-    {
-        internal static global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationDataBase Apply<T>(T configuration, Document document) => throw new NotImplementedException(nameof(FamiliesConfigurationLoader));
-    }
 
-    internal static class FamilyEqualityComparer
-    {
-        internal static ElementIdComparer<Family> Create() => ElementIdComparer<Family>.Instance;
-    }
 
     internal static class FamilyInstanceCaster
     {
@@ -146,25 +137,13 @@ namespace alleBex
         internal static void Invoke(DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit item, DevExpress.XtraEditors.Controls.TextEditStyles style) => item.TextEditStyle = style;
     }
 
-    internal static class FilterActionRunner
-    {
-        internal static int Apply(global::alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter, global::alleBex.Core.Revit.SelectionFilter.SelectionFilterAction action, Action onCompleteAction) => selectionFilter.Execute(action, onCompleteAction);
-    }
 
     internal static class FirHolder
     {
         internal static string GetMessage() => alleBex.Properties.Resources.FirHolder;
     }
 
-    internal static class FittingFactory
-    {
-        internal static XYZ Call(FabricationJoiner joiner) => joiner.BankADirectionVector;
-    }
 
-    internal static class FlagProxy
-    {
-        internal static bool Invoke(RunPathFinder finder) => finder.AvoidedConnector;
-    }
 
     internal static class FlagSetter
     {
@@ -228,10 +207,6 @@ namespace alleBex
         internal static void Invoke(System.Windows.Forms.Form form, System.Windows.Forms.FormClosingEventHandler handler) => form.FormClosing += handler;
     }
 
-    internal static class FormFieldBinder
-    {
-        internal static void Invoke(string name, IEnumerable<string> fieldColumnNames) => global::alleBex.Core.Revit.Integration.API.RegisterFieldColumnNamesSelectionList(name, fieldColumnNames);
-    }
 
     internal static class FormFlagSetter
     {

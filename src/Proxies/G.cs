@@ -24,10 +24,6 @@ namespace alleBex
         internal static TResult Invoke<T, TResult>(Func<T, TResult> function, T arg) => function(arg);
     }
 
-    internal static class GarnetRoster
-    {
-        internal static void Invoke(SpoolSheetManager.PackagePreFabTask task, SheetRecord packageData) => task.PackageData = packageData;
-    }
 
     internal static class GarnetStore
     {
@@ -49,10 +45,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.GentleEmber;
     }
 
-    internal static class GentleHarbor
-    {
-        internal static FamilySymbol Invoke(SheetCreator creator) => creator.TitleBlockType;
-    }
 
     internal static class GentleIsle
     {
@@ -93,10 +85,6 @@ namespace alleBex
         internal static double Invoke(double value) => Math.Abs(value);
     }
 
-    internal static class GlobalUserSettingsDataBaseTypeHandle
-    {
-        internal static RuntimeTypeHandle GetTypeHandle() => typeof(global::alleBex.Core.Revit.GlobalUserSettingsDataBase).TypeHandle;
-    }
 
     internal static class GorgeHolder
     {
@@ -118,15 +106,7 @@ namespace alleBex
         internal static string Invoke(global::alleBex.Core.Revit.Framework.ConfigurationDataBase configuration) => configuration.DefaultConfigurationFileName;
     }
 
-    internal static class GridStateHolder
-    {
-        internal static GridState State => null;
-    }
 
-    internal static class GridStateKeySetter
-    {
-        internal static void Invoke(GridState state, string name) => state.Name = name;
-    }
 
     internal static class GridStringIdCaster
     {

@@ -9,10 +9,6 @@ using alleBex.Core.Revit.UI.Forms;
 
 namespace alleBex
 {
-    internal static class HardwareSizeConverter
-    {
-        internal static global::alleBex.Core.Revit.HangerPlacement.HardwareSize Call(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.HangerHardwareSize;
-    }
 
     internal static class HashIndex
     {
@@ -29,25 +25,9 @@ namespace alleBex
         internal static object Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view, int rowHandle) => view.GetRow(rowHandle);
     }
 
-    internal static class HazelRoster
-    {
-        internal static Family Invoke(SheetCreator creator) => creator.TitleBlockFamily;
-    }
 
-    internal static class HedgeHolder
-    {
-        internal static void Invoke(RunPathFinder finder, bool avoidedConnector) => finder.AvoidedConnector = avoidedConnector;
-    }
 
-    internal static class HelpTopicHolder
-    {
-        internal static string Get() => RenumberCommand.HelpLinkUrl;
-    }
 
-    internal static class HelpTopicSource
-    {
-        internal static string Invoke() => FlowSequenceCommand.HelpLinkUrl;
-    }
 
     internal static class Holder001
     {
@@ -59,25 +39,9 @@ namespace alleBex
         internal static void Invoke(IntPtr pointer) => System.Runtime.InteropServices.Marshal.ZeroFreeGlobalAllocUnicode(pointer);
     }
 
-    internal static class Holder0015
-    {
-        internal static void Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Location location, string value) => location.FullParentLocationName = value;
-    }
 
-    internal static class Holder0023
-    {
-        internal static void Invoke(ConnectivityAnalyzer analyzer, SpacingSettings settings) => analyzer.SpacingConfiguration = settings;
-    }
 
-    internal static class Holder003
-    {
-        internal static global::alleBex.Core.Revit.HangerPlacement.RodCenterOption GetRodCenterOption(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.CenterRodMode;
-    }
 
-    internal static class Holder0046
-    {
-        internal static EventSource2<SpoolSheetManager.SpoolSheetTask> Invoke() => SpoolSheetManager.CreateViewSheetEvent;
-    }
 
     internal static class Holder0052
     {
@@ -89,10 +53,6 @@ namespace alleBex
         internal static string Apply(string text) => text.Trim();
     }
 
-    internal static class Holder0056
-    {
-        internal static void Call(AssemblyViewBase view, bool placeDimensions) => view.PlaceDimensions = placeDimensions;
-    }
 
     internal static class Holder006
     {
@@ -105,25 +65,13 @@ namespace alleBex
         internal static void Invoke<T>(ICollection<T> collection, T item) => collection.Add(item);
     }
 
-    internal static class Holder0063
-    {
-        internal static QueuedEvent Invoke() => EventDispatcher2.CurrentEvent;
-    }
 
     internal static class Holder007
     {
         internal static string GetString() => alleBex.Properties.Resources.Holder007;
     }
 
-    internal static class Holder0082
-    {
-        internal static Level[] Get(SleeveBuilder builder) => builder.CurrentLevels;
-    }
 
-    internal static class Holder0093
-    {
-        internal static XYZ Invoke(SleevePlacement placement) => placement.Intersection2;
-    }
 
     internal static class Holder0096
     {
@@ -147,15 +95,7 @@ namespace alleBex
         internal static TransactionStatus Run(Transaction transaction) => transaction.Start();
     }
 
-    internal static class Holder0105
-    {
-        internal static void Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Location location, string value) => location.FullParentLocationId = value;
-    }
 
-    internal static class Holder0113
-    {
-        internal static double Invoke(PartGeometry geometry) => geometry.InsulationWidth;
-    }
 
     internal static class Holder0117
     {
@@ -169,10 +109,6 @@ namespace alleBex
         internal static ISet<ElementId> Run(Family family) => family.GetFamilySymbolIds();
     }
 
-    internal static class Holder0127
-    {
-        internal static void Call(ConnectivityAnalyzer analyzer, Dictionary<ElementId, RunPlacement> placementData) => analyzer.PlacementDataByElement = placementData;
-    }
 
     internal static class Holder0147
     {
@@ -275,10 +211,6 @@ namespace alleBex
         internal static string Get() => alleBex.Properties.Resources.Holder03;
     }
 
-    internal static class Holder030
-    {
-        internal static double Get(ConnectivityAnalyzer analyzer) => analyzer.PlacementFromStart;
-    }
 
     internal static class Holder0303
     {
@@ -316,18 +248,7 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.Holder033;
     }
 
-    internal static class Holder0335
-    {
-        internal static Logger Call() => global::alleBex.Core.Revit.Framework.ApplicationBase.DebugLog;
-        internal static Logger Get() => global::alleBex.Core.Revit.Framework.ApplicationBase.DebugLog;
-        internal static Logger GetInstance() => global::alleBex.Core.Revit.Framework.ApplicationBase.DebugLog;
-        internal static Logger Invoke() => global::alleBex.Core.Revit.Framework.ApplicationBase.DebugLog;
-    }
 
-    internal static class Holder0337
-    {
-        internal static bool Invoke() => StartupApplication._Cache_IsValidatedLicenese_AutomatedAccess;
-    }
 
     internal static class Holder0344
     {
@@ -335,10 +256,6 @@ namespace alleBex
         internal static ElementId Call(Document document, ElementTypeGroup typeGroup) => document.GetDefaultElementTypeId(typeGroup);
     }
 
-    internal static class Holder0364
-    {
-        internal static global::alleBex.Core.Revit.LorbenixApi.Responses.MaterialsBatchElement[] Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.MaterialsBatch batch) => batch.Elements;
-    }
 
     internal static class Holder037
     {
@@ -383,10 +300,6 @@ namespace alleBex
         internal static void Apply<T>(List<T> list, IEnumerable<T> collection) => list.AddRange(collection);
     }
 
-    internal static class Holder0437
-    {
-        internal static Element Invoke(ScheduleItem item) => item.Element;
-    }
 
     internal static class Holder0442
     {
@@ -426,19 +339,10 @@ namespace alleBex
         internal static BindingMap Invoke(Document document) => document.ParameterBindings;
     }
 
-    internal static class Holder0514
-    {
-        internal static ViewBuilderBase[] Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.Ortho3d;
-    }
 
     internal static class Holder0536
     {
         internal static object Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column) => view.GetRowCellValue(rowHandle, column);
-    }
-
-    internal static class Holder0545
-    {
-        internal static Level Invoke(HangerPlacementBase placement) => placement.PlacementLevel;
     }
 
     internal static class Holder0564
@@ -456,10 +360,6 @@ namespace alleBex
         internal static Family Invoke(FamilySymbol symbol) => symbol.Family;
     }
 
-    internal static class Holder059
-    {
-        internal static Connector Call(ConnectivityAnalyzer analyzer) => analyzer.InitialDirection;
-    }
 
     internal static class Holder0592
     {
@@ -481,10 +381,6 @@ namespace alleBex
         internal static int Invoke<T>(T structure) => System.Runtime.InteropServices.Marshal.SizeOf(structure);
     }
 
-    internal static class Holder0612
-    {
-        internal static string Apply(global::alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.ScheduleFilterParameterName;
-    }
 
     internal static class Holder0624
     {
@@ -514,20 +410,7 @@ namespace alleBex
         internal static View3D Call(Document document, ElementId assemblyInstanceId, ElementId viewTemplateId, bool isAssigned) => AssemblyViewUtils.Create3DOrthographic(document, assemblyInstanceId, viewTemplateId, isAssigned);
     }
 
-    internal static class Holder068
-    {
-        internal static global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationDataBase Invoke(HangerPlacementBase placement) => placement.PlacementData;
-    }
 
-    internal static class Holder0682
-    {
-        internal static global::alleBex.Core.Revit.HangerPlacement.RodLengthOption Get(global::alleBex.Core.Revit.HangerPlacement.HangerPlacementConfigurationData configuration) => configuration.AttachRodTo;
-    }
-
-    internal static class Holder0685
-    {
-        internal static global::alleBex.Core.Revit.UI.Forms.ProgressTrackerDialog CreateDialog() => new global::alleBex.Core.Revit.UI.Forms.ProgressTrackerDialog();
-    }
 
     internal static class Holder0694
     {
@@ -545,16 +428,7 @@ namespace alleBex
         internal static XYZ Invoke(XYZ vector, double value) => vector.Multiply(value);
     }
 
-    internal static class Holder0722
-    {
-        internal static bool Check(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.ShowInternalTools;
-        internal static bool Invoke(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.ShowInternalTools;
-    }
 
-    internal static class Holder0732
-    {
-        internal static global::alleBex.Core.Revit.UI.Forms.GridStateDialog Create(DevExpress.XtraGrid.Views.Grid.GridView view, string viewId, GridState originalGridState, GridState currentGridState) => new global::alleBex.Core.Revit.UI.Forms.GridStateDialog(view, viewId, originalGridState, currentGridState);
-    }
 
     internal static class Holder0776
     {
@@ -595,15 +469,7 @@ namespace alleBex
         internal static bool Invoke<T>(ref T? value) where T : struct => value.HasValue;
     }
 
-    internal static class Holder0823
-    {
-        internal static string Invoke(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastCreatedPreFabPackageViewSheetSetName;
-    }
 
-    internal static class Holder084
-    {
-        internal static void Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Location location, string value) => location.FullLocationName = value;
-    }
 
     internal static class Holder0843
     {
@@ -615,20 +481,12 @@ namespace alleBex
         internal static string Call() => Environment.UserName;
     }
 
-    internal static class Holder0856
-    {
-        internal static string Invoke(global::alleBex.Core.Revit.Sleeves.SleevesConfigurationData data) => data.PlacementStatus;
-    }
 
     internal static class Holder0877
     {
         internal static string Invoke() => alleBex.Properties.Resources.Holder0877;
     }
 
-    internal static class Holder0884
-    {
-        internal static GeometryInstance GetInstance(ElementGeometry geometry) => geometry.GeometryInstance;
-    }
 
     internal static class Holder0885
     {
@@ -656,20 +514,12 @@ namespace alleBex
         internal static XYZ Invoke() => XYZ.BasisX;
     }
 
-    internal static class Holder0902
-    {
-        internal static System.IO.Stream Invoke(SheetSetPrinter printer) => printer.IconResource;
-    }
 
     internal static class Holder0903
     {
         internal static string Get() => alleBex.Properties.Resources.Holder0903;
     }
 
-    internal static class Holder0914
-    {
-        internal static string Call() => ExportConfigurationsCommand.HelpLinkUrl;
-    }
 
     internal static class Holder0915
     {
@@ -697,10 +547,6 @@ namespace alleBex
         internal static HashSet<ElementId> Call() => new HashSet<ElementId>();
     }
 
-    internal static class Holder095
-    {
-        internal static global::alleBex.Core.Revit.Sleeves.IncrementByOption GetKind(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.IncrementWidthBy;
-    }
 
     internal static class Holder0954
     {
@@ -738,25 +584,12 @@ namespace alleBex
         internal static object Invoke(DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit item) => item.ValueUnchecked;
     }
 
-    internal static class Holder1002
-    {
-        internal static string Call() => ShowFamilyBrowserCommand.HelpLinkUrl;
-    }
 
     internal static class Holder1003
     {
         internal static string Invoke() => alleBex.Properties.Resources.Holder1003;
     }
 
-    internal static class Holder1005
-    {
-        internal static Func<global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase, Func<HangerPlacementBase>> Invoke() => HangerPlacementCommand.WorkerGenerator;
-    }
-
-    internal static class Holder1015
-    {
-        internal static bool Call(ConnectivityAnalyzer analyzer) => analyzer.TraverseBackwards;
-    }
 
     internal static class Holder1018
     {
@@ -768,11 +601,6 @@ namespace alleBex
         internal static void Invoke<T>(List<T> list, Action<T> action) => list.ForEach(action);
     }
 
-    internal static class Holder1024
-    {
-        internal static Connector Apply(ConnectorPair2 pair) => pair.Connector1;
-        internal static Connector Invoke(ConnectorPair2 pair) => pair.Connector1;
-    }
 
     internal static class Holder1025
     {
@@ -780,15 +608,7 @@ namespace alleBex
         internal static double Invoke(LineSegment segment) => segment.OriginToTop;
     }
 
-    internal static class Holder1028
-    {
-        internal static string Invoke() => ConfigurableCommandBase.HelpLinkUrl;
-    }
 
-    internal static class Holder1036
-    {
-        internal static void Invoke(ConnectivityAnalyzer analyzer, double fromEnd) => analyzer.PlacementFromEnd = fromEnd;
-    }
 
     internal static class Holder104
     {
@@ -827,26 +647,13 @@ namespace alleBex
         internal static string Invoke(System.Xml.Linq.XElement element, System.Xml.Linq.XNamespace ns) => element.GetPrefixOfNamespace(ns);
     }
 
-    internal static class Holder1073
-    {
-        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilter GetHostFilter(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.HostSelectionFilter;
-        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilter Invoke(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.HostSelectionFilter;
-    }
 
-    internal static class Holder1077
-    {
-        internal static void Execute(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings, global::alleBex.Core.Revit.ProductInfo.NotificationInfo info) => settings.NotificationSettings = info;
-    }
 
     internal static class Holder1078
     {
         internal static TKey Invoke<TKey, TElement>(IGrouping<TKey, TElement> grouping) => grouping.Key;
     }
 
-    internal static class Holder108
-    {
-        internal static double Get(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.CollisionAdjustmentMovementMaximum;
-    }
 
     internal static class Holder1084
     {
@@ -858,10 +665,6 @@ namespace alleBex
         internal static bool Invoke<T>(IEnumerable<T> source) => source.Any();
     }
 
-    internal static class Holder109
-    {
-        internal static double Get(ConnectivityAnalyzer analyzer) => analyzer.PlacementFromEnd;
-    }
 
     internal static class Holder1096
     {
@@ -911,10 +714,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.Energy;
     }
 
-    internal static class Holder1159
-    {
-        internal static LineElements Call(RunPlacement run) => run.Run;
-    }
 
     internal static class Holder1169
     {
@@ -939,10 +738,6 @@ namespace alleBex
         internal static bool Invoke(string text, string value) => text.StartsWith(value);
     }
 
-    internal static class Holder1193
-    {
-        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilterAction Invoke() => global::alleBex.Core.Revit.SelectionFilter.SelectionFilterDockPane.LastUsedNonDefaultAction;
-    }
 
     internal static class Holder1195
     {
@@ -969,15 +764,7 @@ namespace alleBex
         internal static XYZ Apply(XYZ vector) => vector.Negate();
     }
 
-    internal static class Holder1216
-    {
-        internal static Dictionary<string, List<string>> Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Error error) => error.errors;
-    }
 
-    internal static class Holder1218
-    {
-        internal static void Invoke(ConnectivityAnalyzer analyzer, double offset) => analyzer.PlacementOffset = offset;
-    }
 
     internal static class Holder1228
     {
@@ -994,10 +781,6 @@ namespace alleBex
         internal static void Call(Autodesk.Revit.UI.UIApplication application, Autodesk.Revit.UI.RevitCommandId commandId) => application.PostCommand(commandId);
     }
 
-    internal static class Holder1237
-    {
-        internal static MacroExecutionDataForm Invoke() => new MacroExecutionDataForm();
-    }
 
     internal static class Holder1243
     {
@@ -1009,15 +792,7 @@ namespace alleBex
         internal static string GetMessage() => alleBex.Properties.Resources.Holder1253;
     }
 
-    internal static class Holder1255
-    {
-        internal static string Invoke() => SleevesCommand.HelpLinkUrl;
-    }
 
-    internal static class Holder1258
-    {
-        internal static string Call() => ParameterCopyCommandBase.HelpLinkUrl;
-    }
 
     internal static class Holder1268
     {
@@ -1039,10 +814,6 @@ namespace alleBex
         internal static XYZ Invoke(Autodesk.Revit.UI.Selection.Selection selection, Autodesk.Revit.UI.Selection.ObjectSnapTypes snapSettings, string statusPrompt) => selection.PickPoint(snapSettings, statusPrompt);
     }
 
-    internal static class Holder1302
-    {
-        internal static void Invoke(ConnectivityAnalyzer analyzer, OptionFlags behavior) => analyzer.PlacementBehavior = behavior;
-    }
 
     internal static class Holder1312
     {
@@ -1069,10 +840,6 @@ namespace alleBex
         internal static string Get() => alleBex.Properties.Resources.Holder1322;
     }
 
-    internal static class Holder1333
-    {
-        internal static double Call(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.RodGapDistance;
-    }
 
     internal static class Holder1335
     {
@@ -1132,10 +899,6 @@ namespace alleBex
         internal static void Execute<T>(List<T> list, int index) => list.RemoveAt(index);
     }
 
-    internal static class Holder30
-    {
-        internal static global::alleBex.Core.Revit.HangerPlacement.StrutTierData Call(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier3;
-    }
 
     internal static class Holder31
     {
@@ -1177,20 +940,12 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.Holder502;
     }
 
-    internal static class Holder512
-    {
-        internal static EventSource2<SpoolSheetManager.PackagePreFabTask> Get() => SpoolSheetManager.CreatePreFabPackageViewSheetEvent;
-    }
 
     internal static class Holder562
     {
         internal static string Invoke(ElementContext context) => context.ToString();
     }
 
-    internal static class Holder57
-    {
-        internal static void Invoke(ValidatedForm form, string data) => form.SerializedConfigurationDataCurrentlySavedInRevit = data;
-    }
 
     internal static class Holder62
     {
@@ -1208,11 +963,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACThermalMass;
     }
 
-    internal static class Holder67
-    {
-        internal static InsulationSegment Call(PlacedRun run) => run.ElementInfo;
-        internal static InsulationSegment Get(PlacedRun run) => run.ElementInfo;
-    }
 
     internal static class Holder712
     {
@@ -1246,10 +996,6 @@ namespace alleBex
         internal static void Run(System.Security.SecureString secure, char c) => secure.AppendChar(c);
     }
 
-    internal static class Holder842
-    {
-        internal static bool Run(ViewBuilderBase builder) => builder.PlaceOnSheet;
-    }
 
     internal static class Holder85
     {
@@ -1261,15 +1007,7 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.Holder942;
     }
 
-    internal static class HolderOfEc8a808
-    {
-        internal static InsulationSegment Value => null;
-    }
 
-    internal static class HollowConduit
-    {
-        internal static LineSegment[] Invoke(InsulationSegment segment) => segment.Segments;
-    }
 
     internal static class HollowCradle
     {
@@ -1286,15 +1024,7 @@ namespace alleBex
         internal static System.Linq.Expressions.MemberExpression Invoke(System.Linq.Expressions.Expression expression, System.Reflection.MethodInfo propertyAccessor) => System.Linq.Expressions.Expression.Property(expression, propertyAccessor);
     }
 
-    internal static class HollowRelay
-    {
-        internal static string Invoke(SheetRecord record) => record.Name;
-    }
 
-    internal static class HollowSentinel
-    {
-        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation[] Invoke(global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => operation.Children;
-    }
 
     internal static class HotKeyBindingFactory
     {
@@ -1306,10 +1036,6 @@ namespace alleBex
         internal static string Run(ElementContext context) => context.ScheduleType;
     }
 
-    internal static class HoverTip
-    {
-        internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.CalculatedWidth;
-    }
 
     internal static class HttpClientCaster
     {

@@ -16,25 +16,20 @@ using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
 using alleBex.Core.Revit.LocationArea.Forms;
-using alleBex.Core.Revit.LorbenixApi;
 using alleBex.Core.Revit.MultiRun;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
-using alleBex.Core.Revit.Points.Forms;
 using alleBex.Core.Revit.ProductInfo;
-using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBex.Core.Revit.Renumber;
 using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
 using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.SelectionFilter.Forms;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.Sheets;
-using alleBex.Core.Revit.Sheets.Forms;
 using alleBex.Core.Revit.Shortcuts;
 using alleBex.Core.Revit.Sleeves;
 using alleBex.Core.Revit.Sleeves.Forms;
@@ -43,7 +38,6 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
-using alleBex.Core.Revit.Utilities.Forms;
 
 namespace alleBex
 {
@@ -82,20 +76,12 @@ namespace alleBex
         internal static string Call() => alleBex.Properties.Resources.ILocaleMap;
     }
 
-    internal static class IMenuProvider
-    {
-        internal static void Call(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => alleBex.Core.Revit.Framework.ApplicationBase.UserSettingsDataCore = settings;
-    }
 
     internal static class IPathResolver
     {
         internal static string Get() => alleBex.Properties.Resources.IPathResolver;
     }
 
-    internal static class IPathStore
-    {
-        internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.LengthBuffer;
-    }
 
     internal static class IPluginLoader
     {
@@ -107,11 +93,6 @@ namespace alleBex
     internal static class IPropertyBag
     {
         internal static InvalidOperationException Invoke() => new InvalidOperationException();
-    }
-
-    internal static class IRecordSink
-    {
-        internal static double Invoke(HangerPlacementBase placement) => placement.RodDiameter;
     }
 
     internal static class IResourcePack
@@ -135,10 +116,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.IStyleSheet;
     }
 
-    internal static class ITextShaper
-    {
-        internal static TrimConnectorsCommand Call(FabricationJoiner joiner) => joiner.Command;
-    }
 
     internal static class IThemeCatalog
     {
@@ -155,10 +132,6 @@ namespace alleBex
         internal static string Call() => alleBex.Properties.Resources.IWindowStack;
     }
 
-    internal static class IconSet
-    {
-        internal static int Invoke(OperationTriple<alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation, int, int, int> item) => item.Item4;
-    }
 
     internal static class IdSetHolder
     {
@@ -170,10 +143,6 @@ namespace alleBex
         internal static int Call(ElementId id) => id.IntegerValue;
     }
 
-    internal static class IdeasHelpHolder
-    {
-        internal static string Invoke() => IdeasCommand.HelpLinkUrl;
-    }
 
     internal static class IdeasLabelHolder
     {
@@ -185,10 +154,6 @@ namespace alleBex
         internal static bool AreEqual(object first, object second) => object.ReferenceEquals(first, second);
     }
 
-    internal static class ImageCropper
-    {
-        internal static string Invoke(alleBex.Core.Revit.Spooling.SpoolPackage package) => package.TitleBlockType;
-    }
 
     internal static class ImageFactory
     {
@@ -247,12 +212,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Core.Revit.Sheets.SheetsResources.ViewSheetSetNamePromptTitle;
     }
 
-    // The size of the part that the number after the product entry's first number is measured
-    // against; ComputeOffset, its only caller, is itself never called and names none.
-    internal static class InsetReader
-    {
-        internal static double GetOffset(PartGeometry geometry) => throw new NotImplementedException("InsetReader: which size of the part the trailing size is measured against can't be told");
-    }
 
     internal static class InstanceBindingCaster
     {
@@ -264,15 +223,7 @@ namespace alleBex
         internal static InstanceBinding Call() => new InstanceBinding();
     }
 
-    internal static class InstanceEmptyHolder03
-    {
-        internal static Connector Invoke(ScheduleItem item) => item.CornerConnector;
-    }
 
-    internal static class InstanceHolder0014
-    {
-        internal static void Call(FabricationJoiner joiner, ConnectorPair[] pairs) => joiner.Pairs = pairs;
-    }
 
     internal static class InstanceHolder0016
     {
@@ -300,10 +251,6 @@ namespace alleBex
         internal static void Invoke(View view, SketchPlane sketchPlane) => view.SketchPlane = sketchPlane;
     }
 
-    internal static class InstanceHolder0063
-    {
-        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.FullLocationId;
-    }
 
     internal static class InstanceHolder0064
     {
@@ -320,10 +267,6 @@ namespace alleBex
         internal static System.Net.Http.HttpContent Invoke(System.Net.Http.HttpResponseMessage response) => response.Content;
     }
 
-    internal static class InstanceHolder0092
-    {
-        internal static string Invoke() => ColorizerCommand.HelpLinkUrl;
-    }
 
     internal static class InstanceHolder0094
     {
@@ -357,17 +300,7 @@ namespace alleBex
         internal static ElementId Call(int id) => new ElementId(id);
     }
 
-    internal static class InstanceHolder012
-    {
-        internal static HashSet<BuiltInCategory> GetCategories() => RevitExtensions.CenterLineCategories;
-    }
 
-    internal static class InstanceHolder0126
-    {
-        internal static Document Invoke(ConnectivityAnalyzer analyzer) => analyzer.Document;
-
-        internal static Document Call(ConnectivityAnalyzer analyzer) => analyzer.Document;
-    }
 
     internal static class InstanceHolder0134
     {
@@ -398,25 +331,13 @@ namespace alleBex
         internal static void Invoke(Options options, bool include) => options.IncludeNonVisibleObjects = include;
     }
 
-    internal static class InstanceHolder0165
-    {
-        internal static string Invoke() => SketchPlaneSelectionCommand.HelpLinkUrl;
-    }
 
-    internal static class InstanceHolder0166
-    {
-        internal static Dictionary<ElementId, RunPlacement> Call() => new Dictionary<ElementId, RunPlacement>();
-    }
 
     internal static class InstanceHolder0173
     {
         internal static string Invoke() => alleBex.Properties.Resources.InstanceHolder0173;
     }
 
-    internal static class InstanceHolder0174
-    {
-        internal static void Execute(List<LateBoundObject> list) => list.Clear();
-    }
 
     internal static class InstanceHolder0175
     {
@@ -425,10 +346,6 @@ namespace alleBex
         internal static Autodesk.Revit.UI.UIDocument Call(Document document) => new Autodesk.Revit.UI.UIDocument(document);
     }
 
-    internal static class InstanceHolder018
-    {
-        internal static double Invoke(alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.LocationInceptionFillRatio;
-    }
 
     internal static class InstanceHolder0182
     {
@@ -457,20 +374,12 @@ namespace alleBex
         internal static bool ec7a59ad40f5a883eaa70a722c8e5266cb0(IEnumerator enumerator) => enumerator.MoveNext();
     }
 
-    internal static class InstanceHolder0202
-    {
-        internal static double Invoke(RunPathFinder finder) => finder.CurrentOffset;
-    }
 
     internal static class InstanceHolder0211
     {
         internal static bool Invoke(alleBex.Core.Revit.RunAlignment.AlignmentAndSpacingPreferences preferences) => preferences.RunHorizontalSpacing;
     }
 
-    internal static class InstanceHolder0212
-    {
-        internal static Element[] Invoke(SheetRecord record) => record.Elements;
-    }
 
     internal static class InstanceHolder0219
     {
@@ -615,10 +524,6 @@ namespace alleBex
         internal static System.Drawing.Color Get() => System.Drawing.Color.Red;
     }
 
-    internal static class InstanceHolder0444
-    {
-        internal static double GetTolerance() => RevitExtensions.HorizontalSlopeTolerance;
-    }
 
     internal static class InstanceHolder0456
     {
@@ -627,24 +532,12 @@ namespace alleBex
         internal static ICollection<ElementId> Invoke(Autodesk.Revit.UI.Selection.Selection selection) => selection.GetElementIds();
     }
 
-    internal static class InstanceHolder046
-    {
-        internal static Document Call(View3DFactory factory) => factory.Document;
-    }
 
     internal static class InstanceHolder047
     {
         internal static int Invoke(FabricationPart part) => part.ServiceId;
     }
 
-    internal static class InstanceHolder049
-    {
-        internal static string Call() => ResourceSource.ExtensionVersion;
-
-        internal static string Get() => ResourceSource.ExtensionVersion;
-
-        internal static string Invoke() => ResourceSource.ExtensionVersion;
-    }
 
     internal static class InstanceHolder05
     {
@@ -665,25 +558,13 @@ namespace alleBex
         internal static System.Windows.Forms.CloseReason Invoke(System.Windows.Forms.FormClosingEventArgs e) => e.CloseReason;
     }
 
-    internal static class InstanceHolder052
-    {
-        internal static ConnectorPair[] Apply(List<ConnectorPair> list) => list.ToArray();
-    }
 
-    internal static class InstanceHolder0521
-    {
-        internal static Document Call(DocumentTaskBase task) => task.TaskDocument;
-    }
 
     internal static class InstanceHolder0534
     {
         internal static void Invoke(DevExpress.Utils.Menu.DXMenuItemCollection items, int index, DevExpress.Utils.Menu.DXMenuItem item) => items.Insert(index, item);
     }
 
-    internal static class InstanceHolder0545
-    {
-        internal static void Invoke(ConnectivityAnalyzer analyzer, Action<PlacementContext> handler) => analyzer.PlacementHandler = handler;
-    }
 
     internal static class InstanceHolder055
     {
@@ -707,10 +588,6 @@ namespace alleBex
         internal static Transform GetOrigin(Connector connector) => connector.CoordinateSystem;
     }
 
-    internal static class InstanceHolder0576
-    {
-        internal static XYZ Run(ViewBuilderBase builder) => builder.Location;
-    }
 
     internal static class InstanceHolder0582
     {
@@ -729,20 +606,12 @@ namespace alleBex
         internal static Category GetCategory(Element element) => element.Category;
     }
 
-    internal static class InstanceHolder062
-    {
-        internal static void Invoke(ref SleeveDimensions dimensions, SleevePlacement placement) => dimensions.Placement = placement;
-    }
 
     internal static class InstanceHolder0623
     {
         internal static ParameterSpec GetValue() => ParameterSpec.ElectricalConduitSize;
     }
 
-    internal static class InstanceHolder0624
-    {
-        internal static string Call(DocumentTaskBase task) => task.TaskName;
-    }
 
     internal static class InstanceHolder0625
     {
@@ -754,10 +623,6 @@ namespace alleBex
         internal static ElementId Invoke(Category category) => category.Id;
     }
 
-    internal static class InstanceHolder0634
-    {
-        internal static void Invoke(GridState state, string name) => state.Name = name;
-    }
 
     internal static class InstanceHolder0636
     {
@@ -774,24 +639,8 @@ namespace alleBex
         internal static ElementId Call() => ElementId.InvalidElementId;
     }
 
-    internal static class InstanceHolder0676
-    {
-        internal static void Call(SpoolSheetManager.SpoolSheetTask task, ElementId id) => task.SpoolAssemblyId = id;
-    }
 
-    internal static class InstanceHolder0716
-    {
-        internal static LateBoundObject Execute(List<LateBoundObject> list, Predicate<LateBoundObject> match) => list.Find(match);
-    }
 
-    internal static class InstanceHolder0718
-    {
-        internal static Dictionary<ElementId, (XYZ startPoint, XYZ endPoint)> Get(ConnectivityAnalyzer analyzer) => analyzer.Elements;
-
-        internal static Dictionary<ElementId, (XYZ startPoint, XYZ endPoint)> Call(ConnectivityAnalyzer analyzer) => analyzer.Elements;
-
-        internal static Dictionary<ElementId, (XYZ startPoint, XYZ endPoint)> Apply(ConnectivityAnalyzer analyzer) => analyzer.Elements;
-    }
 
     internal static class InstanceHolder072
     {
@@ -865,20 +714,12 @@ namespace alleBex
         internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(Transform transform, XYZ basisX) => transform.BasisX = basisX;
     }
 
-    internal static class InstanceHolder0817
-    {
-        internal static Autodesk.Revit.UI.UIControlledApplication GetApplication() => ResourceSource.RevitUIControlledApplication;
-    }
 
     internal static class InstanceHolder0825
     {
         internal static string Call() => alleBex.Properties.Resources.InstanceHolder0825;
     }
 
-    internal static class InstanceHolder084
-    {
-        internal static double Invoke(SleevePlacement placement) => placement.StructureThickness;
-    }
 
     internal static class InstanceHolder0842
     {
@@ -916,20 +757,12 @@ namespace alleBex
         internal static bool Call(Type first, Type second) => first == second;
     }
 
-    internal static class InstanceHolder0919
-    {
-        internal static Autodesk.Revit.UI.UIApplication Invoke() => ResourceSource.RevitUIApplication;
-    }
 
     internal static class InstanceHolder0934
     {
         internal static string Get() => alleBex.Properties.Resources.InstanceHolder0934;
     }
 
-    internal static class InstanceHolder0935
-    {
-        internal static string Apply(alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.LocationParameterValueToAppend;
-    }
 
     internal static class InstanceHolder0943
     {
@@ -939,11 +772,6 @@ namespace alleBex
     internal static class InstanceHolder0956
     {
         internal static string Get() => alleBex.Properties.Resources.InstanceHolder0956;
-    }
-
-    internal static class InstanceHolder0964
-    {
-        internal static alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase Invoke(HangerPlacementBase placement) => placement.PlacementProfile;
     }
 
     internal static class InstanceHolder0974
@@ -958,10 +786,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.MultilineText;
     }
 
-    internal static class InstanceHolder0993
-    {
-        internal static double Call(ConnectivityAnalyzer analyzer) => analyzer.PlacementFromStart;
-    }
 
     internal static class InstanceHolder0994
     {
@@ -985,20 +809,12 @@ namespace alleBex
         internal static void Execute(System.Windows.Forms.Timer timer, EventHandler handler) => timer.Tick += handler;
     }
 
-    internal static class InstanceHolder1002
-    {
-        internal static StringExtensions.CharMapper Invoke() => new StringExtensions.CharMapper();
-    }
 
     internal static class InstanceHolder1008
     {
         internal static string GetValue() => alleBex.Properties.Resources.InstanceHolder1008;
     }
 
-    internal static class InstanceHolder10113
-    {
-        internal static FamilySymbol Invoke(AssemblySheetBuilder builder) => builder.TitleBlockType;
-    }
 
     internal static class InstanceHolder1014
     {
@@ -1080,10 +896,6 @@ namespace alleBex
         internal static TimeSpan Invoke(double seconds) => TimeSpan.FromSeconds(seconds);
     }
 
-    internal static class InstanceHolder10510
-    {
-        internal static AssemblySheetBuilder Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.Generator;
-    }
 
     internal static class InstanceHolder10513
     {
@@ -1095,10 +907,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.InstanceHolder1053;
     }
 
-    internal static class InstanceHolder1056
-    {
-        internal static ICommandItem Invoke() => new alleBex.Core.Revit.Reporting.Forms.TablesConfigurationDialog();
-    }
 
     internal static class InstanceHolder1062
     {
@@ -1187,12 +995,6 @@ namespace alleBex
         internal static TransactionStatus Run(Transaction transaction) => transaction.RollBack();
     }
 
-    internal static class InstanceHolder11116
-    {
-        internal static Connector Invoke(ScheduleItem item) => item.Connector1;
-
-        internal static Connector Apply(ScheduleItem item) => item.Connector1;
-    }
 
     internal static class InstanceHolder1117
     {
@@ -1224,25 +1026,13 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.ColorTemperature;
     }
 
-    internal static class InstanceHolder1137
-    {
-        internal static Func<SpoolCommandBase> Invoke() => SpoolSheetManager.GetDefaultSpoolGenerator;
-    }
 
     internal static class InstanceHolder114
     {
         internal static string Call(string path) => Path.GetFileNameWithoutExtension(path);
     }
 
-    internal static class InstanceHolder1143
-    {
-        internal static RunPlacement[] Invoke(RunPathFinder finder) => finder.Runs;
-    }
 
-    internal static class InstanceHolder1144
-    {
-        internal static bool Execute(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.IsValidatedLicenese_AutomatedAccess;
-    }
 
     internal static class InstanceHolder11513
     {
@@ -1298,15 +1088,7 @@ namespace alleBex
         internal static bool HasValue(ref bool? value) => value.HasValue;
     }
 
-    internal static class InstanceHolder11811
-    {
-        internal static string Get() => AllebexRibbonCommand.HelpLinkUrl;
-    }
 
-    internal static class InstanceHolder1182
-    {
-        internal static double Call(ConnectivityAnalyzer analyzer) => analyzer.PlacementOffset;
-    }
 
     internal static class InstanceHolder1192
     {
@@ -1324,25 +1106,13 @@ namespace alleBex
         internal static string Create(string format, object arg0, object arg1) => string.Format(format, arg0, arg1);
     }
 
-    internal static class InstanceHolder1205
-    {
-        internal static bool Run(StringExtensions.CharPredicate predicate, char character) => predicate(character);
-    }
 
     internal static class InstanceHolder1210
     {
         internal static DevExpress.XtraGrid.Columns.GridColumnCollection Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view) => view.Columns;
     }
 
-    internal static class InstanceHolder12212
-    {
-        internal static string Invoke() => HelpCommand2.HelpUrl;
-    }
 
-    internal static class InstanceHolder1224
-    {
-        internal static double Invoke(PartGeometry geometry) => geometry.FullWidth;
-    }
 
     internal static class InstanceHolder1225
     {
@@ -1356,10 +1126,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.InstanceHolder1228;
     }
 
-    internal static class InstanceHolder12313
-    {
-        internal static AssemblyInstance[] Invoke(SheetRecord record) => record.Spools;
-    }
 
     internal static class InstanceHolder1232
     {
@@ -1403,20 +1169,12 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.Stress;
     }
 
-    internal static class InstanceHolder12511
-    {
-        internal static AssemblySheetBuilder.AssemblyDetailSheetBuilder Invoke(AssemblySheetBuilder builder) => builder.Views;
-    }
 
     internal static class InstanceHolder1254
     {
         internal static Autodesk.Revit.Creation.Application Invoke(Autodesk.Revit.ApplicationServices.Application application) => application.Create;
     }
 
-    internal static class InstanceHolder1256
-    {
-        internal static void Invoke(SelectionFilterEditRepositoryItem item, Predicate<Category> filter) => item.CategoryAllowedInFilter = filter;
-    }
 
     internal static class InstanceHolder1262
     {
@@ -1453,10 +1211,6 @@ namespace alleBex
         internal static bool Call(FabricationRodInfo rodInfo, int index, double length) => rodInfo.SetRodLength(index, length);
     }
 
-    internal static class InstanceHolder1277
-    {
-        internal static alleBex.Core.Revit.ProductInfo.NotificationInfo Execute(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.NotificationSettings;
-    }
 
     internal static class InstanceHolder1283
     {
@@ -1470,24 +1224,12 @@ namespace alleBex
         internal static BoundingBoxXYZ Call() => new BoundingBoxXYZ();
     }
 
-    internal static class InstanceHolder1287
-    {
-        internal static ManualSleevesDialog Invoke(Document document, SleevesConfigurationData configuration, SleevesSettings settings, Dictionary<string, string[]> familySymbols, SleevePlacementDefinition[] definitions) => new ManualSleevesDialog(document, configuration, settings, familySymbols, definitions);
-    }
 
     internal static class InstanceHolder129
     {
         internal static string Get() => alleBex.Properties.Resources.InstanceHolder129;
     }
 
-    internal static class InstanceHolder12910
-    {
-        internal static Element Invoke(InsulationSegment segment) => segment.Element;
-
-        internal static Element Call(InsulationSegment segment) => segment.Element;
-
-        internal static Element Get(InsulationSegment segment) => segment.Element;
-    }
 
     internal static class InstanceHolder1292
     {
@@ -1510,20 +1252,12 @@ namespace alleBex
         internal static double Call(XYZ point) => point.Z;
     }
 
-    internal static class InstanceHolder1328
-    {
-        internal static string Call(alleBex.Core.Revit.LorbenixApi.Responses.Project project) => project.Name;
-    }
 
     internal static class InstanceHolder1333
     {
         internal static string[] Run(string text, string[] separator, StringSplitOptions options) => text.Split(separator, options);
     }
 
-    internal static class InstanceHolder1334
-    {
-        internal static alleBex.Core.Revit.Reporting.TableInfo Invoke() => new alleBex.Core.Revit.Reporting.TableInfo();
-    }
 
     internal static class InstanceHolder1335
     {
@@ -1550,22 +1284,8 @@ namespace alleBex
         internal static void Execute(DevExpress.XtraBars.Alerter.AlertControl control, DevExpress.XtraBars.Alerter.AlertClickEventHandler handler) => control.AlertClick += handler;
     }
 
-    internal static class InstanceHolder139
-    {
-        internal static void Invoke(AssemblySheetBuilder builder, AssemblySheetBuilder.AssemblyDetailSheetBuilder views) => builder.Views = views;
-    }
 
-    internal static class InstanceHolder142
-    {
-        internal static int Execute(List<LateBoundObject> list) => list.Count;
-    }
 
-    internal static class InstanceHolder158
-    {
-        internal static XYZ Invoke(TransformedBox box) => box.Min;
-
-        internal static XYZ Call(TransformedBox box) => box.Min;
-    }
 
     internal static class InstanceHolder1610
     {
@@ -1587,10 +1307,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.InstanceHolder175;
     }
 
-    internal static class InstanceHolder176
-    {
-        internal static string Invoke() => IdeasCommand.IdeasPageUrl;
-    }
 
     internal static class InstanceHolder177
     {
@@ -1636,11 +1352,6 @@ namespace alleBex
         internal static string Invoke(Parameter parameter) => parameter.AsString();
     }
 
-    internal static class InstanceHolder212
-    {
-        internal static Element Invoke(HangerPlacementBase placement) => placement.Hanger;
-    }
-
     internal static class InstanceHolder216
     {
         internal static Document Invoke(Element element) => element.Document;
@@ -1661,15 +1372,7 @@ namespace alleBex
         internal static bool Invoke(Parameter parameter, ElementId value) => parameter.Set(value);
     }
 
-    internal static class InstanceHolder223
-    {
-        internal static double Call(RunPlacement run) => run.PlacementEnd;
-    }
 
-    internal static class InstanceHolder226
-    {
-        internal static ElementCluster Get(PlacementContext context) => context.Placement;
-    }
 
     internal static class InstanceHolder242
     {
@@ -1767,10 +1470,6 @@ namespace alleBex
         internal static FilteredElementCollector ec8891c8d34aaa140386e906e3845576110(Document document) => new FilteredElementCollector(document);
     }
 
-    internal static class InstanceHolder326
-    {
-        internal static SleeveBuilder.DelegateCache Call() => new SleeveBuilder.DelegateCache();
-    }
 
     internal static class InstanceHolder332
     {
@@ -1787,27 +1486,13 @@ namespace alleBex
         internal static TResult Apply<T, TResult>(Func<T, TResult> function, T arg) => function(arg);
     }
 
-    internal static class InstanceHolder35
-    {
-        internal static void Invoke(PartGeometry geometry, double value) => geometry.NominalWidth = value;
-    }
 
     internal static class InstanceHolder3510
     {
         internal static TResult Invoke<T1, T2, TResult>(Func<T1, T2, TResult> function, T1 arg1, T2 arg2) => function(arg1, arg2);
     }
 
-    internal static class InstanceHolder356
-    {
-        internal static XYZ Invoke(TransformedBox box) => box.Max;
 
-        internal static XYZ Call(TransformedBox box) => box.Max;
-    }
-
-    internal static class InstanceHolder359
-    {
-        internal static Line Invoke(ConnectorPair2 pair) => pair.Line;
-    }
 
     internal static class InstanceHolder3610
     {
@@ -1829,40 +1514,20 @@ namespace alleBex
         internal static bool Invoke(View view) => view.CanBePrinted;
     }
 
-    internal static class InstanceHolder378
-    {
-        internal static void Invoke(PaneRegistrar registrar) => EventDispatcher2.GlobalEvent = registrar;
-    }
 
-    internal static class InstanceHolder398
-    {
-        internal static bool Get() => SleeveBuilder.ShowPlaceAlignmentLockOption;
-    }
 
     internal static class InstanceHolder4
     {
         internal static double Invoke(SpacingSettings settings) => settings.HorizontalSpacing;
     }
 
-    internal static class InstanceHolder40
-    {
-        internal static void Execute(alleBex.Core.Revit.GlobalUserSettingsDataBase settings, bool value) => settings.IsValidatedLicenese_AutomatedAccess = value;
-    }
 
-    internal static class InstanceHolder41
-    {
-        internal static AssemblyDetailViewOrientation Call(AssemblyDetailViewCreator creator) => creator.ViewOrientation;
-    }
 
     internal static class InstanceHolder414
     {
         internal static bool Execute(alleBex.Core.Revit.ProductInfo.NotificationInfo info) => info.IncludeNormalInPopup;
     }
 
-    internal static class InstanceHolder422
-    {
-        internal static List<alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase> GetProfiles(alleBex.Core.Revit.HangerPlacement.Forms.HangerFamiliesConfigurationBase form) => form.ConfigProfiles;
-    }
 
     internal static class InstanceHolder43
     {
@@ -1879,10 +1544,6 @@ namespace alleBex
         internal static int Invoke(FabricationPart part) => part.ServiceType;
     }
 
-    internal static class InstanceHolder446
-    {
-        internal static Action<Autodesk.Revit.UI.UIApplication> Invoke(ActionEventHandler handler) => handler.ExecuteAction;
-    }
 
     internal static class InstanceHolder447
     {
@@ -1911,10 +1572,6 @@ namespace alleBex
         internal static int Run(Array array, int dimension) => array.GetUpperBound(dimension);
     }
 
-    internal static class InstanceHolder494
-    {
-        internal static alleBex.Core.Revit.MultiRun.MultiRunActionModes Apply(alleBex.Core.Revit.HangerPlacement.HangerPlacementConfigurationData configuration) => configuration.PlacementMode;
-    }
 
     internal static class InstanceHolder50
     {
@@ -1936,15 +1593,7 @@ namespace alleBex
         internal static System.IO.Compression.GZipStream Invoke(Stream stream, System.IO.Compression.CompressionMode mode) => new System.IO.Compression.GZipStream(stream, mode);
     }
 
-    internal static class InstanceHolder536
-    {
-        internal static XYZ Call(FabricationJoiner joiner) => joiner.BankBDirectionVector;
-    }
 
-    internal static class InstanceHolder538
-    {
-        internal static void Call(AssemblyViewBase view, IReadOnlyCollection<int> ids) => view.NumberTagIgnoreIds = ids;
-    }
 
     internal static class InstanceHolder544
     {
@@ -1953,10 +1602,6 @@ namespace alleBex
         internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(BoundingBoxXYZ box, Transform transform) => box.Transform = transform;
     }
 
-    internal static class InstanceHolder547
-    {
-        internal static ParameterCopier.DelegateCache Call() => new ParameterCopier.DelegateCache();
-    }
 
     internal static class InstanceHolder55
     {
@@ -1968,10 +1613,6 @@ namespace alleBex
         internal static void Invoke(string path) => File.Delete(path);
     }
 
-    internal static class InstanceHolder563
-    {
-        internal static string Call() => SpoolSheetsCommand.HelpLinkUrl;
-    }
 
     internal static class InstanceHolder564
     {
@@ -1983,10 +1624,6 @@ namespace alleBex
         internal static System.Runtime.CompilerServices.CallSiteBinder Call(Microsoft.CSharp.RuntimeBinder.CSharpBinderFlags flags, Type type, Type context) => Microsoft.CSharp.RuntimeBinder.Binder.Convert(flags, type, context);
     }
 
-    internal static class InstanceHolder573
-    {
-        internal static SuppressedDialogsRememberedData Invoke(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.SuppressedDialogsRememberedData;
-    }
 
     internal static class InstanceHolder586
     {
@@ -2013,30 +1650,18 @@ namespace alleBex
         internal static DevExpress.XtraEditors.XtraSaveFileDialog Create() => new DevExpress.XtraEditors.XtraSaveFileDialog();
     }
 
-    internal static class InstanceHolder603
-    {
-        internal static List<alleBex.Core.Revit.LorbenixApi.Responses.Notification> Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Notifications page) => page.data;
-    }
 
     internal static class InstanceHolder606
     {
         internal static string Invoke() => alleBex.Properties.Resources.InstanceHolder606;
     }
 
-    internal static class InstanceHolder626
-    {
-        internal static string Invoke() => AboutCommand.HelpLinkUrl;
-    }
 
     internal static class InstanceHolder627
     {
         internal static bool Invoke(string first, string second) => string.Equals(first, second);
     }
 
-    internal static class InstanceHolder646
-    {
-        internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.WidthBuffer;
-    }
 
     internal static class InstanceHolder65
     {
@@ -2045,10 +1670,6 @@ namespace alleBex
         internal static Exception Call(string message) => new Exception(message);
     }
 
-    internal static class InstanceHolder653
-    {
-        internal static FamilyEntry[] Invoke() => alleBex.Core.Revit.FamilyBrowser.FamilyBrowserControl.ContentItems;
-    }
 
     internal static class InstanceHolder658
     {
@@ -2071,10 +1692,6 @@ namespace alleBex
         internal static System.Windows.Forms.Control ec7a59ad40f5a883eaa70a722c8e5266cb0(System.Windows.Forms.Control control) => control.Parent;
     }
 
-    internal static class InstanceHolder669
-    {
-        internal static int Invoke(alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => operation.Id;
-    }
 
     internal static class InstanceHolder67
     {
@@ -2086,15 +1703,7 @@ namespace alleBex
         internal static bool Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key, ref TValue value) => dictionary.TryGetValue(key, out value);
     }
 
-    internal static class InstanceHolder679
-    {
-        internal static string Invoke(alleBex.Core.Revit.Reporting.TableInfo table) => table.Description;
-    }
 
-    internal static class InstanceHolder686
-    {
-        internal static string Invoke() => AssignLocationCommand.HelpLinkUrl;
-    }
 
     internal static class InstanceHolder689
     {
@@ -2198,12 +1807,6 @@ namespace alleBex
         internal static List<T>.Enumerator Execute<T>(List<T> list) => list.GetEnumerator();
     }
 
-    internal static class InstanceHolder833
-    {
-        internal static void Call(FabricationJoiner joiner, XYZ direction) => joiner.BankADirectionVector = direction;
-
-        internal static void Invoke(ProfileMap map, XYZ direction) => map.FirstDirection = direction;
-    }
 
     internal static class InstanceHolder842
     {
@@ -2225,10 +1828,6 @@ namespace alleBex
         internal static TKey Invoke<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Key;
     }
 
-    internal static class InstanceHolder852
-    {
-        internal static Action<ParameterCopier> Call(ParameterCopier copier) => copier.OnCopyComplete;
-    }
 
     internal static class InstanceHolder866
     {
@@ -2240,10 +1839,6 @@ namespace alleBex
         internal static ElementId Invoke(Element element) => element.GetTypeId();
     }
 
-    internal static class InstanceHolder884
-    {
-        internal static void Invoke(SectionViewCreator creator, SectionViewCreator.SectionDirection direction) => creator.Direction = direction;
-    }
 
     internal static class InstanceHolder885
     {
@@ -2270,12 +1865,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.InstanceHolder905;
     }
 
-    internal static class InstanceHolder912
-    {
-        internal static RunLine Get(PlacementContext context) => context.Branch;
-
-        internal static RunLine Apply(PlacementContext context) => context.Branch;
-    }
 
     internal static class InstanceHolder913
     {
@@ -2297,15 +1886,7 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACAreaDividedByCoolingLoad;
     }
 
-    internal static class InstanceHolder934
-    {
-        internal static char[] Invoke() => StringExtensions.Alphabet2;
-    }
 
-    internal static class InstanceHolder935
-    {
-        internal static XYZ Invoke(PartGeometry geometry) => geometry.End1;
-    }
 
     internal static class InstanceHolder939
     {
@@ -2334,10 +1915,6 @@ namespace alleBex
         internal static void Execute(alleBex.Core.Revit.ProductInfo.NotificationInfo info, string value) => info.LastNotificationTime = value;
     }
 
-    internal static class InstanceHolder986
-    {
-        internal static void Invoke(PartGeometry geometry, double value) => geometry.InsulationWidth = value;
-    }
 
     internal static class InstanceHolder994
     {
@@ -2395,10 +1972,6 @@ namespace alleBex
         internal static string Apply(string text, string oldValue, string newValue) => text.Replace(oldValue, newValue);
     }
 
-    internal static class IronRelay
-    {
-        internal static SleevePlacementDefinition Invoke(SleevePlacement placement) => placement.Definition;
-    }
 
     internal static class IsoProjector
     {
@@ -2412,10 +1985,6 @@ namespace alleBex
         internal static List<INode> Items => null;
     }
 
-    internal static class ItemRecordArrayLength
-    {
-        internal static int GetItemRecordCount(RunPlacement[] runs) => runs.Length;
-    }
 
     internal static class ItemSelectionCheck
     {
@@ -2437,10 +2006,6 @@ namespace alleBex
         internal static void Invoke(DefinitionBindingMapIterator iterator) => iterator.Reset();
     }
 
-    internal static class IvoryConduit
-    {
-        internal static Func<Element, bool> Call(ConnectivityAnalyzer analyzer) => analyzer.TraverseFilter;
-    }
 
     internal static class IvoryHarbor
     {
@@ -2452,10 +2017,6 @@ namespace alleBex
         internal static System.Reflection.MethodBase Invoke(RuntimeMethodHandle handle) => System.Reflection.MethodBase.GetMethodFromHandle(handle);
     }
 
-    internal static class IvyIndex
-    {
-        internal static void Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location, string identifier) => location.locationIdentifier = identifier;
-    }
 
     internal static class IvyRegistry
     {

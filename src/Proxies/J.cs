@@ -16,25 +16,20 @@ using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
 using alleBex.Core.Revit.LocationArea.Forms;
-using alleBex.Core.Revit.LorbenixApi;
 using alleBex.Core.Revit.MultiRun;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
-using alleBex.Core.Revit.Points.Forms;
 using alleBex.Core.Revit.ProductInfo;
-using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBex.Core.Revit.Renumber;
 using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
 using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.SelectionFilter.Forms;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.Sheets;
-using alleBex.Core.Revit.Sheets.Forms;
 using alleBex.Core.Revit.Shortcuts;
 using alleBex.Core.Revit.Sleeves;
 using alleBex.Core.Revit.Sleeves.Forms;
@@ -43,14 +38,9 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
-using alleBex.Core.Revit.Utilities.Forms;
 
 namespace alleBex
 {
-    internal static class JadeLedger
-    {
-        internal static Dictionary<ElementId, (Connector[] refConnectors, Connector[] primaryConnectors, Connector[] secondaryConnectors)> Call(ConnectivityAnalyzer analyzer) => analyzer.ElementConnectors;
-    }
 
     internal static class JadeRegistry
     {
@@ -82,10 +72,6 @@ namespace alleBex
         internal static string Invoke(string separator, string[] values) => string.Join(separator, values);
     }
 
-    internal static class JollyAnchor
-    {
-        internal static ElementId Call(View3DFactory factory) => factory.View3DTypeId;
-    }
 
     internal static class JollyBeacon
     {
@@ -94,10 +80,6 @@ namespace alleBex
         internal static ParameterSpec Invoke() => ParameterSpec.Text;
     }
 
-    internal static class JollyConduit
-    {
-        internal static void Invoke(alleBex.Core.Revit.Utilities.PowerShellTestRule rule) => PowerShellScriptCommand.TestRule = rule;
-    }
 
     internal static class JollyLantern
     {

@@ -16,25 +16,20 @@ using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
 using alleBex.Core.Revit.LocationArea.Forms;
-using alleBex.Core.Revit.LorbenixApi;
 using alleBex.Core.Revit.MultiRun;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
-using alleBex.Core.Revit.Points.Forms;
 using alleBex.Core.Revit.ProductInfo;
-using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBex.Core.Revit.Renumber;
 using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
 using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.SelectionFilter.Forms;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.Sheets;
-using alleBex.Core.Revit.Sheets.Forms;
 using alleBex.Core.Revit.Shortcuts;
 using alleBex.Core.Revit.Sleeves;
 using alleBex.Core.Revit.Sleeves.Forms;
@@ -43,7 +38,6 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
-using alleBex.Core.Revit.Utilities.Forms;
 
 namespace alleBex
 {
@@ -57,10 +51,6 @@ namespace alleBex
         internal static ViewSchedule Call(Document document, ElementId assemblyInstanceId, ElementId viewTemplateId, bool isAssigned) => AssemblyViewUtils.CreatePartList(document, assemblyInstanceId, viewTemplateId, isAssigned);
     }
 
-    internal static class KeyAccessor
-    {
-        internal static string Invoke(StringExtensions.AesCipher cipher) => cipher.Key;
-    }
 
     internal static class KeyBuilder
     {
@@ -74,10 +64,6 @@ namespace alleBex
         internal static bool Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary.ContainsKey(key);
     }
 
-    internal static class KeyMapper
-    {
-        internal static void Invoke(ScheduleItem item, ConnectorPair[] tests) => item.IntersectionTests = tests;
-    }
 
     internal static class KeystoneVoussoir
     {
@@ -89,8 +75,4 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(FallbackCommandAvailability).TypeHandle;
     }
 
-    internal static class KnownTypeHandleTwo
-    {
-        internal static RuntimeTypeHandle GetTypeHandle() => typeof(ProjectParametersCommand).TypeHandle;
-    }
 }

@@ -16,25 +16,20 @@ using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
 using alleBex.Core.Revit.LocationArea.Forms;
-using alleBex.Core.Revit.LorbenixApi;
 using alleBex.Core.Revit.MultiRun;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
-using alleBex.Core.Revit.Points.Forms;
 using alleBex.Core.Revit.ProductInfo;
-using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBex.Core.Revit.Renumber;
 using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
 using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.SelectionFilter.Forms;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.Sheets;
-using alleBex.Core.Revit.Sheets.Forms;
 using alleBex.Core.Revit.Shortcuts;
 using alleBex.Core.Revit.Sleeves;
 using alleBex.Core.Revit.Sleeves.Forms;
@@ -43,7 +38,6 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
-using alleBex.Core.Revit.Utilities.Forms;
 
 namespace alleBex
 {
@@ -107,10 +101,6 @@ namespace alleBex
         internal static void Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary) => dictionary.Clear();
     }
 
-    internal static class LineCacheHolder
-    {
-        internal static Dictionary<ElementId, LineSegment[]> Call(ConnectivityAnalyzer analyzer) => analyzer.ElementLines;
-    }
 
     internal static class LineCaster
     {
@@ -134,10 +124,6 @@ namespace alleBex
         internal static XYZ Invoke(Line line) => line.Origin;
     }
 
-    internal static class LineProxy
-    {
-        internal static ConnectivityAnalyzer Invoke(RunPathFinder finder) => finder.Traversal;
-    }
 
     internal static class ListAppender
     {
@@ -190,15 +176,7 @@ namespace alleBex
         internal static T[] Invoke<T>(List<T> list) => list.ToArray();
     }
 
-    internal static class LocationNumberPathWriter
-    {
-        internal static void Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location, string value) => location.FullLocationId = value;
-    }
 
-    internal static class LocationPathReader
-    {
-        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.FullLocationName;
-    }
 
     internal static class LocationPointCaster
     {

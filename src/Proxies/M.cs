@@ -16,25 +16,20 @@ using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
 using alleBex.Core.Revit.LocationArea.Forms;
-using alleBex.Core.Revit.LorbenixApi;
 using alleBex.Core.Revit.MultiRun;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
-using alleBex.Core.Revit.Points.Forms;
 using alleBex.Core.Revit.ProductInfo;
-using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBex.Core.Revit.Renumber;
 using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
 using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.SelectionFilter.Forms;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.Sheets;
-using alleBex.Core.Revit.Sheets.Forms;
 using alleBex.Core.Revit.Shortcuts;
 using alleBex.Core.Revit.Sleeves;
 using alleBex.Core.Revit.Sleeves.Forms;
@@ -43,7 +38,6 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
-using alleBex.Core.Revit.Utilities.Forms;
 
 namespace alleBex
 {
@@ -52,15 +46,7 @@ namespace alleBex
         internal static MEPCurve AsMEPCurve(Element element) => element as MEPCurve;
     }
 
-    internal static class MapperAccessor
-    {
-        internal static FabricationJoiner Invoke(ScheduleItem item) => item.Mapper;
-    }
 
-    internal static class Marker014
-    {
-        internal static double Invoke(AssignLocationCommand.SpatialNode node) => node.Volume;
-    }
 
     internal static class Marker021
     {
@@ -72,10 +58,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.Length;
     }
 
-    internal static class Marker029
-    {
-        internal static int Execute(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.StartupCount;
-    }
 
     internal static class Marker042
     {
@@ -87,10 +69,6 @@ namespace alleBex
         internal static void Invoke(ElementContext context, string value) => context.TemplateName = value;
     }
 
-    internal static class Marker051
-    {
-        internal static ScheduleItem Invoke(ConnectorPair2 pair) => pair.Owner;
-    }
 
     internal static class Marker054
     {
@@ -99,10 +77,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.Marker054;
     }
 
-    internal static class Marker055
-    {
-        internal static Curve Invoke(PartGeometry geometry) => geometry.Curve;
-    }
 
     internal static class Marker058
     {
@@ -114,10 +88,6 @@ namespace alleBex
         internal static string Invoke() => alleBex.Core.Revit.Sheets.SheetsResources.ViewSheetSetNameRequiredError;
     }
 
-    internal static class Marker084
-    {
-        internal static double Call(RunPlacement run) => run.PlacementEnd;
-    }
 
     internal static class Marker088
     {
@@ -160,10 +130,6 @@ namespace alleBex
         internal static void Call(TransactionGroup group) => group.Dispose();
     }
 
-    internal static class Marker109
-    {
-        internal static string Invoke() => LoginCommand.HelpLinkUrl;
-    }
 
     internal static class Marker115
     {
@@ -254,22 +220,12 @@ namespace alleBex
         internal static int ec7a59ad40f5a883eaa70a722c8e5266cb0(ElementId id) => id.IntegerValue;
     }
 
-    internal static class ModelPurger
-    {
-        internal static double Call(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastUsedRotationAngle;
-
-        internal static double Invoke(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastUsedRotationAngle;
-    }
 
     internal static class ModelTextTypeHandleProvider
     {
         internal static RuntimeTypeHandle GetModelTextTypeHandle() => typeof(ModelText).TypeHandle;
     }
 
-    internal static class ModelTypeHandleProvider
-    {
-        internal static RuntimeTypeHandle GetModelTypeHandle() => typeof(RevitProfileExport.ElementParameterNames).TypeHandle;
-    }
 
     internal static class ModuleActivator
     {

@@ -16,25 +16,20 @@ using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
 using alleBex.Core.Revit.LocationArea.Forms;
-using alleBex.Core.Revit.LorbenixApi;
 using alleBex.Core.Revit.MultiRun;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
-using alleBex.Core.Revit.Points.Forms;
 using alleBex.Core.Revit.ProductInfo;
-using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBex.Core.Revit.Renumber;
 using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
 using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.SelectionFilter.Forms;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.Sheets;
-using alleBex.Core.Revit.Sheets.Forms;
 using alleBex.Core.Revit.Shortcuts;
 using alleBex.Core.Revit.Sleeves;
 using alleBex.Core.Revit.Sleeves.Forms;
@@ -43,7 +38,6 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
-using alleBex.Core.Revit.Utilities.Forms;
 
 namespace alleBex
 {
@@ -76,10 +70,6 @@ namespace alleBex
         internal static string Invoke() => Environment.UserName;
     }
 
-    internal static class ObjectHolder032
-    {
-        internal static Autodesk.Revit.UI.ExternalEvent Invoke() => EventDispatcher2.RevitExternalEvent;
-    }
 
     internal static class ObjectHolder033
     {
@@ -123,15 +113,7 @@ namespace alleBex
         internal static string Get(string value) => new System.Text.StringBuilder(value).ToString();
     }
 
-    internal static class ObjectHolder088
-    {
-        internal static OpaqueComparableType Call(ElementCluster cluster) => cluster.InsulatedAreaInformation;
-    }
 
-    internal static class ObjectHolder089
-    {
-        internal static string Get(SleevePlacementDefinition definition) => definition.RuleName;
-    }
 
     internal static class ObjectHolder090
     {
@@ -143,12 +125,6 @@ namespace alleBex
         internal static bool Call<T>(HashSet<T> set, T item) => set.Remove(item);
     }
 
-    internal static class ObjectHolder096
-    {
-        internal static void Call(FabricationJoiner joiner, XYZ direction) => joiner.BankBDirectionVector = direction;
-
-        internal static void Invoke(ProfileMap map, XYZ direction) => map.SecondDirection = direction;
-    }
 
     internal static class ObjectHolder107
     {
@@ -174,10 +150,6 @@ namespace alleBex
         internal static ElementId Apply(Element element) => element.AssemblyInstanceId;
     }
 
-    internal static class ObjectHolder118
-    {
-        internal static void Invoke(PartGeometry geometry, double value) => geometry.FullWidth = value;
-    }
 
     internal static class ObjectHolder119
     {
@@ -224,10 +196,6 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(CommandAvailability).TypeHandle;
     }
 
-    internal static class OpaqueTypeHandleC
-    {
-        internal static RuntimeTypeHandle GetTypeHandle() => typeof(UserSettingsCommand).TypeHandle;
-    }
 
     internal static class OrielBracket
     {
@@ -241,8 +209,4 @@ namespace alleBex
         internal static string Create() => alleBex.Properties.Resources.OsierTrestle;
     }
 
-    internal static class OwnerFlagHolder
-    {
-        internal static bool Run(AssemblySheetBuilder builder) => builder.AssignTemplate;
-    }
 }

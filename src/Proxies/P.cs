@@ -16,25 +16,20 @@ using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
 using alleBex.Core.Revit.LocationArea.Forms;
-using alleBex.Core.Revit.LorbenixApi;
 using alleBex.Core.Revit.MultiRun;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
-using alleBex.Core.Revit.Points.Forms;
 using alleBex.Core.Revit.ProductInfo;
-using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBex.Core.Revit.Renumber;
 using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
 using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.SelectionFilter.Forms;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.Sheets;
-using alleBex.Core.Revit.Sheets.Forms;
 using alleBex.Core.Revit.Shortcuts;
 using alleBex.Core.Revit.Sleeves;
 using alleBex.Core.Revit.Sleeves.Forms;
@@ -43,14 +38,9 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
-using alleBex.Core.Revit.Utilities.Forms;
 
 namespace alleBex
 {
-    internal static class PackageTagger
-    {
-        internal static void Invoke(SheetRecord record, string titleBlockType) => record.TitleBlockType = titleBlockType;
-    }
 
     internal static class PacketSink
     {
@@ -62,20 +52,8 @@ namespace alleBex
         internal static TKey Invoke<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Key;
     }
 
-    internal static class PairListReader
-    {
-        internal static ConnectorPair[] Invoke(ScheduleItem item) => item.IntersectionTests;
-    }
 
-    internal static class PairSecondReader
-    {
-        internal static ConnectorPair2 Invoke(ConnectorPair pair) => pair.Second;
-    }
 
-    internal static class PairsReader
-    {
-        internal static ConnectorPair[] Call(FabricationJoiner joiner) => joiner.Pairs;
-    }
 
     internal static class PaleAnchor
     {
@@ -159,25 +137,9 @@ namespace alleBex
         internal static XYZ Get(XYZ origin, double tolerance, bool flag) => throw new NotImplementedException("PipingBasisHolder: the point made from a run origin, a tolerance and a flag can't be told");
     }
 
-    internal static class PlacementAccessor
-    {
-        internal static PartGeometry Invoke(SleevePlacement placement) => placement.PassThrough;
-    }
 
-    internal static class PlacementGeometryHolder
-    {
-        internal static PartGeometry Invoke(SleevePlacement placement) => placement.PassThrough;
-    }
 
-    internal static class PlacementInstanceSetter
-    {
-        internal static void Set(SleevePlacement placement, FamilyInstance instance) => placement.PlacedSleeve = instance;
-    }
 
-    internal static class PlacementNameReader
-    {
-        internal static string Invoke(BoxOutPlacementDefinition definition) => definition.RuleName;
-    }
 
     internal static class PlainPacket
     {
@@ -189,10 +151,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.MassPerUnitArea;
     }
 
-    internal static class PlateauHolder
-    {
-        internal static Document Invoke(AssemblySheetBuilder builder) => builder.Document;
-    }
 
     internal static class PluginHost3
     {
@@ -254,10 +212,6 @@ namespace alleBex
         internal static TValue Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
     }
 
-    internal static class ProfileMapHolder
-    {
-        internal static ProfileMap Profiles => null;
-    }
 
     internal static class ProfileNameAccessor
     {
@@ -283,15 +237,7 @@ namespace alleBex
         internal static string GetValue() => alleBex.Properties.Resources.PromptHolder;
     }
 
-    internal static class PropertiesPanelProfileDataTypeHandle
-    {
-        internal static RuntimeTypeHandle GetTypeHandle() => typeof(PropertiesPanelProfileData).TypeHandle;
-    }
 
-    internal static class ProviderTypeHandle
-    {
-        internal static RuntimeTypeHandle GetTypeHandle() => typeof(LoginCommand).TypeHandle;
-    }
 
     internal static class ProxyResolver
     {

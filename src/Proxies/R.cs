@@ -17,25 +17,20 @@ using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
 using alleBex.Core.Revit.LocationArea.Forms;
-using alleBex.Core.Revit.LorbenixApi;
 using alleBex.Core.Revit.MultiRun;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
-using alleBex.Core.Revit.Points.Forms;
 using alleBex.Core.Revit.ProductInfo;
-using alleBex.Core.Revit.ProductInfo.Forms;
 using alleBex.Core.Revit.Renumber;
 using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
 using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Core.Revit.SelectionFilter.Forms;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.Sheets;
-using alleBex.Core.Revit.Sheets.Forms;
 using alleBex.Core.Revit.Shortcuts;
 using alleBex.Core.Revit.Sleeves;
 using alleBex.Core.Revit.Sleeves.Forms;
@@ -44,7 +39,6 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
-using alleBex.Core.Revit.Utilities.Forms;
 
 namespace alleBex
 {
@@ -53,10 +47,6 @@ namespace alleBex
         internal static void Invoke(Connector connector, double radius) => connector.Radius = radius;
     }
 
-    internal static class RampartSextant
-    {
-        internal static List<alleBex.Core.Revit.LorbenixApi.Responses.Location> Call() => new List<alleBex.Core.Revit.LorbenixApi.Responses.Location>();
-    }
 
     internal static class RateLimiter
     {
@@ -68,20 +58,12 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.RebarMapper;
     }
 
-    internal static class ReceiptPrinter
-    {
-        internal static Document Call(FabricationJoiner joiner) => joiner.Document;
-    }
 
     internal static class RecordArrayLength
     {
         internal static int GetLength(Array array) => array.Length;
     }
 
-    internal static class RecordSizeSetter
-    {
-        internal static void Invoke(SheetRecord record, string titleBlockType) => record.TitleBlockType = titleBlockType;
-    }
 
     internal static class RedoStack2
     {
@@ -93,10 +75,6 @@ namespace alleBex
         internal static alleBex.Core.Revit.RunAlignment.AlignmentType Invoke(alleBex.Core.Revit.RunAlignment.AlignmentAndSpacingPreferences preferences) => preferences.ElevationAlignmentType;
     }
 
-    internal static class ReefHolder
-    {
-        internal static PropertiesPanelConfigurationData Invoke() => new PropertiesPanelConfigurationData();
-    }
 
     internal static class ReferenceFactory
     {
@@ -108,12 +86,6 @@ namespace alleBex
         internal static ReferencePlane CastToReferencePlane(Element element) => (ReferencePlane)element;
     }
 
-    internal static class ReportBuilder
-    {
-        internal static Element[] Call(ConnectivityAnalyzer analyzer) => analyzer.InitialSelection;
-
-        internal static Element[] Apply(ConnectivityAnalyzer analyzer) => analyzer.InitialSelection;
-    }
 
     internal static class RepositoryItemHolder
     {
@@ -149,10 +121,6 @@ namespace alleBex
         internal static FilteredElementCollector Invoke(Document document, ElementId viewId) => new FilteredElementCollector(document, viewId);
     }
 
-    internal static class ReturnDesk
-    {
-        internal static void Invoke(RunPathFinder finder, double offset) => finder.CurrentOffset = offset;
-    }
 
     internal static class RevisionTracker
     {
@@ -184,25 +152,13 @@ namespace alleBex
         internal static DocumentState[] CreateRowDataArray(int length) => new DocumentState[length];
     }
 
-    internal static class RowEntryArrayFactory
-    {
-        internal static ConnectorPair[] CreateArray(int length) => new ConnectorPair[length];
-    }
 
     internal static class RuleArrayLength
     {
         internal static int GetLength(Array array) => array.Length;
     }
 
-    internal static class RunOriginHolder
-    {
-        internal static XYZ Call(ElementCluster cluster) => cluster.CenterPoint;
-    }
 
-    internal static class RunRegistryHolder
-    {
-        internal static Dictionary<ElementId, RunPlacement> Get(ConnectivityAnalyzer analyzer) => analyzer.PlacementDataByElement;
-    }
 
     internal static class RunbookLibrary
     {

@@ -74,10 +74,6 @@ namespace alleBex
         internal static System.Data.DataTable GetTable(Document document, string name, out string metadata) => global::alleBex.Core.Revit.Reporting.API.GetTable(document, name, out metadata);
     }
 
-    internal static class ScheduleTypeAssigner
-    {
-        internal static void Invoke(ViewBuilderBase builder, ViewFamilyType viewType) => builder.ViewType = viewType;
-    }
 
     internal static class SchemaCatalog
     {
@@ -114,15 +110,7 @@ namespace alleBex
         internal static IntPtr Invoke(SecureString secure) => Marshal.SecureStringToGlobalAllocUnicode(secure);
     }
 
-    internal static class SegmentConnectorReader
-    {
-        internal static Connector Invoke(InsulationSegment segment) => segment.ConnectorInRunDirection;
-    }
 
-    internal static class SegmentSelectorFactory
-    {
-        internal static Func<Element, IEnumerable<Connector>, IEnumerable<(Connector, double)>> Invoke() => ConnectivityAnalyzer.lineCalculator;
-    }
 
     internal static class SegmentSource
     {
@@ -164,10 +152,6 @@ namespace alleBex
         internal static StringBuilder Run(StringBuilder builder, int index, char value) => builder.Insert(index, value);
     }
 
-    internal static class SelfHolder09
-    {
-        internal static double Call(RunPlacement run) => run.PlacementStart;
-    }
 
     internal static class SelfHolder103
     {
@@ -216,15 +200,7 @@ namespace alleBex
         internal static View Call(ExternalCommandData commandData) => commandData.View;
     }
 
-    internal static class SelfHolder40
-    {
-        internal static void Invoke(ExternalEvent externalEvent) => EventDispatcher2.RevitExternalEvent = externalEvent;
-    }
 
-    internal static class SelfHolder42
-    {
-        internal static void Call(AssemblyViewBase builder, bool value) => builder.PlaceNumberTags = value;
-    }
 
     internal static class SelfHolder43
     {
@@ -351,10 +327,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.Sentinel056;
     }
 
-    internal static class Sentinel065
-    {
-        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.locationName;
-    }
 
     internal static class Sentinel066
     {
@@ -376,10 +348,6 @@ namespace alleBex
         internal static int Get<T>(ICollection<T> collection) => collection.Count;
     }
 
-    internal static class Sentinel100
-    {
-        internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.HeightBuffer;
-    }
 
     internal static class Sentinel103
     {
@@ -401,10 +369,6 @@ namespace alleBex
         internal static ASCIIEncoding Invoke() => new ASCIIEncoding();
     }
 
-    internal static class Sentinel121
-    {
-        internal static void Call(SpoolSheetManager.SpoolSheetTask task, AssemblySheetBuilder generator) => task.SheetGenerator = generator;
-    }
 
     internal static class Sentinel125
     {
@@ -421,10 +385,6 @@ namespace alleBex
         internal static HttpStatusCode Invoke(HttpResponseMessage response) => response.StatusCode;
     }
 
-    internal static class SentinelHolder01
-    {
-        internal static void Invoke(ScheduleItem item, Connector connector) => item.CornerConnector = connector;
-    }
 
     internal static class SentinelHolder012
     {
@@ -451,10 +411,6 @@ namespace alleBex
         internal static PrintManager Execute(Document document) => document.PrintManager;
     }
 
-    internal static class SentinelHolder036
-    {
-        internal static void Call(ConnectivityAnalyzer analyzer, Dictionary<LineElements, RunPlacement> placements) => analyzer.PlacementDataByRun = placements;
-    }
 
     internal static class SentinelHolder05
     {
@@ -485,20 +441,12 @@ namespace alleBex
         internal static double Invoke(double value) => Math.Round(value);
     }
 
-    internal static class SentinelHolder072
-    {
-        internal static string Invoke(global::alleBex.Core.Revit.Spooling.SpoolPackage package) => package.TitleBlockName;
-    }
 
     internal static class SentinelHolder077
     {
         internal static string GetText() => global::alleBex.Properties.Resources.SentinelHolder077;
     }
 
-    internal static class SentinelHolder087
-    {
-        internal static HashSet<RunPlacement> Invoke(RunPathFinder finder) => finder.Current;
-    }
 
     internal static class SentinelHolder09
     {
@@ -598,10 +546,6 @@ namespace alleBex
         internal static void Invoke(CancelEventArgs e, bool cancel) => e.Cancel = cancel;
     }
 
-    internal static class SentinelHolder24
-    {
-        internal static bool Invoke(SleevesConfigurationData configuration, Document document) => configuration.HasLinkedModelIssues(document);
-    }
 
     internal static class SentinelHolder32
     {
@@ -613,15 +557,7 @@ namespace alleBex
         internal static ElementParameterFilter Call(FilterRule rule, bool inverted) => new ElementParameterFilter(rule, inverted);
     }
 
-    internal static class SentinelHolder39
-    {
-        internal static global::alleBex.Core.Revit.ProductInfo.Forms.AboutDialog Invoke() => new global::alleBex.Core.Revit.ProductInfo.Forms.AboutDialog();
-    }
 
-    internal static class SentinelHolder43
-    {
-        internal static SelectionFilterAction Apply(alleBex.Core.Revit.SelectionFilter.SelectionFilter filter) => filter.DefaultAction;
-    }
 
     internal static class SentinelHolder49
     {
@@ -654,10 +590,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.SentinelHolder68;
     }
 
-    internal static class SentinelHolder69
-    {
-        internal static Document Invoke(SheetCreator creator) => creator.Document;
-    }
 
     // Only BindExportButton, which nothing calls, uses it, and PaneRegistrar has no Subscribe to
     // tell what it takes from the button.
@@ -733,15 +665,7 @@ namespace alleBex
         internal static FilterRule Call(ElementId parameterId) => ParameterFilterRuleFactory.CreateHasNoValueParameterRule(parameterId);
     }
 
-    internal static class SettingsHolder
-    {
-        internal static IReadOnlyDictionary<string, ElementContext[]> Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.ViewPlacementInfos;
-    }
 
-    internal static class SettingsMigrator
-    {
-        internal static SpoolSheetsCommand.DelegateCache Call() => new SpoolSheetsCommand.DelegateCache();
-    }
 
     internal static class ShaftOpener
     {
@@ -764,10 +688,6 @@ namespace alleBex
         internal static TKey Call<TKey, TElement>(IGrouping<TKey, TElement> group) => group.Key;
     }
 
-    internal static class SharedHolder1
-    {
-        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<SheetRecord> packages, IEnumerable<SheetRecord> selectedPackages) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, selectedPackages.ToArray());
-    }
 
     internal static class SharedHolder100
     {
@@ -779,10 +699,6 @@ namespace alleBex
         internal static void Invoke(Stream stream) => stream.Close();
     }
 
-    internal static class SharedHolder1032
-    {
-        internal static Family Invoke(AssemblySheetBuilder builder) => builder.TitleBlockFamily;
-    }
 
     internal static class SharedHolder1112
     {
@@ -824,11 +740,6 @@ namespace alleBex
         internal static bool Run<TKey, TValue>(IReadOnlyDictionary<TKey, TValue> dictionary, TKey key) => dictionary.ContainsKey(key);
     }
 
-    internal static class SharedHolder128
-    {
-        internal static SleevePlacementDefinition[] Apply(SleevesConfigurationData configuration) => configuration.PlacementDefinitions;
-        internal static SleevePlacementDefinition[] Invoke(SleevesConfigurationData configuration) => configuration.PlacementDefinitions;
-    }
 
     internal static class SharedHolder129
     {
@@ -853,10 +764,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.SharedHolder18;
     }
 
-    internal static class SharedHolder23
-    {
-        internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.CalculatedDepth;
-    }
 
     internal static class SharedHolder282
     {
@@ -898,10 +805,6 @@ namespace alleBex
         internal static int Invoke(char value) => Convert.ToInt32(value);
     }
 
-    internal static class SharedHolder402
-    {
-        internal static AlignmentAndSpacingPreferences Invoke(GlobalUserSettingsDataBase settings) => settings.AlignmentPreferences;
-    }
 
     internal static class SharedHolder41
     {
@@ -933,11 +836,6 @@ namespace alleBex
         internal static void Call(Autodesk.Revit.Creation.FamilyInstanceCreationData data, double angle) => data.RotateAngle = angle;
     }
 
-    internal static class SharedHolder502
-    {
-        internal static ViewFamilyType Call(ViewBuilderBase builder) => builder.ViewType;
-        internal static ViewFamilyType Invoke(ViewBuilderBase builder) => builder.ViewType;
-    }
 
     internal static class SharedHolder503
     {
@@ -964,10 +862,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.SectionProperty;
     }
 
-    internal static class SharedHolder60
-    {
-        internal static string Call() => SpoolManagerCommand.HelpLinkUrl;
-    }
 
     internal static class SharedHolder62
     {
@@ -984,10 +878,6 @@ namespace alleBex
         internal static ICollection<ElementId> Call(AssemblyInstance assembly) => assembly.Disassemble();
     }
 
-    internal static class SharedHolder68
-    {
-        internal static string Invoke() => ResourceSource.ExtensionName;
-    }
 
     internal static class SharedHolder702
     {
@@ -1005,10 +895,6 @@ namespace alleBex
         internal static IEnumerator ec7a59ad40f5a883eaa70a722c8e5266cb0(IEnumerable enumerable) => enumerable.GetEnumerator();
     }
 
-    internal static class SharedHolder77
-    {
-        internal static string GetValue() => ConfigurationButton.HelpLinkUrl;
-    }
 
     internal static class SharedHolder8
     {
@@ -1026,10 +912,6 @@ namespace alleBex
         internal static TKey Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Key;
     }
 
-    internal static class SharedHolder81
-    {
-        internal static void Invoke(ConnectivityAnalyzer analyzer, Func<LineElements, LineElements, bool> predicate) => analyzer.CustomBranchingPredicate = predicate;
-    }
 
     internal static class SharedHolder83
     {
@@ -1125,10 +1007,6 @@ namespace alleBex
         internal static int Invoke(NavigatorCustomButton button) => button.ImageIndex;
     }
 
-    internal static class SharedValueHolder130
-    {
-        internal static XYZ Invoke(PartGeometry geometry) => geometry.End2;
-    }
 
     internal static class SharedValueHolder17
     {
@@ -1151,10 +1029,6 @@ namespace alleBex
         internal static string GetMessage() => global::alleBex.Properties.Resources.SharedValueHolder28;
     }
 
-    internal static class SharedValueHolder31
-    {
-        internal static List<AssemblyDetailViewCreator> Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.AssemblyDetails;
-    }
 
     internal static class SharedValueHolder32
     {
@@ -1187,20 +1061,8 @@ namespace alleBex
         internal static XYZ Call(Transform transform) => transform.Origin;
     }
 
-    internal static class SharedValueHolder62
-    {
-        internal static void Apply(PlacementContext context, bool finish) => context.ManuallyFinishAllPlacements = finish;
-    }
 
-    internal static class SharedValueHolder64
-    {
-        internal static PlanarFace Invoke(SleevePlacement placement) => placement.Face1;
-    }
 
-    internal static class SharedValueHolder66
-    {
-        internal static void Invoke(GlobalUserSettingsDataBase settings, string name) => settings.LastCreatedPreFabPackageViewSheetSetName = name;
-    }
 
     internal static class SharedValueHolder70
     {
@@ -1284,15 +1146,6 @@ namespace alleBex
         internal static string Get() => global::alleBex.Properties.Resources.SilverSpindle;
     }
 
-    internal static class SingleRodFlag
-    {
-        internal static bool Invoke(HangerPlacementBase hanger) => hanger.UseMinerallacHanger;
-    }
-
-    internal static class SingletonHolder001
-    {
-        internal static string Invoke(StringExtensions.AesCipher cipher) => cipher.Text;
-    }
 
     internal static class SingletonHolder0032
     {
@@ -1309,45 +1162,15 @@ namespace alleBex
         internal static TValue Invoke<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Value;
     }
 
-    internal static class SingletonHolder0093
-    {
-        internal static bool Call(AssemblyDetailViewCreator creator) => creator.AssignTemplate;
-    }
 
-    internal static class SingletonHolder01
-    {
-        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.WorksetManagerData>.DisplaySettings.SourceCommand = command;
-    }
 
-    internal static class SingletonHolder0103
-    {
-        internal static double Invoke(ViewBuilderBase builder) => builder.Width;
-    }
 
-    internal static class SingletonHolder0113
-    {
-        internal static string Invoke() => SupportCommand.HelpLinkUrl;
-    }
 
-    internal static class SingletonHolder0116
-    {
-        internal static Connector Apply(ScheduleItem item) => item.Connector2;
-        internal static Connector Invoke(ScheduleItem item) => item.Connector2;
-    }
 
-    internal static class SingletonHolder0122
-    {
-        internal static string Invoke() => MacroExecutionCommand.HelpLinkUrl;
-    }
 
     internal static class SingletonHolder0123
     {
         internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder0123;
-    }
-
-    internal static class SingletonHolder0133
-    {
-        internal static (int Index, XYZ Position)[] Invoke(HangerPlacementBase hanger) => hanger.RodPositions;
     }
 
     internal static class SingletonHolder014

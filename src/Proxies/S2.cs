@@ -64,10 +64,6 @@ namespace alleBex
         internal static int Run(Stream stream, byte[] buffer, int offset, int count) => stream.Read(buffer, offset, count);
     }
 
-    internal static class SingletonHolder0211
-    {
-        internal static void Call(SpoolSheetManager.SpoolSheetTask task, string spoolNumber) => task.SpoolNumber = spoolNumber;
-    }
 
     internal static class SingletonHolder0215
     {
@@ -92,10 +88,6 @@ namespace alleBex
         internal static Autodesk.Revit.Creation.Document Invoke(Document document) => document.Create;
     }
 
-    internal static class SingletonHolder0244
-    {
-        internal static void Invoke(GlobalUserSettingsDataBase settings, string name) => settings.LastCreatedSpoolViewSheetSetName = name;
-    }
 
     internal static class SingletonHolder0252
     {
@@ -191,10 +183,6 @@ namespace alleBex
         internal static Element Invoke(Document document, Reference reference) => document.GetElement(reference);
     }
 
-    internal static class SingletonHolder0493
-    {
-        internal static string Invoke() => StartupApplication.ProductVersion;
-    }
 
     internal static class SingletonHolder0494
     {
@@ -233,10 +221,6 @@ namespace alleBex
         internal static void Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key, TValue value) => dictionary[key] = value;
     }
 
-    internal static class SingletonHolder0603
-    {
-        internal static void Invoke(SheetCreator creator, SheetViewCreator views) => creator.Views = views;
-    }
 
     // IsNullEntry, which nothing calls, asks it of a column's binding; ColumnBinding has several
     // flags and none is named by the call site.
@@ -280,29 +264,13 @@ namespace alleBex
         internal static object Invoke(BaseEdit editor) => editor.EditValue;
     }
 
-    internal static class SingletonHolder076
-    {
-        internal static PaneRegistrar Call() => PaneRegistrar.Instance;
-        internal static PaneRegistrar Get() => PaneRegistrar.Instance;
-        internal static PaneRegistrar GetInstance() => PaneRegistrar.Instance;
-        internal static PaneRegistrar Instance => PaneRegistrar.Instance;
-        internal static PaneRegistrar Invoke() => PaneRegistrar.Instance;
-    }
 
     internal static class SingletonHolder0762
     {
         internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder0762;
     }
 
-    internal static class SingletonHolder077
-    {
-        internal static void Invoke(ConnectivityAnalyzer analyzer, double value) => analyzer.PlacementFromStart = value;
-    }
 
-    internal static class SingletonHolder0773
-    {
-        internal static alleBex.Core.Revit.Renumber.Forms.RenumberConfiguration Create() => new alleBex.Core.Revit.Renumber.Forms.RenumberConfiguration();
-    }
 
     internal static class SingletonHolder0774
     {
@@ -319,32 +287,14 @@ namespace alleBex
         internal static string Invoke(ref double value, string format) => value.ToString(format);
     }
 
-    internal static class SingletonHolder0811
-    {
-        internal static SelectionConfiguration Call() => SelectionConfiguration.Load();
-        internal static SelectionConfiguration Get() => SelectionConfiguration.Load();
-        internal static SelectionConfiguration Invoke() => SelectionConfiguration.Load();
-    }
 
-    internal static class SingletonHolder0812
-    {
-        internal static void Invoke(RunPathFinder finder, bool value) => finder.First = value;
-    }
 
     internal static class SingletonHolder0832
     {
         internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder0832;
     }
 
-    internal static class SingletonHolder0833
-    {
-        internal static string[] Invoke(SleevesConfigurationData configuration) => configuration.LinkedModelSources;
-    }
 
-    internal static class SingletonHolder0834
-    {
-        internal static PlacedRun[] Call(ElementCluster cluster) => cluster.Elements;
-    }
 
     internal static class SingletonHolder0843
     {
@@ -356,25 +306,13 @@ namespace alleBex
         internal static System.Drawing.Color Invoke(string htmlColor) => ColorTranslator.FromHtml(htmlColor);
     }
 
-    internal static class SingletonHolder0852
-    {
-        internal static DataTable Invoke(alleBex.Core.Revit.Reporting.TableInfo table) => table.DataTable;
-    }
 
     internal static class SingletonHolder0873
     {
         internal static Categories Invoke(Settings settings) => settings.Categories;
     }
 
-    internal static class SingletonHolder0911
-    {
-        internal static alleBex.Core.Revit.Renumber.Forms.RenumberDialog Create() => new alleBex.Core.Revit.Renumber.Forms.RenumberDialog();
-    }
 
-    internal static class SingletonHolder0912
-    {
-        internal static Dictionary<ElementId, LineElements> Call(ConnectivityAnalyzer analyzer) => analyzer.Runs;
-    }
 
     internal static class SingletonHolder0913
     {
@@ -386,15 +324,6 @@ namespace alleBex
         internal static Encoding Invoke() => Encoding.UTF8;
     }
 
-    internal static class SingletonHolder0923
-    {
-        internal static void Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager, string number) => manager.DefaultOrLastUsedNumberForPoint = number;
-    }
-
-    internal static class SingletonHolder093
-    {
-        internal static SelectionFilterOperation Invoke(alleBex.Core.Revit.SelectionFilter.SelectionFilter filter) => filter.Operation;
-    }
 
     internal static class SingletonHolder0934
     {
@@ -411,10 +340,6 @@ namespace alleBex
         internal static T Invoke<T>(IEnumerator<T> enumerator) => enumerator.Current;
     }
 
-    internal static class SingletonHolder096
-    {
-        internal static string Get(HangerFamiliesConfigurationDataBase data) => data.ClashHighlightColor;
-    }
 
     internal static class SingletonHolder0962
     {
@@ -433,10 +358,6 @@ namespace alleBex
         internal static string Invoke(DefinitionGroup group) => group.Name;
     }
 
-    internal static class SingletonHolder10
-    {
-        internal static void Invoke(SheetRecord record, string name) => record.Name = name;
-    }
 
     internal static class SingletonHolder1010
     {
@@ -461,10 +382,6 @@ namespace alleBex
         internal static NotSupportedException Invoke() => new NotSupportedException();
     }
 
-    internal static class SingletonHolder1037
-    {
-        internal static XYZ Invoke(SleevePlacement placement) => placement.Intersection1;
-    }
 
     internal static class SingletonHolder1039
     {
@@ -516,10 +433,6 @@ namespace alleBex
         internal static EditorButtonCollection Invoke(RepositoryItemButtonEdit properties) => properties.Buttons;
     }
 
-    internal static class SingletonHolder1086
-    {
-        internal static string Invoke() => PlaceSleevesCommand.HelpLinkUrl;
-    }
 
     internal static class SingletonHolder1087
     {
@@ -542,10 +455,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder110;
     }
 
-    internal static class SingletonHolder1106
-    {
-        internal static FamilyBrowserRememberedData Call(GlobalUserSettingsDataBase settings) => settings.FamilyBrowserRememberedData;
-    }
 
     internal static class SingletonHolder1112
     {
@@ -562,21 +471,12 @@ namespace alleBex
         internal static bool Invoke(GridOptionsBehavior options) => options.Editable;
     }
 
-    internal static class SingletonHolder1135
-    {
-        internal static Dictionary<HardwareSize, string> Invoke(alleBex.Core.Revit.HangerPlacement.Forms.HangerFamiliesConfigurationBase form) => form.HangerSizeLookup;
-    }
 
     internal static class SingletonHolder1142
     {
         internal static IEnumerator<T> Invoke<T>(IEnumerable<T> enumerable) => enumerable.GetEnumerator();
     }
 
-    internal static class SingletonHolder1145
-    {
-        internal static Transform Call(TransformedBox box) => box.Transform;
-        internal static Transform Invoke(TransformedBox box) => box.Transform;
-    }
 
     internal static class SingletonHolder1146
     {
@@ -623,15 +523,7 @@ namespace alleBex
         internal static object Invoke() => throw new NotImplementedException("SingletonHolder1164: the hanger families configuration handed to FamiliesConfigurationLoader; no concrete HangerFamiliesConfigurationDataBase exists to tell which");
     }
 
-    internal static class SingletonHolder1174
-    {
-        internal static string Get() => ExportSheetsCommand.HelpLinkUrl;
-    }
 
-    internal static class SingletonHolder118
-    {
-        internal static OptionFlags Call(ConnectivityAnalyzer analyzer) => analyzer.PlacementBehavior;
-    }
 
     internal static class SingletonHolder1184
     {
@@ -644,10 +536,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.ElectricalFrequency;
     }
 
-    internal static class SingletonHolder121
-    {
-        internal static List<SheetRecord> Call() => new List<SheetRecord>();
-    }
 
     internal static class SingletonHolder1211
     {
@@ -664,25 +552,13 @@ namespace alleBex
         internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder1217;
     }
 
-    internal static class SingletonHolder1218
-    {
-        internal static void Invoke(SheetCreator creator, bool assignTemplate) => creator.AssignTemplate = assignTemplate;
-    }
 
-    internal static class SingletonHolder1219
-    {
-        internal static InsulationSegment Invoke(ConnectorRoute route) => route.Element;
-    }
 
     internal static class SingletonHolder1223
     {
         internal static void Get<T>(List<T> list, T item) => list.Add(item);
     }
 
-    internal static class SingletonHolder1224
-    {
-        internal static void Invoke(AssemblySheetBuilder builder, ElementId id) => builder.ViewSheetId = id;
-    }
 
     internal static class SingletonHolder1233
     {
@@ -757,10 +633,6 @@ namespace alleBex
         internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder14;
     }
 
-    internal static class SingletonHolder142
-    {
-        internal static void Invoke(RunPathFinder finder, double value) => finder.FarthestPoint = value;
-    }
 
     internal static class SingletonHolder152
     {
@@ -778,20 +650,8 @@ namespace alleBex
         internal static IEnumerator<T> Invoke<T>(IEnumerable<T> enumerable) => enumerable.GetEnumerator();
     }
 
-    internal static class SingletonHolder184
-    {
-        internal static void Invoke(Queue<QueuedEvent> queue) => EventDispatcher2.EventList = queue;
-    }
 
-    internal static class SingletonHolder204
-    {
-        internal static SheetViewCreator Invoke(SheetCreator creator) => creator.Views;
-    }
 
-    internal static class SingletonHolder213
-    {
-        internal static double Invoke(RunPathFinder finder) => finder.FarthestPoint;
-    }
 
     internal static class SingletonHolder216
     {
@@ -813,10 +673,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACFactor;
     }
 
-    internal static class SingletonHolder236
-    {
-        internal static string Invoke() => HangerPlacementCommand.HelpLinkUrl;
-    }
 
     internal static class SingletonHolder24
     {
@@ -828,15 +684,7 @@ namespace alleBex
         internal static object Invoke(DefinitionBindingMapIterator iterator) => iterator.Current;
     }
 
-    internal static class SingletonHolder254
-    {
-        internal static Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>> Call(FabricationJoiner joiner) => joiner.ElbowButtons;
-    }
 
-    internal static class SingletonHolder293
-    {
-        internal static double Apply(GlobalUserSettingsDataBase settings) => settings.LastUsedReconnectTolerance;
-    }
 
     internal static class SingletonHolder302
     {
@@ -903,10 +751,6 @@ namespace alleBex
         internal static string Call() => global::alleBex.Properties.Resources.SingletonHolder37;
     }
 
-    internal static class SingletonHolder375
-    {
-        internal static View3D Call(View3DFactory factory) => factory.View3D;
-    }
 
     internal static class SingletonHolder39
     {
@@ -918,10 +762,6 @@ namespace alleBex
         internal static string Invoke(MemberInfo member) => member.Name;
     }
 
-    internal static class SingletonHolder402
-    {
-        internal static ViewSheetSet[] Invoke(SheetSetPrinter printer) => printer.AvailableSets;
-    }
 
     internal static class SingletonHolder404
     {
@@ -972,50 +812,21 @@ namespace alleBex
         internal static double Invoke(Level level) => level.Elevation;
     }
 
-    internal static class SingletonHolder504
-    {
-        internal static GridState Create() => new GridState();
-    }
 
-    internal static class SingletonHolder52
-    {
-        internal static ConnectivityAnalyzer.DelegateCache Get() => new ConnectivityAnalyzer.DelegateCache();
-    }
 
-    internal static class SingletonHolder53
-    {
-        internal static DocumentEventRouter Invoke() => ResourceSource.DocumentManager;
-    }
 
-    internal static class SingletonHolder545
-    {
-        internal static Dictionary<LineElements, RunPlacement> Call() => new Dictionary<LineElements, RunPlacement>();
-    }
-
-    internal static class SingletonHolder552
-    {
-        internal static Func<ValidatedForm> Call() => ExportConfigurationsCommand.GetNewDialog;
-    }
 
     internal static class SingletonHolder553
     {
         internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder553;
     }
 
-    internal static class SingletonHolder555
-    {
-        internal static System.ComponentModel.BindingList<global::alleBex.Core.Revit.LocationArea.StatusColor> Invoke(global::alleBex.Core.Revit.LocationArea.Forms.LocationConfiguration form) => form.StatusColorData;
-    }
 
     internal static class SingletonHolder56
     {
         internal static string Invoke(FabricationConfiguration configuration, int serviceId) => configuration.GetServiceName(serviceId);
     }
 
-    internal static class SingletonHolder58
-    {
-        internal static SelectionFilterRememberedData Apply(GlobalUserSettingsDataBase settings) => settings.SelectionFilterRememberedData;
-    }
 
     internal static class SingletonHolder593
     {
@@ -1027,20 +838,12 @@ namespace alleBex
         internal static string Call(HangerFamiliesConfigurationProfileBase profile) => profile.HangerFamilySymbolId;
     }
 
-    internal static class SingletonHolder653
-    {
-        internal static int Invoke(OperationTriple<SelectionFilterOperation, int, int, int> triple) => triple.Item3;
-    }
 
     internal static class SingletonHolder66
     {
         internal static TransactionStatus Run(Transaction transaction) => transaction.Commit();
     }
 
-    internal static class SingletonHolder664
-    {
-        internal static string Get() => ConnectedElementsCommand.HelpLinkUrl;
-    }
 
     internal static class SingletonHolder665
     {
@@ -1084,10 +887,6 @@ namespace alleBex
         internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder745;
     }
 
-    internal static class SingletonHolder755
-    {
-        internal static bool Call(ConnectivityAnalyzer analyzer) => analyzer.IsSinglePlacementMode;
-    }
 
     internal static class SingletonHolder78
     {
@@ -1110,10 +909,6 @@ namespace alleBex
         internal static string Call() => global::alleBex.Properties.Resources.SingletonHolder812;
     }
 
-    internal static class SingletonHolder83
-    {
-        internal static void Invoke(PartGeometry geometry, double value) => geometry.Height = value;
-    }
 
     internal static class SingletonHolder832
     {
@@ -1131,10 +926,6 @@ namespace alleBex
         internal static object ec8891c8d34aaa140386e906e3845576110(object value, Type type) => Conversions.ChangeType(value, type);
     }
 
-    internal static class SingletonHolder842
-    {
-        internal static TrimConnectorsCommand.ConnectorFilters GetValue() => new TrimConnectorsCommand.ConnectorFilters();
-    }
 
     internal static class SingletonHolder843
     {
@@ -1182,10 +973,6 @@ namespace alleBex
         internal static void Invoke<T>(ref T? target, T value) where T : struct => target = value;
     }
 
-    internal static class SingletonHolder885
-    {
-        internal static bool Run(ViewBuilderBase builder) => builder.PlaceOnSheet;
-    }
 
     internal static class SingletonHolder9
     {
@@ -1199,11 +986,6 @@ namespace alleBex
         internal static DialogResult Invoke(Form form, IWin32Window owner) => form.ShowDialog(owner);
     }
 
-    internal static class SingletonHolder91
-    {
-        internal static Element GetElement(PartGeometry geometry) => geometry.Element;
-        internal static Element Invoke(PartGeometry geometry) => geometry.Element;
-    }
 
     internal static class SingletonHolder915
     {
@@ -1215,10 +997,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACAreaDividedByHeatingLoad;
     }
 
-    internal static class SingletonHolder965
-    {
-        internal static ElementId Call(ViewBuilderBase builder) => builder.ViewTemplateId;
-    }
 
     internal static class SingletonHolder982
     {
@@ -1241,30 +1019,14 @@ namespace alleBex
         internal static bool Invoke(ElementId id, ElementId other) => id != other;
     }
 
-    internal static class SleeveFaceHolder
-    {
-        internal static PlanarFace Invoke(SleevePlacement placement) => placement.Face2;
-    }
 
-    internal static class SleeveOffsetReader
-    {
-        internal static SleevePlacement Invoke(ref SleeveDimensions dimensions) => dimensions.Placement;
-    }
 
     internal static class SleeveParametersCaster
     {
         internal static alleBex.Core.Revit.Sleeves.Forms.ISleeveParameters AsSleeveParameters(object value) => value as alleBex.Core.Revit.Sleeves.Forms.ISleeveParameters;
     }
 
-    internal static class SleevePlacementHolder
-    {
-        internal static SleevePlacementDefinition DefaultSleevePlacement => null;
-    }
 
-    internal static class SleevesConfigurationSchema
-    {
-        internal static global::alleBex.Core.Revit.Sleeves.Forms.SleevesConfigurationDialog Create() => new global::alleBex.Core.Revit.Sleeves.Forms.SleevesConfigurationDialog();
-    }
 
     internal static class Slot001
     {
@@ -1286,15 +1048,7 @@ namespace alleBex
         internal static bool Invoke(FabricationServiceButton button) => button.IsAHanger;
     }
 
-    internal static class Slot023
-    {
-        internal static double Invoke(ViewBuilderBase builder) => builder.Height;
-    }
 
-    internal static class Slot031
-    {
-        internal static string GetValue() => TrimConnectorsCommand.HelpLinkUrl;
-    }
 
     internal static class Slot035
     {
@@ -1359,12 +1113,6 @@ namespace alleBex
         internal static LogicalAndFilter Call(ElementFilter filter1, ElementFilter filter2) => new LogicalAndFilter(filter1, filter2);
     }
 
-    internal static class Slot108
-    {
-        internal static Line Apply(RunLine run) => run.Line;
-        internal static Line Get(RunLine run) => run.Line;
-        internal static Line Invoke(RunLine run) => run.Line;
-    }
 
     internal static class Slot126
     {

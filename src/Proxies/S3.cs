@@ -79,15 +79,7 @@ namespace alleBex
         internal static bool Invoke(AlignmentAndSpacingPreferences preferences) => preferences.RunElevationAlignment;
     }
 
-    internal static class SourceProxy
-    {
-        internal static Line Invoke(RunPathFinder finder) => finder.Line;
-    }
 
-    internal static class SpanCalculator
-    {
-        internal static DocumentTaskBase Call(QueuedEvent queuedEvent) => queuedEvent.Task;
-    }
 
     internal static class SpecHolder
     {
@@ -239,10 +231,6 @@ namespace alleBex
         internal static string[] Run(string text, char[] separator, StringSplitOptions options) => text.Split(separator, options);
     }
 
-    internal static class SpoolRenamerFactory
-    {
-        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> spools, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> selectedSpools) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, selectedSpools.ToArray());
-    }
 
     internal static class SpriteSheet
     {
@@ -259,15 +247,7 @@ namespace alleBex
         internal static int Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary) => dictionary.Count;
     }
 
-    internal static class StarkTicket
-    {
-        internal static Queue<QueuedEvent> Invoke() => EventDispatcher2.EventList;
-    }
 
-    internal static class StateHolder01
-    {
-        internal static ExportConfigurationsCommand.ExportHandlers Call() => new ExportConfigurationsCommand.ExportHandlers();
-    }
 
     internal static class StateHolder107
     {
@@ -285,47 +265,20 @@ namespace alleBex
         internal static double Invoke(SpacingSettings settings) => settings.VerticalSpacing;
     }
 
-    internal static class StateHolder125
-    {
-        internal static string Run(StringExtensions.StringTransform transform, string text) => transform(text);
-    }
 
     internal static class StateHolder35
     {
         internal static void Invoke(RepositoryItemLookUpEdit properties, string member) => properties.ValueMember = member;
     }
 
-    internal static class StateHolder39
-    {
-        internal static void Invoke(PartGeometry geometry, double value) => geometry.NominalHeight = value;
-    }
 
-    internal static class StateHolder46
-    {
-        internal static Element[] Call(ParameterCopier copier) => copier.DestinationElements;
-    }
 
-    internal static class StateHolder53
-    {
-        internal static MultiRunConfiguration Invoke(HangerPlacementBase hanger) => hanger.MultiRunConfigData;
-    }
-
-    // The source's value that decides, through Holder0183, whether a request opens its own
-    // transaction group; PaneRegistrar holds several and the call site names none.
-    internal static class StateHolder56
-    {
-        internal static object Call(PaneRegistrar source) => throw new NotImplementedException("StateHolder56: which value of the request source Holder0183 tests can't be told");
-    }
 
     internal static class StateHolder60
     {
         internal static string Get() => global::alleBex.Properties.Resources.StateHolder60;
     }
 
-    internal static class StateHolder63
-    {
-        internal static Document GetDocument(UnitFieldHandler handler) => handler.Document;
-    }
 
     internal static class StateHolder81
     {
@@ -337,36 +290,15 @@ namespace alleBex
         internal static void Execute(AlertControl control, Form owner, string caption, string text, string hotTrackedText, Image image, object tag, bool autoHeight) => control.Show(owner, caption, text, hotTrackedText, image, tag, autoHeight);
     }
 
-    internal static class StateHolder90
-    {
-        internal static string Invoke() => ElementVisibilityCommand.HelpLinkUrl;
-    }
 
-    internal static class StateHolder94
-    {
-        internal static HashSet<RunPlacement> Invoke(RunPathFinder finder) => finder.Completed;
-    }
 
-    internal static class StaticHolder0024
-    {
-        internal static IEnumerable<string> Call(ParameterCopier copier) => copier.ParameterNames;
-    }
 
-    internal static class StaticHolder0034
-    {
-        internal static ViewSheet Invoke(SheetRecord record) => record.ViewSheet;
-    }
 
     internal static class StaticHolder0043
     {
         internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0043;
     }
 
-    // Compared with StaticHolder94's value of the designer; neither side is named.
-    internal static class StaticHolder0044
-    {
-        internal static object Invoke(global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => throw new NotImplementedException("StaticHolder0044: the value of a filter operation that MatchesSelectedOperation compares with the designer's; not named by the call site");
-    }
 
     internal static class StaticHolder0052
     {
@@ -399,10 +331,6 @@ namespace alleBex
         internal static Settings Invoke(Document document) => document.Settings;
     }
 
-    internal static class StaticHolder0114
-    {
-        internal static void Invoke(PartGeometry geometry, double value) => geometry.Length = value;
-    }
 
     internal static class StaticHolder012
     {
@@ -507,11 +435,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0303;
     }
 
-    internal static class StaticHolder0314
-    {
-        internal static GridStateStore Call() => GridStateStore.Current;
-        internal static GridStateStore Create() => GridStateStore.Current;
-    }
 
     internal static class StaticHolder0332
     {
@@ -528,20 +451,12 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.PipingRoughness;
     }
 
-    internal static class StaticHolder0382
-    {
-        internal static List<string> Run(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.PlacementErrorMessages;
-    }
 
     internal static class StaticHolder0384
     {
         internal static void Execute(Form form) => form.Close();
     }
 
-    internal static class StaticHolder0392
-    {
-        internal static string Invoke() => WorksetManagerCommand.HelpLinkUrl;
-    }
 
     internal static class StaticHolder040
     {
@@ -553,10 +468,6 @@ namespace alleBex
         internal static void Invoke(ElementContext context, string templateName) => context.TemplateName = templateName;
     }
 
-    internal static class StaticHolder0403
-    {
-        internal static List<ConnectorPair> Invoke() => new List<ConnectorPair>();
-    }
 
     internal static class StaticHolder041
     {
@@ -579,21 +490,12 @@ namespace alleBex
         internal static XYZ Invoke(PlanarFace face) => face.FaceNormal;
     }
 
-    internal static class StaticHolder0453
-    {
-        internal static XYZ Call(ConnectivityAnalyzer analyzer) => analyzer.InitialPickPoint;
-    }
 
     internal static class StaticHolder0454
     {
         internal static string Get() => global::alleBex.Properties.Resources.StaticHolder0454;
     }
 
-    internal static class StaticHolder0472
-    {
-        internal static string Call(ViewBuilderBase builder) => builder.Title;
-        internal static string Run(ViewBuilderBase builder) => builder.Title;
-    }
 
     internal static class StaticHolder048
     {
@@ -629,33 +531,17 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.UnitWeight;
     }
 
-    // Points of the manager whose presence lets the drawing export run; the manager has several
-    // point lists and the call site names none.
-    internal static class StaticHolder0552
-    {
-        internal static IEnumerable<object> Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager) => throw new NotImplementedException("StaticHolder0552: which points of the point manager allow the drawing export can't be told");
-    }
-
     internal static class StaticHolder0563
     {
         internal static void Invoke<T>(ref List<T>.Enumerator enumerator) => enumerator.Dispose();
     }
 
-    internal static class StaticHolder057
-    {
-        internal static Func<object> Call() => SpoolManagerCommand.GetSpoolManagerForm;
-    }
 
     internal static class StaticHolder0574
     {
         internal static bool Invoke(Connector connector) => connector.IsConnected;
     }
 
-    internal static class StaticHolder0583
-    {
-        internal static XYZ Call(ElementCluster cluster) => cluster.Direction;
-        internal static XYZ Get(ElementCluster cluster) => cluster.Direction;
-    }
 
     internal static class StaticHolder0593
     {
@@ -705,16 +591,7 @@ namespace alleBex
         internal static void Invoke(AppDomain domain, string name, object data) => domain.SetData(name, data);
     }
 
-    internal static class StaticHolder0712
-    {
-        internal static OpaqueComparableType Call(ElementCluster cluster) => cluster.AreaInformation;
-        internal static OpaqueComparableType Get(ElementCluster cluster) => cluster.AreaInformation;
-    }
 
-    internal static class StaticHolder072
-    {
-        internal static SpacingSettings Apply(ConnectivityAnalyzer analyzer) => analyzer.SpacingConfiguration;
-    }
 
     internal static class StaticHolder0724
     {
@@ -726,10 +603,6 @@ namespace alleBex
         internal static void Invoke(TextOptions options, HorzAlignment alignment) => options.HAlignment = alignment;
     }
 
-    internal static class StaticHolder0803
-    {
-        internal static PaneRegistrar Call(QueuedEvent queuedEvent) => queuedEvent.Source;
-    }
 
     internal static class StaticHolder0812
     {
@@ -756,26 +629,13 @@ namespace alleBex
         internal static Exception Invoke(string message) => new Exception(message);
     }
 
-    internal static class StaticHolder0872
-    {
-        internal static ElementId Run(AssemblySheetBuilder builder) => builder.ViewportTypeId;
-    }
 
-    internal static class StaticHolder0894
-    {
-        internal static Func<string> Invoke(ActionEventHandler handler) => handler.GetNameFunc;
-    }
 
     internal static class StaticHolder09
     {
         internal static void Invoke(DevExpress.XtraGrid.Views.Base.ColumnViewOptionsSelection options, bool multiSelect) => options.MultiSelect = multiSelect;
     }
 
-    internal static class StaticHolder0912
-    {
-        internal static List<RunLine> Call(ConnectivityAnalyzer analyzer) => analyzer.Branches;
-        internal static List<RunLine> Invoke(ConnectivityAnalyzer analyzer) => analyzer.Branches;
-    }
 
     internal static class StaticHolder0913
     {
@@ -803,11 +663,6 @@ namespace alleBex
         internal static Responses.WorkPhase[] Invoke(Responses.WorkPhases page) => page.data;
     }
 
-    internal static class StaticHolder095
-    {
-        internal static ParameterCopyCommandBase.CommandDelegateCache Call() => new ParameterCopyCommandBase.CommandDelegateCache();
-    }
-
     internal static class StaticHolder0984
     {
         internal static Transform Invoke(XYZ vector) => Transform.CreateTranslation(vector);
@@ -818,20 +673,8 @@ namespace alleBex
         internal static string[] Invoke(string text, char[] separator) => text.Split(separator);
     }
 
-    internal static class StaticHolder100
-    {
-        internal static void Call(ActionEventHandler handler, Func<string> getName) => handler.GetNameFunc = getName;
-    }
 
-    internal static class StaticHolder1002
-    {
-        internal static string Invoke() => ResourceSource.ProductName;
-    }
 
-    internal static class StaticHolder1003
-    {
-        internal static bool Invoke(global::alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.AutoAssignScopeBox;
-    }
 
     internal static class StaticHolder1014
     {
@@ -874,10 +717,6 @@ namespace alleBex
         internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier4;
     }
 
-    internal static class StaticHolder1102
-    {
-        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilter GetElementFilter(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.RunSelectionFilter;
-    }
 
     internal static class StaticHolder1112
     {
@@ -954,13 +793,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder1282;
     }
 
-    internal static class StaticHolder1293
-    {
-        internal static GlobalUserSettingsDataBase Call() => ApplicationBase.UserSettingsDataCore;
-        internal static GlobalUserSettingsDataBase Get() => ApplicationBase.UserSettingsDataCore;
-        internal static GlobalUserSettingsDataBase GetValue() => ApplicationBase.UserSettingsDataCore;
-        internal static GlobalUserSettingsDataBase Invoke() => ApplicationBase.UserSettingsDataCore;
-    }
 
     internal static class StaticHolder1313
     {
@@ -985,10 +817,6 @@ namespace alleBex
         internal static Document Invoke(UIDocument uiDocument) => uiDocument.Document;
     }
 
-    internal static class StaticHolder1334
-    {
-        internal static Func<LineElements, LineElements, bool> Apply(ConnectivityAnalyzer analyzer) => analyzer.CustomBranchingPredicate;
-    }
 
     internal static class StaticHolder134
     {
@@ -1006,11 +834,6 @@ namespace alleBex
         internal static double Invoke(LineSegment segment) => segment.OriginToSide;
     }
 
-    internal static class StaticHolder1353
-    {
-        internal static double GetOffset(PartGeometry geometry) => geometry.FullWidth;
-        internal static double Invoke(PartGeometry geometry) => geometry.FullWidth;
-    }
 
     internal static class StaticHolder14
     {
@@ -1072,10 +895,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder55;
     }
 
-    internal static class StaticHolder58
-    {
-        internal static string Apply(SelectionFilterRememberedData data) => data.ResetViewHotKey;
-    }
 
     internal static class StaticHolder63
     {
@@ -1093,17 +912,7 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.Rotation;
     }
 
-    internal static class StaticHolder84
-    {
-        internal static Func<string> Call(PaneRegistrar source) => source.GroupName;
-    }
 
-    // The designer's value compared with StaticHolder0044's value of each operation; neither
-    // side is named.
-    internal static class StaticHolder94
-    {
-        internal static object Get(global::alleBex.Core.Revit.SelectionFilter.Forms.SelectionFilterDesigner designer) => throw new NotImplementedException("StaticHolder94: the value of the filter designer that MatchesSelectedOperation compares; not named by the call site");
-    }
 
     internal static class StaticHolder95
     {
@@ -1238,18 +1047,7 @@ namespace alleBex
         internal static bool Call(HangerFamiliesConfigurationProfileBase profile) => profile.AlignHangerToBottomOfInsulation;
     }
 
-    internal static class StaticInstanceHolder129
-    {
-        internal static Stream Apply(RibbonCommandBase command) => command.IconResource;
-        internal static Stream Call(RibbonCommandBase command) => command.IconResource;
-        internal static Stream GetIconStream(RibbonCommandBase command) => command.IconResource;
-        internal static Stream Invoke(RibbonCommandBase command) => command.IconResource;
-    }
 
-    internal static class StreamHolder
-    {
-        internal static bool Call(AssemblyScheduleViewCreator creator) => creator.AssignTemplate;
-    }
 
     internal static class StreamHolder2
     {
@@ -1338,8 +1136,4 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.SurveyForm;
     }
 
-    internal static class SwiftPacket
-    {
-        internal static void Send(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.ParameterSyncData>.DisplaySettings.SourceCommand = command;
-    }
 }

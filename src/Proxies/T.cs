@@ -59,10 +59,6 @@ using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
-    internal static class TableDefinitionHolder
-    {
-        internal static RunPlacement DefaultTableDefinition => null;
-    }
 
     internal static class TableIndexer
     {
@@ -74,10 +70,6 @@ namespace alleBex
         internal static Responses.Location[] Invoke(Responses.Locations page) => page.data;
     }
 
-    internal static class TagPlacer
-    {
-        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.MacroExecutionData>.DisplaySettings.SourceCommand = command;
-    }
 
     internal static class TagStyleCaster
     {
@@ -99,10 +91,6 @@ namespace alleBex
         internal static bool Invoke<T>(HashSet<T> set, T item) => set.Contains(item);
     }
 
-    internal static class TestRuleGetter
-    {
-        internal static global::alleBex.Core.Revit.Utilities.PowerShellTestRule Invoke() => PowerShellScriptCommand.TestRule;
-    }
 
     internal static class TetherCord
     {
@@ -179,15 +167,7 @@ namespace alleBex
         internal static int GetHash(string text) => text.GetHashCode();
     }
 
-    internal static class Token016
-    {
-        internal static double Get(HangerPlacementConfigurationData configuration) => configuration.DistanceBelowLevel;
-    }
 
-    internal static class Token017
-    {
-        internal static string Invoke() => SelectionFilterCommand.HelpLinkUrl;
-    }
 
     internal static class Token018
     {
@@ -224,10 +204,6 @@ namespace alleBex
         internal static void Invoke(HttpRequestHeaders headers, AuthenticationHeaderValue value) => headers.Authorization = value;
     }
 
-    internal static class Token045
-    {
-        internal static void Call(SpoolSheetManager.SpoolSheetTask task, string messageId) => task.MessageId = messageId;
-    }
 
     internal static class Token049
     {
@@ -245,10 +221,6 @@ namespace alleBex
         internal static int Invoke(int a, int b) => Math.Min(a, b);
     }
 
-    internal static class Token058
-    {
-        internal static bool Invoke(SheetCreator creator) => creator.AssignTemplate;
-    }
 
     internal static class Token060
     {
@@ -266,25 +238,9 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.SectionModulus;
     }
 
-    internal static class Token092
-    {
-        internal static UnitSettings GetUnit(UnitFieldHandler handler) => handler.Unit;
-    }
 
-    internal static class Token093
-    {
-        internal static Document Invoke(SheetSetPrinter printer) => printer.Document;
-    }
 
-    internal static class Token102
-    {
-        internal static Func<Autodesk.Revit.DB.Connector[], Autodesk.Revit.DB.Connector[], bool> GetValue() => TrimConnectorsCommand.MultiTrimExtension;
-    }
 
-    internal static class Token104
-    {
-        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.locationIdentifier;
-    }
 
     internal static class Token114
     {
@@ -294,21 +250,7 @@ namespace alleBex
         internal static MEPConnectorInfo Invoke(Connector connector) => connector.GetMEPConnectorInfo();
     }
 
-    internal static class Token120
-    {
-        internal static FamilySymbol[] Invoke(HangerPlacementBase hanger) => hanger.Symbols;
-    }
 
-    internal static class Token122
-    {
-        internal static InsulationSegment[] Get(LineElements line) => line.Elements;
-        internal static InsulationSegment[] Invoke(LineElements line) => line.Elements;
-    }
-
-    internal static class Token126
-    {
-        internal static string Get() => ResourceSource.RevitVersion;
-    }
 
     internal static class Token135
     {
@@ -410,10 +352,6 @@ namespace alleBex
         internal static TypeBinding AsTypeBinding(Binding binding) => binding as TypeBinding;
     }
 
-    internal static class TypeDuplicator
-    {
-        internal static SleevePlacementDefinition Invoke(SleevePlacement placement) => placement.Definition;
-    }
 
     internal static class TypedElementArrayLengthHelper
     {

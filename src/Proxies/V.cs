@@ -53,7 +53,6 @@ using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
-using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 using Binding = Autodesk.Revit.DB.Binding;
 using View = Autodesk.Revit.DB.View;
 
@@ -74,10 +73,6 @@ namespace alleBex
         internal static bool AreEqual(object first, object second) => object.Equals(first, second);
     }
 
-    internal static class ValueEqualityChecker
-    {
-        internal static bool AreEqual(RunPlacement left, RunPlacement right) => left != right;
-    }
 
     internal static class ValueEqualityHelper
     {
@@ -115,10 +110,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.WireSize;
     }
 
-    internal static partial class ValueHolder034
-    {
-        internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(SheetSpooler spooler) => spooler.Package;
-    }
 
     internal static class ValueHolder044
     {
@@ -130,10 +121,6 @@ namespace alleBex
         internal static void Invoke(RepositoryItemLookUpEdit properties, string member) => properties.DisplayMember = member;
     }
 
-    internal static class ValueHolder061
-    {
-        internal static string Invoke(StringExtensions.AesCipher cipher) => cipher.Vector;
-    }
 
     internal static class ValueHolder068
     {
@@ -178,18 +165,6 @@ namespace alleBex
         internal static string Invoke(ref DateTime value, string format) => value.ToString(format);
     }
 
-    internal static class ValueHolder111
-    {
-        internal static SelectionConfigurationDataBase Apply(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
-        internal static SelectionConfigurationDataBase Call(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
-        internal static SelectionConfigurationDataBase Invoke(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
-    }
-
-    internal static class ValueHolder117
-    {
-        internal static Dictionary<LineElements, RunPlacement> Apply(ConnectivityAnalyzer analyzer) => analyzer.PlacementDataByRun;
-        internal static Dictionary<LineElements, RunPlacement> Call(ConnectivityAnalyzer analyzer) => analyzer.PlacementDataByRun;
-    }
 
     internal static class ValueHolder118
     {
@@ -211,10 +186,6 @@ namespace alleBex
         internal static void ec8891c8d34aaa140386e906e3845576110(object instance, Type type, string memberName, object[] arguments, string[] argumentNames, Type[] typeArguments) => NewLateBinding.LateSet(instance, type, memberName, arguments, argumentNames, typeArguments);
     }
 
-    internal static class ValueHolder135
-    {
-        internal static ScheduleBuilder[] Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.ScheduleViews;
-    }
 
     internal static class ValueTupleArrayLength
     {
@@ -314,13 +285,5 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(ViewSheet).TypeHandle;
     }
 
-    internal static class ViewportSerializer
-    {
-        internal static string Invoke(global::alleBex.Core.Revit.Utilities.PropertiesPanelProfileData profile) => profile.DisplayTextOnPanel1;
-    }
 
-    internal static class VistaHolder
-    {
-        internal static string Invoke() => PowerShellScriptCommand.HelpLinkUrl;
-    }
 }

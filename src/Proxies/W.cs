@@ -53,16 +53,11 @@ using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
-using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 using Binding = Autodesk.Revit.DB.Binding;
 using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
-    internal static class WainscotPanel
-    {
-        internal static Line Invoke(LineElements line) => line.Line;
-    }
 
     internal static class WarningTextHolder
     {
@@ -84,10 +79,6 @@ namespace alleBex
         internal static void Invoke(Form form, FormWindowState state) => form.WindowState = state;
     }
 
-    internal static class WorkerStatusCheck
-    {
-        internal static bool Invoke(global::alleBex.Core.Revit.Spooling.SpoolPackage package) => package.OpenSheets;
-    }
 
     internal static class WorksetHolder
     {
