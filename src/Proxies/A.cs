@@ -9,6 +9,11 @@ using alleBex.Core.Revit.UI.Forms;
 
 namespace alleBex
 {
+    internal static class RibbonButtonHelper
+    {
+        internal static Autodesk.Windows.RibbonButton GetWindowsButton(Autodesk.Revit.UI.RibbonButton button) => button.GetRibbonItem();
+    }
+
     internal static class ActionInvoker
     {
         internal static void Call(Action<Autodesk.Revit.UI.UIApplication> action, Autodesk.Revit.UI.UIApplication app) => action(app);

@@ -375,3 +375,8 @@ namespace alleBex
 
 
 }
+
+internal static class ColumnEditorBinder
+{
+    internal static void Invoke(DevExpress.XtraGrid.Columns.GridColumn column, DevExpress.XtraEditors.Repository.RepositoryItem editor) => column.ColumnEdit = editor;
+}

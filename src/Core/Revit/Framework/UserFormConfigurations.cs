@@ -12,6 +12,11 @@ namespace alleBex.Core.Revit.Framework
         public UserFormConfigurationData[] Data { get; set; }
         public string Version { get; set; }
 
+        /// <summary>
+        /// The add-in's version; stored layouts of another version are dropped.
+        /// </summary>
+        public static string CurrentVersion => typeof(UserFormConfigurations).Assembly.GetName().Version.ToString();
+
     }
 
     [Serializable]

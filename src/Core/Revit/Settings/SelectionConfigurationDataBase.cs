@@ -60,7 +60,7 @@ namespace alleBex.Core.Revit.Settings
         protected virtual IEnumerable<BuiltInCategory> GetDefaultFeatureCategories(SelectionConfigurationFeatures selectionConfigurationFeature)
         {
             if (selectionConfigurationFeature is SelectionConfigurationFeatures.IdentifyInstanceProperties)
-                return Document.GetLoadedRevitCategories(out var _, false, true).Select(category => RevitExtensions.GetBuiltInCategory(category));
+                return ResourceSource.Document.GetLoadedRevitCategories(out var _, false, true).Select(category => RevitExtensions.GetBuiltInCategory(category));
             else
                 return Enumerable.Empty<BuiltInCategory>();
         }
