@@ -11,7 +11,6 @@ using alleBex.Core.Revit.FamilyBrowser;
 using alleBex.Core.Revit.FamilyBrowser.Forms;
 using alleBex.Core.Revit.Framework;
 using alleBex.Core.Revit.HangerPlacement;
-using alleBex.Core.Revit.HangerPlacement.Forms;
 using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
@@ -22,9 +21,7 @@ using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.Renumber;
-using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
-using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
@@ -402,10 +399,6 @@ namespace alleBex
         internal static bool Invoke(Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>> dictionary, PartKey key, ref ValueTuple<FabricationServiceButton, int> value) => dictionary.TryGetValue(key, out value);
     }
 
-    internal static class InstanceHolder0234
-    {
-        internal static Queue<QueuedEvent> Invoke() => new Queue<QueuedEvent>();
-    }
 
     internal static class InstanceHolder0246
     {
@@ -467,10 +460,6 @@ namespace alleBex
         internal static DevExpress.Utils.TextOptions Invoke(DevExpress.Utils.AppearanceObject appearance) => appearance.TextOptions;
     }
 
-    internal static class InstanceHolder040
-    {
-        internal static LineElements[] Invoke(List<LineElements> list) => list.ToArray();
-    }
 
     internal static class InstanceHolder0414
     {
@@ -743,12 +732,6 @@ namespace alleBex
         internal static XYZ Normalize(Transform transform) => transform.BasisZ;
     }
 
-    internal static class InstanceHolder0912
-    {
-        internal static string Call(QueuedEvent queued) => queued.Name;
-
-        internal static string Invoke(QueuedEvent queued) => queued.Name;
-    }
 
     internal static class InstanceHolder0916
     {
@@ -1034,10 +1017,6 @@ namespace alleBex
 
 
 
-    internal static class InstanceHolder11513
-    {
-        internal static void Call(Queue<QueuedEvent> queue, QueuedEvent item) => queue.Enqueue(item);
-    }
 
     internal static class InstanceHolder11610
     {
@@ -1090,10 +1069,6 @@ namespace alleBex
 
 
 
-    internal static class InstanceHolder1192
-    {
-        internal static Stream Invoke() => alleBex.Core.Revit.Framework.ApplicationBase.ProductIcon;
-    }
 
     internal static class InstanceHolder12015
     {
@@ -1693,10 +1668,6 @@ namespace alleBex
     }
 
 
-    internal static class InstanceHolder67
-    {
-        internal static bool Get(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.UseBeamClampForBeamOffset;
-    }
 
     internal static class InstanceHolder675
     {

@@ -11,7 +11,6 @@ using alleBex.Core.Revit.FamilyBrowser;
 using alleBex.Core.Revit.FamilyBrowser.Forms;
 using alleBex.Core.Revit.Framework;
 using alleBex.Core.Revit.HangerPlacement;
-using alleBex.Core.Revit.HangerPlacement.Forms;
 using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
@@ -22,9 +21,7 @@ using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.Renumber;
-using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
-using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
@@ -70,9 +67,5 @@ namespace alleBex
         internal static string Invoke(TextReader reader) => reader.ReadLine();
     }
 
-    internal static class KnownTypeHandleThree
-    {
-        internal static RuntimeTypeHandle GetTypeHandle() => typeof(FallbackCommandAvailability).TypeHandle;
-    }
 
 }

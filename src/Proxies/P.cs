@@ -11,7 +11,6 @@ using alleBex.Core.Revit.FamilyBrowser;
 using alleBex.Core.Revit.FamilyBrowser.Forms;
 using alleBex.Core.Revit.Framework;
 using alleBex.Core.Revit.HangerPlacement;
-using alleBex.Core.Revit.HangerPlacement.Forms;
 using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
@@ -22,9 +21,7 @@ using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.Renumber;
-using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
-using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
@@ -213,19 +210,7 @@ namespace alleBex
     }
 
 
-    internal static class ProfileNameAccessor
-    {
-        internal static string Invoke(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
 
-        internal static string Apply(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
-
-        internal static string GetName(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
-    }
-
-    internal static class ProfileNameWriter
-    {
-        internal static void SetName(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile, string name) => profile.Name = name;
-    }
 
     internal static class PromptCaption
     {

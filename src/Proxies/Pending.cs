@@ -2487,4 +2487,218 @@ namespace alleBex
 
         internal static ConnectorPair2 Apply(ConnectorPair pair) => pair.First;
     }
+
+    internal static class InstanceHolder0234
+    {
+        internal static Queue<QueuedEvent> Invoke() => new Queue<QueuedEvent>();
+    }
+
+    internal static class InstanceHolder040
+    {
+        internal static LineElements[] Invoke(List<LineElements> list) => list.ToArray();
+    }
+
+    internal static class InstanceHolder0912
+    {
+        internal static string Call(QueuedEvent queued) => queued.Name;
+
+        internal static string Invoke(QueuedEvent queued) => queued.Name;
+    }
+
+    internal static class InstanceHolder11513
+    {
+        internal static void Call(Queue<QueuedEvent> queue, QueuedEvent item) => queue.Enqueue(item);
+    }
+
+    internal static class RequestValidator
+    {
+        internal static bool Call(QueuedEvent queuedEvent) => queuedEvent.IsValid;
+    }
+
+    internal static class SentinelHolder112
+    {
+        internal static alleBex.Core.Revit.LorbenixApi.Responses.Error Call() => new alleBex.Core.Revit.LorbenixApi.Responses.Error();
+    }
+
+    internal static class Slot035
+    {
+        internal static bool Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.hasChildren;
+    }
+
+    internal static class SpriteSheet
+    {
+        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.locationId;
+    }
+
+    internal static class StaticHolder0224
+    {
+        internal static List<alleBex.Core.Revit.LorbenixApi.Responses.Project> Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Projects page) => page.data;
+    }
+
+    internal static class StaticHolder0942
+    {
+        internal static alleBex.Core.Revit.LorbenixApi.Responses.WorkPhase[] Invoke(alleBex.Core.Revit.LorbenixApi.Responses.WorkPhases page) => page.data;
+    }
+
+    internal static class TableRow
+    {
+        internal static alleBex.Core.Revit.LorbenixApi.Responses.Location[] Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Locations page) => page.data;
+    }
+
+    internal static class StaticHolder0353
+    {
+        internal static Action Call(QueuedEvent queuedEvent) => queuedEvent.Action;
+    }
+
+    internal static class SelectionHolder
+    {
+        internal static QueuedEvent DefaultSelection => null;
+    }
+
+    internal static class Sentinel107
+    {
+        internal static Document Execute(DocumentChangeArgs args) => args.Document;
+    }
+
+    internal static class SingletonHolder1044
+    {
+        internal static IReadOnlyDictionary<AssemblyDetailViewOrientation, string> Invoke() => RevitExtensions.AssemblyDetailViewOrientationLookup;
+    }
+
+    internal static class SingletonHolder455
+    {
+        internal static GeometryElement GetGeometry(ElementGeometry geometry) => geometry.Geometry;
+    }
+
+    internal static class ScheduleTableReader
+    {
+        internal static System.Data.DataTable GetTable(Document document, string name, out string metadata) => global::alleBex.Core.Revit.Reporting.API.GetTable(document, name, out metadata);
+    }
+
+    internal static class SharedValueHolder111
+    {
+        internal static string Invoke(ValidatedForm form) => form.SerializedConfigurationDataCurrentlySavedInRevit;
+    }
+
+    internal static class SharedValueHolder37
+    {
+        internal static void SetDirty(ValidatedForm form, bool changesWereMade) => form.ChangesWereMade = changesWereMade;
+    }
+
+    internal static class InstanceHolder1192
+    {
+        internal static Stream Invoke() => alleBex.Core.Revit.Framework.ApplicationBase.ProductIcon;
+    }
+
+    internal static class SentinelHolder018
+    {
+        internal static ValidatedForm Invoke(Func<ValidatedForm> factory) => factory();
+    }
+
+    internal static class TagStyleCaster
+    {
+        internal static ValidatedForm CastToTagStyle(object value) => (ValidatedForm)value;
+    }
+
+    internal static class ThirdPartyAsCaster
+    {
+        internal static ValidatedForm AsThirdParty(object value) => value as ValidatedForm;
+    }
+
+    internal static class SharedHolder29
+    {
+        internal static double Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutWidthRounding;
+    }
+
+    internal static class SharedHolder63
+    {
+        internal static bool Call(HangerFamiliesConfigurationProfileBase profile) => profile.AutoDetectHangerType;
+    }
+
+    internal static class SharedValueHolder89
+    {
+        internal static double Apply(HangerFamiliesConfigurationProfileBase profile) => profile.Spacing;
+        internal static double Call(HangerFamiliesConfigurationProfileBase profile) => profile.Spacing;
+    }
+
+    internal static class StaticHolder1075
+    {
+        internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier2;
+    }
+
+    internal static class StaticHolder1093
+    {
+        internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier4;
+    }
+
+    internal static class StaticInstanceHolder079
+    {
+        internal static TrapezeHangerStrutSize Call(StrutTierData tier) => tier.StrutSize;
+    }
+
+    internal static class StaticInstanceHolder109
+    {
+        internal static bool Call(HangerFamiliesConfigurationProfileBase profile) => profile.AlignHangerToBottomOfInsulation;
+    }
+
+    internal static class SubtitleParser
+    {
+        internal static StrutType Call(StrutTierData tier) => tier.StrutType;
+    }
+
+    internal static class Tier1Selector
+    {
+        internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier1;
+    }
+
+    internal static class SingletonHolder324
+    {
+        internal static double Apply(HangerFamiliesConfigurationProfileBase profile) => profile.EndDistance;
+    }
+
+    // The first of the two hanger profile extents whose smaller one widens the obstruction
+    // search; the call site names only the other one (BeamOffsetDistance).
+    internal static class SingletonHolder334
+    {
+        internal static double Invoke(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => throw new NotImplementedException("SingletonHolder334: which distance of the hanger profile is paired with BeamOffsetDistance can't be told");
+    }
+
+    internal static class SingletonHolder632
+    {
+        internal static string Call(HangerFamiliesConfigurationProfileBase profile) => profile.HangerFamilySymbolId;
+    }
+
+    internal static class Slot126
+    {
+        internal static ContentToBearer Call(StrutTierData tier) => tier.ContentPosition;
+    }
+
+    internal static class ProfileNameAccessor
+    {
+        internal static string Invoke(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
+
+        internal static string Apply(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
+
+        internal static string GetName(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
+    }
+
+    internal static class ProfileNameWriter
+    {
+        internal static void SetName(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile, string name) => profile.Name = name;
+    }
+
+    internal static class InstanceHolder67
+    {
+        internal static bool Get(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.UseBeamClampForBeamOffset;
+    }
+
+    internal static class KnownTypeHandleThree
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(FallbackCommandAvailability).TypeHandle;
+    }
+
+    internal static class OpaqueTypeHandleB
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(CommandAvailability).TypeHandle;
+    }
 }

@@ -12,7 +12,6 @@ using alleBex.Core.Revit.FamilyBrowser;
 using alleBex.Core.Revit.FamilyBrowser.Forms;
 using alleBex.Core.Revit.Framework;
 using alleBex.Core.Revit.HangerPlacement;
-using alleBex.Core.Revit.HangerPlacement.Forms;
 using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Integration.Forms;
 using alleBex.Core.Revit.LocationArea;
@@ -23,9 +22,7 @@ using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Points;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.Renumber;
-using alleBex.Core.Revit.Renumber.Forms;
 using alleBex.Core.Revit.Reporting;
-using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
@@ -97,10 +94,6 @@ namespace alleBex
         internal static Uri Invoke(System.Net.Http.HttpRequestMessage request) => request.RequestUri;
     }
 
-    internal static class RequestValidator
-    {
-        internal static bool Call(QueuedEvent queuedEvent) => queuedEvent.IsValid;
-    }
 
     internal static class ResetExceptionFactory
     {

@@ -53,7 +53,6 @@ using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
-using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 using Binding = Autodesk.Revit.DB.Binding;
 using View = Autodesk.Revit.DB.View;
 
@@ -69,10 +68,6 @@ namespace alleBex
         internal static RuntimeTypeHandle GetScheduleSheetInstanceTypeHandle() => typeof(ScheduleSheetInstance).TypeHandle;
     }
 
-    internal static class ScheduleTableReader
-    {
-        internal static System.Data.DataTable GetTable(Document document, string name, out string metadata) => global::alleBex.Core.Revit.Reporting.API.GetTable(document, name, out metadata);
-    }
 
 
     internal static class SchemaCatalog
@@ -127,10 +122,6 @@ namespace alleBex
         internal static ISelectionFilter SelectionFilter => null;
     }
 
-    internal static class SelectionHolder
-    {
-        internal static QueuedEvent DefaultSelection => null;
-    }
 
     internal static class SelectionPrompt
     {
@@ -359,10 +350,6 @@ namespace alleBex
         internal static string GetValue() => global::alleBex.Properties.Resources.Sentinel104;
     }
 
-    internal static class Sentinel107
-    {
-        internal static Document Execute(DocumentChangeArgs args) => args.Document;
-    }
 
     internal static class Sentinel109
     {
@@ -391,10 +378,6 @@ namespace alleBex
         internal static bool Invoke(string input, string pattern, RegexOptions options) => Regex.IsMatch(input, pattern, options);
     }
 
-    internal static class SentinelHolder018
-    {
-        internal static ValidatedForm Invoke(Func<ValidatedForm> factory) => factory();
-    }
 
     internal static class SentinelHolder022
     {
@@ -488,10 +471,6 @@ namespace alleBex
         internal static int ec7a59ad40f5a883eaa70a722c8e5266cb0(string text) => text.Length;
     }
 
-    internal static class SentinelHolder112
-    {
-        internal static Responses.Error Call() => new Responses.Error();
-    }
 
     internal static class SentinelHolder1122
     {
@@ -775,10 +754,6 @@ namespace alleBex
         internal static TKey Invoke<TKey, TElement>(IGrouping<TKey, TElement> group) => group.Key;
     }
 
-    internal static class SharedHolder29
-    {
-        internal static double Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutWidthRounding;
-    }
 
     internal static class SharedHolder3
     {
@@ -868,10 +843,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACCoolingLoadDividedByVolume;
     }
 
-    internal static class SharedHolder63
-    {
-        internal static bool Call(HangerFamiliesConfigurationProfileBase profile) => profile.AutoDetectHangerType;
-    }
 
     internal static class SharedHolder67
     {
@@ -963,10 +934,6 @@ namespace alleBex
         internal static Dictionary<(ElementId, int), bool> Call() => new Dictionary<(ElementId, int), bool>();
     }
 
-    internal static class SharedValueHolder111
-    {
-        internal static string Invoke(ValidatedForm form) => form.SerializedConfigurationDataCurrentlySavedInRevit;
-    }
 
     internal static class SharedValueHolder115
     {
@@ -1046,10 +1013,6 @@ namespace alleBex
         internal static void Call(object obj) => Monitor.Exit(obj);
     }
 
-    internal static class SharedValueHolder37
-    {
-        internal static void SetDirty(ValidatedForm form, bool changesWereMade) => form.ChangesWereMade = changesWereMade;
-    }
 
     internal static class SharedValueHolder38
     {
@@ -1100,11 +1063,6 @@ namespace alleBex
         internal static int ec8891c8d34aaa140386e906e3845576110(object value) => Conversions.ToInteger(value);
     }
 
-    internal static class SharedValueHolder89
-    {
-        internal static double Apply(HangerFamiliesConfigurationProfileBase profile) => profile.Spacing;
-        internal static double Call(HangerFamiliesConfigurationProfileBase profile) => profile.Spacing;
-    }
 
     internal static class SharedValueHolder93
     {

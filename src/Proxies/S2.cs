@@ -53,7 +53,6 @@ using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
-using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 using Binding = Autodesk.Revit.DB.Binding;
 using View = Autodesk.Revit.DB.View;
 
@@ -393,10 +392,6 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.HVACDuctInsulationThickness;
     }
 
-    internal static class SingletonHolder1044
-    {
-        internal static IReadOnlyDictionary<AssemblyDetailViewOrientation, string> Invoke() => RevitExtensions.AssemblyDetailViewOrientationLookup;
-    }
 
     internal static class SingletonHolder1045
     {
@@ -701,10 +696,6 @@ namespace alleBex
         internal static ulong Invoke(string text) => ulong.Parse(text);
     }
 
-    internal static class SingletonHolder324
-    {
-        internal static double Apply(HangerFamiliesConfigurationProfileBase profile) => profile.EndDistance;
-    }
 
     internal static class SingletonHolder333
     {
@@ -712,12 +703,6 @@ namespace alleBex
         internal static CultureInfo Invoke() => CultureInfo.InvariantCulture;
     }
 
-    // The first of the two hanger profile extents whose smaller one widens the obstruction
-    // search; the call site names only the other one (BeamOffsetDistance).
-    internal static class SingletonHolder334
-    {
-        internal static double Invoke(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => throw new NotImplementedException("SingletonHolder334: which distance of the hanger profile is paired with BeamOffsetDistance can't be told");
-    }
 
     internal static class SingletonHolder343
     {
@@ -790,10 +775,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.SingletonHolder45;
     }
 
-    internal static class SingletonHolder455
-    {
-        internal static GeometryElement GetGeometry(ElementGeometry geometry) => geometry.Geometry;
-    }
 
     internal static class SingletonHolder46
     {
@@ -833,10 +814,6 @@ namespace alleBex
         internal static bool Invoke(FabricationPart part, Connector connector) => part.CanAdjustEndLength(connector);
     }
 
-    internal static class SingletonHolder632
-    {
-        internal static string Call(HangerFamiliesConfigurationProfileBase profile) => profile.HangerFamilySymbolId;
-    }
 
 
     internal static class SingletonHolder66
@@ -1050,10 +1027,6 @@ namespace alleBex
 
 
 
-    internal static class Slot035
-    {
-        internal static bool Invoke(Responses.Location location) => location.hasChildren;
-    }
 
     internal static class Slot038
     {
@@ -1114,10 +1087,6 @@ namespace alleBex
     }
 
 
-    internal static class Slot126
-    {
-        internal static ContentToBearer Call(StrutTierData tier) => tier.ContentPosition;
-    }
 
     internal static class Slot127
     {

@@ -53,7 +53,6 @@ using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
-using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 using Binding = Autodesk.Revit.DB.Binding;
 using View = Autodesk.Revit.DB.View;
 
@@ -232,10 +231,6 @@ namespace alleBex
     }
 
 
-    internal static class SpriteSheet
-    {
-        internal static string Invoke(Responses.Location location) => location.locationId;
-    }
 
     internal static class StarkCradle
     {
@@ -394,10 +389,6 @@ namespace alleBex
         internal static string Invoke(XtraFolderBrowserDialog dialog) => dialog.SelectedPath;
     }
 
-    internal static class StaticHolder0224
-    {
-        internal static List<Responses.Project> Invoke(Responses.Projects page) => page.data;
-    }
 
     internal static class StaticHolder0232
     {
@@ -441,10 +432,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.StaticHolder0332;
     }
 
-    internal static class StaticHolder0353
-    {
-        internal static Action Call(QueuedEvent queuedEvent) => queuedEvent.Action;
-    }
 
     internal static class StaticHolder0363
     {
@@ -658,10 +645,6 @@ namespace alleBex
         internal static SleevesSettings Invoke() => new SleevesSettings();
     }
 
-    internal static class StaticHolder0942
-    {
-        internal static Responses.WorkPhase[] Invoke(Responses.WorkPhases page) => page.data;
-    }
 
     internal static class StaticHolder0984
     {
@@ -701,10 +684,6 @@ namespace alleBex
         internal static int Invoke(DXMenuItemCollection items, DXMenuItem item) => items.IndexOf(item);
     }
 
-    internal static class StaticHolder1075
-    {
-        internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier2;
-    }
 
     internal static class StaticHolder1092
     {
@@ -712,10 +691,6 @@ namespace alleBex
         internal static Transform Call(BoundingBoxXYZ box) => box.Transform;
     }
 
-    internal static class StaticHolder1093
-    {
-        internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier4;
-    }
 
 
     internal static class StaticHolder1112
@@ -997,10 +972,6 @@ namespace alleBex
         internal static void Invoke() => ProjectData.ClearProjectError();
     }
 
-    internal static class StaticInstanceHolder079
-    {
-        internal static TrapezeHangerStrutSize Call(StrutTierData tier) => tier.StrutSize;
-    }
 
     internal static class StaticInstanceHolder080
     {
@@ -1042,10 +1013,6 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.StaticInstanceHolder096;
     }
 
-    internal static class StaticInstanceHolder109
-    {
-        internal static bool Call(HangerFamiliesConfigurationProfileBase profile) => profile.AlignHangerToBottomOfInsulation;
-    }
 
 
 
@@ -1121,10 +1088,6 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(string).TypeHandle;
     }
 
-    internal static class SubtitleParser
-    {
-        internal static StrutType Call(StrutTierData tier) => tier.StrutType;
-    }
 
     internal static class SuffixProxy
     {

@@ -53,7 +53,6 @@ using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
-using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 using Binding = Autodesk.Revit.DB.Binding;
 using View = Autodesk.Revit.DB.View;
 
@@ -65,16 +64,8 @@ namespace alleBex
         internal static DXMenuItemCollection Invoke(DXPopupMenu menu) => menu.Items;
     }
 
-    internal static class TableRow
-    {
-        internal static Responses.Location[] Invoke(Responses.Locations page) => page.data;
-    }
 
 
-    internal static class TagStyleCaster
-    {
-        internal static ValidatedForm CastToTagStyle(object value) => (ValidatedForm)value;
-    }
 
     internal static class TamarackHolder
     {
@@ -117,20 +108,12 @@ namespace alleBex
         internal static ParameterSpec GetValue() => ParameterSpec.AreaForce;
     }
 
-    internal static class ThirdPartyAsCaster
-    {
-        internal static ValidatedForm AsThirdParty(object value) => value as ValidatedForm;
-    }
 
     internal static class ThreadContext
     {
         internal static int Invoke() => Environment.CurrentManagedThreadId;
     }
 
-    internal static class Tier1Selector
-    {
-        internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier1;
-    }
 
     internal static class TimeSlicer
     {
