@@ -31,6 +31,12 @@ namespace alleBex.Core.Revit.Integration
 
         public ChangeTracker StatusInfo { get { return _statusInfo;} }
 
+        /// <summary>
+        /// A definition that passes its checks is active; one that fails them is left out of use.
+        /// </summary>
+        [XmlIgnore]
+        public DataProfileStatus Status => StatusInfo.HasChanges() ? DataProfileStatus.Active : DataProfileStatus.Invalid;
+
         public ProfileDirection Direction { get; set; }
         public SelectionScope SelectionScope { get; set; }
         public ExpansionOption ExpansionOption { get; set; }

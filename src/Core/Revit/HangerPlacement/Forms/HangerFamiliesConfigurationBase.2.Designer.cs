@@ -221,7 +221,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
             internal void ShowMessageBox(object sender, DevExpress.XtraEditors.XtraMessageShowingArgs args)
             {
-                ColumnEditorBinder.ApplyFormLayout((DevExpress.XtraEditors.XtraForm)RevisionTracker.Invoke(args), StaticInstanceHolder129.Invoke(new FamilyResources()), null, ConstantTable.ReadInt32(77160) != 0);
+                ColumnEditorBinder.ApplyFormLayout((DevExpress.XtraEditors.XtraForm)RevisionTracker.Invoke(args), StaticInstanceHolder129.Invoke(new HangerPlacementCommand()), null, ConstantTable.ReadInt32(77160) != 0);
             }
 
             internal bool IsCheckEditChecked(DevExpress.XtraEditors.CheckEdit checkEdit)

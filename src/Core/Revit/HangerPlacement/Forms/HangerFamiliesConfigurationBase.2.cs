@@ -18,78 +18,77 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
         /// </summary>
         private protected void ApplyProfile(HangerFamiliesConfigurationProfileBase profile)
         {
-            // Create 'SimpleState' object containing user-saved preferences.
-            var sett = new SimpleState { Value = profile };
+            // Create 'ProfileValueBox' object containing user-saved preferences.
+            var sett = new ProfileValueBox { value = profile };
 
             // Set radiobutton and 'value' textedit.
-            HangerSelectionRadioGroup.Set(sett.Value.DefaultHangerSelection.ToString());                            // Set radio select.
+            HangerSelectionRadioGroup.Set(sett.value.HangerContent.ToString());                            // Set radio select.
             // If a Set call fails, the controls set before it keep their new values and the ones
             // after it keep their old values.
-            SpacingTextEdit.Set(sett.Value.Spacing.ToString());                                                     // Set text in Spacing field.
-            FromEndTextEdit.Set(sett.Value.DistanceFromEnd.ToString());                                             // Set text in DistanceFromEnd field.
-            WidthRoundingComboBoxEdit.Set(sett.Value.WidthRounding.ToString());                                     // Set rounding.
+            SpacingTextEdit.Set(sett.value.Spacing.ToString());                                                     // Set text in Spacing field.
+            FromEndTextEdit.Set(sett.value.EndDistance.ToString());                                             // Set text in DistanceFromEnd field.
+            WidthRoundingComboBoxEdit.Set(sett.value.StrutWidthRounding.ToString());                                     // Set rounding.
 
-            AlignToInsulationCheckEdit.IsChecked(sett.Value.AlignToInsulation);                                     // Set AlignToInsulation checkbox.
-            HangerTypeLookUpEdit.Set(sett.Value.DefaultHangerType.ToString());                                      // Set DefaultHangerType lookup.
-            AutoDetectTypeCheckEdit.IsChecked(sett.Value.AutoDetectHangerType);                                     // Set AutoDetectHangerType toggle.
-            HangerAttachmentLookUpEdit.Set(sett.Value.UseAttachments.ToString());                                   // Set HangerAttachment lookup.
+            AlignToInsulationCheckEdit.IsChecked(sett.value.AlignHangerToBottomOfInsulation);                                     // Set AlignToInsulation checkbox.
+            HangerTypeLookUpEdit.Set(sett.value.HangerFamilySymbolId.ToString());                                      // Set DefaultHangerType lookup.
+            AutoDetectTypeCheckEdit.IsChecked(sett.value.AutoDetectHangerType);                                     // Set AutoDetectHangerType toggle.
+            HangerAttachmentLookUpEdit.Set(sett.value.RodHangerAttachment.ToString());                                   // Set HangerAttachment lookup.
 
-            // Each tier holds a position, a strut size and a strut type. Tier1Position through
-            // Tier4Position must all be non-null, or the fill stops with a NullReferenceException
+            // Each tier holds a position, a strut size and a strut type. StrutTier1 through
+            // StrutTier4 must all be non-null, or the fill stops with a NullReferenceException
             // partway through the tiers.
-            Tier1PositionLookUpEdit.Set(sett.Value.Tier1Position.Value.ToString());                                 // Set Tier 1's position.
-            Tier1StrutSizeLookUpEdit.Set(sett.Value.Tier1Position.StrutSize.ToString());                            // Set Tier 1's strut size.
-            Tier1StrutTypeRadioGroup.Set(sett.Value.Tier1Position.StrutType.ToString());                            // Set Tier 1's strut type radiogroup.
+            Tier1PositionLookUpEdit.Set(sett.value.StrutTier1.ContentPosition.ToString());                                 // Set Tier 1's position.
+            Tier1StrutSizeLookUpEdit.Set(sett.value.StrutTier1.StrutSize.ToString());                            // Set Tier 1's strut size.
+            Tier1StrutTypeRadioGroup.Set(sett.value.StrutTier1.StrutType.ToString());                            // Set Tier 1's strut type radiogroup.
 
-            Tier2PositionLookUpEdit.Set(sett.Value.Tier2Position.Value.ToString());                                 // Set Tier 2's position.
-            Tier2StrutSizeLookUpEdit.Set(sett.Value.Tier2Position.StrutSize.ToString());                            // Set Tier 2's strut size.
-            Tier2StrutTypeRadioGroup.Set(sett.Value.Tier2Position.StrutType.ToString());                            // Set Tier 2's strut type radiogroup.
+            Tier2PositionLookUpEdit.Set(sett.value.StrutTier2.ContentPosition.ToString());                                 // Set Tier 2's position.
+            Tier2StrutSizeLookUpEdit.Set(sett.value.StrutTier2.StrutSize.ToString());                            // Set Tier 2's strut size.
+            Tier2StrutTypeRadioGroup.Set(sett.value.StrutTier2.StrutType.ToString());                            // Set Tier 2's strut type radiogroup.
 
-            Tier3PositionLookUpEdit.Set(sett.Value.Tier3Position.Value.ToString());                                 // Set Tier 3's position.
-            Tier3StrutSizeLookUpEdit.Set(sett.Value.Tier3Position.StrutSize.ToString());                            // Set Tier 3's strut size.
-            Tier3StrutTypeRadioGroup.Set(sett.Value.Tier3Position.StrutType.ToString());                            // Set Tier 3's strut type radiogroup.
+            Tier3PositionLookUpEdit.Set(sett.value.StrutTier3.ContentPosition.ToString());                                 // Set Tier 3's position.
+            Tier3StrutSizeLookUpEdit.Set(sett.value.StrutTier3.StrutSize.ToString());                            // Set Tier 3's strut size.
+            Tier3StrutTypeRadioGroup.Set(sett.value.StrutTier3.StrutType.ToString());                            // Set Tier 3's strut type radiogroup.
 
-            Tier4PositionLookUpEdit.Set(sett.Value.Tier4Position.Value.ToString());                                 // Set Tier 4's position.
-            Tier4StrutSizeLookUpEdit.Set(sett.Value.Tier4Position.StrutSize.ToString());                            // Set Tier 4's strut size.
-            Tier4StrutTypeRadioGroup.Set(sett.Value.Tier4Position.StrutType.ToString());                            // Set Tier 4's strut type radiogroup.
+            Tier4PositionLookUpEdit.Set(sett.value.StrutTier4.ContentPosition.ToString());                                 // Set Tier 4's position.
+            Tier4StrutSizeLookUpEdit.Set(sett.value.StrutTier4.StrutSize.ToString());                            // Set Tier 4's strut size.
+            Tier4StrutTypeRadioGroup.Set(sett.value.StrutTier4.StrutType.ToString());                            // Set Tier 4's strut type radiogroup.
 
-            GapDistanceTextEdit.Set(sett.Value.GapDistance.ToString());                                             // Set GapDistance field.
-            BeamOffsetTextEdit.Set(sett.Value.BeamOffsetHeight.ToString());                                         // Set Beam Offset field.
-            UseBeamClampOnOffsetCheckEdit.IsChecked(sett.Value.UseBeamClampsOnOffset);                              // Set UseBeamClampOnOffset checkbox.
+            GapDistanceTextEdit.Set(sett.value.RodGapDistance.ToString());                                             // Set GapDistance field.
+            BeamOffsetTextEdit.Set(sett.value.BeamOffsetDistance.ToString());                                         // Set Beam Offset field.
+            UseBeamClampOnOffsetCheckEdit.IsChecked(sett.value.UseBeamClampForBeamOffset);                              // Set UseBeamClampOnOffset checkbox.
 
-            // The first selected CheckEdit in the group gets the inverse of UseCenterRod, so a
-            // checked box here means no center rod. First() throws InvalidOperationException if
-            // the group has no selected CheckEdit.
-            CenterRodGroupControl.GetAllSelected().OfType<CheckEdit>().First().IsChecked(!sett.Value.UseCenterRod); // Toggle Center Rod On/Off
-            CenterRodMinWidthTextEdit.Set(sett.Value.CenterRodMinWidth.ToString());                                 // Set Center Rod Min Tolerance.
-            HardwareSizeLookUpEdit.Set(sett.Value.HardwareSize.ToString());                                         // Set thread size.
-            CollisionAdjustmentCheckEdit.IsChecked(sett.Value.AdjustForCollisions);                                 // Set AdjustForCollisions checkbox.
-            CollisionAutoCorrectCheckEdit.IsChecked(sett.Value.AutoCorrect);                                        // Set AutoCorrect checkbox.
-            CollisionPreferenceLookUpEdit.Set(sett.Value.CollisionPreference.ToString());                           // Set Collision Preference.
-            ToleranceComboBoxEdit.Set(sett.Value.ClippingTolerance.ToString());                                     // Set Collision Tolerance.
-            MovementIntervalTextEdit.Set(sett.Value.MovementInterval.ToString());                                   // Set Movement Interval.
-            MaximumMovementTextEdit.Set(sett.Value.MaxMovementDistance.ToString());                                 // Set Max Movement Distance.
-            StretchIntervalTextEdit.Set(sett.Value.StretchInterval.ToString());                                     // Set Stretch Interval.
-            MaximumStretchTextEdit.Set(sett.Value.MaxStretchDistance.ToString());                                   // Set Max Stretch Distance.
-            MaximumStrutLengthTextEdit.Set(sett.Value.MaxStrutLength.ToString());                                   // Set Max Strut Length.
+            // The CheckEdit whose Tag is the profile's CenterRodMode gets checked. First() throws
+            // InvalidOperationException if no CheckEdit in the group carries that option.
+            CenterRodGroupControl.GetAllSelected().OfType<CheckEdit>().First(sett.MatchesRodCenterOption).IsChecked(true); // Toggle Center Rod On/Off
+            CenterRodMinWidthTextEdit.Set(sett.value.CenterRodMinimumWidth.ToString());                                 // Set Center Rod Min Tolerance.
+            HardwareSizeLookUpEdit.Set(sett.value.HangerHardwareSize.ToString());                                         // Set thread size.
+            CollisionAdjustmentCheckEdit.IsChecked(sett.value.CollisionAdjustmentEnabled);                                 // Set AdjustForCollisions checkbox.
+            CollisionAutoCorrectCheckEdit.IsChecked(sett.value.CollisionAutoAdjustment);                                        // Set AutoCorrect checkbox.
+            CollisionPreferenceLookUpEdit.Set(sett.value.CollisionAdjustmentOption.ToString());                           // Set Collision Preference.
+            ToleranceComboBoxEdit.Set(sett.value.CollisionDetectionTolerance.ToString());                                     // Set Collision Tolerance.
+            MovementIntervalTextEdit.Set(sett.value.CollisionAdjustmentMovementInterval.ToString());                                   // Set Movement Interval.
+            MaximumMovementTextEdit.Set(sett.value.CollisionAdjustmentMovementMaximum.ToString());                                 // Set Max Movement Distance.
+            StretchIntervalTextEdit.Set(sett.value.CollisionAdjustmentStretchInterval.ToString());                                     // Set Stretch Interval.
+            MaximumStretchTextEdit.Set(sett.value.CollisionAdjustmentStretchMaximum.ToString());                                   // Set Max Stretch Distance.
+            MaximumStrutLengthTextEdit.Set(sett.value.CollisionAdjustmentMaximumStrutLength.ToString());                                   // Set Max Strut Length.
 
-            HighlightImmovableHangersCheckEdit.IsChecked(sett.Value.HighlightImmovableHangers);                     // Highlight hangers within tolerance but not adjustable
-            OverrideDistanceFromEndCheckEdit.IsChecked(sett.Value.OverrideDistanceFromEnd);                         // Override forced spacing for hangers near segment ends
+            HighlightImmovableHangersCheckEdit.IsChecked(sett.value.CollisionAdjustmentHighlightUnresolved);                     // Highlight hangers within tolerance but not adjustable
+            OverrideDistanceFromEndCheckEdit.IsChecked(sett.value.CollisionOverrideFromEnd);                         // Override forced spacing for hangers near segment ends
 
         }
 
         /// <summary>
-        /// Each read builds a new FamilyResources, so repeated reads never share an instance.
+        /// Each read builds a new HangerPlacementCommand, so repeated reads never share an instance.
         /// </summary>
-        public string ProfileTitle => new FamilyResources().InfoStandardHeight;
+        public string ProfileTitle => new HangerPlacementCommand().InternalName;
         
         /// <summary>
-        /// A new FamilyResources is built and passed to Compatibility on every read, so each access
-        /// asks for the stream again.
+        /// A new HangerPlacementCommand is built on every read, so each access asks for the stream
+        /// again.
         /// </summary>
-        public System.IO.Stream ProfileImageStream => FamilyResources.Compatibility(new FamilyResources());
+        public System.IO.Stream ProfileImageStream => StaticInstanceHolder129.GetIconStream(new HangerPlacementCommand());
 
-        public string ProfileName => new FamilyResources().ProfileName;
+        public string ProfileName => new HangerPlacementCommand().HelpTopic;
 
         /// <summary>
         /// Stays null until a caller assigns it.

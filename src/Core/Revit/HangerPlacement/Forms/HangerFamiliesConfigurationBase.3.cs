@@ -10,14 +10,14 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms {
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HangerFamiliesConfigurationBase));
-            this.ConfigurationFormAction = new System.Windows.Forms.PictureBox();
+            this.ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             this.BarManager = new DevExpress.XtraBars.BarManager(this.components);
             this.ProfileBar = new DevExpress.XtraBars.Bar();
             this.NewProfileButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.RenameProfileButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.CopyProfileButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.DeleteProfileButtonItem = new DevExpress.XtraBars.BarButtonItem();
-            this.ProfileBarDockControl = new DevExpress.XtraBars.BarDockControl();
+            this.ProfileBarDockControl = new DevExpress.XtraBars.StandaloneBarDockControl();
             this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
@@ -100,7 +100,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms {
             this.MovementIntervalTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.ProfileComboBoxEdit = new DevExpress.XtraEditors.ComboBoxEdit();
             this.ClashHighlightColorGroupControl = new DevExpress.XtraEditors.GroupControl();
-            this.ClashHighlightColorEdit = new DevExpress.XtraEditors.ButtonEdit();
+            this.ClashHighlightColorEdit = new DevExpress.XtraEditors.ColorEdit();
             ((System.ComponentModel.ISupportInitialize)(this.BarManager)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ProfileGroupControl)).BeginInit();
             this.ProfileGroupControl.SuspendLayout();

@@ -167,7 +167,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
         private void OnProfileButtonClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             var context = new ProfileEditContext();
-            context.Control = this;
+            context.Owner = this;
 
             if (!TryGetSelectedProfileIndex(out context.currentlySelectedProfileIndex))
             {
@@ -204,26 +204,26 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             inputBoxArgs.Owner = this;
             inputBoxArgs.Caption = e.Item.Caption;
 
-            inputBoxArgs.Showing += PredicateCache.Instance.OnInputBoxShowing;
+            inputBoxArgs.Showing += PredicateCache.Instance.ShowMessageBox;
 
             Action<string> renameControlAction;
 
             if (e.Item == NewProfileButtonItem)
             {
                 inputBoxArgs.Prompt = string.Format(_keywords.keyword_199, ProfileGroupControl.Text);
-                renameControlAction = context.AddNewConfigurationProfile;
+                renameControlAction = context.CreateProfile;
             }
             else if (e.Item == RenameProfileButtonItem && !string.IsNullOrEmpty(ProfileComboBoxEdit.Text))
             {
                 inputBoxArgs.Prompt = string.Format(_keywords.keyword_200, ProfileGroupControl.Text, ProfileComboBoxEdit.Text);
                 inputBoxArgs.DefaultResponse = ProfileComboBoxEdit.Text;
-                renameControlAction = context.RenameProfile;
+                renameControlAction = context.RenameSelectedProfile;
             }
             else if (e.Item == CopyProfileButtonItem)
             {
                 inputBoxArgs.Prompt = string.Format(_keywords.keyword_201, ProfileGroupControl.Text, ProfileComboBoxEdit.Text);
                 inputBoxArgs.DefaultResponse = string.Format(_keywords.keyword_202, ProfileComboBoxEdit.Text);
-                renameControlAction = context.CopyProfile;
+                renameControlAction = context.ReplaceSelectedProfile;
             }
             else
             {
@@ -243,7 +243,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
                 result.newName = result.newName.Trim();
 
-                if (!ConfigProfiles.Any(result.ProfileNameNotUnique))
+                if (!ConfigProfiles.Any(result.IsNamed))
                 {
                     break;
                 }
