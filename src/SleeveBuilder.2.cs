@@ -153,7 +153,7 @@ namespace alleBex
             // Messages are grouped by exact text. For example, three identical entries produce one
             // formatted line carrying that text and the count 3.
             var groupedBySleeveMarker = command.Messages.GroupBy(s => s).ToArray();
-            var stringBuilder = ObjectHolder082.Get(Holder0903.Get());
+            var stringBuilder = ObjectHolder082.Invoke(Holder0903.Get());
             if(groupedBySleeveMarker.Any())
             {
                 for(int i = 0; i < groupedBySleeveMarker.Count(); i += 1)
