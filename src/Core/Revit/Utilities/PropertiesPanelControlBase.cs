@@ -1,5 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid.Rows;
+using alleBex.Core.Extensions;
 using alleBex.Core.Revit.Integration;
 using System;
 using System.Collections.Generic;
@@ -39,11 +40,17 @@ namespace alleBex.Core.Revit.Utilities
         protected PropertiesPanelControlBase()
         {
             InitializeComponent();
-            OfmToolkit.ApplyAllebexTheme(this, PropertiesGrid);
-            OfmToolkit.ApplyAllebexTheme(this, SelectionInfoLabelControl);
-            OfmToolkit.ApplyAllebexTheme(this, LimitationsReachedPanelControl);
-            OfmToolkit.ApplyAllebexTheme(this, LimitationsReachedLabelControl);
-            OfmToolkit.ApplyAllebexTheme(this, RunWithoutLimitationSimpleButton);
+            ColumnEditorBinder.ApplyLayoutHandlers(this, new Control[] { PropertiesGrid });
+            ColumnEditorBinder.ApplyLayoutHandlers(this, new Control[] { SelectionInfoLabelControl });
+            ColumnEditorBinder.ApplyLayoutHandlers(this, new Control[] { LimitationsReachedPanelControl });
+            ColumnEditorBinder.ApplyLayoutHandlers(this, new Control[] { LimitationsReachedLabelControl });
+            ColumnEditorBinder.ApplyLayoutHandlers(this, new Control[] { RunWithoutLimitationSimpleButton });
+            // The base panel works on these controls under its own names.
+            PropertiesGridControl = PropertiesGrid;
+            SelectionLabelControl = SelectionInfoLabelControl;
+            ExecutionLimitationsReachedPanelControl = LimitationsReachedPanelControl;
+            ExecutionLimitationsReachedLabelControl = LimitationsReachedLabelControl;
+            ExecuteWithoutLimitationSimpleButton = RunWithoutLimitationSimpleButton;
             InitializeControls();
         }
 
@@ -55,7 +62,7 @@ namespace alleBex.Core.Revit.Utilities
 
         public override void Refresh()
         {
-            ProgressIndicator.ProgressIndicatorDialog.GetInstance().SetMouseUpAction(string.Format(nameof(PropertiesPanelConfigurationData), ActiveMode), () => DocumentStorageExtensions.ShowConfigurationForm<PropertiesPanelConfigurationData>(ResourceSource.ActiveDocument));
+            PaneRegistrar.Instance.Enqueue(string.Format(nameof(PropertiesPanelConfigurationData), ActiveMode), () => DocumentStorageExtensions.ShowConfigurationForm<PropertiesPanelConfigurationData>(ResourceSource.ActiveDocument));
         }
 
         public override void HighlightElements(ICollection<ElementId> elementIds)
@@ -65,7 +72,7 @@ namespace alleBex.Core.Revit.Utilities
 
         protected override void OnLimitsExceeded()
         {
-            ProgressIndicator.ProgressIndicatorDialog.GetInstance().SetMouseUpAction(string.Format(nameof(PropertiesPanelConfigurationData), ActiveMode), OnLimitationsReset);
+            PaneRegistrar.Instance.Enqueue(string.Format(nameof(PropertiesPanelConfigurationData), ActiveMode), OnLimitationsReset);
         }
 
         /// <summary>
@@ -78,17 +85,17 @@ namespace alleBex.Core.Revit.Utilities
             if (TryGetDocument(out var document) is false)
                 return 0;
             // Panel definitions are cached per document key and built only on first access.
-            var definitions = SyncCoordinator.GetPanelDefinitionsCache().GetOrAdd(document.GetDocumentKey(), _ => Helpers.GetPanelDefinitions(document));
-            // In QP mode the definitions come from the document; in any other mode they come from
-            // the shared data profile entries.
-            var panelDefinitions = ActiveMode == EDataSource.QP ? definitions.Item1 : DataProfileEntryHolder.DataProfileEntries;
+            var definitions = PropertiesPanelApplication.DocumentParameterViewCache.GetOrAdd(document.GetDocumentKey(), _ => PropertiesPanelApplication.BuildProfileViews(document));
+            // In QP mode the definitions are the document's first set; in any other mode they are
+            // its second set.
+            var panelDefinitions = ActiveMode == (int)EDataSource.QP ? definitions.Item1 : definitions.Item2;
             if (panelDefinitions == null)
                 return 0;
             var elements = new Dictionary<ElementId, Element>();
 
             foreach (var (panelOptions, definition) in panelDefinitions)
             {
-                var elementIds = PanelControlUtilities.GetElementIds(definition.Filter, false, out var activeElements, SelectedElementIds);
+                var elementIds = definition.ExecuteSelectionFilter.GetSelectionFilterElementIds(false, out var activeElements, SelectedElementIds);
 
                 if (elementIds == null || elementIds.Count == 0)
                     continue;
@@ -115,13 +122,13 @@ namespace alleBex.Core.Revit.Utilities
 
                 try
                 {
-                    PanelControlUtilities.GetFieldValues(document, definition.Fields, activeElements, null, (count, index, element, fieldData, fieldNames) =>
+                    definition.ProcessElements(activeElements, (count, index, element, fieldData, fieldNames) =>
                     {
                         var changed = false;
 
-                        // The first element's values are the baseline that every later element is
-                        // compared with.
-                        if (index == 0)
+                        // The first element's values (record number 1) are the baseline that every
+                        // later element is compared with.
+                        if (index == 1)
                         {
                             elementValues = fieldData;
                         }
@@ -137,7 +144,7 @@ namespace alleBex.Core.Revit.Utilities
                                 // unless HideVaryingValues removes it outright.
                                 elementValues[key] = StringHolder.Text;
 
-                                if (panelOptions.HideVaryingValues)
+                                if (panelOptions.ShowOnlyCommon)
                                 {
                                     changed |= elementValues.Remove(key);
                                 }
@@ -176,14 +183,14 @@ namespace alleBex.Core.Revit.Utilities
                 catch (PlatformNotSupportedException exception)
                 {
                     var title = new PropertiesPanel1Command().BuildCommandText(false);
-                    SuppressibleMessageBox.ShowSuppressibleMessage(null, title, Globals.ExceptionString(exception), title, null, null, true, SuppressibleMessageBox.MessageIconKind.Error);
+                    SuppressibleMessageBox.ShowSuppressibleMessage(null, title, ExceptionExtensions.GetFullMessage(exception), title, null, null, true, SuppressibleMessageBox.MessageIconKind.Error);
                     // An unsupported platform shows a suppressible message and still builds the
                     // section, with the reason appended to its caption.
                     reason = Holder0233.GetMessage();
                 }
                 catch (Exception exception)
                 {
-                    Logger.Error(Globals.ExceptionString(exception), new PropertiesPanel1Command().BuildCommandText(false));
+                    Logger.Error(ExceptionExtensions.GetFullMessage(exception), new PropertiesPanel1Command().BuildCommandText(false));
                     continue;
                 }
 
@@ -194,7 +201,7 @@ namespace alleBex.Core.Revit.Utilities
                     return 2;
                 }
 
-                if (panelOptions.HideEmptyValues)
+                if (panelOptions.HideEmpty)
                 {
                     // Only fields whose values are identical across elements are hidden when
                     // empty; fields marked as differing always stay.
@@ -211,7 +218,7 @@ namespace alleBex.Core.Revit.Utilities
                     continue;
                 }
 
-                var categoryRow = new CategoryRow(panelOptions.Name + (string.IsNullOrEmpty(reason) ? "" : StringConstants.GridText110 + reason));
+                var categoryRow = new CategoryRow(panelOptions.HeaderText + (string.IsNullOrEmpty(reason) ? "" : StringConstants.GridText110 + reason));
                 UpdateSectionExpansion(categoryRow);
                 PropertiesGrid.Rows.Add(categoryRow);
 

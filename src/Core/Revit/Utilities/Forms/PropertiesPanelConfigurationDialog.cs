@@ -141,7 +141,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                     false, false, false, false,
                     null, null, null)
                 .WithDimReadOnlyColumns()
-                .Apply();
+                .ConfigureView();
 
             // Hooked after the binder is applied, so this display override runs on top of the
             // bound columns.
@@ -152,9 +152,9 @@ namespace alleBex.Core.Revit.Utilities.Forms
             this.OnValidationComplete();
 
             // When the form closes, the data profiles for the active document are read again.
-            base.FormClosed += (_, __) => DataProfileStorage.GetProfiles(ResourceSource.ActiveDocument);
+            base.FormClosed += (_, __) => PropertiesPanelApplication.BuildProfileViews(ResourceSource.ActiveDocument);
 
-            this.GetParent<UISchemaTabControl>().AdjustFormCloseProperties<PropertiesPanelProfileData>(this.ProfilesGridView, this.ProfilesGroupControl.Text);
+            this.Validation.AddGridValidator<PropertiesPanelProfileData>(this.ProfilesGridView, this.ProfilesGroupControl.Text);
         }
 
         #endregion//Constructor
@@ -172,6 +172,20 @@ namespace alleBex.Core.Revit.Utilities.Forms
         {
             this.UpdateDisplayOrder();
             this.ProfilesGridControl.CloseEditor();
+        }
+
+        /// <summary>
+        /// Numbers the enabled profiles 1, 2, 3, ... in their current order, equal orders falling
+        /// back to the name; disabled profiles keep their stored order.
+        /// </summary>
+        private void UpdateDisplayOrder()
+        {
+            var order = 1;
+            foreach (var profile in this.Profiles.Where(p => p.IsEnabledOnPanel1).OrderBy(p => p.OrderOnPanel1).ThenBy(p => p.ProfileName).ToArray())
+            {
+                profile.OrderOnPanel1 = order++;
+            }
+            this.ProfilesGridView.RefreshData();
         }
 
         public PropertiesPanelConfigurationData Configuration
