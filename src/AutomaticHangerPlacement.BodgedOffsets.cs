@@ -126,7 +126,7 @@ namespace alleBex
 			var secondaryExtent = secondaryProfile == null ? ConstantTable.GetDouble(34796) : BeamOffsetConverter.Invoke(secondaryProfile);
 			var searchDistance = baseDistance + factor * SharedValueHolder125.Invoke(primaryExtent, secondaryExtent);
 
-			obstructions = ElementExtensions.FindObstructions(Hanger, point, UseMinerallacHanger, maximumDistance, searchDistance, MatchRodCandidate, ConstantTable.GetInt32(34804) != 0);
+			obstructions = ElementExtensions.FindElementsAtRod(Hanger, point, UseMinerallacHanger, maximumDistance, searchDistance, MatchRodCandidate, ConstantTable.GetInt32(34804) != 0);
 
 			// The movement starts at the fixed initial value. This check is evaluated before any
 			// candidates are seen.

@@ -778,6 +778,8 @@ namespace alleBex
             { 34552, 1 },
             { 34688, 2 },  // half the element size
             { 34696, 1 }, { 76884, 1 },
+            { 34772, double.MaxValue },  // no hit yet: any hit is closer
+            { 34808, double.MaxValue / 2 },  // still above this: no hit lowered the movement
             // FamilyTrapezeHanger.cs
             { 34892, 1 },
             { 34900, 1 },  // a symbol exists: placement can go ahead
