@@ -108,13 +108,24 @@ namespace alleBex
 				return (Holder0453.Invoke(face), StaticHolder045.Invoke(face), TransformOriginHolder.Invoke(transform), Holder0414.Invoke(transform), nearPlane, farPlane, depth);
 			}
 
+			/// <summary>
+			/// Eight points round the pass-through, at its half width plus the depth from the
+			/// frame; each shifts a copy of the pass-through line that both offset planes cut, so
+			/// the sequence holds two points for every point round it.
+			/// </summary>
 			internal IEnumerable<XYZ> GetCornerPoints(SleevePlacement sleeve)
 			{
-				return new CornerPointEnumerator(ConstantTable.GetInt(70920))
+				(XYZ, XYZ, XYZ, XYZ, Plane, Plane, double) frame = GetCornerFrame(sleeve);
+				Transform transform = SleeveBuilder.CreateTransform(SingletonHolder91.Invoke(PlacementGeometryHolder.Invoke(sleeve)), OakHolder.Invoke(sleeve.PassThroughLine));
+				double radius = InstanceHolder1224.Invoke(PlacementGeometryHolder.Invoke(sleeve)) / ConstantTable.GetDouble(88780) + frame.Item7;
+				for (int i = 0; i < 8; i++)
 				{
-					Container = this,
-					SleeveSource = sleeve
-				};
+					double angle = i * System.Math.PI / 4.0;
+					XYZ offset = transform.BasisX.Multiply(System.Math.Cos(angle) * radius).Add(transform.BasisY.Multiply(System.Math.Sin(angle) * radius));
+					Line line = RevitExtensions.ToLine(RevitExtensions.Translate(sleeve.PassThroughLine, offset));
+					yield return RevitExtensions.IntersectPlane(frame.Item5, line);
+					yield return RevitExtensions.IntersectPlane(frame.Item6, line);
+				}
 			}
 
 			internal IEnumerable<XYZ> GetOutlinePoints(SleevePlacement sleeve)

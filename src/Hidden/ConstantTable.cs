@@ -1091,7 +1091,8 @@ namespace alleBex
             { 70880, 1 },
             // SleeveBuilder.7.cs
             { 70904, 2 },  // half the clearance on each side
-            { 70920, -2 }, { 88788, 4 }, { 88796, 1 }, { 88800, 2 }, { 88804, 3 },
+            { 88788, 4 }, { 88796, 1 }, { 88800, 2 }, { 88804, 3 },
+            { 88780, 2 },  // half the part's width
             // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner.5.cs
             { 71636, 1 },  // an empty filter is allowed
             { 71640, 1 }, { 71644, 1 },
