@@ -5,6 +5,7 @@ namespace alleBex.Core.Revit.Integration.Forms
     {
         internal static string ProfileFileFilterFormat => nameof(ProfileFileFilterFormat);
         internal static string RevitProfileExtension => nameof(RevitProfileExtension);
+        internal static string ProfileFileDescription => nameof(ProfileFileDescription);
         internal static string CommandId => nameof(CommandId);
         internal static string NoProfileSelected => nameof(NoProfileSelected);
         internal static string ErrWhileLoadingFile => nameof(ErrWhileLoadingFile);

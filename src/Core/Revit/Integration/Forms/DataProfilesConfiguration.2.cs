@@ -2,11 +2,8 @@ using DevExpress.Utils;
 using DevExpress.XtraDialogs;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using alleBex.Core.Revit.Integration.RevitDataManager.DataProfiles;
-using alleBex.Core.Revit.Preferences;
 using alleBex.Core.Revit.SelectionFilter;
-
-using alleBexAgent;
+using alleBex.Core.Revit.Utility.Extensions;
 
 using System;
 using System.Collections.Generic;
@@ -23,96 +20,63 @@ namespace alleBex.Core.Revit.Integration.Forms
 			object? sender,
 			EventArgs e)
 		{
-			ProfilesGridControl.AddHostedProperties(this);
+			ProfilesGridControl.DataSource = ProfilesData;
 
-			// Per-profile columns are made read-only or hidden according to mode and permissions.
-			// On dispose, each profile's Fields reference is cleared.
+			// Each profile column is bound to the profile property it shows.
 			_ = ProfilesGridView
-				.SetReadOnlyHidden<DataProfileDefinition>(
-					id: !_IsGetMode,
-					ota: true,
-					host: !_AllowHostProfiles,
-					customers: !_AllowCustomerProfiles)
+				.Bind<DataProfileDefinition>(Document, true, this)
 
 				.WithColumn
 				(
 					ProfileNameGridColumn,
-					static record => record.Name,
-					readOnly: WorteByMe,
-					customers: AllowCustomerProfiles)
+					static record => record.Name)
 
 				.WithColumn
 				(
 					ProfileDescriptionGridColumn,
-					static record => record.Description,
-					readOnly: WorteByMe,
-					customers: AllowCustomerProfiles)
+					static record => record.Description)
 
 				.WithColumn
 				(
 					ProfileSelectionFilterGridColumn,
-					static record => record.SelectionFilter,
-					readOnly: WorteByMe,
-					customers: AllowCustomerProfiles)
+					static record => record.SelectionFilter)
 
 				.WithColumn
 				(
 					ProfileDirectionGridColumn,
-					static record => record.Direction,
-					readOnly: WorteByMe,
-					customers: AllowCustomerProfiles)
+					static record => record.Direction)
 
 				.WithColumn
 				(
 					ProfileSelectionScope,
-					static record => record.SelectionScope,
-					readOnly: WorteByMe,
-					customers: AllowCustomerProfiles)
+					static record => record.SelectionScope)
 
 				.WithColumn
 				(
 					ProfileExpansionOptionGridColumn,
-					static record => record.ExpansionOption,
-					readOnly: WorteByMe,
-					customers: AllowCustomerProfiles)
+					static record => record.ExpansionOption)
 
 				.WithColumn
 				(
 					ProfileColumnSelectionListGridColumn,
-					static profile => profile.ColumnNameSelectionList,
-					readOnly: WorteByMe,
-					customers: AllowCustomerProfiles)
+					static profile => profile.ColumnNameSelectionList)
 
 				.WithColumn
 				(
 					ProfileGroupGridColumn,
-					static profile => profile.Group,
-					readOnly: WorteByMe,
-					customers: AllowCustomerProfiles)
+					static profile => profile.Group)
 
 				.WithColumn
 				(
 					ProfileSubGroupGridColumn,
-					static profile => profile.SubGroup,
-					readOnly: WorteByMe,
-					customers: AllowCustomerProfiles)
-
-				.OnDispose
-				(
-					static (profile, _) => profile.Fields = null
-				);
+					static profile => profile.SubGroup)
+				.ConfigureView();
 
 			ProfileDirectionGridColumn.FormatLabelText
 				(HorzAlignment.Center);
 
 			ProfileSelectionScope.FormatLabelText
 				(HorzAlignment.Center);
-
-			ProfileSelectionFilterEditButton
-				.SetOnClick(OnProfileSelectionFilterEditButtonClick);
-
-			ProfileSelectionFilterEditButton
-				.SetDisabled(false);
 
 			// The lookup stores the enum value and displays its description. Adding a new
 			// direction needs an entry here, or it has no display text.
@@ -121,8 +85,8 @@ namespace alleBex.Core.Revit.Integration.Forms
 				(
 					new Dictionary<ProfileDirection, string>()
 					{
-						{ ProfileDirection.In,    ProfileDirection.In   .GetDescription() },
-						{ ProfileDirection.Out,   ProfileDirection.Out  .GetDescription() }
+						{ ProfileDirection.Import, ProfileDirection.Import.GetDescription() },
+						{ ProfileDirection.Export, ProfileDirection.Export.GetDescription() }
 					},
 					null,
 					StringHolder.Text
@@ -135,30 +99,13 @@ namespace alleBex.Core.Revit.Integration.Forms
 				(
 					new Dictionary<SelectionScope, string>()
 					{
-						{ SelectionScope.Element,         SelectionScope.Element        .GetDescription() },
-						{ SelectionScope.ElementId,       SelectionScope.ElementId      .GetDescription() },
-						{ SelectionScope.Reference,       SelectionScope.Reference      .GetDescription() },
-						{ SelectionScope.ElementIdPerView, SelectionScope.ElementIdPerView.GetDescription() },
+						{ SelectionScope.Project,   SelectionScope.Project  .GetDescription() },
+						{ SelectionScope.View,      SelectionScope.View     .GetDescription() },
+						{ SelectionScope.Selection, SelectionScope.Selection.GetDescription() },
+						{ SelectionScope.Prompt,    SelectionScope.Prompt   .GetDescription() },
 					},
 					null,
 					StringHolder.Text
-				);
-
-			// Every value of the BuiltInCategory enum is offered by its category name, so the list
-			// follows whatever the referenced Revit API version defines.
-			ProfileExpansionOptionGridColumn.SetComboBox
-				(
-					Enum.GetValues(typeof(Autodesk.Revit.DB.BuiltInCategory))
-						.Cast<Autodesk.Revit.DB.BuiltInCategory>()
-						.Select(static x => x.ToCategoryName())
-				);
-
-			// ElementIdPerView is shown bold to make it stand out among the scope choices.
-			ProfileSelectionScopeRepositoryItemLookUpEdit
-				.SetItemBold
-				(
-					ProfileSelectionScope .FieldName,
-					SelectionScope.ElementIdPerView
 				);
 
 			ProfileExpansionOptionRepositoryItemLookUpEdit
@@ -166,21 +113,12 @@ namespace alleBex.Core.Revit.Integration.Forms
 				(
 					new Dictionary<ExpansionOption, string>()
 					{
-						{ ExpansionOption.All,      ExpansionOption.All     .GetDescription() },
-						{ ExpansionOption.OnlyHost, ExpansionOption.OnlyHost.GetDescription() },
-						{ ExpansionOption.OnlyLinks,ExpansionOption.OnlyLinks.GetDescription() },
+						{ ExpansionOption.NoExpansion,               ExpansionOption.NoExpansion              .GetDescription() },
+						{ ExpansionOption.ExpandAndIncludeContainer, ExpansionOption.ExpandAndIncludeContainer.GetDescription() },
+						{ ExpansionOption.ExpandAndExcludeContainer, ExpansionOption.ExpandAndExcludeContainer.GetDescription() },
 					},
 					null,
 					StringHolder.Text
-				);
-
-			ProfileColumnSelectionListGridColumn
-				.SetComboBox
-				(
-					ProfileColumnSelectionListRepositoryItemComboBox.GetItemLongText
-					(
-						FieldColumnNameGridColumn.FieldName
-					)
 				);
 
 			ProfileColumnSelectionListRepositoryItemComboBox
@@ -198,75 +136,53 @@ namespace alleBex.Core.Revit.Integration.Forms
 				.Items
 				.AddRange
 				(
-					ColumnsSelectionList.Keys
+					API.FieldColumnNamesLookup.Keys
 						.OrderBy(static key => key)
 						.Prepend("")
 						.ToArray()
 				);
 
 			ProfilesGridView
-				.FocusedRowChanged += ProfilesGridView_FocusedRowChanged;
-
-			ProfilesGridView
 				.RowUpdated += ProfilesGridView_RowUpdated;
 
-			ProfilesGridView
-				.RowCellStyle += fDefaultGridView_RowCellStyle;
+			FieldsGridControl.DataSource = FieldsData;
 
-			_ = FieldsGridControl
-				.AddHostedProperties(this);
-
-			// Field columns follow the same mode and permission flags as the profile grid. The
-			// script column is always read-only in the grid and is edited only through the editor
-			// configured below.
+			// The script column is always read-only in the grid and is edited only through the
+			// editor configured below.
 			_ = FieldsGridView
-				.SetReadOnlyHidden<DataProfileFieldDefinition>
-				(
-					id:!_IsGetMode,
-					ota:true,
-					host:!_AllowHostProfiles,
-					customers:!_AllowCustomerProfiles
-				)
+				.Bind<DataProfileFieldDefinition>(Document, true, this)
 				.WithColumn
 				(
 					FieldOrderGridColumn,
-					static fieldDef => fieldDef.Order,
-					customers: AllowCustomerProfiles
+					static fieldDef => fieldDef.Order
 				)
 				.WithColumn
 				(
 					FieldColumnNameGridColumn,
-					static fieldDef => fieldDef.ColumnName,
-					customers:AllowCustomerProfiles
+					static fieldDef => fieldDef.ColumnName
 				)
 				.WithColumn
 				(
 					FieldDescriptionGridColumn,
-					static fieldDef => fieldDef.Description,
-					customers:AllowCustomerProfiles
+					static fieldDef => fieldDef.Description
 				)
 				.WithColumn
 				(
 					FieldParameterGridColumn,
-					static fieldDef => fieldDef.ParameterName,
-					readOnly:WorteByMe,
-					customers: AllowCustomerProfiles
+					static fieldDef => fieldDef.ParameterName
 				)
 				.WithColumn
 				(
 					FieldUseDisplayValueGridColumn,
-					static fieldDef => fieldDef.UseDisplayValue,
-					readOnly:WorteByMe,
-					customers: AllowCustomerProfiles
+					static fieldDef => fieldDef.UseDisplayValue
 				)
 				.WithColumn
 				(
 					FieldPowerShellScriptGridColumn,
 					static fieldDef => fieldDef.PowerShellScriptDisplay,
-					readOnly:true,
-					customers:AllowCustomerProfiles
+					isReadOnly:true
 				)
-			;
+				.ConfigureView();
 
 			// Hooks up the dedicated editor for scripts, since the cell itself cannot be typed
 			// into.
@@ -279,20 +195,16 @@ namespace alleBex.Core.Revit.Integration.Forms
 				.RowDeleted += FieldsGridView_RowDeleted;
 
 			FieldsGridView
-				.CustomRowCellEdit += fDefaultGridView_CustomRowCellEdit;
+				.CustomRowCellEdit += FieldColumnNameCustomRowCellEdit;
 
-			// Multicast handlers run in subscription order, so this field-specific handler runs
-			// after the default one and can override the editor it assigned.
+			// Multicast handlers run in subscription order, so this handler runs after the column
+			// name one; each only acts on its own column.
 			FieldsGridView
-				.CustomRowCellEdit += FieldsGridView_CustomRowCellEdit;
-
-			// Visibility is applied only after setup, so the form is never shown with unconfigured
-			// grids.
-			Visible = _Visible;
+				.CustomRowCellEdit += FieldParameterCustomRowCellEdit;
 
 			// Runs the focus handler once by hand, after both grids are configured, so the fields
-			// grid reflects the initially focused profile. The subscription above only reacts to
-			// later focus changes.
+			// grid reflects the initially focused profile. The designer's subscription only reacts
+			// to later focus changes.
 			ProfilesGridView_FocusedRowChanged(ProfilesGridView);
 		}
 	}

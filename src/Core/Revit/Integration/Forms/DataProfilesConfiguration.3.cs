@@ -6,18 +6,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using alleBex.Core.Plans;
-using alleBex.Core.Revit.Dynamo.ViewModels;
-using alleBex.Core.Revit.Integration.Args;
-using alleBex.Core.Revit.Integration.Data;
-using alleBex.Core.Revit.Integration.Dialogs;
-using alleBex.Core.Revit.Integration.Helpers;
-using alleBex.Core.Revit.Integration.Installation;
-using alleBex.Core.Revit.Integration.Interfaces;
-using alleBex.Core.Revit.Integration.Setup;
-using alleBex.Core.Revit.Integration.Utilities;
 using alleBex.Core.Revit.SelectionFilter;
-using alleBex.Modules.Common.Datasets;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -27,49 +16,13 @@ using System.Windows.Forms;
 
 namespace alleBex.Core.Revit.Integration.Forms
 {
-    internal partial class DataProfilesConfiguration : ValidatedForm, IConfigurable<DataProfilesConfigurationData>, ICommandItem
+    internal partial class DataProfilesConfiguration : ValidatedForm, IConfigurable<DataProfilesConfigurationData>, ConfigurationFormModel<DataProfilesConfigurationData>, ICommandItem
     {
         private DataProfileDefinition SelectedProfile
             => ProfilesGridView.GetFocusedRow() as DataProfileDefinition;
         private DataProfileFieldDefinition SelectedField
             => FieldsGridView.GetFocusedRow() as DataProfileFieldDefinition;
-        private string ProfileFileFilter => string.Format(SR.ProfileFileFilterFormat, ProfileFileDescription, SR.RevitProfileExtension);
-        /// <summary>
-        /// Reloads profile grid, optionally only for the selected profile
-        /// </summary>
-        private void ReloadGrid(bool refresh = false)
-        {
-            // With refresh set, only the focused profile is reprocessed; when nothing is focused
-            // SelectedProfile is null and the helper decides what that single-item sequence holds.
-            IEnumerable<DataProfileDefinition> definitions = refresh ?
-                              CollectionHelper.ToEnumerable(SelectedProfile) :
-                              Profiles;
-            QueryHelpers.ForEach(definitions, definition =>
-            {
-                foreach (var field in definition.Fields)
-                {
-                    // A failure on one field is logged and skipped so the remaining fields and
-                    // profiles are still processed and the grid still refreshes.
-                    try
-                    {
-                        // A field bound to a shared parameter that has no Revit information in the
-                        // active plan's parameter scope is switched to its read-only value
-                        // provider, so it cannot be edited against a missing parameter.
-                        if (field.HasSharedParameter() &&
-                            !field.HasRevitInformation(Plan.ActivePlan.GetParameterScope()))
-                        {
-                            field.SegmentValueProvider =
-                                (SegmentValueProviderBase<DataProfileFieldDefinition>)Activator.CreateInstance(field.GetReadOnlyProvider());
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        ex.LogError(SR.CommandId);
-                    }
-                }
-            });
-            ProfilesGridControl.RefreshDataSource();
-        }
+        private string ProfileFileFilter => string.Format(SR.ProfileFileFilterFormat, SR.ProfileFileDescription, SR.RevitProfileExtension);
         /// <summary>
         /// Shows fields of the profile at the given row handle
         /// </summary>
@@ -77,7 +30,7 @@ namespace alleBex.Core.Revit.Integration.Forms
         {
             // Cached parameter names are cleared on every profile switch because they depend on
             // the profile's filter, not only on its scope key.
-            ParameterNames.Clear();
+            AvailableScopeParameters.Clear();
             // Both the invalid handle and the new-item row have no backing profile, so the fields
             // panel is disabled and bound to the shared placeholder list instead of dereferencing
             // SelectedProfile.
@@ -85,7 +38,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             {
                 FieldsGroupControl.Text = SR.NoProfileSelected;
                 FieldsGroupControl.Enabled = false;
-                Fields = DataProfileFieldBindingListHolder.DataProfileFieldBindingList;
+                FieldsData = DataProfileFieldBindingListHolder.DataProfileFieldBindingList;
             }
             else
             {
@@ -93,10 +46,10 @@ namespace alleBex.Core.Revit.Integration.Forms
                 FieldsGroupControl.Enabled = true;
                 // Fields are copied into a new binding list after InitializeField runs on each, so
                 // the grid edits the same field objects the profile holds.
-                Fields = new BindingList<DataProfileFieldDefinition>(QueryHelpers.Each(SelectedProfile.Fields, InitializeField).ToList());
+                FieldsData = new BindingList<DataProfileFieldDefinition>(QueryHelpers.Each(SelectedProfile.Fields, InitializeField).ToList());
                 ChangeTrackerGridExtensions.HasChanges(SelectedProfile);
             }
-            FieldsGridControl.DataSource = Fields;
+            FieldsGridControl.DataSource = FieldsData;
         }
         /// <summary>
         /// Refreshes available parameter names upon cell edit focus
@@ -111,15 +64,15 @@ namespace alleBex.Core.Revit.Integration.Forms
             string[] parameterNames;
             // Names are looked up once per parameter scope and cached until the next profile
             // switch; querying the document on every cell focus would repeat the category scan.
-            if (!ParameterNames.TryGetValue(parameterScope, out parameterNames))
+            if (!AvailableScopeParameters.TryGetValue(parameterScope, out parameterNames))
             {
-                var filter = new SelectionFilter.SelectionFilter(SelectedProfile.Filter);
+                var filter = new SelectionFilter.SelectionFilter(SelectedProfile.SelectionFilterData);
                 parameterNames = RevitExtensions.GetParameterNames(Document, filter.CategoryIds.Select(id => (BuiltInCategory)id), parameterScope, false).ToArray();
-                ParameterNames[parameterScope] = parameterNames;
+                AvailableScopeParameters[parameterScope] = parameterNames;
             }
-            // Column-type profiles get a plain combo box of names, while other property types use
-            // the dynamic name editor.
-            if (SelectedProfile.PropertyType == DataProfileFieldPropertyType.Column)
+            // Import profiles write each value to one parameter, so they get a plain combo box of
+            // names, while export profiles read values through the dynamic name editor.
+            if (SelectedProfile.Direction == ProfileDirection.Import)
             {
                 FieldParameterRepositoryItemComboBoxEdit.Items.Clear();
                 FieldParameterRepositoryItemComboBoxEdit.Items.AddRange(parameterNames);
@@ -138,9 +91,9 @@ namespace alleBex.Core.Revit.Integration.Forms
             {
                 return;
             }
-            var newItems = CollectionHelper.GetValueOrDefault(DataProfilesConfigurationData.FieldColumnNames, SelectedProfile.ProfileType, Array.Empty<string>());
-            // Items are rebuilt only when the list for the profile type differs, avoiding clearing
-            // the editor's list on every focus; an unknown profile type yields an empty list.
+            var newItems = CollectionHelper.GetValueOrDefault(API.FieldColumnNamesLookup, SelectedProfile.ColumnNameSelectionList ?? string.Empty, Array.Empty<string>());
+            // Items are rebuilt only when the profile's column selection list differs, avoiding
+            // clearing the editor's list on every focus; an unknown list name yields an empty list.
             if (!newItems.SequenceEqual(FieldColumnNamesRepositoryItemComboBox.Items.Cast<string>())) // Update items upon change
             {
                 FieldColumnNamesRepositoryItemComboBox.Items.Clear();
@@ -152,7 +105,7 @@ namespace alleBex.Core.Revit.Integration.Forms
         /// </summary>
         private void ImportPathFromFile(object sender, ItemClickEventArgs e)
         {
-            using (var open = ColumnEditorBinder.ConfigureDialog<XtraOpenFileDialog>(new XtraOpenFileDialog(), ImportBarButtonItem.Caption, ProfileFileFilter + ResourceStrings.GetString(79799)))
+            using (var open = ColumnEditorBinder.ConfigureDialog<XtraOpenFileDialog>(new XtraOpenFileDialog { Filter = ProfileFileFilter + ResourceStrings.GetString(79799) }, ImportBarButtonItem.Caption))
             {
                 if (open.ShowDialog(this) == DialogResult.OK)
                 {
@@ -160,7 +113,7 @@ namespace alleBex.Core.Revit.Integration.Forms
                     {
                         // The deserialized profile is appended as is; a file that fails to parse
                         // is reported and nothing is added.
-                        Profiles.Add(JsonHelper.Deserialize<DataProfileDefinition>(open.FileName, true, true));
+                        ProfilesData.Add(JsonHelper.Deserialize<DataProfileDefinition>(open.FileName, true, true));
                     }
                     catch (Exception ex)
                     {
@@ -185,13 +138,13 @@ namespace alleBex.Core.Revit.Integration.Forms
             // Export is refused while any profile or any field of the shown profile still has
             // tracked changes, so the written file always matches the saved state rather than
             // unsaved edits.
-            if (Profiles.Any(p => ChangeTrackerGridExtensions.HasChanges(p)) ||
-                Fields.Any(f => ChangeTrackerGridExtensions.HasChanges(f)))
+            if (ProfilesData.Any(p => ChangeTrackerGridExtensions.HasChanges(p)) ||
+                FieldsData.Any(f => ChangeTrackerGridExtensions.HasChanges(f)))
             {
                 Logger.Warning(SR.WarnDataProfilesNotPresent, StringHolder.Text);
                 return;
             }
-            using (var save = ColumnEditorBinder.ConfigureDialog<XtraSaveFileDialog>(new XtraSaveFileDialog(), ExportBarButtonItem.Caption, ProfileFileFilter))
+            using (var save = ColumnEditorBinder.ConfigureDialog<XtraSaveFileDialog>(new XtraSaveFileDialog { Filter = ProfileFileFilter }, ExportBarButtonItem.Caption))
             {
                 if (save.ShowDialog(this) == DialogResult.OK)
                 {
@@ -209,14 +162,14 @@ namespace alleBex.Core.Revit.Integration.Forms
                 // A fresh configuration object is built on each read, so callers get a snapshot of
                 // the current profile list.
                 var result = new DataProfilesConfigurationData();
-                result.Merge(Profiles.ToArray());
+                result.Definitions = ProfilesData.ToArray();
                 return result;
             }
             set
             {
                 // Assigning replaces the whole list rather than merging into it.
-                Profiles.Clear();
-                CollectionHelper.AddRange(Profiles, value.Profiles);
+                ProfilesData.Clear();
+                CollectionHelper.AddRange(ProfilesData, value.Definitions);
             }
         }
         /// <summary>
@@ -226,7 +179,7 @@ namespace alleBex.Core.Revit.Integration.Forms
         /// <summary>
         /// Gets title icon resource
         /// </summary>
-        public System.IO.Stream IconResource => new DataProfilesCommand().CommandIcon;
+        public System.IO.Stream IconResource => new DataProfilesCommand().IconResource;
         /// <summary>
         /// Gets documentation note url
         /// </summary>
@@ -236,15 +189,12 @@ namespace alleBex.Core.Revit.Integration.Forms
         /// </summary>
         public Action SaveToRevit { get; set; }
         /// <summary>
-        /// Refreshes change tracking and dynamic name defaults of the profiles
+        /// Refreshes change tracking of the profiles
         /// </summary>
         public void Execute()
         {
-            // Trackers are reset first so the profiles loaded for this run start with no pending
-            // changes before dynamic name defaults are applied.
-            ChangeTrackerGridExtensions.RefreshTrackers(ProfilesGridView, Profiles);
-            QueryHelpers.ForEach<DataProfileDefinition>(Profiles, UpdateDynamicNameDefaults);
-            IconRegistry.AddIcon(ResourceSource.ButtonIcon);
+            // Trackers are reset so the saved profiles start with no pending changes.
+            ChangeTrackerGridExtensions.RefreshTrackers(ProfilesGridView, ProfilesData);
         }
         /// <summary>
         /// Cleans any used resources

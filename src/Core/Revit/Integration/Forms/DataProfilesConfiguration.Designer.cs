@@ -21,7 +21,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             this.ProfileNameGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.ProfileDescriptionGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.ProfileSelectionFilterGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.ProfileSelectionFilterEditButton = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+            this.ProfileSelectionFilterEditButton = new alleBex.SelectionFilterEditRepositoryItem();
             this.ProfileDirectionGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.ProfileDirectionRepositoryItemLookUpEdit = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
             this.ProfileSelectionScope = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -41,12 +41,12 @@ namespace alleBex.Core.Revit.Integration.Forms
             this.FieldColumnNamesRepositoryItemComboBox = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
             this.FieldDescriptionGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.FieldParameterGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.FieldParameterRepositoryItemDynamicNameEdit = new DevExpress.XtraEditors.Repository.RepositoryItemDynamicNameEdit();
+            this.FieldParameterRepositoryItemDynamicNameEdit = new alleBex.AutoCompleteRepositoryItem();
             this.FieldUseDisplayValueGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.FieldPowerShellScriptGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.PowerShellScriptRepositoryItemButtonEdit = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
             this.FieldParameterRepositoryItemComboBoxEdit = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-            this.ConfigurationFormAction = new DevExpress.XtraEditors.PanelControl();
+            this.ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             this.ProfilesGroupControl = new DevExpress.XtraEditors.GroupControl();
             ((System.ComponentModel.ISupportInitialize)(this.ProfilesSplitContainerControl)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ProfilesSplitContainerControl.Panel1)).BeginInit();
@@ -139,7 +139,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             this.ExportBarButtonItem.Caption = "Export";
             this.ExportBarButtonItem.Id = 0;
             this.ExportBarButtonItem.ImageOptions.Image = global::alleBex.Core.Revit.Integration.Properties.Resources.Export32_Sm;
-            this.ExportBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportItemClick);
+            this.ExportBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportPathToFile);
             this.ExportBarButtonItem.Name = "ExportBarButtonItem";
             // 
             // ImportBarButtonItem
@@ -147,7 +147,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             this.ImportBarButtonItem.Caption = "Import";
             this.ImportBarButtonItem.Id = 1;
             this.ImportBarButtonItem.ImageOptions.Image = global::alleBex.Core.Revit.Integration.Properties.Resources.Import32_Sm;
-            this.ImportBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ImportItemClick);
+            this.ImportBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ImportPathFromFile);
             this.ImportBarButtonItem.Name = "ImportBarButtonItem";
             // 
             // barDockControlTop
@@ -580,7 +580,6 @@ namespace alleBex.Core.Revit.Integration.Forms
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.PowerShellScriptRepositoryItemButtonEdit.Name = "PowerShellScriptRepositoryItemButtonEdit";
             this.PowerShellScriptRepositoryItemButtonEdit.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.PowerShellScriptRepositoryItemButtonEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.PowerShellScriptButtonClick);
             // 
             // FieldParameterRepositoryItemComboBoxEdit
             // 
