@@ -1910,7 +1910,7 @@ namespace alleBex
 
     internal static class DataProfileFieldBindingListHolder
     {
-        internal static System.ComponentModel.BindingList<global::alleBex.Core.Revit.Integration.DataProfileFieldDefinition> DataProfileFieldBindingList => null;
+        internal static System.ComponentModel.BindingList<global::alleBex.Core.Revit.Integration.DataProfileFieldDefinition> DataProfileFieldBindingList { get; } = new System.ComponentModel.BindingList<global::alleBex.Core.Revit.Integration.DataProfileFieldDefinition>();
     }
 
     internal static class InstanceHolder0676
