@@ -623,6 +623,8 @@ namespace alleBex
             { 25036, 1 },  // as LocationBreakDownManager creates its manager grid
             { 25040, 1 }, { 25044, 1 },
             // Core/Revit/Points/Forms/PointManager.2.cs
+            { 25424, (int)Core.Revit.Points.RevitFamilyHelper.CollectionScope.SelectAll },  // the whole scope: the drawing export is offered
+            { 25428, 1 }, { 25452, 1 },  // the exports report pending changes before they stop
             { 25432, 1 },
             { 25436, (int)SuppressibleMessageBox.MessageIconKind.Information },
             { 25440, 1 }, { 25456, 1 },

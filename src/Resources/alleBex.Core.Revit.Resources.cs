@@ -62,6 +62,7 @@ namespace alleBex.Core.Revit
         internal static string Yes => nameof(Yes);
         internal static string No => nameof(No);
         internal static string NoPointNumberMessage => nameof(NoPointNumberMessage);
+        internal static string PendingPointChangesMessage => nameof(PendingPointChangesMessage);
         internal static string TableNotFoundMessage => nameof(TableNotFoundMessage);
         internal static string TableLockedMessage => nameof(TableLockedMessage);
         internal static string ExecuteCommandText => nameof(ExecuteCommandText);

@@ -2465,6 +2465,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public NewItemRowPosition NewItemRowPosition { get; set; }
 
         public int FixedLineWidth { get; set; } = 2;
+
+        public bool AllowCellMerge { get; set; }
     }
 
     public class CustomRowCellEditEventArgs : EventArgs

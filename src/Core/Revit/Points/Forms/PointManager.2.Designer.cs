@@ -20,7 +20,7 @@ namespace alleBex.Core.Revit.Points.Forms
             LayerGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             StatusGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             ExportedDateGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            ConfigurationFormAction = new DevExpress.XtraEditors.CheckEdit();
+            ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             BarManager = new DevExpress.XtraBars.BarManager(components);
             Bar = new DevExpress.XtraBars.Bar();
             AutoButton = new DevExpress.XtraBars.BarButtonItem();
@@ -142,7 +142,6 @@ namespace alleBex.Core.Revit.Points.Forms
             // 
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
             ConfigurationFormAction.CausesValidation = false;
-            ConfigurationFormAction.Checked = false;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
             ConfigurationFormAction.TabStop = false;
             ConfigurationFormAction.UseWaitCursor = false;

@@ -204,7 +204,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
             rowWriter.worksheet.Text = Text;
             // The workbook is saved over its own path in the format given by the constant.
-            workbook.SaveAs(workbook.FullName, (SpreadsheetTypes.SaveFormat)ConstantTable.GetInt(25480), "");
+            workbook.SaveAs(workbook.FullName, (SpreadsheetFormats.SaveFormat)ConstantTable.GetInt(25480), "");
             SpreadsheetDialogs.CloseSpreadsheet(session, workbook, ConstantTable.GetInt(25484) != 0);
             ApplyPoints();
         }

@@ -21,7 +21,7 @@ namespace alleBex.Core.Revit.Points.Forms
             // point, numbering starts from an empty base.
             context.row.Number = ApplyNumberForPoint(previousRow != null ? previousRow.Number : string.Empty);
             context.row.Name = previousRow?.Name ?? "";
-            context.row.Point = Transform;
+            context.row.Manager = CoordinateSystem;
             // Each row carries its own validator so the grid can flag a missing or duplicate
             // number as soon as it is edited.
             context.row.Validators.Add(context.GetLabel);
@@ -36,14 +36,14 @@ namespace alleBex.Core.Revit.Points.Forms
                 // A failure to store settings is only logged, so points are still applied with the
                 // settings already in the model.
                 ResourceSource.Document.StoreConfigurationData(CoordinateSystemData);
-                StartPoint = Settings.StartPoint;
+                LastSavedCoordinateSystemData = CoordinateSystemData.Instance;
             }
             catch (Exception e)
             {
                 Logger.Error(string.Format("Point Manager: {0}", e.Message), string.Empty);
             }
 
-            processor.pointsToProcess = Rows
+            processor.pointsToProcess = Points
                 .Where(PointManagerCache.Instance.CanBeEdited)
                 .ToArray();
 
@@ -70,11 +70,11 @@ namespace alleBex.Core.Revit.Points.Forms
                         .WithTitle("Update Points")
                         .WithInfo(Holder007.GetString())
                         .WithProgress(operation.Processor.pointsToProcess.Length)
-                        .Run(operation.RunWithProgress) == DialogResult.OK)
+                        .Run(operation.RunWithProgress) == ProgressDialogState.Finished)
                 {
                     // Row statuses are reset only when the progress dialog returns OK; a cancelled
                     // run leaves them as they were.
-                    Rows.Where(PointManagerCache.Instance.IsEmpty).ToArray().Do(PointManagerCache.Instance.SetStatus);
+                    Points.Where(PointManagerCache.Instance.IsEmpty).ToArray().Do(PointManagerCache.Instance.SetStatus);
                 }
             }
             finally
@@ -83,11 +83,11 @@ namespace alleBex.Core.Revit.Points.Forms
                 operation.transaction?.Dispose();
             }
 
-            Rows.Where(PointManagerCache.Instance.IsNewPoint)
+            Points.Where(PointManagerCache.Instance.IsNewPoint)
                 .ToArray()
                 .Do(processor.ProcessPoint);
 
-            Rows.Where(PointManagerCache.Instance.IsMissing).Where(PointManagerCache.Instance.IsShared)
+            Points.Where(PointManagerCache.Instance.IsMissing).Where(PointManagerCache.Instance.IsShared)
                 .ToArray()
                 .Do(processor.ProcessPointResult);
 

@@ -56,7 +56,7 @@ namespace alleBex.Core.Revit.Points.Forms
                                 // Updated points always write to the ID parameter, whatever
                                 // UseIdParameter says.
                                 point.TargetParameter = RevitFamilyHelper.ParameterNames.PointIdName;
-                                RevitFamilyHelper.SetPointParameters(point.Source.Element, RevitFamilyHelper.ParameterNames.PointIdName, point.ParameterValue);
+                                RevitFamilyHelper.SetPointParameters(point.Element, RevitFamilyHelper.ParameterNames.PointIdName, point.ParameterValue);
                                 break;
 
                             default:

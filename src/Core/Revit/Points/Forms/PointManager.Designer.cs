@@ -35,10 +35,10 @@ namespace alleBex.Core.Revit.Points.Forms
                 .ConfigureView()
                 .WithDimReadOnlyColumns()
                 .WithItemReadOnlyPredicate(HasTrackedChanges)
-                .WithColumnEditing(null, ApplyColumnValue, new[] { NumberGridColumn }, null, GetDescriptionOptions, CallbackCache.Callback)
+                .BulkUpdateButton(null, ApplyColumnValue, new[] { NumberGridColumn }, null, GetDescriptionOptions, CallbackCache.Callback)
                 .ConfigureColumns(new[] { NumberGridColumn }, GridColumnEnumerableHolder.GridColumns)
                 .ConfigureDataTableButton()
-                .Build();
+                .Load();
             Control_Utilities.GridViewAllowCellMerge(GridView, ConstantTable.Get(25352) != 0);
             IsNestedGridColumn.Visible = HostGridColumn.Visible = false;
             QueryHelpers.ForEach(new[] { XGridColumn, YGridColumn, ZGridColumn }, FormatColumn);
@@ -47,7 +47,7 @@ namespace alleBex.Core.Revit.Points.Forms
             GridView.ShowingEditor += OnValidating;
             GridView.ValidateRow += ValidateRowHandler;
             GridView.CustomColumnDisplayText += CustomColumnDisplayText;
-            ConfigurationFormAction.Register(CheckPointState);
+            ConfigurationFormAction.SetApplyAction(CheckPointState);
             FormClosing += OnFormClosing;
             AutoButton.ImageOptions.Image = ImageResources.Image58532;
             AutoButton.ItemClick += OnAddPointClick;

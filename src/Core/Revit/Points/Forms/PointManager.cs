@@ -59,7 +59,7 @@ namespace alleBex.Core.Revit.Points.Forms
         private BasePoint SurveyPoint { get; }
         private BasePoint ProjectBasePoint { get; }
 
-        private BindingList<PointManagerData> Points { get; set; }
+        internal BindingList<PointManagerData> Points { get; set; }
 
         private Transform CoordinateSystem { get; set; }
 
@@ -83,8 +83,8 @@ namespace alleBex.Core.Revit.Points.Forms
         {
             InitializeComponent();
 
-            this.SurveyPoint = this.GetBasePointForCategory(BuiltInCategory.OST_SharedBasePoint);
-            this.ProjectBasePoint = this.GetBasePointForCategory(BuiltInCategory.OST_ProjectBasePoint);
+            this.SurveyPoint = GetBasePointForCategory(BuiltInCategory.OST_SharedBasePoint);
+            this.ProjectBasePoint = GetBasePointForCategory(BuiltInCategory.OST_ProjectBasePoint);
             var angle = this.ProjectBasePoint.get_Parameter(BuiltInParameter.BASEPOINT_ANGLETON_PARAM);
             // A project base point without the angle parameter is treated as already facing true
             // north.
