@@ -131,9 +131,13 @@ namespace alleBex.Core.Revit.Points.Forms
                 pointsToExport.Add(point.IsLinked ? null : point.ToSurveyPoint());
             }
 
+            /// <summary>
+            /// Writes the points to the comma-separated file that the user names; the path, or an
+            /// empty text when the dialog is cancelled.
+            /// </summary>
             internal string BuildCsv()
             {
-                return pointsToExport.ExportPoints();
+                return pointsToExport.ExportPoints(null, new[] { new PathListExporter().Description });
             }
 
             internal void ShowExportError(Exception exception)
