@@ -631,6 +631,7 @@ namespace alleBex
             { 25460, (int)SuppressibleMessageBox.MessageIconKind.Information },
             { 25464, 2 },  // the row after the header (1-based)
             { 25472, 1 },
+            { 25484, 1 },  // the workbook is closed once saved, as LocationBreakDownManager closes its own
             // ViewGridCommand.cs
             { 26124, 360 },  // hue span in degrees (HsvToRgb)
             { 26136, 100 }, { 26156, 360 }, { 26168, 100 },

@@ -120,9 +120,9 @@ namespace alleBex.Core.Revit.RunAlignment
         }
 
         /// <summary>
-        /// Sets the runs side by side beside the fixed run, on the side where each lies, in order of
-        /// their distance from it; the gap between two runs is the configuration's spacing for
-        /// their sizes.
+        /// Sets the runs side by side beside the fixed run, on the side where each lies (a run in
+        /// line with it goes to the left), in order of their distance from it; the gap between two
+        /// runs is the configuration's spacing for their sizes, none without a configuration.
         /// </summary>
         internal static void ApplySpacing(Section fixedSection, List<Section> sections, Document document, RunAlignmentConfigurationDataBase configuration, bool spacingEnabled)
         {
@@ -133,7 +133,7 @@ namespace alleBex.Core.Revit.RunAlignment
                 double previousOffset = 0;
                 IEnumerable<Section> onSide = sections
                     .Select(section => (section, offset: (section.Origin - fixedSection.Origin).DotProduct(across)))
-                    .Where(pair => Math.Sign(pair.offset) == side)
+                    .Where(pair => side > 0 ? pair.offset >= 0 : pair.offset < 0)
                     .OrderBy(pair => Math.Abs(pair.offset))
                     .Select(pair => pair.section);
                 foreach (Section section in onSide)
