@@ -91,8 +91,12 @@ namespace alleBex.Core.Revit.Points.Forms
             /// </summary>
             internal Tuple<GridColumn, int> MakeColumnPair(GridColumn column, int index) => new Tuple<GridColumn, int>(column, index + 1);
 
+            /// <summary>
+            /// The input box is laid out like the add-in's other input boxes.
+            /// </summary>
             internal void ShowMessage(object sender, XtraMessageShowingArgs e)
             {
+                ColumnEditorBinder.ApplyFormLayout((XtraForm)e.Form, (RibbonCommandBase)null, true);
             }
 
             /// <summary>
