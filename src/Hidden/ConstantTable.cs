@@ -623,12 +623,15 @@ namespace alleBex
             { 25036, 1 },  // as LocationBreakDownManager creates its manager grid
             { 25040, 1 }, { 25044, 1 },
             // Core/Revit/Points/Forms/PointManager.2.cs
+            { 25424, (int)Core.Revit.Points.RevitFamilyHelper.CollectionScope.SelectAll },  // the whole scope: the drawing export is offered
+            { 25428, 1 }, { 25452, 1 },  // the exports report pending changes before they stop
             { 25432, 1 },
             { 25436, (int)SuppressibleMessageBox.MessageIconKind.Information },
             { 25440, 1 }, { 25456, 1 },
             { 25460, (int)SuppressibleMessageBox.MessageIconKind.Information },
             { 25464, 2 },  // the row after the header (1-based)
             { 25472, 1 },
+            { 25484, 1 },  // the workbook is closed once saved, as LocationBreakDownManager closes its own
             // ViewGridCommand.cs
             { 26124, 360 },  // hue span in degrees (HsvToRgb)
             { 26136, 100 }, { 26156, 360 }, { 26168, 100 },
