@@ -192,11 +192,9 @@ namespace alleBex
         internal static MultiRunConfiguration Invoke(HangerPlacementBase hanger) => hanger.MultiRunConfigData;
     }
 
-    // Points of the manager whose presence lets the drawing export run; the manager has several
-    // point lists and the call site names none.
     internal static class StaticHolder0552
     {
-        internal static IEnumerable<object> Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager) => throw new NotImplementedException("StaticHolder0552: which points of the point manager allow the drawing export can't be told");
+        internal static IEnumerable<global::alleBex.Core.Revit.Points.Forms.PointManagerData> Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager) => manager.Points;
     }
 
     internal static class StaticHolder095
