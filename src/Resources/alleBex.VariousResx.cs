@@ -5,5 +5,6 @@ namespace alleBex
     {
         internal static string RodSupport => nameof(RodSupport);
         internal static string HangerPointLoadFamilyTooltipText => nameof(HangerPointLoadFamilyTooltipText);
+        internal static string AlignRuns => nameof(AlignRuns);
     }
 }

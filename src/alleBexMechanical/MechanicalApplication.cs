@@ -59,6 +59,7 @@ namespace alleBexMechanical
             ribbonPanel.AddButton<ExportConfigurationsCommand>();
             ribbonPanel.AddButton<ShortcutSettingsCommand>();
             ribbonPanel.AddButton<HangerPlacementCommand>();
+            ribbonPanel.AddButton<RodSupportPointLoadCommand>();
             ribbonPanel.AddButton<PlaceSleevesCommand>();
             ribbonPanel.AddButton<ManualSleevesCommand>();
             ribbonPanel.AddButton<SleevePlacementCommand>();
@@ -68,6 +69,7 @@ namespace alleBexMechanical
             ribbonPanel.AddButton<ExportSheetsCommand>();
             ribbonPanel.AddButton<AllebexRibbonCommand>();
             ribbonPanel.AddButton<FlowSequenceCommand>();
+            ribbonPanel.AddButton<AlignRunsCommand>();
             ribbonPanel.AddButton<ConnectedElementsCommand>();
             ribbonPanel.AddPushButtons<ConnectorJoinCommand, TrimConnectorsCommand>();
             ribbonPanel.AddButton<AssignLocationCommand>();
