@@ -11,7 +11,7 @@ namespace alleBex
     /// Walks control trees, checks where forms are on screen, and runs work for a control with a
     /// wait cursor or with its errors shown.
     /// </summary>
-    internal static class CenterRodCheckFinder
+    internal static partial class CenterRodCheckFinder
     {
         /// <summary>
         /// The child controls, and with recursive their children in turn.

@@ -312,6 +312,27 @@ namespace alleBex
 		}
 
 		/// <summary>
+		/// The workbook's path. It is read by a late-bound member whose name is one of the
+		/// product's hidden strings that no caller shows, so it cannot be read here.
+		/// </summary>
+		public string FullName
+		{
+			get
+			{
+				throw new NotSupportedException(nameof(FullName));
+			}
+		}
+
+		/// <summary>
+		/// Saves the workbook under the path in the format. The late-bound member's name is one of
+		/// the product's hidden strings that no caller shows, so it cannot be called here.
+		/// </summary>
+		public void SaveAs(string fileName, SpreadsheetFormats.SaveFormat format, string password)
+		{
+			throw new NotSupportedException(nameof(SaveAs));
+		}
+
+		/// <summary>
 		/// Drops wrappers whose underlying object is gone; it runs from the end because removal by
 		/// index shifts later items.
 		/// </summary>

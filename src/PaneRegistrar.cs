@@ -74,5 +74,7 @@ namespace alleBex
         public void Execute(string name, Action action) => Enqueue(name, action);
 
         public void Register(string name, Action action) => Enqueue(name, action);
+
+        public void Subscribe(string name, Action action) => Enqueue(name, action);
     }
 }

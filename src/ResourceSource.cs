@@ -243,6 +243,8 @@ namespace alleBex
 
         public static string ProductionRoot => ExtensionDirectory;
 
+        public static string ContentLibraryFolderNameArgument => string.Empty;
+
         public static string ApplicationDataDirectory => UserConfigurationDataPath;
 
         /// <summary>

@@ -119,7 +119,7 @@ namespace alleBex
             {
                 session = CreateSpreadsheetHost();
                 workbook = session.FindOrAddEntry(fileName, "");
-                sheet = workbook.GetSheet(ConstantTable.GetInt(984));
+                sheet = workbook.WrapObject(ConstantTable.GetInt(984));
                 return ConstantTable.GetInt(988) != 0;
             }
             catch (Exception exception)

@@ -72,6 +72,11 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.PanelTitleFormat;
     }
 
+    internal static class ParameterBinder
+    {
+        internal static object Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view) => view.DataSource;
+    }
+
     internal static class ParameterCheckHolder
     {
         internal static bool Call(FabricationPart part, int customId) => part.HasCustomData(customId);

@@ -570,11 +570,9 @@ namespace alleBex
     }
 
 
-    // Only BindExportButton, which nothing calls, uses it, and PaneRegistrar has no Subscribe to
-    // tell what it takes from the button.
     internal static class SentinelHolder72
     {
-        internal static object Invoke(DevExpress.XtraEditors.NavigatorCustomButton button) => throw new NotImplementedException("SentinelHolder72: what BindExportButton hands to PaneRegistrar.Subscribe from the export button; nothing calls it and no Subscribe exists to tell");
+        internal static string Invoke(DevExpress.XtraEditors.NavigatorCustomButton button) => button.Hint;
     }
 
     internal static class SentinelHolder73

@@ -2406,6 +2406,8 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             base.Dispose(disposing);
         }
+
+        public event EventHandler ColumnFilterChanged;
     }
 }
 

@@ -382,7 +382,7 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
             string commandName = ApplicationBase.GetCommandName(this);
 
             ApplicationBase.LogCommandStart(commandName, ParameterIds.GetString(87871), false, String.Empty);
-            DebugLogger.Instance.WriteLine(String.Concat(ParameterIds.GetString(87884), generator.ExcelFilePath));
+            Logger.Instance.LogDebug(String.Concat(ParameterIds.GetString(87884), excelFilePath));
 
             bool success = true;
 

@@ -96,9 +96,9 @@ namespace alleBex.Core.Revit.Settings.Forms
          // matching the note in RestartRequiredLabelControl.
          LocationAreasLabelControl.Text = RequiresRestartIndicator + " " + new FamilyPlacementCommand().InternalName;
          PackagesLabelControl.Text = RequiresRestartIndicator + " " + new SpoolSheetsCommand().InternalName;
-         SpoolingLabelControl.Text = new SpoolingModule().Command.InternalName;
-         QuickToolsLabelControl.Text = string.Format(CultureInfo.CurrentCulture, RequiresRestartIndicator + " {0}", new QuickToolsCommand().InternalName);
-         AssignLevelLabelControl.Text = new AssignLevelCommand().InternalName;
+         SpoolingLabelControl.Text = SelectionConfigurationFeatures.Spooling.ToString();
+         QuickToolsLabelControl.Text = string.Format(CultureInfo.CurrentCulture, RequiresRestartIndicator + " {0}", SelectionConfigurationFeatures.QuickTools);
+         AssignLevelLabelControl.Text = SelectionConfigurationFeatures.AssignLevel.ToString();
          SleevesLabelControl.Text = new PlaceSleevesCommand().InternalName;
          // GetAlignmentLabelText must be set before the dialog is constructed; if it is null, this
          // call throws.

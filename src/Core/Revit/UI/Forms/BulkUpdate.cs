@@ -244,6 +244,19 @@ internal sealed partial class BulkUpdate : ValidatedForm
         return UpdateFieldDefinitions[FieldNameComboBoxEdit.Text];
     }
 
+    /// <summary>
+    ///     A column whose values are not text, whole or real numbers or yes/no cannot take a
+    ///     value that <see cref="BulkUpdateField.ConvertValue"/> gives.
+    /// </summary>
+    private static bool IsUnsupportedColumn(GridColumn column)
+    {
+        return column.ColumnType != typeof(string)
+            && column.ColumnType != typeof(int)
+            && column.ColumnType != typeof(double)
+            && column.ColumnType != typeof(decimal)
+            && column.ColumnType != typeof(bool);
+    }
+
     public class BulkUpdateField
     {
         private string _FieldName;
