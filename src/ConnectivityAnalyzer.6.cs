@@ -241,6 +241,26 @@ namespace alleBex
             {
                 return Holder712.Invoke(InstanceHolder0223.Invoke(SegmentLine, point));
             }
+
+            /// <summary>
+            /// The segment's stretch along the segment line, from the ends of its lines, with the
+            /// element's other connectors (branches and taps) as the stretches, each as wide as the
+            /// connector, that a placement keeps off.
+            /// </summary>
+            internal ConnectorRoute ToRoute(InsulationSegment segment)
+            {
+                double[] ends = segment.Segments.SelectMany(line => new[] { line.Endpoint1, line.Endpoint2 }).Select(ProjectParameter).ToArray();
+                (double center, double width)[] taps = RevitExtensions.GetConnectors(segment.Element)
+                    .Where(connector => connector.Id != segment.Connector1?.Id && connector.Id != segment.Connector2?.Id)
+                    .Select(connector =>
+                    {
+                        double center = ProjectParameter(connector.Origin);
+                        double half = connector.Shape == ConnectorProfileType.Round ? connector.Radius : connector.Width / 2;
+                        return (center - half, center + half);
+                    })
+                    .ToArray();
+                return new ConnectorRoute(segment, ends.Min(), ends.Max(), taps, StandardClearance);
+            }
         }
 
         private sealed class ConnectorEntry

@@ -52,6 +52,38 @@ namespace alleBex
         }
 
         /// <summary>
+        /// Casts rays down the rod from its top, from the origins that GetRayOrigins spreads over
+        /// the clearance, and returns each element hit within the rod's length once, nearest
+        /// distance kept. The hanger itself is left out; customFilter gets the element, its linked
+        /// element id, the distance from the top and whether the hanger has a single rod.
+        /// </summary>
+        private static IEnumerable<Element> FindElementsAtRod(Element source, XYZ origin, bool singleRod, double rodLength, double clearance, Func<Element, ElementId, double, bool, bool> customFilter, bool includeHidden)
+        {
+            Document document = source.Document;
+            View3D view = document.ActiveView as View3D;
+            if (includeHidden || view == null)
+            {
+                view = RevitExtensions.GetOrCreate3DView(document);
+            }
+            var intersector = new ReferenceIntersector(view);
+            intersector.TargetType = FindReferenceTarget.Element;
+            intersector.FindReferencesInRevitLinks = true;
+
+            var references = new List<ClashReference>();
+            foreach (UV point in GetRayOrigins(new UV(origin.X, origin.Y), clearance))
+            {
+                references.AddRange(intersector.Find(new XYZ(point.U, point.V, origin.Z), -XYZ.BasisZ)
+                    .Where(hit => hit.Proximity <= rodLength)
+                    .Select(hit => new ClashReference(document, hit)));
+            }
+
+            return FilterOverlapping(references)
+                .Where(reference => reference.Element.Id != source.Id)
+                .Where(reference => customFilter == null || customFilter(reference.Element, reference.LinkedElementId, reference.DistanceToOrigin, singleRod))
+                .Select(reference => reference.Element);
+        }
+
+        /// <summary>
         /// Builds the ray origins around a point for the given size.
         /// </summary>
         private static UV[] GetRayOrigins(UV point, double size)

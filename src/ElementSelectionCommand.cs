@@ -232,7 +232,7 @@ namespace alleBex
                         task.DocumentKey = ResourceSource.ActiveDocument.GetDocumentKey();
                         task.SpoolAssemblyId = assembly.Id;
                         task.SpoolNumber = assembly.AssemblyTypeName;
-                        task.CommandName = this.InternalName;
+                        task.MessageId = this.InternalName;
                         taskQueue.Publish(task);
                     });
                 }

@@ -57,6 +57,8 @@ namespace alleBex
 
         internal bool Contains(Element element) => element != null && previous.ContainsKey(element.Id);
 
+        internal LookupResult Find(ElementId id) => previous.TryGetValue(id, out Element from) ? new LookupResult(id, from) : null;
+
         /// <summary>
         /// The elements from <paramref name="from"/> to <paramref name="to"/>, both included, along
         /// the walk; empty when the walk did not reach <paramref name="to"/> through

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
 
 namespace alleBex
 {
@@ -14,7 +15,7 @@ namespace alleBex
 			this.keys = keys;
 		}
 
-		public override IEnumerable<ParameterValue> SelectByKeys(ParameterValue context, IEnumerable<ParameterValue> source, ec0fcec9b6aa1f8348bd7eed625c46e2aa0 options)
+		public override IEnumerable<ParameterValue> SelectByKeys(ParameterValue context, IEnumerable<ParameterValue> source, JsonSelectSettings options)
 		{
 			foreach (ParameterValue item in source)
 			{
@@ -25,7 +26,7 @@ namespace alleBex
 					// Advances along the chain from the current node; a null result is the only
 					// exit from the inner loop, so the walk relies on this call eventually
 					// returning null.
-					node = ListEntry.ecface608542ce9da258f5ab4366cdd0ba0(item, rule, node);
+					node = ListEntry.GetNextScanValue(item, rule, node);
 					if (node == null)
 					{
 						break;
@@ -39,9 +40,9 @@ namespace alleBex
 					{
 						// A task matching several keys is yielded once per matching key, so
 						// duplicates are possible.
-						if (NameMatcher.ec8891c8d34aaa140386e906e3845576110(task.ecf45b384e6dbbac36a747c701b190cefe0, key))
+						if (NameMatcher.ec8891c8d34aaa140386e906e3845576110(task.Name, key))
 						{
-							yield return task.ec8e97920b6f4f17794da4c335b7781ccf0;
+							yield return task.Value;
 						}
 					}
 				}

@@ -129,6 +129,29 @@ namespace alleBex
             }
         }
 
+        internal sealed partial class ColumnBuilder
+        {
+            public static readonly ColumnBuilder Instance = new ColumnBuilder();
+
+            /// <summary>
+            /// A count below zero cannot be repeated.
+            /// </summary>
+            internal bool IsNonNegative(int count)
+            {
+                return count >= 0;
+            }
+
+            internal Exception CreateException(int count)
+            {
+                return new ArgumentOutOfRangeException(nameof(count), count, null);
+            }
+
+            internal int Multiply(int first, int second)
+            {
+                return first * second;
+            }
+        }
+
         [Serializable]
         private sealed partial class DelegateCache<T>
         {

@@ -28,6 +28,27 @@ internal static partial class QueryHelpers
 		}
 	}
 
+	/// <summary>
+	/// The distinct keys in first-seen order and, at the same positions, how often each was seen.
+	/// </summary>
+	private struct ListPair<TSource, TKey>
+	{
+		public List<TKey> Items;
+
+		public List<int> Indexes;
+	}
+
+	/// <summary>
+	/// Each key's position in ListPair; a null key cannot be a dictionary key, so its position is
+	/// kept in Limit.
+	/// </summary>
+	private struct CountState<TSource, TKey>
+	{
+		public Dictionary<TKey, int> Counts;
+
+		public int? Limit;
+	}
+
 	private sealed partial class DistinctIndexBuilder<TSource, TKey>
 	{
 		public IEqualityComparer<TKey> Comparer;
@@ -52,7 +73,7 @@ internal static partial class QueryHelpers
 				// Runs of equal keys reuse the previous index without a dictionary lookup; the
 				// hash codes are compared before Equals.
 				if ((havePreviousKey && comparer.GetHashCode(previousKey) == comparer.GetHashCode(key) && comparer.Equals(previousKey, key))
-					|| ecc32e0c97f5484d492fc3ab29966ad5ba0<TSource, TKey>(key, out index, ref state))
+					|| TryGetIndex(key, out index, ref state))
 				{
 					List<int> indexes = lists.Indexes;
 					indexes[index] = indexes[index] + ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(79356);
@@ -78,6 +99,20 @@ internal static partial class QueryHelpers
 				previousKey = key;
 				havePreviousKey = ConstantTable.ec4be09f5f21a868cb76d0f12632204bc70(79364) != 0;
 			}
+		}
+
+		/// <summary>
+		/// The index already given to the key: from the dictionary, or from state.Limit for a null
+		/// key.
+		/// </summary>
+		private static bool TryGetIndex(TKey key, out int index, ref CountState<TSource, TKey> state)
+		{
+			if (key != null)
+			{
+				return state.Counts.TryGetValue(key, out index);
+			}
+			index = state.Limit.GetValueOrDefault();
+			return state.Limit.HasValue;
 		}
 	}
 }

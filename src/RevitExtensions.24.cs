@@ -35,6 +35,24 @@ namespace alleBex
       ece639279d71e7731b8a296c7a7534e63b0.ec7a59ad40f5a883eaa70a722c8e5266cb0(InstanceHolder216.ec7a59ad40f5a883eaa70a722c8e5266cb0(lookup.Sheet), SharedHolder8.ec7a59ad40f5a883eaa70a722c8e5266cb0(lookup.Sheet));
     }
 
+    /// <summary>
+    /// Holds the sheet for RemoveSheetSchedules, whose Select reads it through GetSheetViewId.
+    /// </summary>
+    private sealed class SheetViewLookup
+    {
+      public ViewSheet Sheet;
+
+      /// <summary>
+      /// The viewport on the sheet that shows the view, so that deleting it takes the view off the
+      /// sheet and leaves the view in the model.
+      /// </summary>
+      internal ElementId GetSheetViewId(ElementId viewId)
+      {
+        return new FilteredElementCollector(Sheet.Document, Sheet.Id).OfClass(typeof(Viewport)).Cast<Viewport>()
+          .First(viewport => viewport.ViewId == viewId).Id;
+      }
+    }
+
     internal static int GetElementIdValue()
     {
       return MetricsCollector2.ec7a59ad40f5a883eaa70a722c8e5266cb0(ObjectHolder002.ec7a59ad40f5a883eaa70a722c8e5266cb0(ec79acfd41f43b6ef9ac8ba11926b6f82f0.ec8891c8d34aaa140386e906e3845576110()));
@@ -203,8 +221,6 @@ namespace alleBex
 
       public static Func<Element, IEnumerable<ElementId>> ElementToIds;
 
-      public static Func<ec3096f5d9d5ae87b1534030f7e4d3000a0, int> ObjectToInt;
-
       public static Func<Element, IEnumerable<Element>> ElementToChildren;
 
       public static Func<Element, IEnumerable<Element>> ElementToChildrenB;
@@ -293,15 +309,15 @@ namespace alleBex
 
       public static Func<IEnumerable<ElementId>, IEnumerable<ElementId>> IdsTransform;
 
-      public static Func<ec9b0994c9f457bec2560b6abcfc16064a0, bool> ObjectIsValidA;
+      public static Func<SharedParameterSpec, bool> ObjectIsValidA;
 
       public static Func<Definition, bool> DefinitionIsValid;
 
-      public static Func<ec9b0994c9f457bec2560b6abcfc16064a0, bool> ObjectIsValidB;
+      public static Func<SharedParameterSpec, bool> ObjectIsValidB;
 
-      public static Func<ec9b0994c9f457bec2560b6abcfc16064a0, string> ObjectName;
+      public static Func<SharedParameterSpec, string> ObjectName;
 
-      public static Func<ec9b0994c9f457bec2560b6abcfc16064a0, bool> ObjectIsValidC;
+      public static Func<SharedParameterSpec, bool> ObjectIsValidC;
 
       public static Func<Category, bool> CategoryIsValidB;
 

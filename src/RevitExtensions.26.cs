@@ -220,11 +220,11 @@ namespace alleBex
             internal bool ShouldInclude(ElementId id)
             {
                 BuiltInParameter builtInParameter;
-                if (!scope.HasFlag(Asti.Autodesk.Revit.PublicDefinitions.ParameterScope.Type) || !ec6bea06d40f66c5aec94909d6c1e05aa50(id, out builtInParameter))
+                if (!scope.HasFlag(Asti.Autodesk.Revit.PublicDefinitions.ParameterScope.Type) || !IsBuiltInParameter(id, out builtInParameter))
                 {
                     if (scope.HasFlag(Asti.Autodesk.Revit.PublicDefinitions.ParameterScope.Instance))
                     {
-                        return !ec6bea06d40f66c5aec94909d6c1e05aa50(id, out builtInParameter);
+                        return !IsBuiltInParameter(id, out builtInParameter);
                     }
                     return false;
                 }

@@ -55,7 +55,7 @@ namespace alleBex
         /// </summary>
         private sealed class GroupFilter2
         {
-            public System.Linq.IGrouping<string, ParameterSpec> group;
+            public System.Linq.IGrouping<string, SharedParameterSpec> group;
 
             public RevitExtensions.BindingContext context;
             internal bool MatchesGroup(Autodesk.Revit.DB.DefinitionGroup definitionGroup)
@@ -70,12 +70,12 @@ namespace alleBex
         /// </summary>
         private sealed class DefinitionFilter
         {
-            public ParameterSpec definition;
+            public SharedParameterSpec definition;
 
             public RevitExtensions.GroupFilter2 groupFilter;
             internal bool MatchesDefinition(Autodesk.Revit.DB.Definition definition)
             {
-                return NameMatcher.Call(GeometryCache.Invoke(definition), SingletonHolder1316.Invoke(this.definition));
+                return NameMatcher.Call(GeometryCache.Invoke(definition), this.definition.Name);
             }
 
             /// <summary>
@@ -116,7 +116,7 @@ namespace alleBex
                 {
                     // The message names the spec that failed, so the failing parameter can be
                     // identified.
-                    throw InstanceHolder65.Call(Holder104.Call(InstanceHolder967.Call(), ParameterIds.GetString(4653), SingletonHolder1316.Invoke(this.filter.definition)));
+                    throw InstanceHolder65.Call(Holder104.Call(InstanceHolder967.Call(), ParameterIds.GetString(4653), this.filter.definition.Name));
                 }
             }
         }

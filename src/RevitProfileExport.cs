@@ -22,7 +22,7 @@ namespace alleBex
             {
                 var dataProfileFields = API.GetProfileFieldDefinitions(document, dataProfileName, ProfileDirection.Export);
 
-                foreach (var field in dataProfileFields.Select(x => x.Name))
+                foreach (var field in dataProfileFields.Select(x => x.ColumnName))
                 {
                     // Each profile field crosses off one matching required name. A profile field
                     // that is not in the list leaves it unchanged, so extra fields never cause a
@@ -52,10 +52,10 @@ namespace alleBex
         {
             switch (state)
             {
-                case ProgressDialogState.Cancelled:
+                case ProgressDialogState.Canceled:
                     // Cancelling shows no status text.
                     return "";
-                case ProgressDialogState.Success:
+                case ProgressDialogState.Finished:
                     return string.Concat(progressTracker.Text, " ", progressTracker.Elapsed.ToString());
                 default:
                     return string.Empty;

@@ -533,6 +533,8 @@ namespace alleBex
 
       public AssemblySheetBuilder SheetGenerator { get; set; }
 
+      public string DocumentKey { get; set; }
+
       public ElementId SpoolAssemblyId { get; set; }
 
       public string SpoolNumber { get; set; }
