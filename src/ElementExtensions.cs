@@ -42,9 +42,9 @@ namespace alleBex
 
             for (int i = 0; i < rodCount; i++)
             {
-                // A single-rod element is flagged to FindElementsAtRod, and every rod shares one
+                // A single-rod element is flagged to FindObstructions, and every rod shares one
                 // clearance computed before the loop.
-                foreach (Element found in FindElementsAtRod(source, placement.GetRodOrigin(i), rodCount == 1, placement.GetRodLength(i), clearance, customFilter, includeHidden))
+                foreach (Element found in FindObstructions(source, placement.GetRodOrigin(i), rodCount == 1, placement.GetRodLength(i), clearance, customFilter, includeHidden))
                 {
                     yield return found;
                 }
@@ -52,12 +52,13 @@ namespace alleBex
         }
 
         /// <summary>
-        /// Casts rays down the rod from its top, from the origins that GetRayOrigins spreads over
-        /// the clearance, and returns each element hit within the rod's length once, nearest
-        /// distance kept. The hanger itself is left out; customFilter gets the element, its linked
-        /// element id, the distance from the top and whether the hanger has a single rod.
+        /// Casts rays down the rod from its top: one along the rod itself and the others from the
+        /// origins that GetRayOrigins spreads over the search radius. Each element hit within the
+        /// length comes back once, nearest distance kept, the hanger itself left out. The filter
+        /// gets the element, its linked element id, the distance from the top and whether the ray
+        /// along the rod hit it.
         /// </summary>
-        private static IEnumerable<Element> FindElementsAtRod(Element source, XYZ origin, bool singleRod, double rodLength, double clearance, Func<Element, ElementId, double, bool, bool> customFilter, bool includeHidden)
+        internal static Element[] FindObstructions(Element source, XYZ origin, bool singleRod, double length, double searchRadius, Func<Element, ElementId, double, bool, bool> filter, bool includeHidden)
         {
             Document document = source.Document;
             View3D view = document.ActiveView as View3D;
@@ -70,17 +71,27 @@ namespace alleBex
             intersector.FindReferencesInRevitLinks = true;
 
             var references = new List<ClashReference>();
-            foreach (UV point in GetRayOrigins(new UV(origin.X, origin.Y), clearance))
+            var alongRod = new HashSet<string>();
+            UV[] rayOrigins = GetRayOrigins(new UV(origin.X, origin.Y), searchRadius);
+            for (int i = 0; i < rayOrigins.Length; i++)
             {
-                references.AddRange(intersector.Find(new XYZ(point.U, point.V, origin.Z), -XYZ.BasisZ)
-                    .Where(hit => hit.Proximity <= rodLength)
-                    .Select(hit => new ClashReference(document, hit)));
+                ClashReference[] hits = intersector.Find(new XYZ(rayOrigins[i].U, rayOrigins[i].V, origin.Z), -XYZ.BasisZ)
+                    .Where(hit => hit.Proximity <= length)
+                    .Select(hit => new ClashReference(document, hit))
+                    .ToArray();
+                // The first origin is the point itself, so its ray runs along the rod.
+                if (i == 0)
+                {
+                    alongRod.UnionWith(hits.Select(hit => hit.DistinctId));
+                }
+                references.AddRange(hits);
             }
 
             return FilterOverlapping(references)
                 .Where(reference => reference.Element.Id != source.Id)
-                .Where(reference => customFilter == null || customFilter(reference.Element, reference.LinkedElementId, reference.DistanceToOrigin, singleRod))
-                .Select(reference => reference.Element);
+                .Where(reference => filter == null || filter(reference.Element, reference.LinkedElementId, reference.DistanceToOrigin, alongRod.Contains(reference.DistinctId)))
+                .Select(reference => reference.Element)
+                .ToArray();
         }
 
         /// <summary>
