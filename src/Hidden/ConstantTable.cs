@@ -623,12 +623,15 @@ namespace alleBex
             { 25036, 1 },  // as LocationBreakDownManager creates its manager grid
             { 25040, 1 }, { 25044, 1 },
             // Core/Revit/Points/Forms/PointManager.2.cs
+            { 25424, (int)Core.Revit.Points.RevitFamilyHelper.CollectionScope.SelectAll },  // the whole scope: the drawing export is offered
+            { 25428, 1 }, { 25452, 1 },  // the exports report pending changes before they stop
             { 25432, 1 },
             { 25436, (int)SuppressibleMessageBox.MessageIconKind.Information },
             { 25440, 1 }, { 25456, 1 },
             { 25460, (int)SuppressibleMessageBox.MessageIconKind.Information },
             { 25464, 2 },  // the row after the header (1-based)
             { 25472, 1 },
+            { 25484, 1 },  // the workbook is closed once saved, as LocationBreakDownManager closes its own
             // ViewGridCommand.cs
             { 26124, 360 },  // hue span in degrees (HsvToRgb)
             { 26136, 100 }, { 26156, 360 }, { 26168, 100 },
@@ -778,6 +781,8 @@ namespace alleBex
             { 34552, 1 },
             { 34688, 2 },  // half the element size
             { 34696, 1 }, { 76884, 1 },
+            { 34772, double.MaxValue },  // no hit yet: any hit is closer
+            { 34808, double.MaxValue / 2 },  // still above this: no hit lowered the movement
             // FamilyTrapezeHanger.cs
             { 34892, 1 },
             { 34900, 1 },  // a symbol exists: placement can go ahead
@@ -1089,7 +1094,8 @@ namespace alleBex
             { 70880, 1 },
             // SleeveBuilder.7.cs
             { 70904, 2 },  // half the clearance on each side
-            { 70920, -2 }, { 88788, 4 }, { 88796, 1 }, { 88800, 2 }, { 88804, 3 },
+            { 88788, 4 }, { 88796, 1 }, { 88800, 2 }, { 88804, 3 },
+            { 88780, 2 },  // half the part's width
             // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner.5.cs
             { 71636, 1 },  // an empty filter is allowed
             { 71640, 1 }, { 71644, 1 },

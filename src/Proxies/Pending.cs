@@ -192,11 +192,9 @@ namespace alleBex
         internal static MultiRunConfiguration Invoke(HangerPlacementBase hanger) => hanger.MultiRunConfigData;
     }
 
-    // Points of the manager whose presence lets the drawing export run; the manager has several
-    // point lists and the call site names none.
     internal static class StaticHolder0552
     {
-        internal static IEnumerable<object> Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager) => throw new NotImplementedException("StaticHolder0552: which points of the point manager allow the drawing export can't be told");
+        internal static IEnumerable<global::alleBex.Core.Revit.Points.Forms.PointManagerData> Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager) => manager.Points;
     }
 
     internal static class StaticHolder095
@@ -1910,7 +1908,7 @@ namespace alleBex
 
     internal static class DataProfileFieldBindingListHolder
     {
-        internal static System.ComponentModel.BindingList<global::alleBex.Core.Revit.Integration.DataProfileFieldDefinition> DataProfileFieldBindingList => null;
+        internal static System.ComponentModel.BindingList<global::alleBex.Core.Revit.Integration.DataProfileFieldDefinition> DataProfileFieldBindingList { get; } = new System.ComponentModel.BindingList<global::alleBex.Core.Revit.Integration.DataProfileFieldDefinition>();
     }
 
     internal static class InstanceHolder0676
