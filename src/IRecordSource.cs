@@ -29,5 +29,18 @@ namespace alleBex {
         /// <param name="tags">Tags to apply</param>
         void ApplyTags(IEnumerable<string> tags);
 
+        /// <summary>
+        /// Title block types offered for sheets
+        /// </summary>
+        string[] TitleBlockTypes {
+            get;
+        }
+
+        /// <summary>
+        /// Replaces the title block types
+        /// </summary>
+        /// <param name="titleBlockTypes">Title block types to keep</param>
+        void UpdateTitleBlockTypes(string[] titleBlockTypes);
+
     } //eof interface
 } //eof ns

@@ -218,4 +218,9 @@ namespace alleBex
     {
         internal static string Run(System.Text.Encoding encoding, byte[] bytes) => encoding.GetString(bytes);
     }
+
+    internal static class ButtonEditRepositoryHolder
+    {
+        internal static DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit ButtonEdit => null;
+    }
 }

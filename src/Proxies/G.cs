@@ -101,6 +101,11 @@ namespace alleBex
         internal static IEnumerable<DevExpress.XtraGrid.Columns.GridColumn> GridColumns => null;
     }
 
+    internal static class GridColumnHolder
+    {
+        internal static DevExpress.XtraGrid.Columns.GridColumn Column => null;
+    }
+
     internal static class GridLayout2
     {
         internal static string Invoke(global::alleBex.Core.Revit.Framework.ConfigurationDataBase configuration) => configuration.DefaultConfigurationFileName;

@@ -34,6 +34,25 @@ namespace Talnelia.Autodesk.Revit.PublicDefinitions
     }
 
     /// <summary>
+    /// Names of the public parameters; each is its own name.
+    /// </summary>
+    internal static class PublicParameterName
+    {
+        internal const string Size = nameof(Size);
+    }
+
+    /// <summary>
+    /// The status parameter's name and the text shown where a value does not apply; each is its
+    /// own name.
+    /// </summary>
+    internal static class Definitions
+    {
+        internal const string Status_Parameter = nameof(Status_Parameter);
+
+        internal const string NOT_APPLICABLE = nameof(NOT_APPLICABLE);
+    }
+
+    /// <summary>
     /// Resource names; each returns its own name.
     /// </summary>
     internal static class alleBex

@@ -10,7 +10,7 @@ namespace alleBex.Core.Revit.UI
     /// Paints the grid's status cells in the colour of the status definition, from the binding
     /// source, whose name the cell holds.
     /// </summary>
-    internal class StatusComponent : Component, ISupportInitialize
+    internal partial class StatusComponent : Component, ISupportInitialize
     {
         private GridView sourceGridView;
 
@@ -58,7 +58,7 @@ namespace alleBex.Core.Revit.UI
             {
                 return;
             }
-            string name = sourceGridView.GetRowCellValue(e.RowHandle, e.Column)?.ToString();
+            string name = ((GridView)sender).GetRowCellValue(e.RowHandle, e.Column)?.ToString();
             StatusDefinition status = (SourceBindingSource?.List)?.OfType<StatusDefinition>().FirstOrDefault(x => x.Name == name);
             if (status != null)
             {

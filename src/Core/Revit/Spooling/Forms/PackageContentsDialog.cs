@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
+using static Talnelia.Autodesk.Revit.PublicDefinitions.Definitions;
 using static alleBex.RevitExtensions;
 
 namespace alleBex.Core.Revit.Spooling.Forms
@@ -36,7 +37,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // Each package first resolves its sheet, then yields one row per item it holds:
             // selected elements that are neither packaged by fabrication nor FRP components,
             // followed by all of its assemblies. A package with no such items adds no rows.
-            PackageData.AddRange(from package in packageGroup.Do(q => q.ResolveSheet(ViewSheetSequenceHolder.Sheets))
+            CollectionHelper.AddRange(PackageData, from package in packageGroup.Do(q => q.ResolveSheet(ViewSheetSequenceHolder.Sheets))
                                  from data in from sub in
                                                    (from element in package.GetSelectedElements()
                                                     where GetIsPackagedByFabrication(element) == false
@@ -69,26 +70,26 @@ namespace alleBex.Core.Revit.Spooling.Forms
                     CategoryName = Holder096.GetAssemblyCategoryName();
                     // A missing level gives an empty string rather than null, so the grid never
                     // receives null for this column.
-                    Level = GetLevel(subSpool)?.Name ?? "";
+                    Level = RevitExtensions.GetLevel(subSpool)?.Name ?? "";
                     SpoolName = subSpool.Name;
                 }
                 else
                 {
-                    CategoryName = GetDisplayName(GetBuiltInCategory(element));
-                    FamilyName = GetFamilyName(element);
+                    CategoryName = RevitExtensions.GetDisplayName(RevitExtensions.GetBuiltInCategory(element));
+                    FamilyName = RevitExtensions.GetElementType(element)?.FamilyName;
                     var fabricationPart = element as FabricationPart;
                     // For fabrication parts, the type shows the product entry number, or the
                     // general product description when that number is empty. Other elements use
                     // their family type name.
-                    FamilyType = fabricationPart is { } ? ProductEntryNumber(fabricationPart).OrIfEmpty(ProductEntryGeneralDescription(fabricationPart)) : GetFamilyTypeName(element);
-                    Length = GetLength(element, ViewHolder.CurrentView);
-                    Level = GetLevel(element)?.Name ?? "";
-                    Size = GetParameterValue<string>(element, PublicParameterName.Size);
+                    FamilyType = fabricationPart is { } ? ProductEntryNumber(fabricationPart).OrIfEmpty(ProductEntryGeneralDescription(fabricationPart)) : RevitExtensions.GetTypeName(element);
+                    Length = RevitExtensions.GetLength(element);
+                    Level = RevitExtensions.GetLevel(element)?.Name ?? "";
+                    Size = RevitExtensions.GetParameterValue<string>(element, PublicParameterName.Size);
                 }
 
                 // Status is read the same way for assemblies and parts. When the parameter is
                 // missing, the "not applicable" text set above stays in place.
-                if (TryGetParameter(element, Status_Parameter, out var p))
+                if (RevitExtensions.TryGetParameter(element, Status_Parameter, out var p))
                 {
                     Status = p.AsString();
                 }
@@ -126,10 +127,10 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // Size and length are formatted with the current unit settings.
             PackageContentsGridView.Bind<(SheetRecord package, PackageContentsData element)>()
                 .BindProperty(PackageNameGridColumn, c => c.package.Name)
-                .BindProperty(PackageStatusGridColumn, c => c.package.StatusName)
-                .BindProperty(PackageLevelGridColumn, c => c.package.LevelName)
-                .BindProperty(PackageTitleBlockGridColumn, c => c.package.TitleBlockName)
-                .BindProperty(PackageTitleBlockTypeGridColumn, c => c.package.TitleBlockTypeName)
+                .BindProperty(PackageStatusGridColumn, c => c.package.Status)
+                .BindProperty(PackageLevelGridColumn, c => c.package.Level)
+                .BindProperty(PackageTitleBlockGridColumn, c => c.package.TitleBlock)
+                .BindProperty(PackageTitleBlockTypeGridColumn, c => c.package.TitleBlockType)
                 .BindProperty(CategoryGridColumn, c => c.element.CategoryName)
                 .BindProperty(SpoolNameGridColumn, c => c.element.SpoolName)
                 .BindProperty(ElementLevelGridColumn, c => c.element.Level)
@@ -138,7 +139,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 .BindProperty(FamilyTypeGridColumn, c => c.element.FamilyType)
                 .BindProperty(SizeGridColumn, c => c.element.Size, unit: UnitSettings.Current)
                 .BindProperty(LengthGridColumn, c => c.element.Length, unit: UnitSettings.Current)
-                .Complete()
+                .ConfigureView()
                 .ConfigureDataTableButton();
             PackageContentsGridView.CustomColumnDisplayText += PackageContentsGridView_CustomColumnDisplayText;
         }

@@ -64,8 +64,8 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 .WithColumn(TitleBlockColumn, item => item.TitleBlock)
                 .WithColumn(TitleBlockTypeColumn, item => item.TitleBlockType)
                 .ConfigureView()
-                .SetColumnsFormatting(null, null, new[] { TitleBlockColumn }, null, null, CallbackCache.Callback)
-                .FinishSetup()
+                .BulkUpdateButton(null, null, new[] { TitleBlockColumn }, null, null, CallbackCache.Callback)
+                .WithStatusColumns()
                 .ConfigureColumns(new[] { SpoolNameColumn, SpoolPreFabPackageColumn, LevelColumn },
                     GridColumnEnumerableHolder.GridColumns)
                 .ConfigureDataTableButton();
@@ -95,9 +95,9 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 .WithColumn(PreFabPackageTitleBlockTypeGridColumn, item => item.TitleBlockType)
                 .WithColumn(PreFabPackageStatusGridColumn, item => item.Status)
                 .ConfigureView()
-                .SetColumnsFormatting(null, null, new[] { PreFabPackageTitleBlockGridColumn }, null, null,
+                .BulkUpdateButton(null, null, new[] { PreFabPackageTitleBlockGridColumn }, null, null,
                     CallbackCache.Callback)
-                .FinishSetup()
+                .WithStatusColumns()
                 .ConfigureColumns(new[] { PreFabPackageNameGridColumn, PreFabPackageLevelGridColumn },
                     GridColumnEnumerableHolder.GridColumns)
                 .ConfigureDataTableButton();

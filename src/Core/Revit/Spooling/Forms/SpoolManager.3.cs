@@ -17,12 +17,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 
 using alleBex.Core.Extensions;
-using alleBex.Core.Management;
-using alleBex.Core.Reporting;
-using alleBex.Core.Revit.DAL;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
-using alleBex.Core.Source;
 
 namespace alleBex.Core.Revit.Spooling.Forms
 {
@@ -59,23 +55,23 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// Because || short-circuits, once an earlier term is true the later UpdateCurrentRow calls
         /// do not run, so the package grid's pending row may not be committed by this check.
         /// </summary>
-        public override bool HasUnsavedChanges => (SpoolsGridView.UpdateCurrentRow() || SpoolsData.Any(x => x.HasChanges)) || (PreFabPackagesGridView.UpdateCurrentRow() || PreFabPackagesData.Any(x => x.HasChanges));
+        public override bool HasUnsavedChanges => (SpoolsGridView.UpdateCurrentRow() || SpoolsData.Any(x => x.HasChanges())) || (PreFabPackagesGridView.UpdateCurrentRow() || PreFabPackagesData.Any(x => x.HasChanges()));
 
         public override DialogResult RunDialog()
         {
-            return ShowDialog(Host.GetRevitMainWindow());
+            return ShowDialog(ResourceSource.MainWindow);
         }
 
         public override void LoadConfiguration()
         {
             // Initialise the Spooling Configuration Data
-            SpoolingConfigurationData = new T();
+            SpoolingConfigurationData = SpoolSheetsCommand.GetSpoolingConfigData();
 
             // Configure the Status Repository Combo Box Item
             StatusRepositoryItemComboBox.Items.Clear();
             ComboBoxItemCollection items = StatusRepositoryItemComboBox.Items;
             // Status names keep the record order and are not deduplicated.
-            object[] values = SpoolingConfigurationData.Records.Select((x) => x.StatusName).ToArray();
+            object[] values = SpoolingConfigurationData.Records.Select((x) => x.Name).ToArray();
             items.AddRange(values);
             StatusBindingSource.DataSource = SpoolingConfigurationData.Records;
             SpoolsGridView.ClearColumnsFilter();
@@ -85,7 +81,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         {
             // Only spools whose package name equals the row's new value are notified.
             IEnumerable<T> spoolManagersForPackage = GetSpoolsForPackage((string)PreFabPackagesGridView.GetRowCellValue(e.RowHandle, PreFabPackageNameGridColumn));
-            spoolManagersForPackage.ForEach(x => x.FireChangeEvent());
+            spoolManagersForPackage.ForEach(x => x.SetChangeState(ChangeTrackerState.Modified));
         }
 
         private void PopulatePackageItems()
@@ -93,7 +89,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             PreFabPackagesRepositoryItemComboBox.Items.Clear();
             ComboBoxItemCollection items = PreFabPackagesRepositoryItemComboBox.Items;
             // Package names are listed once each, in sorted order.
-            object[] values = PreFabPackagesData.Select(x => x.PrefabPackageName).Distinct().OrderBy(x => x).ToArray();
+            object[] values = PreFabPackagesData.Select(x => x.Name).Distinct().OrderBy(x => x).ToArray();
             items.AddRange(values);
         }
 
@@ -111,18 +107,18 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // Collect all the spools that exist together with their sheet data
             Dictionary<ElementId, (string, string, HashSet<ElementId>)> sheetData = SpoolSheetManager.LoadSpoolCache(ResourceSource.ActiveDocument);
             AssemblyInstance[] spoolsInDoc = sheetData.Select(x => x.Key.ToElement<AssemblyInstance>()).WhereNotNull().ToArray();
-            ViewSheet[] sheets = Array.Empty<ViewSheet>();
+            ViewSheet[] sheets = GetAllViewSheets();
 
             int totalStepsToDo = spoolsInDoc.Length;
             // The total is one step per spool plus one, so 3 spools give 4 steps.
-            DialogResult result = new ProgressTrackerDialog()
+            ProgressDialogState result = new ProgressTrackerDialog()
                 .WithTitle(string.Format(Strings.All_ProgressForm_Loading, Text))
                 .WithInfo(string.Format(Strings.All_ProgressForm_LoadingItems, SpoolsTabPage.Text))
                 .WithProgress(totalStepsToDo + 1)
                 .Run((p) => LoadSpools(p, spoolsInDoc, sheets));
 
             // Reset the entire form when the User Cancels the form during load
-            if (result == DialogResult.Cancel)
+            if (result == ProgressDialogState.Canceled)
             {
                 // A cancelled load clears both lists so no partly loaded data is shown.
                 SpoolsData.Clear();
@@ -149,8 +145,8 @@ namespace alleBex.Core.Revit.Spooling.Forms
         private void GenerateSheets(bool createSheetsIfRequired)
         {
             // Collect the spools and packages to process
-            T[] spoolsToProcess = SpoolsData.Where(x => x.HasChanges).ToArray();
-            SheetRecord[] packagesToProcess = PreFabPackagesData.Where(x => x.HasChanges).ToArray();
+            T[] spoolsToProcess = SpoolsData.Where(x => x.HasChanges()).ToArray();
+            SheetRecord[] packagesToProcess = PreFabPackagesData.Where(x => x.HasChanges()).ToArray();
 
             // Ensure there are any changes to saved
             if (!spoolsToProcess.Any() && !packagesToProcess.Any())
@@ -165,14 +161,14 @@ namespace alleBex.Core.Revit.Spooling.Forms
             List<string> errorMessages = new List<string>();
 
             // Configure the Progression Tracker
-            DialogResult result = new ProgressTrackerDialog()
+            ProgressDialogState result = new ProgressTrackerDialog()
                 .WithOwner(this)
                 .WithTitle(Strings.All_ProgressForm_SavingChanges)
                 .WithProgress(spoolsToProcess.Length + packagesToProcess.Length)
                 .Run((p) => ProcessSpools(p, spoolsToProcess, packagesToProcess, spoolIdsToBeProcessed, generatedSheets, errorMessages));
 
             // Let the user know the processing was cancelled
-            if (result == DialogResult.Cancel)
+            if (result == ProgressDialogState.Canceled)
             {
                 Logger.Warning(Strings.All_ProgressForm_Cancelled, StringHolder.Text);
             }
@@ -181,7 +177,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             if (errorMessages.Any())
             {
                 // Case-insensitive Distinct shows a message repeated for several spools only once.
-                Logger.Error(string.Join(alleBex.Core.Extensions.StringExtensions.NewLineCharacter, errorMessages.Distinct(StringComparer.OrdinalIgnoreCase)), Strings.AllTitle_AtLeastOneWarning);
+                Logger.Error(string.Join(Environment.NewLine, errorMessages.Distinct(StringComparer.OrdinalIgnoreCase)), Strings.AllTitle_AtLeastOneWarning);
             }
 
             // Open the created sheets
@@ -198,7 +194,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         private IEnumerable<T> GetSpoolsForPackage(string packageName)
         {
             // The comparison is exact and case-sensitive.
-            return SpoolsData.Where(x => x.PrefabPackageName == packageName);
+            return SpoolsData.Where(x => x.PreFabPackageName == packageName);
         }
 
         /// <summary>
@@ -211,13 +207,13 @@ namespace alleBex.Core.Revit.Spooling.Forms
             warning = null;
 
             // Determine the attributes required to Generate the sheet
-            SheetGenerator.Populate(ResourceSource.ActiveDocument, spoolManagerData.TitleBlockName, spoolManagerData.TemplateName);
+            SheetGenerator.Configure(ResourceSource.ActiveDocument, spoolManagerData.TitleBlock, spoolManagerData.TitleBlockType);
 
             // When the title block cannot be used, no transaction runs and only the warning is
             // returned.
-            if (!SheetGenerator.CanCreateSheet())
+            if (!SheetGenerator.TryPrepare())
             {
-                warning = string.Format(Strings.MSG_SpoolManager_CreateSheet_NoFile, TitleBlockColumn.Caption, spoolManagerData.TitleBlockName);
+                warning = string.Format(Strings.MSG_SpoolManager_CreateSheet_NoFile, TitleBlockColumn.Caption, spoolManagerData.TitleBlock);
             }
             else
             {
@@ -226,10 +222,10 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 {
                     // The spool update is logged in its own transaction, separate from the sheet
                     // creation that follows.
-                    RevitExtensions.RunInTransaction(ResourceSource.ActiveDocument, Strings.SpoolManager_CreateSheet_TransactionText + spoolManagerData.SpoolMark, () => LogSpoolUpdate(spoolManagerData));
+                    RevitExtensions.RunInTransaction(ResourceSource.ActiveDocument, Strings.SpoolManager_CreateSheet_TransactionText + spoolManagerData.SpoolName, () => LogSpoolUpdate(spoolManagerData));
 
                     // Create the Sheet for the spool
-                    sheetCreated = SheetGenerator.CreateAssemblySheet(spoolManagerData.SpoolId, spoolManagerData.SpoolMark, generatedSheets);
+                    sheetCreated = SheetGenerator.CreateAssemblySheet(spoolManagerData.SpoolId, spoolManagerData.SpoolName, generatedSheets);
                 }
                 catch (Autodesk.Revit.Exceptions.ArgumentException)
                 {
@@ -265,7 +261,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             }
 
             // Ask the user before regenerating the spools that already have a sheet
-            HashSet<string> spoolsWithSheets = new HashSet<string>(spoolManagersData.Where(x => x.HasSheet).Select(x => x.SpoolMark));
+            HashSet<string> spoolsWithSheets = new HashSet<string>(spoolManagersData.Where(x => x.ViewSheet != null).Select(x => x.SpoolName));
             // The HashSet lists each spool mark only once in the confirmation.
             if (spoolsWithSheets.Any())
             {
@@ -285,11 +281,11 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             foreach (T spoolManagerData in spoolManagersData)
             {
-                spoolManagerData.TitleBlockName = getTitleBlockName(spoolManagerData);
+                spoolManagerData.TitleBlock = getTitleBlockName(spoolManagerData);
                 // The status message is built from the title block name assigned on the line
                 // above, so these two lines must stay in this order.
-                spoolManagerData.CustomStatusMessage = string.Concat(spoolManagerData.TitleBlockName, Strings.SpoolManager_GenerateSheets_StatusSuffix);
-                spoolManagerData.TemplateName = getTemplateName(spoolManagerData);
+                spoolManagerData.SpoolSheetCondition = string.Concat(spoolManagerData.TitleBlock, Strings.SpoolManager_GenerateSheets_StatusSuffix);
+                spoolManagerData.TitleBlockType = getTemplateName(spoolManagerData);
                 // GenerateSheets only picks up rows with HasChanges, so marking each selected
                 // spool as Modified is what makes it part of this run.
                 spoolManagerData.SetChangeState(ChangeTrackerState.Modified);

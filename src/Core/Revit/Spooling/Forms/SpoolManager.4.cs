@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using alleBex.Core.Revit.Spooling.UserControls;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using Autodesk.Revit.DB;
@@ -25,13 +24,13 @@ namespace alleBex.Core.Revit.Spooling.Forms
         protected override void ProcessSpoolsAsync()
         {
             // Get selected spools
-            var spoolsToProcess = SpoolsData.GetSelectedSpools().ToArray();
+            var spoolsToProcess = ColumnEditorBinder.GetSelectedRows<T>(SpoolsGridView).ToArray();
             if (spoolsToProcess.Length == 0) return;
             
             // Taken once, before the dialog runs, so the full selection is passed to every
             // GenerateSheet call.
             var spoolIdsToBeProcessed = spoolsToProcess.Select(s => s.SpoolId).ToArray();
-            var packagesToProcess = PreFabPackagesData.GetSelectedReferences().ToArray();
+            var packagesToProcess = ColumnEditorBinder.GetSelectedRows<SheetRecord>(PreFabPackagesGridView).ToArray();
             var errorMessages = new HashSet<string>();
             var generatedSheets = new List<ViewSheet>();
 
@@ -41,98 +40,109 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 "Generating spool details and downloading to PC"
             };
 
-            eventUI.RaiseProgressTracker(Form, title, statusMessages, dialog =>
+            new ProgressTrackerDialog()
+                .WithOwner(this)
+                .WithTitle(title)
+                .WithInfo(statusMessages[0])
+                .WithProgress(spoolsToProcess.Length + packagesToProcess.Length)
+                .Run(dialog => ProcessSpools(dialog, spoolsToProcess, packagesToProcess, spoolIdsToBeProcessed, generatedSheets, errorMessages));
+        }
+
+        /// <summary>
+        /// Saves the given spools and packages, one progress step each.
+        /// </summary>
+        private void ProcessSpools(ProgressTrackerDialog dialog, T[] spoolsToProcess, SheetRecord[] packagesToProcess,
+            ElementId[] spoolIdsToBeProcessed, List<ViewSheet> generatedSheets, ICollection<string> errorMessages)
+        {
+            // Spools and packages share this counter, so the dialog keeps advancing past the
+            // spool count into the packages.
+            int processedCount = 0;
+
+            // Process each spool
+            foreach (var spoolManagerData in spoolsToProcess)
             {
-                // Spools and packages share this counter, so the dialog keeps advancing past the
-                // spool count into the packages.
-                int processedCount = 0;
-
-                // Process each spool
-                foreach (var spoolManagerData in spoolsToProcess)
-                {
-                    // Update dialog with status information
-                    dialog.Advance(processedCount++, $"Processing: {spoolManagerData.SpoolNumber}...");
-                    // Each spool gets its own transaction, so a failure in one spool's validation
-                    // does not roll back the work already committed for earlier spools.
-                    RevitExtensions.ExecuteTransaction(ActiveUiDocument.Document,
-                        $"Assign Loaded Data To Grid Control: {spoolManagerData.SpoolNumber}",
-                        () =>
-                        {
-                            var assembly = spoolManagerData.GetAssemblyInstance();
-
-                            // When validation succeeds, configError is not merged, but
-                            // parameterErrors is still read below, so per-parameter errors are
-                            // reported either way.
-                            if (!spoolManagerData.ValidateParameters(SpoolingConfigurationData, out var parameterErrors, out var configError))
-                                errorMessages.UnionWith(configError);
-
-                            // Parameter errors go to the sheet manager as a ReportErrors update
-                            // tied to this assembly, not into errorMessages, so they never show up
-                            // as pending action text.
-                            if (parameterErrors.Any())
-                                SpoolSheetManager.NotifySpoolUpdated(ActiveUiDocument.Document,
-                                    new SpoolSheetManager.SpoolUpdateEventArgs(SpoolSheetManager.SpoolUpdateAction.ReportErrors,
-                                        assembly, null, parameterErrors));
-                        });
-
-                    if (spoolManagerData.IncludeInSheetExport)
-                    {
-                        // Sheet generation receives the ids of every selected spool, not just this
-                        // one.
-                        if (GenerateSheet(spoolManagerData, spoolIdsToBeProcessed,
-                                out var generatedSheet,
-                                out var errorMessage))
-                        {
-                            generatedSheets.Add(generatedSheet);
-                            spoolManagerData.GeneratedSpoolSheet = generatedSheet;
-                        }
-                        else
-                        {
-                            errorMessages.Add(errorMessage);
-                        }
-                    }
-
-                    // errorMessages is shared across the whole run, so this is the first error
-                    // from any spool processed so far, not necessarily one from this spool; null
-                    // when nothing has failed yet.
-                    spoolManagerData.SetPendingActionText(errorMessages.FirstOrDefault());
-                    // The assembly instance is fetched again here rather than reused from inside
-                    // the transaction, because that local only exists in the lambda.
-                    spoolManagerData.SetCustomStatus(spoolManagerData.GetAssemblyInstance(), GetCustomStatus());
-                    // Success is set even when validation or sheet generation failed; the failures
-                    // surface only through the pending action text and the reported errors.
-                    spoolManagerData.SetChangeState(ChangeTrackerState.Success);
-
-                    dialog.UpdateElapsedTime();
-                }
-            
-                // All selected packages are checked inside one transaction, after every spool has
-                // been processed.
-                RevitExtensions.ExecuteTransaction(ActiveUiDocument.Document,
-                    $"Assign Loaded Data To Grid Control: {PreFabPackagesTabPage.Text}",
+                // Update dialog with status information
+                dialog.Advance(processedCount++, $"Processing: {spoolManagerData.SpoolName}...");
+                // Each spool gets its own transaction, so a failure in one spool's validation
+                // does not roll back the work already committed for earlier spools.
+                RevitExtensions.ExecuteTransaction(ResourceSource.ActiveDocument,
+                    $"Assign Loaded Data To Grid Control: {spoolManagerData.SpoolName}",
                     () =>
                     {
-                        // Process each package
-                        foreach (var package in packagesToProcess)
-                        {
-                            // Update dialog with status information
-                            dialog.Advance(processedCount++, $"Processing: {package.RawValue}...");
+                        var assembly = spoolManagerData.Spool;
 
-                            // Validate package assemblies exist
-                            if (!package.CheckAssemblies(null, false))
-                            {
-                                // The same text is added for every invalid package, and the set
-                                // keeps only one copy of it.
-                                errorMessages.Add($"Pack ID is not valid in this model space in tab {PreFabPackagesTabPage.Text}");
-                            }
+                        // When validation succeeds, configError is not merged, but
+                        // parameterErrors is still read below, so per-parameter errors are
+                        // reported either way.
+                        if (!spoolManagerData.TryGetParameterNames(SpoolingConfigurationData, out var parameterErrors, out var configError))
+                            CollectionHelper.AddRange(errorMessages, configError);
 
-                            dialog.UpdateElapsedTime();
-                        }
+                        // Parameter errors go to the sheet manager as an Updated update
+                        // tied to this assembly, not into errorMessages, so they never show up
+                        // as pending action text.
+                        if (parameterErrors.Any())
+                            SpoolSheetManager.NotifySpoolUpdated(ResourceSource.ActiveDocument,
+                                new SpoolSheetManager.SpoolUpdateEventArgs(SpoolSheetManager.SpoolUpdateAction.Updated,
+                                    assembly, null, parameterErrors));
                     });
 
-                // Refreshes the package trackers once, after all spools and packages are done.
-                PreFabPackagesGridView.RefreshTrackers(PreFabPackagesData);
-            });
+                if (spoolManagerData.IsSpoolValid)
+                {
+                    // Sheet generation receives the ids of every selected spool, not just this
+                    // one.
+                    if (TryGenerateSheet(spoolManagerData, spoolIdsToBeProcessed,
+                            out var generatedSheet,
+                            out var errorMessage))
+                    {
+                        generatedSheets.Add(generatedSheet);
+                        spoolManagerData.ViewSheet = generatedSheet;
+                    }
+                    else
+                    {
+                        errorMessages.Add(errorMessage);
+                    }
+                }
+
+                // errorMessages is shared across the whole run, so this is the first error
+                // from any spool processed so far, not necessarily one from this spool; null
+                // when nothing has failed yet.
+                spoolManagerData.SetPendingActionText(errorMessages.FirstOrDefault());
+                // The assembly instance is fetched again here rather than reused from inside
+                // the transaction, because that local only exists in the lambda.
+                spoolManagerData.SetCustomStatus(spoolManagerData.Spool, spoolManagerData.SpoolStatus);
+                // Success is set even when validation or sheet generation failed; the failures
+                // surface only through the pending action text and the reported errors.
+                spoolManagerData.SetChangeState(ChangeTrackerState.Computed);
+
+                dialog.UpdateElapsedTime();
+            }
+        
+            // All selected packages are checked inside one transaction, after every spool has
+            // been processed.
+            RevitExtensions.ExecuteTransaction(ResourceSource.ActiveDocument,
+                $"Assign Loaded Data To Grid Control: {PreFabPackagesTabPage.Text}",
+                () =>
+                {
+                    // Process each package
+                    foreach (var package in packagesToProcess)
+                    {
+                        // Update dialog with status information
+                        dialog.Advance(processedCount++, $"Processing: {package.Name}...");
+
+                        // Validate package assemblies exist
+                        if (!package.CheckAssemblies(null, false))
+                        {
+                            // The same text is added for every invalid package; it is shown
+                            // only once.
+                            errorMessages.Add($"Pack ID is not valid in this model space in tab {PreFabPackagesTabPage.Text}");
+                        }
+
+                        dialog.UpdateElapsedTime();
+                    }
+                });
+
+            // Refreshes the package trackers once, after all spools and packages are done.
+            PreFabPackagesGridView.RefreshTrackers(PreFabPackagesData);
         }
         #endregion
 
@@ -153,48 +163,59 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 $"Transferring spool packages from '{PreFabPackagesTabPage}'."
             };
 
-            eventUI.RaiseProgressTracker(Form, title, statusMessage, dialog =>
+            new ProgressTrackerDialog()
+                .WithOwner(this)
+                .WithTitle(title)
+                .WithInfo(statusMessage[0])
+                .WithProgress(selectedPackages.Length)
+                .Run(dialog => TransferPacks(dialog, selectedPackages, getTitleBlock, getTitleBlockType));
+        }
+
+        /// <summary>
+        /// Transfers the packages with the given progress dialog, one step each.
+        /// </summary>
+        private void TransferPacks(ProgressTrackerDialog dialog, SheetRecord[] selectedPackages,
+            Func<SheetRecord, string> getTitleBlock, Func<SheetRecord, string> getTitleBlockType)
+        {
+            // Process each selected package
+            foreach (var package in selectedPackages)
             {
-                // Process each selected package
-                foreach (var package in selectedPackages)
+                dialog.WithInfo($"Processing Spool Pack: {package.Name}...");
+
+                // Only handle packages whose sheet number could be set
+                if (package.TrySetSheetNumber(false))
                 {
-                    dialog.WithInfo($"Processing Spool Pack: {package.RawValue}...");
-
-                    // Only handle packages whose sheet number could be set
-                    if (package.TrySetSheetNumber(false))
+                    // A failure in one package is logged and the loop moves on, so the
+                    // remaining packages are still transferred and the dialog still advances.
+                    try
                     {
-                        // A failure in one package is logged and the loop moves on, so the
-                        // remaining packages are still transferred and the dialog still advances.
-                        try
-                        {
-                            // Update the package with title block and title block type
-                            package.SetTitleBlock(getTitleBlock(package));
-                            package.SetTitleBlockType(getTitleBlockType(package));
+                        // Update the package with title block and title block type
+                        package.TitleBlock = getTitleBlock(package);
+                        package.TitleBlockType = getTitleBlockType(package);
 
-                            // Save the package and update its spools
-                            package.SaveChanges();
-                            // Spools are marked as transferred only after SaveChanges returns
-                            // without throwing.
-                            GetSpoolsByPackage(package.RawValue).ForEach(spool => spool.MarkAsTransferred());
-                        }
-                        catch (Exception ex)
-                        {
-                            // Log any errors that occurred during processing
-                            Logger.LogError($"Error processing Spool Pack '{package.RawValue}': {ex.Message}", StringHolder.Text);
-                        }
+                        // Save the package and update its spools
+                        package.SaveChanges();
+                        // Spools are marked as transferred only after SaveChanges returns
+                        // without throwing.
+                        GetSpoolsForPackage(package.Name).ForEach(spool => spool.SetChangeState(ChangeTrackerState.Computed));
                     }
-                    
-                    // Runs for packages whose sheet number could not be set as well, so progress
-                    // always reaches the number of selected packages.
-                    dialog.Increment();
+                    catch (Exception ex)
+                    {
+                        // Log any errors that occurred during processing
+                        Logger.LogError($"Error processing Spool Pack '{package.Name}': {ex.Message}", StringHolder.Text);
+                    }
                 }
-            });
+                
+                // Runs for packages whose sheet number could not be set as well, so progress
+                // always reaches the number of selected packages.
+                dialog.Increment();
+            }
         }
 
         /// <inheritdoc/>
         protected virtual void SetSpoolPackageName(IEnumerable<T> spools, string packageName)
         {
-            spools.ForEach(s => s.SpoolPackageId = packageName);
+            spools.ForEach(s => s.PreFabPackageName = packageName);
         }
 
         /// <summary>
@@ -203,12 +224,12 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// <param name="packagesToDelete"></param>
         protected override void DeletePackages(SheetRecord[] packagesToDelete)
         {
-            RevitExtensions.ExecuteTransaction(ActiveUiDocument.Document, "Delete Packages", () =>
+            RevitExtensions.ExecuteTransaction(ResourceSource.ActiveDocument, "Delete Packages", () =>
             {
                 // Only packages with a spool creation status of 4 are removed; any other selected
                 // package is left untouched.
                 var transferredPackages = packagesToDelete
-                    .Where(p => p.PackageStatus.SpoolCreationStatus == 4);
+                    .Where(p => (int)p.GetChangeState() == 4);
 
                 foreach (var package in transferredPackages)
                 {
@@ -217,8 +238,8 @@ namespace alleBex.Core.Revit.Spooling.Forms
                     PreFabPackagesData.Remove(package);
                     package.CheckAssemblies(null, false);
 
-                    package.AssemblyInstances.ForEach(spool =>
-                        SpoolsData.First(s => s.SpoolId == spool.Id).SpoolPackageId = StringHolder.Text);
+                    package.GetAssemblies().ForEach(spool =>
+                        SpoolsData.First(s => s.SpoolId == spool.Id).PreFabPackageName = StringHolder.Text);
                 }
             });
         }
@@ -228,14 +249,14 @@ namespace alleBex.Core.Revit.Spooling.Forms
         {
             // spoolId is not used here; the result is true when any spool's package id contains
             // packageName, compared with the invariant culture.
-            return SpoolsData.Any(s => s.SpoolPackageId.ContainsInvariant(packageName));
+            return SpoolsData.Any(s => s.PreFabPackageName.ContainsInvariant(packageName));
         }
 
         /// <inheritdoc/>
         protected virtual void LogSpoolUpdate(T spoolManagerData)
         {
-            RevitExtensions.ExecuteTransaction(ActiveUiDocument.Document, "Update Spool",
-                () => SpoolUpdateLogger.Log(ActiveUiDocument.Document, spoolManagerData.PendingUpdate, spoolManagerData.SpoolId));
+            RevitExtensions.ExecuteTransaction(ResourceSource.ActiveDocument, "Update Spool",
+                () => SpoolSheetManager.NotifySpoolUpdated(ResourceSource.ActiveDocument, new SpoolSheetManager.SpoolUpdateEventArgs(SpoolSheetManager.SpoolUpdateAction.Updated, ResourceSource.ActiveDocument, spoolManagerData.SpoolId)));
         }
 
         /// <inheritdoc/>
@@ -245,7 +266,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // null-conditional call.
             renamer.ApplyRenames(renamedSpool =>
                 SpoolsData.FirstOrDefault(s => s.SpoolId == renamedSpool.Spool.SpoolId)?
-                    .RenameSpool(renamer.Options, renamedSpool));
+                    .OnRename(renamer.Document, renamedSpool));
         }
         #endregion
     }

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using alleBex.Core.Library.UI.Extensions;
 using alleBex.Core.Revit.UI;
 
 namespace alleBex.Core.Revit.Spooling.Forms
@@ -34,9 +33,6 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             this.FormClosing += OnFormClosing;
             this.FormClosed += OnFormClosed;
-
-            var spoolDataGridView = this.Components().DataGridView<T>(SpoolsGridView, this.SpoolsTabPage.Page());
-            var prefabPackageDataGridView = this.Components().DataGridView<SheetRecord>(PreFabPackagesGridView, this.PreFabPackagesTabPage.Page());
         }
 
         #region Private Properties

@@ -14,7 +14,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
     /// One grid row per spool. The internal UpdateSpool overload fills it and must run before any
     /// other member is read.
     /// </summary>
-    internal abstract class SpoolManagerDataBase : IStatusProvider, ElementCollection<AssemblyInstance>, PropertyBinding, IRenamerNameProvider, ISheetInfo
+    internal abstract partial class SpoolManagerDataBase : IStatusProvider, ElementCollection<AssemblyInstance>, PropertyBinding, IRenamerNameProvider, ISheetInfo
     {
         public abstract void UpdateSpool(AssemblyInstance spool);
 

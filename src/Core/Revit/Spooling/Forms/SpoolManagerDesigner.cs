@@ -30,7 +30,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             this.StatusColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.StatusRepositoryItemComboBox = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
             this.PreFabPackagesRepositoryItemComboBox = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-            this.ConfigurationFormAction = new DevExpress.XtraEditors.ButtonEdit();
+            this.ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             this.BarManager = new DevExpress.XtraBars.BarManager(this.components);
             this.SpoolsBar = new DevExpress.XtraBars.Bar();
             this.RenameButton = new DevExpress.XtraBars.BarButtonItem();
@@ -58,7 +58,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             this.PreFabPackageTitleBlockGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.PreFabPackageTitleBlockTypeGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.PreFabPackageStatusGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.SpoolStatusComponent = new alleBex.Core.alleBexWinFormsUI.BindingComponent(this.components);
+            this.SpoolStatusComponent = new alleBex.Core.Revit.UI.StatusComponent(this.components);
             this.StatusBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.SpoolFamilyTypeNamesComponent = new alleBex.FamilyTypeEditor(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.SpoolsGridControl)).BeginInit();
@@ -81,7 +81,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // 
             // PersistentRepository
             // 
-            this.PersistentRepository.Items.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.PersistentRepositories.Items.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this.StatusRepositoryItemComboBox});
             // 
             // SpoolsGridControl
@@ -93,7 +93,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // StatusRepositoryItemComboBox sits in PersistentRepository, not in this grid's own
             // RepositoryItems. This grid reaches it through the external repository. The packages
             // status column also uses it, so one editor instance serves both status columns.
-            this.SpoolsGridControl.ExternalRepository = this.PersistentRepository;
+            this.SpoolsGridControl.ExternalRepository = this.PersistentRepositories;
             this.SpoolsGridControl.MainView = this.SpoolsGridView;
             this.SpoolsGridControl.Name = "SpoolsGridControl";
             // These editors are owned by the spools grid only. The packages grid has no
@@ -460,17 +460,17 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // 
             // SpoolStatusComponent
             // 
-            this.SpoolStatusComponent.BindingSource = this.StatusBindingSource;
-            this.SpoolStatusComponent.LayoutView = this.SpoolsGridView;
-            this.SpoolStatusComponent.RepositoryItemComboBoxData = this.StatusRepositoryItemComboBox;
+            this.SpoolStatusComponent.SourceBindingSource = this.StatusBindingSource;
+            this.SpoolStatusComponent.SourceGridView = this.SpoolsGridView;
+            this.SpoolStatusComponent.SourceRepositoryItemComboBox = this.StatusRepositoryItemComboBox;
             // 
             // SpoolFamilyTypeNamesComponent
             // 
-            this.SpoolFamilyTypeNamesComponent.RepositoryItemKind = alleBex.ButtonEditRepositoryHolder.ButtonEdit;
-            this.SpoolFamilyTypeNamesComponent.ColumnKind = alleBex.GridColumnHolder.Column;
+            this.SpoolFamilyTypeNamesComponent.FamilyFilePathBrowseButton = alleBex.ButtonEditRepositoryHolder.ButtonEdit;
+            this.SpoolFamilyTypeNamesComponent.FamilyFilePathColumn = alleBex.GridColumnHolder.Column;
             this.SpoolFamilyTypeNamesComponent.FamilyNameColumn = this.TitleBlockColumn;
-            this.SpoolFamilyTypeNamesComponent.TypeNameColumn = this.TitleBlockTypeColumn;
-            this.SpoolFamilyTypeNamesComponent.TypeNameRepositoryItem = this.TitleBlockTypeComboBox;
+            this.SpoolFamilyTypeNamesComponent.FamilyTypeColumn = this.TitleBlockTypeColumn;
+            this.SpoolFamilyTypeNamesComponent.FamilyTypeComboBox = this.TitleBlockTypeComboBox;
             // 
             // SpoolManager
             // 
@@ -487,7 +487,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             this.Name = "SpoolManager";
             // Work deferred to the Shown event runs after this layout is complete and the window
             // is visible.
-            this.Shown += new System.EventHandler(this.SpoolManager_Shown);
+            this.Shown += new System.EventHandler(this.OnFormShown);
             ((System.ComponentModel.ISupportInitialize)(this.SpoolsGridControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.SpoolsGridView)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.TitleBlockColumnComboBox)).EndInit();

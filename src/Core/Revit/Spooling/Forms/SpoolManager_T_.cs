@@ -44,7 +44,7 @@ namespace alleBex.Core.Revit.Spooling.Forms {
             // This text is the title-block prompt's caption and the progress dialog's title.
             var assemblyName = PreFabPackagesTabPage.Text + ResourceStrings.ReadString(4653) + GenerateSheetsButton.Caption;
             // Cancelling the title-block choice aborts the run before any sheet is created.
-            if (!TitleBlockSelector.TryGetPackageTitleBlockInfo(context.selectedPackages, this, assemblyName,
+            if (!TitleBlockSelector.TrySelect(context.selectedPackages, this, assemblyName,
                 ConstantTable.ReadInt32(5404) != 0,
                 out context.getTitleBlock, out context.getTitleBlockType)) {
                 return;
