@@ -138,6 +138,7 @@ namespace alleBex
             { 3560, 1 },
             { 3572, (int)RevitUI.Result.Succeeded },
             // SheetRecord.cs
+            { 3708, 1 }, { 3712, 1 },  // edited packages are tracked
             { 3644, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
             { 3652, 1 },  // one level: its own name
             { 3664, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
@@ -195,6 +196,7 @@ namespace alleBex
             // Core/Revit/Spooling/Forms/SpoolManager_T_.cs
             { 5432, 1 }, { 5444, 1 },
             // Core/Revit/Spooling/Forms/SpoolManagerDataBase.cs
+            { 5928, 1 },  // the Spool Manager tracks edited rows
             { 5908, (int)TalneliaScope.All },
             { 5916, (int)TalneliaScope.All },
             // SleeveBuilder.cs

@@ -55,7 +55,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// Because || short-circuits, once an earlier term is true the later UpdateCurrentRow calls
         /// do not run, so the package grid's pending row may not be committed by this check.
         /// </summary>
-        public override bool HasUnsavedChanges => (SpoolsGridView.UpdateCurrentRow() || SpoolsData.Any(x => x.HasChanges())) || (PreFabPackagesGridView.UpdateCurrentRow() || PreFabPackagesData.Any(x => x.HasChanges()));
+        public override bool HasUnsavedChanges => (SpoolsGridView.UpdateCurrentRow() || SpoolsData.Any(x => x.IsTrackerActive())) || (PreFabPackagesGridView.UpdateCurrentRow() || PreFabPackagesData.Any(x => x.IsTrackerActive()));
 
         public override DialogResult RunDialog()
         {
@@ -145,8 +145,8 @@ namespace alleBex.Core.Revit.Spooling.Forms
         private void GenerateSheets(bool createSheetsIfRequired)
         {
             // Collect the spools and packages to process
-            T[] spoolsToProcess = SpoolsData.Where(x => x.HasChanges()).ToArray();
-            SheetRecord[] packagesToProcess = PreFabPackagesData.Where(x => x.HasChanges()).ToArray();
+            T[] spoolsToProcess = SpoolsData.Where(x => x.IsTrackerActive()).ToArray();
+            SheetRecord[] packagesToProcess = PreFabPackagesData.Where(x => x.IsTrackerActive()).ToArray();
 
             // Ensure there are any changes to saved
             if (!spoolsToProcess.Any() && !packagesToProcess.Any())
