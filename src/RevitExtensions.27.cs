@@ -75,7 +75,7 @@ namespace alleBex
             public RevitExtensions.GroupFilter2 groupFilter;
             internal bool MatchesDefinition(Autodesk.Revit.DB.Definition definition)
             {
-                return NameMatcher.Call(GeometryCache.Invoke(definition), this.definition.Name);
+                return NameMatcher.Call(GeometryCache.Invoke(definition), SingletonHolder1316.Invoke(this.definition));
             }
 
             /// <summary>
@@ -116,7 +116,7 @@ namespace alleBex
                 {
                     // The message names the spec that failed, so the failing parameter can be
                     // identified.
-                    throw InstanceHolder65.Call(Holder104.Call(InstanceHolder967.Call(), ParameterIds.GetString(4653), this.filter.definition.Name));
+                    throw InstanceHolder65.Call(Holder104.Call(InstanceHolder967.Call(), ParameterIds.GetString(4653), SingletonHolder1316.Invoke(this.filter.definition)));
                 }
             }
         }

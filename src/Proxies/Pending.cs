@@ -109,7 +109,7 @@ namespace alleBex
 
     internal static class FabricationPartTypeCaster
     {
-        internal static FabricationPartType CastToFabricationPartType(ElementType elementType) => (FabricationPartType)elementType;
+        internal static FabricationPartType CastToFabricationPartType(ElementType elementType) => (FabricationPartType)(int)elementType.GetPartType();
     }
 
     internal static class Holder962
@@ -134,7 +134,7 @@ namespace alleBex
 
     internal static class SingletonHolder1316
     {
-        internal static string Invoke(ParameterSpec spec) => spec.Name;
+        internal static string Invoke(SharedParameterSpec spec) => spec.Name;
     }
 
     internal static class StaticInstanceHolder022
