@@ -138,6 +138,7 @@ namespace alleBex
             { 3560, 1 },
             { 3572, (int)RevitUI.Result.Succeeded },
             // SheetRecord.cs
+            { 3692, 1 },  // no views of the package to remove: the sheet number is free
             { 3708, 1 }, { 3712, 1 },  // edited packages are tracked
             { 3644, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
             { 3652, 1 },  // one level: its own name
