@@ -42,13 +42,56 @@ namespace alleBex
 
             for (int i = 0; i < rodCount; i++)
             {
-                // A single-rod element is flagged to FindElementsAtRod, and every rod shares one
+                // A single-rod element is flagged to FindObstructions, and every rod shares one
                 // clearance computed before the loop.
-                foreach (Element found in FindElementsAtRod(source, placement.GetRodOrigin(i), rodCount == 1, placement.GetRodLength(i), clearance, customFilter, includeHidden))
+                foreach (Element found in FindObstructions(source, placement.GetRodOrigin(i), rodCount == 1, placement.GetRodLength(i), clearance, customFilter, includeHidden))
                 {
                     yield return found;
                 }
             }
+        }
+
+        /// <summary>
+        /// Casts rays down the rod from its top: one along the rod itself and the others from the
+        /// origins that GetRayOrigins spreads over the search radius. Each element hit within the
+        /// length comes back once, nearest distance kept, the hanger itself left out. The filter
+        /// gets the element, its linked element id, the distance from the top and whether the ray
+        /// along the rod hit it.
+        /// </summary>
+        internal static Element[] FindObstructions(Element source, XYZ origin, bool singleRod, double length, double searchRadius, Func<Element, ElementId, double, bool, bool> filter, bool includeHidden)
+        {
+            Document document = source.Document;
+            View3D view = document.ActiveView as View3D;
+            if (includeHidden || view == null)
+            {
+                view = RevitExtensions.GetOrCreate3DView(document);
+            }
+            var intersector = new ReferenceIntersector(view);
+            intersector.TargetType = FindReferenceTarget.Element;
+            intersector.FindReferencesInRevitLinks = true;
+
+            var references = new List<ClashReference>();
+            var alongRod = new HashSet<string>();
+            UV[] rayOrigins = GetRayOrigins(new UV(origin.X, origin.Y), searchRadius);
+            for (int i = 0; i < rayOrigins.Length; i++)
+            {
+                ClashReference[] hits = intersector.Find(new XYZ(rayOrigins[i].U, rayOrigins[i].V, origin.Z), -XYZ.BasisZ)
+                    .Where(hit => hit.Proximity <= length)
+                    .Select(hit => new ClashReference(document, hit))
+                    .ToArray();
+                // The first origin is the point itself, so its ray runs along the rod.
+                if (i == 0)
+                {
+                    alongRod.UnionWith(hits.Select(hit => hit.DistinctId));
+                }
+                references.AddRange(hits);
+            }
+
+            return FilterOverlapping(references)
+                .Where(reference => reference.Element.Id != source.Id)
+                .Where(reference => filter == null || filter(reference.Element, reference.LinkedElementId, reference.DistanceToOrigin, alongRod.Contains(reference.DistinctId)))
+                .Select(reference => reference.Element)
+                .ToArray();
         }
 
         /// <summary>
