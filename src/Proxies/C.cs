@@ -6,6 +6,86 @@ using alleBex.Core.Revit;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
+using System.Collections;
+using System.IO;
+using alleBex.Core.Revit.AssignLevel;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.FamilyBrowser.Forms;
+using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.HangerPlacement;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.Integration.Forms;
+using alleBex.Core.Revit.LocationArea;
+using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.MultiRun;
+using alleBex.Core.Revit.ParameterSync.Forms;
+using alleBex.Core.Revit.Points;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.RunAlignment;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Settings;
+using alleBex.Core.Revit.Settings.Forms;
+using alleBex.Core.Revit.Sheets;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Shortcuts;
+using alleBex.Core.Revit.Sleeves;
+using alleBex.Core.Revit.Sleeves.Forms;
+using alleBex.Core.Revit.Spooling;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.Utilities.Forms;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Macros;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Alerter;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Microsoft.VisualBasic.CompilerServices;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -373,7 +453,103 @@ namespace alleBex
         internal static ISet<ElementId> ec7a59ad40f5a883eaa70a722c8e5266cb0(ViewSheet sheet) => sheet.GetAllPlacedViews();
     }
 
+    internal static class CursorEndChecker
+    {
+        internal static bool Invoke(ConnectivityAnalyzer analyzer) => analyzer.IsSinglePlacementMode;
+    }
 
+    internal static class CertificateStore
+    {
+        internal static Element GetElement(ElementThickness thickness) => thickness.Element;
+        internal static FamilySymbol Invoke(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.SleeveFamilySymbol;
+    }
+
+    internal static class ColumnSorter
+    {
+        internal static void Apply(PlacementContext context, bool finishBranch) => context.ManuallyFinishBranch = finishBranch;
+    }
+
+    internal static class ClipboardAdapter
+    {
+        internal static void Invoke(SleevePlacement placement, global::alleBex.Core.Revit.Sleeves.BoxOutPlacementDefinition definition) => placement.BoxOutDefinition = definition;
+    }
+
+    internal static class ConnectorFinder
+    {
+        internal static PartGeometry Invoke(SleevePlacement placement) => placement.PassThrough;
+    }
+
+    internal static class CloverHub
+    {
+        internal static Guid Invoke() => global::alleBex.Core.Revit.Utilities.PropertiesPanelConfigurationData.RevitStorageSchemaGuidValue;
+    }
+
+    internal static class CommandHolder
+    {
+        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.ColorizerData>.DisplaySettings.SourceCommand = command;
+    }
+
+    internal static class CropRegionHolder
+    {
+        internal static void Invoke(SheetRecord record, string titleBlockType) => record.TitleBlockType = titleBlockType;
+    }
+
+    internal static class CustomTableLoader
+    {
+        internal static System.Data.DataTable Load(Document document, string tableName, out string lookupFieldNames) => ReportingApplication.GetTable(document, tableName, out lookupFieldNames);
+    }
+
+    internal static class ClearanceReader
+    {
+        internal static double Read(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.IncrementWidthValue;
+    }
+
+    internal static class ConnectorHolder
+    {
+        internal static Autodesk.Revit.DB.Connector Connector => null;
+
+        // The connector of the segment whose frame orients the hanger cluster; the segment has
+        // more than one (SegmentConnectorReader reads ConnectorInRunDirection) and the call site
+        // names none.
+        internal static Autodesk.Revit.DB.Connector Get(InsulationSegment segment) => throw new NotImplementedException("ConnectorHolder.Get: which connector of the insulation segment gives the frame can't be told");
+    }
+
+    internal static class CurtainGridSplitter
+    {
+        internal static Element Call(ParameterCopier copier) => copier.SourceElement;
+    }
+
+    internal static class ConfigWriter
+    {
+        internal static void Invoke(QueuedEvent queuedEvent) => EventDispatcher2.CurrentEvent = queuedEvent;
+    }
+
+    internal static class CalendarGrid
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastCreatedSpoolViewSheetSetName;
+    }
+
+    internal static class CallSiteFactory
+    {
+        internal static System.Runtime.CompilerServices.CallSite<Func<System.Runtime.CompilerServices.CallSite, object, global::alleBex.Core.Revit.GlobalUserSettingsDataBase>> Call(System.Runtime.CompilerServices.CallSiteBinder binder) => System.Runtime.CompilerServices.CallSite<Func<System.Runtime.CompilerServices.CallSite, object, global::alleBex.Core.Revit.GlobalUserSettingsDataBase>>.Create(binder);
+    }
+
+    internal static class CollisionAdjustmentConverter
+    {
+        internal static bool Get(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.CollisionAdjustmentEnabled;
+    }
+
+    internal sealed partial class ContextHolder015
+    {
+        internal static bool Invoke(RunPathFinder finder) => finder.First;
+    }
+
+    internal sealed partial class ContextHolder020
+    {
+        internal static ConnectorPair2 Invoke(ConnectorPair pair) => pair.First;
+
+        internal static ConnectorPair2 Apply(ConnectorPair pair) => pair.First;
+    }
 }
 
 internal static class ColumnEditorBinder

@@ -6,6 +6,86 @@ using alleBex.Core.Revit;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
+using System.Collections;
+using System.IO;
+using alleBex.Core.Revit.AssignLevel;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.FamilyBrowser.Forms;
+using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.HangerPlacement;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.Integration.Forms;
+using alleBex.Core.Revit.LocationArea;
+using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.MultiRun;
+using alleBex.Core.Revit.ParameterSync.Forms;
+using alleBex.Core.Revit.Points;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.RunAlignment;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Settings;
+using alleBex.Core.Revit.Settings.Forms;
+using alleBex.Core.Revit.Sheets;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Shortcuts;
+using alleBex.Core.Revit.Sleeves;
+using alleBex.Core.Revit.Sleeves.Forms;
+using alleBex.Core.Revit.Spooling;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.Utilities.Forms;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Macros;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Alerter;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Microsoft.VisualBasic.CompilerServices;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -336,5 +416,45 @@ namespace alleBex
     internal static class ece639279d71e7731b8a296c7a7534e63b0
     {
         internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(Document document, ElementId sheetId) => throw new NotImplementedException("ece639279d71e7731b8a296c7a7534e63b0: what RemoveSheetSchedules does with the sheet's id last can't be told");
+    }
+
+    internal static class ElementCollectionCaster
+    {
+        internal static ElementCollection<Element> CastToElementCollection(object value) => (ElementCollection<Element>)value;
+    }
+
+    internal static class ElementFilterRuleCaster
+    {
+        internal static ElementFilterRule AsElementFilterRule(object value) => value as ElementFilterRule;
+    }
+
+    internal static class ElementIdValueGetter
+    {
+        internal static FamilyInstance Apply(LbsLocation location) => location.Instance;
+    }
+
+    internal static class ElementSource
+    {
+        internal static IEnumerable<ElementUpdater> Call(PaneRegistrar source) => source.Updaters;
+    }
+
+    internal static class EmptyLateBoundObject
+    {
+        internal static LateBoundObject Value => null;
+    }
+
+    internal static class ErrorMessageReader
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Error error) => error.title;
+    }
+
+    internal static class ElementQueryFactory
+    {
+        internal static Element[] Select(Element element, Func<Autodesk.Revit.DB.Connector, bool> connectorFilter) => RevitExtensions.GetConnectedElements(element, connectorFilter);
+    }
+
+    internal static class ExportSettingsHolder
+    {
+        internal static global::alleBex.Core.Revit.Spooling.SpoolingRememberedData Settings => null;
     }
 }

@@ -6,6 +6,86 @@ using alleBex.Core.Revit;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
+using System.Collections;
+using System.IO;
+using alleBex.Core.Revit.AssignLevel;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.FamilyBrowser.Forms;
+using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.HangerPlacement;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.Integration.Forms;
+using alleBex.Core.Revit.LocationArea;
+using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.MultiRun;
+using alleBex.Core.Revit.ParameterSync.Forms;
+using alleBex.Core.Revit.Points;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.RunAlignment;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Settings;
+using alleBex.Core.Revit.Settings.Forms;
+using alleBex.Core.Revit.Sheets;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Shortcuts;
+using alleBex.Core.Revit.Sleeves;
+using alleBex.Core.Revit.Sleeves.Forms;
+using alleBex.Core.Revit.Spooling;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.Utilities.Forms;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Macros;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Alerter;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Microsoft.VisualBasic.CompilerServices;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -1045,5 +1125,347 @@ namespace alleBex
     internal static class HttpClientConstructor
     {
         internal static System.Net.Http.HttpClient Call() => new System.Net.Http.HttpClient();
+    }
+
+    internal static class Holder962
+    {
+        internal static Action<FamilySymbol> Call(SymbolCollector collector) => collector.SymbolLoaded;
+    }
+
+    internal static class Holder0545
+    {
+        internal static Level Invoke(HangerPlacementBase placement) => placement.PlacementLevel;
+    }
+
+    internal static class Holder068
+    {
+        internal static global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationDataBase Invoke(HangerPlacementBase placement) => placement.PlacementData;
+    }
+
+    internal static class Holder1005
+    {
+        internal static Func<global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase, Func<HangerPlacementBase>> Invoke() => HangerPlacementCommand.WorkerGenerator;
+    }
+
+    internal static class Holder0023
+    {
+        internal static void Invoke(ConnectivityAnalyzer analyzer, SpacingSettings settings) => analyzer.SpacingConfiguration = settings;
+    }
+
+    internal static class Holder0127
+    {
+        internal static void Call(ConnectivityAnalyzer analyzer, Dictionary<ElementId, RunPlacement> placementData) => analyzer.PlacementDataByElement = placementData;
+    }
+
+    internal static class Holder030
+    {
+        internal static double Get(ConnectivityAnalyzer analyzer) => analyzer.PlacementFromStart;
+    }
+
+    internal static class Holder059
+    {
+        internal static Connector Call(ConnectivityAnalyzer analyzer) => analyzer.InitialDirection;
+    }
+
+    internal static class Holder1015
+    {
+        internal static bool Call(ConnectivityAnalyzer analyzer) => analyzer.TraverseBackwards;
+    }
+
+    internal static class Holder1036
+    {
+        internal static void Invoke(ConnectivityAnalyzer analyzer, double fromEnd) => analyzer.PlacementFromEnd = fromEnd;
+    }
+
+    internal static class Holder109
+    {
+        internal static double Get(ConnectivityAnalyzer analyzer) => analyzer.PlacementFromEnd;
+    }
+
+    internal static class Holder1218
+    {
+        internal static void Invoke(ConnectivityAnalyzer analyzer, double offset) => analyzer.PlacementOffset = offset;
+    }
+
+    internal static class Holder1258
+    {
+        internal static string Call() => ParameterCopyCommandBase.HelpLinkUrl;
+    }
+
+    internal static class Holder1302
+    {
+        internal static void Invoke(ConnectivityAnalyzer analyzer, OptionFlags behavior) => analyzer.PlacementBehavior = behavior;
+    }
+
+    internal static class HedgeHolder
+    {
+        internal static void Invoke(RunPathFinder finder, bool avoidedConnector) => finder.AvoidedConnector = avoidedConnector;
+    }
+
+    internal static class Holder0437
+    {
+        internal static Element Invoke(ScheduleItem item) => item.Element;
+    }
+
+    internal static class Holder0514
+    {
+        internal static ViewBuilderBase[] Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.Ortho3d;
+    }
+
+    internal static class Holder0902
+    {
+        internal static System.IO.Stream Invoke(SheetSetPrinter printer) => printer.IconResource;
+    }
+
+    internal static class Holder1159
+    {
+        internal static LineElements Call(RunPlacement run) => run.Run;
+    }
+
+    internal static class Holder842
+    {
+        internal static bool Run(ViewBuilderBase builder) => builder.PlaceOnSheet;
+    }
+
+    internal static class HollowSentinel
+    {
+        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation[] Invoke(global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => operation.Children;
+    }
+
+    internal static class HoverTip
+    {
+        internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.CalculatedWidth;
+    }
+
+    internal static class Holder0056
+    {
+        internal static void Call(AssemblyViewBase view, bool placeDimensions) => view.PlaceDimensions = placeDimensions;
+    }
+
+    internal static class HazelRoster
+    {
+        internal static Family Invoke(SheetCreator creator) => creator.TitleBlockFamily;
+    }
+
+    internal static class Holder0046
+    {
+        internal static EventSource2<SpoolSheetManager.SpoolSheetTask> Invoke() => SpoolSheetManager.CreateViewSheetEvent;
+    }
+
+    internal static class Holder1024
+    {
+        internal static Connector Apply(ConnectorPair2 pair) => pair.Connector1;
+        internal static Connector Invoke(ConnectorPair2 pair) => pair.Connector1;
+    }
+
+    internal static class Holder512
+    {
+        internal static EventSource2<SpoolSheetManager.PackagePreFabTask> Get() => SpoolSheetManager.CreatePreFabPackageViewSheetEvent;
+    }
+
+    internal static class Holder67
+    {
+        internal static InsulationSegment Call(PlacedRun run) => run.ElementInfo;
+        internal static InsulationSegment Get(PlacedRun run) => run.ElementInfo;
+    }
+
+    internal static class Holder0093
+    {
+        internal static XYZ Invoke(SleevePlacement placement) => placement.Intersection2;
+    }
+
+    internal static class Holder1237
+    {
+        internal static MacroExecutionDataForm Invoke() => new MacroExecutionDataForm();
+    }
+
+    internal static class Holder0082
+    {
+        internal static Level[] Get(SleeveBuilder builder) => builder.CurrentLevels;
+    }
+
+    internal static class HelpTopicHolder
+    {
+        internal static string Get() => RenumberCommand.HelpLinkUrl;
+    }
+
+    internal static class HelpTopicSource
+    {
+        internal static string Invoke() => FlowSequenceCommand.HelpLinkUrl;
+    }
+
+    internal static class Holder0337
+    {
+        internal static bool Invoke() => StartupApplication._Cache_IsValidatedLicenese_AutomatedAccess;
+    }
+
+    internal static class Holder0914
+    {
+        internal static string Call() => ExportConfigurationsCommand.HelpLinkUrl;
+    }
+
+    internal static class Holder1002
+    {
+        internal static string Call() => ShowFamilyBrowserCommand.HelpLinkUrl;
+    }
+
+    internal static class Holder1028
+    {
+        internal static string Invoke() => ConfigurableCommandBase.HelpLinkUrl;
+    }
+
+    internal static class Holder1193
+    {
+        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilterAction Invoke() => global::alleBex.Core.Revit.SelectionFilter.SelectionFilterDockPane.LastUsedNonDefaultAction;
+    }
+
+    internal static class Holder1255
+    {
+        internal static string Invoke() => SleevesCommand.HelpLinkUrl;
+    }
+
+    internal static class HollowRelay
+    {
+        internal static string Invoke(SheetRecord record) => record.Name;
+    }
+
+    internal static class Holder0113
+    {
+        internal static double Invoke(PartGeometry geometry) => geometry.InsulationWidth;
+    }
+
+    internal static class Holder0335
+    {
+        internal static Logger Call() => global::alleBex.Core.Revit.Framework.ApplicationBase.DebugLog;
+        internal static Logger Get() => global::alleBex.Core.Revit.Framework.ApplicationBase.DebugLog;
+        internal static Logger GetInstance() => global::alleBex.Core.Revit.Framework.ApplicationBase.DebugLog;
+        internal static Logger Invoke() => global::alleBex.Core.Revit.Framework.ApplicationBase.DebugLog;
+    }
+
+    internal static class Holder0612
+    {
+        internal static string Apply(global::alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.ScheduleFilterParameterName;
+    }
+
+    internal static class Holder0682
+    {
+        internal static global::alleBex.Core.Revit.HangerPlacement.RodLengthOption Get(global::alleBex.Core.Revit.HangerPlacement.HangerPlacementConfigurationData configuration) => configuration.AttachRodTo;
+    }
+
+    internal static class Holder0856
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.Sleeves.SleevesConfigurationData data) => data.PlacementStatus;
+    }
+
+    internal static class Holder095
+    {
+        internal static global::alleBex.Core.Revit.Sleeves.IncrementByOption GetKind(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.IncrementWidthBy;
+    }
+
+    internal static class Holder1073
+    {
+        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilter GetHostFilter(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.HostSelectionFilter;
+        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilter Invoke(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.HostSelectionFilter;
+    }
+
+    internal static class HolderOfEc8a808
+    {
+        internal static InsulationSegment Value => null;
+    }
+
+    internal static class HollowConduit
+    {
+        internal static LineSegment[] Invoke(InsulationSegment segment) => segment.Segments;
+    }
+
+    internal static class Holder0063
+    {
+        internal static QueuedEvent Invoke() => EventDispatcher2.CurrentEvent;
+    }
+
+    internal static class Holder0015
+    {
+        internal static void Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Location location, string value) => location.FullParentLocationName = value;
+    }
+
+    internal static class Holder0105
+    {
+        internal static void Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Location location, string value) => location.FullParentLocationId = value;
+    }
+
+    internal static class Holder0364
+    {
+        internal static global::alleBex.Core.Revit.LorbenixApi.Responses.MaterialsBatchElement[] Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.MaterialsBatch batch) => batch.Elements;
+    }
+
+    internal static class Holder0732
+    {
+        internal static global::alleBex.Core.Revit.UI.Forms.GridStateDialog Create(DevExpress.XtraGrid.Views.Grid.GridView view, string viewId, GridState originalGridState, GridState currentGridState) => new global::alleBex.Core.Revit.UI.Forms.GridStateDialog(view, viewId, originalGridState, currentGridState);
+    }
+
+    internal static class Holder084
+    {
+        internal static void Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Location location, string value) => location.FullLocationName = value;
+    }
+
+    internal static class Holder1216
+    {
+        internal static Dictionary<string, List<string>> Invoke(global::alleBex.Core.Revit.LorbenixApi.Responses.Error error) => error.errors;
+    }
+
+    internal static class Holder0685
+    {
+        internal static global::alleBex.Core.Revit.UI.Forms.ProgressTrackerDialog CreateDialog() => new global::alleBex.Core.Revit.UI.Forms.ProgressTrackerDialog();
+    }
+
+    internal static class Holder0722
+    {
+        internal static bool Check(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.ShowInternalTools;
+        internal static bool Invoke(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.ShowInternalTools;
+    }
+
+    internal static class Holder0823
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastCreatedPreFabPackageViewSheetSetName;
+    }
+
+    internal static class Holder1077
+    {
+        internal static void Execute(global::alleBex.Core.Revit.GlobalUserSettingsDataBase settings, global::alleBex.Core.Revit.ProductInfo.NotificationInfo info) => settings.NotificationSettings = info;
+    }
+
+    internal static class Holder0884
+    {
+        internal static GeometryInstance GetInstance(ElementGeometry geometry) => geometry.GeometryInstance;
+    }
+
+    internal static class Holder57
+    {
+        internal static void Invoke(ValidatedForm form, string data) => form.SerializedConfigurationDataCurrentlySavedInRevit = data;
+    }
+
+    internal static class HardwareSizeConverter
+    {
+        internal static global::alleBex.Core.Revit.HangerPlacement.HardwareSize Call(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.HangerHardwareSize;
+    }
+
+    internal static class Holder003
+    {
+        internal static global::alleBex.Core.Revit.HangerPlacement.RodCenterOption GetRodCenterOption(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.CenterRodMode;
+    }
+
+    internal static class Holder108
+    {
+        internal static double Get(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.CollisionAdjustmentMovementMaximum;
+    }
+
+    internal static class Holder1333
+    {
+        internal static double Call(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.RodGapDistance;
+    }
+
+    internal static class Holder30
+    {
+        internal static global::alleBex.Core.Revit.HangerPlacement.StrutTierData Call(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier3;
     }
 }

@@ -35,6 +35,58 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Utilities.Forms;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Macros;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Alerter;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Microsoft.VisualBasic.CompilerServices;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -1992,5 +2044,573 @@ namespace alleBex
     internal static class IvyRegistry
     {
         internal static string Get() => alleBex.Core.Revit.RunAlignment.RunAlignmentResources.SelectStationaryRunForSpacingPrompt;
+    }
+
+    internal static class InstanceHolder137
+    {
+        internal static XYZ Invoke(PlanLayout.Section section) => section.Origin;
+    }
+
+    internal static class IRecordSink
+    {
+        internal static double Invoke(HangerPlacementBase placement) => placement.RodDiameter;
+    }
+
+    internal static class InstanceHolder0964
+    {
+        internal static alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase Invoke(HangerPlacementBase placement) => placement.PlacementProfile;
+    }
+
+    internal static class InstanceHolder212
+    {
+        internal static Element Invoke(HangerPlacementBase placement) => placement.Hanger;
+    }
+
+    internal static class InstanceHolder0126
+    {
+        internal static Document Invoke(ConnectivityAnalyzer analyzer) => analyzer.Document;
+
+        internal static Document Call(ConnectivityAnalyzer analyzer) => analyzer.Document;
+    }
+
+    internal static class InstanceHolder0545
+    {
+        internal static void Invoke(ConnectivityAnalyzer analyzer, Action<PlacementContext> handler) => analyzer.PlacementHandler = handler;
+    }
+
+    internal static class InstanceHolder0718
+    {
+        internal static Dictionary<ElementId, (XYZ startPoint, XYZ endPoint)> Get(ConnectivityAnalyzer analyzer) => analyzer.Elements;
+
+        internal static Dictionary<ElementId, (XYZ startPoint, XYZ endPoint)> Call(ConnectivityAnalyzer analyzer) => analyzer.Elements;
+
+        internal static Dictionary<ElementId, (XYZ startPoint, XYZ endPoint)> Apply(ConnectivityAnalyzer analyzer) => analyzer.Elements;
+    }
+
+    internal static class InstanceHolder0993
+    {
+        internal static double Call(ConnectivityAnalyzer analyzer) => analyzer.PlacementFromStart;
+    }
+
+    internal static class InstanceHolder1182
+    {
+        internal static double Call(ConnectivityAnalyzer analyzer) => analyzer.PlacementOffset;
+    }
+
+    internal static class InstanceHolder422
+    {
+        internal static List<alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase> GetProfiles(alleBex.Core.Revit.HangerPlacement.Forms.HangerFamiliesConfigurationBase form) => form.ConfigProfiles;
+    }
+
+    internal static class IvoryConduit
+    {
+        internal static Func<Element, bool> Call(ConnectivityAnalyzer analyzer) => analyzer.TraverseFilter;
+    }
+
+    internal static class IPathStore
+    {
+        internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.LengthBuffer;
+    }
+
+    internal static class ITextShaper
+    {
+        internal static TrimConnectorsCommand Call(FabricationJoiner joiner) => joiner.Command;
+    }
+
+    internal static class IconSet
+    {
+        internal static int Invoke(OperationTriple<alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation, int, int, int> item) => item.Item4;
+    }
+
+    internal static class InstanceEmptyHolder03
+    {
+        internal static Connector Invoke(ScheduleItem item) => item.CornerConnector;
+    }
+
+    internal static class InstanceHolder0014
+    {
+        internal static void Call(FabricationJoiner joiner, ConnectorPair[] pairs) => joiner.Pairs = pairs;
+    }
+
+    internal static class InstanceHolder0166
+    {
+        internal static Dictionary<ElementId, RunPlacement> Call() => new Dictionary<ElementId, RunPlacement>();
+    }
+
+    internal static class InstanceHolder0202
+    {
+        internal static double Invoke(RunPathFinder finder) => finder.CurrentOffset;
+    }
+
+    internal static class InstanceHolder0576
+    {
+        internal static XYZ Run(ViewBuilderBase builder) => builder.Location;
+    }
+
+    internal static class InstanceHolder062
+    {
+        internal static void Invoke(ref SleeveDimensions dimensions, SleevePlacement placement) => dimensions.Placement = placement;
+    }
+
+    internal static class InstanceHolder11116
+    {
+        internal static Connector Invoke(ScheduleItem item) => item.Connector1;
+
+        internal static Connector Apply(ScheduleItem item) => item.Connector1;
+    }
+
+    internal static class InstanceHolder1137
+    {
+        internal static Func<SpoolCommandBase> Invoke() => SpoolSheetManager.GetDefaultSpoolGenerator;
+    }
+
+    internal static class InstanceHolder1143
+    {
+        internal static RunPlacement[] Invoke(RunPathFinder finder) => finder.Runs;
+    }
+
+    internal static class InstanceHolder1256
+    {
+        internal static void Invoke(SelectionFilterEditRepositoryItem item, Predicate<Category> filter) => item.CategoryAllowedInFilter = filter;
+    }
+
+    internal static class InstanceHolder223
+    {
+        internal static double Call(RunPlacement run) => run.PlacementEnd;
+    }
+
+    internal static class InstanceHolder226
+    {
+        internal static ElementCluster Get(PlacementContext context) => context.Placement;
+    }
+
+    internal static class InstanceHolder536
+    {
+        internal static XYZ Call(FabricationJoiner joiner) => joiner.BankBDirectionVector;
+    }
+
+    internal static class InstanceHolder646
+    {
+        internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.WidthBuffer;
+    }
+
+    internal static class InstanceHolder669
+    {
+        internal static int Invoke(alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => operation.Id;
+    }
+
+    internal static class InstanceHolder833
+    {
+        internal static void Call(FabricationJoiner joiner, XYZ direction) => joiner.BankADirectionVector = direction;
+
+        internal static void Invoke(ProfileMap map, XYZ direction) => map.FirstDirection = direction;
+    }
+
+    internal static class ItemRecordArrayLength
+    {
+        internal static int GetItemRecordCount(RunPlacement[] runs) => runs.Length;
+    }
+
+    internal static class InstanceHolder10510
+    {
+        internal static AssemblySheetBuilder Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.Generator;
+    }
+
+    internal static class InstanceHolder12511
+    {
+        internal static AssemblySheetBuilder.AssemblyDetailSheetBuilder Invoke(AssemblySheetBuilder builder) => builder.Views;
+    }
+
+    internal static class InstanceHolder139
+    {
+        internal static void Invoke(AssemblySheetBuilder builder, AssemblySheetBuilder.AssemblyDetailSheetBuilder views) => builder.Views = views;
+    }
+
+    internal static class InstanceHolder41
+    {
+        internal static AssemblyDetailViewOrientation Call(AssemblyDetailViewCreator creator) => creator.ViewOrientation;
+    }
+
+    internal static class InstanceHolder538
+    {
+        internal static void Call(AssemblyViewBase view, IReadOnlyCollection<int> ids) => view.NumberTagIgnoreIds = ids;
+    }
+
+    internal static class InstanceHolder884
+    {
+        internal static void Invoke(SectionViewCreator creator, SectionViewCreator.SectionDirection direction) => creator.Direction = direction;
+    }
+
+    internal static class InstanceHolder10113
+    {
+        internal static FamilySymbol Invoke(AssemblySheetBuilder builder) => builder.TitleBlockType;
+    }
+
+    internal static class InstanceHolder084
+    {
+        internal static double Invoke(SleevePlacement placement) => placement.StructureThickness;
+    }
+
+    internal static class InstanceHolder326
+    {
+        internal static SleeveBuilder.DelegateCache Call() => new SleeveBuilder.DelegateCache();
+    }
+
+    internal static class IronRelay
+    {
+        internal static SleevePlacementDefinition Invoke(SleevePlacement placement) => placement.Definition;
+    }
+
+    // The size of the part that the number after the product entry's first number is measured
+    // against; ComputeOffset, its only caller, is itself never called and names none.
+    internal static class InsetReader
+    {
+        internal static double GetOffset(PartGeometry geometry) => throw new NotImplementedException("InsetReader: which size of the part the trailing size is measured against can't be told");
+    }
+
+    internal static class InstanceHolder046
+    {
+        internal static Document Call(View3DFactory factory) => factory.Document;
+    }
+
+    internal static class InstanceHolder1002
+    {
+        internal static StringExtensions.CharMapper Invoke() => new StringExtensions.CharMapper();
+    }
+
+    internal static class InstanceHolder1205
+    {
+        internal static bool Run(StringExtensions.CharPredicate predicate, char character) => predicate(character);
+    }
+
+    internal static class InstanceHolder1224
+    {
+        internal static double Invoke(PartGeometry geometry) => geometry.FullWidth;
+    }
+
+    internal static class InstanceHolder158
+    {
+        internal static XYZ Invoke(TransformedBox box) => box.Min;
+
+        internal static XYZ Call(TransformedBox box) => box.Min;
+    }
+
+    internal static class InstanceHolder35
+    {
+        internal static void Invoke(PartGeometry geometry, double value) => geometry.NominalWidth = value;
+    }
+
+    internal static class InstanceHolder356
+    {
+        internal static XYZ Invoke(TransformedBox box) => box.Max;
+
+        internal static XYZ Call(TransformedBox box) => box.Max;
+    }
+
+    internal static class InstanceHolder446
+    {
+        internal static Action<Autodesk.Revit.UI.UIApplication> Invoke(ActionEventHandler handler) => handler.ExecuteAction;
+    }
+
+    internal static class InstanceHolder547
+    {
+        internal static ParameterCopier.DelegateCache Call() => new ParameterCopier.DelegateCache();
+    }
+
+    internal static class InstanceHolder852
+    {
+        internal static Action<ParameterCopier> Call(ParameterCopier copier) => copier.OnCopyComplete;
+    }
+
+    internal static class InstanceHolder935
+    {
+        internal static XYZ Invoke(PartGeometry geometry) => geometry.End1;
+    }
+
+    internal static class InstanceHolder986
+    {
+        internal static void Invoke(PartGeometry geometry, double value) => geometry.InsulationWidth = value;
+    }
+
+    internal static class InstanceHolder0676
+    {
+        internal static void Call(SpoolSheetManager.SpoolSheetTask task, ElementId id) => task.SpoolAssemblyId = id;
+    }
+
+    internal static class InstanceHolder0174
+    {
+        internal static void Execute(List<LateBoundObject> list) => list.Clear();
+    }
+
+    internal static class InstanceHolder052
+    {
+        internal static ConnectorPair[] Apply(List<ConnectorPair> list) => list.ToArray();
+    }
+
+    internal static class InstanceHolder0716
+    {
+        internal static LateBoundObject Execute(List<LateBoundObject> list, Predicate<LateBoundObject> match) => list.Find(match);
+    }
+
+    internal static class InstanceHolder1334
+    {
+        internal static alleBex.Core.Revit.Reporting.TableInfo Invoke() => new alleBex.Core.Revit.Reporting.TableInfo();
+    }
+
+    internal static class InstanceHolder142
+    {
+        internal static int Execute(List<LateBoundObject> list) => list.Count;
+    }
+
+    internal static class InstanceHolder359
+    {
+        internal static Line Invoke(ConnectorPair2 pair) => pair.Line;
+    }
+
+    internal static class InstanceHolder679
+    {
+        internal static string Invoke(alleBex.Core.Revit.Reporting.TableInfo table) => table.Description;
+    }
+
+    internal static class InstanceHolder912
+    {
+        internal static RunLine Get(PlacementContext context) => context.Branch;
+
+        internal static RunLine Apply(PlacementContext context) => context.Branch;
+    }
+
+    internal static class IdeasHelpHolder
+    {
+        internal static string Invoke() => IdeasCommand.HelpLinkUrl;
+    }
+
+    internal static class InstanceHolder0092
+    {
+        internal static string Invoke() => ColorizerCommand.HelpLinkUrl;
+    }
+
+    internal static class InstanceHolder012
+    {
+        internal static HashSet<BuiltInCategory> GetCategories() => RevitExtensions.CenterLineCategories;
+    }
+
+    internal static class InstanceHolder0165
+    {
+        internal static string Invoke() => SketchPlaneSelectionCommand.HelpLinkUrl;
+    }
+
+    internal static class InstanceHolder0212
+    {
+        internal static Element[] Invoke(SheetRecord record) => record.Elements;
+    }
+
+    internal static class InstanceHolder0444
+    {
+        internal static double GetTolerance() => RevitExtensions.HorizontalSlopeTolerance;
+    }
+
+    internal static class InstanceHolder049
+    {
+        internal static string Call() => ResourceSource.ExtensionVersion;
+
+        internal static string Get() => ResourceSource.ExtensionVersion;
+
+        internal static string Invoke() => ResourceSource.ExtensionVersion;
+    }
+
+    internal static class InstanceHolder0817
+    {
+        internal static Autodesk.Revit.UI.UIControlledApplication GetApplication() => ResourceSource.RevitUIControlledApplication;
+    }
+
+    internal static class InstanceHolder0919
+    {
+        internal static Autodesk.Revit.UI.UIApplication Invoke() => ResourceSource.RevitUIApplication;
+    }
+
+    internal static class InstanceHolder1056
+    {
+        internal static ICommandItem Invoke() => new alleBex.Core.Revit.Reporting.Forms.TablesConfigurationDialog();
+    }
+
+    internal static class InstanceHolder11811
+    {
+        internal static string Get() => AllebexRibbonCommand.HelpLinkUrl;
+    }
+
+    internal static class InstanceHolder12212
+    {
+        internal static string Invoke() => HelpCommand2.HelpUrl;
+    }
+
+    internal static class InstanceHolder12313
+    {
+        internal static AssemblyInstance[] Invoke(SheetRecord record) => record.Spools;
+    }
+
+    internal static class InstanceHolder176
+    {
+        internal static string Invoke() => IdeasCommand.IdeasPageUrl;
+    }
+
+    internal static class InstanceHolder378
+    {
+        internal static void Invoke(PaneRegistrar registrar) => EventDispatcher2.GlobalEvent = registrar;
+    }
+
+    internal static class InstanceHolder398
+    {
+        internal static bool Get() => SleeveBuilder.ShowPlaceAlignmentLockOption;
+    }
+
+    internal static class InstanceHolder563
+    {
+        internal static string Call() => SpoolSheetsCommand.HelpLinkUrl;
+    }
+
+    internal static class InstanceHolder626
+    {
+        internal static string Invoke() => AboutCommand.HelpLinkUrl;
+    }
+
+    internal static class InstanceHolder653
+    {
+        internal static FamilyEntry[] Invoke() => alleBex.Core.Revit.FamilyBrowser.FamilyBrowserControl.ContentItems;
+    }
+
+    internal static class InstanceHolder686
+    {
+        internal static string Invoke() => AssignLocationCommand.HelpLinkUrl;
+    }
+
+    internal static class InstanceHolder934
+    {
+        internal static char[] Invoke() => StringExtensions.Alphabet2;
+    }
+
+    internal static class IMenuProvider
+    {
+        internal static void Call(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => alleBex.Core.Revit.Framework.ApplicationBase.UserSettingsDataCore = settings;
+    }
+
+    internal static class ImageCropper
+    {
+        internal static string Invoke(alleBex.Core.Revit.Spooling.SpoolPackage package) => package.TitleBlockType;
+    }
+
+    internal static class InstanceHolder0063
+    {
+        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.FullLocationId;
+    }
+
+    internal static class InstanceHolder018
+    {
+        internal static double Invoke(alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.LocationInceptionFillRatio;
+    }
+
+    internal static class InstanceHolder0521
+    {
+        internal static Document Call(DocumentTaskBase task) => task.TaskDocument;
+    }
+
+    internal static class InstanceHolder0624
+    {
+        internal static string Call(DocumentTaskBase task) => task.TaskName;
+    }
+
+    internal static class InstanceHolder0634
+    {
+        internal static void Invoke(GridState state, string name) => state.Name = name;
+    }
+
+    internal static class InstanceHolder0935
+    {
+        internal static string Apply(alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.LocationParameterValueToAppend;
+    }
+
+    internal static class InstanceHolder1144
+    {
+        internal static bool Execute(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.IsValidatedLicenese_AutomatedAccess;
+    }
+
+    internal static class InstanceHolder1277
+    {
+        internal static alleBex.Core.Revit.ProductInfo.NotificationInfo Execute(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.NotificationSettings;
+    }
+
+    internal static class InstanceHolder1287
+    {
+        internal static ManualSleevesDialog Invoke(Document document, SleevesConfigurationData configuration, SleevesSettings settings, Dictionary<string, string[]> familySymbols, SleevePlacementDefinition[] definitions) => new ManualSleevesDialog(document, configuration, settings, familySymbols, definitions);
+    }
+
+    internal static class InstanceHolder12910
+    {
+        internal static Element Invoke(InsulationSegment segment) => segment.Element;
+
+        internal static Element Call(InsulationSegment segment) => segment.Element;
+
+        internal static Element Get(InsulationSegment segment) => segment.Element;
+    }
+
+    internal static class InstanceHolder1328
+    {
+        internal static string Call(alleBex.Core.Revit.LorbenixApi.Responses.Project project) => project.Name;
+    }
+
+    internal static class InstanceHolder40
+    {
+        internal static void Execute(alleBex.Core.Revit.GlobalUserSettingsDataBase settings, bool value) => settings.IsValidatedLicenese_AutomatedAccess = value;
+    }
+
+    internal static class InstanceHolder494
+    {
+        internal static alleBex.Core.Revit.MultiRun.MultiRunActionModes Apply(alleBex.Core.Revit.HangerPlacement.HangerPlacementConfigurationData configuration) => configuration.PlacementMode;
+    }
+
+    internal static class InstanceHolder573
+    {
+        internal static SuppressedDialogsRememberedData Invoke(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.SuppressedDialogsRememberedData;
+    }
+
+    internal static class InstanceHolder603
+    {
+        internal static List<alleBex.Core.Revit.LorbenixApi.Responses.Notification> Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Notifications page) => page.data;
+    }
+
+    internal static class IvyIndex
+    {
+        internal static void Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location, string identifier) => location.locationIdentifier = identifier;
+    }
+
+    internal static class InstanceHolder0234
+    {
+        internal static Queue<QueuedEvent> Invoke() => new Queue<QueuedEvent>();
+    }
+
+    internal static class InstanceHolder040
+    {
+        internal static LineElements[] Invoke(List<LineElements> list) => list.ToArray();
+    }
+
+    internal static class InstanceHolder0912
+    {
+        internal static string Call(QueuedEvent queued) => queued.Name;
+
+        internal static string Invoke(QueuedEvent queued) => queued.Name;
+    }
+
+    internal static class InstanceHolder11513
+    {
+        internal static void Call(Queue<QueuedEvent> queue, QueuedEvent item) => queue.Enqueue(item);
+    }
+
+    internal static class InstanceHolder1192
+    {
+        internal static Stream Invoke() => alleBex.Core.Revit.Framework.ApplicationBase.ProductIcon;
+    }
+
+    internal static class InstanceHolder67
+    {
+        internal static bool Get(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.UseBeamClampForBeamOffset;
     }
 }

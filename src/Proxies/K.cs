@@ -35,6 +35,58 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Utilities.Forms;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Macros;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Alerter;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Microsoft.VisualBasic.CompilerServices;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -67,5 +119,23 @@ namespace alleBex
         internal static string Invoke(TextReader reader) => reader.ReadLine();
     }
 
+    internal static class KeyMapper
+    {
+        internal static void Invoke(ScheduleItem item, ConnectorPair[] tests) => item.IntersectionTests = tests;
+    }
 
+    internal static class KeyAccessor
+    {
+        internal static string Invoke(StringExtensions.AesCipher cipher) => cipher.Key;
+    }
+
+    internal static class KnownTypeHandleTwo
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(ProjectParametersCommand).TypeHandle;
+    }
+
+    internal static class KnownTypeHandleThree
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(FallbackCommandAvailability).TypeHandle;
+    }
 }

@@ -35,6 +35,58 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Utilities.Forms;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Macros;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Alerter;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Microsoft.VisualBasic.CompilerServices;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -203,5 +255,25 @@ namespace alleBex
     internal static class LunarRipple
     {
         internal static void Invoke(DevExpress.Data.Filtering.ICustomFunctionOperator[] functions) => DevExpress.Data.Filtering.CriteriaOperator.RegisterCustomFunctions(functions);
+    }
+
+    internal static class LineCacheHolder
+    {
+        internal static Dictionary<ElementId, LineSegment[]> Call(ConnectivityAnalyzer analyzer) => analyzer.ElementLines;
+    }
+
+    internal static class LineProxy
+    {
+        internal static ConnectivityAnalyzer Invoke(RunPathFinder finder) => finder.Traversal;
+    }
+
+    internal static class LocationNumberPathWriter
+    {
+        internal static void Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location, string value) => location.FullLocationId = value;
+    }
+
+    internal static class LocationPathReader
+    {
+        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.FullLocationName;
     }
 }

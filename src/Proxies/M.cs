@@ -35,6 +35,58 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Utilities.Forms;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Macros;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Alerter;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Microsoft.VisualBasic.CompilerServices;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -232,5 +284,52 @@ namespace alleBex
     internal static class MossPrelude
     {
         internal static string Get() => alleBex.Properties.Resources.MossPrelude;
+    }
+
+    internal static class ModelTypeHandleProvider
+    {
+        internal static RuntimeTypeHandle GetModelTypeHandle() => typeof(RevitProfileExport.ElementParameterNames).TypeHandle;
+    }
+
+    internal static class MapperAccessor
+    {
+        internal static FabricationJoiner Invoke(ScheduleItem item) => item.Mapper;
+    }
+
+    internal static class Marker014
+    {
+        internal static double Invoke(AssignLocationCommand.SpatialNode node) => node.Volume;
+    }
+
+    internal static class Marker051
+    {
+        internal static ScheduleItem Invoke(ConnectorPair2 pair) => pair.Owner;
+    }
+
+    internal static class Marker084
+    {
+        internal static double Call(RunPlacement run) => run.PlacementEnd;
+    }
+
+    internal static class Marker055
+    {
+        internal static Curve Invoke(PartGeometry geometry) => geometry.Curve;
+    }
+
+    internal static class Marker109
+    {
+        internal static string Invoke() => LoginCommand.HelpLinkUrl;
+    }
+
+    internal static class Marker029
+    {
+        internal static int Execute(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.StartupCount;
+    }
+
+    internal static class ModelPurger
+    {
+        internal static double Call(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastUsedRotationAngle;
+
+        internal static double Invoke(alleBex.Core.Revit.GlobalUserSettingsDataBase settings) => settings.LastUsedRotationAngle;
     }
 }

@@ -35,6 +35,58 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Utilities.Forms;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Macros;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Alerter;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Microsoft.VisualBasic.CompilerServices;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -202,4 +254,50 @@ namespace alleBex
         internal static string Create() => alleBex.Properties.Resources.OsierTrestle;
     }
 
+    internal static class ObjectHolderE
+    {
+        internal static HolderItemType StoredValueE => null;
+    }
+
+    internal static class ObjectHolder088
+    {
+        internal static OpaqueComparableType Call(ElementCluster cluster) => cluster.InsulatedAreaInformation;
+    }
+
+    internal static class ObjectHolder096
+    {
+        internal static void Call(FabricationJoiner joiner, XYZ direction) => joiner.BankBDirectionVector = direction;
+
+        internal static void Invoke(ProfileMap map, XYZ direction) => map.SecondDirection = direction;
+    }
+
+    internal static class OwnerFlagHolder
+    {
+        internal static bool Run(AssemblySheetBuilder builder) => builder.AssignTemplate;
+    }
+
+    internal static class ObjectHolder118
+    {
+        internal static void Invoke(PartGeometry geometry, double value) => geometry.FullWidth = value;
+    }
+
+    internal static class ObjectHolder032
+    {
+        internal static Autodesk.Revit.UI.ExternalEvent Invoke() => EventDispatcher2.RevitExternalEvent;
+    }
+
+    internal static class OpaqueTypeHandleC
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(UserSettingsCommand).TypeHandle;
+    }
+
+    internal static class ObjectHolder089
+    {
+        internal static string Get(SleevePlacementDefinition definition) => definition.RuleName;
+    }
+
+    internal static class OpaqueTypeHandleB
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(CommandAvailability).TypeHandle;
+    }
 }

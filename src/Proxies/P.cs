@@ -35,6 +35,58 @@ using alleBex.Core.Revit.Spooling.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Utilities.Forms;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Macros;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Alerter;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Microsoft.VisualBasic.CompilerServices;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
+using Binding = Autodesk.Revit.DB.Binding;
+using View = Autodesk.Revit.DB.View;
 
 namespace alleBex
 {
@@ -237,5 +289,79 @@ namespace alleBex
     internal static class PushButtonFlagSetter
     {
         internal static void Invoke(Autodesk.Revit.UI.RibbonItem item, bool visible) => item.Visible = visible;
+    }
+
+    internal static class PairListReader
+    {
+        internal static ConnectorPair[] Invoke(ScheduleItem item) => item.IntersectionTests;
+    }
+
+    internal static class PairsReader
+    {
+        internal static ConnectorPair[] Call(FabricationJoiner joiner) => joiner.Pairs;
+    }
+
+    internal static class PlateauHolder
+    {
+        internal static Document Invoke(AssemblySheetBuilder builder) => builder.Document;
+    }
+
+    internal static class PlacementAccessor
+    {
+        internal static PartGeometry Invoke(SleevePlacement placement) => placement.PassThrough;
+    }
+
+    internal static class PlacementGeometryHolder
+    {
+        internal static PartGeometry Invoke(SleevePlacement placement) => placement.PassThrough;
+    }
+
+    internal static class PlacementInstanceSetter
+    {
+        internal static void Set(SleevePlacement placement, FamilyInstance instance) => placement.PlacedSleeve = instance;
+    }
+
+    internal static class PairSecondReader
+    {
+        internal static ConnectorPair2 Invoke(ConnectorPair pair) => pair.Second;
+    }
+
+    internal static class ProfileMapHolder
+    {
+        internal static ProfileMap Profiles => null;
+    }
+
+    internal static class PackageTagger
+    {
+        internal static void Invoke(SheetRecord record, string titleBlockType) => record.TitleBlockType = titleBlockType;
+    }
+
+    internal static class PropertiesPanelProfileDataTypeHandle
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(PropertiesPanelProfileData).TypeHandle;
+    }
+
+    internal static class ProviderTypeHandle
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(LoginCommand).TypeHandle;
+    }
+
+    internal static class PlacementNameReader
+    {
+        internal static string Invoke(BoxOutPlacementDefinition definition) => definition.RuleName;
+    }
+
+    internal static class ProfileNameAccessor
+    {
+        internal static string Invoke(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
+
+        internal static string Apply(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
+
+        internal static string GetName(alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.Name;
+    }
+
+    internal static class ProfileNameWriter
+    {
+        internal static void SetName(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile, string name) => profile.Name = name;
     }
 }

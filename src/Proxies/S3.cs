@@ -55,6 +55,38 @@ using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Binding = Autodesk.Revit.DB.Binding;
 using View = Autodesk.Revit.DB.View;
+using alleBex.Core.Revit.AssignLevel;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.FamilyBrowser.Forms;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.Integration.Forms;
+using alleBex.Core.Revit.LocationArea;
+using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.MultiRun;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.ParameterSync.Forms;
+using alleBex.Core.Revit.Points;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Settings.Forms;
+using alleBex.Core.Revit.Sheets;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Shortcuts;
+using alleBex.Core.Revit.Sleeves.Forms;
+using alleBex.Core.Revit.Spooling;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.Utilities.Forms;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
 namespace alleBex
 {
@@ -1099,4 +1131,926 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.SurveyForm;
     }
 
+    internal static class SectionElementIdReader
+    {
+        internal static ElementId Invoke(PlanLayout.Section section) => section.ElementId;
+    }
+
+    internal static class SingletonHolder1316
+    {
+        internal static string Invoke(SharedParameterSpec spec) => spec.Name;
+    }
+
+    internal static class StaticInstanceHolder022
+    {
+        internal static FamilyEntry Call(SymbolCollector collector) => collector.Entry;
+    }
+
+    internal static class SingletonHolder0923
+    {
+        internal static void Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager, string number) => manager.DefaultOrLastUsedNumberForPoint = number;
+    }
+
+    internal static class SingletonHolder52
+    {
+        internal static ConnectivityAnalyzer.DelegateCache Get() => new ConnectivityAnalyzer.DelegateCache();
+    }
+
+    internal static class StateHolder53
+    {
+        internal static MultiRunConfiguration Invoke(HangerPlacementBase hanger) => hanger.MultiRunConfigData;
+    }
+
+    internal static class StaticHolder0552
+    {
+        internal static IEnumerable<global::alleBex.Core.Revit.Points.Forms.PointManagerData> Invoke(global::alleBex.Core.Revit.Points.Forms.PointManager manager) => manager.Points;
+    }
+
+    internal static class StaticHolder095
+    {
+        internal static ParameterCopyCommandBase.CommandDelegateCache Call() => new ParameterCopyCommandBase.CommandDelegateCache();
+    }
+
+    internal static class SingleRodFlag
+    {
+        internal static bool Invoke(HangerPlacementBase hanger) => hanger.UseMinerallacHanger;
+    }
+
+    internal static class SingletonHolder0133
+    {
+        internal static (int Index, XYZ Position)[] Invoke(HangerPlacementBase hanger) => hanger.RodPositions;
+    }
+
+    internal static class SingletonHolder0811
+    {
+        internal static SelectionConfiguration Call() => SelectionConfiguration.Load();
+        internal static SelectionConfiguration Get() => SelectionConfiguration.Load();
+        internal static SelectionConfiguration Invoke() => SelectionConfiguration.Load();
+    }
+
+    internal static class SegmentSelectorFactory
+    {
+        internal static Func<Element, IEnumerable<Connector>, IEnumerable<(Connector, double)>> Invoke() => ConnectivityAnalyzer.lineCalculator;
+    }
+
+    internal static class SentinelHolder036
+    {
+        internal static void Call(ConnectivityAnalyzer analyzer, Dictionary<LineElements, RunPlacement> placements) => analyzer.PlacementDataByRun = placements;
+    }
+
+    internal static class SharedHolder77
+    {
+        internal static string GetValue() => ConfigurationButton.HelpLinkUrl;
+    }
+
+    internal static class SharedHolder81
+    {
+        internal static void Invoke(ConnectivityAnalyzer analyzer, Func<LineElements, LineElements, bool> predicate) => analyzer.CustomBranchingPredicate = predicate;
+    }
+
+    internal static class SingletonHolder077
+    {
+        internal static void Invoke(ConnectivityAnalyzer analyzer, double value) => analyzer.PlacementFromStart = value;
+    }
+
+    internal static class SingletonHolder0912
+    {
+        internal static Dictionary<ElementId, LineElements> Call(ConnectivityAnalyzer analyzer) => analyzer.Runs;
+    }
+
+    internal static class SingletonHolder1135
+    {
+        internal static Dictionary<HardwareSize, string> Invoke(alleBex.Core.Revit.HangerPlacement.Forms.HangerFamiliesConfigurationBase form) => form.HangerSizeLookup;
+    }
+
+    internal static class SingletonHolder118
+    {
+        internal static OptionFlags Call(ConnectivityAnalyzer analyzer) => analyzer.PlacementBehavior;
+    }
+
+    internal static class SingletonHolder236
+    {
+        internal static string Invoke() => HangerPlacementCommand.HelpLinkUrl;
+    }
+
+    internal static class SingletonHolder755
+    {
+        internal static bool Call(ConnectivityAnalyzer analyzer) => analyzer.IsSinglePlacementMode;
+    }
+
+    internal static class StaticHolder0453
+    {
+        internal static XYZ Call(ConnectivityAnalyzer analyzer) => analyzer.InitialPickPoint;
+    }
+
+    internal static class StaticHolder072
+    {
+        internal static SpacingSettings Apply(ConnectivityAnalyzer analyzer) => analyzer.SpacingConfiguration;
+    }
+
+    internal static class StaticHolder0912
+    {
+        internal static List<RunLine> Call(ConnectivityAnalyzer analyzer) => analyzer.Branches;
+        internal static List<RunLine> Invoke(ConnectivityAnalyzer analyzer) => analyzer.Branches;
+    }
+
+    internal static class StaticHolder1334
+    {
+        internal static Func<LineElements, LineElements, bool> Apply(ConnectivityAnalyzer analyzer) => analyzer.CustomBranchingPredicate;
+    }
+
+    internal static class SingletonHolder0773
+    {
+        internal static alleBex.Core.Revit.Renumber.Forms.RenumberConfiguration Create() => new alleBex.Core.Revit.Renumber.Forms.RenumberConfiguration();
+    }
+
+    internal static class SingletonHolder0812
+    {
+        internal static void Invoke(RunPathFinder finder, bool value) => finder.First = value;
+    }
+
+    internal static class SingletonHolder0834
+    {
+        internal static PlacedRun[] Call(ElementCluster cluster) => cluster.Elements;
+    }
+
+    internal static class SingletonHolder093
+    {
+        internal static SelectionFilterOperation Invoke(alleBex.Core.Revit.SelectionFilter.SelectionFilter filter) => filter.Operation;
+    }
+
+    internal static class SingletonHolder1219
+    {
+        internal static InsulationSegment Invoke(ConnectorRoute route) => route.Element;
+    }
+
+    internal static class SingletonHolder142
+    {
+        internal static void Invoke(RunPathFinder finder, double value) => finder.FarthestPoint = value;
+    }
+
+    internal static class SingletonHolder213
+    {
+        internal static double Invoke(RunPathFinder finder) => finder.FarthestPoint;
+    }
+
+    internal static class SingletonHolder254
+    {
+        internal static Dictionary<PartKey, ValueTuple<FabricationServiceButton, int>> Call(FabricationJoiner joiner) => joiner.ElbowButtons;
+    }
+
+    internal static class SingletonHolder402
+    {
+        internal static ViewSheetSet[] Invoke(SheetSetPrinter printer) => printer.AvailableSets;
+    }
+
+    internal static class SingletonHolder545
+    {
+        internal static Dictionary<LineElements, RunPlacement> Call() => new Dictionary<LineElements, RunPlacement>();
+    }
+
+    internal static class SingletonHolder653
+    {
+        internal static int Invoke(OperationTriple<SelectionFilterOperation, int, int, int> triple) => triple.Item3;
+    }
+
+    internal static class SingletonHolder885
+    {
+        internal static bool Run(ViewBuilderBase builder) => builder.PlaceOnSheet;
+    }
+
+    internal static class SingletonHolder965
+    {
+        internal static ElementId Call(ViewBuilderBase builder) => builder.ViewTemplateId;
+    }
+
+    internal static class SleeveOffsetReader
+    {
+        internal static SleevePlacement Invoke(ref SleeveDimensions dimensions) => dimensions.Placement;
+    }
+
+    internal static class Slot023
+    {
+        internal static double Invoke(ViewBuilderBase builder) => builder.Height;
+    }
+
+    internal static class SourceProxy
+    {
+        internal static Line Invoke(RunPathFinder finder) => finder.Line;
+    }
+
+    internal static class SpoolRenamerFactory
+    {
+        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> spools, IEnumerable<global::alleBex.Core.Revit.Spooling.Forms.SpoolManagerDataBase> selectedSpools) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, selectedSpools.ToArray());
+    }
+
+    internal static class StateHolder01
+    {
+        internal static ExportConfigurationsCommand.ExportHandlers Call() => new ExportConfigurationsCommand.ExportHandlers();
+    }
+
+    internal static class StateHolder94
+    {
+        internal static HashSet<RunPlacement> Invoke(RunPathFinder finder) => finder.Completed;
+    }
+
+    // Compared with StaticHolder94's value of the designer; neither side is named.
+    internal static class StaticHolder0044
+    {
+        internal static object Invoke(global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => throw new NotImplementedException("StaticHolder0044: the value of a filter operation that MatchesSelectedOperation compares with the designer's; not named by the call site");
+    }
+
+    internal static class StaticHolder0472
+    {
+        internal static string Call(ViewBuilderBase builder) => builder.Title;
+        internal static string Run(ViewBuilderBase builder) => builder.Title;
+    }
+
+    internal static class StaticHolder0583
+    {
+        internal static XYZ Call(ElementCluster cluster) => cluster.Direction;
+        internal static XYZ Get(ElementCluster cluster) => cluster.Direction;
+    }
+
+    internal static class StaticHolder0712
+    {
+        internal static OpaqueComparableType Call(ElementCluster cluster) => cluster.AreaInformation;
+        internal static OpaqueComparableType Get(ElementCluster cluster) => cluster.AreaInformation;
+    }
+
+    internal static class ScheduleTypeAssigner
+    {
+        internal static void Invoke(ViewBuilderBase builder, ViewFamilyType viewType) => builder.ViewType = viewType;
+    }
+
+    internal static class SelfHolder09
+    {
+        internal static double Call(RunPlacement run) => run.PlacementStart;
+    }
+
+    internal static class Sentinel100
+    {
+        internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.HeightBuffer;
+    }
+
+    internal static class SentinelHolder01
+    {
+        internal static void Invoke(ScheduleItem item, Connector connector) => item.CornerConnector = connector;
+    }
+
+    internal static class SentinelHolder087
+    {
+        internal static HashSet<RunPlacement> Invoke(RunPathFinder finder) => finder.Current;
+    }
+
+    internal static class SettingsMigrator
+    {
+        internal static SpoolSheetsCommand.DelegateCache Call() => new SpoolSheetsCommand.DelegateCache();
+    }
+
+    internal static class SharedHolder23
+    {
+        internal static double Invoke(ref SleeveDimensions dimensions) => dimensions.CalculatedDepth;
+    }
+
+    internal static class SharedHolder502
+    {
+        internal static ViewFamilyType Call(ViewBuilderBase builder) => builder.ViewType;
+        internal static ViewFamilyType Invoke(ViewBuilderBase builder) => builder.ViewType;
+    }
+
+    internal static class SingletonHolder0103
+    {
+        internal static double Invoke(ViewBuilderBase builder) => builder.Width;
+    }
+
+    internal static class SingletonHolder0116
+    {
+        internal static Connector Apply(ScheduleItem item) => item.Connector2;
+        internal static Connector Invoke(ScheduleItem item) => item.Connector2;
+    }
+
+    internal static class SingletonHolder842
+    {
+        internal static TrimConnectorsCommand.ConnectorFilters GetValue() => new TrimConnectorsCommand.ConnectorFilters();
+    }
+
+    internal static class StaticHolder0382
+    {
+        internal static List<string> Run(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.PlacementErrorMessages;
+    }
+
+    internal static class StreamHolder
+    {
+        internal static bool Call(AssemblyScheduleViewCreator creator) => creator.AssignTemplate;
+    }
+
+    internal static class SelfHolder42
+    {
+        internal static void Call(AssemblyViewBase builder, bool value) => builder.PlaceNumberTags = value;
+    }
+
+    internal static class SettingsHolder
+    {
+        internal static IReadOnlyDictionary<string, ElementContext[]> Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.ViewPlacementInfos;
+    }
+
+    internal static class SharedValueHolder31
+    {
+        internal static List<AssemblyDetailViewCreator> Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.AssemblyDetails;
+    }
+
+    internal static class SingletonHolder0093
+    {
+        internal static bool Call(AssemblyDetailViewCreator creator) => creator.AssignTemplate;
+    }
+
+    internal static class SingletonHolder1224
+    {
+        internal static void Invoke(AssemblySheetBuilder builder, ElementId id) => builder.ViewSheetId = id;
+    }
+
+    internal static class Sentinel121
+    {
+        internal static void Call(SpoolSheetManager.SpoolSheetTask task, AssemblySheetBuilder generator) => task.SheetGenerator = generator;
+    }
+
+    internal static class SharedHolder1032
+    {
+        internal static Family Invoke(AssemblySheetBuilder builder) => builder.TitleBlockFamily;
+    }
+
+    internal static class StaticHolder0872
+    {
+        internal static ElementId Run(AssemblySheetBuilder builder) => builder.ViewportTypeId;
+    }
+
+    internal static class SentinelHolder69
+    {
+        internal static Document Invoke(SheetCreator creator) => creator.Document;
+    }
+
+    internal static class SharedHolder1
+    {
+        internal static global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager Get(Document document, global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameAlgorithm options, IEnumerable<SheetRecord> packages, IEnumerable<SheetRecord> selectedPackages) => new global::alleBex.Core.Revit.Spooling.Forms.SpoolRenameManager(document, options, selectedPackages.ToArray());
+    }
+
+    internal static class SharedValueHolder62
+    {
+        internal static void Apply(PlacementContext context, bool finish) => context.ManuallyFinishAllPlacements = finish;
+    }
+
+    internal static class StaticHolder0403
+    {
+        internal static List<ConnectorPair> Invoke() => new List<ConnectorPair>();
+    }
+
+    internal static class SingletonHolder0211
+    {
+        internal static void Call(SpoolSheetManager.SpoolSheetTask task, string spoolNumber) => task.SpoolNumber = spoolNumber;
+    }
+
+    internal static class SingletonHolder0603
+    {
+        internal static void Invoke(SheetCreator creator, SheetViewCreator views) => creator.Views = views;
+    }
+
+    internal static class SingletonHolder0852
+    {
+        internal static DataTable Invoke(alleBex.Core.Revit.Reporting.TableInfo table) => table.DataTable;
+    }
+
+    internal static class SingletonHolder1218
+    {
+        internal static void Invoke(SheetCreator creator, bool assignTemplate) => creator.AssignTemplate = assignTemplate;
+    }
+
+    internal static class SingletonHolder204
+    {
+        internal static SheetViewCreator Invoke(SheetCreator creator) => creator.Views;
+    }
+
+    internal static class Slot108
+    {
+        internal static Line Apply(RunLine run) => run.Line;
+        internal static Line Get(RunLine run) => run.Line;
+        internal static Line Invoke(RunLine run) => run.Line;
+    }
+
+    internal static class SharedValueHolder64
+    {
+        internal static PlanarFace Invoke(SleevePlacement placement) => placement.Face1;
+    }
+
+    internal static class SingletonHolder1037
+    {
+        internal static XYZ Invoke(SleevePlacement placement) => placement.Intersection1;
+    }
+
+    internal static class SleeveFaceHolder
+    {
+        internal static PlanarFace Invoke(SleevePlacement placement) => placement.Face2;
+    }
+
+    internal static class SingletonHolder555
+    {
+        internal static System.ComponentModel.BindingList<global::alleBex.Core.Revit.LocationArea.StatusColor> Invoke(global::alleBex.Core.Revit.LocationArea.Forms.LocationConfiguration form) => form.StatusColorData;
+    }
+
+    internal static class StateHolder90
+    {
+        internal static string Invoke() => ElementVisibilityCommand.HelpLinkUrl;
+    }
+
+    internal static class StaticHolder0034
+    {
+        internal static ViewSheet Invoke(SheetRecord record) => record.ViewSheet;
+    }
+
+    internal static class StaticHolder0392
+    {
+        internal static string Invoke() => WorksetManagerCommand.HelpLinkUrl;
+    }
+
+    internal static class StaticHolder057
+    {
+        internal static Func<object> Call() => SpoolManagerCommand.GetSpoolManagerForm;
+    }
+
+    internal static class StaticInstanceHolder129
+    {
+        internal static Stream Apply(RibbonCommandBase command) => command.IconResource;
+        internal static Stream Call(RibbonCommandBase command) => command.IconResource;
+        internal static Stream GetIconStream(RibbonCommandBase command) => command.IconResource;
+        internal static Stream Invoke(RibbonCommandBase command) => command.IconResource;
+    }
+
+    internal static class SwiftPacket
+    {
+        internal static void Send(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.ParameterSyncData>.DisplaySettings.SourceCommand = command;
+    }
+
+    internal static class SingletonHolder0493
+    {
+        internal static string Invoke() => StartupApplication.ProductVersion;
+    }
+
+    internal static class SingletonHolder10
+    {
+        internal static void Invoke(SheetRecord record, string name) => record.Name = name;
+    }
+
+    internal static class SingletonHolder1086
+    {
+        internal static string Invoke() => PlaceSleevesCommand.HelpLinkUrl;
+    }
+
+    internal static class SingletonHolder1174
+    {
+        internal static string Get() => ExportSheetsCommand.HelpLinkUrl;
+    }
+
+    internal static class SingletonHolder552
+    {
+        internal static Func<ValidatedForm> Call() => ExportConfigurationsCommand.GetNewDialog;
+    }
+
+    internal static class SingletonHolder664
+    {
+        internal static string Get() => ConnectedElementsCommand.HelpLinkUrl;
+    }
+
+    internal static class Slot031
+    {
+        internal static string GetValue() => TrimConnectorsCommand.HelpLinkUrl;
+    }
+
+    internal static class SentinelHolder43
+    {
+        internal static SelectionFilterAction Apply(alleBex.Core.Revit.SelectionFilter.SelectionFilter filter) => filter.DefaultAction;
+    }
+
+    internal static class SharedHolder60
+    {
+        internal static string Call() => SpoolManagerCommand.HelpLinkUrl;
+    }
+
+    internal static class SingletonHolder01
+    {
+        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.WorksetManagerData>.DisplaySettings.SourceCommand = command;
+    }
+
+    internal static class SingletonHolder0113
+    {
+        internal static string Invoke() => SupportCommand.HelpLinkUrl;
+    }
+
+    internal static class SingletonHolder0122
+    {
+        internal static string Invoke() => MacroExecutionCommand.HelpLinkUrl;
+    }
+
+    internal static class SegmentConnectorReader
+    {
+        internal static Connector Invoke(InsulationSegment segment) => segment.ConnectorInRunDirection;
+    }
+
+    internal static class SentinelHolder072
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.Spooling.SpoolPackage package) => package.TitleBlockName;
+    }
+
+    internal static class SentinelHolder24
+    {
+        internal static bool Invoke(SleevesConfigurationData configuration, Document document) => configuration.HasLinkedModelIssues(document);
+    }
+
+    internal static class SharedHolder128
+    {
+        internal static SleevePlacementDefinition[] Apply(SleevesConfigurationData configuration) => configuration.PlacementDefinitions;
+        internal static SleevePlacementDefinition[] Invoke(SleevesConfigurationData configuration) => configuration.PlacementDefinitions;
+    }
+
+    internal static class SharedValueHolder130
+    {
+        internal static XYZ Invoke(PartGeometry geometry) => geometry.End2;
+    }
+
+    internal static class SingletonHolder001
+    {
+        internal static string Invoke(StringExtensions.AesCipher cipher) => cipher.Text;
+    }
+
+    internal static class StateHolder125
+    {
+        internal static string Run(StringExtensions.StringTransform transform, string text) => transform(text);
+    }
+
+    internal static class StateHolder39
+    {
+        internal static void Invoke(PartGeometry geometry, double value) => geometry.NominalHeight = value;
+    }
+
+    internal static class StateHolder46
+    {
+        internal static Element[] Call(ParameterCopier copier) => copier.DestinationElements;
+    }
+
+    internal static class StateHolder63
+    {
+        internal static Document GetDocument(UnitFieldHandler handler) => handler.Document;
+    }
+
+    internal static class StaticHolder0024
+    {
+        internal static IEnumerable<string> Call(ParameterCopier copier) => copier.ParameterNames;
+    }
+
+    internal static class StaticHolder0114
+    {
+        internal static void Invoke(PartGeometry geometry, double value) => geometry.Length = value;
+    }
+
+    internal static class StaticHolder0894
+    {
+        internal static Func<string> Invoke(ActionEventHandler handler) => handler.GetNameFunc;
+    }
+
+    internal static class StaticHolder100
+    {
+        internal static void Call(ActionEventHandler handler, Func<string> getName) => handler.GetNameFunc = getName;
+    }
+
+    internal static class StaticHolder1003
+    {
+        internal static bool Invoke(global::alleBex.Core.Revit.LocationArea.LocationConfigurationData configuration) => configuration.AutoAssignScopeBox;
+    }
+
+    internal static class StaticHolder1102
+    {
+        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilter GetElementFilter(global::alleBex.Core.Revit.Sleeves.SleevePlacementDefinition definition) => definition.RunSelectionFilter;
+    }
+
+    internal static class StaticHolder1353
+    {
+        internal static double GetOffset(PartGeometry geometry) => geometry.FullWidth;
+        internal static double Invoke(PartGeometry geometry) => geometry.FullWidth;
+    }
+
+    // The designer's value compared with StaticHolder0044's value of each operation; neither
+    // side is named.
+    internal static class StaticHolder94
+    {
+        internal static object Get(global::alleBex.Core.Revit.SelectionFilter.Forms.SelectionFilterDesigner designer) => throw new NotImplementedException("StaticHolder94: the value of the filter designer that MatchesSelectedOperation compares; not named by the call site");
+    }
+
+    internal static class SingletonHolder0833
+    {
+        internal static string[] Invoke(SleevesConfigurationData configuration) => configuration.LinkedModelSources;
+    }
+
+    internal static class SingletonHolder0911
+    {
+        internal static alleBex.Core.Revit.Renumber.Forms.RenumberDialog Create() => new alleBex.Core.Revit.Renumber.Forms.RenumberDialog();
+    }
+
+    internal static class SingletonHolder1145
+    {
+        internal static Transform Call(TransformedBox box) => box.Transform;
+        internal static Transform Invoke(TransformedBox box) => box.Transform;
+    }
+
+    internal static class SingletonHolder121
+    {
+        internal static List<SheetRecord> Call() => new List<SheetRecord>();
+    }
+
+    internal static class SingletonHolder375
+    {
+        internal static View3D Call(View3DFactory factory) => factory.View3D;
+    }
+
+    internal static class SingletonHolder53
+    {
+        internal static DocumentEventRouter Invoke() => ResourceSource.DocumentManager;
+    }
+
+    internal static class SingletonHolder83
+    {
+        internal static void Invoke(PartGeometry geometry, double value) => geometry.Height = value;
+    }
+
+    internal static class SingletonHolder91
+    {
+        internal static Element GetElement(PartGeometry geometry) => geometry.Element;
+        internal static Element Invoke(PartGeometry geometry) => geometry.Element;
+    }
+
+    internal static class SleevePlacementHolder
+    {
+        internal static SleevePlacementDefinition DefaultSleevePlacement => null;
+    }
+
+    internal static class StarkTicket
+    {
+        internal static Queue<QueuedEvent> Invoke() => EventDispatcher2.EventList;
+    }
+
+    internal static class SingletonHolder184
+    {
+        internal static void Invoke(Queue<QueuedEvent> queue) => EventDispatcher2.EventList = queue;
+    }
+
+    internal static class SelfHolder40
+    {
+        internal static void Invoke(ExternalEvent externalEvent) => EventDispatcher2.RevitExternalEvent = externalEvent;
+    }
+
+    internal static class Sentinel065
+    {
+        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.locationName;
+    }
+
+    internal static class SingletonHolder076
+    {
+        internal static PaneRegistrar Call() => PaneRegistrar.Instance;
+        internal static PaneRegistrar Get() => PaneRegistrar.Instance;
+        internal static PaneRegistrar GetInstance() => PaneRegistrar.Instance;
+        internal static PaneRegistrar Instance => PaneRegistrar.Instance;
+        internal static PaneRegistrar Invoke() => PaneRegistrar.Instance;
+    }
+
+    internal static class SingletonHolder096
+    {
+        internal static string Get(HangerFamiliesConfigurationDataBase data) => data.ClashHighlightColor;
+    }
+
+    // The source's value that decides, through Holder0183, whether a request opens its own
+    // transaction group; PaneRegistrar holds several and the call site names none.
+    internal static class StateHolder56
+    {
+        internal static object Call(PaneRegistrar source) => throw new NotImplementedException("StateHolder56: which value of the request source Holder0183 tests can't be told");
+    }
+
+    internal static class StaticHolder0803
+    {
+        internal static PaneRegistrar Call(QueuedEvent queuedEvent) => queuedEvent.Source;
+    }
+
+    internal static class StaticHolder84
+    {
+        internal static Func<string> Call(PaneRegistrar source) => source.GroupName;
+    }
+
+    internal static class StaticHolder1002
+    {
+        internal static string Invoke() => ResourceSource.ProductName;
+    }
+
+    internal static class SharedHolder68
+    {
+        internal static string Invoke() => ResourceSource.ExtensionName;
+    }
+
+    internal static class SentinelHolder39
+    {
+        internal static global::alleBex.Core.Revit.ProductInfo.Forms.AboutDialog Invoke() => new global::alleBex.Core.Revit.ProductInfo.Forms.AboutDialog();
+    }
+
+    internal static class SharedHolder402
+    {
+        internal static AlignmentAndSpacingPreferences Invoke(GlobalUserSettingsDataBase settings) => settings.AlignmentPreferences;
+    }
+
+    internal static class SharedValueHolder66
+    {
+        internal static void Invoke(GlobalUserSettingsDataBase settings, string name) => settings.LastCreatedPreFabPackageViewSheetSetName = name;
+    }
+
+    internal static class SingletonHolder0244
+    {
+        internal static void Invoke(GlobalUserSettingsDataBase settings, string name) => settings.LastCreatedSpoolViewSheetSetName = name;
+    }
+
+    internal static class SingletonHolder1106
+    {
+        internal static FamilyBrowserRememberedData Call(GlobalUserSettingsDataBase settings) => settings.FamilyBrowserRememberedData;
+    }
+
+    internal static class SingletonHolder293
+    {
+        internal static double Apply(GlobalUserSettingsDataBase settings) => settings.LastUsedReconnectTolerance;
+    }
+
+    internal static class SingletonHolder504
+    {
+        internal static GridState Create() => new GridState();
+    }
+
+    internal static class SingletonHolder58
+    {
+        internal static SelectionFilterRememberedData Apply(GlobalUserSettingsDataBase settings) => settings.SelectionFilterRememberedData;
+    }
+
+    internal static class SpanCalculator
+    {
+        internal static DocumentTaskBase Call(QueuedEvent queuedEvent) => queuedEvent.Task;
+    }
+
+    internal static class StaticHolder0314
+    {
+        internal static GridStateStore Call() => GridStateStore.Current;
+        internal static GridStateStore Create() => GridStateStore.Current;
+    }
+
+    internal static class StaticHolder1293
+    {
+        internal static GlobalUserSettingsDataBase Call() => ApplicationBase.UserSettingsDataCore;
+        internal static GlobalUserSettingsDataBase Get() => ApplicationBase.UserSettingsDataCore;
+        internal static GlobalUserSettingsDataBase GetValue() => ApplicationBase.UserSettingsDataCore;
+        internal static GlobalUserSettingsDataBase Invoke() => ApplicationBase.UserSettingsDataCore;
+    }
+
+    internal static class StaticHolder58
+    {
+        internal static string Apply(SelectionFilterRememberedData data) => data.ResetViewHotKey;
+    }
+
+    internal static class SleevesConfigurationSchema
+    {
+        internal static global::alleBex.Core.Revit.Sleeves.Forms.SleevesConfigurationDialog Create() => new global::alleBex.Core.Revit.Sleeves.Forms.SleevesConfigurationDialog();
+    }
+
+    internal static class SentinelHolder112
+    {
+        internal static alleBex.Core.Revit.LorbenixApi.Responses.Error Call() => new alleBex.Core.Revit.LorbenixApi.Responses.Error();
+    }
+
+    internal static class Slot035
+    {
+        internal static bool Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.hasChildren;
+    }
+
+    internal static class SpriteSheet
+    {
+        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.locationId;
+    }
+
+    internal static class StaticHolder0224
+    {
+        internal static List<alleBex.Core.Revit.LorbenixApi.Responses.Project> Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Projects page) => page.data;
+    }
+
+    internal static class StaticHolder0942
+    {
+        internal static alleBex.Core.Revit.LorbenixApi.Responses.WorkPhase[] Invoke(alleBex.Core.Revit.LorbenixApi.Responses.WorkPhases page) => page.data;
+    }
+
+    internal static class StaticHolder0353
+    {
+        internal static Action Call(QueuedEvent queuedEvent) => queuedEvent.Action;
+    }
+
+    internal static class SelectionHolder
+    {
+        internal static QueuedEvent DefaultSelection => null;
+    }
+
+    internal static class Sentinel107
+    {
+        internal static Document Execute(DocumentChangeArgs args) => args.Document;
+    }
+
+    internal static class SingletonHolder1044
+    {
+        internal static IReadOnlyDictionary<AssemblyDetailViewOrientation, string> Invoke() => RevitExtensions.AssemblyDetailViewOrientationLookup;
+    }
+
+    internal static class SingletonHolder455
+    {
+        internal static GeometryElement GetGeometry(ElementGeometry geometry) => geometry.Geometry;
+    }
+
+    internal static class ScheduleTableReader
+    {
+        internal static System.Data.DataTable GetTable(Document document, string name, out string metadata) => global::alleBex.Core.Revit.Reporting.API.GetTable(document, name, out metadata);
+    }
+
+    internal static class SharedValueHolder111
+    {
+        internal static string Invoke(ValidatedForm form) => form.SerializedConfigurationDataCurrentlySavedInRevit;
+    }
+
+    internal static class SharedValueHolder37
+    {
+        internal static void SetDirty(ValidatedForm form, bool changesWereMade) => form.ChangesWereMade = changesWereMade;
+    }
+
+    internal static class SentinelHolder018
+    {
+        internal static ValidatedForm Invoke(Func<ValidatedForm> factory) => factory();
+    }
+
+    internal static class SharedHolder29
+    {
+        internal static double Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutWidthRounding;
+    }
+
+    internal static class SharedHolder63
+    {
+        internal static bool Call(HangerFamiliesConfigurationProfileBase profile) => profile.AutoDetectHangerType;
+    }
+
+    internal static class SharedValueHolder89
+    {
+        internal static double Apply(HangerFamiliesConfigurationProfileBase profile) => profile.Spacing;
+        internal static double Call(HangerFamiliesConfigurationProfileBase profile) => profile.Spacing;
+    }
+
+    internal static class StaticHolder1075
+    {
+        internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier2;
+    }
+
+    internal static class StaticHolder1093
+    {
+        internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier4;
+    }
+
+    internal static class StaticInstanceHolder079
+    {
+        internal static TrapezeHangerStrutSize Call(StrutTierData tier) => tier.StrutSize;
+    }
+
+    internal static class StaticInstanceHolder109
+    {
+        internal static bool Call(HangerFamiliesConfigurationProfileBase profile) => profile.AlignHangerToBottomOfInsulation;
+    }
+
+    internal static class SubtitleParser
+    {
+        internal static StrutType Call(StrutTierData tier) => tier.StrutType;
+    }
+
+    internal static class SingletonHolder324
+    {
+        internal static double Apply(HangerFamiliesConfigurationProfileBase profile) => profile.EndDistance;
+    }
+
+    // The first of the two hanger profile extents whose smaller one widens the obstruction
+    // search; the call site names only the other one (BeamOffsetDistance).
+    internal static class SingletonHolder334
+    {
+        internal static double Invoke(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => throw new NotImplementedException("SingletonHolder334: which distance of the hanger profile is paired with BeamOffsetDistance can't be told");
+    }
+
+    internal static class SingletonHolder632
+    {
+        internal static string Call(HangerFamiliesConfigurationProfileBase profile) => profile.HangerFamilySymbolId;
+    }
+
+    internal static class Slot126
+    {
+        internal static ContentToBearer Call(StrutTierData tier) => tier.ContentPosition;
+    }
 }

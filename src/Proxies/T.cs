@@ -55,6 +55,38 @@ using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Binding = Autodesk.Revit.DB.Binding;
 using View = Autodesk.Revit.DB.View;
+using alleBex.Core.Revit.AssignLevel;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.FamilyBrowser.Forms;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.Integration.Forms;
+using alleBex.Core.Revit.LocationArea;
+using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.MultiRun;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.ParameterSync.Forms;
+using alleBex.Core.Revit.Points;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Settings.Forms;
+using alleBex.Core.Revit.Sheets;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Shortcuts;
+using alleBex.Core.Revit.Sleeves.Forms;
+using alleBex.Core.Revit.Spooling;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.Utilities.Forms;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
 namespace alleBex
 {
@@ -339,5 +371,101 @@ namespace alleBex
     internal static class TypedElementArrayLengthHelper
     {
         internal static int GetTypedElementArrayLength<T>(T[] array) => array.Length;
+    }
+
+    internal static class Token120
+    {
+        internal static FamilySymbol[] Invoke(HangerPlacementBase hanger) => hanger.Symbols;
+    }
+
+    internal static class TableDefinitionHolder
+    {
+        internal static RunPlacement DefaultTableDefinition => null;
+    }
+
+    internal static class Token093
+    {
+        internal static Document Invoke(SheetSetPrinter printer) => printer.Document;
+    }
+
+    internal static class Token045
+    {
+        internal static void Call(SpoolSheetManager.SpoolSheetTask task, string messageId) => task.MessageId = messageId;
+    }
+
+    internal static class Token058
+    {
+        internal static bool Invoke(SheetCreator creator) => creator.AssignTemplate;
+    }
+
+    internal static class TypeDuplicator
+    {
+        internal static SleevePlacementDefinition Invoke(SleevePlacement placement) => placement.Definition;
+    }
+
+    internal static class TagPlacer
+    {
+        internal static void Invoke(RibbonCommandBase command) => global::alleBex.Core.Revit.ParameterSync.Forms.ParameterSyncConfiguration<global::alleBex.Core.Revit.ParameterSync.MacroExecutionData>.DisplaySettings.SourceCommand = command;
+    }
+
+    internal static class TestRuleGetter
+    {
+        internal static global::alleBex.Core.Revit.Utilities.PowerShellTestRule Invoke() => PowerShellScriptCommand.TestRule;
+    }
+
+    internal static class Token017
+    {
+        internal static string Invoke() => SelectionFilterCommand.HelpLinkUrl;
+    }
+
+    internal static class Token102
+    {
+        internal static Func<Autodesk.Revit.DB.Connector[], Autodesk.Revit.DB.Connector[], bool> GetValue() => TrimConnectorsCommand.MultiTrimExtension;
+    }
+
+    internal static class Token016
+    {
+        internal static double Get(HangerPlacementConfigurationData configuration) => configuration.DistanceBelowLevel;
+    }
+
+    internal static class Token092
+    {
+        internal static UnitSettings GetUnit(UnitFieldHandler handler) => handler.Unit;
+    }
+
+    internal static class Token122
+    {
+        internal static InsulationSegment[] Get(LineElements line) => line.Elements;
+        internal static InsulationSegment[] Invoke(LineElements line) => line.Elements;
+    }
+
+    internal static class Token104
+    {
+        internal static string Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Location location) => location.locationIdentifier;
+    }
+
+    internal static class Token126
+    {
+        internal static string Get() => ResourceSource.RevitVersion;
+    }
+
+    internal static class TableRow
+    {
+        internal static alleBex.Core.Revit.LorbenixApi.Responses.Location[] Invoke(alleBex.Core.Revit.LorbenixApi.Responses.Locations page) => page.data;
+    }
+
+    internal static class TagStyleCaster
+    {
+        internal static ValidatedForm CastToTagStyle(object value) => (ValidatedForm)value;
+    }
+
+    internal static class ThirdPartyAsCaster
+    {
+        internal static ValidatedForm AsThirdParty(object value) => value as ValidatedForm;
+    }
+
+    internal static class Tier1Selector
+    {
+        internal static StrutTierData Call(HangerFamiliesConfigurationProfileBase profile) => profile.StrutTier1;
     }
 }

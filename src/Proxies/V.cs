@@ -55,6 +55,38 @@ using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves;
 using Binding = Autodesk.Revit.DB.Binding;
 using View = Autodesk.Revit.DB.View;
+using alleBex.Core.Revit.AssignLevel;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.FamilyBrowser.Forms;
+using alleBex.Core.Revit.HangerPlacement.Forms;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.Integration.Forms;
+using alleBex.Core.Revit.LocationArea;
+using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.LorbenixApi;
+using alleBex.Core.Revit.MultiRun;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.ParameterSync.Forms;
+using alleBex.Core.Revit.Points;
+using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.ProductInfo.Forms;
+using alleBex.Core.Revit.Renumber;
+using alleBex.Core.Revit.Renumber.Forms;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.SelectionFilter.Forms;
+using alleBex.Core.Revit.Settings.Forms;
+using alleBex.Core.Revit.Sheets;
+using alleBex.Core.Revit.Sheets.Forms;
+using alleBex.Core.Revit.Shortcuts;
+using alleBex.Core.Revit.Sleeves.Forms;
+using alleBex.Core.Revit.Spooling;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Core.Revit.UI;
+using alleBex.Core.Revit.UI.Forms;
+using alleBex.Core.Revit.Utilities;
+using alleBex.Core.Revit.Utilities.Forms;
+using Responses = alleBex.Core.Revit.LorbenixApi.Responses;
 
 namespace alleBex
 {
@@ -285,5 +317,51 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(ViewSheet).TypeHandle;
     }
 
+    internal static partial class ValueHolder034
+    {
+        internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(PackageWorker worker) => worker.Package;
+    }
 
+    internal static class ValueHolder111
+    {
+        internal static SelectionConfigurationDataBase Apply(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
+        internal static SelectionConfigurationDataBase Call(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
+        internal static SelectionConfigurationDataBase Invoke(SelectionConfiguration configuration, Document document) => configuration.ForDocument(document);
+    }
+
+    internal static class ValueHolder117
+    {
+        internal static Dictionary<LineElements, RunPlacement> Apply(ConnectivityAnalyzer analyzer) => analyzer.PlacementDataByRun;
+        internal static Dictionary<LineElements, RunPlacement> Call(ConnectivityAnalyzer analyzer) => analyzer.PlacementDataByRun;
+    }
+
+    internal static class ValueEqualityChecker
+    {
+        internal static bool AreEqual(RunPlacement left, RunPlacement right) => left != right;
+    }
+
+    internal static class ValueHolder135
+    {
+        internal static ScheduleBuilder[] Invoke(AssemblySheetBuilder.AssemblyDetailSheetBuilder builder) => builder.ScheduleViews;
+    }
+
+    internal static class VistaHolder
+    {
+        internal static string Invoke() => PowerShellScriptCommand.HelpLinkUrl;
+    }
+
+    internal static partial class ValueHolder034
+    {
+        internal static global::alleBex.Core.Revit.Spooling.SpoolPackage Invoke(SheetSpooler spooler) => spooler.Package;
+    }
+
+    internal static class ValueHolder061
+    {
+        internal static string Invoke(StringExtensions.AesCipher cipher) => cipher.Vector;
+    }
+
+    internal static class ViewportSerializer
+    {
+        internal static string Invoke(global::alleBex.Core.Revit.Utilities.PropertiesPanelProfileData profile) => profile.DisplayTextOnPanel1;
+    }
 }
