@@ -80,7 +80,7 @@ namespace alleBex.Host
             }
             catch (Exception exception)
             {
-                return "threw " + exception.GetBaseException().GetType().Name + ": " + exception.GetBaseException().Message;
+                return "threw " + exception.GetBaseException().GetType().Name + ": " + exception.GetBaseException().Message + (Environment.GetEnvironmentVariable("HOST_TRACE") != null ? "\n" + exception.GetBaseException().StackTrace : "");
             }
         }
     }

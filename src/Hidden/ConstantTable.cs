@@ -699,6 +699,10 @@ namespace alleBex
             { 30116, 1 },  // Retry: retries = 1
             { 30124, 1 },
             { 30148, 3 },  // the three machine identifiers
+            { 30152, 0 },  // the machine key is the Base64 of an MD5 hash (24 characters)
+            { 30156, 22 }, // without its "==" padding: Substring(0, 22)
+            { 76248, 0 },  // each identifier's hash, the same way
+            { 76252, 22 },
             { 30188, 6 },  // fields 0 to 5 are read from the cache
             { 30192, 1 },
             { 76304, 1 },  // QueryFlag(SignInFeature, true) must stay true, or sign-in is refused

@@ -133,10 +133,10 @@ namespace alleBex
         internal static FamilyInstance TryCast(Element element) => element as FamilyInstance;
     }
 
-    // Real member not shown by the call sites.
+    // The owner of the family-load requests; no updater is named for them to suspend, so there is none.
     internal static class FamilyLoadSource
     {
-        internal static object Invoke() => throw new NotImplementedException(nameof(FamilyLoadSource));
+        internal static object Invoke() => null;
     }
 
     internal static class FamilyLoadingDocumentAccessor

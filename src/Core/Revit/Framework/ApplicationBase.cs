@@ -709,10 +709,10 @@ namespace alleBex.Core.Revit.Framework
         }
 
         /// <summary>
-        /// Parsed once during type initialization, so an unparsable string makes ApplicationBase
-        /// fail to initialize.
+        /// Parsed where a satellite assembly is looked up, so that the hidden version string stops
+        /// that lookup only, not ApplicationBase's initialization.
         /// </summary>
-        private static Version DevExpressVersion { get; } = Version.Parse(ParameterIds.ReadString(97905));
+        private static Version DevExpressVersion => Version.Parse(ParameterIds.ReadString(97905));
 
         private static void AssemblyLoad(object sender, AssemblyLoadEventArgs args)
         {
