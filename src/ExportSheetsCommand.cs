@@ -52,7 +52,7 @@ namespace alleBex
 
             #region variables
             IEnumerable<Element> elements;
-            string selectedSheetName = StringHolder.Text;
+            string selectedSheetName = null;
             SheetRecord selectedSheet;
             Element[] sheets;
             SelectionFilter selectionFilter;

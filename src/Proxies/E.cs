@@ -373,10 +373,9 @@ namespace alleBex
         internal static Action<Exception> ExceptionHandler => null;
     }
 
-    // Real member not shown by the call sites.
     internal static class ExportCheckHolder
     {
-        internal static bool Invoke<T>(T owner) => throw new NotImplementedException(nameof(ExportCheckHolder));
+        internal static bool Invoke(global::alleBex.Core.Revit.Spooling.SpoolPackage package) => package.ExportSheets;
     }
 
 

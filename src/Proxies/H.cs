@@ -403,10 +403,9 @@ namespace alleBex
         internal static System.IO.MemoryStream Invoke(byte[] buffer) => new System.IO.MemoryStream(buffer);
     }
 
-    // Real member not shown by the call sites.
     internal static class Holder0485
     {
-        internal static bool Invoke<T>(T owner) => throw new NotImplementedException(nameof(Holder0485));
+        internal static bool Invoke(global::alleBex.Core.Revit.Spooling.SpoolPackage package) => package.CreateSheets;
     }
 
     internal static class Holder050

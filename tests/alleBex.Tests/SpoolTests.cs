@@ -57,7 +57,7 @@ namespace alleBex.Tests
 
             Assert.Equal(Result.Cancelled, Commands.Run(new ExportSheetsCommand(), model));
             Assert.Equal(Result.Cancelled, Commands.Run(new AllebexRibbonCommand(), model));
-            Assert.False(model.Document.IsModified);
+            Assert.Equal(0, Sheets(model));
         }
     }
 }

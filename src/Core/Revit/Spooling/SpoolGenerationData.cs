@@ -49,7 +49,7 @@ namespace alleBex.Core.Revit.Spooling
             {
                 // The defaults are the text form of a fresh instance, with every name property
                 // null.
-                return new SpoolGenerationData().ToString();
+                return new SpoolGenerationData().Instance;
             }
         }
     }
