@@ -2161,7 +2161,7 @@ namespace alleBex
 
     internal static class InstanceHolder1137
     {
-        internal static Func<SpoolCommandBase> Invoke() => SpoolSheetManager.GetDefaultSpoolGenerator;
+        internal static Func<SpoolCommandBase> Invoke() => FlowSequenceCommand.GetGenerateSpoolCommand;
     }
 
     internal static class InstanceHolder1143

@@ -46,6 +46,7 @@ namespace alleBexMechanical
             ConfigurationButton.GetConfigurationData = document => SelectionConfiguration.Load().ForDocument(document);
             // Every hanger profile is placed by the trapeze hanger worker, a fresh one per run.
             HangerPlacementCommand.WorkerGenerator = profile => () => new FamilyTrapezeHanger();
+            SpoolSheetManager.GetDefaultSpoolGenerator = FlowSequenceCommand.GetGenerateSpoolCommand = () => new GenerateSpoolCommand();
         }
 
         internal override void PopulateRibbonPanel(RibbonPanel ribbonPanel)
@@ -69,6 +70,8 @@ namespace alleBexMechanical
             ribbonPanel.AddButton<ExportSheetsCommand>();
             ribbonPanel.AddButton<AllebexRibbonCommand>();
             ribbonPanel.AddButton<FlowSequenceCommand>();
+            ribbonPanel.AddButton<GenerateSpoolCommand>();
+            ribbonPanel.AddButton<AutoTagAssembliesCommand>();
             ribbonPanel.AddButton<AlignRunsCommand>();
             ribbonPanel.AddButton<ConnectedElementsCommand>();
             ribbonPanel.AddPushButtons<ConnectorJoinCommand, TrimConnectorsCommand>();

@@ -8,9 +8,10 @@ namespace alleBex.Tests
 {
     public class SpoolTests
     {
+        /// <summary>Two connected pipes, members of the spool assembly 8.</summary>
         private static TestModel Spool() => ModelBuilder.Plan()
-            .Pipe(100, 0, 10)
-            .Pipe(101, 10, 20)
+            .Pipe(100, 0, 10, fields: new { assembly = 8 })
+            .Pipe(101, 10, 20, connectedTo: 100, fields: new { assembly = 8 })
             .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1")
             .Open();
 
@@ -36,16 +37,15 @@ namespace alleBex.Tests
             Assert.Equal(0, Sheets(model));
         }
 
+        /// <summary>Each pick takes the next spool name, which then counts up in the document.</summary>
         [Fact]
-        public void SpoolSheets_PickAbandoned_EndsWithoutSheets()
+        public void SpoolSheets_OnePick_CountsTheSpoolNameUp()
         {
-            TestModel model = Spool();
+            TestModel model = Spool().Pick(100);
             model.Document.StoreConfigurationData(new SpoolGenerationData { NextSpoolName = "S-001" });
 
-            using (new Dialogs { CloseUnexpected = true })
-            {
-                Assert.Equal(Result.Succeeded, Commands.Run(new SpoolSheetsCommand(), model));
-            }
+            Assert.Equal(Result.Succeeded, Commands.Run(new SpoolSheetsCommand(), model));
+            Assert.Equal("S-002", model.Document.GetConfiguration<SpoolGenerationData>().NextSpoolName);
             Assert.Equal(0, Sheets(model));
         }
 
