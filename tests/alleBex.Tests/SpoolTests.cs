@@ -1,4 +1,6 @@
 using System;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Spooling;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -14,6 +16,14 @@ namespace alleBex.Tests
             .Pipe(101, 10, 20, connectedTo: 100, fields: new { assembly = 8 })
             .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1")
             .Open();
+
+        /// <summary>The spooling selection filter lets pipes and assemblies through, as the user sets it up.</summary>
+        private static TestModel Spooling(TestModel model)
+        {
+            string filter = new SelectionFilter { CategoryIds = new[] { (int)BuiltInCategory.OST_PipeCurves, (int)BuiltInCategory.OST_Assemblies } }.SerializeFilter();
+            model.Document.StoreConfigurationData(new SelectionConfigurationData { FeatureSelectionInfos = new[] { new FeatureSelectionInfo { Feature = SelectionConfigurationFeatures.Spooling, SelectionFilterData = filter } } });
+            return model;
+        }
 
         private static int Sheets(TestModel model) => new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).GetElementCount();
 
@@ -41,7 +51,7 @@ namespace alleBex.Tests
         [Fact]
         public void SpoolSheets_OnePick_CountsTheSpoolNameUp()
         {
-            TestModel model = Spool().Pick(100);
+            TestModel model = Spooling(Spool()).Pick(100);
             model.Document.StoreConfigurationData(new SpoolGenerationData { NextSpoolName = "S-001" });
 
             Assert.Equal(Result.Succeeded, Commands.Run(new SpoolSheetsCommand(), model));

@@ -8,7 +8,8 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         OST_CableTray = -2000001,
         OST_CableTrayFitting = -2000002,
-        OST_Cameras = -2000003,
+        // The lowest id: the add-in counts the ids from this one up as built-in categories.
+        OST_Cameras = -2000999,
         OST_Ceilings = -2000004,
         OST_Columns = -2000005,
         OST_Conduit = -2000006,
