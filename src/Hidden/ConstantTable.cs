@@ -142,6 +142,9 @@ namespace alleBex
             { 3708, 1 }, { 3712, 1 },  // edited packages are tracked
             { 3644, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
             { 3652, 1 },  // one level: its own name
+            { 3640, (int)RevitExtensions.FilterCondition.Equal }, { 3672, (int)RevitExtensions.FilterCondition.Equal }, { 3680, (int)RevitExtensions.FilterCondition.Equal },  // by sheet number
+            { 3668, 1 },  // the loose elements of a sheet: not assemblies
+            { 70052, 1 },  // each element is stamped itself, with its nested parts
             { 3664, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
             { 3688, (int)TalneliaScope.All },
             { 3716, (int)TalneliaScope.All },

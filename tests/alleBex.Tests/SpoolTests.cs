@@ -25,6 +25,12 @@ namespace alleBex.Tests
             return model;
         }
 
+        /// <summary>The product's spool-name (sheet number) parameter.</summary>
+        private static object SpoolName(string value) => ModelBuilder.Parameter(ParameterIds.GetString(21966), value);
+
+        private static void AnswerYes(System.Windows.Forms.Form box) =>
+            System.Linq.Enumerable.First(System.Linq.Enumerable.OfType<System.Windows.Forms.Button>(box.Controls), b => b.Text.Replace("&", "") == "Yes").PerformClick();
+
         private static int Sheets(TestModel model) => new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).GetElementCount();
 
         /// <summary>SpoolManagerCommand.GetSpoolManagerForm is never assigned.</summary>
@@ -68,6 +74,25 @@ namespace alleBex.Tests
             Assert.Equal(Result.Cancelled, Commands.Run(new ExportSheetsCommand(), model));
             Assert.Equal(Result.Cancelled, Commands.Run(new AllebexRibbonCommand(), model));
             Assert.Equal(0, Sheets(model));
+        }
+    
+        /// <summary>The spool of the picked part gets its number written to it; its stale sheet goes.</summary>
+        [Fact]
+        public void AllebexRibbon_Confirmed_NumbersTheSpoolAndDropsItsOldSheet()
+        {
+            string number = ParameterIds.GetString(22022);
+            TestModel model = Spooling(ModelBuilder.Plan()
+                .Pipe(100, 0, 10, fields: new { assembly = 8, parameters = new[] { SpoolName("S-1"), ModelBuilder.Parameter(number, "") } })
+                .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1", new { parameters = new[] { SpoolName("S-1") } })
+                .Add(20, "ViewSheet", null, "S-1", new { parameters = new[] { SpoolName("S-1") } })
+                .Open()).Pick(100);
+
+            using (Dialogs.Answer<System.Windows.Forms.Form>(AnswerYes))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new AllebexRibbonCommand(), model));
+            }
+            Assert.Equal(0, Sheets(model));
+            Assert.Equal(Properties.Resources.SingletonHolder9, model[100].LookupParameter(number).AsString());
         }
     }
 }
