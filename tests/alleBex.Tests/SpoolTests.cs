@@ -94,5 +94,23 @@ namespace alleBex.Tests
             Assert.Equal(0, Sheets(model));
             Assert.Equal(Properties.Resources.SingletonHolder9, model[100].LookupParameter(number).AsString());
         }
+    
+        /// <summary>A part picked for a spool sheet takes the sheet's number.</summary>
+        [Fact]
+        public void ExportSheets_PickedPart_JoinsTheSheetOfThePickedSpool()
+        {
+            string sheet = ParameterIds.GetString(21953) + "1";
+            TestModel model = Spooling(ModelBuilder.Plan()
+                .Pipe(100, 0, 10, fields: new { assembly = 8, parameters = new[] { SpoolName(sheet) } })
+                .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1", new { parameters = new[] { SpoolName(sheet) } })
+                .Pipe(102, 10, 20, fields: new { parameters = new[] { SpoolName("") } })
+                .Open()).Pick(100).Pick(102);
+
+            using (new Dialogs { CloseUnexpected = true })
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new ExportSheetsCommand(), model));
+            }
+            Assert.Equal(sheet, SpoolNameReader.GetName(model[102]));
+        }
     }
 }
