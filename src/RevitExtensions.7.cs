@@ -113,6 +113,6 @@ namespace alleBex
         /// <summary>
         /// By default only connectors that report IsConnected are kept.
         /// </summary>
-        public static Element[] GetConnectedElements(this Element element, Func<Connector, bool> connectorFilter = null) => CollectionHelper.WhereNotNull(element.GetConnectors().Where(connectorFilter ?? (_ => _.IsConnected)).Select(_ => _.Owner)).ToArray();
+        public static Element[] GetConnectedElements(this Element element, Func<Connector, bool> connectorFilter = null) => CollectionHelper.WhereNotNull(element.GetConnectors().Where(connectorFilter ?? (_ => _.IsConnected)).SelectMany(_ => _.AllRefs.Cast<Connector>()).Select(_ => _.Owner)).Where(_ => _.Id != element.Id).ToArray();
     }
 }

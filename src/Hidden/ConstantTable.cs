@@ -128,6 +128,7 @@ namespace alleBex
             { 3432, 1 }, { 3444, 1 },
             { 3456, 1 },  // the first member is the seed
             { 3460, 1 }, { 69952, 100 },
+            { 69928, 1 },  // the members that connect are ordered
             // ExportSheetsCommand.cs
             { 3492, 1 },  // as ConnectedElementsCommand picks
             { 3508, 1 },  // one sheet number at a time

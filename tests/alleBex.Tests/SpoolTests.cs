@@ -112,5 +112,30 @@ namespace alleBex.Tests
             }
             Assert.Equal(sheet, SpoolNameReader.GetName(model[102]));
         }
+    
+        /// <summary>Both read the modifier key first, which needs WPF's Keyboard: Mono has no PresentationCore.</summary>
+        [Fact]
+        public void ModifierKeyCommands_StopOnWpfKeyboardUnderMono()
+        {
+            TestModel model = Spool();
+
+            Assert.Throws<System.IO.FileNotFoundException>(() => Commands.Run(new FlowSequenceCommand(), model));
+            Assert.Throws<System.IO.FileNotFoundException>(() => Commands.Run(new AutoTagAssembliesCommand(), model));
+        }
+
+        /// <summary>FlowSequence orders the picked parts outward from the first one, along their connections.</summary>
+        [Fact]
+        public void FlowSequence_OrdersPartsAlongTheirConnections()
+        {
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Pipe(101, 10, 20, connectedTo: 100).Pipe(102, 20, 30, connectedTo: 101).Open();
+            object[] arguments = { new[] { model[100], model[102], model[101] }, null, null };
+
+            bool ordered;
+            using (new Dialogs { CloseUnexpected = true })
+                ordered = (bool)typeof(FlowSequenceCommand).GetMethod("TryOrderElements", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, arguments);
+
+            Assert.True(ordered);
+            Assert.Equal(new[] { 100, 101, 102 }, System.Linq.Enumerable.Select((Element[])arguments[1], e => e.Id.IntegerValue));
+        }
     }
 }
