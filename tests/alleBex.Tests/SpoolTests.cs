@@ -4,6 +4,7 @@ using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Spooling;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using System.Linq;
 using Xunit;
 
 namespace alleBex.Tests
@@ -136,6 +137,19 @@ namespace alleBex.Tests
 
             Assert.True(ordered);
             Assert.Equal(new[] { 100, 101, 102 }, System.Linq.Enumerable.Select((Element[])arguments[1], e => e.Id.IntegerValue));
+        }
+    
+        /// <summary>
+        /// GenerateSpool first asks for the package; the dialog's designer reads an editor button
+        /// kind from its resources under a hidden name, which yields nothing, so the job stops there.
+        /// </summary>
+        [Fact]
+        public void GenerateSpool_StopsOnThePackageDialogsHiddenResourceName()
+        {
+            TestModel model = Spooling(Spool());
+
+            Assert.Throws<NullReferenceException>(() => Commands.Run(new GenerateSpoolCommand(), model));
+            Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(AssemblyInstance)).Where(a => a.Id.IntegerValue != 8));
         }
     }
 }
