@@ -2,6 +2,7 @@ using System.IO;
 using System.Reflection;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Mechanical;
 
 namespace alleBex
 {
@@ -16,9 +17,13 @@ namespace alleBex
 
         public override Stream IconResource => IconLoader.Load(Assembly.GetExecutingAssembly(), nameof(AutoTagAssembliesCommand));
 
+        /// <summary>
+        /// Fittings: the fabrication parts that are not straights and the family instances that
+        /// are mechanical fittings.
+        /// </summary>
         protected override bool ShouldSelectElement(Element element)
         {
-            return RevitExtensions.IsFitting(element);
+            return element is FabricationPart part ? !part.IsAStraight() : (element as FamilyInstance)?.MEPModel is MechanicalFitting;
         }
     }
 }

@@ -151,5 +151,30 @@ namespace alleBex.Tests
             Assert.Throws<NullReferenceException>(() => Commands.Run(new GenerateSpoolCommand(), model));
             Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(AssemblyInstance)).Where(a => a.Id.IntegerValue != 8));
         }
+    
+        /// <summary>The assembly editor pulls in a fitting that sits wholly between picked parts.</summary>
+        [Fact]
+        public void AutoTagAssemblies_FittingBetweenPickedParts_JoinsTheMembers()
+        {
+            TestModel model = ModelBuilder.Plan()
+                .Pipe(100, 0, 10)
+                .Add(101, "FamilyInstance", "OST_PipeFitting", "Elbow", new
+                {
+                    partType = "Elbow",
+                    connectors = new[]
+                    {
+                        new { id = 0, origin = new[] { 10.0, 0, 10 }, direction = new[] { -1.0, 0, 0 }, domain = "DomainPiping", connectedTo = new[] { new[] { 100, 1 } } },
+                        new { id = 1, origin = new[] { 20.0, 0, 10 }, direction = new[] { 1.0, 0, 0 }, domain = "DomainPiping", connectedTo = new int[0][] },
+                    },
+                })
+                .Pipe(102, 20, 30, connectedTo: 101)
+                .Open();
+            var members = new System.Collections.Generic.List<Element> { model[100], model[102] };
+
+            var result = (System.Collections.Generic.List<Element>)typeof(ElementSelectionCommand).GetMethod("FilterElements", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(new AutoTagAssembliesCommand(), new object[] { members });
+
+            Assert.Equal(new[] { 100, 101, 102 }, result.Select(e => e.Id.IntegerValue).Distinct().OrderBy(id => id));
+        }
     }
 }
