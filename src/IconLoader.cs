@@ -128,12 +128,22 @@ namespace alleBex
         public static IEnumerable<T> Load<T>(Type type) => GetConstantValues<T>(type);
 
         /// <summary>
-        /// One instance of each concrete type of the assembly that derives from T.
+        /// One instance of each concrete type of the assembly that derives from T; types that
+        /// can't be loaded (their fields name an assembly that is not there) can't be made either.
         /// </summary>
         public static IEnumerable<T> LoadInstances<T>(Assembly assembly)
         {
-            return assembly.GetTypes()
-                .Where(type => typeof(T).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface && type.GetConstructor(Type.EmptyTypes) != null)
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException exception)
+            {
+                types = exception.Types.Where(type => type != null).ToArray();
+            }
+            return types
+                .Where(type => type.IsSubclassOf(typeof(T)) && !type.IsAbstract && !type.IsInterface && type.GetConstructor(Type.EmptyTypes) != null)
                 .Select(type => (T)Activator.CreateInstance(type))
                 .ToArray();
         }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
@@ -26,16 +25,19 @@ namespace alleBex.Tests
         private static System.Collections.Generic.IEnumerable<Control> Controls(Control root) =>
             root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 
-        /// <summary>A pane is first shown through its provider's SetupDockablePane, which builds a WPF Page: Mono has no WPF.</summary>
+        /// <summary>
+        /// A pane is first shown through its provider's SetupDockablePane, which is handed a DockablePaneProviderData
+        /// whose FrameworkElement is WPF: Mono, which has no WPF, can't load that type (TypeLoadException).
+        /// </summary>
         [Fact]
         public void PaneCommands_StopOnThePanesWpfHost()
         {
             TestModel model = Model();
 
-            Assert.Throws<FileNotFoundException>(() => Commands.Run(new SelectionFilterCommand2(), model));
-            Assert.Throws<FileNotFoundException>(() => Commands.Run(new PropertiesPanel1Command(), model));
-            Assert.Throws<FileNotFoundException>(() => Commands.Run(new ProjectParametersCommand(), model));
-            Assert.Throws<FileNotFoundException>(() => Commands.Run(new ShowFindElementsCommand(), model));
+            Assert.Throws<TypeLoadException>(() => Commands.Run(new SelectionFilterCommand2(), model));
+            Assert.Throws<TypeLoadException>(() => Commands.Run(new PropertiesPanel1Command(), model));
+            Assert.Throws<TypeLoadException>(() => Commands.Run(new ProjectParametersCommand(), model));
+            Assert.Throws<TypeLoadException>(() => Commands.Run(new ShowFindElementsCommand(), model));
         }
 
         /// <summary>The hot key names a filter or a family in a pane whose control is built with the pane's WPF host, so there is none under Mono.</summary>
@@ -69,7 +71,8 @@ namespace alleBex.Tests
                 Commands.Run(new PropertiesPanelCommand(), model);
             }
 
-            Assert.Contains("PropertiesPanelConfigurationData", model.Stored);
+            // The storage field is named by a hidden string; the stored value is the profiles configuration.
+            Assert.Contains("\"ProfileData\"", model.Stored);
         }
     }
 }

@@ -19,8 +19,12 @@ namespace alleBex.Tests
             }
         }
 
+        /// <summary>
+        /// An updater is licence-protected unless told otherwise, so it does nothing while sign-in fails;
+        /// behind the licence it runs on changes of its class, except inside RunGuarded.
+        /// </summary>
         [Fact]
-        public void Updater_RunsOnChangesOfItsClassExceptInsideRunGuarded()
+        public void Updater_RunsOnChangesOfItsClassOnlyBehindTheLicenceAndOutsideRunGuarded()
         {
             TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10, fields: new { parameters = new[] { ModelBuilder.Parameter("Comments", "a") } }).Open();
             var changed = new List<ElementId>();
@@ -33,7 +37,11 @@ namespace alleBex.Tests
             updater.Register(model.Document, true);
 
             SetComments(model, "b");
-            updater.RunGuarded(() => SetComments(model, "c"));
+            Assert.Empty(changed);
+
+            updater.Configuration.IsLicenseProtected = false;
+            SetComments(model, "c");
+            updater.RunGuarded(() => SetComments(model, "d"));
 
             Assert.Equal(new[] { new ElementId(100) }, changed);
         }

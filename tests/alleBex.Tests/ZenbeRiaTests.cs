@@ -1,4 +1,3 @@
-using System.IO;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Xunit;
@@ -9,11 +8,14 @@ namespace alleBex.Tests
     /// <summary>The ZenbeRia integration: its start and its export command.</summary>
     public class ZenbeRiaTests
     {
-        /// <summary>Its settings load before its button is built; the button's image is a WPF BitmapFrame, which Mono lacks.</summary>
+        /// <summary>
+        /// Its settings load before its button is built; the button's data (PushButtonData) keeps WPF images,
+        /// so Mono, which has no WPF, can't load that type (TypeLoadException).
+        /// </summary>
         [Fact]
         public void Start_LoadsItsSettingsThenStopsOnTheButtonImage()
         {
-            Assert.Throws<FileNotFoundException>(() => new ZenbeRiaApplication().OnStartup(ModelBuilder.Controlled));
+            Assert.Throws<System.TypeLoadException>(() => new ZenbeRiaApplication().OnStartup(ModelBuilder.Controlled));
 
             Assert.NotNull(ZenbeRiaApplication.UserSettings);
         }

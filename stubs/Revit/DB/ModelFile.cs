@@ -96,10 +96,23 @@ namespace Autodesk.Revit.DB
 
         private static ElementId Id(JToken token) => token == null ? ElementId.InvalidElementId : new ElementId((int)token);
 
-        // Only the DB namespaces are searched: under Mono, looking at the UI types would load WPF.
-        private static readonly Dictionary<string, Type> classes = typeof(Element).Assembly.GetTypes()
+        // Only the DB namespaces are searched: under Mono, looking at the UI types would load WPF, and once a UI
+        // type has failed to load (a ribbon button's image), GetTypes throws and names the types that did load.
+        private static readonly Dictionary<string, Type> classes = LoadedTypes()
             .Where(t => t.Namespace != null && t.Namespace.StartsWith("Autodesk.Revit.DB") && typeof(Element).IsAssignableFrom(t) && !t.IsAbstract)
             .ToDictionary(t => t.Name);
+
+        private static IEnumerable<Type> LoadedTypes()
+        {
+            try
+            {
+                return typeof(Element).Assembly.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException exception)
+            {
+                return exception.Types.Where(t => t != null);
+            }
+        }
 
         private static Element Create(Document document, JObject item)
         {
