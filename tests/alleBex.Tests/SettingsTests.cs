@@ -36,7 +36,7 @@ namespace alleBex.Tests
             using (Dialogs.Answer<UserShortcutsSettingsDialog>(d =>
             {
                 ((BindingList<UserShortcut>)Dialogs.Find<GridControl>(d, "ShortcutsGridControl").DataSource)[0].DisplayName = "New";
-                Dialogs.Click(d, "OkSimpleButton");
+                Dialogs.Click(d, "OKButton");
             }))
             {
                 Assert.Equal(Result.Succeeded, Commands.Run(new ShortcutSettingsCommand(), null));
@@ -55,7 +55,7 @@ namespace alleBex.Tests
             using (Dialogs.Answer<UserShortcutsSettingsDialog>(d =>
             {
                 ((BindingList<UserShortcut>)Dialogs.Find<GridControl>(d, "ShortcutsGridControl").DataSource)[0].DisplayName = "New";
-                Dialogs.Click(d, "CancelSimpleButton");
+                Dialogs.Click(d, "Cancel_Button");
             }))
             {
                 Commands.Run(new ShortcutSettingsCommand(), null);
@@ -73,7 +73,7 @@ namespace alleBex.Tests
             using (Dialogs.Answer<ResetUserSettings>(d =>
             {
                 d.SuppressedMessagesCheckEdit.Checked = true;
-                Dialogs.Click(d, "OkSimpleButton");
+                Dialogs.Click(d, "OKButton");
             }))
             {
                 Assert.Equal(Result.Succeeded, Commands.Run(new UserSettingsCommand(), null));
@@ -90,7 +90,7 @@ namespace alleBex.Tests
             using (Dialogs.Answer<ResetUserSettings>(d =>
             {
                 d.SuppressedMessagesCheckEdit.Checked = true;
-                Dialogs.Click(d, "CancelSimpleButton");
+                Dialogs.Click(d, "Cancel_Button");
             }))
             {
                 Assert.Equal(Result.Cancelled, Commands.Run(new UserSettingsCommand(), null));

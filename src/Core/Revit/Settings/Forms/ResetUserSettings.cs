@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+using alleBex.Core.Revit.UI;
 using DevExpress.XtraEditors;
 
 namespace alleBex.Core.Revit.Settings.Forms
@@ -6,7 +8,7 @@ namespace alleBex.Core.Revit.Settings.Forms
     /// Lets the user pick which personal settings to reset; the command reads the ticked boxes
     /// after OK.
     /// </summary>
-    internal sealed class ResetUserSettings : XtraForm
+    internal sealed class ResetUserSettings : ValidatedForm
     {
         private System.ComponentModel.IContainer components;
         internal CheckEdit MachineSettingsCheckEdit;
@@ -14,12 +16,13 @@ namespace alleBex.Core.Revit.Settings.Forms
         internal CheckEdit GridStatesCheckEdit;
         internal CheckEdit ResetThemeCheckEdit;
         internal CheckEdit SuppressedMessagesCheckEdit;
-        private SimpleButton OkSimpleButton;
-        private SimpleButton CancelSimpleButton;
+        private ConfigurationFormAction ConfigurationFormAction;
 
         public ResetUserSettings()
         {
             InitializeComponent();
+            // The bar's OK button carries no dialog result of its own.
+            ConfigurationFormAction.OKButton.Click += (sender, e) => DialogResult = DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)
@@ -37,8 +40,7 @@ namespace alleBex.Core.Revit.Settings.Forms
             this.GridStatesCheckEdit = new DevExpress.XtraEditors.CheckEdit();
             this.ResetThemeCheckEdit = new DevExpress.XtraEditors.CheckEdit();
             this.SuppressedMessagesCheckEdit = new DevExpress.XtraEditors.CheckEdit();
-            this.OkSimpleButton = new DevExpress.XtraEditors.SimpleButton();
-            this.CancelSimpleButton = new DevExpress.XtraEditors.SimpleButton();
+            this.ConfigurationFormAction = new ConfigurationFormAction();
             ((System.ComponentModel.ISupportInitialize)(this.MachineSettingsCheckEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.WindowPositionCheckEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.GridStatesCheckEdit.Properties)).BeginInit();
@@ -70,31 +72,21 @@ namespace alleBex.Core.Revit.Settings.Forms
             this.SuppressedMessagesCheckEdit.Name = "SuppressedMessagesCheckEdit";
             this.SuppressedMessagesCheckEdit.Properties.Caption = resources.GetString("SuppressedMessagesCheckEdit.Properties.Caption");
             this.SuppressedMessagesCheckEdit.Size = new System.Drawing.Size(300, 20);
-            // OkSimpleButton
-            this.OkSimpleButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-            this.OkSimpleButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.OkSimpleButton.Location = new System.Drawing.Point(156, 152);
-            this.OkSimpleButton.Name = "OkSimpleButton";
-            this.OkSimpleButton.Size = new System.Drawing.Size(75, 23);
-            this.OkSimpleButton.Text = resources.GetString("OkSimpleButton.Text");
-            // CancelSimpleButton
-            this.CancelSimpleButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-            this.CancelSimpleButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.CancelSimpleButton.Location = new System.Drawing.Point(237, 152);
-            this.CancelSimpleButton.Name = "CancelSimpleButton";
-            this.CancelSimpleButton.Size = new System.Drawing.Size(75, 23);
-            this.CancelSimpleButton.Text = resources.GetString("CancelSimpleButton.Text");
+            // ConfigurationFormAction
+            this.ConfigurationFormAction.ApplyButtonVisible = false;
+            this.ConfigurationFormAction.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.ConfigurationFormAction.ExportImportVisible = false;
+            this.ConfigurationFormAction.Name = "ConfigurationFormAction";
+            this.ConfigurationFormAction.Size = new System.Drawing.Size(324, 35);
+            this.ConfigurationFormAction.TakeOwnershipVisible = false;
             // ResetUserSettings
-            this.AcceptButton = this.OkSimpleButton;
-            this.CancelButton = this.CancelSimpleButton;
             this.ClientSize = new System.Drawing.Size(324, 187);
             this.Controls.Add(this.MachineSettingsCheckEdit);
             this.Controls.Add(this.WindowPositionCheckEdit);
             this.Controls.Add(this.GridStatesCheckEdit);
             this.Controls.Add(this.ResetThemeCheckEdit);
             this.Controls.Add(this.SuppressedMessagesCheckEdit);
-            this.Controls.Add(this.OkSimpleButton);
-            this.Controls.Add(this.CancelSimpleButton);
+            this.Controls.Add(this.ConfigurationFormAction);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

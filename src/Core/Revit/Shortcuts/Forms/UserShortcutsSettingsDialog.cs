@@ -1,7 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using DevExpress.XtraEditors;
+using System.Windows.Forms;
+using alleBex.Core.Revit.UI;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -12,7 +13,7 @@ namespace alleBex.Core.Revit.Shortcuts.Forms
     /// Edits the user's shortcuts in a grid where rows can be added and removed; the command reads
     /// Preferences once OK has been pressed.
     /// </summary>
-    internal sealed class UserShortcutsSettingsDialog : XtraForm
+    internal sealed class UserShortcutsSettingsDialog : ValidatedForm
     {
         private System.ComponentModel.IContainer components;
         private GridControl ShortcutsGridControl;
@@ -20,9 +21,7 @@ namespace alleBex.Core.Revit.Shortcuts.Forms
         private GridColumn DisplayNameGridColumn;
         private GridColumn IconPathGridColumn;
         private GridColumn FilePathGridColumn;
-        private PanelControl ButtonsPanelControl;
-        private SimpleButton OkSimpleButton;
-        private SimpleButton CancelSimpleButton;
+        private ConfigurationFormAction ConfigurationFormAction;
 
         private BindingList<UserShortcut> ShortcutsData { get; }
 
@@ -31,19 +30,21 @@ namespace alleBex.Core.Revit.Shortcuts.Forms
             InitializeComponent();
             ShortcutsData = new BindingList<UserShortcut>(preferences.ToList());
             ShortcutsGridControl.DataSource = ShortcutsData;
-            OkSimpleButton.Click += OkSimpleButton_Click;
+            ConfigurationFormAction.OKButton.Click += OKButton_Click;
         }
 
         internal bool OkPressed { get; private set; }
 
         internal UserShortcut[] Preferences => ShortcutsData.ToArray();
 
-        private void OkSimpleButton_Click(object sender, EventArgs e)
+        private void OKButton_Click(object sender, EventArgs e)
         {
             // Commits the cell being edited, so the last typed value is in Preferences.
             ShortcutsGridView.PostEditor();
             ShortcutsGridView.UpdateCurrentRow();
             OkPressed = true;
+            // The bar's OK button carries no dialog result of its own.
+            DialogResult = DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)
@@ -61,13 +62,9 @@ namespace alleBex.Core.Revit.Shortcuts.Forms
             this.DisplayNameGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.IconPathGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.FilePathGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.ButtonsPanelControl = new DevExpress.XtraEditors.PanelControl();
-            this.OkSimpleButton = new DevExpress.XtraEditors.SimpleButton();
-            this.CancelSimpleButton = new DevExpress.XtraEditors.SimpleButton();
+            this.ConfigurationFormAction = new ConfigurationFormAction();
             ((System.ComponentModel.ISupportInitialize)(this.ShortcutsGridControl)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ShortcutsGridView)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ButtonsPanelControl)).BeginInit();
-            this.ButtonsPanelControl.SuspendLayout();
             this.SuspendLayout();
             // ShortcutsGridControl
             this.ShortcutsGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -105,38 +102,22 @@ namespace alleBex.Core.Revit.Shortcuts.Forms
             this.FilePathGridColumn.Name = "FilePathGridColumn";
             this.FilePathGridColumn.Visible = true;
             this.FilePathGridColumn.VisibleIndex = 2;
-            // ButtonsPanelControl
-            this.ButtonsPanelControl.Controls.Add(this.OkSimpleButton);
-            this.ButtonsPanelControl.Controls.Add(this.CancelSimpleButton);
-            this.ButtonsPanelControl.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.ButtonsPanelControl.Name = "ButtonsPanelControl";
-            this.ButtonsPanelControl.Size = new System.Drawing.Size(584, 42);
-            // OkSimpleButton
-            this.OkSimpleButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.OkSimpleButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.OkSimpleButton.Location = new System.Drawing.Point(416, 9);
-            this.OkSimpleButton.Name = "OkSimpleButton";
-            this.OkSimpleButton.Size = new System.Drawing.Size(75, 23);
-            this.OkSimpleButton.Text = resources.GetString("OkSimpleButton.Text");
-            // CancelSimpleButton
-            this.CancelSimpleButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.CancelSimpleButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.CancelSimpleButton.Location = new System.Drawing.Point(497, 9);
-            this.CancelSimpleButton.Name = "CancelSimpleButton";
-            this.CancelSimpleButton.Size = new System.Drawing.Size(75, 23);
-            this.CancelSimpleButton.Text = resources.GetString("CancelSimpleButton.Text");
+            // ConfigurationFormAction
+            this.ConfigurationFormAction.ApplyButtonVisible = false;
+            this.ConfigurationFormAction.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.ConfigurationFormAction.ExportImportVisible = false;
+            this.ConfigurationFormAction.Name = "ConfigurationFormAction";
+            this.ConfigurationFormAction.Size = new System.Drawing.Size(584, 42);
+            this.ConfigurationFormAction.TakeOwnershipVisible = false;
             // UserShortcutsSettingsDialog
-            this.CancelButton = this.CancelSimpleButton;
             this.ClientSize = new System.Drawing.Size(584, 361);
             this.Controls.Add(this.ShortcutsGridControl);
-            this.Controls.Add(this.ButtonsPanelControl);
+            this.Controls.Add(this.ConfigurationFormAction);
             this.Name = "UserShortcutsSettingsDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = resources.GetString("$this.Text");
             ((System.ComponentModel.ISupportInitialize)(this.ShortcutsGridControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ShortcutsGridView)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ButtonsPanelControl)).EndInit();
-            this.ButtonsPanelControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }
