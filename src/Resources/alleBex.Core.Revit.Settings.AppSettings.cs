@@ -1,4 +1,6 @@
-// Stands in for the missing system settings: nothing fills them, so every entry is empty.
+// Stands in for the missing system settings: plain defaults; an entry that nothing fills reads without data.
+using System.Collections.Generic;
+
 namespace alleBex.Core.Revit.Settings
 {
     internal static class AppSettings
@@ -13,9 +15,14 @@ namespace alleBex.Core.Revit.Settings
         internal sealed class ResourceTable
         {
             /// <summary>
-            /// Nothing fills the system data, so every key reads as an entry without data.
+            /// The default location configuration is the one its properties start with.
             /// </summary>
-            internal ResourceEntry this[string key] => new ResourceEntry();
+            private readonly Dictionary<string, ResourceEntry> entries = new Dictionary<string, ResourceEntry>
+            {
+                [Keys.DefaultSheetLocationViewXmlValue] = new ResourceEntry { DataObject = "{}" },
+            };
+
+            internal ResourceEntry this[string key] => entries.TryGetValue(key, out ResourceEntry entry) ? entry : new ResourceEntry();
         }
 
         internal sealed class ResourceEntry

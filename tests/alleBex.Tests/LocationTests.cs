@@ -64,7 +64,7 @@ namespace alleBex.Tests
         public void AssignLocation_PromptCancelled_IsCancelled()
         {
             TestModel model = Grids();
-            using (Dialogs.Answer<AssignLocationOptionsPrompt>(d => Dialogs.Click(d, "CancelSimpleButton")))
+            using (Dialogs.Answer<AssignLocationOptionsPrompt>(d => Dialogs.Click(d, "Cancel_Button")))
             {
                 Assert.Equal(Result.Cancelled, Commands.Run(new AssignLocationCommand(), model));
             }
@@ -76,12 +76,16 @@ namespace alleBex.Tests
         public void LocationConfiguration_Ok_StoresTheConfiguration()
         {
             TestModel model = Grids();
-            using (Dialogs.Answer<Form>(f => Dialogs.Click(f, "OKButton")))
+            using (Dialogs.Answer<Form>(f =>
+            {
+                Dialogs.Find<CheckEdit>(f, "AutoAssignScopeBoxesCheckEdit").Checked = false;
+                Dialogs.Click(f, "OKButton");
+            }))
             {
                 Assert.Equal(Result.Succeeded, Commands.Run(new LocationConfigurationCommand(), model));
             }
 
-            Assert.Contains("LocationConfigurationData", model.Stored);
+            Assert.Contains("\"AutoAssignScopeBox\": false", model.Stored);
         }
 
         /// <summary>The manager is modeless: the command returns while it stays open.</summary>

@@ -41,7 +41,7 @@ namespace Autodesk.Revit.DB
 
         public bool IsLinked { get; internal set; }
 
-        public bool IsModified { get; private set; }
+        public bool IsModified { get; internal set; }
 
         public bool IsValidObject => Application.Documents.Contains(this);
 

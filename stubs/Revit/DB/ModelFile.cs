@@ -81,6 +81,7 @@ namespace Autodesk.Revit.DB
                 Fill(document, document.GetElement(new ElementId((int)item["id"])), item, Path.GetDirectoryName(Path.GetFullPath(path)));
             foreach (JObject item in items)
                 Connect(document, item);
+            document.IsModified = false;
             return document;
         }
 

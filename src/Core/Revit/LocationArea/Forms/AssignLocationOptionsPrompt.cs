@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using alleBex.Core.Revit.UI;
 
 namespace alleBex.Core.Revit.LocationArea.Forms
 {
@@ -9,14 +10,12 @@ namespace alleBex.Core.Revit.LocationArea.Forms
     /// Asks which locations get their ids written: every location in the project, locations
     /// picked in the model, or the locations ticked in the list.
     /// </summary>
-    internal sealed class AssignLocationOptionsPrompt : XtraForm
+    internal sealed class AssignLocationOptionsPrompt : ValidatedForm
     {
         private System.ComponentModel.IContainer components;
         private RadioGroup ScopeRadioGroup;
         private CheckedListBoxControl LocationsCheckedListBoxControl;
-        private PanelControl ButtonsPanelControl;
-        private SimpleButton OkSimpleButton;
-        private SimpleButton CancelSimpleButton;
+        private ConfigurationFormAction ConfigurationFormAction;
 
         private AssignLocationOptionsPrompt()
         {
@@ -64,13 +63,9 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AssignLocationOptionsPrompt));
             this.ScopeRadioGroup = new DevExpress.XtraEditors.RadioGroup();
             this.LocationsCheckedListBoxControl = new DevExpress.XtraEditors.CheckedListBoxControl();
-            this.ButtonsPanelControl = new DevExpress.XtraEditors.PanelControl();
-            this.OkSimpleButton = new DevExpress.XtraEditors.SimpleButton();
-            this.CancelSimpleButton = new DevExpress.XtraEditors.SimpleButton();
+            this.ConfigurationFormAction = new ConfigurationFormAction();
             ((System.ComponentModel.ISupportInitialize)(this.ScopeRadioGroup.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.LocationsCheckedListBoxControl)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ButtonsPanelControl)).BeginInit();
-            this.ButtonsPanelControl.SuspendLayout();
             this.SuspendLayout();
             // ScopeRadioGroup
             this.ScopeRadioGroup.Dock = System.Windows.Forms.DockStyle.Top;
@@ -85,39 +80,20 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             this.LocationsCheckedListBoxControl.CheckOnClick = true;
             this.LocationsCheckedListBoxControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.LocationsCheckedListBoxControl.Name = "LocationsCheckedListBoxControl";
-            // ButtonsPanelControl
-            this.ButtonsPanelControl.Controls.Add(this.OkSimpleButton);
-            this.ButtonsPanelControl.Controls.Add(this.CancelSimpleButton);
-            this.ButtonsPanelControl.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.ButtonsPanelControl.Name = "ButtonsPanelControl";
-            this.ButtonsPanelControl.Size = new System.Drawing.Size(344, 42);
-            // OkSimpleButton
-            this.OkSimpleButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.OkSimpleButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.OkSimpleButton.Location = new System.Drawing.Point(176, 9);
-            this.OkSimpleButton.Name = "OkSimpleButton";
-            this.OkSimpleButton.Size = new System.Drawing.Size(75, 23);
-            this.OkSimpleButton.Text = resources.GetString("OkSimpleButton.Text");
-            // CancelSimpleButton
-            this.CancelSimpleButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.CancelSimpleButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.CancelSimpleButton.Location = new System.Drawing.Point(257, 9);
-            this.CancelSimpleButton.Name = "CancelSimpleButton";
-            this.CancelSimpleButton.Size = new System.Drawing.Size(75, 23);
-            this.CancelSimpleButton.Text = resources.GetString("CancelSimpleButton.Text");
+            // ConfigurationFormAction
+            this.ConfigurationFormAction.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.ConfigurationFormAction.ShowApplyButton = false;
+            this.ConfigurationFormAction.Name = "ConfigurationFormAction";
+            this.ConfigurationFormAction.OKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             // AssignLocationOptionsPrompt
-            this.AcceptButton = this.OkSimpleButton;
-            this.CancelButton = this.CancelSimpleButton;
             this.ClientSize = new System.Drawing.Size(344, 321);
             this.Controls.Add(this.LocationsCheckedListBoxControl);
             this.Controls.Add(this.ScopeRadioGroup);
-            this.Controls.Add(this.ButtonsPanelControl);
+            this.Controls.Add(this.ConfigurationFormAction);
             this.Name = "AssignLocationOptionsPrompt";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             ((System.ComponentModel.ISupportInitialize)(this.ScopeRadioGroup.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.LocationsCheckedListBoxControl)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ButtonsPanelControl)).EndInit();
-            this.ButtonsPanelControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }
