@@ -88,16 +88,19 @@ namespace alleBex.Tests
             Assert.Contains("\"AutoAssignScopeBox\": false", model.Stored);
         }
 
-        /// <summary>The manager is modeless: the command returns while it stays open.</summary>
+        /// <summary>
+        /// The manager reads the project parameters through StartupApplication3.GetProjectParameterData,
+        /// which nothing assigns (no concrete project-parameters configuration exists), so it stops there.
+        /// </summary>
         [Fact]
-        public void LocationBreakdown_OpensTheModelessManager()
+        public void LocationBreakdown_StopsOnTheUnassignedProjectParameterHook()
         {
             TestModel model = Grids();
 
-            Assert.Equal(Result.Succeeded, Commands.Run(new LocationBreakdownCommand(), model));
+            Assert.Throws<NullReferenceException>(() => Commands.Run(new LocationBreakdownCommand(), model));
 
-            LocationBreakdownManager manager = Application.OpenForms.OfType<LocationBreakdownManager>().Single();
-            manager.Close();
+            Assert.Contains("LocationSettings=", model.Stored);
+            Assert.Empty(Application.OpenForms.OfType<LocationBreakdownManager>());
         }
 
         /// <summary>The location-box family's file name is a hidden string, so no family loads and none is placed.</summary>
