@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Form = System.Windows.Forms.Form;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -45,14 +46,15 @@ namespace alleBex.Tests
         }
 
         [Fact]
-        public void SketchPlaneSelection_PickedReferencePlane_BecomesTheViewsWorkPlane()
+        public void SketchPlaneSelection_PickedFace_BecomesTheViewsWorkPlane()
         {
-            TestModel model = ModelBuilder.Plan().Add(50, "ReferencePlane", "OST_CLines", "Plane").Open();
-            model.Pick(50);
+            TestModel model = ModelBuilder.Plan().Add(50, "Wall", "OST_Walls", "Wall", new { box = new[] { new[] { 0.0, 0, 0 }, new[] { 10.0, 1, 10 } } }).Open();
+            PlanarFace top = model[50].get_Geometry(new Options()).OfType<Solid>().Single().Faces.Cast<PlanarFace>().Single(f => f.FaceNormal.IsAlmostEqualTo(XYZ.BasisZ));
+            model.UIDocument.Selection.Picks.Enqueue(top.Reference);
 
             Assert.Equal(Result.Succeeded, Commands.Run(new SketchPlaneSelectionCommand(), model));
 
-            Assert.NotNull(((View)model[3]).SketchPlane);
+            Assert.Equal(10, ((View)model[3]).SketchPlane.GetPlane().Origin.Z, 6);
         }
 
         [Fact]

@@ -144,11 +144,19 @@ namespace Autodesk.Revit.DB
                 objects.Add(curve.Curve);
             else if (BoundingBox != null)
                 objects.Add(Solid.CreateBox(BoundingBox.Min, BoundingBox.Max));
-            return new GeometryElement(objects);
+            var geometry = new GeometryElement(objects);
+            // The faces of the solids are numbered after the objects, so a face can be picked.
+            int index = objects.Count;
+            foreach (PlanarFace face in objects.OfType<Solid>().SelectMany(solid => solid.faces))
+            {
+                face.Index = index;
+                face.Reference = new Reference(this, index++);
+            }
+            return geometry;
         }
 
         public GeometryObject GetGeometryObjectFromReference(Reference reference) =>
-            get_Geometry(new Options()).Flatten().FirstOrDefault(o => o.Index == reference.GeometryIndex);
+            get_Geometry(new Options()).Flatten().SelectMany(o => o is Solid solid ? new[] { o }.Concat(solid.faces) : new[] { o }).FirstOrDefault(o => o.Index == reference.GeometryIndex);
 
         /// <summary>The ids of the elements that depend on this one and pass the filter.</summary>
         public IList<ElementId> GetDependentElements(ElementFilter filter) =>
