@@ -89,7 +89,7 @@ namespace alleBex
         {
             try
             {
-                return FromBase64(text);
+                return global::System.Text.Encoding.UTF8.GetString(global::System.Convert.FromBase64String(text ?? ""));
             }
             catch (global::System.FormatException) when (!strict)
             {

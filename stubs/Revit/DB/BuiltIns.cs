@@ -8,7 +8,7 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         OST_CableTray = -2000001,
         OST_CableTrayFitting = -2000002,
-        OST_Cameras = -2000003,
+        OST_Cameras = -2000999,  // the lowest: the add-in reads ids at or above it as built-in categories
         OST_Ceilings = -2000004,
         OST_Columns = -2000005,
         OST_Conduit = -2000006,

@@ -194,7 +194,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         internal static SelectionFilter Load(string filterData)
         {
-            return JsonHelper.Deserialize<SelectionFilter>(filterData.FromBase64());
+            return JsonHelper.Deserialize<SelectionFilter>(filterData.DecodeBase64());
         }
 
         internal static SelectionFilter Deserialize(string filterData) => Load(filterData);
