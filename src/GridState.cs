@@ -110,6 +110,7 @@ namespace alleBex
     /// <summary>
     /// The saved states of one grid view and the name of the one shown first.
     /// </summary>
+    [JsonObject]
     public class GridStateList : IEnumerable<GridState>
     {
         public GridState[] States { get; set; } = Array.Empty<GridState>();

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 namespace alleBex
 {
     /// <summary>
-    /// Reads and writes objects as JSON text and files with Json.NET. On read, throwOnError decides
+    /// Reads and writes objects as JSON text and files with Json.NET; XML text is read too. On read, throwOnError decides
     /// whether a failure throws or gives the default value, and strict rejects members that the
     /// type does not have.
     /// </summary>
@@ -91,6 +91,11 @@ namespace alleBex
 
         private static object Parse(string json, Type type, bool strict)
         {
+            // The built-in defaults of several configurations are XML (ColorizerData, WorksetManagerData, ...).
+            if (json != null && json.TrimStart().StartsWith("<"))
+            {
+                return new System.Xml.Serialization.XmlSerializer(type).Deserialize(new StringReader(json));
+            }
             JsonSerializerSettings settings = new JsonSerializerSettings
             {
                 MissingMemberHandling = strict ? MissingMemberHandling.Error : MissingMemberHandling.Ignore

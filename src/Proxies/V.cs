@@ -306,10 +306,11 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(ViewSheetSet).TypeHandle;
     }
 
-    // The options-view flag that AllowAddRows follows; not named by the call site.
+    // Rows may be added when the view shows a new-item row (ColumnGridBinder.8.cs ApplyGridSettings;
+    // ApplyNewItemRowPosition then places that row from AllowAddRows).
     internal static class ViewTypeFinder
     {
-        internal static bool Invoke(GridOptionsView options) => throw new NotImplementedException("ViewTypeFinder: which flag of the grid's view options decides AllowAddRows can't be told");
+        internal static bool Invoke(GridOptionsView options) => options.NewItemRowPosition != NewItemRowPosition.None;
     }
 
     internal static class ViewTypeProvider

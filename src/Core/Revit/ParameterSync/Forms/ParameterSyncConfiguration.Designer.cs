@@ -412,12 +412,12 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-            ConfigurationFormAction.Location = new System.Drawing.Point(240, 8);
+            ConfigurationFormAction.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            ConfigurationFormAction.Location = new System.Drawing.Point(0, 394);
             ConfigurationFormAction.Name = "ConfigurationFormAction";
             ConfigurationFormAction.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            ConfigurationFormAction.Size = new System.Drawing.Size(120, 16);
+            ConfigurationFormAction.Size = new System.Drawing.Size(599, 34);
             ConfigurationFormAction.TabIndex = 3;
-            ConfigurationFormAction.Visible = false;
             // 
             // PowerShellNoticeLabelControl
             // 
