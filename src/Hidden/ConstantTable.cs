@@ -115,6 +115,7 @@ namespace alleBex
             { 3304, (int)RevitUI.Result.Failed },
             { 3308, (int)RevitUI.Selection.ObjectType.Element },
             { 3312, (int)RevitUI.Result.Cancelled },
+            { 3316, Math.PI / 180 },  // the last used rotation angle is in degrees; Location.Rotate takes radians
             { 3324, (int)RevitUI.Result.Succeeded },
             { 69896, 1 }, { 69900, 1 }, { 69908, 1 }, { 69912, 2 }, { 69920, 1 },
             // FlowSequenceCommand.cs

@@ -70,6 +70,7 @@ namespace alleBexMechanical
             ribbonPanel.AddButton<AllebexRibbonCommand>();
             ribbonPanel.AddButton<FlowSequenceCommand>();
             ribbonPanel.AddButton<AlignRunsCommand>();
+            ribbonPanel.AddPushButtons<ParameterCopyXCommand, ParameterCopyYCommand, ParameterCopyZCommand>();
             ribbonPanel.AddButton<ConnectedElementsCommand>();
             ribbonPanel.AddPushButtons<ConnectorJoinCommand, TrimConnectorsCommand>();
             ribbonPanel.AddButton<AssignLocationCommand>();
