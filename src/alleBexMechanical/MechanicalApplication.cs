@@ -73,6 +73,7 @@ namespace alleBexMechanical
             ribbonPanel.AddButton<GenerateSpoolCommand>();
             ribbonPanel.AddButton<AutoTagAssembliesCommand>();
             ribbonPanel.AddButton<AlignRunsCommand>();
+            ribbonPanel.AddPushButtons<ParameterCopyXCommand, ParameterCopyYCommand, ParameterCopyZCommand>();
             ribbonPanel.AddButton<ConnectedElementsCommand>();
             ribbonPanel.AddPushButtons<ConnectorJoinCommand, TrimConnectorsCommand>();
             ribbonPanel.AddButton<AssignLocationCommand>();
