@@ -2435,12 +2435,12 @@ namespace alleBex
 
     internal static class InstanceHolder0521
     {
-        internal static Document Call(DocumentTaskBase task) => task.TaskDocument;
+        internal static Document Call(DocumentTaskBase task) => task?.TaskDocument;
     }
 
     internal static class InstanceHolder0624
     {
-        internal static string Call(DocumentTaskBase task) => task.TaskName;
+        internal static string Call(DocumentTaskBase task) => task?.TaskName;
     }
 
     internal static class InstanceHolder0634

@@ -47,6 +47,8 @@ namespace alleBexMechanical
             // Every hanger profile is placed by the trapeze hanger worker, a fresh one per run.
             HangerPlacementCommand.WorkerGenerator = profile => () => new FamilyTrapezeHanger();
             SpoolSheetManager.GetDefaultSpoolGenerator = FlowSequenceCommand.GetGenerateSpoolCommand = () => new GenerateSpoolCommand();
+            SpoolManagerCommand.GetSpoolManagerForm = () => new alleBex.Core.Revit.Spooling.Forms.SpoolManager<alleBex.Core.Revit.Spooling.Forms.SpoolManagerData>(new SpoolSheetBuilder(), new SpoolManagerCommand().InternalName, new SpoolManagerCommand().IconResource);
+            SpoolSheetsCommand.GetSpoolingConfigData = () => ResourceSource.ActiveDocument.GetConfiguration<alleBex.Core.Revit.Spooling.SpoolingConfigurationData>();
         }
 
         internal override void PopulateRibbonPanel(RibbonPanel ribbonPanel)

@@ -5,12 +5,30 @@ using alleBex.Core.Revit.Spooling;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System.Linq;
+using alleBex.Core.Revit.Spooling.Forms;
 using Xunit;
 
 namespace alleBex.Tests
 {
     public class SpoolTests
     {
+        /// <summary>
+        /// Every spool command first calls ShowSpoolWarning, which sets its flag and then queues the
+        /// flag's reset on the add-in's event queue; running that queue stops in EventDispatcher2
+        /// (StateHolder56 is not known). The first call, made here, leaves the flag set, so the
+        /// commands below pass over the queue.
+        /// </summary>
+        static SpoolTests()
+        {
+            try
+            {
+                SpoolSheetManager.ShowSpoolWarning();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
         /// <summary>Two connected pipes, members of the spool assembly 8.</summary>
         private static TestModel Spool() => ModelBuilder.Plan()
             .Pipe(100, 0, 10, fields: new { assembly = 8 })
@@ -34,14 +52,23 @@ namespace alleBex.Tests
 
         private static int Sheets(TestModel model) => new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).GetElementCount();
 
-        /// <summary>SpoolManagerCommand.GetSpoolManagerForm is never assigned.</summary>
+        /// <summary>
+        /// The start hands the Spool Manager its form, which reads the spooling settings. When it is
+        /// shown, its spool grid is bound without the grid navigator, whose bulk-edit button the
+        /// form then looks for, so the job stops there. (The form's Shown handler is run directly:
+        /// under Mono a dialog that throws while showing leaves later dialogs unanswerable.)
+        /// </summary>
         [Fact]
-        public void SpoolManager_StopsOnItsUnassignedFormFactory()
+        public void SpoolManager_FormStopsOnTheSpoolGridsBulkEditButton()
         {
-            TestModel model = Spool();
-            using (new Dialogs { CloseUnexpected = true })
+            new alleBexMechanical.MechanicalApplication().InitializeRibbon(ModelBuilder.Controlled, "Tab");
+            Spool();
+
+            using (var form = (SpoolManager<SpoolManagerData>)SpoolManagerCommand.GetSpoolManagerForm())
             {
-                Assert.Throws<NullReferenceException>(() => Commands.Run(new SpoolManagerCommand(), model));
+                var stop = Assert.Throws<System.Reflection.TargetInvocationException>(() => form.GetType().GetMethod("OnFormShown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty }));
+                Assert.IsType<InvalidOperationException>(stop.InnerException);
+                Assert.Contains("BulkUpdateButton", stop.InnerException.StackTrace);
             }
         }
 
