@@ -147,10 +147,9 @@ namespace alleBex
         internal static XYZ Invoke(View view) => view.UpDirection;
     }
 
-    // Real member not shown by the call sites.
     internal static class BriskConduit
     {
-        internal static Lazy<string> Apply<T>(T source) => throw new NotImplementedException(nameof(BriskConduit));
+        internal static Lazy<string> Apply(Func<string> valueFactory) => new Lazy<string>(valueFactory);
     }
 
     internal static class BriskCradle

@@ -47,10 +47,9 @@ namespace alleBex
         internal static XYZ Call() => XYZ.Zero;
     }
 
-    // Real member not shown by the call sites.
     internal static class DefaultSource
     {
-        internal static object Invoke() => throw new NotImplementedException(nameof(DefaultSource));
+        internal static Func<bool> Invoke() => SpoolSheetsCommand.GetAssignTemplateSetting;
     }
 
     internal static class DefaultUvHolder

@@ -132,6 +132,7 @@ namespace alleBex
     {
         internal static bool Call<T>(T value) => throw new NotImplementedException(nameof(Holder0183));
         internal static bool Run<T>(T value) => throw new NotImplementedException(nameof(Holder0183));
+        internal static bool Run(Func<bool> setting) => setting();
     }
 
     internal static class Holder0186

@@ -341,7 +341,7 @@ namespace alleBex
 
     internal static class Sentinel131
     {
-        internal static string Invoke() => global::alleBex.Properties.Resources.Sentinel131;
+        internal static Func<string> Invoke() => SpoolSheetsCommand.GetDefaultStatus;
     }
 
     internal static class Sentinel132

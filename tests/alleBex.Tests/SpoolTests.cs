@@ -81,16 +81,22 @@ namespace alleBex.Tests
             Assert.Equal(0, Sheets(model));
         }
 
-        /// <summary>Each pick takes the next spool name, which then counts up in the document.</summary>
+        /// <summary>Each pick becomes a sheet under the next spool name, which then counts up in the document.</summary>
         [Fact]
-        public void SpoolSheets_OnePick_CountsTheSpoolNameUp()
+        public void SpoolSheets_OnePick_MakesItsSheetAndCountsTheSpoolNameUp()
         {
-            TestModel model = Spooling(Spool()).Pick(100);
-            model.Document.StoreConfigurationData(new SpoolGenerationData { NextSpoolName = "S-001" });
+            TestModel model = Spooling(ModelBuilder.Plan()
+                .Pipe(100, 0, 10, fields: new { assembly = 8 })
+                .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1")
+                .Add(30, "Family", "OST_TitleBlocks", "TB")
+                .Add(31, "FamilySymbol", "OST_TitleBlocks", "A1", new { family = 30, active = true })
+                .Open()).Pick(100);
+            model.Document.StoreConfigurationData(new SpoolGenerationData { NextSpoolName = "S-001", LastSelectedTitleBlock = "TB", LastSelectedTitleBlockType = "A1" });
 
             Assert.Equal(Result.Succeeded, Commands.Run(new SpoolSheetsCommand(), model));
             Assert.Equal("S-002", model.Document.GetConfiguration<SpoolGenerationData>().NextSpoolName);
-            Assert.Equal(0, Sheets(model));
+            ViewSheet sheet = new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().Single();
+            Assert.Equal("S-001", sheet.SheetNumber);
         }
 
         /// <summary>Both sheet commands start with a pick; abandoning it ends them with nothing changed.</summary>
