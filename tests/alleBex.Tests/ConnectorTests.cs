@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using alleBex;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -49,6 +50,36 @@ namespace alleBex.Tests
 
             Assert.True(End(model, 100, 1).IsConnectedTo(End(model, 101, 0)));
             Assert.Equal(before, new FilteredElementCollector(model.Document).GetElementCount());
+        }
+
+        /// <summary>Under Mono the per-axis commands stop on WPF's Keyboard (IsModifierKeyPressed), which picks the turn's sign.</summary>
+        [Fact]
+        public void ParameterCopy_StopsOnTheModifierKeyUnderMono()
+        {
+            TestModel model = ModelBuilder.Plan().Add(300, "FamilyInstance", "OST_PipeAccessory", "Valve", new { point = new[] { 5.0, 0, 10 } }).Open();
+            model.Pick(300);
+
+            Assert.Throws<FileNotFoundException>(() => Commands.Run(new ParameterCopyZCommand(), model));
+        }
+
+        /// <summary>What the Z command does with the picked instance in a plan: turns it about the view's axis through its point.</summary>
+        [Fact]
+        public void ParameterCopyZ_TurnsThePickedInstanceAboutTheViewAxisThroughIt()
+        {
+            TestModel model = ModelBuilder.Plan().Add(300, "FamilyInstance", "OST_PipeAccessory", "Valve", new { point = new[] { 5.0, 0, 10 } }).Open();
+            System.Type contextType = typeof(ParameterCopyCommandBase).GetNestedType("CommandContext", BindingFlags.NonPublic);
+            object context = System.Activator.CreateInstance(contextType);
+            contextType.GetField("elementIds").SetValue(context, new System.Collections.Generic.List<ElementId> { new ElementId(300) });
+            contextType.GetField("document").SetValue(context, model.Document);
+            contextType.GetField("owner").SetValue(context, new ParameterCopyZCommand());
+            contextType.GetField("view").SetValue(context, model.Document.ActiveView);
+            contextType.GetField("labelOffset").SetValue(context, System.Math.PI / 2);
+
+            model.Document.RunInTransaction("Turn", () => contextType.GetMethod("AnnotateElements", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(context, null));
+
+            var location = (LocationPoint)model[300].Location;
+            Assert.Equal(System.Math.PI / 2, location.Rotation, 6);
+            Assert.True(location.Point.IsAlmostEqualTo(new XYZ(5, 0, 10)));
         }
     }
 }

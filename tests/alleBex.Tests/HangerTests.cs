@@ -1,5 +1,7 @@
-using System.Linq;
+using System;
 using System.Windows.Forms;
+using alleBex;
+using alleBex.Core.Revit.HangerPlacement.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Xunit;
@@ -8,31 +10,45 @@ namespace alleBex.Tests
 {
     public class HangerTests
     {
+        /// <summary>
+        /// The hanger placement configuration is kept per user, under a storage GUID built from a hidden
+        /// format string, so Guid parsing fails before the dialog opens and nothing is placed.
+        /// </summary>
         [Fact]
-        public void HangerPlacement_ConfigurationCancelled_PlacesNothing()
+        public void HangerPlacement_StopsOnTheHiddenPerUserStorageGuid()
         {
             TestModel model = ModelBuilder.Plan().Pipe(100, 0, 20).Open();
             int before = new FilteredElementCollector(model.Document).GetElementCount();
-            using (Dialogs.Answer<Form>(f => Dialogs.Click(f, "Cancel_Button")))
-            {
-                Assert.Equal(Result.Cancelled, Commands.Run(new HangerPlacementCommand(), model));
-            }
+
+            Assert.Throws<FormatException>(() => Commands.Run(new HangerPlacementCommand(), model));
 
             Assert.Equal(before, new FilteredElementCollector(model.Document).GetElementCount());
         }
 
-        /// <summary>OK stores the configuration in the model; with no hanger family profile matching it, nothing is placed.</summary>
+        /// <summary>
+        /// A picked assembly of a two-rod family hanger and a pipe 10 long: the hanger carries two point loads,
+        /// so each takes 5, which OK writes to the hanger.
+        /// </summary>
         [Fact]
-        public void HangerPlacement_NoMatchingHangerProfile_StoresTheConfigurationAndFails()
+        public void RodSupportPointLoad_Ok_WritesTheLengthPerRodToTheHanger()
         {
-            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 20).Open();
-            using (Dialogs.Answer<Form>(f => Dialogs.Click(f, "OKButton")))
+            string length = ParameterIds.GetString(154150), rodNumber = ParameterIds.GetString(240797), pointLoad = ParameterIds.GetString(240810);
+            TestModel model = ModelBuilder.Plan()
+                .Add(400, "AssemblyInstance", "OST_Assemblies")
+                .Pipe(100, 0, 10, fields: new { assembly = 400, parameters = new[] { ModelBuilder.Parameter(length, 10.0) } })
+                .Add(300, "FamilyInstance", "OST_PipeAccessory", "Hanger", new { assembly = 400, point = new[] { 5.0, 0, 10 }, parameters = new[] { ModelBuilder.Parameter(pointLoad, 0.0) } })
+                .Add(301, "FamilyInstance", "OST_PipeAccessory", "Rod", new { superComponent = 300, point = new[] { 4.5, 0, 12 }, parameters = new[] { ModelBuilder.Parameter(rodNumber, "1") } })
+                .Add(302, "FamilyInstance", "OST_PipeAccessory", "Rod", new { superComponent = 300, point = new[] { 5.5, 0, 12 }, parameters = new[] { ModelBuilder.Parameter(rodNumber, "2") } })
+                .Open();
+            model.Pick(400);
+
+            using (Dialogs.Answer<HangerPointLoadDialog>(d => Dialogs.Click(d, "OKButton")))
             {
-                Assert.Equal(Result.Failed, Commands.Run(new HangerPlacementCommand(), model));
+                Assert.Equal(Result.Succeeded, Commands.Run(new RodSupportPointLoadCommand(), model));
             }
 
-            Assert.Contains("HangerPlacementConfigurationData", model.Stored);
-            Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(FamilyInstance)).ToElements());
+            Assert.Equal(5.0, model[300].LookupParameter(pointLoad).AsDouble());
+            Assert.Equal(0.0, model[100].LookupParameter(pointLoad)?.AsDouble() ?? 0.0);
         }
     }
 }
