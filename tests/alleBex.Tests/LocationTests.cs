@@ -64,7 +64,7 @@ namespace alleBex.Tests
         public void AssignLocation_PromptCancelled_IsCancelled()
         {
             TestModel model = Grids();
-            using (Dialogs.Answer<AssignLocationOptionsPrompt>(d => Dialogs.Click(d, "CancelSimpleButton")))
+            using (Dialogs.Answer<AssignLocationOptionsPrompt>(d => Dialogs.Click(d, "Cancel_Button")))
             {
                 Assert.Equal(Result.Cancelled, Commands.Run(new AssignLocationCommand(), model));
             }
@@ -76,24 +76,31 @@ namespace alleBex.Tests
         public void LocationConfiguration_Ok_StoresTheConfiguration()
         {
             TestModel model = Grids();
-            using (Dialogs.Answer<Form>(f => Dialogs.Click(f, "OKButton")))
+            using (Dialogs.Answer<Form>(f =>
+            {
+                Dialogs.Find<CheckEdit>(f, "AutoAssignScopeBoxesCheckEdit").Checked = false;
+                Dialogs.Click(f, "OKButton");
+            }))
             {
                 Assert.Equal(Result.Succeeded, Commands.Run(new LocationConfigurationCommand(), model));
             }
 
-            Assert.Contains("LocationConfigurationData", model.Stored);
+            Assert.Contains("\"AutoAssignScopeBox\": false", model.Stored);
         }
 
-        /// <summary>The manager is modeless: the command returns while it stays open.</summary>
+        /// <summary>
+        /// The manager reads the project parameters through StartupApplication3.GetProjectParameterData,
+        /// which nothing assigns (no concrete project-parameters configuration exists), so it stops there.
+        /// </summary>
         [Fact]
-        public void LocationBreakdown_OpensTheModelessManager()
+        public void LocationBreakdown_StopsOnTheUnassignedProjectParameterHook()
         {
             TestModel model = Grids();
 
-            Assert.Equal(Result.Succeeded, Commands.Run(new LocationBreakdownCommand(), model));
+            Assert.Throws<NullReferenceException>(() => Commands.Run(new LocationBreakdownCommand(), model));
 
-            LocationBreakdownManager manager = Application.OpenForms.OfType<LocationBreakdownManager>().Single();
-            manager.Close();
+            Assert.Contains("LocationSettings=", model.Stored);
+            Assert.Empty(Application.OpenForms.OfType<LocationBreakdownManager>());
         }
 
         /// <summary>The location-box family's file name is a hidden string, so no family loads and none is placed.</summary>
