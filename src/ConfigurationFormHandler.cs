@@ -27,11 +27,12 @@ namespace alleBex
 
         /// <summary>
         /// Makes the two buttons the form's accept and cancel buttons, so Enter and Escape reach
-        /// them.
+        /// them; OK ends the dialog with OK, as the designer has Cancel end it with Cancel.
         /// </summary>
         public ConfigurationFormHandler( ValidatedForm ownerForm, SimpleButton okButton, SimpleButton cancelButton )
             : this( ownerForm )
         {
+            okButton.DialogResult = DialogResult.OK;
             OwnerForm.AcceptButton = okButton;
             OwnerForm.CancelButton = cancelButton;
         }
