@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using alleBex;
+using alleBex.Core.Revit.HangerPlacement;
 using alleBex.Core.Revit.HangerPlacement.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -49,6 +50,33 @@ namespace alleBex.Tests
 
             Assert.Equal(5.0, model[300].LookupParameter(pointLoad).AsDouble());
             Assert.Equal(0.0, model[100].LookupParameter(pointLoad)?.AsDouble() ?? 0.0);
+        }
+
+        /// <summary>
+        /// The worker the command builds for each placement along a picked run: it takes its level from the run's
+        /// first element, and with no hanger family loaded it reports the family it needs instead of placing one.
+        /// </summary>
+        [Fact]
+        public void HangerWorker_NoHangerFamilyLoaded_ReportsTheFamilyItNeeds()
+        {
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 20).Open();
+            var pipe = (MEPCurve)model[100];
+            Connector start = pipe.ConnectorManager.Lookup(0), end = pipe.ConnectorManager.Lookup(1);
+            Line line = Line.CreateBound(start.Origin, end.Origin);
+            var run = new RunLine(new[] { new LineElements(new[] { new InsulationSegment(pipe, start, end, end, new LineSegment[0]) }, line) }, line);
+            var worker = new FamilyTrapezeHanger();
+
+            worker.Initialize(model.Document, model.Document, RevitExtensions.GetLevels(model.Document), new MultiRunConfiguration(),
+                new HangerPlacementConfigurationData(), new Profile(), null, new FamilySymbol[0], new PlacementContext(null, run, 1, null));
+
+            Assert.Equal(10, worker.PlacementLevel.Id.IntegerValue);
+            Assert.False(worker.TryGetFamilyName(out string familyName));
+            Assert.False(string.IsNullOrEmpty(familyName));
+        }
+
+        private sealed class Profile : HangerFamiliesConfigurationProfileBase
+        {
+            public override HangerContentSelection HangerContent { get; set; }
         }
     }
 }
