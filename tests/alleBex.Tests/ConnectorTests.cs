@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using alleBex;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -37,7 +38,7 @@ namespace alleBex.Tests
             Assert.False(End(model, 101, 1).IsConnected);
         }
 
-        /// <summary>The join and trim commands start with a pick; abandoning it leaves the runs as they were.</summary>
+        /// <summary>The join and trim commands start with a pick; abandoning it leaves the runs as they were (trim ends its pick loop normally).</summary>
         [Fact]
         public void RunCommands_PickAbandoned_LeaveTheRunsUnchanged()
         {
@@ -46,7 +47,7 @@ namespace alleBex.Tests
             int before = new FilteredElementCollector(model.Document).GetElementCount();
 
             Assert.Equal(Result.Failed, Commands.Run(new ConnectorJoinCommand(), model));
-            Commands.Run(new TrimConnectorsCommand(), model);
+            Assert.Equal(Result.Succeeded, Commands.Run(new TrimConnectorsCommand(), model));
 
             Assert.True(End(model, 100, 1).IsConnectedTo(End(model, 101, 0)));
             Assert.Equal(before, new FilteredElementCollector(model.Document).GetElementCount());
@@ -80,6 +81,25 @@ namespace alleBex.Tests
             var location = (LocationPoint)model[300].Location;
             Assert.Equal(System.Math.PI / 2, location.Rotation, 6);
             Assert.True(location.Point.IsAlmostEqualTo(new XYZ(5, 0, 10)));
+        }
+
+        /// <summary>Plain pipes have no fabrication connector to fill from: the join ends with its summary and places nothing.</summary>
+        [Fact]
+        public void ConnectorJoin_PickedPlainPipes_ReportsAndPlacesNothing()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Pipe(101, 10.5, 20).Open();
+            int before = new FilteredElementCollector(model.Document).GetElementCount();
+            model.PickMany(100, 101);
+
+            using (Dialogs dialogs = Dialogs.Answer<Form>(f => f.Close()))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new ConnectorJoinCommand(), model));
+                Assert.Single(dialogs.Answered);
+            }
+
+            Assert.Equal(before, new FilteredElementCollector(model.Document).GetElementCount());
+            Assert.False(End(model, 100, 1).IsConnected);
         }
     }
 }
