@@ -27,13 +27,23 @@ namespace alleBex
 
         /// <summary>
         /// Makes the two buttons the form's accept and cancel buttons, so Enter and Escape reach
-        /// them.
+        /// them; OK closes the form with OK once its input validates.
         /// </summary>
         public ConfigurationFormHandler( ValidatedForm ownerForm, SimpleButton okButton, SimpleButton cancelButton )
             : this( ownerForm )
         {
             OwnerForm.AcceptButton = okButton;
             OwnerForm.CancelButton = cancelButton;
+            okButton.Click += OnOkClicked;
+        }
+
+        private void OnOkClicked( object sender, EventArgs e )
+        {
+            if( !OwnerForm.ValidateChildren() )
+                return;
+
+            OwnerForm.DialogResult = DialogResult.OK;
+            OwnerForm.Close();
         }
 
         /// <summary>

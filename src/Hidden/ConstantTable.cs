@@ -1068,12 +1068,13 @@ namespace alleBex
             // ElementNode.cs
             { 67696, 1 },
             // ColumnEditorBinder.7.cs
-            { 69360, 1 },
+            { 69364, 1 },  // an exclusive group checks each edit in turn, the selected one last
             { 69368, (int)WinForms.CheckState.Checked },
             { 69372, (int)WinForms.CheckState.Checked },
             { 69376, (int)WinForms.CheckState.Unchecked },
             { 69384, 1 }, { 69400, 2 }, { 69408, 1 },
             // ColumnEditorBinder.8.cs
+            { 69512, 1 },  // the last checked edit of an exclusive group stays checked
             { 69528, 1 }, { 69536, 1 },
             // ColumnEditorBinder.9.cs
             { 69540, 1 }, { 69544, 1 }, { 69548, 1 }, { 69552, 1 },

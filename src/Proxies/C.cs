@@ -312,7 +312,7 @@ namespace alleBex
 
     internal static class ControlTagReader
     {
-        internal static string Invoke(System.Windows.Forms.Control control) => (string)control.Tag;
+        internal static string Invoke(DevExpress.XtraEditors.BaseControl control) => control.ToolTip;
     }
 
     internal static class CookieJar

@@ -656,7 +656,7 @@ namespace alleBex
 
     internal static class SharedHolder1112
     {
-        internal static void Invoke(Control control, string text) => control.Text = text;
+        internal static void Invoke(DevExpress.XtraEditors.BaseControl control, string text) => control.ToolTip = text;
     }
 
     internal static class SharedHolder114

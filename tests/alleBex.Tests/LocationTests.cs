@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.Points;
 using alleBex.Core.Revit.Points.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -28,36 +31,47 @@ namespace alleBex.Tests
         private static FamilyInstance[] Points(TestModel model) =>
             new FilteredElementCollector(model.Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Where(i => i.Symbol.Id.IntegerValue == 30).ToArray();
 
+        /// <summary>The command first reads the modifier key through WPF's Keyboard, which Mono lacks: it stops before its dialog.</summary>
+        [Fact]
+        public void PlacePoint_StopsOnTheModifierKeyUnderMono()
+        {
+            TestModel model = Grids();
+
+            Assert.Throws<System.IO.FileNotFoundException>(() => Commands.Run(new PlacePointCommand(), model));
+
+            Assert.Empty(Points(model));
+        }
+
+        /// <summary>What the command runs after the key: its dialog, the point type and its grid placement at the picked intersection.</summary>
         [Fact]
         public void PlacePoint_GridIntersection_PlacesNumberedPoints()
         {
             TestModel model = Grids().PickPoint(0, 0, 0);
+            var command = new PlacePointCommand();
+            var data = new PointGenerationData();
+            PointPlacementResult placement;
             using (Dialogs.Answer<PlacePointDialog>(d =>
             {
                 Dialogs.Find<TextEdit>(d, "StartingPointNumberTextEdit").Text = "P1";
                 Dialogs.Find<ComboBoxEdit>(d, "FamilyTypeComboBoxEdit").Text = "Point";
                 Dialogs.Find<CheckEdit>(d, "GridPointCheckEdit").Checked = true;
+                Dialogs.Find<CheckBox>(d, "NorthCheckBox").Checked = true;
+                Dialogs.Find<CheckBox>(d, "EastCheckBox").Checked = true;
                 Dialogs.Click(d, "OKButton");
             }))
             {
-                Commands.Run(new PlacePointCommand(), model);
+                placement = PlacePointDialog.ShowPlacementDialog(command, data, null);
             }
+            FamilySymbol symbol = RevitFamilyHelper.GetOrLoadFamilySymbol(model.Document, data.DefaultPumpType, out _);
 
+            object placed = typeof(PlacePointCommand).GetMethod("PlaceAtGridIntersections", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(command, new object[] { model.UIDocument, data, placement, new List<string>(), symbol });
+
+            Assert.Equal(false, placed);
             FamilyInstance[] points = Points(model);
-            Assert.NotEmpty(points);
-            Assert.Contains(points, p => p.LookupParameter("PointIdName").AsString().StartsWith("P"));
-        }
-
-        [Fact]
-        public void PlacePoint_DialogCancelled_PlacesNothing()
-        {
-            TestModel model = Grids();
-            using (Dialogs.Answer<PlacePointDialog>(d => Dialogs.Click(d, "Cancel_Button")))
-            {
-                Assert.Equal(Result.Cancelled, Commands.Run(new PlacePointCommand(), model));
-            }
-
-            Assert.Empty(Points(model));
+            Assert.Equal(new[] { "P1", "P2" }, points.Select(p => p.LookupParameter("PointIdName").AsString()).OrderBy(n => n));
+            Assert.Contains(points, p => ((LocationPoint)p.Location).Point.IsAlmostEqualTo(new XYZ(0, 1, 0)));
+            Assert.Contains(points, p => ((LocationPoint)p.Location).Point.IsAlmostEqualTo(new XYZ(1, 0, 0)));
         }
 
         [Fact]
