@@ -27,11 +27,12 @@ namespace alleBex
 
         /// <summary>
         /// Makes the two buttons the form's accept and cancel buttons, so Enter and Escape reach
-        /// them.
+        /// them; OK closes the form with OK, as Cancel closes it with Cancel.
         /// </summary>
         public ConfigurationFormHandler( ValidatedForm ownerForm, SimpleButton okButton, SimpleButton cancelButton )
             : this( ownerForm )
         {
+            okButton.DialogResult = DialogResult.OK;
             OwnerForm.AcceptButton = okButton;
             OwnerForm.CancelButton = cancelButton;
         }

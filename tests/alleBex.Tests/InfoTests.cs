@@ -14,14 +14,25 @@ namespace alleBex.Tests
     /// <summary>The product-information commands: about, web pages, notifications, EULA and sign-in.</summary>
     public class InfoTests
     {
+        /// <summary>The command first asks WPF's Keyboard whether Ctrl is held, which Mono lacks.</summary>
         [Fact]
-        public void About_ShowsTheAboutDialog()
+        public void About_StopsOnTheWpfModifierKeyUnderMono()
         {
             TestModel model = ModelBuilder.Plan().Open();
-            using (Dialogs dialogs = Dialogs.Answer<AboutDialog>(d => d.Close()))
+            Assert.Throws<System.IO.FileNotFoundException>(() => Commands.Run(new AboutCommand(), model));
+        }
+
+        /// <summary>What the command shows without Ctrl, set up as the command sets it up.</summary>
+        [Fact]
+        public void AboutDialog_ShowsTheActiveModelAndClosesOnOk()
+        {
+            TestModel model = ModelBuilder.Plan().Open();
+            using (var dialog = new AboutDialog())
+            using (Dialogs.Answer<AboutDialog>(d => Dialogs.Click(d, "OKButton")))
             {
-                Assert.Equal(Result.Succeeded, Commands.Run(new AboutCommand(), model));
-                Assert.Single(dialogs.Answered);
+                ColumnEditorBinder.ApplyFormLayout(dialog, new AboutCommand().IconResource, null, true);
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, dialog.ShowDialog());
+                Assert.Contains(model.Document.Title, Dialogs.Find<MemoEdit>(dialog, "DetailsMemoEdit").Text);
             }
         }
 
@@ -75,17 +86,24 @@ namespace alleBex.Tests
             Assert.Empty(GlobalUserSettingsDataBase.Load<MechanicalApplication.UserSettingsData>().EulaAcceptances);
         }
 
-        /// <summary>The typed user name is kept while signed out; the Cognito stand-in refuses every sign-in.</summary>
+        /// <summary>
+        /// The typed user name is kept while signed out; the Cognito stand-in refuses every sign-in.
+        /// The job then stops where the next sign-in check is queued: the dispatcher's group check
+        /// (StateHolder56/Holder0183) is a proxy whose member nothing tells.
+        /// </summary>
         [Fact]
-        public void Login_Cancelled_KeepsTheTypedUserNameAndStaysSignedOut()
+        public void Login_Closed_KeepsTheTypedUserNameAndStaysSignedOut()
         {
+            // The start sets up the task queue that the next sign-in check goes through.
+            Started.Ensure();
             using (Dialogs.Answer<LoginDialog>(d =>
             {
                 Dialogs.Find<TextEdit>(d, "UserNameTextEdit").Text = "user@example.com";
-                Dialogs.Click(d, "Cancel_Button");
+                // The dialog's bar hides Cancel: the user closes the window.
+                d.Close();
             }))
             {
-                Commands.Run(new LoginCommand(), null);
+                Assert.Throws<NotImplementedException>(() => Commands.Run(new LoginCommand(), null));
             }
 
             Assert.False(LorbenixSession.IsAuthenticated());

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using alleBex.Core.Revit.UI;
 using DevExpress.XtraEditors;
 
 namespace alleBex.Core.Revit.ProductInfo.Forms
@@ -8,13 +9,12 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
     /// Shows the add-in's version, the host and licence details, and the active model's details;
     /// the diagnostics report reads the same details through the static methods.
     /// </summary>
-    internal sealed class AboutDialog : XtraForm
+    internal sealed class AboutDialog : ValidatedForm
     {
         private System.ComponentModel.IContainer components;
         private LabelControl VersionLabelControl;
         private MemoEdit DetailsMemoEdit;
-        private PanelControl ButtonsPanelControl;
-        private SimpleButton OkSimpleButton;
+        private ConfigurationFormAction ConfigurationFormAction;
 
         public AboutDialog()
         {
@@ -64,14 +64,10 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutDialog));
             this.VersionLabelControl = new DevExpress.XtraEditors.LabelControl();
             this.DetailsMemoEdit = new DevExpress.XtraEditors.MemoEdit();
-            this.ButtonsPanelControl = new DevExpress.XtraEditors.PanelControl();
-            this.OkSimpleButton = new DevExpress.XtraEditors.SimpleButton();
+            this.ConfigurationFormAction = new ConfigurationFormAction();
             ((System.ComponentModel.ISupportInitialize)(this.DetailsMemoEdit.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ButtonsPanelControl)).BeginInit();
-            this.ButtonsPanelControl.SuspendLayout();
             this.SuspendLayout();
             // VersionLabelControl
             this.VersionLabelControl.Dock = System.Windows.Forms.DockStyle.Top;
@@ -81,33 +77,25 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             this.DetailsMemoEdit.Dock = System.Windows.Forms.DockStyle.Fill;
             this.DetailsMemoEdit.Name = "DetailsMemoEdit";
             this.DetailsMemoEdit.Properties.ReadOnly = true;
-            // ButtonsPanelControl
-            this.ButtonsPanelControl.Controls.Add(this.OkSimpleButton);
-            this.ButtonsPanelControl.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.ButtonsPanelControl.Name = "ButtonsPanelControl";
-            this.ButtonsPanelControl.Size = new System.Drawing.Size(444, 42);
-            // OkSimpleButton
-            this.OkSimpleButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.OkSimpleButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.OkSimpleButton.Location = new System.Drawing.Point(357, 9);
-            this.OkSimpleButton.Name = "OkSimpleButton";
-            this.OkSimpleButton.Size = new System.Drawing.Size(75, 23);
-            this.OkSimpleButton.Text = resources.GetString("OkSimpleButton.Text");
+            // ConfigurationFormAction
+            this.ConfigurationFormAction.ApplyButtonVisible = false;
+            this.ConfigurationFormAction.CancelButtonVisible = false;
+            this.ConfigurationFormAction.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.ConfigurationFormAction.ExportImportVisible = false;
+            this.ConfigurationFormAction.Name = "ConfigurationFormAction";
+            this.ConfigurationFormAction.Size = new System.Drawing.Size(444, 42);
+            this.ConfigurationFormAction.TakeOwnershipVisible = false;
             // AboutDialog
-            this.AcceptButton = this.OkSimpleButton;
-            this.CancelButton = this.OkSimpleButton;
             this.ClientSize = new System.Drawing.Size(444, 301);
             this.Controls.Add(this.DetailsMemoEdit);
             this.Controls.Add(this.VersionLabelControl);
-            this.Controls.Add(this.ButtonsPanelControl);
+            this.Controls.Add(this.ConfigurationFormAction);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "AboutDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             ((System.ComponentModel.ISupportInitialize)(this.DetailsMemoEdit.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ButtonsPanelControl)).EndInit();
-            this.ButtonsPanelControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }

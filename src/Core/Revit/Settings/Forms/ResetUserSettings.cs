@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using alleBex.Core.Revit.UI;
 using DevExpress.XtraEditors;
 
@@ -21,8 +20,6 @@ namespace alleBex.Core.Revit.Settings.Forms
         public ResetUserSettings()
         {
             InitializeComponent();
-            // The bar's OK button carries no dialog result of its own.
-            ConfigurationFormAction.OKButton.Click += (sender, e) => DialogResult = DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using System.Windows.Forms;
 using alleBex.Core.Revit.UI;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -43,8 +42,6 @@ namespace alleBex.Core.Revit.Shortcuts.Forms
             ShortcutsGridView.PostEditor();
             ShortcutsGridView.UpdateCurrentRow();
             OkPressed = true;
-            // The bar's OK button carries no dialog result of its own.
-            DialogResult = DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)
