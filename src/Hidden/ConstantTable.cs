@@ -115,6 +115,7 @@ namespace alleBex
             { 3304, (int)RevitUI.Result.Failed },
             { 3308, (int)RevitUI.Selection.ObjectType.Element },
             { 3312, (int)RevitUI.Result.Cancelled },
+            { 3316, Math.PI / 180 },  // the last used rotation angle is in degrees; Location.Rotate takes radians
             { 3324, (int)RevitUI.Result.Succeeded },
             { 69896, 1 }, { 69900, 1 }, { 69908, 1 }, { 69912, 2 }, { 69920, 1 },
             // FlowSequenceCommand.cs
@@ -142,6 +143,9 @@ namespace alleBex
             { 3708, 1 }, { 3712, 1 },  // edited packages are tracked
             { 3644, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
             { 3652, 1 },  // one level: its own name
+            { 3640, (int)RevitExtensions.FilterCondition.Equal }, { 3672, (int)RevitExtensions.FilterCondition.Equal }, { 3680, (int)RevitExtensions.FilterCondition.Equal },  // by sheet number
+            { 3668, 1 },  // the loose elements of a sheet: not assemblies
+            { 70052, 1 },  // each element is stamped itself, with its nested parts
             { 3664, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
             { 3688, (int)TalneliaScope.All },
             { 3716, (int)TalneliaScope.All },
