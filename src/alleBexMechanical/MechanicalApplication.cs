@@ -44,6 +44,9 @@ namespace alleBexMechanical
         {
             ConfigurationButton.OpenConfigurationForm = document => document.ShowConfigurationForm<SelectionConfigurationData>();
             ConfigurationButton.GetConfigurationData = document => SelectionConfiguration.Load().ForDocument(document);
+            OpenSettingsCommand.OpenConfigurationForm = (document, command) => document.ShowConfigurationForm<SelectionConfigurationData>();
+            alleBex.Core.Revit.Settings.Forms.SelectionConfigurationDialog<SelectionConfigurationData>.GetAlignmentLabelText = () => new AlignRunsCommand().InternalName;
+            ExportConfigurationsCommand.GetNewDialog = () => new alleBex.Core.Revit.Settings.Forms.ExportConfigurationsDialog();
             // Every hanger profile is placed by the trapeze hanger worker, a fresh one per run.
             HangerPlacementCommand.WorkerGenerator = profile => () => new FamilyTrapezeHanger();
             SpoolSheetManager.GetDefaultSpoolGenerator = FlowSequenceCommand.GetGenerateSpoolCommand = () => new GenerateSpoolCommand();

@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
 using alleBex.Core.Revit;
 using alleBex.Core.Revit.Framework;
 using alleBex.Core.Revit.Settings.Forms;
@@ -17,14 +19,44 @@ namespace alleBex.Tests
     /// <summary>The settings commands: settings forms, shortcuts, configuration export and the personal-settings reset.</summary>
     public class SettingsTests
     {
-        /// <summary>The form openers (OpenSettingsCommand.OpenConfigurationForm, ConfigurationButton.OpenConfigurationForm, ExportConfigurationsCommand.GetNewDialog) are never assigned.</summary>
         [Fact]
-        public void SettingsFormCommands_StopOnTheirUnassignedFormOpeners()
+        public void OpenSettings_ShowsTheSelectionConfigurationForm()
         {
+            Started.Ensure();
             TestModel model = ModelBuilder.Plan().Open();
-            Assert.Throws<NullReferenceException>(() => Commands.Run(new OpenSettingsCommand(), model));
-            Assert.Throws<NullReferenceException>(() => Commands.Run(new ConfigurationButton(), model));
-            Assert.Throws<NullReferenceException>(() => Commands.Run(new ExportConfigurationsCommand(), model));
+            using (Dialogs dialogs = Dialogs.Answer<Form>(d => Dialogs.Click(d, "Cancel_Button")))
+            {
+                Commands.Run(new OpenSettingsCommand(), model);
+                Assert.Equal("SelectionConfigurationDialog`1", Assert.Single(dialogs.Answered).GetType().Name);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationButton_ShowsTheSelectionConfigurationForm()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Open();
+            using (Dialogs dialogs = Dialogs.Answer<Form>(d => Dialogs.Click(d, "Cancel_Button")))
+            {
+                Commands.Run(new ConfigurationButton(), model);
+                Assert.Equal("SelectionConfigurationDialog`1", Assert.Single(dialogs.Answered).GetType().Name);
+            }
+        }
+
+        [Fact]
+        public void ExportConfigurations_OkWritesTheStoredConfigurationsIntoThePickedFolder()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Open();
+            string folder = Path.Combine(Path.GetTempPath(), "alleBex.Tests", "export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            // OK opens the folder picker from its click, so it is pressed after the answer returns.
+            using (Dialogs.Answer<ExportConfigurationsDialog>(d => d.BeginInvoke((Action)(() => Dialogs.Click(d, "OKButton")))).ThenFolder(folder))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new ExportConfigurationsCommand(), model));
+            }
+
+            Assert.NotEmpty(Directory.GetFiles(folder, "*", SearchOption.AllDirectories));
         }
 
         [Fact]

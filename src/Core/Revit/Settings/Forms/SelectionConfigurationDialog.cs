@@ -10,7 +10,7 @@ using System.Globalization;
 
 namespace alleBex.Core.Revit.Settings.Forms
 {
-   internal partial class SelectionConfigurationDialog<TConfig> : ValidatedForm, IConfigurable<TConfig>, ICommandItem
+   internal partial class SelectionConfigurationDialog<TConfig> : ValidatedForm, IConfigurable<TConfig>, ConfigurationFormModel<TConfig>, ICommandItem
       where TConfig : SelectionConfigurationDataBase, new()
    {
       public string Title { get; } = new ConfigurationButton().InternalName;
