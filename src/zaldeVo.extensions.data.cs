@@ -83,12 +83,13 @@ namespace alleBex
         }
 
         /// <summary>
-        /// Every kind of configuration the add-in defines, as the document holds it.
+        /// Every kind of configuration the add-in defines, as the document holds it; RevitConfiguration
+        /// only types the form handler and stores nothing.
         /// </summary>
         public static System.Collections.Generic.IEnumerable<ConfigurationDataBase> GetConfigurations(this Document document)
         {
             return typeof(ConfigurationDataBase).Assembly.GetTypes()
-                .Where(type => !type.IsAbstract && !type.IsGenericTypeDefinition && typeof(ConfigurationDataBase).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null)
+                .Where(type => type != typeof(RevitConfiguration) && !type.IsAbstract && !type.IsGenericTypeDefinition && typeof(ConfigurationDataBase).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null)
                 .Select(type => GetConfiguration(document, (ConfigurationDataBase)Activator.CreateInstance(type)));
         }
 

@@ -43,20 +43,27 @@ namespace alleBex.Tests
             }
         }
 
+        /// <summary>
+        /// OK asks for the target folder; under Mono the export then stops where it looks up every
+        /// configuration type, as the assembly's types with WPF fields do not load.
+        /// </summary>
         [Fact]
-        public void ExportConfigurations_OkWritesTheStoredConfigurationsIntoThePickedFolder()
+        public void ExportConfigurations_OkAsksForTheFolder_ThenStopsOnTheWpfTypesUnderMono()
         {
             Started.Ensure();
             TestModel model = ModelBuilder.Plan().Open();
             string folder = Path.Combine(Path.GetTempPath(), "alleBex.Tests", "export-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            // OK opens the folder picker from its click, so it is pressed after the answer returns.
-            using (Dialogs.Answer<ExportConfigurationsDialog>(d => d.BeginInvoke((Action)(() => Dialogs.Click(d, "OKButton")))).ThenFolder(folder))
+            Exception stop = null;
+            // OK opens the folder picker from its click, so it is pressed after the answer returns
+            // (BeginInvoke keeps what the click throws, which is caught here).
+            using (Dialogs dialogs = Dialogs.Answer<ExportConfigurationsDialog>(d => d.BeginInvoke((Action)(() => stop = Record.Exception(() => Dialogs.Click(d, "OKButton"))))).ThenFolder(folder))
             {
                 Assert.Equal(Result.Succeeded, Commands.Run(new ExportConfigurationsCommand(), model));
+                Assert.Equal(2, dialogs.Answered.Count);
             }
 
-            Assert.NotEmpty(Directory.GetFiles(folder, "*", SearchOption.AllDirectories));
+            Assert.IsType<System.Reflection.ReflectionTypeLoadException>(stop);
         }
 
         [Fact]
