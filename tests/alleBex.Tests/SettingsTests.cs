@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using alleBex.Core.Revit;
 using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.Shortcuts;
 using alleBex.Core.Revit.Shortcuts.Forms;
@@ -32,15 +33,22 @@ namespace alleBex.Tests
         }
 
         [Fact]
-        public void ConfigurationButton_ShowsTheSelectionConfigurationForm()
+        public void ConfigurationButton_OkStoresTheSelectionConfigurationInTheModel()
         {
             Started.Ensure();
             TestModel model = ModelBuilder.Plan().Open();
-            using (Dialogs dialogs = Dialogs.Answer<Form>(d => Dialogs.Click(d, "Cancel_Button")))
+            using (Dialogs dialogs = Dialogs.Answer<Form>(d =>
             {
-                Commands.Run(new ConfigurationButton(), model);
+                // A filter that differs from the feature's default is the one that is stored.
+                Dialogs.Find<BaseEdit>(d, "QuickToolsSelectionFilterEditButton").EditValue = new alleBex.Core.Revit.SelectionFilter.SelectionFilter();
+                Dialogs.Click(d, "OKButton");
+            }))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new ConfigurationButton(), model));
                 Assert.Equal("SelectionConfigurationDialog`1", Assert.Single(dialogs.Answered).GetType().Name);
             }
+
+            Assert.Equal(SelectionConfigurationFeatures.QuickTools, Assert.Single(model.Document.GetConfiguration<SelectionConfigurationData>().FeatureSelectionInfos).Feature);
         }
 
         /// <summary>
