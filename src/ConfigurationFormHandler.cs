@@ -27,23 +27,14 @@ namespace alleBex
 
         /// <summary>
         /// Makes the two buttons the form's accept and cancel buttons, so Enter and Escape reach
-        /// them; OK closes the form with OK once its input validates.
+        /// them; OK closes the form with OK, as Cancel closes it with Cancel.
         /// </summary>
         public ConfigurationFormHandler( ValidatedForm ownerForm, SimpleButton okButton, SimpleButton cancelButton )
             : this( ownerForm )
         {
+            okButton.DialogResult = DialogResult.OK;
             OwnerForm.AcceptButton = okButton;
             OwnerForm.CancelButton = cancelButton;
-            okButton.Click += OnOkClicked;
-        }
-
-        private void OnOkClicked( object sender, EventArgs e )
-        {
-            if( !OwnerForm.ValidateChildren() )
-                return;
-
-            OwnerForm.DialogResult = DialogResult.OK;
-            OwnerForm.Close();
         }
 
         /// <summary>
