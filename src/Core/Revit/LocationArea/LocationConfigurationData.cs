@@ -21,7 +21,8 @@ namespace alleBex.Core.Revit.LocationArea
 
     #region Properties
 
-    internal static Guid RevitStorageSchemaGuidValue { get; set; }
+    // Every configuration type keeps its settings under a schema id of its own.
+    internal static Guid RevitStorageSchemaGuidValue { get; set; } = new Guid("DCD75A0F-6E8F-4FB2-8F17-20A8F09B1BEC");
     internal override Guid RevitStorageSchemaGuid => LocationConfigurationData.RevitStorageSchemaGuidValue;
     internal override string RevitFieldName => "LocationSettings";
 
