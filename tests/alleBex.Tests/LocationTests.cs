@@ -117,13 +117,13 @@ namespace alleBex.Tests
             Assert.Empty(Application.OpenForms.OfType<LocationBreakdownManager>());
         }
 
-        /// <summary>The location-box family's file name is a hidden string, so no family loads and none is placed.</summary>
+        /// <summary>The location-box family's path is built from hidden strings, so no family loads and the command stops on the missing family.</summary>
         [Fact]
         public void FamilyPlacement_StopsOnTheHiddenFamilyFileName()
         {
             TestModel model = Grids();
 
-            Assert.ThrowsAny<Exception>(() => Commands.Run(new FamilyPlacementCommand(), model));
+            Assert.Throws<NullReferenceException>(() => Commands.Run(new FamilyPlacementCommand(), model));
             Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(Family)).Where(f => f.Name.StartsWith("#")));
         }
     }
