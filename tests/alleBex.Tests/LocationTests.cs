@@ -86,6 +86,44 @@ namespace alleBex.Tests
             Assert.False(model.Document.IsModified);
         }
 
+        /// <summary>
+        /// Two ticked location boxes, the small one inside the large one: the small one's id is nested
+        /// under the large one's and written onto the pipe inside it.
+        /// </summary>
+        [Fact]
+        public void AssignLocation_TickedLocations_WriteNestedIdsOntoTheElementsInside()
+        {
+            object[] parameters(string layout) => new[]
+            {
+                ModelBuilder.Parameter("eV_LBS_Name", ""), ModelBuilder.Parameter("eV_LBS_Type", "Zone"),
+                ModelBuilder.Parameter("eV_LBS_Layout", layout), ModelBuilder.Parameter("eV_LBS_Collected", 1),
+                ModelBuilder.Parameter("Family", "Location_eV_LBS", "ALL_MODEL_FAMILY_NAME"),
+            };
+            object[] written = { ModelBuilder.Parameter("eV_LBS_Name", ""), ModelBuilder.Parameter("eV_LBS_Type", ""), ModelBuilder.Parameter("eV_LBS_Layout", "") };
+            TestModel model = ModelBuilder.Plan()
+                .Add(60, "Family", "OST_GenericModel", "Location_eV_LBS")
+                .Add(61, "FamilySymbol", "OST_GenericModel", "Box", new { family = 60, active = true })
+                .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { -1.0, -5, -1 }, new[] { 10.0, 5, 10 } }, parameters = parameters("L1") })
+                .Add(71, "FamilyInstance", "OST_GenericModel", "B", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 1.0, -2, 1 }, new[] { 4.0, 2, 4 } }, parameters = parameters("L2") })
+                .Pipe(100, 2, 3, 2, fields: new { parameters = written })
+                .Open();
+            using (Dialogs.Answer<AssignLocationOptionsPrompt>(d =>
+            {
+                Dialogs.Find<RadioGroup>(d, "ScopeRadioGroup").EditValue = SelectionScope.ExistingLocations;
+                CheckedListBoxControl list = Dialogs.Find<CheckedListBoxControl>(d, "LocationsCheckedListBoxControl");
+                list.SetItemChecked(0, true);
+                list.SetItemChecked(1, true);
+                Dialogs.Click(d, "OKButton");
+            }))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new AssignLocationCommand(), model));
+            }
+
+            Assert.Equal("L1", model[70].LookupParameter("eV_LBS_Name").AsString());
+            Assert.Equal("L1#98602L2", model[71].LookupParameter("eV_LBS_Name").AsString());
+            Assert.Equal("L1#98602L2", model[100].LookupParameter("eV_LBS_Name").AsString());
+        }
+
         [Fact]
         public void LocationConfiguration_Ok_StoresTheConfiguration()
         {
