@@ -27,7 +27,7 @@ namespace alleBex
 
         /// <summary>
         /// Makes the two buttons the form's accept and cancel buttons, so Enter and Escape reach
-        /// them; OK ends the dialog with OK, as the designer has Cancel end it with Cancel.
+        /// them; OK closes the form with OK, as Cancel closes it with Cancel.
         /// </summary>
         public ConfigurationFormHandler( ValidatedForm ownerForm, SimpleButton okButton, SimpleButton cancelButton )
             : this( ownerForm )

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using alleBex.Core.Revit.LocationArea.Forms;
+using alleBex.Core.Revit.Points;
 using alleBex.Core.Revit.Points.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -28,36 +31,47 @@ namespace alleBex.Tests
         private static FamilyInstance[] Points(TestModel model) =>
             new FilteredElementCollector(model.Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Where(i => i.Symbol.Id.IntegerValue == 30).ToArray();
 
+        /// <summary>The command first reads the modifier key through WPF's Keyboard, which Mono lacks: it stops before its dialog.</summary>
+        [Fact]
+        public void PlacePoint_StopsOnTheModifierKeyUnderMono()
+        {
+            TestModel model = Grids();
+
+            Assert.Throws<System.IO.FileNotFoundException>(() => Commands.Run(new PlacePointCommand(), model));
+
+            Assert.Empty(Points(model));
+        }
+
+        /// <summary>What the command runs after the key: its dialog, the point type and its grid placement at the picked intersection.</summary>
         [Fact]
         public void PlacePoint_GridIntersection_PlacesNumberedPoints()
         {
             TestModel model = Grids().PickPoint(0, 0, 0);
+            var command = new PlacePointCommand();
+            var data = new PointGenerationData();
+            PointPlacementResult placement;
             using (Dialogs.Answer<PlacePointDialog>(d =>
             {
                 Dialogs.Find<TextEdit>(d, "StartingPointNumberTextEdit").Text = "P1";
                 Dialogs.Find<ComboBoxEdit>(d, "FamilyTypeComboBoxEdit").Text = "Point";
                 Dialogs.Find<CheckEdit>(d, "GridPointCheckEdit").Checked = true;
+                Dialogs.Find<CheckBox>(d, "NorthCheckBox").Checked = true;
+                Dialogs.Find<CheckBox>(d, "EastCheckBox").Checked = true;
                 Dialogs.Click(d, "OKButton");
             }))
             {
-                Commands.Run(new PlacePointCommand(), model);
+                placement = PlacePointDialog.ShowPlacementDialog(command, data, null);
             }
+            FamilySymbol symbol = RevitFamilyHelper.GetOrLoadFamilySymbol(model.Document, data.DefaultPumpType, out _);
 
+            object placed = typeof(PlacePointCommand).GetMethod("PlaceAtGridIntersections", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(command, new object[] { model.UIDocument, data, placement, new List<string>(), symbol });
+
+            Assert.Equal(false, placed);
             FamilyInstance[] points = Points(model);
-            Assert.NotEmpty(points);
-            Assert.Contains(points, p => p.LookupParameter("PointIdName").AsString().StartsWith("P"));
-        }
-
-        [Fact]
-        public void PlacePoint_DialogCancelled_PlacesNothing()
-        {
-            TestModel model = Grids();
-            using (Dialogs.Answer<PlacePointDialog>(d => Dialogs.Click(d, "Cancel_Button")))
-            {
-                Assert.Equal(Result.Cancelled, Commands.Run(new PlacePointCommand(), model));
-            }
-
-            Assert.Empty(Points(model));
+            Assert.Equal(new[] { "P1", "P2" }, points.Select(p => p.LookupParameter("PointIdName").AsString()).OrderBy(n => n));
+            Assert.Contains(points, p => ((LocationPoint)p.Location).Point.IsAlmostEqualTo(new XYZ(0, 1, 0)));
+            Assert.Contains(points, p => ((LocationPoint)p.Location).Point.IsAlmostEqualTo(new XYZ(1, 0, 0)));
         }
 
         [Fact]
@@ -70,6 +84,44 @@ namespace alleBex.Tests
             }
 
             Assert.False(model.Document.IsModified);
+        }
+
+        /// <summary>
+        /// Two ticked location boxes, the small one inside the large one: the small one's id is nested
+        /// under the large one's and written onto the pipe inside it.
+        /// </summary>
+        [Fact]
+        public void AssignLocation_TickedLocations_WriteNestedIdsOntoTheElementsInside()
+        {
+            object[] parameters(string layout) => new[]
+            {
+                ModelBuilder.Parameter("eV_LBS_Name", ""), ModelBuilder.Parameter("eV_LBS_Type", "Zone"),
+                ModelBuilder.Parameter("eV_LBS_Layout", layout), ModelBuilder.Parameter("eV_LBS_Collected", 1),
+                ModelBuilder.Parameter("Family", "Location_eV_LBS", "ALL_MODEL_FAMILY_NAME"),
+            };
+            object[] written = { ModelBuilder.Parameter("eV_LBS_Name", ""), ModelBuilder.Parameter("eV_LBS_Type", ""), ModelBuilder.Parameter("eV_LBS_Layout", "") };
+            TestModel model = ModelBuilder.Plan()
+                .Add(60, "Family", "OST_GenericModel", "Location_eV_LBS")
+                .Add(61, "FamilySymbol", "OST_GenericModel", "Box", new { family = 60, active = true })
+                .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { -1.0, -5, -1 }, new[] { 10.0, 5, 10 } }, parameters = parameters("L1") })
+                .Add(71, "FamilyInstance", "OST_GenericModel", "B", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 1.0, -2, 1 }, new[] { 4.0, 2, 4 } }, parameters = parameters("L2") })
+                .Pipe(100, 2, 3, 2, fields: new { parameters = written })
+                .Open();
+            using (Dialogs.Answer<AssignLocationOptionsPrompt>(d =>
+            {
+                Dialogs.Find<RadioGroup>(d, "ScopeRadioGroup").EditValue = SelectionScope.ExistingLocations;
+                CheckedListBoxControl list = Dialogs.Find<CheckedListBoxControl>(d, "LocationsCheckedListBoxControl");
+                list.SetItemChecked(0, true);
+                list.SetItemChecked(1, true);
+                Dialogs.Click(d, "OKButton");
+            }))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new AssignLocationCommand(), model));
+            }
+
+            Assert.Equal("L1", model[70].LookupParameter("eV_LBS_Name").AsString());
+            Assert.Equal("L1#98602L2", model[71].LookupParameter("eV_LBS_Name").AsString());
+            Assert.Equal("L1#98602L2", model[100].LookupParameter("eV_LBS_Name").AsString());
         }
 
         [Fact]
@@ -103,13 +155,13 @@ namespace alleBex.Tests
             Assert.Empty(Application.OpenForms.OfType<LocationBreakdownManager>());
         }
 
-        /// <summary>The location-box family's file name is a hidden string, so no family loads and none is placed.</summary>
+        /// <summary>The location-box family's path is built from hidden strings, so no family loads and the command stops on the missing family.</summary>
         [Fact]
         public void FamilyPlacement_StopsOnTheHiddenFamilyFileName()
         {
             TestModel model = Grids();
 
-            Assert.ThrowsAny<Exception>(() => Commands.Run(new FamilyPlacementCommand(), model));
+            Assert.Throws<NullReferenceException>(() => Commands.Run(new FamilyPlacementCommand(), model));
             Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(Family)).Where(f => f.Name.StartsWith("#")));
         }
     }
