@@ -84,7 +84,6 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             this.ConfigurationFormAction.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.ConfigurationFormAction.ShowApplyButton = false;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.OKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             // AssignLocationOptionsPrompt
             this.ClientSize = new System.Drawing.Size(344, 321);
             this.Controls.Add(this.LocationsCheckedListBoxControl);
