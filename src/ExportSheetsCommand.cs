@@ -52,7 +52,7 @@ namespace alleBex
 
             #region variables
             IEnumerable<Element> elements;
-            string selectedSheetName = null;
+            string selectedSheetName = StringHolder.Text;
             SheetRecord selectedSheet;
             Element[] sheets;
             SelectionFilter selectionFilter;

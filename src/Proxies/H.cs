@@ -127,11 +127,11 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.Holder0172;
     }
 
-    // Real member not shown by the call sites.
+    // A value read as a flag.
     internal static class Holder0183
     {
-        internal static bool Call<T>(T value) => throw new NotImplementedException(nameof(Holder0183));
-        internal static bool Run<T>(T value) => throw new NotImplementedException(nameof(Holder0183));
+        internal static bool Call<T>(T value) => Convert.ToBoolean(value);
+        internal static bool Run<T>(T value) => Convert.ToBoolean(value);
         internal static bool Run(Func<bool> setting) => setting();
     }
 

@@ -1031,7 +1031,7 @@ namespace alleBex
 
     internal static class StringHolder
     {
-        internal static string Text => string.Empty;
+        internal static string Text => null;
     }
 
     internal static class StringListCaster
@@ -1770,11 +1770,11 @@ namespace alleBex
         internal static string Get(HangerFamiliesConfigurationDataBase data) => data.ClashHighlightColor;
     }
 
-    // The source's value that decides, through Holder0183, whether a request opens its own
-    // transaction group; PaneRegistrar holds several and the call site names none.
+    // The source's flag that decides, through Holder0183, whether a request opens its own
+    // transaction group: the one flag a request source holds, whether it runs its requests one by one.
     internal static class StateHolder56
     {
-        internal static object Call(PaneRegistrar source) => throw new NotImplementedException("StateHolder56: which value of the request source Holder0183 tests can't be told");
+        internal static bool Call(PaneRegistrar source) => source.IsSequential;
     }
 
     internal static class StaticHolder0803
