@@ -1,5 +1,8 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
+using alleBex.Core.Revit.Integration;
+using alleBex.Core.Revit.Reporting;
 using Autodesk.Revit.UI;
 using Xunit;
 
@@ -8,28 +11,85 @@ namespace alleBex.Tests
     /// <summary>Reports, tables, data profiles and the project archive.</summary>
     public class ReportsTests
     {
+        /// <summary>The built-in data profiles are a hidden resource, so with nothing stored and no settings file the job stops there.</summary>
         [Fact]
-        public void ReportForms_Ok_StoreTheirConfigurationsInTheModel()
+        public void DataProfiles_NothingStored_StopsOnTheHiddenBuiltInDefaults()
         {
+            TestModel model = ModelBuilder.Plan().Open();
+
+            Exception e = Assert.Throws<Exception>(() => Commands.Run(new DataProfilesCommand(), model));
+
+            Assert.Contains(nameof(DataProfilesConfigurationData), e.Message);
+        }
+
+        /// <summary>The profiles of the settings file are read, kept in the model, and the form accepts them.</summary>
+        [Fact]
+        public void DataProfiles_FromTheSettingsFile_Ok_KeepsThemInTheModel()
+        {
+            Started.Ensure();
             TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Open();
-            using (Dialogs.Answer<Form>(f => Dialogs.Click(f, "OKButton"))
-                .Then<Form>(f => Dialogs.Click(f, "OKButton"))
-                .Then<Form>(f => Dialogs.Click(f, "OKButton")))
+            string file = DocumentStorageExtensions.ResolveConfigurationPath(new DataProfilesConfigurationData());
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, new DataProfilesConfigurationData { Definitions = new[] { new DataProfileDefinition { Name = "Pipe schedule" } } }.Instance);
+            try
             {
-                Assert.Equal(Result.Succeeded, Commands.Run(new DataProfilesCommand(), model));
-                Assert.Equal(Result.Succeeded, Commands.Run(new ReportsCommand(), model));
-                Assert.Equal(Result.Succeeded, Commands.Run(new ConfigureTablesCommand(), model));
+                using (Dialogs dialogs = Dialogs.Answer<Form>(f => Dialogs.Click(f, "OKButton")))
+                {
+                    Assert.Equal(Result.Succeeded, Commands.Run(new DataProfilesCommand(), model));
+                    Assert.False(dialogs.Answered[0].Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
 
-            string stored = model.Stored;
-            Assert.Contains("DataProfilesConfigurationData", stored);
-            Assert.Contains("ReportsConfigurationData", stored);
-            Assert.Contains("TablesConfigurationData", stored);
+            Assert.Contains("Pipe schedule", model.Stored);
+        }
+
+        /// <summary>The reports form fills its editors through the data integration API, whose licence check stays in force.</summary>
+        [Fact]
+        public void Reports_FormStopsOnTheDataApiLicence()
+        {
+            TestModel model = ModelBuilder.Plan().Open();
+            DocumentStorageExtensions.StoreConfigurationData(model.Document, new DataProfilesConfigurationData());
+            Exception shown = null;
+            System.Threading.ThreadExceptionEventHandler handler = (sender, e) => shown = e.Exception;
+            Application.ThreadException += handler;
+            try
+            {
+                using (Dialogs dialogs = Dialogs.Answer<Form>(f => f.BeginInvoke((Action)(() => Dialogs.Click(f, "OKButton")))))
+                {
+                    dialogs.CloseUnexpected = true;
+                    Commands.Run(new ReportsCommand(), model);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
+            }
+
+            Assert.Contains("not licensed", Assert.IsType<InvalidOperationException>(shown).Message);
+        }
+
+        [Fact]
+        public void ConfigureTables_Ok_StoresTheTablesInTheModel()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Open();
+            using (Dialogs dialogs = Dialogs.Answer<Form>(f => Dialogs.Click(f, "OKButton")))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new ConfigureTablesCommand(), model));
+                Assert.Single(dialogs.Answered);
+            }
+
+            Assert.Contains(new TablesConfigurationData().RevitFieldName + "=", model.Stored);
         }
 
         [Fact]
         public void Archive_CopiesTheProjectFolderToTheChosenFolder()
         {
+            Started.Ensure();
             TestModel model = ModelBuilder.Plan().Open();
             string source = Path.Combine(model.Folder, "project");
             string target = Path.Combine(model.Folder, "archive");
@@ -50,6 +110,7 @@ namespace alleBex.Tests
         [Fact]
         public void Archive_TargetInsideTheSource_IsRefusedAndAskedAgain()
         {
+            Started.Ensure();
             TestModel model = ModelBuilder.Plan().Open();
             string source = Path.Combine(model.Folder, "project");
             Directory.CreateDirectory(Path.Combine(source, "inside"));

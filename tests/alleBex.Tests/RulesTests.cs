@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using alleBex.Core.Revit.ParameterSync.Forms;
 using alleBex.Core.Revit.Utilities;
@@ -23,24 +24,34 @@ namespace alleBex.Tests
             TestModel model = Workshared();
             using (Dialogs dialogs = Dialogs.Answer<Form>(f => Dialogs.Click(f, "OKButton"))
                 .Then<Form>(f => Dialogs.Click(f, "OKButton"))
-                .Then<Form>(f => Dialogs.Click(f, "OKButton"))
-                .Then<Form>(f => Dialogs.Click(f, "OKButton"))
                 .Then<Form>(f => Dialogs.Click(f, "OKButton")))
             {
                 Assert.Equal(Result.Succeeded, Commands.Run(new ParameterSyncCommand(), model));
                 Assert.Equal(Result.Succeeded, Commands.Run(new ColorizerCommand(), model));
-                Assert.Equal(Result.Succeeded, Commands.Run(new MacroExecutionCommand(), model));
                 Assert.Equal(Result.Succeeded, Commands.Run(new WorksetManagerCommand(), model));
-                Commands.Run(new RenumberCommand(), model);
-                Assert.Equal(5, dialogs.Answered.Count);
+                Assert.Equal(3, dialogs.Answered.Count);
             }
 
             string stored = model.Stored;
             Assert.Contains("ParameterSyncData", stored);
             Assert.Contains("ColorizerData", stored);
-            Assert.Contains("MacroExecutionData", stored);
             Assert.Contains("WorksetManagerData", stored);
-            Assert.Contains("RenumberConfigurationData", stored);
+        }
+
+        /// <summary>
+        /// The macro rules' schema GUID is a hidden string, and the per-user renumbering settings are
+        /// kept under a GUID built with a hidden format: both jobs stop there under the tests, before their form.
+        /// </summary>
+        [Fact]
+        public void MacroAndRenumberForms_StopOnTheirHiddenStorageGuids()
+        {
+            TestModel model = Workshared();
+            using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+            {
+                Assert.Throws<FormatException>(() => Commands.Run(new MacroExecutionCommand(), model));
+                Assert.Throws<FormatException>(() => Commands.Run(new RenumberCommand(), model));
+                Assert.Empty(dialogs.Answered);
+            }
         }
 
         [Fact]

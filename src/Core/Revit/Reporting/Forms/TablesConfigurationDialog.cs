@@ -16,7 +16,7 @@ using alleBex.Core.Revit.UI;
 namespace alleBex.Core.Revit.Reporting.Forms
 {
 
-    internal partial class TablesConfigurationDialog : ValidatedForm, IConfigurable<TablesConfigurationData>, ICommandItem
+    internal partial class TablesConfigurationDialog : ValidatedForm, IConfigurable<TablesConfigurationData>, ConfigurationFormModel<TablesConfigurationData>, ICommandItem
     {
         #region Constants
         private const string FileExtension = ".eVTable";
