@@ -27,7 +27,8 @@ namespace alleBex
         /// </summary>
         private static double NumericTolerance;
 
-        private static readonly HashSet<Autodesk.Revit.DB.BuiltInCategory> OtherCategories;
+        // The centre-line categories (CenterLineCategories) are named nowhere in the files: the set starts empty.
+        private static readonly HashSet<Autodesk.Revit.DB.BuiltInCategory> OtherCategories = new HashSet<Autodesk.Revit.DB.BuiltInCategory>();
 
         private const string SharedParameterGuid = "B995509B-4E65-8146-91DF-B7D7CD49365B";
 

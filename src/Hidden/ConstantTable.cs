@@ -268,6 +268,7 @@ namespace alleBex
             { 10888, 2 },
             { 10900, (int)Core.Revit.Renumber.RenumberCollectionMode.BySpool },  // the grouped modes reload per group
             { 10908, (int)Core.Revit.Renumber.RenumberCollectionMode.ByService },
+            { 10924, (int)Core.Revit.UI.Forms.ProgressDialogState.Finished },  // renumbered only when the progress finished
             { 10936, (int)Core.Revit.Renumber.RenumberCollectionMode.BySpool },
             { 10956, 1 }, { 10980, 1 },
             { 10984, (int)SuppressibleMessageBox.MessageIconKind.Warning },

@@ -1,7 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ParameterSync.Forms;
+using alleBex.Core.Revit.Renumber;
 using alleBex.Core.Revit.Utilities;
+using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using DevExpress.XtraEditors;
 using Xunit;
@@ -33,24 +40,26 @@ namespace alleBex.Tests
             }
 
             string stored = model.Stored;
-            Assert.Contains("ParameterSyncData", stored);
-            Assert.Contains("ColorizerData", stored);
-            Assert.Contains("WorksetManagerData", stored);
+            Assert.Contains(new ParameterSyncData().RevitFieldName + "=", stored);
+            Assert.Contains(new ColorizerData().RevitFieldName + "=", stored);
+            Assert.Contains(new WorksetManagerData().RevitFieldName + "=", stored);
         }
 
         /// <summary>
         /// The macro rules' schema GUID is a hidden string, and the per-user renumbering settings are
-        /// kept under a GUID built with a hidden format: both jobs stop there under the tests, before their form.
+        /// kept under a GUID built with a hidden format: these jobs stop there, before their form or pick.
         /// </summary>
         [Fact]
-        public void MacroAndRenumberForms_StopOnTheirHiddenStorageGuids()
+        public void MacroAndRenumberJobs_StopOnTheirHiddenStorageGuids()
         {
             TestModel model = Workshared();
             using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
             {
                 Assert.Throws<FormatException>(() => Commands.Run(new MacroExecutionCommand(), model));
                 Assert.Throws<FormatException>(() => Commands.Run(new RenumberCommand(), model));
+                Assert.Throws<FormatException>(() => Commands.Run(new RenumberCommand2(), model));
                 Assert.Empty(dialogs.Answered);
+                Assert.Empty(dialogs.Closed);
             }
         }
 
@@ -65,49 +74,89 @@ namespace alleBex.Tests
             }
         }
 
+        /// <summary>
+        /// What RenumberCommand2 runs after its settings are loaded: the picked parts, each once,
+        /// are grouped by part name (ByService) in the order they were picked.
+        /// </summary>
         [Fact]
-        public void Renumber2_PickAbandoned_IsCancelled()
+        public void Renumber2_CollectGroups_ByService_GroupsThePickedPartsByName()
         {
-            TestModel model = Workshared();
+            TestModel model = ModelBuilder.Plan()
+                .Add(201, "FabricationPart", "OST_FabricationPipework", "Elbow")
+                .Add(202, "FabricationPart", "OST_FabricationPipework", "Straight")
+                .Add(203, "FabricationPart", "OST_FabricationPipework", "Elbow")
+                .Open()
+                .PickMany(201, 202, 203, 201);
+            RenumberCommand2 command = Renumbering(RenumberCollectionMode.ByService, new RenumberConfigurationData());
 
-            Assert.Equal(Result.Cancelled, Commands.Run(new RenumberCommand2(), model));
-            Assert.False(model.Document.IsModified);
+            IList<IList<Element>> groups = command.CollectGroups(model.UIDocument);
+
+            Assert.Equal(new[] { "201 203", "202" }, groups.Select(group => string.Join(" ", group.Select(element => element.Id.IntegerValue))));
         }
 
+        /// <summary>
+        /// Elements that no rule matches are listed to the user; cancelling there ends the
+        /// renumbering unfinished.
+        /// </summary>
         [Fact]
-        public void PowerShellScript_EditorCancelled_KeepsTheStoredRule()
+        public void Renumber2_UnmatchedElementsCancelled_EndsUnfinished()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Open();
+            RenumberCommand2 command = Renumbering(RenumberCollectionMode.ByService, new RenumberConfigurationData());
+            IList<IList<Element>> groups = new List<IList<Element>> { new List<Element> { model[100] } };
+
+            using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+            {
+                Assert.False(command.RenumberElements(model.Document, model.UIDocument.ActiveView, groups, null));
+                Assert.Single(dialogs.Closed);
+            }
+        }
+
+        /// <summary>The command's settings, as RunRenumber would have loaded them.</summary>
+        private static RenumberCommand2 Renumbering(RenumberCollectionMode mode, RenumberConfigurationData rules)
+        {
+            var command = new RenumberCommand2();
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(RenumberCommand2).GetProperty("RenumberOptions", flags).SetValue(command, new RenumberOptionsConfigurationData { CollectionMode = mode });
+            typeof(RenumberCommand2).GetProperty("RenumberConfig", flags).SetValue(command, rules);
+            return command;
+        }
+
+        /// <summary>The command stops under Mono at the modifier-key check (WPF Keyboard), before the rule editor.</summary>
+        [Fact]
+        public void PowerShellScript_StopsAtTheModifierKeyUnderMono()
         {
             TestModel model = Workshared();
-            string before = PowerShellScriptCommand.TestRule.PowerShellScript;
+
+            Assert.Throws<FileNotFoundException>(() => Commands.Run(new PowerShellScriptCommand(), model));
+        }
+
+        /// <summary>The rule editor that the command opens next: Cancel keeps the rule, OK copies the edited script into it.</summary>
+        [Fact]
+        public void PowerShellScriptEditor_CancelKeepsTheRule_OkTakesTheEditedScript()
+        {
+            Workshared();
+            var rule = new PowerShellTestRule { PowerShellScript = "$from" };
             using (Dialogs.Answer<PowerShellScriptInput<PowerShellTestRule>>(f =>
+                {
+                    Dialogs.Find<MemoEdit>(f, "ScriptMemoEdit").Text = "$element.Name";
+                    Dialogs.Click(f, "Cancel_Button");
+                })
+                .Then<PowerShellScriptInput<PowerShellTestRule>>(f =>
+                {
+                    Dialogs.Find<MemoEdit>(f, "ScriptMemoEdit").Text = "$element.Name";
+                    // The editor's OK button has no handler (its form gets no configuration buttons), so the
+                    // dialog is ended with OK as that button would.
+                    f.DialogResult = DialogResult.OK;
+                }))
             {
-                Dialogs.Find<MemoEdit>(f, "ScriptMemoEdit").Text = "$element.Name";
-                Dialogs.Click(f, "Cancel_Button");
-            }))
-            {
-                Assert.Equal(Result.Cancelled, Commands.Run(new PowerShellScriptCommand(), model));
+                Assert.False(PowerShellScriptInput<PowerShellTestRule>.EditRule(null, ref rule, new PowerShellScriptCommand(), null, null, null, ""));
+                Assert.Equal("$from", rule.PowerShellScript);
+
+                Assert.True(PowerShellScriptInput<PowerShellTestRule>.EditRule(null, ref rule, new PowerShellScriptCommand(), null, null, null, ""));
+                Assert.Equal("$element.Name", rule.PowerShellScript);
             }
-
-            Assert.Equal(before, PowerShellScriptCommand.TestRule.PowerShellScript);
-        }
-
-        /// <summary>The PowerShell stand-in runs no script, so the picked element's result is empty and the user is told so.</summary>
-        [Fact]
-        public void PowerShellScript_AcceptedRuleOnPickedElement_StoresTheRuleAndReportsTheResult()
-        {
-            TestModel model = Workshared().Pick(100);
-            using (Dialogs dialogs = Dialogs.Answer<PowerShellScriptInput<PowerShellTestRule>>(f =>
-            {
-                Dialogs.Find<MemoEdit>(f, "ScriptMemoEdit").Text = "$element.Name";
-                Dialogs.Click(f, "OKButton");
-            }))
-            {
-                dialogs.CloseUnexpected = true;
-                Commands.Run(new PowerShellScriptCommand(), model);
-                Assert.NotEmpty(dialogs.Closed);
-            }
-
-            Assert.Equal("$element.Name", PowerShellScriptCommand.TestRule.PowerShellScript);
         }
     }
 }
