@@ -115,6 +115,7 @@ namespace alleBex
             { 3304, (int)RevitUI.Result.Failed },
             { 3308, (int)RevitUI.Selection.ObjectType.Element },
             { 3312, (int)RevitUI.Result.Cancelled },
+            { 3316, Math.PI / 180 },  // the last used rotation angle is in degrees; Location.Rotate takes radians
             { 3324, (int)RevitUI.Result.Succeeded },
             { 69896, 1 }, { 69900, 1 }, { 69908, 1 }, { 69912, 2 }, { 69920, 1 },
             // FlowSequenceCommand.cs
@@ -128,6 +129,7 @@ namespace alleBex
             { 3432, 1 }, { 3444, 1 },
             { 3456, 1 },  // the first member is the seed
             { 3460, 1 }, { 69952, 100 },
+            { 69928, 1 },  // the members that connect are ordered
             // ExportSheetsCommand.cs
             { 3492, 1 },  // as ConnectedElementsCommand picks
             { 3508, 1 },  // one sheet number at a time
@@ -142,6 +144,9 @@ namespace alleBex
             { 3708, 1 }, { 3712, 1 },  // edited packages are tracked
             { 3644, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
             { 3652, 1 },  // one level: its own name
+            { 3640, (int)RevitExtensions.FilterCondition.Equal }, { 3672, (int)RevitExtensions.FilterCondition.Equal }, { 3680, (int)RevitExtensions.FilterCondition.Equal },  // by sheet number
+            { 3668, 1 },  // the loose elements of a sheet: not assemblies
+            { 70052, 1 },  // each element is stamped itself, with its nested parts
             { 3664, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
             { 3688, (int)TalneliaScope.All },
             { 3716, (int)TalneliaScope.All },
@@ -1069,12 +1074,13 @@ namespace alleBex
             // ElementNode.cs
             { 67696, 1 },
             // ColumnEditorBinder.7.cs
-            { 69360, 1 },
+            { 69364, 1 },  // an exclusive group checks each edit in turn, the selected one last
             { 69368, (int)WinForms.CheckState.Checked },
             { 69372, (int)WinForms.CheckState.Checked },
             { 69376, (int)WinForms.CheckState.Unchecked },
             { 69384, 1 }, { 69400, 2 }, { 69408, 1 },
             // ColumnEditorBinder.8.cs
+            { 69512, 1 },  // the last checked edit of an exclusive group stays checked
             { 69528, 1 }, { 69536, 1 },
             // ColumnEditorBinder.9.cs
             { 69540, 1 }, { 69544, 1 }, { 69548, 1 }, { 69552, 1 },

@@ -44,8 +44,14 @@ namespace alleBexMechanical
         {
             ConfigurationButton.OpenConfigurationForm = document => document.ShowConfigurationForm<SelectionConfigurationData>();
             ConfigurationButton.GetConfigurationData = document => SelectionConfiguration.Load().ForDocument(document);
+            OpenSettingsCommand.OpenConfigurationForm = (document, command) => document.ShowConfigurationForm<SelectionConfigurationData>();
+            alleBex.Core.Revit.Settings.Forms.SelectionConfigurationDialog<SelectionConfigurationData>.GetAlignmentLabelText = () => new AlignRunsCommand().InternalName;
+            ExportConfigurationsCommand.GetNewDialog = () => new alleBex.Core.Revit.Settings.Forms.ExportConfigurationsDialog();
             // Every hanger profile is placed by the trapeze hanger worker, a fresh one per run.
             HangerPlacementCommand.WorkerGenerator = profile => () => new FamilyTrapezeHanger();
+            SpoolSheetManager.GetDefaultSpoolGenerator = FlowSequenceCommand.GetGenerateSpoolCommand = () => new GenerateSpoolCommand();
+            SpoolManagerCommand.GetSpoolManagerForm = () => new alleBex.Core.Revit.Spooling.Forms.SpoolManager<alleBex.Core.Revit.Spooling.Forms.SpoolManagerData>(new SpoolSheetBuilder(), new SpoolManagerCommand().InternalName, new SpoolManagerCommand().IconResource);
+            SpoolSheetsCommand.GetSpoolingConfigData = () => ResourceSource.ActiveDocument.GetConfiguration<alleBex.Core.Revit.Spooling.SpoolingConfigurationData>();
         }
 
         internal override void PopulateRibbonPanel(RibbonPanel ribbonPanel)
@@ -69,7 +75,10 @@ namespace alleBexMechanical
             ribbonPanel.AddButton<ExportSheetsCommand>();
             ribbonPanel.AddButton<AllebexRibbonCommand>();
             ribbonPanel.AddButton<FlowSequenceCommand>();
+            ribbonPanel.AddButton<GenerateSpoolCommand>();
+            ribbonPanel.AddButton<AutoTagAssembliesCommand>();
             ribbonPanel.AddButton<AlignRunsCommand>();
+            ribbonPanel.AddPushButtons<ParameterCopyXCommand, ParameterCopyYCommand, ParameterCopyZCommand>();
             ribbonPanel.AddButton<ConnectedElementsCommand>();
             ribbonPanel.AddPushButtons<ConnectorJoinCommand, TrimConnectorsCommand>();
             ribbonPanel.AddButton<AssignLocationCommand>();

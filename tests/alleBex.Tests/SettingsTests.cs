@@ -1,7 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
 using alleBex.Core.Revit;
 using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.Shortcuts;
 using alleBex.Core.Revit.Shortcuts.Forms;
@@ -17,14 +20,58 @@ namespace alleBex.Tests
     /// <summary>The settings commands: settings forms, shortcuts, configuration export and the personal-settings reset.</summary>
     public class SettingsTests
     {
-        /// <summary>The form openers (OpenSettingsCommand.OpenConfigurationForm, ConfigurationButton.OpenConfigurationForm, ExportConfigurationsCommand.GetNewDialog) are never assigned.</summary>
         [Fact]
-        public void SettingsFormCommands_StopOnTheirUnassignedFormOpeners()
+        public void OpenSettings_ShowsTheSelectionConfigurationForm()
         {
+            Started.Ensure();
             TestModel model = ModelBuilder.Plan().Open();
-            Assert.Throws<NullReferenceException>(() => Commands.Run(new OpenSettingsCommand(), model));
-            Assert.Throws<NullReferenceException>(() => Commands.Run(new ConfigurationButton(), model));
-            Assert.Throws<NullReferenceException>(() => Commands.Run(new ExportConfigurationsCommand(), model));
+            using (Dialogs dialogs = Dialogs.Answer<Form>(d => Dialogs.Click(d, "Cancel_Button")))
+            {
+                Commands.Run(new OpenSettingsCommand(), model);
+                Assert.Equal("SelectionConfigurationDialog`1", Assert.Single(dialogs.Answered).GetType().Name);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationButton_OkStoresTheSelectionConfigurationInTheModel()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Open();
+            using (Dialogs dialogs = Dialogs.Answer<Form>(d =>
+            {
+                // A filter that differs from the feature's default is the one that is stored.
+                Dialogs.Find<BaseEdit>(d, "QuickToolsSelectionFilterEditButton").EditValue = new alleBex.Core.Revit.SelectionFilter.SelectionFilter();
+                Dialogs.Click(d, "OKButton");
+            }))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new ConfigurationButton(), model));
+                Assert.Equal("SelectionConfigurationDialog`1", Assert.Single(dialogs.Answered).GetType().Name);
+            }
+
+            Assert.Equal(SelectionConfigurationFeatures.QuickTools, Assert.Single(model.Document.GetConfiguration<SelectionConfigurationData>().FeatureSelectionInfos).Feature);
+        }
+
+        /// <summary>
+        /// OK asks for the target folder; under Mono the export then stops where it looks up every
+        /// configuration type, as the assembly's types with WPF fields do not load.
+        /// </summary>
+        [Fact]
+        public void ExportConfigurations_OkAsksForTheFolder_ThenStopsOnTheWpfTypesUnderMono()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Open();
+            string folder = Path.Combine(Path.GetTempPath(), "alleBex.Tests", "export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Exception stop = null;
+            // OK opens the folder picker from its click, so it is pressed after the answer returns
+            // (BeginInvoke keeps what the click throws, which is caught here).
+            using (Dialogs dialogs = Dialogs.Answer<ExportConfigurationsDialog>(d => d.BeginInvoke((Action)(() => stop = Record.Exception(() => Dialogs.Click(d, "OKButton"))))).ThenFolder(folder))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new ExportConfigurationsCommand(), model));
+                Assert.Equal(2, dialogs.Answered.Count);
+            }
+
+            Assert.IsType<System.Reflection.ReflectionTypeLoadException>(stop);
         }
 
         [Fact]
@@ -36,7 +83,7 @@ namespace alleBex.Tests
             using (Dialogs.Answer<UserShortcutsSettingsDialog>(d =>
             {
                 ((BindingList<UserShortcut>)Dialogs.Find<GridControl>(d, "ShortcutsGridControl").DataSource)[0].DisplayName = "New";
-                Dialogs.Click(d, "OkSimpleButton");
+                Dialogs.Click(d, "OKButton");
             }))
             {
                 Assert.Equal(Result.Succeeded, Commands.Run(new ShortcutSettingsCommand(), null));
@@ -55,7 +102,7 @@ namespace alleBex.Tests
             using (Dialogs.Answer<UserShortcutsSettingsDialog>(d =>
             {
                 ((BindingList<UserShortcut>)Dialogs.Find<GridControl>(d, "ShortcutsGridControl").DataSource)[0].DisplayName = "New";
-                Dialogs.Click(d, "CancelSimpleButton");
+                Dialogs.Click(d, "Cancel_Button");
             }))
             {
                 Commands.Run(new ShortcutSettingsCommand(), null);
@@ -73,7 +120,7 @@ namespace alleBex.Tests
             using (Dialogs.Answer<ResetUserSettings>(d =>
             {
                 d.SuppressedMessagesCheckEdit.Checked = true;
-                Dialogs.Click(d, "OkSimpleButton");
+                Dialogs.Click(d, "OKButton");
             }))
             {
                 Assert.Equal(Result.Succeeded, Commands.Run(new UserSettingsCommand(), null));
@@ -90,7 +137,7 @@ namespace alleBex.Tests
             using (Dialogs.Answer<ResetUserSettings>(d =>
             {
                 d.SuppressedMessagesCheckEdit.Checked = true;
-                Dialogs.Click(d, "CancelSimpleButton");
+                Dialogs.Click(d, "Cancel_Button");
             }))
             {
                 Assert.Equal(Result.Cancelled, Commands.Run(new UserSettingsCommand(), null));

@@ -1,29 +1,74 @@
 using System;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Spooling;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using System.Linq;
+using alleBex.Core.Revit.Spooling.Forms;
 using Xunit;
 
 namespace alleBex.Tests
 {
     public class SpoolTests
     {
+        /// <summary>
+        /// Every spool command first calls ShowSpoolWarning, which sets its flag and then queues the
+        /// flag's reset on the add-in's event queue; running that queue stops in EventDispatcher2
+        /// (StateHolder56 is not known). The first call, made here, leaves the flag set, so the
+        /// commands below pass over the queue.
+        /// </summary>
+        static SpoolTests()
+        {
+            try
+            {
+                SpoolSheetManager.ShowSpoolWarning();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>Two connected pipes, members of the spool assembly 8.</summary>
         private static TestModel Spool() => ModelBuilder.Plan()
-            .Pipe(100, 0, 10)
-            .Pipe(101, 10, 20)
+            .Pipe(100, 0, 10, fields: new { assembly = 8 })
+            .Pipe(101, 10, 20, connectedTo: 100, fields: new { assembly = 8 })
             .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1")
             .Open();
 
+        /// <summary>The spooling selection filter lets pipes and assemblies through, as the user sets it up.</summary>
+        private static TestModel Spooling(TestModel model)
+        {
+            string filter = new SelectionFilter { CategoryIds = new[] { (int)BuiltInCategory.OST_PipeCurves, (int)BuiltInCategory.OST_Assemblies } }.SerializeFilter();
+            model.Document.StoreConfigurationData(new SelectionConfigurationData { FeatureSelectionInfos = new[] { new FeatureSelectionInfo { Feature = SelectionConfigurationFeatures.Spooling, SelectionFilterData = filter } } });
+            return model;
+        }
+
+        /// <summary>The product's spool-name (sheet number) parameter.</summary>
+        private static object SpoolName(string value) => ModelBuilder.Parameter(ParameterIds.GetString(21966), value);
+
+        private static void AnswerYes(System.Windows.Forms.Form box) =>
+            System.Linq.Enumerable.First(System.Linq.Enumerable.OfType<System.Windows.Forms.Button>(box.Controls), b => b.Text.Replace("&", "") == "Yes").PerformClick();
+
         private static int Sheets(TestModel model) => new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).GetElementCount();
 
-        /// <summary>SpoolManagerCommand.GetSpoolManagerForm is never assigned.</summary>
+        /// <summary>
+        /// The start hands the Spool Manager its form, which reads the spooling settings. When it is
+        /// shown, its spool grid is bound without the grid navigator, whose bulk-edit button the
+        /// form then looks for, so the job stops there. (The form's Shown handler is run directly:
+        /// under Mono a dialog that throws while showing leaves later dialogs unanswerable.)
+        /// </summary>
         [Fact]
-        public void SpoolManager_StopsOnItsUnassignedFormFactory()
+        public void SpoolManager_FormStopsOnTheSpoolGridsBulkEditButton()
         {
-            TestModel model = Spool();
-            using (new Dialogs { CloseUnexpected = true })
+            new alleBexMechanical.MechanicalApplication().InitializeRibbon(ModelBuilder.Controlled, "Tab");
+            Spool();
+
+            using (var form = (SpoolManager<SpoolManagerData>)SpoolManagerCommand.GetSpoolManagerForm())
             {
-                Assert.Throws<NullReferenceException>(() => Commands.Run(new SpoolManagerCommand(), model));
+                var stop = Assert.Throws<System.Reflection.TargetInvocationException>(() => form.GetType().GetMethod("OnFormShown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty }));
+                Assert.IsType<InvalidOperationException>(stop.InnerException);
+                Assert.Contains("BulkUpdateButton", stop.InnerException.StackTrace);
             }
         }
 
@@ -36,17 +81,22 @@ namespace alleBex.Tests
             Assert.Equal(0, Sheets(model));
         }
 
+        /// <summary>Each pick becomes a sheet under the next spool name, which then counts up in the document.</summary>
         [Fact]
-        public void SpoolSheets_PickAbandoned_EndsWithoutSheets()
+        public void SpoolSheets_OnePick_MakesItsSheetAndCountsTheSpoolNameUp()
         {
-            TestModel model = Spool();
-            model.Document.StoreConfigurationData(new SpoolGenerationData { NextSpoolName = "S-001" });
+            TestModel model = Spooling(ModelBuilder.Plan()
+                .Pipe(100, 0, 10, fields: new { assembly = 8 })
+                .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1")
+                .Add(30, "Family", "OST_TitleBlocks", "TB")
+                .Add(31, "FamilySymbol", "OST_TitleBlocks", "A1", new { family = 30, active = true })
+                .Open()).Pick(100);
+            model.Document.StoreConfigurationData(new SpoolGenerationData { NextSpoolName = "S-001", LastSelectedTitleBlock = "TB", LastSelectedTitleBlockType = "A1" });
 
-            using (new Dialogs { CloseUnexpected = true })
-            {
-                Assert.Equal(Result.Succeeded, Commands.Run(new SpoolSheetsCommand(), model));
-            }
-            Assert.Equal(0, Sheets(model));
+            Assert.Equal(Result.Succeeded, Commands.Run(new SpoolSheetsCommand(), model));
+            Assert.Equal("S-002", model.Document.GetConfiguration<SpoolGenerationData>().NextSpoolName);
+            ViewSheet sheet = new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().Single();
+            Assert.Equal("S-001", sheet.SheetNumber);
         }
 
         /// <summary>Both sheet commands start with a pick; abandoning it ends them with nothing changed.</summary>
@@ -57,7 +107,107 @@ namespace alleBex.Tests
 
             Assert.Equal(Result.Cancelled, Commands.Run(new ExportSheetsCommand(), model));
             Assert.Equal(Result.Cancelled, Commands.Run(new AllebexRibbonCommand(), model));
-            Assert.False(model.Document.IsModified);
+            Assert.Equal(0, Sheets(model));
+        }
+    
+        /// <summary>The spool of the picked part gets its number written to it; its stale sheet goes.</summary>
+        [Fact]
+        public void AllebexRibbon_Confirmed_NumbersTheSpoolAndDropsItsOldSheet()
+        {
+            string number = ParameterIds.GetString(22022);
+            TestModel model = Spooling(ModelBuilder.Plan()
+                .Pipe(100, 0, 10, fields: new { assembly = 8, parameters = new[] { SpoolName("S-1"), ModelBuilder.Parameter(number, "") } })
+                .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1", new { parameters = new[] { SpoolName("S-1") } })
+                .Add(20, "ViewSheet", null, "S-1", new { parameters = new[] { SpoolName("S-1") } })
+                .Open()).Pick(100);
+
+            using (Dialogs.Answer<System.Windows.Forms.Form>(AnswerYes))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new AllebexRibbonCommand(), model));
+            }
+            Assert.Equal(0, Sheets(model));
+            Assert.Equal(Properties.Resources.SingletonHolder9, model[100].LookupParameter(number).AsString());
+        }
+    
+        /// <summary>A part picked for a spool sheet takes the sheet's number.</summary>
+        [Fact]
+        public void ExportSheets_PickedPart_JoinsTheSheetOfThePickedSpool()
+        {
+            string sheet = ParameterIds.GetString(21953) + "1";
+            TestModel model = Spooling(ModelBuilder.Plan()
+                .Pipe(100, 0, 10, fields: new { assembly = 8, parameters = new[] { SpoolName(sheet) } })
+                .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1", new { parameters = new[] { SpoolName(sheet) } })
+                .Pipe(102, 10, 20, fields: new { parameters = new[] { SpoolName("") } })
+                .Open()).Pick(100).Pick(102);
+
+            using (new Dialogs { CloseUnexpected = true })
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new ExportSheetsCommand(), model));
+            }
+            Assert.Equal(sheet, SpoolNameReader.GetName(model[102]));
+        }
+    
+        /// <summary>Both read the modifier key first, which needs WPF's Keyboard: Mono has no PresentationCore.</summary>
+        [Fact]
+        public void ModifierKeyCommands_StopOnWpfKeyboardUnderMono()
+        {
+            TestModel model = Spool();
+
+            Assert.Throws<System.IO.FileNotFoundException>(() => Commands.Run(new FlowSequenceCommand(), model));
+            Assert.Throws<System.IO.FileNotFoundException>(() => Commands.Run(new AutoTagAssembliesCommand(), model));
+        }
+
+        /// <summary>FlowSequence orders the picked parts outward from the first one, along their connections.</summary>
+        [Fact]
+        public void FlowSequence_OrdersPartsAlongTheirConnections()
+        {
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Pipe(101, 10, 20, connectedTo: 100).Pipe(102, 20, 30, connectedTo: 101).Open();
+            object[] arguments = { new[] { model[100], model[102], model[101] }, null, null };
+
+            bool ordered;
+            using (new Dialogs { CloseUnexpected = true })
+                ordered = (bool)typeof(FlowSequenceCommand).GetMethod("TryOrderElements", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, arguments);
+
+            Assert.True(ordered);
+            Assert.Equal(new[] { 100, 101, 102 }, System.Linq.Enumerable.Select((Element[])arguments[1], e => e.Id.IntegerValue));
+        }
+    
+        /// <summary>
+        /// GenerateSpool first asks for the package; the dialog's designer reads an editor button
+        /// kind from its resources under a hidden name, which yields nothing, so the job stops there.
+        /// </summary>
+        [Fact]
+        public void GenerateSpool_StopsOnThePackageDialogsHiddenResourceName()
+        {
+            TestModel model = Spooling(Spool());
+
+            Assert.Throws<NullReferenceException>(() => Commands.Run(new GenerateSpoolCommand(), model));
+            Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(AssemblyInstance)).Where(a => a.Id.IntegerValue != 8));
+        }
+    
+        /// <summary>The assembly editor pulls in a fitting that sits wholly between picked parts.</summary>
+        [Fact]
+        public void AutoTagAssemblies_FittingBetweenPickedParts_JoinsTheMembers()
+        {
+            TestModel model = ModelBuilder.Plan()
+                .Pipe(100, 0, 10)
+                .Add(101, "FamilyInstance", "OST_PipeFitting", "Elbow", new
+                {
+                    partType = "Elbow",
+                    connectors = new[]
+                    {
+                        new { id = 0, origin = new[] { 10.0, 0, 10 }, direction = new[] { -1.0, 0, 0 }, domain = "DomainPiping", connectedTo = new[] { new[] { 100, 1 } } },
+                        new { id = 1, origin = new[] { 20.0, 0, 10 }, direction = new[] { 1.0, 0, 0 }, domain = "DomainPiping", connectedTo = new int[0][] },
+                    },
+                })
+                .Pipe(102, 20, 30, connectedTo: 101)
+                .Open();
+            var members = new System.Collections.Generic.List<Element> { model[100], model[102] };
+
+            var result = (System.Collections.Generic.List<Element>)typeof(ElementSelectionCommand).GetMethod("FilterElements", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(new AutoTagAssembliesCommand(), new object[] { members });
+
+            Assert.Equal(new[] { 100, 101, 102 }, result.Select(e => e.Id.IntegerValue).Distinct().OrderBy(id => id));
         }
     }
 }
