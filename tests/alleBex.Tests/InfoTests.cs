@@ -103,7 +103,8 @@ namespace alleBex.Tests
                 d.Close();
             }))
             {
-                Assert.Throws<NotImplementedException>(() => Commands.Run(new LoginCommand(), null));
+                // The queued sign-in check hands focus back through user32, which Mono on Linux lacks.
+                Assert.Throws<EntryPointNotFoundException>(() => Commands.Run(new LoginCommand(), null));
             }
 
             Assert.False(LorbenixSession.IsAuthenticated());
