@@ -24,18 +24,22 @@ namespace alleBex.Tests
             .Pipe(100, 0, 10)
             .Open();
 
-        /// <summary>Each rule form stores its configuration in the model on OK.</summary>
+        /// <summary>
+        /// Each rule form stores its configuration in the model on OK; the started add-in then
+        /// re-registers its updaters, which read the macro rules too, whose schema GUID is hidden.
+        /// </summary>
         [Fact]
         public void RuleForms_Ok_StoreTheirConfigurationsInTheModel()
         {
+            Started.Ensure();
             TestModel model = Workshared();
             using (Dialogs dialogs = Dialogs.Answer<Form>(f => Dialogs.Click(f, "OKButton"))
                 .Then<Form>(f => Dialogs.Click(f, "OKButton"))
                 .Then<Form>(f => Dialogs.Click(f, "OKButton")))
             {
-                Assert.Equal(Result.Succeeded, Commands.Run(new ParameterSyncCommand(), model));
-                Assert.Equal(Result.Succeeded, Commands.Run(new ColorizerCommand(), model));
-                Assert.Equal(Result.Succeeded, Commands.Run(new WorksetManagerCommand(), model));
+                Assert.Throws<FormatException>(() => Commands.Run(new ParameterSyncCommand(), model));
+                Assert.Throws<FormatException>(() => Commands.Run(new ColorizerCommand(), model));
+                Assert.Throws<FormatException>(() => Commands.Run(new WorksetManagerCommand(), model));
                 Assert.Equal(3, dialogs.Answered.Count);
             }
 

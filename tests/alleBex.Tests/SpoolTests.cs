@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using alleBex.Core.Revit.SelectionFilter;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Spooling;
@@ -13,20 +14,13 @@ namespace alleBex.Tests
     public class SpoolTests
     {
         /// <summary>
-        /// Every spool command first calls ShowSpoolWarning, which sets its flag and then queues the
-        /// flag's reset on the add-in's event queue; running that queue stops in EventDispatcher2
-        /// (StateHolder56 is not known). The first call, made here, leaves the flag set, so the
-        /// commands below pass over the queue.
+        /// Every spool command first calls ShowSpoolWarning, which queues the reset of its flag
+        /// unless a warning is already waiting; queuing ends in the foreground-window handoff
+        /// (user32), which Mono on Linux lacks. Here a warning is already waiting.
         /// </summary>
         static SpoolTests()
         {
-            try
-            {
-                SpoolSheetManager.ShowSpoolWarning();
-            }
-            catch (Exception)
-            {
-            }
+            typeof(SpoolSheetManager).GetProperty("IsSpoolWarningPending", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         }
 
         /// <summary>Two connected pipes, members of the spool assembly 8.</summary>
