@@ -37,6 +37,23 @@ namespace alleBex.Tests
             Assert.True(view.GetElementOverrides(new ElementId(100)).Halftone);
         }
 
+        /// <summary>
+        /// The sign-in that the login dialog runs on its user name and password (LoginDialog's rule calls
+        /// SignIn silently) is refused by the Cognito stand-in. The next sign-in check is then queued, and the
+        /// job stops where the queue's dispatcher runs it (the group check StateHolder56/Holder0183 is a proxy
+        /// whose member nothing tells; see InfoTests).
+        /// </summary>
+        [Fact]
+        public void SignIn_Refused_StaysSignedOut()
+        {
+            // The start sets up the queue that the next sign-in check goes through.
+            Started.Ensure();
+
+            Assert.Throws<NotImplementedException>(() => LorbenixSession.SignIn(true, "user@example.com", "secret", true));
+
+            Assert.False(LorbenixSession.IsAuthenticated());
+        }
+
         /// <summary>An acceptance recorded for this version is not asked again at the next start; another version's is.</summary>
         [Fact]
         public void Eula_AcceptedForThisVersionOnly_IsAskedAgainForAnother()

@@ -1,4 +1,6 @@
 using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
 using Autodesk.Windows;
 using Xunit;
 
@@ -20,6 +22,17 @@ namespace alleBex.Tests
 
             Assert.Empty(RibbonTabHelper.FindRibbonTab("Ribbon Source").Panels);
             Assert.Equal("Tools", RibbonTabHelper.FindRibbonTab("Ribbon Target").Panels.Single().Source.Title);
+        }
+
+        /// <summary>A button whose availability is CommandAvailability works without a model; the fallback needs one open.</summary>
+        [Fact]
+        public void Availability_CommandAvailabilityWithoutAModel_FallbackOnlyWithOne()
+        {
+            var noModel = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
+
+            Assert.True(new CommandAvailability().IsCommandAvailable(noModel, new CategorySet()));
+            Assert.False(new FallbackCommandAvailability().IsCommandAvailable(noModel, new CategorySet()));
+            Assert.True(new FallbackCommandAvailability().IsCommandAvailable(ModelBuilder.Plan().Open().Application, new CategorySet()));
         }
     }
 }
