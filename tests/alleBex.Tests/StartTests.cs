@@ -19,8 +19,9 @@ namespace alleBex.Tests
     {
         /// <summary>
         /// The start, as Revit runs it: the EULA first (accepted here), then every start-up hook,
-        /// then the ribbon, where under Mono it stops on WPF's BitmapFrame. Hooks register their
-        /// panes and updaters only once per session, so one test checks them all.
+        /// then the ribbon, where under Mono it stops: the ribbon's button types keep WPF images, so
+        /// PopulateRibbonPanel can't be loaded (TypeLoadException) and the start reports Failed.
+        /// Hooks register their panes and updaters only once per session, so one test checks them all.
         /// </summary>
         [Fact]
         public void StartAndShutdown_AcceptedEula_StartsEveryHookBeforeTheRibbonAndReleasesThemAtShutdown()
@@ -29,6 +30,7 @@ namespace alleBex.Tests
             UIControlledApplication controlled = ModelBuilder.Controlled;
             Started.Ensure();
             Assert.IsType<EulaAcceptanceDialog>(Assert.Single(Started.Answered));
+            Assert.Equal(Result.Failed, Started.Result);
 
             // The acceptance is kept in the user settings file.
             Assert.Contains(Started.Acceptances, a => a.ProductVersion == StartupApplication.ProductVersion);
@@ -61,8 +63,10 @@ namespace alleBex.Tests
             File.Delete(GlobalUserSettingsDataBase.GlobalUserSettingsFileName);
             UIControlledApplication controlled = ModelBuilder.Controlled;
             Result result;
-            using (Dialogs.Answer<EulaAcceptanceDialog>(d => Dialogs.Click(d, "DeclineSimpleButton")))
+            using (Dialogs dialogs = Dialogs.Answer<EulaAcceptanceDialog>(d => Dialogs.Click(d, "DeclineSimpleButton")))
             {
+                // The decline is followed by an information message, closed here.
+                dialogs.CloseUnexpected = true;
                 result = new MechanicalApplication().OnStartup(controlled);
             }
 
