@@ -19,6 +19,26 @@ namespace alleBex.Tests
             Assert.Equal(new[] { 100 }, picked.Select(e => e.Id.IntegerValue));
         }
 
+        /// <summary>
+        /// What SelectionFilterCommand runs once the hot key has found its filter in the pane (FilterActionRunner:
+        /// SelectionFilter.Execute), which under Mono has no control: here the filter is built by the test.
+        /// </summary>
+        [Fact]
+        public void SelectionFilter_HalfTone_OverridesTheElementsOfItsCategoriesInTheActiveView()
+        {
+            // The start loads the user settings, where a filter's last use is remembered.
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Pipe(101, 10, 20).Open();
+            var filter = new alleBex.Core.Revit.SelectionFilter.SelectionFilter { Name = "Pipes", CategoryIds = new[] { (int)BuiltInCategory.OST_PipeCurves } };
+
+            int count = FilterActionRunner.Apply(filter, alleBex.Core.Revit.SelectionFilter.SelectionFilterAction.HalfTone, null);
+
+            var view = (View)model[3];
+            Assert.Equal(2, count);
+            Assert.True(view.GetElementOverrides(new ElementId(101)).Halftone);
+            Assert.False(view.GetElementOverrides(new ElementId(10)).Halftone);
+        }
+
         [Fact]
         public void PickElements_Cancelled_ReturnsNothing()
         {
