@@ -129,6 +129,7 @@ namespace alleBex
             { 3432, 1 }, { 3444, 1 },
             { 3456, 1 },  // the first member is the seed
             { 3460, 1 }, { 69952, 100 },
+            { 69928, 1 },  // the members that connect are ordered
             // ExportSheetsCommand.cs
             { 3492, 1 },  // as ConnectedElementsCommand picks
             { 3508, 1 },  // one sheet number at a time
@@ -272,6 +273,7 @@ namespace alleBex
             { 10888, 2 },
             { 10900, (int)Core.Revit.Renumber.RenumberCollectionMode.BySpool },  // the grouped modes reload per group
             { 10908, (int)Core.Revit.Renumber.RenumberCollectionMode.ByService },
+            { 10924, (int)Core.Revit.UI.Forms.ProgressDialogState.Finished },  // renumbered only when the progress finished
             { 10936, (int)Core.Revit.Renumber.RenumberCollectionMode.BySpool },
             { 10956, 1 }, { 10980, 1 },
             { 10984, (int)SuppressibleMessageBox.MessageIconKind.Warning },
@@ -1072,12 +1074,13 @@ namespace alleBex
             // ElementNode.cs
             { 67696, 1 },
             // ColumnEditorBinder.7.cs
-            { 69360, 1 },
+            { 69364, 1 },  // an exclusive group checks each edit in turn, the selected one last
             { 69368, (int)WinForms.CheckState.Checked },
             { 69372, (int)WinForms.CheckState.Checked },
             { 69376, (int)WinForms.CheckState.Unchecked },
             { 69384, 1 }, { 69400, 2 }, { 69408, 1 },
             // ColumnEditorBinder.8.cs
+            { 69512, 1 },  // the last checked edit of an exclusive group stays checked
             { 69528, 1 }, { 69536, 1 },
             // ColumnEditorBinder.9.cs
             { 69540, 1 }, { 69544, 1 }, { 69548, 1 }, { 69552, 1 },

@@ -341,7 +341,7 @@ namespace alleBex
 
     internal static class Sentinel131
     {
-        internal static string Invoke() => global::alleBex.Properties.Resources.Sentinel131;
+        internal static Func<string> Invoke() => SpoolSheetsCommand.GetDefaultStatus;
     }
 
     internal static class Sentinel132
@@ -656,7 +656,7 @@ namespace alleBex
 
     internal static class SharedHolder1112
     {
-        internal static void Invoke(Control control, string text) => control.Text = text;
+        internal static void Invoke(DevExpress.XtraEditors.BaseControl control, string text) => control.ToolTip = text;
     }
 
     internal static class SharedHolder114
