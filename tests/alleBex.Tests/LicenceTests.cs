@@ -40,8 +40,7 @@ namespace alleBex.Tests
         /// <summary>
         /// The sign-in that the login dialog runs on its user name and password (LoginDialog's rule calls
         /// SignIn silently) is refused by the Cognito stand-in. The next sign-in check is then queued, and the
-        /// job stops where the queue's dispatcher runs it (the group check StateHolder56/Holder0183 is a proxy
-        /// whose member nothing tells; see InfoTests).
+        /// job stops where the queue reads the host's foreground window (user32, which Mono lacks; see InfoTests).
         /// </summary>
         [Fact]
         public void SignIn_Refused_StaysSignedOut()
@@ -49,7 +48,7 @@ namespace alleBex.Tests
             // The start sets up the queue that the next sign-in check goes through.
             Started.Ensure();
 
-            Assert.Throws<NotImplementedException>(() => LorbenixSession.SignIn(true, "user@example.com", "secret", true));
+            Assert.Throws<EntryPointNotFoundException>(() => LorbenixSession.SignIn(true, "user@example.com", "secret", true));
 
             Assert.False(LorbenixSession.IsAuthenticated());
         }
