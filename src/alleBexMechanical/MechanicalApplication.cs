@@ -51,6 +51,7 @@ namespace alleBexMechanical
             HangerPlacementCommand.WorkerGenerator = profile => () => new FamilyTrapezeHanger();
             SpoolSheetManager.GetDefaultSpoolGenerator = FlowSequenceCommand.GetGenerateSpoolCommand = () => new GenerateSpoolCommand();
             SpoolManagerCommand.GetSpoolManagerForm = () => new alleBex.Core.Revit.Spooling.Forms.SpoolManager<alleBex.Core.Revit.Spooling.Forms.SpoolManagerData>(new SpoolSheetBuilder(), new SpoolManagerCommand().InternalName, new SpoolManagerCommand().IconResource);
+            StartupApplication3.GetProjectParameterData = document => document.GetConfiguration<ProjectParametersConfigurationData>().ParameterData;
             SpoolSheetsCommand.GetSpoolingConfigData = () => ResourceSource.ActiveDocument.GetConfiguration<alleBex.Core.Revit.Spooling.SpoolingConfigurationData>();
         }
 

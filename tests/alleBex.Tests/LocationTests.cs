@@ -140,19 +140,21 @@ namespace alleBex.Tests
             Assert.Contains("\"AutoAssignScopeBox\": false", model.Stored);
         }
 
-        /// <summary>
-        /// The manager reads the project parameters through StartupApplication3.GetProjectParameterData,
-        /// which nothing assigns (no concrete project-parameters configuration exists), so it stops there.
-        /// </summary>
+        /// <summary>The command opens the Location Breakdown Manager modeless; a model with no locations only gets a message first.</summary>
         [Fact]
-        public void LocationBreakdown_StopsOnTheUnassignedProjectParameterHook()
+        public void LocationBreakdown_NoLocations_TellsSoAndOpensTheModelessManager()
         {
+            Started.Ensure();
             TestModel model = Grids();
 
-            Assert.Throws<NullReferenceException>(() => Commands.Run(new LocationBreakdownCommand(), model));
+            using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new LocationBreakdownCommand(), model));
+                Assert.Single(dialogs.Closed);
+            }
 
-            Assert.Contains("LocationSettings=", model.Stored);
-            Assert.Empty(Application.OpenForms.OfType<LocationBreakdownManager>());
+            LocationBreakdownManager manager = Application.OpenForms.OfType<LocationBreakdownManager>().Single();
+            manager.Close();
         }
 
         /// <summary>The location-box family's path is built from hidden strings, so no family loads and the command stops on the missing family.</summary>
