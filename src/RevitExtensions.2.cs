@@ -14,7 +14,7 @@ namespace alleBex
         public static bool IsUnresolvedCategory(this Category category)
         {
             // A non-null category passes when its integer id is at least the OST_Cameras value.
-            return category is not null ? new ElementId(category.Id.IntegerValue).IntegerValue >= (int)BuiltInCategory.OST_Cameras : 0 != (int)BuiltInCategory.INVALID;
+            return category is not null ? new ElementId(category.Id.IntegerValue).IntegerValue >= (int)BuiltInCategory.OST_Cameras : false;
         }
     }
 }

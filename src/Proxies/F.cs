@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace alleBex
@@ -185,11 +186,10 @@ namespace alleBex
         internal static ForgeTypeId ToForgeTypeId(ParameterSpec spec) => spec;
     }
 
-    // UnitSettings, written as an enum, holds no ForgeTypeId to turn into; the call site implies a
-    // unit type that carries one, as ParameterSpec does.
     internal static class ForgeTypeResolver
     {
-        internal static UnitSettings ResolveForgeTypeId(ForgeTypeId forgeTypeId) => throw new NotImplementedException("ForgeTypeResolver: UnitSettings is an enum with no ForgeTypeId conversion");
+        internal static UnitSettings ResolveForgeTypeId(ForgeTypeId forgeTypeId) =>
+            ((UnitSettings[])Enum.GetValues(typeof(UnitSettings))).FirstOrDefault(unit => unit.TryGetStorage(out _, out ParameterSpec spec) && spec.Equals(forgeTypeId));
     }
 
     internal static class FormCaster2

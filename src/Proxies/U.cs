@@ -23,11 +23,9 @@ namespace alleBex
         internal static Assembly Call(byte[] rawAssembly) => Assembly.Load(rawAssembly);
     }
 
-    // UnitSettings, written as an enum, holds no ForgeTypeId; the call sites imply a unit type
-    // that carries one, as ParameterSpec does.
     internal static class UnitForgeTypeAccessor
     {
-        internal static ForgeTypeId GetForgeTypeId(UnitSettings unit) => throw new NotImplementedException("UnitForgeTypeAccessor: UnitSettings is an enum with no ForgeTypeId");
+        internal static ForgeTypeId GetForgeTypeId(UnitSettings unit) => unit.TryGetStorage(out _, out ParameterSpec spec) ? (ForgeTypeId)spec : null;
     }
 
     internal static class UsedFormTypeHandle

@@ -39,6 +39,32 @@ namespace alleBex.Tests
             Assert.False(view.GetElementOverrides(new ElementId(10)).Halftone);
         }
 
+        /// <summary>A condition on a length compares as numbers the value typed in the document's display units (120" &gt; 90").</summary>
+        [Fact]
+        public void SelectionFilter_LengthConditionInDisplayUnits_SelectsOnlyTheLongerPipe()
+        {
+            Started.Ensure();
+            object Length(double feet) => new { parameters = new[] { new { name = "Length", spec = "Length", storage = "Double", value = feet } } };
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10, fields: Length(10)).Pipe(101, 10, 15, fields: Length(5)).Open();
+            var condition = new alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation
+            {
+                OperationType = alleBex.Core.Revit.SelectionFilter.SelectionFilterOperationType.Condition,
+                ParameterName = "Length",
+                Operator = alleBex.Core.Revit.SelectionFilter.SelectionFilterOperator.GreaterThan,
+                InputType = alleBex.Core.Revit.SelectionFilter.SelectionFilterOperand.Value,
+                Value = "90\"",
+            };
+            var filter = new alleBex.Core.Revit.SelectionFilter.SelectionFilter { Name = "Long pipes", CategoryIds = new[] { (int)BuiltInCategory.OST_PipeCurves } };
+            filter.Operation.Children = new[] { condition };
+
+            int count;
+            using (new Dialogs { CloseUnexpected = true })
+                count = FilterActionRunner.Apply(filter, alleBex.Core.Revit.SelectionFilter.SelectionFilterAction.Select, null);
+
+            Assert.Equal(1, count);
+            Assert.Equal(new[] { 100 }, model.UIDocument.Selection.GetElementIds().Select(id => id.IntegerValue));
+        }
+
         [Fact]
         public void PickElements_Cancelled_ReturnsNothing()
         {
