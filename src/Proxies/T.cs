@@ -207,11 +207,8 @@ namespace alleBex
         internal static string Invoke(string text, char oldChar, char newChar) => text.Replace(oldChar, newChar);
     }
 
-    // The names listed for the linked models; the call site names no member of a link.
     internal static class TooltipCache
     {
-        internal static IEnumerable<string> Invoke(IEnumerable<RevitLinkInstance> linkedModels) => throw new NotImplementedException("TooltipCache: which text of each linked model the sleeves dialog lists can't be told");
-
         internal static IEnumerable<string> Invoke(IEnumerable<string> linkedModelNames) => linkedModelNames.AsEnumerable();
     }
 
