@@ -72,7 +72,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                 form.Owner = mainForm;
                 form.Text = form.Text + Resources.Strings.TitleSeparator + mainForm.Text;
             }
-            ColumnEditorBinder.ApplyFormLayout(form, command, false);
+            ColumnEditorBinder.ApplyFormLayout(form, command, true);
             // The form edits its own copy of the rule; the caller's rule is overwritten only when
             // the dialog returns OK, so Cancel leaves it unchanged.
             modifiedRule.CopyTo(form.ModifiedRule);
