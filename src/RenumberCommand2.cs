@@ -327,10 +327,10 @@ namespace alleBex
                 filter = new PredicateSelectionFilter(new Predicate<Element>[] { IsAssemblySelectable });
             }
 
-            var picked = SelectionFilterExtensions.PickElements(filter, uiDocument,
+            var picked = (SelectionFilterExtensions.PickElements(filter, uiDocument,
                     ConstantTable.ReadInt32(10952) != 0,
                     string.Format(VC.SelectElementsPromptText, categoryName),
-                    ConstantTable.ReadInt32(10956) != 0)
+                    ConstantTable.ReadInt32(10956) != 0) ?? Array.Empty<Element>())
                 .SelectMany(element => element as Group == null
                     ? CollectionHelper.Yield(element)
                     : RevitExtensions.GetGroupMembers(element, ConstantTable.ReadInt32(71672) != 0,
