@@ -45,6 +45,10 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             // Out value must be set before the early return on cancel.
             adjustedAverage = 0.0;
             actionForm.CollectPointLoads(out int elementsWithWeight, out int elementsWithoutWeight, out selectedElements, out int selectedPoints, out double average);
+            if (selectedElements == null)
+            {
+                return false;
+            }
 
             // The using block disposes the dialog on both the cancel and the OK path.
             using (HangerPointLoadDialog dialog = new HangerPointLoadDialog())
