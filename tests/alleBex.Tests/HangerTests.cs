@@ -28,10 +28,10 @@ namespace alleBex.Tests
 
         /// <summary>
         /// A picked assembly of a two-rod family hanger and a pipe 10 long: the hanger carries two point loads,
-        /// so each takes 5, which OK writes to the hanger.
+        /// so each takes 5, which OK writes to the hanger. A cancelled pick ends the command before the dialog.
         /// </summary>
         [Fact]
-        public void RodSupportPointLoad_Ok_WritesTheLengthPerRodToTheHanger()
+        public void RodSupportPointLoad_Ok_WritesTheLengthPerRodToTheHanger_CancelledPickEndsIt()
         {
             string length = ParameterIds.GetString(154150), rodNumber = ParameterIds.GetString(240797), pointLoad = ParameterIds.GetString(240810);
             TestModel model = ModelBuilder.Plan()
@@ -41,6 +41,12 @@ namespace alleBex.Tests
                 .Add(301, "FamilyInstance", "OST_PipeAccessory", "Rod", new { superComponent = 300, point = new[] { 4.5, 0, 12 }, parameters = new[] { ModelBuilder.Parameter(rodNumber, "1") } })
                 .Add(302, "FamilyInstance", "OST_PipeAccessory", "Rod", new { superComponent = 300, point = new[] { 5.5, 0, 12 }, parameters = new[] { ModelBuilder.Parameter(rodNumber, "2") } })
                 .Open();
+            using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+            {
+                Assert.Equal(Result.Cancelled, Commands.Run(new RodSupportPointLoadCommand(), model));
+                Assert.Empty(dialogs.Closed);
+            }
+            Assert.Equal(0.0, model[300].LookupParameter(pointLoad).AsDouble());
             model.Pick(400);
 
             using (Dialogs.Answer<HangerPointLoadDialog>(d => Dialogs.Click(d, "OKButton")))

@@ -80,10 +80,11 @@ namespace alleBex.Tests
 
         /// <summary>
         /// What RenumberCommand2 runs after its settings are loaded: the picked parts, each once,
-        /// are grouped by part name (ByService) in the order they were picked.
+        /// are grouped by part name (ByService) in the order they were picked; a cancelled pick
+        /// gives no group, which ends the command as Cancelled.
         /// </summary>
         [Fact]
-        public void Renumber2_CollectGroups_ByService_GroupsThePickedPartsByName()
+        public void Renumber2_CollectGroups_ByService_GroupsThePickedPartsByName_CancelledPickGivesNone()
         {
             TestModel model = ModelBuilder.Plan()
                 .Add(201, "FabricationPart", "OST_FabricationPipework", "Elbow")
@@ -96,6 +97,7 @@ namespace alleBex.Tests
             IList<IList<Element>> groups = command.CollectGroups(model.UIDocument);
 
             Assert.Equal(new[] { "201 203", "202" }, groups.Select(group => string.Join(" ", group.Select(element => element.Id.IntegerValue))));
+            Assert.Empty(command.CollectGroups(model.UIDocument));
         }
 
         /// <summary>
@@ -150,9 +152,7 @@ namespace alleBex.Tests
                 .Then<PowerShellScriptInput<PowerShellTestRule>>(f =>
                 {
                     Dialogs.Find<MemoEdit>(f, "ScriptMemoEdit").Text = "$element.Name";
-                    // The editor's OK button has no handler (its form gets no configuration buttons), so the
-                    // dialog is ended with OK as that button would.
-                    f.DialogResult = DialogResult.OK;
+                    Dialogs.Click(f, "OKButton");
                 }))
             {
                 Assert.False(PowerShellScriptInput<PowerShellTestRule>.EditRule(null, ref rule, new PowerShellScriptCommand(), null, null, null, ""));
