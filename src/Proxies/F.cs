@@ -253,10 +253,9 @@ namespace alleBex
         internal static void Invoke(string name, IEnumerable<string> fieldColumnNames) => global::alleBex.Core.Revit.Integration.API.RegisterFieldColumnNamesSelectionList(name, fieldColumnNames);
     }
 
-    // Real member not shown by the call sites.
     internal static class FamiliesConfigurationLoader
     {
-        internal static global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationDataBase Apply<T>(T configuration, Document document) => throw new NotImplementedException(nameof(FamiliesConfigurationLoader));
+        internal static global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationDataBase Apply(Func<Document, global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationDataBase> load, Document document) => load(document);
     }
 
     internal static class FamilyEqualityComparer

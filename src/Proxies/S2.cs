@@ -483,11 +483,9 @@ namespace alleBex
         internal static TKey Invoke<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Key;
     }
 
-    // The hanger families configuration that the placement command loads; no concrete class of
-    // it exists to tell which.
     internal static class SingletonHolder1164
     {
-        internal static object Invoke() => throw new NotImplementedException("SingletonHolder1164: the hanger families configuration handed to FamiliesConfigurationLoader; no concrete HangerFamiliesConfigurationDataBase exists to tell which");
+        internal static Func<Document, global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationDataBase> Invoke() => global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationDataBase.Instance;
     }
 
 

@@ -49,6 +49,7 @@ namespace alleBexMechanical
             ExportConfigurationsCommand.GetNewDialog = () => new alleBex.Core.Revit.Settings.Forms.ExportConfigurationsDialog();
             // Every hanger profile is placed by the trapeze hanger worker, a fresh one per run.
             HangerPlacementCommand.WorkerGenerator = profile => () => new FamilyTrapezeHanger();
+            alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationDataBase.Instance = document => document.GetConfiguration<alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationData>();
             SpoolSheetManager.GetDefaultSpoolGenerator = FlowSequenceCommand.GetGenerateSpoolCommand = () => new GenerateSpoolCommand();
             SpoolManagerCommand.GetSpoolManagerForm = () => new alleBex.Core.Revit.Spooling.Forms.SpoolManager<alleBex.Core.Revit.Spooling.Forms.SpoolManagerData>(new SpoolSheetBuilder(), new SpoolManagerCommand().InternalName, new SpoolManagerCommand().IconResource);
             StartupApplication3.GetProjectParameterData = document => document.GetConfiguration<ProjectParametersConfigurationData>().ParameterData;

@@ -1,10 +1,12 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using alleBex;
 using alleBex.Core.Revit.HangerPlacement;
 using alleBex.Core.Revit.HangerPlacement.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace alleBex.Tests
@@ -53,8 +55,9 @@ namespace alleBex.Tests
         }
 
         /// <summary>
-        /// The worker the command builds for each placement along a picked run: it takes its level from the run's
-        /// first element, and with no hanger family loaded it reports the family it needs instead of placing one.
+        /// The worker the command builds for each placement along a picked run, with the project's profile and hanger
+        /// families configuration: it takes its level from the run's first element, and with no hanger family loaded it
+        /// reports the family it needs instead of placing one.
         /// </summary>
         [Fact]
         public void HangerWorker_NoHangerFamilyLoaded_ReportsTheFamilyItNeeds()
@@ -67,16 +70,37 @@ namespace alleBex.Tests
             var worker = new FamilyTrapezeHanger();
 
             worker.Initialize(model.Document, model.Document, RevitExtensions.GetLevels(model.Document), new MultiRunConfiguration(),
-                new HangerPlacementConfigurationData(), new Profile(), null, new FamilySymbol[0], new PlacementContext(null, run, 1, null));
+                new HangerPlacementConfigurationData(), new HangerFamiliesConfigurationProfile(), new HangerFamiliesConfigurationData(), new FamilySymbol[0], new PlacementContext(null, run, 1, null));
 
             Assert.Equal(10, worker.PlacementLevel.Id.IntegerValue);
             Assert.False(worker.TryGetFamilyName(out string familyName));
             Assert.False(string.IsNullOrEmpty(familyName));
         }
 
-        private sealed class Profile : HangerFamiliesConfigurationProfileBase
+        /// <summary>
+        /// The placement dialog offers the profiles of the document's hanger families configuration, as stored in the
+        /// document, and keeps the one chosen.
+        /// </summary>
+        [Fact]
+        public void HangerPlacementDialog_OffersTheStoredHangerProfiles_AndKeepsTheChosenOne()
         {
-            public override HangerContentSelection HangerContent { get; set; }
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 20).Open();
+            model.Document.StoreConfigurationData(new HangerFamiliesConfigurationData
+            {
+                Profiles = new[] { new HangerFamiliesConfigurationProfile { Name = "Clevis" }, new HangerFamiliesConfigurationProfile { Name = "Trapeze" } }
+            });
+
+            using (HangerPlacementDialog dialog = HangerPlacementDialog.Instance(model.Document))
+            {
+                dialog.Configuration = new HangerPlacementConfigurationData();
+                var profiles = (ComboBoxEdit)dialog.Controls["ProfileComboBoxEdit"];
+                Assert.Equal(new object[] { "Clevis", "Trapeze" }, profiles.Properties.Items.Cast<object>());
+
+                profiles.SelectedIndex = 1;
+
+                Assert.Equal("Trapeze", dialog.Configuration.PlacementProfileName);
+            }
         }
     }
 }

@@ -22,7 +22,12 @@ namespace alleBex.Core.Revit.HangerPlacement
 
         protected HangerFamiliesConfigurationDataBase() { }
 
-        internal override string RevitFieldName => "HangerFamiliesConfigurationData";
+        /// <summary>
+        /// Set by the start: the document's hanger families configuration.
+        /// </summary>
+        internal static new Func<Document, HangerFamiliesConfigurationDataBase> Instance { get; set; }
+
+        internal override string RevitFieldName => HangerFamiliesConfigurationData.FieldName;
 
         internal abstract HangerFamiliesConfigurationProfileBase[] GetProfiles();
 
