@@ -301,7 +301,10 @@ namespace alleBex
 
         public static XYZ GetMidpoint(this XYZ first, XYZ second) => (first + second) / 2;
 
-        public static XYZ GetOrigin(this Line line) => line.Origin;
+        /// <summary>
+        /// The run's line itself, on which the hanger's base point is evaluated.
+        /// </summary>
+        public static Curve GetOrigin(this Line line) => line;
 
         public static XYZ GetCentroid(this IEnumerable<XYZ> points, XYZ direction) => GetProjectedMidpoint(points, direction);
 

@@ -424,10 +424,7 @@ namespace alleBex
     {
         internal static Autodesk.Revit.DB.Connector Connector => null;
 
-        // The connector of the segment whose frame orients the hanger cluster; the segment has
-        // more than one (SegmentConnectorReader reads ConnectorInRunDirection) and the call site
-        // names none.
-        internal static Autodesk.Revit.DB.Connector Get(InsulationSegment segment) => throw new NotImplementedException("ConnectorHolder.Get: which connector of the insulation segment gives the frame can't be told");
+        internal static Autodesk.Revit.DB.Connector Get(InsulationSegment segment) => segment.ConnectorInRunDirection;
     }
 
     internal static class CurtainGridSplitter

@@ -102,11 +102,9 @@ namespace alleBex
         internal static Autodesk.Revit.DB.Plumbing.Pipe AsPipe(Element element) => element as Autodesk.Revit.DB.Plumbing.Pipe;
     }
 
-    // The base point of a hanger cluster from a run origin, a tolerance and a flag; no member in
-    // src or the stand-ins takes these.
     internal static class PipingBasisHolder
     {
-        internal static XYZ Get(XYZ origin, double tolerance, bool flag) => throw new NotImplementedException("PipingBasisHolder: the point made from a run origin, a tolerance and a flag can't be told");
+        internal static XYZ Get(Curve curve, double parameter, bool normalized) => curve.Evaluate(parameter, normalized);
     }
 
 

@@ -1982,11 +1982,9 @@ namespace alleBex
         internal static double Apply(HangerFamiliesConfigurationProfileBase profile) => profile.EndDistance;
     }
 
-    // The first of the two hanger profile extents whose smaller one widens the obstruction
-    // search; the call site names only the other one (BeamOffsetDistance).
     internal static class SingletonHolder334
     {
-        internal static double Invoke(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => throw new NotImplementedException("SingletonHolder334: which distance of the hanger profile is paired with BeamOffsetDistance can't be told");
+        internal static double Invoke(global::alleBex.Core.Revit.HangerPlacement.HangerFamiliesConfigurationProfileBase profile) => profile.CollisionDetectionTolerance;
     }
 
     internal static class SingletonHolder632
