@@ -56,25 +56,35 @@ namespace alleBex.Tests
 
         /// <summary>
         /// The worker the command builds for each placement along a picked run, with the project's profile and hanger
-        /// families configuration: it takes its level from the run's first element, and with no hanger family loaded it
-        /// reports the family it needs instead of placing one.
+        /// families configuration: it takes its level from the run's first element; with no hanger family loaded it
+        /// reports the family it needs instead of placing one, and with the profile's hanger type loaded it goes ahead.
         /// </summary>
         [Fact]
-        public void HangerWorker_NoHangerFamilyLoaded_ReportsTheFamilyItNeeds()
+        public void HangerWorker_ReportsTheFamilyItNeeds_OrTakesTheProfilesHangerType()
         {
-            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 20).Open();
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 20)
+                .Add(60, "Family", "OST_PipeAccessory", "Hanger")
+                .Add(61, "FamilySymbol", "OST_PipeAccessory", "Hanger", new { family = 60, active = true })
+                .Open();
             var pipe = (MEPCurve)model[100];
             Connector start = pipe.ConnectorManager.Lookup(0), end = pipe.ConnectorManager.Lookup(1);
             Line line = Line.CreateBound(start.Origin, end.Origin);
             var run = new RunLine(new[] { new LineElements(new[] { new InsulationSegment(pipe, start, end, end, new LineSegment[0]) }, line) }, line);
-            var worker = new FamilyTrapezeHanger();
+            Func<HangerFamiliesConfigurationProfile, FamilyTrapezeHanger> worker = profile =>
+            {
+                var hanger = new FamilyTrapezeHanger();
+                hanger.Initialize(model.Document, model.Document, RevitExtensions.GetLevels(model.Document), new MultiRunConfiguration(),
+                    new HangerPlacementConfigurationData(), profile, new HangerFamiliesConfigurationData(), new FamilySymbol[0], new PlacementContext(null, run, 1, null));
+                return hanger;
+            };
 
-            worker.Initialize(model.Document, model.Document, RevitExtensions.GetLevels(model.Document), new MultiRunConfiguration(),
-                new HangerPlacementConfigurationData(), new HangerFamiliesConfigurationProfile(), new HangerFamiliesConfigurationData(), new FamilySymbol[0], new PlacementContext(null, run, 1, null));
-
-            Assert.Equal(10, worker.PlacementLevel.Id.IntegerValue);
-            Assert.False(worker.TryGetFamilyName(out string familyName));
+            FamilyTrapezeHanger withoutType = worker(new HangerFamiliesConfigurationProfile());
+            Assert.Equal(10, withoutType.PlacementLevel.Id.IntegerValue);
+            Assert.False(withoutType.TryGetFamilyName(out string familyName));
             Assert.False(string.IsNullOrEmpty(familyName));
+
+            Assert.True(worker(new HangerFamiliesConfigurationProfile { HangerFamilySymbolId = model[61].UniqueId }).TryGetFamilyName(out familyName));
+            Assert.Null(familyName);
         }
 
         /// <summary>
