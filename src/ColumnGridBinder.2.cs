@@ -89,15 +89,6 @@ namespace alleBex
             excelExport.Hint = LanguageManager.ExcelExportButtonHint;
             NavigatorButtonBinder.Bind(excelExport, new ClickBinding(context.ExportToFile), ObjectFactoryHolder.ObjectFactory);
 
-            // The bulk-edit and data-table buttons start hidden; the binder's calls that configure
-            // them find them by their tags.
-            NavigatorCustomButton bulkEditButton = Grid.EmbeddedNavigator.Buttons.CustomButtons.Add();
-            bulkEditButton.Tag = alleBexCustomNavigatorButtons.BulkEditButton;
-            bulkEditButton.Visible = false;
-            NavigatorCustomButton dataTableButton = Grid.EmbeddedNavigator.Buttons.CustomButtons.Add();
-            dataTableButton.Tag = "AddToDataTable";
-            dataTableButton.Visible = false;
-
             Grid.EmbeddedNavigator.Buttons.CustomButtons.Add().Enabled = false;
 
             // Grid states are offered only for GridView-based views, since the action relies on

@@ -166,6 +166,14 @@ namespace alleBex
             {
                 SetupNavigator();
             }
+            // The bulk-edit and data-table buttons start hidden; the binder's calls that configure
+            // them find them by their tags, with or without the rest of the navigator.
+            NavigatorCustomButton bulkEditButton = Grid.EmbeddedNavigator.Buttons.CustomButtons.Add();
+            bulkEditButton.Tag = alleBexCustomNavigatorButtons.BulkEditButton;
+            bulkEditButton.Visible = false;
+            NavigatorCustomButton dataTableButton = Grid.EmbeddedNavigator.Buttons.CustomButtons.Add();
+            dataTableButton.Tag = "AddToDataTable";
+            dataTableButton.Visible = false;
             // Runs after Columns is filled, so the saved layouts are applied to columns that
             // already have bindings.
             EnableGridStates();
