@@ -13,5 +13,15 @@ namespace alleBex
         {
             return BindProperty(column, getter, null, column.FieldName, null, true, unit: unit);
         }
+
+        /// <summary>
+        /// The item type of the grid being bound. Every grid that reads the status columns (the
+        /// Spool Manager's spools and packages, the data-table pick of untyped rows) binds its own
+        /// item type, so the proxy stands for the binder's T.
+        /// </summary>
+        private static class UsedFormTypeHandle
+        {
+            internal static RuntimeTypeHandle GetTypeHandle() => typeof(T).TypeHandle;
+        }
     }
 }

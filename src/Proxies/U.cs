@@ -28,11 +28,6 @@ namespace alleBex
         internal static ForgeTypeId GetForgeTypeId(UnitSettings unit) => unit.TryGetStorage(out _, out ParameterSpec spec) ? (ForgeTypeId)spec : null;
     }
 
-    internal static class UsedFormTypeHandle
-    {
-        internal static RuntimeTypeHandle GetTypeHandle() => typeof(object).TypeHandle;
-    }
-
     internal static class UserDataNameReader
     {
         internal static string Apply(SelectionFilterUserData data) => data.HotKey;
