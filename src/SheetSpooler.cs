@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 using alleBex.Core.Revit.Spooling;
 
@@ -39,7 +40,7 @@ namespace alleBex
             record.Name = name;
             record.TitleBlock = Package.TitleBlockName;
             record.TitleBlockType = Package.TitleBlockType;
-            record.AssignElements(elements);
+            record.AssignElements(elements.Concat(elements.Select(element => document.GetElement(element.AssemblyInstanceId)).OfType<AssemblyInstance>()).Distinct());
             return new[] { record };
         }
 
