@@ -133,7 +133,8 @@ namespace alleBex
             // ExportSheetsCommand.cs
             { 3492, 1 },  // as ConnectedElementsCommand picks
             { 3508, 1 },  // one sheet number at a time
-            { 3532, 1 }, { 70004, 1 }, { 70020, 1 },
+            { 3532, 0 },  // the second prompt opens with the sheet's contents preselected: a multi-pick
+            { 70004, 1 }, { 70020, 1 },
             // SpoolSheetsCommand.cs
             { 3552, (int)RevitUI.Result.Cancelled },  // nothing to create sheets from
             { 3556, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Spooling },
