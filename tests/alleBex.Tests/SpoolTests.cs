@@ -46,23 +46,48 @@ namespace alleBex.Tests
 
         private static int Sheets(TestModel model) => new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).GetElementCount();
 
+        /// <summary>The spool name of spool 8 and its sheet: spool names begin with the product's prefix.</summary>
+        private static readonly string Named = ParameterIds.GetString(21953) + "1";
+
         /// <summary>
-        /// The start hands the Spool Manager its form, which reads the spooling settings. When it is
-        /// shown, its spool grid is bound without the grid navigator, whose bulk-edit button the
-        /// form then looks for, so the job stops there. (The form's Shown handler is run directly:
-        /// under Mono a dialog that throws while showing leaves later dialogs unanswerable.)
+        /// Two spool assemblies on level 10, spool 8 named with its sheet, spool 9 not yet named;
+        /// pipes 100 and 101 are their parts, pipe 102 is in no spool, and the title block A1 of
+        /// family TB is loaded.
+        /// </summary>
+        private static TestModel Spools() => Spooling(ModelBuilder.Plan()
+            .Pipe(100, 0, 10, fields: new { assembly = 8, parameters = new[] { SpoolName(Named) } })
+            .Pipe(101, 20, 30, fields: new { assembly = 9, parameters = new[] { SpoolName("") } })
+            .Pipe(102, 40, 50, fields: new { parameters = new[] { SpoolName("") } })
+            .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1", new { level = 10, parameters = new[] { SpoolName(Named) } })
+            .Add(9, "AssemblyInstance", "OST_Assemblies", "Spool 2", new { level = 10, parameters = new[] { SpoolName("") } })
+            .Add(30, "Family", "OST_TitleBlocks", "TB")
+            .Add(31, "FamilySymbol", "OST_TitleBlocks", "A1", new { family = 30, active = true })
+            .Add(20, "ViewSheet", null, Named, new { sheetNumber = Named, parameters = new[] { SpoolName(Named) } })
+            .Open());
+
+        /// <summary>
+        /// The start hands the Spool Manager its form, which lists the spools and packages when it
+        /// is made and binds both grids when it is shown. The spools come from the spool cache,
+        /// which reads only a document that RevitExtensions.HasOwnedWorksets passes: an unsaved one
+        /// or one whose file is named as the hidden string 172921, so a saved model lists none. The
+        /// packages are read from the parts: spool 8's package, with its sheet. (The form's Shown
+        /// handler is run directly: under Mono a dialog that throws while showing leaves later
+        /// dialogs unanswerable.)
         /// </summary>
         [Fact]
-        public void SpoolManager_FormStopsOnTheSpoolGridsBulkEditButton()
+        public void SpoolManager_Shown_ListsThePackagesButNoSpoolsOfASavedModel()
         {
             new alleBexMechanical.MechanicalApplication().InitializeRibbon(ModelBuilder.Controlled, "Tab");
-            Spool();
+            Spools();
 
             using (var form = (SpoolManager<SpoolManagerData>)SpoolManagerCommand.GetSpoolManagerForm())
             {
-                var stop = Assert.Throws<System.Reflection.TargetInvocationException>(() => form.GetType().GetMethod("OnFormShown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty }));
-                Assert.IsType<InvalidOperationException>(stop.InnerException);
-                Assert.Contains("BulkUpdateButton", stop.InnerException.StackTrace);
+                form.GetType().GetMethod("OnFormShown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+
+                Assert.Empty((System.Collections.IEnumerable)Dialogs.Find<DevExpress.XtraGrid.GridControl>(form, "SpoolsGridControl").DataSource);
+                SheetRecord package = Assert.Single(((System.Collections.IEnumerable)Dialogs.Find<DevExpress.XtraGrid.GridControl>(form, "PreFabPackagesGridControl").DataSource).Cast<SheetRecord>());
+                Assert.Equal(Named, package.Name);
+                Assert.Equal(20, package.ViewSheet.Id.IntegerValue);
             }
         }
 
@@ -75,21 +100,20 @@ namespace alleBex.Tests
             Assert.Equal(0, Sheets(model));
         }
 
-        /// <summary>Each pick becomes a sheet under the next spool name, which then counts up in the document.</summary>
+        /// <summary>
+        /// A part of the unnamed spool becomes a sheet under the next spool name, which is stamped
+        /// on the spool and its parts and then counts up in the document.
+        /// </summary>
         [Fact]
-        public void SpoolSheets_OnePick_MakesItsSheetAndCountsTheSpoolNameUp()
+        public void SpoolSheets_OnePick_StampsTheSpoolAndMakesItsSheet()
         {
-            TestModel model = Spooling(ModelBuilder.Plan()
-                .Pipe(100, 0, 10, fields: new { assembly = 8 })
-                .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1")
-                .Add(30, "Family", "OST_TitleBlocks", "TB")
-                .Add(31, "FamilySymbol", "OST_TitleBlocks", "A1", new { family = 30, active = true })
-                .Open()).Pick(100);
+            TestModel model = Spools().Pick(101);
             model.Document.StoreConfigurationData(new SpoolGenerationData { NextSpoolName = "S-001", LastSelectedTitleBlock = "TB", LastSelectedTitleBlockType = "A1" });
 
             Assert.Equal(Result.Succeeded, Commands.Run(new SpoolSheetsCommand(), model));
             Assert.Equal("S-002", model.Document.GetConfiguration<SpoolGenerationData>().NextSpoolName);
-            ViewSheet sheet = new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().Single();
+            Assert.Equal(new[] { "S-001", "S-001" }, new[] { model[9], model[101] }.Select(SpoolNameReader.GetName));
+            ViewSheet sheet = new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().Single(s => s.Id.IntegerValue != 20);
             Assert.Equal("S-001", sheet.SheetNumber);
         }
 
@@ -123,22 +147,21 @@ namespace alleBex.Tests
             Assert.Equal(Properties.Resources.SingletonHolder9, model[100].LookupParameter(number).AsString());
         }
     
-        /// <summary>A part picked for a spool sheet takes the sheet's number.</summary>
+        /// <summary>
+        /// A part of sheet S-1 picks the sheet; the second prompt opens with the sheet's spool
+        /// preselected, and the user adds a loose part to it: the part takes the sheet's number and
+        /// the spool keeps it.
+        /// </summary>
         [Fact]
-        public void ExportSheets_PickedPart_JoinsTheSheetOfThePickedSpool()
+        public void ExportSheets_PickedPart_JoinsTheSheetAndKeepsItsContents()
         {
-            string sheet = ParameterIds.GetString(21953) + "1";
-            TestModel model = Spooling(ModelBuilder.Plan()
-                .Pipe(100, 0, 10, fields: new { assembly = 8, parameters = new[] { SpoolName(sheet) } })
-                .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1", new { parameters = new[] { SpoolName(sheet) } })
-                .Pipe(102, 10, 20, fields: new { parameters = new[] { SpoolName("") } })
-                .Open()).Pick(100).Pick(102);
+            TestModel model = Spools().Pick(100).PickMany(8, 102);
 
             using (new Dialogs { CloseUnexpected = true })
             {
                 Assert.Equal(Result.Succeeded, Commands.Run(new ExportSheetsCommand(), model));
             }
-            Assert.Equal(sheet, SpoolNameReader.GetName(model[102]));
+            Assert.Equal(new[] { Named, Named, Named }, new[] { model[8], model[100], model[102] }.Select(SpoolNameReader.GetName));
         }
     
         /// <summary>Both read the modifier key first, which needs WPF's Keyboard: Mono has no PresentationCore.</summary>
