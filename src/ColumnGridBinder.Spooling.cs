@@ -15,13 +15,13 @@ namespace alleBex
         }
 
         /// <summary>
-        /// The item type of the grid being bound. Every grid that reads the status columns (the
-        /// Spool Manager's spools and packages, the data-table pick of untyped rows) binds its own
-        /// item type, so the proxy stands for the binder's T.
+        /// The item type that gets the status columns, which read IStatusProvider rows: the binder's
+        /// T when its rows provide a status (the Spool Manager's spools and packages), otherwise
+        /// untyped rows (the data-table pick), never rows of another type.
         /// </summary>
         private static class UsedFormTypeHandle
         {
-            internal static RuntimeTypeHandle GetTypeHandle() => typeof(T).TypeHandle;
+            internal static RuntimeTypeHandle GetTypeHandle() => typeof(IStatusProvider).IsAssignableFrom(typeof(T)) ? typeof(T).TypeHandle : typeof(object).TypeHandle;
         }
     }
 }
