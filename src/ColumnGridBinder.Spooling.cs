@@ -13,5 +13,15 @@ namespace alleBex
         {
             return BindProperty(column, getter, null, column.FieldName, null, true, unit: unit);
         }
+
+        /// <summary>
+        /// The item type that gets the status columns, which read IStatusProvider rows: the binder's
+        /// T when its rows provide a status (the Spool Manager's spools and packages), otherwise
+        /// untyped rows (the data-table pick), never rows of another type.
+        /// </summary>
+        private static class UsedFormTypeHandle
+        {
+            internal static RuntimeTypeHandle GetTypeHandle() => typeof(IStatusProvider).IsAssignableFrom(typeof(T)) ? typeof(T).TypeHandle : typeof(object).TypeHandle;
+        }
     }
 }
