@@ -71,8 +71,7 @@ namespace alleBex
         /// </summary>
         public static IEnumerable<TSource> DistinctBy<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector)
         {
-            HashSet<TKey> seenKeys = new HashSet<TKey>();
-            return source.Where(item => seenKeys.Add(keySelector(item)));
+            return new DistinctByQuery<TSource, TKey> { source = source, keySelector = keySelector }.Enumerate();
         }
 
         /// <summary>
