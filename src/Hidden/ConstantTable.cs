@@ -628,6 +628,7 @@ namespace alleBex
             { 22504, 1 },
             // Macro_Execution.cs
             { 22524, 1 },
+            { 74612, (int)RevitDB.Macros.MacroStatus.Success },  // only built modules offer their macros
             // Core/Revit/Points/Forms/PointManager.Designer.cs
             { 25036, 1 },  // as LocationBreakDownManager creates its manager grid
             { 25040, 1 }, { 25044, 1 },

@@ -67,6 +67,21 @@ namespace alleBex.Tests
             }
         }
 
+        /// <summary>
+        /// What the macro rules' editor offers (ParameterSyncConfiguration's macro column): each macro of the
+        /// model's built modules, named after its module.
+        /// </summary>
+        [Fact]
+        public void MacroRules_OfferTheModelsMacros()
+        {
+            TestModel model = ModelBuilder.Plan()
+                .Set("macros", Newtonsoft.Json.Linq.JObject.FromObject(new { Module1 = new[] { "Macro1", "Macro2" } }))
+                .Open();
+            string separator = alleBex.Properties.Resources.MACRO_MODULE_LINE_NAME;
+
+            Assert.Equal(new[] { "Module1" + separator + "Macro1", "Module1" + separator + "Macro2" }, MacroExecutionCommand.GetMacroNames(model.Document));
+        }
+
         [Fact]
         public void WorksetManager_ModelNotWorkshared_FailsBeforeTheForm()
         {
