@@ -130,6 +130,7 @@ namespace alleBex
             { 3456, 1 },  // the first member is the seed
             { 3460, 1 }, { 69952, 100 },
             { 69928, 1 },  // the members that connect are ordered
+            { 69932, Math.PI }, { 69940, 180 },  // the last used rotation angle is in degrees; RotateElements takes radians
             // ExportSheetsCommand.cs
             { 3492, 1 },  // as ConnectedElementsCommand picks
             { 3508, 1 },  // one sheet number at a time
@@ -216,6 +217,7 @@ namespace alleBex
             { 6128, 1 },
             { 6172, 0.5 },  // the middle of the curve ...
             { 6180, 1 },  // ... as a normalized parameter
+            { 6192, Math.PI * 12 },  // half a turn as ConvertToMetric gives it (x 12): against the normal the cross product has no direction, so no turn
             // SleeveBuilder.3.cs
             { 6264, 2 },  // half the size
             { 6272, 2 },
@@ -378,14 +380,17 @@ namespace alleBex
             { 15984, 1 },  // includeBoth defaults to true
             { 15996, 1 }, { 16000, 1 },
             { 16012, 1 },  // GetEndPoint(1)
+            { 16016, 0.020833333333333332 },  // 1/4 in: the end at first's connector, as ConnectorJoinCommand finds connectors
             { 16024, 1 }, { 16028, 1 }, { 16036, 1 },
             { 16064, 1 },  // bank A carries the non-default flag (GetBankNodes)
             { 16100, 2 },
             { 16108, (int)RevitDB.ConnectorProfileType.Rectangular },  // the shapes with a width and a height
             { 16112, 1 },
             { 16116, (int)RevitDB.ConnectorProfileType.Oval },
+            { 16136, Math.PI / 4 },  // the angle window [0, 45 degrees]: nearer in line than square, width and height are kept
             { 16144, 1 }, { 72672, 0.1 }, { 72692, 1 }, { 72700, 1 }, { 72720, 1 }, { 72724, 1 },
             { 72732, 0.1 }, { 72744, 0.1 }, { 72752, 0.1 }, { 72760, 0.1 }, { 72768, 0.1 }, { 72780, 1 },
+            { 72712, 1 },  // two or more matches for one partner
             { 72792, 1 },  // the fitting's two connectors
             { 72800, 1 }, { 72816, 1 }, { 72824, 1 }, { 72868, 1 },
             { 73040, 1 },  // next index must stay below the upper bound
@@ -653,6 +658,7 @@ namespace alleBex
             { 75340, 100 }, { 75392, 100 },
             // ConnectivityAnalyzer.2.cs
             { 26336, 1 }, { 26340, -2 }, { 26368, 1 }, { 26372, 1 }, { 26400, 1 },
+            { 26352, Math.PI / 2 * 12 },  // a quarter turn as ConvertToMetric gives it (x 12): a seed connector faces the reference connector's way or the other
             // ConnectivityAnalyzer.3.cs
             { 26408, 1 }, { 26428, 1 }, { 26436, 1 }, { 26448, 1 }, { 26452, 1 }, { 26460, 1 },
             { 26464, 1 }, { 26476, 1 }, { 26484, 1 }, { 26492, 1 }, { 26516, 1 },
@@ -911,6 +917,7 @@ namespace alleBex
             { 78220, 1 }, { 78224, 26 },
             // RevitExtensions.5.cs
             { 40380, 2 },  // radius to diameter
+            { 40416, 0.7071067811865476 },  // |cos 45 degrees|: X axes nearer square than in line are compared crosswise
             { 40436, 1 }, { 40452, 1 }, { 40464, 2 }, { 40472, 1 },
             { 40480, (int)StringComparison.OrdinalIgnoreCase },
             { 40484, 1 }, { 40488, 1 },
@@ -952,6 +959,8 @@ namespace alleBex
             { 41444, 1 },  // more than one distinct name
             // RevitExtensions.Fabrication.cs
             { 41508, -2 }, { 41540, 1 }, { 41592, 0.5 }, { 41604, 1 },
+            // RevitExtensions.13.cs
+            { 41680, 1e-9 },  // points this close are the same point, as XYZ.IsAlmostEqualTo takes them
             // RevitExtensions.14.cs
             { 41772, 2 },  // the centre
             { 41780, 2 },
@@ -1128,11 +1137,13 @@ namespace alleBex
             { 75472, 2 },  // a two-ended part
             { 75512, 100 },
             // ConnectivityAnalyzer.LineEnumerator.cs: iterator states
+            { 75576, 2 }, { 75604, 2 },  // a segment's OriginToSide and OriginToTop: half the width and height
             { 75540, -3 }, { 75544, 2 }, { 75552, -1 }, { 75616, 1 }, { 75620, 1 }, { 75624, 1 },
             { 75628, -1 }, { 75632, -3 }, { 75636, 2 }, { 75640, 1 }, { 75644, -3 }, { 75652, -1 },
             { 75656, -2 },
             // ConnectivityAnalyzer.ElementBatchEnumerator.cs: iterator states: -1 running, 1..5 after each yield
             { 75672, -1 }, { 75684, 1 }, { 75688, 1 }, { 75692, -1 },
+            { 75680, 1 },  // a straight run has one line: more lines make a batch boundary
             { 75696, 1 },  // needs a previous element
             { 75704, 1 }, { 75708, 1 }, { 75720, 2 }, { 75724, 1 }, { 75728, -1 }, { 75736, 3 },
             { 75740, 1 }, { 75744, -1 }, { 75748, 1 }, { 75752, 4 }, { 75756, 1 }, { 75760, -1 },
