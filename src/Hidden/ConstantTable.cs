@@ -662,6 +662,7 @@ namespace alleBex
             // ConnectivityAnalyzer.3.cs
             { 26408, 1 }, { 26428, 1 }, { 26436, 1 }, { 26448, 1 }, { 26452, 1 }, { 26460, 1 },
             { 26464, 1 }, { 26476, 1 }, { 26484, 1 }, { 26492, 1 }, { 26516, 1 },
+            { 26420, 1 },  // a lone selected part is taken when it has one line (a straight); a lone fitting has no end connector in its group
             // ConnectivityAnalyzer.5.cs
             { 26656, 1 }, { 26664, 1 },
             { 26668, 1 },  // an endpoint lies on the other line
