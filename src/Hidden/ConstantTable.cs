@@ -269,7 +269,7 @@ namespace alleBex
             { 10012, 1 }, { 10020, 1 },  // the convert buttons act on the focused group itself
             // RenumberCommand.cs
             { 10840, (int)RevitUI.Result.Succeeded },
-            // RenumberCommand2.cs
+            // RenumberCommand2.cs: 10968/10972/10976, how many unmatched labels the message names, are not implied: it names none
             { 10880, 1 },
             { 10884, (int)TextEditStyles.DisableTextEditor },
             { 10888, 2 },
@@ -419,7 +419,7 @@ namespace alleBex
             { 19308, 1 },  // a family with no category folder is a library problem
             { 19316, 1 },  // so is a family file that could not be loaded
             { 19328, 1 },
-            // DetachCalculator.cs
+            // DetachCalculator.cs: the thickness factors (20148, 20156, 21136 ... 74356) are not implied: at 0 the thickness drops out
             { 19812, 1 },  // detach type 1
             { 19816, 2 }, { 19820, 3 }, { 19824, 4 },
             { 19828, 1 },  // loop step
@@ -647,7 +647,7 @@ namespace alleBex
             { 25464, 2 },  // the row after the header (1-based)
             { 25472, 1 },
             { 25484, 1 },  // the workbook is closed once saved, as LocationBreakDownManager closes its own
-            // ViewGridCommand.cs
+            // ViewGridCommand.cs: the face planes' offsets and the arrow heads' sizes (75248 ... 75332) are not implied: at 0 an arrow head's lines have no length
             { 26124, 360 },  // hue span in degrees (HsvToRgb)
             { 26136, 100 }, { 26156, 360 }, { 26168, 100 },
             { 26204, 1 },  // full saturation and brightness
@@ -700,7 +700,7 @@ namespace alleBex
             // LoginCommand.cs
             { 29896, 1 },
             { 29908, (int)RevitUI.Result.Succeeded },
-            // StartupApplication.cs
+            // StartupApplication.cs: 76216/76220, the configuration form's step and number of passes, are not implied: at 0 it is never shown
             { 29972, 1 },  // Initialize marks the status as read; the callback below clears it
             { 29988, 1 },
             { 29996, (int)DocumentState.Opened },
@@ -1093,7 +1093,7 @@ namespace alleBex
             // ColumnEditorBinder.8.cs
             { 69512, 1 },  // the last checked edit of an exclusive group stays checked
             { 69528, 1 }, { 69536, 1 },
-            // ColumnEditorBinder.9.cs
+            // ColumnEditorBinder.9.cs: 69568, the input box's share of the width, is not implied: at 0 a resize divides by zero
             { 69540, 1 }, { 69544, 1 }, { 69548, 1 }, { 69552, 1 },
             { 69572, (int)WinForms.FormWindowState.Maximized },
             // ParameterCopier.cs
