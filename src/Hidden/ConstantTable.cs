@@ -362,6 +362,7 @@ namespace alleBex
             { 15848, 1 }, { 15860, 2 }, { 15864, 1 }, { 15868, 1 }, { 15872, 2 }, { 15876, 1 },
             { 15880, 1 },
             { 15888, (int)RevitUI.Result.Succeeded },
+            { 72620, 2 },  // a run's two end connectors, ids 0 and 1 (taps come after)
             { 72628, 1 }, { 72640, 1 },
             { 72644, (int)RevitUI.Selection.ObjectType.Element },
             { 72648, 1 },
@@ -951,6 +952,8 @@ namespace alleBex
             { 41444, 1 },  // more than one distinct name
             // RevitExtensions.Fabrication.cs
             { 41508, -2 }, { 41540, 1 }, { 41592, 0.5 }, { 41604, 1 },
+            // RevitExtensions.13.cs
+            { 41612, 0.1 },  // IsParallelTo: the farthest two unit vectors may lie apart (about 6 degrees)
             // RevitExtensions.14.cs
             { 41772, 2 },  // the centre
             { 41780, 2 },
