@@ -1,12 +1,12 @@
 namespace alleBex
 {
     /// <summary>
-    /// The bank of runs that a scheduled item of the fabrication joiner belongs to; bank B is the
+    /// The bank of runs that a scheduled item of the fabrication joiner belongs to; bank A is the
     /// default.
     /// </summary>
     internal enum Flag
     {
-        BankB,
-        BankA
+        BankA,
+        BankB
     }
 }

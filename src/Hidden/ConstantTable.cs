@@ -379,13 +379,16 @@ namespace alleBex
             { 15984, 1 },  // includeBoth defaults to true
             { 15996, 1 }, { 16000, 1 },
             { 16012, 1 },  // GetEndPoint(1)
+            { 16016, 0.020833333333333332 },  // a curve end within 1/4 in of the connector is that connector's end
             { 16024, 1 }, { 16028, 1 }, { 16036, 1 },
-            { 16064, 1 },  // bank A carries the non-default flag (GetBankNodes)
+            { 16068, 1 },  // bank B carries the non-default flag, so GetBankNodes gives an item the other bank
             { 16100, 2 },
             { 16108, (int)RevitDB.ConnectorProfileType.Rectangular },  // the shapes with a width and a height
             { 16112, 1 },
             { 16116, (int)RevitDB.ConnectorProfileType.Oval },
-            { 16144, 1 }, { 72672, 0.1 }, { 72692, 1 }, { 72700, 1 }, { 72720, 1 }, { 72724, 1 },
+            { 16144, 1 }, { 72672, 0.1 }, { 72692, 1 }, { 72700, 1 },
+            { 72712, 1 },  // two or more matches with one partner
+            { 72720, 1 }, { 72724, 1 },
             { 72732, 0.1 }, { 72744, 0.1 }, { 72752, 0.1 }, { 72760, 0.1 }, { 72768, 0.1 }, { 72780, 1 },
             { 72792, 1 },  // the fitting's two connectors
             { 72800, 1 }, { 72816, 1 }, { 72824, 1 }, { 72868, 1 },
