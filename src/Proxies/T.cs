@@ -41,7 +41,7 @@ namespace alleBex
 
     internal static class TaskScheduler2
     {
-        internal static bool Invoke<T>(HashSet<T> set, T item) => set.Contains(item);
+        internal static bool Invoke<T>(HashSet<T> set, T item) => set.Add(item);
     }
 
 
