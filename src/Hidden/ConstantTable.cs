@@ -406,6 +406,8 @@ namespace alleBex
             { 16384, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Connectors },
             { 16388, (int)RevitUI.Selection.ObjectType.Element },
             { 16392, 1 }, { 16400, 1 }, { 16404, 1 },
+            { 16416, -1 },  // IsProfileMatch: the shapes from Invalid (-1) run 0 to 3
+            { 16424, 1 }, { 16428, 1 }, { 16432, 1 },  // round, rectangular and oval profiles; an invalid one matches nothing
             { 16436, 1 },  // the base adds no rule of its own
             { 16492, 1 },
             { 16496, (int)SuppressibleMessageBox.MessageIconKind.Warning },
