@@ -69,9 +69,9 @@ namespace alleBex
                 Connector sourceConnector = item.Key;
                 Connector nearestConnector = item.Value;
 
-                if (joinedDescriptions.Contains(RevitExtensions.GetDescription(nearestConnector)))
+                if (joinedDescriptions.Add(RevitExtensions.GetDescription(nearestConnector)))
                 {
-                    if (joinedDescriptions.Contains(RevitExtensions.GetDescription(sourceConnector)))
+                    if (joinedDescriptions.Add(RevitExtensions.GetDescription(sourceConnector)))
                     {
                         ConnectConnectors(nearestConnector, sourceConnector, doc);
                     }
