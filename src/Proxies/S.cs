@@ -472,7 +472,7 @@ namespace alleBex
 
     internal static class SentinelHolder1202
     {
-        internal static bool Apply(Connector connector, Connector other) => connector.IsConnectedTo(other);
+        internal static void Apply(Connector connector, Connector other) => connector.DisconnectFrom(other);
     }
 
     internal static class SentinelHolder121
