@@ -83,6 +83,80 @@ namespace alleBex.Tests
             Assert.True(location.Point.IsAlmostEqualTo(new XYZ(5, 0, 10)));
         }
 
+        /// <summary>Two runs that meet at a corner, picked one after the other: the trim joins their facing ends with an elbow.</summary>
+        [Fact]
+        public void TrimConnectors_RunsThatMeet_AreJoinedByAnElbow()
+        {
+            var connectors = new[]
+            {
+                new { id = 0, origin = new[] { 12.0, 2, 10 }, direction = new[] { 0.0, -1, 0 }, domain = "DomainPiping", radius = 0.1 },
+                new { id = 1, origin = new[] { 12.0, 10, 10 }, direction = new[] { 0.0, 1, 0 }, domain = "DomainPiping", radius = 0.1 },
+            };
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10)
+                .Add(101, "Pipe", "OST_PipeCurves", null, new { curve = new[] { new[] { 12.0, 2, 10 }, new[] { 12.0, 10, 10 } }, level = 10, connectors }).Open();
+            model.PickMany(100).PickMany(101);
+
+            using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new TrimConnectorsCommand(), model));
+                Assert.Empty(dialogs.Closed);
+            }
+
+            FamilyInstance elbow = new FilteredElementCollector(model.Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Single();
+            Assert.Equal(elbow.Id, End(model, 100, 1).AllRefs.Cast<Connector>().Single().Owner.Id);
+            Assert.Equal(elbow.Id, End(model, 101, 0).AllRefs.Cast<Connector>().Single().Owner.Id);
+            Assert.False(End(model, 100, 0).IsConnected);
+        }
+
+        /// <summary>
+        /// A fabrication branch that stops 0.5 ft short of a main, within the user's reconnect
+        /// tolerance, in a 3D view: the join places the branch on the main, connected to it, and
+        /// shows its summary.
+        /// </summary>
+        [Fact]
+        public void ConnectorJoin_FabricationBranchShortOfAMain_IsPlacedOnTheMain()
+        {
+            Started.Ensure();
+            var mainEnds = new[]
+            {
+                new { id = 0, origin = new[] { 0.0, 0, 10 }, direction = new[] { -1.0, 0, 0 }, domain = "DomainPiping", radius = 0.1 },
+                new { id = 1, origin = new[] { 20.0, 0, 10 }, direction = new[] { 1.0, 0, 0 }, domain = "DomainPiping", radius = 0.1 },
+            };
+            var branchEnds = new[]
+            {
+                new { id = 0, origin = new[] { 10.0, 0.5, 10 }, direction = new[] { 0.0, -1, 0 }, domain = "DomainPiping", radius = 0.1 },
+                new { id = 1, origin = new[] { 10.0, 10, 10 }, direction = new[] { 0.0, 1, 0 }, domain = "DomainPiping", radius = 0.1 },
+            };
+            TestModel model = new ModelBuilder()
+                .Add(10, "Level", "OST_Levels", "Level 1")
+                .Add(3, "View3D", "OST_Views", "3D", new { active = true })
+                .Add(200, "FabricationPart", "OST_FabricationPipework", "Main", new { curve = new[] { new[] { 0.0, 0, 10 }, new[] { 20.0, 0, 10 } }, level = 10, connectors = mainEnds })
+                .Add(201, "FabricationPart", "OST_FabricationPipework", "Branch", new { curve = new[] { new[] { 10.0, 0.5, 10 }, new[] { 10.0, 10, 10 } }, level = 10, connectors = branchEnds })
+                .Open();
+            int before = new FilteredElementCollector(model.Document).GetElementCount();
+            model.PickMany(200, 201);
+            Core.Revit.GlobalUserSettingsDataBase settings = Core.Revit.Framework.ApplicationBase.UserSettingsDataCore;
+            double tolerance = settings.LastUsedReconnectTolerance;
+            settings.LastUsedReconnectTolerance = 1;
+            try
+            {
+                using (Dialogs dialogs = Dialogs.Answer<Form>(f => f.Close()))
+                {
+                    Assert.Equal(Result.Succeeded, Commands.Run(new ConnectorJoinCommand(), model));
+                    Assert.Single(dialogs.Answered);
+                }
+            }
+            finally
+            {
+                settings.LastUsedReconnectTolerance = tolerance;
+            }
+
+            Connector branchEnd = ((FabricationPart)model[201]).ConnectorManager.Lookup(0);
+            Assert.True(branchEnd.Origin.IsAlmostEqualTo(new XYZ(10, 0, 10)));
+            Assert.True(branchEnd.IsConnectedTo(((FabricationPart)model[200]).ConnectorManager.Lookup(0)));
+            Assert.Equal(before, new FilteredElementCollector(model.Document).GetElementCount());
+        }
+
         /// <summary>Plain pipes have no fabrication connector to fill from: the join ends with its summary and places nothing.</summary>
         [Fact]
         public void ConnectorJoin_PickedPlainPipes_ReportsAndPlacesNothing()
