@@ -119,7 +119,7 @@ namespace alleBex
 
             List<ConnectorPair> b = StaticHolder0403.Invoke();
 
-            // Every node of this run's bank is tested against this run in turn.
+            // Every node of the other bank is tested against this run in turn.
             for (int i = ConstantTable.ReadInt32(15624); i < OpaqueItemArrayLength.GetLength(@as); i += ConstantTable.ReadInt32(15648))
             {
                 ScheduleItem m = @as[i];
