@@ -365,6 +365,7 @@ namespace alleBex
             { 15848, 1 }, { 15860, 2 }, { 15864, 1 }, { 15868, 1 }, { 15872, 2 }, { 15876, 1 },
             { 15880, 1 },
             { 15888, (int)RevitUI.Result.Succeeded },
+            { 72620, 2 },  // a run's two end connectors, ids 0 and 1 (taps come after)
             { 72628, 1 }, { 72640, 1 },
             { 72644, (int)RevitUI.Selection.ObjectType.Element },
             { 72648, 1 },
@@ -381,17 +382,18 @@ namespace alleBex
             { 15984, 1 },  // includeBoth defaults to true
             { 15996, 1 }, { 16000, 1 },
             { 16012, 1 },  // GetEndPoint(1)
-            { 16016, 0.020833333333333332 },  // 1/4 in: the end at first's connector, as ConnectorJoinCommand finds connectors
+            { 16016, 0.020833333333333332 },  // a curve end within 1/4 in of the connector is that connector's end
             { 16024, 1 }, { 16028, 1 }, { 16036, 1 },
-            { 16064, 1 },  // bank A carries the non-default flag (GetBankNodes)
+            { 16068, 1 },  // bank B carries the non-default flag, so GetBankNodes gives an item the other bank
             { 16100, 2 },
             { 16108, (int)RevitDB.ConnectorProfileType.Rectangular },  // the shapes with a width and a height
             { 16112, 1 },
             { 16116, (int)RevitDB.ConnectorProfileType.Oval },
             { 16136, Math.PI / 4 },  // the angle window [0, 45 degrees]: nearer in line than square, width and height are kept
-            { 16144, 1 }, { 72672, 0.1 }, { 72692, 1 }, { 72700, 1 }, { 72720, 1 }, { 72724, 1 },
+            { 16144, 1 }, { 72672, 0.1 }, { 72692, 1 }, { 72700, 1 },
+            { 72712, 1 },  // two or more matches with one partner
+            { 72720, 1 }, { 72724, 1 },
             { 72732, 0.1 }, { 72744, 0.1 }, { 72752, 0.1 }, { 72760, 0.1 }, { 72768, 0.1 }, { 72780, 1 },
-            { 72712, 1 },  // two or more matches for one partner
             { 72792, 1 },  // the fitting's two connectors
             { 72800, 1 }, { 72816, 1 }, { 72824, 1 }, { 72868, 1 },
             { 73040, 1 },  // next index must stay below the upper bound
@@ -408,6 +410,8 @@ namespace alleBex
             { 16384, (int)Core.Revit.Settings.SelectionConfigurationFeatures.Connectors },
             { 16388, (int)RevitUI.Selection.ObjectType.Element },
             { 16392, 1 }, { 16400, 1 }, { 16404, 1 },
+            { 16416, -1 },  // IsProfileMatch: the shapes from Invalid (-1) run 0 to 3
+            { 16424, 1 }, { 16428, 1 }, { 16432, 1 },  // round, rectangular and oval profiles; an invalid one matches nothing
             { 16436, 1 },  // the base adds no rule of its own
             { 16492, 1 },
             { 16496, (int)SuppressibleMessageBox.MessageIconKind.Warning },
@@ -962,6 +966,7 @@ namespace alleBex
             // RevitExtensions.Fabrication.cs
             { 41508, -2 }, { 41540, 1 }, { 41592, 0.5 }, { 41604, 1 },
             // RevitExtensions.13.cs
+            { 41612, 0.1 },  // IsParallelTo: the farthest two unit vectors may lie apart (about 6 degrees)
             { 41680, 1e-9 },  // points this close are the same point, as XYZ.IsAlmostEqualTo takes them
             // RevitExtensions.14.cs
             { 41772, 2 },  // the centre
