@@ -138,12 +138,12 @@ namespace alleBex
                     Logger.ShowWarning(errorMessage, StringHolder.Text);
                 }
 
-                // True means at least one item failed to update, not that validation passed. The
-                // warning is shown only when a message is given.
-                return true;
+                // False means at least one item failed validation. The warning is shown only when
+                // a message is given.
+                return false;
             }
 
-            return false;
+            return true;
         }
 
         internal static void RefreshTrackers<T>(this GridView view, IEnumerable<T> viewModels)

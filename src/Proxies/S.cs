@@ -494,7 +494,7 @@ namespace alleBex
     // the stand-ins reads earlier values of a named parameter from a document.
     internal static class SentinelHolder1272
     {
-        internal static string[] Invoke(string name, Document document) => throw new NotImplementedException("SentinelHolder1272: the earlier values named by a text in a document; no member in src or the stand-ins gives them");
+        internal static string[] Invoke(Func<Document, string[]> getStatusSelections, Document document) => getStatusSelections?.Invoke(document);
     }
 
     internal static class SentinelHolder21

@@ -866,7 +866,7 @@ namespace alleBex
 
     internal static class SingletonHolder833
     {
-        internal static string Get() => global::alleBex.Properties.Resources.SingletonHolder833;
+        internal static Func<Document, string[]> Get() => SleeveBuilder.GetStatusSelections;
     }
 
     internal static class SingletonHolder835

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -46,6 +47,8 @@ namespace alleBexMechanical
             ConfigurationButton.GetConfigurationData = document => SelectionConfiguration.Load().ForDocument(document);
             OpenSettingsCommand.OpenConfigurationForm = (document, command) => document.ShowConfigurationForm<SelectionConfigurationData>();
             alleBex.Core.Revit.Settings.Forms.SelectionConfigurationDialog<SelectionConfigurationData>.GetAlignmentLabelText = () => new AlignRunsCommand().InternalName;
+            // The statuses used before: the distinct values of the sleeve status parameter over the document.
+            SleeveBuilder.GetStatusSelections = document => new FilteredElementCollector(document).OfClass(typeof(FamilyInstance)).Select(e => e.GetParameterValue<string>(ParameterIds.GetString(35193))).Where(s => !string.IsNullOrEmpty(s)).Distinct().ToArray();
             ExportConfigurationsCommand.GetNewDialog = () => new alleBex.Core.Revit.Settings.Forms.ExportConfigurationsDialog();
             // Every hanger profile is placed by the trapeze hanger worker, a fresh one per run.
             HangerPlacementCommand.WorkerGenerator = profile => () => new FamilyTrapezeHanger();

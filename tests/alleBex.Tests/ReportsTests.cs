@@ -30,7 +30,7 @@ namespace alleBex.Tests
             TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Open();
             string file = DocumentStorageExtensions.ResolveConfigurationPath(new DataProfilesConfigurationData());
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, new DataProfilesConfigurationData { Definitions = new[] { new DataProfileDefinition { Name = "Pipe schedule" } } }.Instance);
+            File.WriteAllText(file, new DataProfilesConfigurationData { Definitions = new[] { new DataProfileDefinition { Name = "Pipe schedule", SelectionFilterData = new alleBex.Core.Revit.SelectionFilter.SelectionFilter { CategoryIds = new[] { (int)Autodesk.Revit.DB.BuiltInCategory.OST_PipeCurves } }.SerializeFilter() } } }.Instance);
             try
             {
                 using (Dialogs dialogs = Dialogs.Answer<Form>(f => Dialogs.Click(f, "OKButton")))

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using alleBex;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace alleBex.Tests
@@ -48,17 +49,33 @@ namespace alleBex.Tests
         }
 
         /// <summary>
-        /// The command stores the configuration's defaults in the model, then the dialog's constructor stops on
-        /// the proxy SentinelHolder1272 (the previously used statuses), which nothing in src gives.
+        /// The dialog offers the statuses that the model's sleeves already carry (the start's hook SleeveBuilder.GetStatusSelections),
+        /// and its OK stores the status picked among them.
         /// </summary>
         [Fact]
-        public void SleevesConfiguration_StoresTheDefaultsThenStopsOnThePreviousStatuses()
+        public void SleevesConfiguration_OffersTheStatusesUsedBefore_OkStoresTheConfiguration()
         {
-            TestModel model = PipeThroughWall();
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan()
+                .Add(60, "Family", "OST_GenericModel", "Sleeve")
+                .Add(61, "FamilySymbol", "OST_GenericModel", "Round", new { family = 60, active = true, parameters = new[] { ModelBuilder.Parameter("ESC_SLEEVE_TYPE_COMPONENT", "Sleeve"), ModelBuilder.Parameter("ESC_SLEEVE_SUBCOMPONENT", "Round") } })
+                .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, point = new[] { 0.0, 0, 0 }, parameters = new[] { ModelBuilder.Parameter("#35193", "Placed") } })
+                .Add(71, "FamilyInstance", "OST_GenericModel", "B", new { type = 61, point = new[] { 5.0, 0, 0 }, parameters = new[] { ModelBuilder.Parameter("#35193", "Placed") } })
+                .Open();
+            object[] offered = null;
+            using (Dialogs.Answer<Form>(f =>
+            {
+                ComboBoxEdit status = Dialogs.Find<ComboBoxEdit>(f, "StatusOnPlacementComboBoxEdit");
+                offered = status.Properties.Items.Cast<object>().ToArray();
+                status.EditValue = offered[0];
+                Dialogs.Click(f, "OKButton");
+            }))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new SleevesCommand(), model));
+            }
 
-            Assert.Throws<NotImplementedException>(() => Commands.Run(new SleevesCommand(), model));
-
-            Assert.Contains("SleevesConfigurationData", model.Stored);
+            Assert.Equal(new object[] { "Placed" }, offered);
+            Assert.Contains("\"PlacementStatus\": \"Placed\"", model.Stored);
         }
     }
 }

@@ -143,9 +143,9 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             // box-out families are listed separately. Each maps a name to an array of strings.
             SleeveFamilyLookup = SleeveBuilder.GetFamilySymbolsByName(ConstantTable.GetInt32(8080) != 0);
             BoxOutFamilyLookup = SleeveBuilder.GetFamilySymbolsByName(ConstantTable.GetInt32(8084) != 0);
-            // This validation rule fails while the sleeve tab has no placement. Together with the
-            // next rule it makes sure each rule tab holds at least one placement before the
-            // settings are accepted. The tab page is passed along with the message, which may be
+            // This validation rule fails while a sleeve placement row has an error. Together with
+            // the next rule it keeps the settings from being accepted while a row of either rule
+            // tab has one. The tab page is passed along with the message, which may be
             // used to point at the tab that failed.
             FormBinder.Get(this).AddRule(new Func<bool>(HasSleevePlacements), Holder104.Get(InstanceHolder0184.Invoke(SleevesTabPage), ParameterIds.GetString(43781), InstanceHolder033.Get()));
             // This is the same check for the box-out tab, using the same message string id as the
