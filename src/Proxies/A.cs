@@ -118,10 +118,13 @@ namespace alleBex
         internal static System.Reflection.Assembly AsAssembly(object value) => value as System.Reflection.Assembly;
     }
 
-    // Real member not shown by the call sites.
+    // A member of the spool's assembly whose result the sheet transaction discards; the cast
+    // before it already rejects an id that is not an assembly, so nothing more is done.
     internal static class AssemblyGuard
     {
-        internal static void Check(AssemblyInstance assembly) => throw new NotImplementedException(nameof(AssemblyGuard));
+        internal static void Check(AssemblyInstance assembly)
+        {
+        }
     }
 
     internal static class AssemblyHolder

@@ -172,10 +172,11 @@ namespace alleBex
         internal static string Get() => alleBex.Properties.Resources.CommandBus;
     }
 
-    // Real member not shown by the call sites.
+    // The ids of the fabrication configuration whose names GetAlternateNames lists (a null part
+    // means all). The stand-in's configuration lists no ids, so none are given.
     internal static class CommandDispatcher
     {
-        internal static IList<int> Invoke(FabricationConfiguration configuration, FabricationPart part) => throw new NotImplementedException(nameof(CommandDispatcher));
+        internal static IList<int> Invoke(FabricationConfiguration configuration, FabricationPart part) => new List<int>();
     }
 
     internal static class CommandFactoryInvoker
@@ -278,11 +279,10 @@ namespace alleBex
         internal static ConnectorType[] CreateArray(int length) => new ConnectorType[length];
     }
 
-    // The duplicated row is tested as a content node before its change state is set; no type of
-    // that name exists to tell which.
+    // The duplicated row, boxed for the IStatusProvider test that follows.
     internal static class ContentNodeCaster
     {
-        internal static object AsContentNode(object value) => throw new NotImplementedException("ContentNodeCaster: the row type a duplicated grid row is cast to before its change state is set can't be told");
+        internal static object AsContentNode(object value) => value;
     }
 
     internal static class ContextProvider
@@ -346,10 +346,11 @@ namespace alleBex
         internal static System.Globalization.CultureInfo DefaultCulture => null;
     }
 
-    // Real member not shown by the call sites.
+    // A flag of the title block's annotation compared with a constant before it becomes a marker;
+    // of the element's flags, the one the stand-in keeps is Pinned.
     internal static class CurrencyRates
     {
-        internal static bool Invoke(AnnotationSymbol annotation) => throw new NotImplementedException(nameof(CurrencyRates));
+        internal static bool Invoke(AnnotationSymbol annotation) => annotation.Pinned;
     }
 
     internal static class CurrencyRates2

@@ -227,10 +227,11 @@ namespace alleBex
         internal static void Apply(MultiRunConfiguration configuration, double endDistance) => configuration.EndDistance = endDistance;
     }
 
-    // Real member not shown by the call sites.
+    // The entry's type catalog (the .txt beside the family file): a family that has one is not
+    // loaded directly, and the user is sent to the library's menu of its category instead.
     internal static class DuskyLantern
     {
-        internal static string Call<T>(T item) => throw new NotImplementedException(nameof(DuskyLantern));
+        internal static string Call(FamilyEntry entry) => entry.ConfigPath;
     }
 
     internal static class DocumentTaskCaster

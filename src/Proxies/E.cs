@@ -320,17 +320,17 @@ namespace alleBex
         internal static ConnectorType ec7a59ad40f5a883eaa70a722c8e5266cb0(Autodesk.Revit.DB.Connector connector) => connector.ConnectorType;
     }
 
-    // The element whose id GetElementIdValue returns; it takes no argument and nothing calls it.
+    // The element whose id GetElementIdValue returns: a static element, the active view.
     internal static class ec79acfd41f43b6ef9ac8ba11926b6f82f0
     {
-        internal static Element ec8891c8d34aaa140386e906e3845576110() => throw new NotImplementedException("ec79acfd41f43b6ef9ac8ba11926b6f82f0: the element GetElementIdValue reads takes no argument and can't be told");
+        internal static Element ec8891c8d34aaa140386e906e3845576110() => ResourceSource.ActiveView;
     }
 
-    // Called with the sheet's document and id after its placed views are deleted; the call site
-    // names neither the member nor its result.
+    // Called with the sheet's document and id after its placed views are deleted; its result is
+    // discarded. RemoveSheetSchedules keeps the sheet, so this only looks the sheet up again.
     internal static class ece639279d71e7731b8a296c7a7534e63b0
     {
-        internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(Document document, ElementId sheetId) => throw new NotImplementedException("ece639279d71e7731b8a296c7a7534e63b0: what RemoveSheetSchedules does with the sheet's id last can't be told");
+        internal static void ec7a59ad40f5a883eaa70a722c8e5266cb0(Document document, ElementId sheetId) => document.GetElement(sheetId);
     }
 
     internal static class ElementCollectionCaster

@@ -396,10 +396,10 @@ namespace alleBex
         internal static System.Windows.Forms.DialogResult Apply(System.Windows.Forms.Form form) => form.ShowDialog();
     }
 
-    // Real member not shown by the call sites.
+    // The colour of the overall outline in ViewGridCommand; no call site tells which, so a plain one.
     internal static class Holder0652
     {
-        internal static System.Drawing.Color Get() => throw new NotImplementedException(nameof(Holder0652));
+        internal static System.Drawing.Color Get() => System.Drawing.Color.Blue;
     }
 
     internal static class Holder0654
@@ -949,10 +949,10 @@ namespace alleBex
         internal static TValue Call<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key) => dictionary[key];
     }
 
-    // Real member not shown by the call sites.
+    // The colour of the line guides in ViewGridCommand; no call site tells which, so a plain one.
     internal static class Holder63
     {
-        internal static System.Drawing.Color Get() => throw new NotImplementedException(nameof(Holder63));
+        internal static System.Drawing.Color Get() => System.Drawing.Color.Blue;
     }
 
     internal static class Holder642

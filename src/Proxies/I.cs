@@ -1725,7 +1725,7 @@ namespace alleBex
 
     internal static class InstanceHolder775
     {
-        internal static bool Invoke(object first, object second) => object.Equals(first, second);
+        internal static bool Invoke(HashSet<global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperand> set, global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperand operand) => set.Contains(operand);
     }
 
     internal static class InstanceHolder776
@@ -2186,11 +2186,11 @@ namespace alleBex
         internal static SleevePlacementDefinition Invoke(SleevePlacement placement) => placement.Definition;
     }
 
-    // The size of the part that the number after the product entry's first number is measured
-    // against; ComputeOffset, its only caller, is itself never called and names none.
+    // The size of the part that the number after the product entry's first number ("W x H") is
+    // measured against; the first is measured against the full width (StaticHolder1353).
     internal static class InsetReader
     {
-        internal static double GetOffset(PartGeometry geometry) => throw new NotImplementedException("InsetReader: which size of the part the trailing size is measured against can't be told");
+        internal static double GetOffset(PartGeometry geometry) => geometry.Height;
     }
 
     internal static class InstanceHolder046

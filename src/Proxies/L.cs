@@ -126,10 +126,10 @@ namespace alleBex
         internal static string Invoke() => alleBex.Properties.Resources.LocaleSelector;
     }
 
-    // The localised name of a task key; no resource set in src is named for it.
+    // The localised name of a task key, read from the product's resource strings.
     internal static class Localizer
     {
-        internal static string GetString(string key) => throw new NotImplementedException("Localizer: which localised text set a task name key is read from can't be told");
+        internal static string GetString(string key) => ResourceStrings.Current.GetString(key);
     }
 
     internal static class LocationCurveCaster

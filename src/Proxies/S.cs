@@ -175,10 +175,10 @@ namespace alleBex
         internal static void Invoke(AlignmentAndSpacingPreferences preferences, int id) => preferences.SelectedReferencePlaneElementId = id;
     }
 
-    // A colour of the development-mode run drawing; no call site tells which.
+    // The colour of the back outlines in ViewGridCommand; no call site tells which, so a plain one.
     internal static class SelfHolder44
     {
-        internal static System.Drawing.Color Get() => throw new NotImplementedException("SelfHolder44: the colour of the back outlines in ViewGridCommand; no call site tells which colour");
+        internal static System.Drawing.Color Get() => System.Drawing.Color.Green;
     }
 
     internal static class SelfHolder45

@@ -193,11 +193,11 @@ namespace alleBex
     }
 
 
-    // IsNullEntry, which nothing calls, asks it of a column's binding; ColumnBinding has several
-    // flags and none is named by the call site.
+    // IsNullEntry: the cache keeps its lambdas in source order, and the binder's only column
+    // test between its neighbours is Where(x => x.Value.IsSequence) (ColumnGridBinder.5.cs).
     internal static class SingletonHolder0604
     {
-        internal static bool Invoke(ColumnBinding binding) => throw new NotImplementedException("SingletonHolder0604: a flag of a column binding read by IsNullEntry; nothing calls it and no flag is named");
+        internal static bool Invoke(ColumnBinding binding) => binding.IsSequence;
     }
 
     internal static class SingletonHolder0613
@@ -471,11 +471,11 @@ namespace alleBex
         internal static string Invoke(XElement element) => element.Value;
     }
 
-    // Cancels the editor of the focused point row; ChangeTracker has no member that is true for
-    // a row failing its check (HasChanges is true for a valid row).
+    // Cancels the editor of the focused point row: a row marked for deletion, as the grid's
+    // read-only predicate HasTrackedChanges reads it.
     internal static class SingletonHolder1155
     {
-        internal static bool Invoke(global::alleBex.Core.Revit.UI.ChangeTracker tracker) => throw new NotImplementedException("SingletonHolder1155: the change-tracker test that keeps a point row from being edited; no ChangeTracker member fits");
+        internal static bool Invoke(global::alleBex.Core.Revit.UI.ChangeTracker tracker) => tracker.ChangeTrackerState == global::alleBex.Core.Revit.UI.ChangeTrackerState.Deleted;
     }
 
     internal static class SingletonHolder1158

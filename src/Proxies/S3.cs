@@ -927,11 +927,11 @@ namespace alleBex
         internal static bool IsHidden(Category category) => category.IsVisibleInUI;
     }
 
-    // Ids of the fabrication configuration whose names GetSystemNames lists; like
-    // CommandDispatcher for GetAlternateNames, the list can't be told.
+    // The ids of the fabrication configuration whose names GetSystemNames lists (a null part
+    // means all). The stand-in's configuration lists no ids, so none are given.
     internal static class StaticInstanceHolder071
     {
-        internal static IList<int> Invoke(FabricationConfiguration configuration, FabricationPart part) => throw new NotImplementedException("StaticInstanceHolder071: which id list of the fabrication configuration GetSystemNames reads can't be told");
+        internal static IList<int> Invoke(FabricationConfiguration configuration, FabricationPart part) => new List<int>();
     }
 
     internal static class StaticInstanceHolder073
@@ -1008,10 +1008,11 @@ namespace alleBex
         internal static int GetLength(string[] array) => array.Length;
     }
 
-    // The highlight colour of the flow-sequence candidates; no call site tells which.
+    // The highlight colour of the flow-sequence candidates; no call site tells which, so a plain
+    // one.
     internal static class StringCache
     {
-        internal static System.Drawing.Color Invoke() => throw new NotImplementedException("StringCache: the colour FlowSequenceCommand highlights the open ends with; no call site tells which colour");
+        internal static System.Drawing.Color Invoke() => System.Drawing.Color.Red;
     }
 
     internal static class StringCaster
@@ -1299,10 +1300,10 @@ namespace alleBex
         internal static HashSet<RunPlacement> Invoke(RunPathFinder finder) => finder.Completed;
     }
 
-    // Compared with StaticHolder94's value of the designer; neither side is named.
+    // The operand of a filter operation, looked up in the designer's ValidOperands.
     internal static class StaticHolder0044
     {
-        internal static object Invoke(global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => throw new NotImplementedException("StaticHolder0044: the value of a filter operation that MatchesSelectedOperation compares with the designer's; not named by the call site");
+        internal static global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperand Invoke(global::alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation operation) => operation.InputType;
     }
 
     internal static class StaticHolder0472
@@ -1680,13 +1681,6 @@ namespace alleBex
     {
         internal static double GetOffset(PartGeometry geometry) => geometry.FullWidth;
         internal static double Invoke(PartGeometry geometry) => geometry.FullWidth;
-    }
-
-    // The designer's value compared with StaticHolder0044's value of each operation; neither
-    // side is named.
-    internal static class StaticHolder94
-    {
-        internal static object Get(global::alleBex.Core.Revit.SelectionFilter.Forms.SelectionFilterDesigner designer) => throw new NotImplementedException("StaticHolder94: the value of the filter designer that MatchesSelectedOperation compares; not named by the call site");
     }
 
     internal static class SingletonHolder0833

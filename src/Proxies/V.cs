@@ -210,11 +210,16 @@ namespace alleBex
         internal static string GetMessage() => global::alleBex.Properties.Resources.ViewRangeAdjuster;
     }
 
-    // The schedule that ScheduleViewBuilder makes from the category and name; no member in src or
-    // the stand-ins takes these five values.
+    // The single-category schedule of an assembly that ScheduleViewBuilder makes: every
+    // CreateSchedule caller passes the assembly's id first. The schedule takes the builder's name.
     internal static class ViewScheduleFactory
     {
-        internal static ViewSchedule Create(Document document, ElementId viewTemplateId, ElementId categoryId, string name, bool assignTemplate) => throw new NotImplementedException("ViewScheduleFactory: the schedule made from a template id, category, name and template flag; no member takes these values");
+        internal static ViewSchedule Create(Document document, ElementId assemblyId, ElementId categoryId, string name, bool assignTemplate)
+        {
+            ViewSchedule schedule = AssemblyViewUtils.CreateSingleCategorySchedule(document, assemblyId, categoryId, ElementId.InvalidElementId, assignTemplate);
+            schedule.Name = name;
+            return schedule;
+        }
     }
 
     internal static class ViewSheetHolder

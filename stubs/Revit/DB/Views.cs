@@ -422,6 +422,9 @@ namespace Autodesk.Revit.DB
 
         public static ViewSchedule CreatePartList(Document document, ElementId assemblyInstanceId, ElementId viewTemplateId, bool isAssigned) =>
             ForAssembly(ViewSchedule.CreateSchedule(document, ElementId.InvalidElementId), document, assemblyInstanceId, viewTemplateId, isAssigned);
+
+        public static ViewSchedule CreateSingleCategorySchedule(Document document, ElementId assemblyInstanceId, ElementId scheduleCategoryId, ElementId viewTemplateId, bool isAssigned) =>
+            ForAssembly(ViewSchedule.CreateSchedule(document, scheduleCategoryId), document, assemblyInstanceId, viewTemplateId, isAssigned);
     }
 
     public static class ElementTransformUtils

@@ -15,8 +15,8 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         {
             internal bool IsValid()
             {
-                // When empty filters are not allowed, the filter is valid only if some operation
-                // of the current filter matches the selected one.
+                // When empty filters are not allowed, the filter is valid only if some rule of the
+                // current filter has one of the designer's valid operands.
                 if (!allowEmpty)
                 {
                     // The predicate delegate is created on first use and cached, so later checks
@@ -29,7 +29,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
             internal bool MatchesSelectedOperation(SelectionFilterOperation operation)
             {
-                return (InstanceHolder775.Invoke(StaticHolder94.Get(Designer), StaticHolder0044.Invoke(operation)) ? 1 : 0) == ConstantTable.GetInt32(71640);
+                return (InstanceHolder775.Invoke(Designer.ValidOperands, StaticHolder0044.Invoke(operation)) ? 1 : 0) == ConstantTable.GetInt32(71640);
             }
 
             internal bool AllowsEmpty()

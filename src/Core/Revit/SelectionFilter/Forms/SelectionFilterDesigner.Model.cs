@@ -32,6 +32,8 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             RulesTreeList.DataSource = OperationList;
             CategoryTreeList.DataSource = CategoryList;
             closure = new DesignerClosure { Designer = this, allowEmpty = allowEmpty };
+            // Every operand counts, so a filter that may not be empty needs at least one rule.
+            ValidOperands = new HashSet<SelectionFilterOperand>((SelectionFilterOperand[])Enum.GetValues(typeof(SelectionFilterOperand)));
             EditFilter = filter ?? new SelectionFilter();
             PowerShellFields = new PowerShellTestRule();
             FormClosing += HandleFormClosing;
