@@ -490,8 +490,8 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.SentinelHolder127;
     }
 
-    // Called for the previously used statuses of the sleeves configuration; nothing in src or
-    // the stand-ins reads earlier values of a named parameter from a document.
+    // The previously used statuses of the sleeves configuration: the hook SleeveBuilder.GetStatusSelections
+    // (SingletonHolder833) run on the document; null when no hook is assigned.
     internal static class SentinelHolder1272
     {
         internal static string[] Invoke(Func<Document, string[]> getStatusSelections, Document document) => getStatusSelections?.Invoke(document);
