@@ -249,7 +249,8 @@ namespace alleBex
             { 8056, -1 },
             // Core/Revit/Sleeves/Forms/SleevesConfigurationDialog.cs
             { 8076, (int)TextEditStyles.Standard },
-            { 8084, 1 },  // the two lookups differ by this flag
+            // 8080 and 8084 stay 0: a family lookup that takes inactive families groups every
+            // family of the model by the sleeve component, and one without it is a null key.
             // SelectionFilterEditButton.cs
             { 8172, 1 },  // the edit button's filter is embedded in its form
             { 8176, 1 },

@@ -57,6 +57,8 @@ namespace alleBex.Tests
         {
             Started.Ensure();
             TestModel model = ModelBuilder.Plan()
+                .Add(50, "Family", "OST_TitleBlocks", "Title block")
+                .Add(51, "FamilySymbol", "OST_TitleBlocks", "A1", new { family = 50, active = true })
                 .Add(60, "Family", "OST_GenericModel", "Sleeve")
                 .Add(61, "FamilySymbol", "OST_GenericModel", "Round", new { family = 60, active = true, parameters = new[] { ModelBuilder.Parameter("ESC_SLEEVE_TYPE_COMPONENT", "Sleeve"), ModelBuilder.Parameter("ESC_SLEEVE_SUBCOMPONENT", "Round") } })
                 .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, point = new[] { 0.0, 0, 0 }, parameters = new[] { ModelBuilder.Parameter("#35193", "Placed") } })
