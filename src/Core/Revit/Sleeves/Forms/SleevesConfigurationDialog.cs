@@ -139,8 +139,8 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             #endregion
 
             PlaceAlignmentLocksCheckEdit.Checked = InstanceHolder398.Get();
-            // The two lookups are built by the same call with a different flag, so the sleeve and
-            // box-out families are listed separately. Each maps a name to an array of strings.
+            // The two lookups are built by the same call, each with its own flag (both leave inactive
+            // families out). Each maps a name to an array of strings.
             SleeveFamilyLookup = SleeveBuilder.GetFamilySymbolsByName(ConstantTable.GetInt32(8080) != 0);
             BoxOutFamilyLookup = SleeveBuilder.GetFamilySymbolsByName(ConstantTable.GetInt32(8084) != 0);
             // This validation rule fails while a sleeve placement row has an error. Together with
