@@ -175,10 +175,10 @@ namespace alleBex
         internal static void Invoke(AlignmentAndSpacingPreferences preferences, int id) => preferences.SelectedReferencePlaneElementId = id;
     }
 
-    // A colour of the development-mode run drawing; no call site tells which.
+    // The colour of the back outlines in ViewGridCommand; no call site tells which, so a plain one.
     internal static class SelfHolder44
     {
-        internal static System.Drawing.Color Get() => throw new NotImplementedException("SelfHolder44: the colour of the back outlines in ViewGridCommand; no call site tells which colour");
+        internal static System.Drawing.Color Get() => System.Drawing.Color.Green;
     }
 
     internal static class SelfHolder45
@@ -490,11 +490,11 @@ namespace alleBex
         internal static string Invoke() => global::alleBex.Properties.Resources.SentinelHolder127;
     }
 
-    // Called for the previously used statuses of the sleeves configuration; nothing in src or
-    // the stand-ins reads earlier values of a named parameter from a document.
+    // The previously used statuses of the sleeves configuration: the hook SleeveBuilder.GetStatusSelections
+    // (SingletonHolder833) run on the document; null when no hook is assigned.
     internal static class SentinelHolder1272
     {
-        internal static string[] Invoke(string name, Document document) => throw new NotImplementedException("SentinelHolder1272: the earlier values named by a text in a document; no member in src or the stand-ins gives them");
+        internal static string[] Invoke(Func<Document, string[]> getStatusSelections, Document document) => getStatusSelections?.Invoke(document);
     }
 
     internal static class SentinelHolder21
