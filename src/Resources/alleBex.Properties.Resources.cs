@@ -298,7 +298,6 @@ namespace alleBex.Properties
         internal static string SingletonHolder745 => nameof(SingletonHolder745);
         internal static string SingletonHolder78 => nameof(SingletonHolder78);
         internal static string SingletonHolder812 => nameof(SingletonHolder812);
-        internal static string SingletonHolder833 => nameof(SingletonHolder833);
         internal static string SingletonHolder9 => nameof(SingletonHolder9);
         internal static string SingletonHolder982 => nameof(SingletonHolder982);
         internal static string Slot041 => nameof(Slot041);
