@@ -157,6 +157,63 @@ namespace alleBex.Tests
             manager.Close();
         }
 
+        /// <summary>
+        /// Three location boxes, the last two inside the first: the manager lists each box's name,
+        /// layout and scope box; Assign on the selected rows writes the nested names onto the boxes
+        /// and the pipe inside; closing with OK keeps every box's fields.
+        /// </summary>
+        [Fact]
+        public void LocationBreakdown_ThreeLocations_ListsAssignsAndKeepsTheirFields()
+        {
+            Started.Ensure();
+            object box(string name, string layout, string scopeBox) => new[]
+            {
+                ModelBuilder.Parameter("eV_LBS_Name", name), ModelBuilder.Parameter("eV_LBS_Type", "Zone"),
+                ModelBuilder.Parameter("eV_LBS_Layout", layout), ModelBuilder.Parameter("eV_LBS_ScopeBox", scopeBox),
+                ModelBuilder.Parameter("eV_LBS_Status", ""), ModelBuilder.Parameter("eV_LBS_Guid", ""),
+                ModelBuilder.Parameter("eV_LBS_LorbenixId", ""), ModelBuilder.Parameter("eV_LBS_Collected", 1),
+                ModelBuilder.Parameter("Family", "Location_eV_LBS", "ALL_MODEL_FAMILY_NAME"),
+            };
+            object[] written = { ModelBuilder.Parameter("eV_LBS_Name", ""), ModelBuilder.Parameter("eV_LBS_Type", ""), ModelBuilder.Parameter("eV_LBS_Layout", "") };
+            TestModel model = ModelBuilder.Plan()
+                .Add(60, "Family", "OST_GenericModel", "Location_eV_LBS")
+                .Add(61, "FamilySymbol", "OST_GenericModel", "Box", new { family = 60, active = true })
+                .Add(50, "Element", "OST_VolumeOfInterest", "North")
+                .Add(51, "Element", "OST_VolumeOfInterest", "South")
+                .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { -1.0, -5, -1 }, new[] { 20.0, 5, 20 } }, parameters = box("Old", "B1", "North") })
+                .Add(71, "FamilyInstance", "OST_GenericModel", "B", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 1.0, -2, 1 }, new[] { 4.0, 2, 4 } }, parameters = box("Old1", "L1", "South") })
+                .Add(72, "FamilyInstance", "OST_GenericModel", "C", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 11.0, -2, 1 }, new[] { 14.0, 2, 4 } }, parameters = box("Old2", "L2", "") })
+                .Pipe(100, 2, 3, 2, fields: new { parameters = written })
+                .Open();
+            Assert.Equal(Result.Succeeded, Commands.Run(new LocationBreakdownCommand(), model));
+            LocationBreakdownManager manager = Application.OpenForms.OfType<LocationBreakdownManager>().Single();
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(manager, "LocationBreakdownGridControl").MainView;
+            string[] cells(string column) => Enumerable.Range(0, view.RowCount).Select(row => view.GetRowCellDisplayText(row, view.Columns[column])).ToArray();
+
+            Assert.Equal(10, view.VisibleColumns.Count);
+            Assert.Equal(new[] { "Old", "Old1", "Old2" }, cells("LocationName"));
+            Assert.Equal(new[] { "B1", "L1", "L2" }, cells("LocationId"));
+            Assert.Equal(new[] { "North", "South", "" }, cells("ScopeBoxName"));
+
+            view.SelectAll();
+            using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+            {
+                manager.Controls.OfType<DevExpress.XtraBars.BarDockControl>().SelectMany(dock => dock.Controls.OfType<ToolStrip>())
+                    .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Text == "AssignLocationButton.Caption").PerformClick();
+                // The confirmation that the locations were assigned.
+                Assert.Single(dialogs.Closed);
+            }
+            Dialogs.Click(manager, "OKButton");
+            manager.Close();
+
+            Assert.Equal(new[] { "B1", "B1#98602L1", "B1#98602L2", "B1#98602L1" }, new[] { 70, 71, 72, 100 }.Select(id => model[id].LookupParameter("eV_LBS_Name").AsString()));
+            Assert.Equal("L1", model[100].LookupParameter("eV_LBS_Layout").AsString());
+            Assert.All(new[] { 70, 71, 72 }, id => Assert.Equal("Zone", model[id].LookupParameter("eV_LBS_Type").AsString()));
+            Assert.Equal(new[] { "B1", "L1", "L2" }, new[] { 70, 71, 72 }.Select(id => model[id].LookupParameter("eV_LBS_Layout").AsString()));
+            Assert.Equal(new[] { "North", "South", "" }, new[] { 70, 71, 72 }.Select(id => model[id].LookupParameter("eV_LBS_ScopeBox").AsString()));
+            Assert.All(new[] { 70, 71, 72 }, id => Assert.Equal("", model[id].LookupParameter("eV_LBS_LorbenixId").AsString()));
+        }
+
         /// <summary>The location-box family's path is built from hidden strings, so no family loads and the command stops on the missing family.</summary>
         [Fact]
         public void FamilyPlacement_StopsOnTheHiddenFamilyFileName()

@@ -15,20 +15,21 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         public LocationAreaData()
         { }
 
-        public LocationAreaData(LbsLocation locationData, LocationConfigurationData configuration, ViewSheet[] sheets, Dictionary<string, string> scopeBox)
+        public LocationAreaData(LbsLocation locationData, LocationConfigurationData configuration, ViewSheet[] sheets, Dictionary<string, Element> scopeBox)
             : this()
         {
             // GatherChanges is passed as a callback, so the change text is computed from current
             // values whenever the tracker asks, not once here.
             StatusInfo = new ChangeTracker(ConstantTable.GetValue(32468) != 0, () => GatherChanges());
             LocationData = locationData;
-            LocationName = LocationData.Status;
-            LocationId = LocationData.Name;
-            LorbenixId = LocationData.ScopeBox;
-            LocationStatus = LocationData.Guid;
+            LocationName = LocationData.Name;
+            LocationId = LocationData.Layout;
+            LorbenixId = LocationData.Guid;
+            LocationStatus = LocationData.Status;
+            Type = LocationData.Type;
             Layout = LocationData.IsLocked;
             TitleBlock = LocationData.LorbenixId;
-            ScopeBoxName = LocationData.Layout ?? "";
+            ScopeBoxName = LocationData.ScopeBox ?? "";
 
             // A stored scope box name missing from the given dictionary is cleared and the row is
             // flagged as a missing view. A null dictionary skips this check.
@@ -129,13 +130,10 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         {
             try
             {
-                LocationData.Status = LocationName;
-                // An empty scope box name is stored as null. Type is looked up by that name and is
-                // null when the name is not a key.
-                LocationData.Layout = StringExtensions.OrIfEmpty(ScopeBoxName, null);
-                LocationData.Type = CollectionHelper.GetValueOrDefault<string, string>(scopeBox, ScopeBoxName, null);
-                LocationData.ScopeBox = LorbenixId;
-                LocationData.Guid = LocationStatus;
+                LocationData.Status = LocationStatus;
+                // An empty scope box name is stored as null.
+                LocationData.ScopeBox = StringExtensions.OrIfEmpty(ScopeBoxName, null);
+                LocationData.Guid = LorbenixId;
                 LocationData.IsLocked = Layout;
                 LocationData.LorbenixId = TitleBlock;
                 // The filter string is written even when null, replacing any stored filter.

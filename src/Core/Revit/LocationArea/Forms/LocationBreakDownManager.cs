@@ -70,7 +70,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             CollectionHelper.AddRange(
                 LocationAreas,
                 LbsLocation.GetInstances(ResourceSource.Document, null)
-                    .Select(instance => new LocationAreaData(new LbsLocation(instance), Settings, viewSheets, LorbenixLocationLookup)));
+                    .Select(instance => new LocationAreaData(new LbsLocation(instance), Settings, viewSheets, ScopeBoxesLookup)));
             // Every row is validated once after loading, before the grid is bound.
             ChangeTrackerGridExtensions.ValidateAll(LocationAreas, null);
 
