@@ -347,7 +347,7 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        public string ToolTip { get; set; }
+        public string ToolTip { get; set; } = string.Empty;
 
         public int Width
         {
