@@ -229,16 +229,35 @@ namespace DevExpress.XtraTreeList
 
         public string ParentFieldName { get; set; } = string.Empty;
 
+        /// <summary>The row field that a node's check box shows and sets.</summary>
+        public string CheckBoxFieldName { get; set; } = "Checked";
+
         public ToolTipController ToolTipController { get; set; }
 
+        /// <summary>
+        /// The rows; a list that tells of its changes (IBindingList) rebuilds the nodes on each.
+        /// </summary>
         public object DataSource
         {
             get => dataSource;
             set
             {
+                if (dataSource is IBindingList previous)
+                {
+                    previous.ListChanged -= OnDataSourceListChanged;
+                }
                 dataSource = value;
+                if (dataSource is IBindingList list)
+                {
+                    list.ListChanged += OnDataSourceListChanged;
+                }
                 RefreshDataSource();
             }
+        }
+
+        private void OnDataSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            RefreshDataSource();
         }
 
         public TreeListNode FocusedNode
@@ -295,6 +314,10 @@ namespace DevExpress.XtraTreeList
             {
                 object row = rows[i];
                 TreeListNode node = new TreeListNode(this, i) { Tag = row };
+                if (ListSourceHelper.GetValue(row, CheckBoxFieldName) is bool isChecked)
+                {
+                    node.SetCheckedFromTree(isChecked);
+                }
                 object key = string.IsNullOrEmpty(KeyFieldName) ? null : ListSourceHelper.GetValue(row, KeyFieldName);
                 if (key != null && !byKey.ContainsKey(key))
                 {
@@ -551,6 +574,7 @@ namespace DevExpress.XtraTreeList.Nodes
             {
                 checkState = value;
                 TreeList.RunSynced(() => TreeNode.Checked = value == CheckState.Checked);
+                SetRowChecked();
             }
         }
 
@@ -600,6 +624,18 @@ namespace DevExpress.XtraTreeList.Nodes
         internal void SetCheckedFromTree(bool value)
         {
             checkState = value ? CheckState.Checked : CheckState.Unchecked;
+            SetRowChecked();
+        }
+
+        /// <summary>Writes the check state to the row's check box field, when it has one that can be set.</summary>
+        private void SetRowChecked()
+        {
+            object row = TreeList.GetRow(Id) ?? Tag;
+            PropertyDescriptor property = row == null || string.IsNullOrEmpty(TreeList.CheckBoxFieldName) ? null : ListSourceHelper.GetProperty(row, TreeList.CheckBoxFieldName);
+            if (property != null && !property.IsReadOnly && property.PropertyType == typeof(bool) && (bool)property.GetValue(row) != (checkState == CheckState.Checked))
+            {
+                property.SetValue(row, checkState == CheckState.Checked);
+            }
         }
 
         internal void UpdateTreeNode()
@@ -688,7 +724,7 @@ namespace DevExpress.XtraTreeList.Columns
 
         public string Caption { get; set; } = string.Empty;
 
-        public string ToolTip { get; set; }
+        public string ToolTip { get; set; } = string.Empty;
 
         public bool Visible { get; set; }
 
