@@ -637,9 +637,9 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
             this.ConfigurationFormAction.Location = new System.Drawing.Point(641, 351);
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.Size = new System.Drawing.Size(1, 1);
+            this.ConfigurationFormAction.Size = new System.Drawing.Size(931, 35);
             this.ConfigurationFormAction.TabIndex = 10;
-            this.ConfigurationFormAction.Visible = false;
+            this.ConfigurationFormAction.Dock = System.Windows.Forms.DockStyle.Bottom;
             // 
             // NameTextEdit
             // 

@@ -49,7 +49,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         private RepositoryItemLookUpEdit RulesInputTypeLookUpEdit;
         private SimpleButton UncheckAllCategoriesButton;
         private static Predicate<Category> DefaultCategoryFilter { get; } =
-            (Category category) => category.SubCategories.Size > 0;
+            (Category category) => category.SubCategories.Size == 0;
 
         internal static string DefaultHelpLink {get;set;}
         private SimpleButton CheckAllCategoriesButton;

@@ -121,7 +121,11 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
         public bool IsChecked { get; set; }
 
-        public bool Checked => IsChecked;
+        public bool Checked
+        {
+            get => IsChecked;
+            set => IsChecked = value;
+        }
     }
 
     /// <summary>
