@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Plumbing;
@@ -37,6 +38,72 @@ namespace alleBex.Tests
             Assert.Equal(2, count);
             Assert.True(view.GetElementOverrides(new ElementId(101)).Halftone);
             Assert.False(view.GetElementOverrides(new ElementId(10)).Halftone);
+        }
+
+        /// <summary>
+        /// The pane's add button (its grid navigator's Append) opens the designer through the add-in's
+        /// event queue, as the pane does; the designer lists the model's categories, OK adds the
+        /// filter to the pane, and a double-click on its row runs it. Under Mono each queued job
+        /// stops after it has run, in the focus handoff to Revit's window (README).
+        /// </summary>
+        [Fact]
+        public void SelectionFilterPane_AddedThroughTheDesigner_SelectsTheElementsOfItsCategory()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Pipe(101, 10, 20).Open();
+            // The pane saves its filters in the user's file: the test puts the file back.
+            string path = alleBex.Core.Revit.SelectionFilter.SelectionFilterRememberedData.UserStoragePath;
+            string saved = System.IO.File.Exists(path) ? System.IO.File.ReadAllText(path) : null;
+            // Revit shows the pane in its dock: a form stands in for it.
+            using (var dock = new System.Windows.Forms.Form())
+            try
+            {
+                var pane = new alleBex.Core.Revit.SelectionFilter.SelectionFilterDockPane();
+                dock.Controls.Add(pane);
+                dock.Show();
+                var grid = Dialogs.Find<DevExpress.XtraGrid.GridControl>(pane, "SelectionFilterGridControl");
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+                string[] listed = null;
+                Exception queued;
+                using (Dialogs.Answer<alleBex.Core.Revit.SelectionFilter.Forms.SelectionFilterDesigner>(d =>
+                {
+                    var tree = Dialogs.Find<DevExpress.XtraTreeList.TreeList>(d, "CategoryTreeList");
+                    var nodes = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().ToArray();
+                    listed = nodes.Select(node => node.GetDisplayText(tree.Columns[0])).ToArray();
+                    nodes.Single(node => node.GetDisplayText(tree.Columns[0]) == "PipeCurves").Checked = true;
+                    Dialogs.Find<DevExpress.XtraEditors.TextEdit>(d, "NameTextEdit").Text = "Pipes";
+                    Dialogs.Find<DevExpress.XtraEditors.CheckEdit>(d, "DefaultActionCheckEdit").Checked = true;
+                    Dialogs.Find<DevExpress.XtraEditors.ComboBoxEdit>(d, "DefaultActionComboEdit").EditValue = "Select";
+                    Dialogs.Click(d, "OKButton");
+                }))
+                {
+                    queued = Assert.Throws<System.Reflection.TargetInvocationException>(() => typeof(alleBex.Core.Revit.SelectionFilter.SelectionFilterDockPane)
+                        .GetMethod("SelectionFilterGridControl_ButtonClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(pane, new object[] { grid.EmbeddedNavigator, new DevExpress.XtraEditors.NavigatorButtonClickEventArgs(grid.EmbeddedNavigator.Buttons.Append) }));
+                }
+                Assert.IsType<EntryPointNotFoundException>(queued.InnerException);
+                Assert.Contains("PipeCurves", listed);
+                Assert.Contains("DuctCurves", listed);
+
+                view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(row => view.GetRow(row) == pane.Filters.Last());
+                Assert.Equal("Pipes", view.GetRowCellDisplayText(view.FocusedRowHandle, view.Columns["Name"]));
+                using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+                {
+                    queued = Assert.Throws<System.Reflection.TargetInvocationException>(() => typeof(System.Windows.Forms.Control)
+                        .GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(grid.Controls.OfType<System.Windows.Forms.DataGridView>().Single(), new object[] { EventArgs.Empty }));
+                    Assert.Empty(dialogs.Closed);
+                }
+                Assert.IsType<EntryPointNotFoundException>(queued.InnerException);
+                Assert.Equal(new[] { 100, 101 }, model.UIDocument.Selection.GetElementIds().Select(id => id.IntegerValue).OrderBy(id => id));
+            }
+            finally
+            {
+                if (saved == null)
+                    System.IO.File.Delete(path);
+                else
+                    System.IO.File.WriteAllText(path, saved);
+            }
         }
 
         /// <summary>A condition on a length compares as numbers the value typed in the document's display units (120" &gt; 90").</summary>
