@@ -190,7 +190,7 @@ namespace alleBex.Tests
             var view = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(manager, "LocationBreakdownGridControl").MainView;
             string[] cells(string column) => Enumerable.Range(0, view.RowCount).Select(row => view.GetRowCellDisplayText(row, view.Columns[column])).ToArray();
 
-            Assert.Equal(10, view.VisibleColumns.Count);
+            Assert.Equal(12, view.VisibleColumns.Count);  // its ten columns and the status columns of its change-tracked rows
             Assert.Equal(new[] { "Old", "Old1", "Old2" }, cells("LocationName"));
             Assert.Equal(new[] { "B1", "L1", "L2" }, cells("LocationId"));
             Assert.Equal(new[] { "North", "South", "" }, cells("ScopeBoxName"));
