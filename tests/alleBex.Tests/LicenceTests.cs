@@ -53,6 +53,38 @@ namespace alleBex.Tests
             Assert.False(LorbenixSession.IsAuthenticated());
         }
 
+        /// <summary>
+        /// The sign-in dialog's OK runs its validation, whose rule tries the sign-in with the typed user name
+        /// and password; the stand-in refuses it, so the dialog stays open, shows the error label and says why
+        /// in a message (under Mono the reason is where the queued sign-in check stops: user32).
+        /// </summary>
+        [Fact]
+        public void LoginDialog_Ok_TriesTheSignInAndShowsWhy()
+        {
+            // The start sets up the queue that the next sign-in check goes through.
+            Started.Ensure();
+            bool errorShown = false;
+            bool stayedOpen = false;
+            // OK is pressed from the dialog's own queue, so that the message it shows is closed as it comes.
+            using (Dialogs dialogs = Dialogs.Answer<LoginDialog>(d => d.BeginInvoke((Action)(() =>
+            {
+                Dialogs.Find<DevExpress.XtraEditors.TextEdit>(d, "UserNameTextEdit").Text = "user@example.com";
+                Dialogs.Find<DevExpress.XtraEditors.TextEdit>(d, "PasswordTextEdit").Text = "secret";
+                Dialogs.Click(d, "OKButton");
+                errorShown = Dialogs.Find<DevExpress.XtraEditors.LabelControl>(d, "ErrorMessageLabelControl").Visible;
+                stayedOpen = d.Visible;
+                d.Close();
+            }))))
+            {
+                dialogs.CloseUnexpected = true;
+                Assert.Throws<EntryPointNotFoundException>(() => Commands.Run(new LoginCommand(), null));
+            }
+
+            Assert.True(errorShown);
+            Assert.True(stayedOpen);
+            Assert.False(LorbenixSession.IsAuthenticated());
+        }
+
         /// <summary>An acceptance recorded for this version is not asked again at the next start; another version's is.</summary>
         [Fact]
         public void Eula_AcceptedForThisVersionOnly_IsAskedAgainForAnother()
