@@ -120,7 +120,7 @@ namespace alleBex
         public void HandleShutdown(UIControlledApplication application)
         {
             // Values are copied back into the settings object at shutdown.
-            Properties.Settings.Default.SettingFlag = AlleBexUtilities.SettingFlag;
+            Properties.Settings.Default.SettingFlag = AlleBexUtilities.LastFlag;
             Properties.Settings.Default.SettingIndex = AlleBexUtilities.SettingIndex;
         }
 

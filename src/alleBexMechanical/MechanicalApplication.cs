@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -28,6 +30,7 @@ namespace alleBexMechanical
             new PointStatusApplication(),
             new ReportingApplication(),
             new PropertiesPanelApplication(),
+            new SpoolSheetManager.Default(),
         };
 
         /// <summary>
@@ -57,7 +60,10 @@ namespace alleBexMechanical
 
         internal override void PopulateRibbonPanel(RibbonPanel ribbonPanel)
         {
-            ribbonPanel.AddButton<LoginCommand>();
+            // The button panel, set up when its pane is first shown, gets a tile for each button added below.
+            var buttons = new Dictionary<RibbonCommandBase, RibbonButton>();
+            DockablePaneRegistry.PaneShown += (sender, panel) => (panel as ButtonPanelForm)?.AddButtons(buttons);
+            LorbenixSession.LoginButton = ribbonPanel.AddButton<LoginCommand>();
             ribbonPanel.AddPushButtons<AboutCommand, HelpCommand, HelpCommand2>();
             ribbonPanel.AddPushButtons<IdeasCommand, SupportCommand, NotificationsCommand>();
             ribbonPanel.AddPushButtons<EulaAcceptanceCommand, UserSettingsCommand>();
@@ -109,6 +115,10 @@ namespace alleBexMechanical
             ribbonPanel.AddButton<SketchPlaneSelectionCommand>();
             ribbonPanel.AddButton<PostCommandCommand>();
             ribbonPanel.AddButton<ViewGridCommand>();
+            foreach (PushButton button in ribbonPanel.GetItems().OfType<PushButton>())
+            {
+                buttons.Add((RibbonCommandBase)Activator.CreateInstance(GetType().Assembly.GetType(button.ClassName)), button);
+            }
         }
 
         private protected override GlobalUserSettingsDataBase LoadUserSettingsData()
@@ -119,6 +129,9 @@ namespace alleBexMechanical
         private protected override void SaveUserSettingsData()
         {
             GlobalUserSettingsDataBase.Save(UserSettingsDataCore);
+            // The application settings that the shutdown and the hooks copied their values into.
+            alleBex.Core.Properties.Settings.Default.Save();
+            alleBex.Properties.Settings.Default.Save();
         }
 
         private protected override void LoadSharedParameters(Document document)

@@ -40,6 +40,22 @@ namespace alleBex.Tests
             Assert.Throws<TypeLoadException>(() => Commands.Run(new ShowFindElementsCommand(), model));
         }
 
+        /// <summary>
+        /// The button panel is joined at the start to the ribbon's buttons: when its control is first shown it gets a
+        /// tile for each. ProjectParametersCommand shows it, and under Mono stops at the pane's WPF host (above), so the
+        /// control is made and reported shown here as its load does. Under Mono the ribbon stops at its first button, so
+        /// the map is empty, and AddButtons itself stops on the map's entry type, which holds a RibbonButton (WPF images).
+        /// </summary>
+        [Fact]
+        public void ButtonPanel_Shown_GetsTheRibbonsButtonsUpToTheButtonType()
+        {
+            Model();
+
+            TypeLoadException stop = Assert.Throws<TypeLoadException>(() => DockablePaneRegistry.OnPaneShown(new ButtonPanelForm()));
+
+            Assert.Contains("RibbonButton", stop.Message);
+        }
+
         /// <summary>The hot key names a filter or a family in a pane whose control is built with the pane's WPF host, so there is none under Mono.</summary>
         [Fact]
         public void HotKeyCommands_StopOnTheMissingPaneControl()

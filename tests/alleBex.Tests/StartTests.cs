@@ -18,7 +18,7 @@ namespace alleBex.Tests
     public class StartTests
     {
         /// <summary>
-        /// The start, as Revit runs it: the EULA first (accepted here), then every start-up hook,
+        /// The start, as Revit runs it: the EULA first (accepted here), then every start-up hook (the spool sheet manager last),
         /// then the ribbon, where under Mono it stops: the ribbon's button types keep WPF images, so
         /// PopulateRibbonPanel can't be loaded (TypeLoadException) and the start reports Failed.
         /// Hooks register their panes and updaters only once per session, so one test checks them all.
@@ -44,17 +44,26 @@ namespace alleBex.Tests
             Assert.Equal(2, ParameterSyncApplication.ParameterSyncUpdaters.Count);
             Assert.All(ParameterSyncApplication.ParameterSyncUpdaters, u => Assert.True(Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterRegistered(u.GetUpdaterId())));
             Assert.True(Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterRegistered(PointStatusApplication.PointStatusUpdater.GetUpdaterId()));
+            // SpoolSheetManager's sheet queues and its five assembly updaters.
+            Assert.NotNull(SpoolSheetManager.CreateViewSheetEvent);
+            Assert.NotNull(SpoolSheetManager.CreatePreFabPackageViewSheetEvent);
+            Assert.All(new[] { "8527E187-3EDC-5443-101F-FD13C8556A1B", "5A9A476D-3356-8BFA-05E5-0599EC4EE41F", "7E63CDD0-52B3-4C12-82E3-4B9B50D84DBD", "FBFE5C8B-EB55-4DF0-BE29-A6FBE3941223", "6A62B47C-EE3D-DA0F-5F69-41A7C3917511" },
+                g => Assert.True(Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterRegistered(new UpdaterId(controlled.ActiveAddInId, new System.Guid(g)))));
             // PropertiesPanelApplication's document events.
             Assert.Contains(Handlers(application, "DocumentChanged"), h => h.Method.DeclaringType == typeof(PropertiesPanelApplication));
             Assert.Contains(Handlers(application, "DocumentClosing"), h => h.Method.DeclaringType == typeof(PropertiesPanelApplication));
             // The tab and its panel exist; under Mono the ribbon stops at the first button's image.
             Assert.Single(controlled.GetRibbonPanels(new MechanicalApplication().TabName));
 
-            // Shutdown: the hooks let go of the host's events and the user settings are saved.
+            // Shutdown: the hooks let go of the host's events and the user settings are saved, with the
+            // parameter-sync answer kept in the application settings so the next start doesn't ask it again.
             File.Delete(GlobalUserSettingsDataBase.GlobalUserSettingsFileName);
             Assert.Equal(Result.Succeeded, Started.Ensure().OnShutdown(controlled));
             Assert.DoesNotContain(Handlers(application, "DocumentChanged"), h => h.Method.DeclaringType == typeof(PropertiesPanelApplication));
             Assert.True(File.Exists(GlobalUserSettingsDataBase.GlobalUserSettingsFileName));
+            alleBex.Properties.Settings.Default.Reload();
+            Assert.NotNull(alleBex.Properties.Settings.Default.SettingFlag);
+            Assert.Equal(AlleBexUtilities.LastFlag, alleBex.Properties.Settings.Default.SettingFlag);
         }
 
         [Fact]
