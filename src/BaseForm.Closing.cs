@@ -8,12 +8,13 @@ namespace alleBex
     internal partial class ValidatedForm
     {
         /// <summary>
-        /// With AutoValidateOnFormClose on, a form whose validation fails stays open. A form that
-        /// closes records whether changes were made.
+        /// With AutoValidateOnFormClose on, a form closed with OK whose validation fails stays open;
+        /// a form closed otherwise leaves its input unchecked. A form that closes records whether
+        /// changes were made.
         /// </summary>
         private void OnFormClosing(object? sender, FormClosingEventArgs e)
         {
-            if (AutoValidateOnFormClose && !ValidateInput())
+            if (AutoValidateOnFormClose && DialogResult == DialogResult.OK && !ValidateInput())
             {
                 e.Cancel = true;
                 return;

@@ -50,7 +50,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                 .RequireChecked(RememberSigninCheckEdit, false);
 
             this.Validation.AddRule(new Func<string>(UpdateCpResult));
-            // The sign-in is this rule, so the dialog validates when OK closes it, whatever the shared setting.
+            // The sign-in is this rule, so OK validates the dialog, whatever the shared setting.
             this.AutoValidateOnFormClose = true;
 
             // A closing form is held open while DialogResult is OK. Any other result lets it
