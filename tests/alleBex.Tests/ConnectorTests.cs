@@ -28,7 +28,8 @@ namespace alleBex.Tests
         [Fact]
         public void ConnectedElements_PickedPipe_IsConnectedToTheAdjacentOpenEnd()
         {
-            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10).Pipe(101, 10, 20).Pipe(102, 30, 40).Open();
+            // The next pipe starts where the first ends up to rounding (0.1 + 0.2 is not 0.3).
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 0.3).Pipe(101, 0.1 + 0.2, 1).Pipe(102, 3, 4).Open();
             var helpers = ConnectedElementsCommand.DelegateCache.Instance;
 
             model.Document.RunInTransaction("Connect", () => helpers.GetConnectors(model[100]).ToList().ForEach(helpers.ConnectToAdjacent));

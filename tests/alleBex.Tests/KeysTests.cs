@@ -18,18 +18,6 @@ namespace alleBex.Tests
 
         private static Connector Only(TestModel model, int id) => RevitExtensions.GetConnectors(model[id]).Single();
 
-        /// <summary>What ConnectedElements does with an end that meets the next pipe's end up to rounding: it joins them.</summary>
-        [Fact]
-        public void ConnectedElements_EndsMeetingUpToRounding_AreJoined()
-        {
-            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 0.3).Pipe(101, 0.1 + 0.2, 1).Open();
-            var helpers = ConnectedElementsCommand.DelegateCache.Instance;
-
-            model.Document.RunInTransaction("Connect", () => helpers.GetConnectors(model[100]).ToList().ForEach(helpers.ConnectToAdjacent));
-
-            Assert.True(((MEPCurve)model[100]).ConnectorManager.Lookup(1).IsConnectedTo(((MEPCurve)model[101]).ConnectorManager.Lookup(0)));
-        }
-
         /// <summary>
         /// The size rules of the fabrication join, on a run laid at 30 degrees: a 1 x 0.5 connector fits a 0.5 x 1
         /// one turned a quarter turn (IsCompatibleWith), and a connector facing it up to a hair takes its width and
