@@ -421,7 +421,7 @@ namespace alleBex
       // The ends of the element, which have a place of their own.
       internal bool IsConnectorOfKind(Connector connector) => connector.ConnectorType == ConnectorType.End;
 
-      internal bool IsConnectorEligible(Connector connector) => !IsWithoutOrigin(connector);
+      internal bool IsConnectorEligible(Connector connector) => IsWithoutOrigin(connector);
 
       internal int GetConnectorSequence(Connector connector) => connector.Id;
 

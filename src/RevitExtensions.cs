@@ -9,9 +9,11 @@ namespace alleBex
 {
     internal static partial class RevitExtensions
     {
-        private static readonly IReadOnlyDictionary<AssemblyDetailViewOrientation, string> OrientationLabels;
+        // A title block's marker asks for an orientation's view under the orientation's own name.
+        private static readonly IReadOnlyDictionary<AssemblyDetailViewOrientation, string> OrientationLabels = Enum.GetValues(typeof(AssemblyDetailViewOrientation)).Cast<AssemblyDetailViewOrientation>().ToDictionary(orientation => orientation, orientation => orientation.ToString());
 
-        private static readonly HashSet<ConnectorType> ConnectorTypes;
+        // The physical ends that joints are made at: an element's ends, and a tap's place on a run.
+        private static readonly HashSet<ConnectorType> ConnectorTypes = new HashSet<ConnectorType> { ConnectorType.End, ConnectorType.Curve };
 
         /// <summary>
         /// Backtick that .NET reflection puts in generic type names before the type-parameter

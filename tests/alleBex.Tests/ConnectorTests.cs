@@ -111,8 +111,10 @@ namespace alleBex.Tests
 
         /// <summary>
         /// A fabrication branch that stops 0.5 ft short of a main, within the user's reconnect
-        /// tolerance, in a 3D view: the join places the branch on the main, connected to it, and
-        /// shows its summary.
+        /// tolerance, in a 3D view, its far end joined to the next straight: the join places the
+        /// branch on the main, connected to it, rejoins the next straight (which, as facing
+        /// straights are, is merged into the branch, so the run still ends where it did) and shows
+        /// its summary.
         /// </summary>
         [Fact]
         public void ConnectorJoin_FabricationBranchShortOfAMain_IsPlacedOnTheMain()
@@ -125,14 +127,20 @@ namespace alleBex.Tests
             };
             var branchEnds = new[]
             {
-                new { id = 0, origin = new[] { 10.0, 0.5, 10 }, direction = new[] { 0.0, -1, 0 }, domain = "DomainPiping", radius = 0.1 },
-                new { id = 1, origin = new[] { 10.0, 10, 10 }, direction = new[] { 0.0, 1, 0 }, domain = "DomainPiping", radius = 0.1 },
+                new { id = 0, origin = new[] { 10.0, 0.5, 10 }, direction = new[] { 0.0, -1, 0 }, domain = "DomainPiping", radius = 0.1, connectedTo = new int[0][] },
+                new { id = 1, origin = new[] { 10.0, 10, 10 }, direction = new[] { 0.0, 1, 0 }, domain = "DomainPiping", radius = 0.1, connectedTo = new[] { new[] { 202, 0 } } },
+            };
+            var nextEnds = new[]
+            {
+                new { id = 0, origin = new[] { 10.0, 10, 10 }, direction = new[] { 0.0, -1, 0 }, domain = "DomainPiping", radius = 0.1 },
+                new { id = 1, origin = new[] { 10.0, 15, 10 }, direction = new[] { 0.0, 1, 0 }, domain = "DomainPiping", radius = 0.1 },
             };
             TestModel model = new ModelBuilder()
                 .Add(10, "Level", "OST_Levels", "Level 1")
                 .Add(3, "View3D", "OST_Views", "3D", new { active = true })
                 .Add(200, "FabricationPart", "OST_FabricationPipework", "Main", new { curve = new[] { new[] { 0.0, 0, 10 }, new[] { 20.0, 0, 10 } }, level = 10, connectors = mainEnds })
                 .Add(201, "FabricationPart", "OST_FabricationPipework", "Branch", new { curve = new[] { new[] { 10.0, 0.5, 10 }, new[] { 10.0, 10, 10 } }, level = 10, connectors = branchEnds })
+                .Add(202, "FabricationPart", "OST_FabricationPipework", "Next", new { curve = new[] { new[] { 10.0, 10, 10 }, new[] { 10.0, 15, 10 } }, level = 10, connectors = nextEnds })
                 .Open();
             int before = new FilteredElementCollector(model.Document).GetElementCount();
             model.PickMany(200, 201);
@@ -155,7 +163,9 @@ namespace alleBex.Tests
             Connector branchEnd = ((FabricationPart)model[201]).ConnectorManager.Lookup(0);
             Assert.True(branchEnd.Origin.IsAlmostEqualTo(new XYZ(10, 0, 10)));
             Assert.True(branchEnd.IsConnectedTo(((FabricationPart)model[200]).ConnectorManager.Lookup(0)));
-            Assert.Equal(before, new FilteredElementCollector(model.Document).GetElementCount());
+            Assert.Equal(200, branchEnd.GetConnectedElement().Id.IntegerValue);
+            Assert.True(((FabricationPart)model[201]).ConnectorManager.Lookup(1).Origin.IsAlmostEqualTo(new XYZ(10, 15, 10)));
+            Assert.Equal(before - 1, new FilteredElementCollector(model.Document).GetElementCount());
         }
 
         /// <summary>Plain pipes have no fabrication connector to fill from: the join ends with its summary and places nothing.</summary>

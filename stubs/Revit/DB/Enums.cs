@@ -15,6 +15,7 @@ namespace Autodesk.Revit.DB
     {
         End,
         Logical,
+        Curve,
     }
 
     public enum ConnectorProfileType
