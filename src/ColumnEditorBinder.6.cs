@@ -166,7 +166,7 @@ namespace alleBex
 				items.Add(column);
 				definitions.UserDefinedColumnInfo.AddIfAdapted(column, defaultValues.Item4);
 			}
-			view.CustomUnboundColumnData += HandleCustomColumnData;
+			view.CustomUnboundColumnData += OnCustomUnboundColumnData;
 			return items.ToArray();
 		}
 	}

@@ -13,6 +13,21 @@ namespace alleBex
         private static readonly object HeaderButtonTag = new object();
 
         /// <summary>
+        /// Serves the parameter columns that AddParameterColumns adds: each carries its parameter's
+        /// id in Tag, and the row's parameter set reads and writes the value. Other unbound
+        /// columns have handlers of their own.
+        /// </summary>
+        private static void OnCustomUnboundColumnData(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs e)
+        {
+            if (!(e.Column.Tag is Autodesk.Revit.DB.ElementId parameterId) || !(e.Row is ElementCollection<Autodesk.Revit.DB.Element> row) || row.Parameters == null)
+                return;
+            if (e.IsGetData)
+                e.Value = row.Parameters.GetValue(parameterId);
+            else if (e.IsSetData)
+                row.Parameters.SetValue(parameterId, e.Value);
+        }
+
+        /// <summary>
         /// Adds a button at the top right of the control, left of the header buttons it already
         /// has; clicking it runs the action.
         /// </summary>

@@ -40,11 +40,11 @@ namespace alleBex
         }
 
         /// <summary>
-        /// The handles of the view's rows, in display order.
+        /// The handles of the view's selected rows: the rows that its callers act on.
         /// </summary>
         public static IEnumerable<int> GetRowHandles(this DevExpress.XtraGrid.Views.Base.ColumnView view)
         {
-            return Enumerable.Range(0, view.RowCount);
+            return view.GetSelectedRows();
         }
     }
 }

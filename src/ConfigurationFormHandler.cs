@@ -27,12 +27,11 @@ namespace alleBex
 
         /// <summary>
         /// Makes the two buttons the form's accept and cancel buttons, so Enter and Escape reach
-        /// them; OK closes the form with OK, as Cancel closes it with Cancel.
+        /// them.
         /// </summary>
         public ConfigurationFormHandler( ValidatedForm ownerForm, SimpleButton okButton, SimpleButton cancelButton )
             : this( ownerForm )
         {
-            okButton.DialogResult = DialogResult.OK;
             OwnerForm.AcceptButton = okButton;
             OwnerForm.CancelButton = cancelButton;
         }

@@ -198,6 +198,9 @@ namespace alleBex
                     }
                     throw new AbortedException();
 
+                // The configuration's counter options append a counter, as AddSuffixToNew does.
+                case ViewNameConflictOptions.AppendViewBurstInFolderIdCounter:
+                case ViewNameConflictOptions.AppendSheetBurstInFolderIdCounter:
                 case ViewNameConflictOptions.AddSuffixToNew:
                     sheet.SheetNumber = GetUniqueSheetName(sheetName);
                     return;
@@ -281,6 +284,8 @@ namespace alleBex
                         newViewName = viewName;
                         break;
 
+                    case ViewNameConflictOptions.AppendViewBurstInFolderIdCounter:
+                    case ViewNameConflictOptions.AppendSheetBurstInFolderIdCounter:
                     case ViewNameConflictOptions.AddSuffixToNew:
                         viewName = IncrementNameSuffix(viewName);
                         newViewName = viewName;

@@ -33,7 +33,10 @@ namespace alleBex
             T[] rows = items.ToArray();
             string familyName = null;
             string typeName = null;
-            if (rows.Any(row => StringExtensions.IsNullOrEmpty(row.TitleBlock)))
+            // Decided once here, since the callers write each row's title block before they ask
+            // for its type.
+            var prompted = new HashSet<T>(rows.Where(row => StringExtensions.IsNullOrEmpty(row.TitleBlock)));
+            if (prompted.Any())
             {
                 string defaultTitleBlock = rows.Select(row => row.TitleBlock).FirstOrDefault(name => !StringExtensions.IsNullOrEmpty(name));
                 (familyName, typeName) = GenerateSheetDialog.PromptSheetSelection(ResourceSource.Document, owner, title, defaultTitleBlock, null, includeNone);
@@ -44,8 +47,8 @@ namespace alleBex
                     return false;
                 }
             }
-            getTitleBlock = row => StringExtensions.IsNullOrEmpty(row.TitleBlock) ? familyName : row.TitleBlock;
-            getTitleBlockType = row => StringExtensions.IsNullOrEmpty(row.TitleBlock) ? typeName : row.TitleBlockType;
+            getTitleBlock = row => prompted.Contains(row) ? familyName : row.TitleBlock;
+            getTitleBlockType = row => prompted.Contains(row) ? typeName : row.TitleBlockType;
             return true;
         }
     }

@@ -932,6 +932,7 @@ namespace alleBex
             { 40504, -1 },  // no level
             { 40520, (int)RevitDB.ElementTypeGroup.ViewType3D },
             // RevitExtensions.v1.cs
+            { 40528, (int)RevitDB.BuiltInCategory.OST_TitleBlocks },  // every caller looks up title blocks
             { 40548, (int)RevitDB.CheckoutStatus.OwnedByOtherUser },  // owned by someone else
             { 40552, 1 }, { 40560, 1 },
             // RevitExtensions.7.cs

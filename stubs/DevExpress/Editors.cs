@@ -563,11 +563,20 @@ namespace DevExpress.XtraEditors
                 return;
             }
             int index = ComboBox.SelectedIndex;
-            if (index >= 0 && SetEditValueFromUser(listItems[index].Value))
+            if (index >= 0)
             {
-                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
-                SelectedValueChanged?.Invoke(this, EventArgs.Empty);
+                SetEditValueFromUser(listItems[index].Value);
             }
+        }
+
+        /// <summary>
+        /// A value set in code selects as the user's pick does.
+        /// </summary>
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+            SelectedValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void OnInnerTextChanged(object sender, EventArgs e)

@@ -157,6 +157,16 @@ namespace alleBex.Tests
             manager.Close();
         }
 
+        /// <summary>The fields of a location box; titleBlock is the title block it keeps.</summary>
+        private static object[] Box(string name, string layout, string scopeBox, string titleBlock = "") => new[]
+        {
+            ModelBuilder.Parameter("eV_LBS_Name", name), ModelBuilder.Parameter("eV_LBS_Type", "Zone"),
+            ModelBuilder.Parameter("eV_LBS_Layout", layout), ModelBuilder.Parameter("eV_LBS_ScopeBox", scopeBox),
+            ModelBuilder.Parameter("eV_LBS_Status", ""), ModelBuilder.Parameter("eV_LBS_Guid", ""),
+            ModelBuilder.Parameter("eV_LBS_LorbenixId", titleBlock), ModelBuilder.Parameter("eV_LBS_Collected", 1),
+            ModelBuilder.Parameter("Family", "Location_eV_LBS", "ALL_MODEL_FAMILY_NAME"),
+        };
+
         /// <summary>
         /// Three location boxes, the last two inside the first: the manager lists each box's name,
         /// layout and scope box; Assign on the selected rows writes the nested names onto the boxes
@@ -166,23 +176,15 @@ namespace alleBex.Tests
         public void LocationBreakdown_ThreeLocations_ListsAssignsAndKeepsTheirFields()
         {
             Started.Ensure();
-            object box(string name, string layout, string scopeBox) => new[]
-            {
-                ModelBuilder.Parameter("eV_LBS_Name", name), ModelBuilder.Parameter("eV_LBS_Type", "Zone"),
-                ModelBuilder.Parameter("eV_LBS_Layout", layout), ModelBuilder.Parameter("eV_LBS_ScopeBox", scopeBox),
-                ModelBuilder.Parameter("eV_LBS_Status", ""), ModelBuilder.Parameter("eV_LBS_Guid", ""),
-                ModelBuilder.Parameter("eV_LBS_LorbenixId", ""), ModelBuilder.Parameter("eV_LBS_Collected", 1),
-                ModelBuilder.Parameter("Family", "Location_eV_LBS", "ALL_MODEL_FAMILY_NAME"),
-            };
             object[] written = { ModelBuilder.Parameter("eV_LBS_Name", ""), ModelBuilder.Parameter("eV_LBS_Type", ""), ModelBuilder.Parameter("eV_LBS_Layout", "") };
             TestModel model = ModelBuilder.Plan()
                 .Add(60, "Family", "OST_GenericModel", "Location_eV_LBS")
                 .Add(61, "FamilySymbol", "OST_GenericModel", "Box", new { family = 60, active = true })
                 .Add(50, "Element", "OST_VolumeOfInterest", "North")
                 .Add(51, "Element", "OST_VolumeOfInterest", "South")
-                .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { -1.0, -5, -1 }, new[] { 20.0, 5, 20 } }, parameters = box("Old", "B1", "North") })
-                .Add(71, "FamilyInstance", "OST_GenericModel", "B", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 1.0, -2, 1 }, new[] { 4.0, 2, 4 } }, parameters = box("Old1", "L1", "South") })
-                .Add(72, "FamilyInstance", "OST_GenericModel", "C", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 11.0, -2, 1 }, new[] { 14.0, 2, 4 } }, parameters = box("Old2", "L2", "") })
+                .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { -1.0, -5, -1 }, new[] { 20.0, 5, 20 } }, parameters = Box("Old", "B1", "North") })
+                .Add(71, "FamilyInstance", "OST_GenericModel", "B", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 1.0, -2, 1 }, new[] { 4.0, 2, 4 } }, parameters = Box("Old1", "L1", "South") })
+                .Add(72, "FamilyInstance", "OST_GenericModel", "C", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 11.0, -2, 1 }, new[] { 14.0, 2, 4 } }, parameters = Box("Old2", "L2", "") })
                 .Pipe(100, 2, 3, 2, fields: new { parameters = written })
                 .Open();
             Assert.Equal(Result.Succeeded, Commands.Run(new LocationBreakdownCommand(), model));
@@ -212,6 +214,65 @@ namespace alleBex.Tests
             Assert.Equal(new[] { "B1", "L1", "L2" }, new[] { 70, 71, 72 }.Select(id => model[id].LookupParameter("eV_LBS_Layout").AsString()));
             Assert.Equal(new[] { "North", "South", "" }, new[] { 70, 71, 72 }.Select(id => model[id].LookupParameter("eV_LBS_ScopeBox").AsString()));
             Assert.All(new[] { 70, 71, 72 }, id => Assert.Equal("", model[id].LookupParameter("eV_LBS_LorbenixId").AsString()));
+        }
+
+        /// <summary>
+        /// Three location boxes, the last keeping the title block TB: the manager closed with no
+        /// edit asks nothing. With TB and its type A1 chosen for the two selected rows, Generate
+        /// sheets gives each a sheet of that type under the configured number, the second (on a
+        /// taken number) under the default counter option; a second Generate does so again.
+        /// </summary>
+        [Fact]
+        public void LocationBreakdown_GenerateSheets_MakesTheSelectedRowsSheetsOfTheChosenTitleBlock()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan()
+                .Add(60, "Family", "OST_GenericModel", "Location_eV_LBS")
+                .Add(61, "FamilySymbol", "OST_GenericModel", "Box", new { family = 60, active = true })
+                .Add(50, "Element", "OST_VolumeOfInterest", "North")
+                .Add(30, "Family", "OST_TitleBlocks", "TB")
+                .Add(31, "FamilySymbol", "OST_TitleBlocks", "A0", new { family = 30, active = true })
+                .Add(32, "FamilySymbol", "OST_TitleBlocks", "A1", new { family = 30, active = true })
+                .Add(40, "ViewFamilyType", null, "3D View", new { viewFamily = "ThreeDimensional" })
+                .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, level = 10, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { -1.0, -5, -1 }, new[] { 20.0, 5, 20 } }, parameters = Box("A", "L1", "North") })
+                .Add(71, "FamilyInstance", "OST_GenericModel", "B", new { type = 61, level = 10, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 30.0, -2, 1 }, new[] { 34.0, 2, 4 } }, parameters = Box("B", "L2", "North") })
+                .Add(72, "FamilyInstance", "OST_GenericModel", "C", new { type = 61, level = 10, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 41.0, -2, 1 }, new[] { 44.0, 2, 4 } }, parameters = Box("C", "L3", "", "TB") })
+                .Open();
+            model.Document.StoreConfigurationData(new Core.Revit.LocationArea.LocationConfigurationData { SheetNumberingStartText = "S-100" });
+            LocationBreakdownManager Open()
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new LocationBreakdownCommand(), model));
+                return Application.OpenForms.OfType<LocationBreakdownManager>().Single();
+            }
+            using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+            {
+                Open().Close();
+                Assert.Empty(dialogs.Closed);
+            }
+            LocationBreakdownManager manager = Open();
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(manager, "LocationBreakdownGridControl").MainView;
+            view.ClearSelection();
+            foreach (int row in new[] { 0, 1 })
+            {
+                view.SelectRow(row);
+                view.SetRowCellValue(row, view.Columns["TitleBlock"], "TB");
+                view.SetRowCellValue(row, view.Columns["TitleBlockType"], "A1");
+            }
+            ToolStripItem generate = manager.Controls.OfType<DevExpress.XtraBars.BarDockControl>().SelectMany(dock => dock.Controls.OfType<ToolStrip>())
+                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text == "GenerateSheetsButton.Caption");
+            using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+            {
+                generate.PerformClick();
+                generate.PerformClick();
+                Assert.Empty(dialogs.Closed);
+            }
+            Dialogs.Click(manager, "OKButton");
+            manager.Close();
+
+            ViewSheet[] sheets = new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().ToArray();
+            Assert.Equal(4, sheets.Select(sheet => sheet.SheetNumber).Distinct().Count());
+            Assert.All(sheets, sheet => Assert.StartsWith("S-100", sheet.SheetNumber));
+            Assert.All(sheets, sheet => Assert.Equal("A1", sheet.GetTitleBlock().Symbol.Name));
         }
 
         /// <summary>The location-box family's path is built from hidden strings, so no family loads and the command stops on the missing family.</summary>

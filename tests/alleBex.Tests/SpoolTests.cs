@@ -51,8 +51,8 @@ namespace alleBex.Tests
 
         /// <summary>
         /// Two spool assemblies on level 10, spool 8 named with its sheet, spool 9 not yet named;
-        /// pipes 100 and 101 are their parts, pipe 102 is in no spool, and the title block A1 of
-        /// family TB is loaded.
+        /// pipes 100 and 101 are their parts, pipe 102 is in no spool, and the title block family
+        /// TB is loaded with its types A0 and A1.
         /// </summary>
         private static TestModel Spools() => Spooling(ModelBuilder.Plan()
             .Pipe(100, 0, 10, fields: new { assembly = 8, parameters = new[] { SpoolName(Named) } })
@@ -61,6 +61,7 @@ namespace alleBex.Tests
             .Add(8, "AssemblyInstance", "OST_Assemblies", "Spool 1", new { level = 10, parameters = new[] { SpoolName(Named) } })
             .Add(9, "AssemblyInstance", "OST_Assemblies", "Spool 2", new { level = 10, parameters = new[] { SpoolName("") } })
             .Add(30, "Family", "OST_TitleBlocks", "TB")
+            .Add(29, "FamilySymbol", "OST_TitleBlocks", "A0", new { family = 30, active = true })
             .Add(31, "FamilySymbol", "OST_TitleBlocks", "A1", new { family = 30, active = true })
             .Add(20, "ViewSheet", null, Named, new { sheetNumber = Named, parameters = new[] { SpoolName(Named) } })
             .Open());
@@ -90,6 +91,63 @@ namespace alleBex.Tests
                 Assert.Equal(20, package.ViewSheet.Id.IntegerValue);
             }
         }
+
+        /// <summary>
+        /// The Spool Manager as the start hands it over, on an unsaved model (the only kind whose
+        /// spools it lists): it stays open once painted and shows its columns. Generate sheets on
+        /// the selected spool 9 asks for the title block, offering the model's; its OK gives that
+        /// spool alone a sheet of the chosen family and type, after which its row is done, so
+        /// closing asks nothing.
+        /// </summary>
+        [Fact]
+        public void SpoolManager_GenerateSheets_GivesTheSelectedSpoolASheetOfTheChosenTitleBlock()
+        {
+            Started.Ensure();
+            TestModel model = Spools();
+            typeof(Document).GetProperty("PathName").SetValue(model.Document, "");
+            string[] offered = null;
+            using (Dialogs dialogs = Dialogs.Answer<SpoolManager<SpoolManagerData>>(form =>
+            {
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(form, "SpoolsGridControl").MainView;
+                form.Refresh();
+                Assert.False(form.IsDisposed);
+                Assert.Contains(view.Columns["TitleBlock"], view.VisibleColumns.Cast<DevExpress.XtraGrid.Columns.GridColumn>());
+                int row = Enumerable.Range(0, view.RowCount).Single(handle => ((SpoolManagerData)view.GetRow(handle)).SpoolId.IntegerValue == 9);
+                view.ClearSelection();
+                view.SelectRow(row);
+                using (Dialogs.Answer<Core.Revit.Sheets.Forms.GenerateSheetDialog>(prompt =>
+                {
+                    var family = Dialogs.Find<DevExpress.XtraEditors.ComboBoxEdit>(prompt, "TitleBlockComboEdit");
+                    var type = Dialogs.Find<DevExpress.XtraEditors.ComboBoxEdit>(prompt, "TitleBlockTypeComboEdit");
+                    family.SelectedIndex = family.Properties.Items.IndexOf("TB");
+                    offered = type.Properties.Items.Cast<string>().ToArray();
+                    type.SelectedIndex = type.Properties.Items.IndexOf("A1");
+                    Dialogs.Click(prompt, "OKButton");
+                    // An OK that does not end the dialog would leave it open for good.
+                    if (prompt.DialogResult != System.Windows.Forms.DialogResult.OK)
+                        prompt.Close();
+                }))
+                {
+                    ToolStripItems(form).First(item => item.Text == "GenerateSheetsButton.Caption").PerformClick();
+                }
+                Assert.False(((SpoolManagerData)view.GetRow(row)).IsTrackerActive());
+                form.Close();
+            }))
+            {
+                dialogs.CloseUnexpected = true;
+                Assert.Equal(Result.Succeeded, Commands.Run(new SpoolManagerCommand(), model));
+                Assert.Empty(dialogs.Closed);
+            }
+
+            Assert.Equal(new[] { "A0", "A1" }, offered);
+            ViewSheet sheet = new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().Single(s => s.Id.IntegerValue != 20);
+            Assert.Equal("Spool 2", sheet.SheetNumber);
+            Assert.Equal("TB/A1", sheet.GetTitleBlock().Symbol.FamilyName + "/" + sheet.GetTitleBlock().Symbol.Name);
+        }
+
+        private static System.Collections.Generic.IEnumerable<System.Windows.Forms.ToolStripItem> ToolStripItems(System.Windows.Forms.Control root) =>
+            root.Controls.OfType<System.Windows.Forms.ToolStrip>().SelectMany(strip => strip.Items.Cast<System.Windows.Forms.ToolStripItem>())
+                .Concat(root.Controls.Cast<System.Windows.Forms.Control>().SelectMany(ToolStripItems));
 
         [Fact]
         public void SpoolSheets_NoSpoolNameConfigured_CreatesNoSheet()

@@ -29,7 +29,7 @@ namespace Autodesk.Revit.DB
     ///     "id": 100, "class": "Pipe", "category": "OST_PipeCurves", "name": "Pipe 1",
     ///     "type": 30, "family": 20, "level": 10, "host": 5, "superComponent": 7, "assembly": 8, "group": 9, "ownerView": 3,
     ///     "point": [ x, y, z ], "rotation": 0, "curve": [ [ x, y, z ], [ x, y, z ] ], "box": [ [ min ], [ max ] ],
-    ///     "elevation": 0, "active": true, "partType": "Elbow", "sheetNumber": "A1", "width": 0.5, "shared": false,
+    ///     "elevation": 0, "active": true, "partType": "Elbow", "sheetNumber": "A1", "viewFamily": "ThreeDimensional", "width": 0.5, "shared": false,
     ///     "service": 1, "straight": true, "hanger": false, "rods": [ { "end": [ x, y, z ], "length": 1 } ], "domain": 0,
     ///     "serviceType": 0, "productListEntry": -1, "productList": [ "..." ], "insulationType": "...", "dimensions": { "Length": 1 }, "customData": { "1": "text" },
     ///     "link": "other.json",
@@ -172,6 +172,9 @@ namespace Autodesk.Revit.DB
                     break;
                 case ViewSheet sheet:
                     sheet.SheetNumber = (string)item["sheetNumber"] ?? string.Empty;
+                    break;
+                case ViewFamilyType viewFamilyType when item["viewFamily"] != null:
+                    viewFamilyType.ViewFamily = ParseEnum<ViewFamily>((string)item["viewFamily"]);
                     break;
                 case FabricationPart part:
                     part.ServiceId = (int?)item["service"] ?? -1;

@@ -19,7 +19,8 @@ namespace alleBex.Core.Revit.UI
         }
 
         /// <summary>
-        /// True once the item has changed; only a tracking tracker becomes active.
+        /// True once the item has changed, until it is processed (Computed); only a tracking
+        /// tracker becomes active.
         /// </summary>
         public bool IsActive { get; set; }
 
@@ -29,7 +30,11 @@ namespace alleBex.Core.Revit.UI
             set
             {
                 changeTrackerState = value;
-                if (enableTracking && value != ChangeTrackerState.NoChange)
+                if (value == ChangeTrackerState.Computed)
+                {
+                    IsActive = false;
+                }
+                else if (enableTracking && value != ChangeTrackerState.NoChange)
                 {
                     IsActive = true;
                 }
@@ -42,7 +47,8 @@ namespace alleBex.Core.Revit.UI
 
         /// <summary>
         /// Runs the validator: a message becomes the error and puts the item in the error state.
-        /// Returns true when the item is valid.
+        /// Returns true when the item is valid. A failed check is no change of the item's own, so
+        /// it leaves the tracker as active as it was.
         /// </summary>
         public bool HasChanges()
         {
@@ -51,7 +57,7 @@ namespace alleBex.Core.Revit.UI
             {
                 return true;
             }
-            ChangeTrackerState = ChangeTrackerState.Error;
+            changeTrackerState = ChangeTrackerState.Error;
             return false;
         }
     }

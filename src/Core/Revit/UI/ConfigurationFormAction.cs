@@ -548,6 +548,7 @@ internal class ConfigurationFormAction : XtraUserControl
             // 
             // OKButton
             // 
+            this.OKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.OKButton, "OKButton");
             this.OKButton.Name = "OKButton";
             // 
