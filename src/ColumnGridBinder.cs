@@ -57,9 +57,9 @@ namespace alleBex
         private readonly Control ParentControl;
 
         /// <summary>
-        /// Predicate for determining if row is editable.
+        /// Predicate for determining if row is read-only; by default no row is.
         /// </summary>
-        private System.Func<T, bool> ItemReadOnlyPredicate { get; set; } = _ => true;
+        private System.Func<T, bool> ItemReadOnlyPredicate { get; set; } = _ => false;
 
         private bool dimReadOnlyColumns;
 

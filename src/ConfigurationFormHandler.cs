@@ -27,13 +27,16 @@ namespace alleBex
 
         /// <summary>
         /// Makes the two buttons the form's accept and cancel buttons, so Enter and Escape reach
-        /// them.
+        /// them. Their DialogResult closes a modal form; a modeless form is closed by their click.
         /// </summary>
         public ConfigurationFormHandler( ValidatedForm ownerForm, SimpleButton okButton, SimpleButton cancelButton )
             : this( ownerForm )
         {
             OwnerForm.AcceptButton = okButton;
             OwnerForm.CancelButton = cancelButton;
+            EventHandler closeModeless = ( sender, e ) => { if( !OwnerForm.Modal ) OwnerForm.Close(); };
+            okButton.Click += closeModeless;
+            cancelButton.Click += closeModeless;
         }
 
         /// <summary>

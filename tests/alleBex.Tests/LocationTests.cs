@@ -206,7 +206,7 @@ namespace alleBex.Tests
                 Assert.Single(dialogs.Closed);
             }
             Dialogs.Click(manager, "OKButton");
-            manager.Close();
+            Assert.True(manager.IsDisposed);
 
             Assert.Equal(new[] { "B1", "B1#98602L1", "B1#98602L2", "B1#98602L1" }, new[] { 70, 71, 72, 100 }.Select(id => model[id].LookupParameter("eV_LBS_Name").AsString()));
             Assert.Equal("L1", model[100].LookupParameter("eV_LBS_Layout").AsString());
@@ -217,8 +217,52 @@ namespace alleBex.Tests
         }
 
         /// <summary>
-        /// Three location boxes, the last keeping the title block TB: the manager closed with no
-        /// edit asks nothing. With TB and its type A1 chosen for the two selected rows, Generate
+        /// A location's status and another's scope box chosen in the editors that a click on their
+        /// cells opens: Cancel asks to discard the pending edits and No keeps the manager open with
+        /// them; OK writes them onto the location boxes and closes the manager. The columns bound
+        /// read-only open no editor.
+        /// </summary>
+        [Fact]
+        public void LocationBreakdown_CellsEditedThenOk_AreWrittenOntoTheLocationBoxes()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan()
+                .Add(60, "Family", "OST_GenericModel", "Location_eV_LBS")
+                .Add(61, "FamilySymbol", "OST_GenericModel", "Box", new { family = 60, active = true })
+                .Add(50, "Element", "OST_VolumeOfInterest", "North")
+                .Add(51, "Element", "OST_VolumeOfInterest", "South")
+                .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { -1.0, -5, -1 }, new[] { 20.0, 5, 20 } }, parameters = Box("A", "L1", "North") })
+                .Add(71, "FamilyInstance", "OST_GenericModel", "B", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 30.0, -2, 1 }, new[] { 34.0, 2, 4 } }, parameters = Box("B", "L2", "South") })
+                .Add(72, "FamilyInstance", "OST_GenericModel", "C", new { type = 61, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 41.0, -2, 1 }, new[] { 44.0, 2, 4 } }, parameters = Box("C", "L3", "") })
+                .Open();
+            model.Document.StoreConfigurationData(new Core.Revit.LocationArea.LocationConfigurationData { StatusColors = new[] { new Core.Revit.LocationArea.StatusColor { Name = "Done" } } });
+            Assert.Equal(Result.Succeeded, Commands.Run(new LocationBreakdownCommand(), model));
+            LocationBreakdownManager manager = Application.OpenForms.OfType<LocationBreakdownManager>().Single();
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(manager, "LocationBreakdownGridControl").MainView;
+
+            Assert.Null(Dialogs.ShowEditor(view, 0, "LocationName"));
+            Assert.Null(Dialogs.ShowEditor(view, 0, "TitleBlock"));
+            Dialogs.ShowEditor(view, 0, "LocationStatus").EditValue = "Done";
+            view.CloseEditor();
+            Dialogs.ShowEditor(view, 2, "ScopeBoxName").EditValue = "North";
+            view.CloseEditor();
+            using (Dialogs dialogs = new Dialogs { CloseUnexpected = true })
+            {
+                Dialogs.Click(manager, "Cancel_Button");
+                // The question whether to discard the edits, answered No.
+                Assert.Single(dialogs.Closed);
+            }
+            Assert.True(manager.Visible);
+            Dialogs.Click(manager, "OKButton");
+
+            Assert.True(manager.IsDisposed);
+            Assert.Equal(new[] { "Done", "", "" }, new[] { 70, 71, 72 }.Select(id => model[id].LookupParameter("eV_LBS_Status").AsString()));
+            Assert.Equal(new[] { "North", "South", "North" }, new[] { 70, 71, 72 }.Select(id => model[id].LookupParameter("eV_LBS_ScopeBox").AsString()));
+        }
+
+        /// <summary>
+        /// Three location boxes keeping the title block TB: the manager closed with no edit asks
+        /// nothing. With its type A1 chosen for the two selected rows, Generate
         /// sheets gives each a sheet of that type under the configured number, the second (on a
         /// taken number) under the default counter option; a second Generate does so again.
         /// </summary>
@@ -234,8 +278,8 @@ namespace alleBex.Tests
                 .Add(31, "FamilySymbol", "OST_TitleBlocks", "A0", new { family = 30, active = true })
                 .Add(32, "FamilySymbol", "OST_TitleBlocks", "A1", new { family = 30, active = true })
                 .Add(40, "ViewFamilyType", null, "3D View", new { viewFamily = "ThreeDimensional" })
-                .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, level = 10, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { -1.0, -5, -1 }, new[] { 20.0, 5, 20 } }, parameters = Box("A", "L1", "North") })
-                .Add(71, "FamilyInstance", "OST_GenericModel", "B", new { type = 61, level = 10, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 30.0, -2, 1 }, new[] { 34.0, 2, 4 } }, parameters = Box("B", "L2", "North") })
+                .Add(70, "FamilyInstance", "OST_GenericModel", "A", new { type = 61, level = 10, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { -1.0, -5, -1 }, new[] { 20.0, 5, 20 } }, parameters = Box("A", "L1", "North", "TB") })
+                .Add(71, "FamilyInstance", "OST_GenericModel", "B", new { type = 61, level = 10, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 30.0, -2, 1 }, new[] { 34.0, 2, 4 } }, parameters = Box("B", "L2", "North", "TB") })
                 .Add(72, "FamilyInstance", "OST_GenericModel", "C", new { type = 61, level = 10, point = new[] { 0.0, 0, 0 }, box = new[] { new[] { 41.0, -2, 1 }, new[] { 44.0, 2, 4 } }, parameters = Box("C", "L3", "", "TB") })
                 .Open();
             model.Document.StoreConfigurationData(new Core.Revit.LocationArea.LocationConfigurationData { SheetNumberingStartText = "S-100" });
@@ -255,7 +299,6 @@ namespace alleBex.Tests
             foreach (int row in new[] { 0, 1 })
             {
                 view.SelectRow(row);
-                view.SetRowCellValue(row, view.Columns["TitleBlock"], "TB");
                 view.SetRowCellValue(row, view.Columns["TitleBlockType"], "A1");
             }
             ToolStripItem generate = manager.Controls.OfType<DevExpress.XtraBars.BarDockControl>().SelectMany(dock => dock.Controls.OfType<ToolStrip>())
@@ -267,7 +310,7 @@ namespace alleBex.Tests
                 Assert.Empty(dialogs.Closed);
             }
             Dialogs.Click(manager, "OKButton");
-            manager.Close();
+            Assert.True(manager.IsDisposed);
 
             ViewSheet[] sheets = new FilteredElementCollector(model.Document).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().ToArray();
             Assert.Equal(4, sheets.Select(sheet => sheet.SheetNumber).Distinct().Count());

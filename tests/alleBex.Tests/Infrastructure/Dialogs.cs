@@ -84,6 +84,15 @@ namespace alleBex.Tests
             ((IButtonControl)button).PerformClick();
         }
 
+        /// <summary>Opens the editor of a cell as a click on it does: the view's editor for its focused cell; null where none opens.</summary>
+        public static DevExpress.XtraEditors.BaseEdit ShowEditor(DevExpress.XtraGrid.Views.Base.ColumnView view, int row, string column)
+        {
+            view.FocusedRowHandle = row;
+            view.FocusedColumn = view.Columns[column];
+            typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetMethod("ShowEditor", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(view, null);
+            return view.ActiveEditor;
+        }
+
         public void Dispose()
         {
             timer.Stop();
