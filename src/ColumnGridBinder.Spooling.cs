@@ -16,12 +16,12 @@ namespace alleBex
 
         /// <summary>
         /// The item type that gets the status columns, which read IStatusProvider rows: the binder's
-        /// T when its rows provide a status (the Spool Manager's spools and packages), otherwise
-        /// untyped rows (the data-table pick), never rows of another type.
+        /// T when its rows provide a status (the Spool Manager's spools and packages), never rows of
+        /// another type or untyped rows (a data table's).
         /// </summary>
         private static class UsedFormTypeHandle
         {
-            internal static RuntimeTypeHandle GetTypeHandle() => typeof(IStatusProvider).IsAssignableFrom(typeof(T)) ? typeof(T).TypeHandle : typeof(object).TypeHandle;
+            internal static RuntimeTypeHandle GetTypeHandle() => typeof(IStatusProvider).IsAssignableFrom(typeof(T)) ? typeof(T).TypeHandle : typeof(IStatusProvider).TypeHandle;
         }
     }
 }

@@ -1061,7 +1061,7 @@ namespace alleBex
 
     internal static class InstanceHolder1210
     {
-        internal static DevExpress.XtraGrid.Columns.GridColumnCollection Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view) => view.Columns;
+        internal static DevExpress.XtraGrid.Views.Grid.GridView Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view) => (DevExpress.XtraGrid.Views.Grid.GridView)view;
     }
 
 

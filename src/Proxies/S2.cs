@@ -527,7 +527,7 @@ namespace alleBex
 
     internal static class SingletonHolder1233
     {
-        internal static void Invoke(GridColumnCollection columns, GridColumn column) => columns.Add(column);
+        internal static void Invoke(GridView view, GridColumn column) => view.FocusedColumn = column;
     }
 
     internal static class SingletonHolder1243

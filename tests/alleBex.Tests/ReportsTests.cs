@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.Reporting;
@@ -84,6 +85,45 @@ namespace alleBex.Tests
             }
 
             Assert.Contains(new TablesConfigurationData().RevitFieldName + "=", model.Stored);
+        }
+
+        /// <summary>
+        /// A stored table opened from the tables form with Edit table: a cell edited in the editor
+        /// that a click opens is in the stored table after both forms' OK.
+        /// </summary>
+        [Fact]
+        public void ConfigureTables_EditTable_KeepsTheEditedCell()
+        {
+            Started.Ensure();
+            TestModel model = ModelBuilder.Plan().Open();
+            var data = new System.Data.DataTable("T");
+            data.Columns.Add("A");
+            data.Rows.Add("x");
+            var table = new TableInfo { Name = "T" };
+            table.DataTable = data;
+            model.Document.StoreConfigurationData(new TablesConfigurationData { TableSources = new[] { table } });
+            using (Dialogs.Answer<Form>(f =>
+            {
+                ((DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(f, "TablesGridControl").MainView).SelectRow(0);
+                using (Dialogs.Answer<Core.Revit.Reporting.Forms.TableDataDialog>(d =>
+                {
+                    var view = (DevExpress.XtraGrid.Views.Base.ColumnView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(d, "DataGridControl").MainView;
+                    Dialogs.ShowEditor(view, 0, "A").EditValue = "q";
+                    view.CloseEditor();
+                    Dialogs.Click(d, "OKButton");
+                }))
+                {
+                    // Edit table: the form's toolbar is a standalone bar with no dock control of its own, which the stand-in shows nowhere.
+                    var edit = (DevExpress.XtraBars.BarItem)f.GetType().GetField("EditTableButtonItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+                    typeof(DevExpress.XtraBars.BarItem).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(edit, null);
+                }
+                Dialogs.Click(f, "OKButton");
+            }))
+            {
+                Assert.Equal(Result.Succeeded, Commands.Run(new ConfigureTablesCommand(), model));
+            }
+
+            Assert.Equal("q", model.Document.GetConfiguration<TablesConfigurationData>().TableSources.Single().DataTable.Rows[0]["A"]);
         }
 
         [Fact]
