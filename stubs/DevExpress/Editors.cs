@@ -874,7 +874,8 @@ namespace DevExpress.XtraEditors
         protected override void ShowEditValue()
         {
             base.ShowEditValue();
-            InnerControl.BackColor = Color.IsEmpty ? SystemColors.Window : Color;
+            // A WinForms text box takes no transparent back colour: its colour is shown opaque.
+            InnerControl.BackColor = Color.IsEmpty ? SystemColors.Window : Color.FromArgb(255, Color);
         }
 
         protected override void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
