@@ -82,8 +82,7 @@ namespace alleBex
         }
 
         /// <summary>
-        /// Like DecompressGZip, text that is not Base64 gives an empty string unless strict is
-        /// asked.
+        /// Text that is not Base64 gives an empty string unless strict is asked.
         /// </summary>
         public static string DecodeBase64(this string text, bool strict = false)
         {

@@ -781,6 +781,9 @@ namespace alleBex
             { 76544, 1 },  // the location box's solid counts even where it is not shown
             { 76548, 1 },  // the part of the volume not contained
             { 76556, (int)RevitDB.BuiltInCategory.OST_GenericModel },  // location boxes are generic models
+            // Core/Revit/LocationArea/Forms/LocationConfiguration.Designer.cs: the status grid keeps
+            // its grid states and its revert button, as GridBinder.Bind's defaults
+            { 33192, 1 }, { 33200, 1 },
             // LocationAreaData.cs
             { 32468, 1 },  // location rows track their changes
             // alleBex.Tool.HangerPlacement.cs
@@ -910,6 +913,7 @@ namespace alleBex
             { 39688, 1 },  // StateFlag 1: the trailing side
             { 39696, 1 },
             { 39704, (int)CompressionMode.Decompress },
+            { 39708, 1 },  // DecompressGZip(text, true) gives null for text it can't decompress, as TableInfo.DataTable's ?? "" reads it
             { 39720, 1 },
             { 39728, 26 },  // letters in the label alphabet; its first character code is text and stays out
             { 78132, (int)CryptoStreamMode.Write },
@@ -1137,6 +1141,9 @@ namespace alleBex
             { 71904, 6 }, { 71912, 1 }, { 71916, 2 }, { 71920, 3 }, { 71924, 4 }, { 71928, 5 },
             // ColumnGridBinder.8.cs
             { 71948, (int)WinForms.DialogResult.OK },
+            { 71952, (int)DevExpress.Utils.DefaultBoolean.Default },  // rows may be added where the view is editable
+            { 71956, (int)DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None },
+            { 71960, (int)DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.Bottom },  // the new-item row below the rows
             { 71968, 1 },  // after the anchor
             { 71980, 1 },
             { 71984, (int)WinForms.DialogResult.OK },

@@ -65,7 +65,7 @@ namespace alleBex
 
     internal static class BehaviorOptionSetter
     {
-        internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior options, DevExpress.Utils.DefaultBoolean value) => options.AllowAddRows = value;
+        internal static void Invoke(DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior options, DevExpress.Utils.DefaultBoolean value) => options.AllowFixedGroups = value;
     }
 
     internal static class BindingCast

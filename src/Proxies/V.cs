@@ -237,11 +237,11 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(ViewSheetSet).TypeHandle;
     }
 
-    // Rows may be added when the view shows a new-item row (ColumnGridBinder.8.cs ApplyGridSettings;
-    // ApplyNewItemRowPosition then places that row from AllowAddRows).
+    // Group rows stay fixed while scrolling where the view offers grouping (ColumnGridBinder.8.cs
+    // ApplyGridSettings); AllowAddRows stays the form's own, which ApplyNewItemRowPosition reads.
     internal static class ViewTypeFinder
     {
-        internal static bool Invoke(GridOptionsView options) => options.NewItemRowPosition != NewItemRowPosition.None;
+        internal static bool Invoke(GridOptionsView options) => options.ShowGroupPanel;
     }
 
     internal static class ViewTypeProvider

@@ -705,9 +705,10 @@ namespace DevExpress.XtraBars
                 {
                     continue;
                 }
-                BarDockControl target = bar.DockStyle == BarDockStyle.Standalone
+                // A standalone bar with no standalone dock control of its own stands at the top.
+                BarDockControl target = bar.DockStyle == BarDockStyle.Standalone && bar.StandaloneBarDockControl != null
                     ? bar.StandaloneBarDockControl
-                    : DockControls.FirstOrDefault(control => !(control is StandaloneBarDockControl) && control.DockStyle == bar.DockStyle);
+                    : DockControls.FirstOrDefault(control => !(control is StandaloneBarDockControl) && control.DockStyle == (bar.DockStyle == BarDockStyle.Standalone ? BarDockStyle.Top : bar.DockStyle));
                 target?.AddBar(bar.Build());
             }
         }

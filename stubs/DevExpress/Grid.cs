@@ -763,7 +763,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public bool ReadOnly { get; set; }
 
-        public DefaultBoolean AllowAddRows { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
 
         public DefaultBoolean AllowDeleteRows { get; set; }
 
@@ -1194,6 +1194,20 @@ namespace DevExpress.XtraGrid.Views.Base
             return rowHandle == GridControl.NewItemRowHandle;
         }
 
+        /// <summary>
+        /// Where the view shows its empty new-item row: above or below the data rows, or nowhere.
+        /// </summary>
+        internal virtual NewItemRowPosition NewItemRowPlace => NewItemRowPosition.None;
+
+        private bool IsShownNewItemRow(int rowHandle) => IsNewItemRow(rowHandle) && NewItemRowPlace != NewItemRowPosition.None;
+
+        // The table's rows: the data rows in their order, with the new-item row above or below them.
+        private int FirstDataTableRow => NewItemRowPlace == NewItemRowPosition.Top ? 1 : 0;
+
+        private int TableRowOf(int rowHandle) => IsNewItemRow(rowHandle) ? (FirstDataTableRow == 1 ? 0 : order.Count) : rowHandle + FirstDataTableRow;
+
+        private int RowHandleAt(int tableRow) => NewItemRowPlace != NewItemRowPosition.None && tableRow == TableRowOf(GridControl.NewItemRowHandle) ? GridControl.NewItemRowHandle : tableRow - FirstDataTableRow;
+
         public bool IsGroupRow(int rowHandle)
         {
             return false;
@@ -1284,13 +1298,13 @@ namespace DevExpress.XtraGrid.Views.Base
                 rowModified = true;
             }
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
-            if (Table != null && GridControl.MainView == this && rowHandle < Table.RowCount)
+            if (Table != null && GridControl.MainView == this && TableRowOf(rowHandle) < Table.RowCount)
             {
-                Table.InvalidateRow(rowHandle);
+                Table.InvalidateRow(TableRowOf(rowHandle));
                 int columnIndex = visibleColumns.IndexOf(column);
                 if (columnIndex >= 0 && columnIndex < Table.ColumnCount)
                 {
-                    Table.RaiseCellValueChanged(columnIndex, rowHandle);
+                    Table.RaiseCellValueChanged(columnIndex, TableRowOf(rowHandle));
                 }
             }
         }
@@ -1424,7 +1438,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return IsDataRow(focusedRowHandle) ? new[] { focusedRowHandle } : Array.Empty<int>();
             }
-            return Table.SelectedRows.Cast<DataGridViewRow>().Select(row => row.Index).OrderBy(handle => handle).ToArray();
+            return Table.SelectedRows.Cast<DataGridViewRow>().Select(row => RowHandleAt(row.Index)).Where(IsDataRow).OrderBy(handle => handle).ToArray();
         }
 
         public bool IsRowSelected(int rowHandle)
@@ -1434,17 +1448,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void SelectRow(int rowHandle)
         {
-            if (Table != null && IsDataRow(rowHandle) && rowHandle < Table.RowCount)
+            if (Table != null && IsDataRow(rowHandle) && TableRowOf(rowHandle) < Table.RowCount)
             {
-                Table.Rows[rowHandle].Selected = true;
+                Table.Rows[TableRowOf(rowHandle)].Selected = true;
             }
         }
 
         public void UnselectRow(int rowHandle)
         {
-            if (Table != null && IsDataRow(rowHandle) && rowHandle < Table.RowCount)
+            if (Table != null && IsDataRow(rowHandle) && TableRowOf(rowHandle) < Table.RowCount)
             {
-                Table.Rows[rowHandle].Selected = false;
+                Table.Rows[TableRowOf(rowHandle)].Selected = false;
             }
         }
 
@@ -1465,13 +1479,13 @@ namespace DevExpress.XtraGrid.Views.Base
         /// </summary>
         internal void AddNewRow()
         {
-            if (list == null || list.IsFixedSize || list.IsReadOnly)
+            if (list == null || list.IsFixedSize || list.IsReadOnly || list is IBindingList { AllowNew: false })
             {
                 return;
             }
             CloseEditor();
             int index;
-            if (list is IBindingList bindingList && bindingList.AllowNew)
+            if (list is IBindingList bindingList)
             {
                 object row = bindingList.AddNew();
                 (row as IEditableObject)?.EndEdit();
@@ -1519,9 +1533,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal void RefreshRow(int rowHandle)
         {
-            if (Table != null && IsDataRow(rowHandle) && rowHandle < Table.RowCount)
+            if (Table != null && IsDataRow(rowHandle) && TableRowOf(rowHandle) < Table.RowCount)
             {
-                Table.InvalidateRow(rowHandle);
+                Table.InvalidateRow(TableRowOf(rowHandle));
             }
         }
 
@@ -1585,7 +1599,18 @@ namespace DevExpress.XtraGrid.Views.Base
                 return false;
             }
             object old = GetRowCellValue(editorRowHandle, editorColumn);
-            if (!Equals(old, args.Value))
+            if (IsNewItemRow(editorRowHandle) && !Equals(old, args.Value))
+            {
+                // A value entered in the new-item row adds a row that takes it, where the list can add one.
+                GridColumn column = editorColumn;
+                HideEditor();
+                AddNewRow();
+                if (IsDataRow(focusedRowHandle))
+                {
+                    SetRowCellValue(focusedRowHandle, column, args.Value);
+                }
+            }
+            else if (!Equals(old, args.Value))
             {
                 SetRowCellValue(editorRowHandle, editorColumn, args.Value);
             }
@@ -1647,7 +1672,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void ShowEditor(int rowHandle, GridColumn column)
         {
-            if (!IsDataRow(rowHandle) || column == null || !CanEdit(column) || Table == null)
+            if (!IsDataRow(rowHandle) && !IsShownNewItemRow(rowHandle) || column == null || !CanEdit(column) || Table == null)
             {
                 return;
             }
@@ -1663,7 +1688,7 @@ namespace DevExpress.XtraGrid.Views.Base
             editor.EditValue = GetRowCellValue(rowHandle, column);
             editor.IsModified = false;
             int columnIndex = visibleColumns.IndexOf(column);
-            Rectangle bounds = Table.GetCellDisplayRectangle(columnIndex, rowHandle, false);
+            Rectangle bounds = Table.GetCellDisplayRectangle(columnIndex, TableRowOf(rowHandle), false);
             editor.Bounds = bounds;
             editor.KeyDown += OnEditorKeyDown;
             editor.Leave += OnEditorLeave;
@@ -1737,7 +1762,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void SetFocusedRow(int rowHandle)
         {
-            if (!IsDataRow(rowHandle))
+            if (!IsDataRow(rowHandle) && !IsShownNewItemRow(rowHandle))
             {
                 rowHandle = order.Count > 0 && rowHandle >= order.Count ? order.Count - 1 : (order.Count == 0 ? GridControl.InvalidRowHandle : rowHandle);
                 if (!IsDataRow(rowHandle) && rowHandle != GridControl.InvalidRowHandle)
@@ -1920,7 +1945,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 focusedRowHandle = order.Count - 1;
             }
-            if (focusedRowHandle < 0 && order.Count > 0)
+            if (focusedRowHandle < 0 && order.Count > 0 && !IsShownNewItemRow(focusedRowHandle))
             {
                 focusedRowHandle = 0;
             }
@@ -2087,7 +2112,7 @@ namespace DevExpress.XtraGrid.Views.Base
             try
             {
                 table.MultiSelect = OptionsSelection.MultiSelect;
-                table.RowCount = table.ColumnCount == 0 ? 0 : order.Count;
+                table.RowCount = table.ColumnCount == 0 ? 0 : order.Count + (NewItemRowPlace == NewItemRowPosition.None ? 0 : 1);
                 table.Invalidate();
             }
             finally
@@ -2107,18 +2132,19 @@ namespace DevExpress.XtraGrid.Views.Base
             syncing = true;
             try
             {
-                if (focusedRowHandle >= 0 && focusedRowHandle < table.RowCount)
+                int tableRow = TableRowOf(focusedRowHandle);
+                if (tableRow >= 0 && tableRow < table.RowCount)
                 {
                     int columnIndex = Math.Max(0, focusedColumn == null ? 0 : visibleColumns.IndexOf(focusedColumn));
                     if (columnIndex < table.ColumnCount)
                     {
-                        table.CurrentCell = table.Rows[focusedRowHandle].Cells[columnIndex];
+                        table.CurrentCell = table.Rows[tableRow].Cells[columnIndex];
                     }
                     if (!OptionsSelection.MultiSelect)
                     {
                         table.ClearSelection();
                     }
-                    table.Rows[focusedRowHandle].Selected = true;
+                    table.Rows[tableRow].Selected = true;
                 }
             }
             catch (InvalidOperationException)
@@ -2139,26 +2165,27 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
             GridColumn column = ColumnAt(e.ColumnIndex);
-            if (column == null || !IsDataRow(e.RowIndex))
+            int rowHandle = RowHandleAt(e.RowIndex);
+            if (column == null || !IsDataRow(rowHandle))
             {
                 return;
             }
-            object value = GetRowCellValue(e.RowIndex, column);
+            object value = GetRowCellValue(rowHandle, column);
             if (IsCheckColumn(column))
             {
                 e.Value = value is bool ? value : (object)(value as CheckState? == CheckState.Checked);
                 return;
             }
-            e.Value = GetDisplayText(e.RowIndex, column, value);
+            e.Value = GetDisplayText(rowHandle, column, value);
         }
 
         private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             GridColumn column = ColumnAt(e.ColumnIndex);
-            if (column != null && IsDataRow(e.RowIndex))
+            if (column != null && IsDataRow(RowHandleAt(e.RowIndex)))
             {
                 AppearanceObject appearance = new AppearanceObject();
-                OnRowCellStyle(e.RowIndex, column, appearance);
+                OnRowCellStyle(RowHandleAt(e.RowIndex), column, appearance);
                 if (!appearance.BackColor.IsEmpty)
                 {
                     e.CellStyle.BackColor = appearance.BackColor;
@@ -2184,25 +2211,26 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnCellClick(object sender, DataGridViewCellEventArgs e)
         {
             GridColumn column = ColumnAt(e.ColumnIndex);
-            if (column != null && IsDataRow(e.RowIndex) && !IsCheckColumn(column) && OptionsBehavior.EditorShowMode != EditorShowMode.DoubleClick && focusedRowHandle == e.RowIndex)
+            if (column != null && !IsCheckColumn(column) && OptionsBehavior.EditorShowMode != EditorShowMode.DoubleClick && focusedRowHandle == RowHandleAt(e.RowIndex))
             {
-                ShowEditor(e.RowIndex, column);
+                ShowEditor(RowHandleAt(e.RowIndex), column);
             }
         }
 
         private void OnCellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             GridColumn column = ColumnAt(e.ColumnIndex);
-            if (column != null && IsDataRow(e.RowIndex) && !IsCheckColumn(column) && activeEditor == null)
+            if (column != null && !IsCheckColumn(column) && activeEditor == null)
             {
-                ShowEditor(e.RowIndex, column);
+                ShowEditor(RowHandleAt(e.RowIndex), column);
             }
         }
 
         private void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             GridColumn column = ColumnAt(e.ColumnIndex);
-            if (column == null || !IsDataRow(e.RowIndex) || !IsCheckColumn(column) || !CanEdit(column))
+            int rowHandle = RowHandleAt(e.RowIndex);
+            if (column == null || !IsDataRow(rowHandle) || !IsCheckColumn(column) || !CanEdit(column))
             {
                 return;
             }
@@ -2212,12 +2240,12 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
-            bool value = GetRowCellValue(e.RowIndex, column) is bool current && current;
+            bool value = GetRowCellValue(rowHandle, column) is bool current && current;
             BaseContainerValidateEditorEventArgs args = new BaseContainerValidateEditorEventArgs(!value);
             ValidatingEditor?.Invoke(this, args);
             if (args.Valid)
             {
-                SetRowCellValue(e.RowIndex, column, args.Value);
+                SetRowCellValue(rowHandle, column, args.Value);
             }
         }
 
@@ -2229,14 +2257,14 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             GridColumn column = ColumnAt(Table.CurrentCell.ColumnIndex);
             focusedColumn = column;
-            SetFocusedRow(Table.CurrentCell.RowIndex);
+            SetFocusedRow(RowHandleAt(Table.CurrentCell.RowIndex));
         }
 
         private void OnTableSelectionChanged(object sender, EventArgs e)
         {
             if (!syncing)
             {
-                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, Table.CurrentCell?.RowIndex ?? GridControl.InvalidRowHandle));
+                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, Table.CurrentCell == null ? GridControl.InvalidRowHandle : RowHandleAt(Table.CurrentCell.RowIndex)));
             }
         }
 
@@ -2331,12 +2359,12 @@ namespace DevExpress.XtraGrid.Views.Base
             switch (hit.Type)
             {
                 case DataGridViewHitTestType.Cell:
-                    info.RowHandle = hit.RowIndex;
+                    info.RowHandle = RowHandleAt(hit.RowIndex);
                     info.Column = ColumnAt(hit.ColumnIndex);
                     info.HitTest = GridHitTest.RowCell;
                     break;
                 case DataGridViewHitTestType.RowHeader:
-                    info.RowHandle = hit.RowIndex;
+                    info.RowHandle = RowHandleAt(hit.RowIndex);
                     info.HitTest = GridHitTest.RowIndicator;
                     break;
                 case DataGridViewHitTestType.ColumnHeader:
@@ -2438,6 +2466,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsBehavior : ColumnViewOptionsBehavior
     {
+        public DefaultBoolean AllowFixedGroups { get; set; } = DefaultBoolean.Default;
     }
 
     public class GridOptionsSelection : ColumnViewOptionsSelection
@@ -2464,7 +2493,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool ShowFooter { get; set; }
 
-        public NewItemRowPosition NewItemRowPosition { get; set; }
+        private NewItemRowPosition newItemRowPosition;
+
+        internal Action NewItemRowPositionChanged;
+
+        public NewItemRowPosition NewItemRowPosition
+        {
+            get => newItemRowPosition;
+            set
+            {
+                newItemRowPosition = value;
+                NewItemRowPositionChanged?.Invoke();
+            }
+        }
 
         public int FixedLineWidth { get; set; } = 2;
 
@@ -2561,9 +2602,11 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridView()
         {
+            OptionsView.NewItemRowPositionChanged = RefreshData;
         }
 
         public GridView(GridControl gridControl)
+            : this()
         {
             GridControl = gridControl;
         }
@@ -2575,6 +2618,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event PopupMenuShowingEventHandler PopupMenuShowing;
 
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
+
+        internal override NewItemRowPosition NewItemRowPlace => OptionsView.NewItemRowPosition;
 
         public new GridOptionsBehavior OptionsBehavior => (GridOptionsBehavior)base.OptionsBehavior;
 

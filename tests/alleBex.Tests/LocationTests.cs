@@ -124,13 +124,17 @@ namespace alleBex.Tests
             Assert.Equal("L1#98602L2", model[100].LookupParameter("eV_LBS_Name").AsString());
         }
 
+        /// <summary>A status typed into the status grid's new-item row is stored with the configuration.</summary>
         [Fact]
-        public void LocationConfiguration_Ok_StoresTheConfiguration()
+        public void LocationConfiguration_StatusAddedInTheNewItemRow_IsStoredOnOk()
         {
             TestModel model = Grids();
             using (Dialogs.Answer<Form>(f =>
             {
                 Dialogs.Find<CheckEdit>(f, "AutoAssignScopeBoxesCheckEdit").Checked = false;
+                var statuses = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(f, "LocationStatusGridControl").MainView;
+                Dialogs.ShowEditor(statuses, DevExpress.XtraGrid.GridControl.NewItemRowHandle, "Name").EditValue = "Checked";
+                statuses.UpdateCurrentRow();
                 Dialogs.Click(f, "OKButton");
             }))
             {
@@ -138,6 +142,7 @@ namespace alleBex.Tests
             }
 
             Assert.Contains("\"AutoAssignScopeBox\": false", model.Stored);
+            Assert.Equal("Checked", model.Document.GetConfiguration<Core.Revit.LocationArea.LocationConfigurationData>().StatusColors.Single().Name);
         }
 
         /// <summary>The command opens the Location Breakdown Manager modeless; a model with no locations only gets a message first.</summary>
@@ -193,6 +198,7 @@ namespace alleBex.Tests
             string[] cells(string column) => Enumerable.Range(0, view.RowCount).Select(row => view.GetRowCellDisplayText(row, view.Columns[column])).ToArray();
 
             Assert.Equal(12, view.VisibleColumns.Count);  // its ten columns and the status columns of its change-tracked rows
+            Assert.Equal(DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None, view.OptionsView.NewItemRowPosition);  // it adds no rows
             Assert.Equal(new[] { "Old", "Old1", "Old2" }, cells("LocationName"));
             Assert.Equal(new[] { "B1", "L1", "L2" }, cells("LocationId"));
             Assert.Equal(new[] { "North", "South", "" }, cells("ScopeBoxName"));

@@ -88,8 +88,9 @@ namespace alleBex.Tests
         }
 
         /// <summary>
-        /// A stored table opened from the tables form with Edit table: a cell edited in the editor
-        /// that a click opens is in the stored table after both forms' OK.
+        /// A stored table opened with the tables form's Edit table: a cell edited in the editor
+        /// that a click opens and a row typed into the new-item row are in the stored table after
+        /// both forms' OK; a table named in the tables grid's new-item row is stored too.
         /// </summary>
         [Fact]
         public void ConfigureTables_EditTable_KeepsTheEditedCell()
@@ -104,18 +105,28 @@ namespace alleBex.Tests
             model.Document.StoreConfigurationData(new TablesConfigurationData { TableSources = new[] { table } });
             using (Dialogs.Answer<Form>(f =>
             {
-                ((DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(f, "TablesGridControl").MainView).SelectRow(0);
+                var tables = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(f, "TablesGridControl").MainView;
+                ToolStripItem edit = f.Controls.OfType<DevExpress.XtraBars.BarDockControl>().SelectMany(dock => dock.Controls.OfType<ToolStrip>())
+                    .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Text == "EditTableButtonItem.Caption");
+                tables.SelectRow(0);
                 using (Dialogs.Answer<Core.Revit.Reporting.Forms.TableDataDialog>(d =>
                 {
                     var view = (DevExpress.XtraGrid.Views.Base.ColumnView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(d, "DataGridControl").MainView;
                     Dialogs.ShowEditor(view, 0, "A").EditValue = "q";
                     view.CloseEditor();
+                    Dialogs.ShowEditor(view, DevExpress.XtraGrid.GridControl.NewItemRowHandle, "A").EditValue = "n";
+                    view.UpdateCurrentRow();
                     Dialogs.Click(d, "OKButton");
                 }))
                 {
-                    // Edit table: the form's toolbar is a standalone bar with no dock control of its own, which the stand-in shows nowhere.
-                    var edit = (DevExpress.XtraBars.BarItem)f.GetType().GetField("EditTableButtonItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
-                    typeof(DevExpress.XtraBars.BarItem).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(edit, null);
+                    edit.PerformClick();
+                }
+                // A table named in the new-item row has no data yet: Edit table opens it empty.
+                Dialogs.ShowEditor(tables, DevExpress.XtraGrid.GridControl.NewItemRowHandle, "Name").EditValue = "U";
+                tables.UpdateCurrentRow();
+                using (Dialogs.Answer<Core.Revit.Reporting.Forms.TableDataDialog>(d => Dialogs.Click(d, "OKButton")))
+                {
+                    edit.PerformClick();
                 }
                 Dialogs.Click(f, "OKButton");
             }))
@@ -123,7 +134,9 @@ namespace alleBex.Tests
                 Assert.Equal(Result.Succeeded, Commands.Run(new ConfigureTablesCommand(), model));
             }
 
-            Assert.Equal("q", model.Document.GetConfiguration<TablesConfigurationData>().TableSources.Single().DataTable.Rows[0]["A"]);
+            TableInfo[] stored = model.Document.GetConfiguration<TablesConfigurationData>().TableSources.ToArray();
+            Assert.Equal(new object[] { "q", "n" }, stored[0].DataTable.Rows.Cast<System.Data.DataRow>().Select(row => row["A"]));
+            Assert.Equal("U", stored[1].Name);
         }
 
         [Fact]

@@ -10,6 +10,11 @@ namespace alleBex.Core.Revit.Reporting
     {
         internal static string WriteXml(this DataTable table)
         {
+            // A table read from no data has no name, which WriteXml asks for.
+            if (table.TableName.Length == 0)
+            {
+                table.TableName = "Table";
+            }
             using (StringWriter writer = new StringWriter())
             {
                 table.WriteXml(writer, XmlWriteMode.WriteSchema);
