@@ -612,7 +612,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             // DataProfilesConfiguration
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(301, 729);
             this.Controls.Add(this.ProfilesGroupControl);
             this.Controls.Add(this.ConfigurationFormAction);
