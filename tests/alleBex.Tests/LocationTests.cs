@@ -135,6 +135,7 @@ namespace alleBex.Tests
                 var statuses = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Find<DevExpress.XtraGrid.GridControl>(f, "LocationStatusGridControl").MainView;
                 Dialogs.ShowEditor(statuses, DevExpress.XtraGrid.GridControl.NewItemRowHandle, "Name").EditValue = "Checked";
                 statuses.UpdateCurrentRow();
+                Assert.True(Dialogs.Reachable(Dialogs.Find<SimpleButton>(f, "OKButton")));
                 Dialogs.Click(f, "OKButton");
             }))
             {
@@ -259,6 +260,7 @@ namespace alleBex.Tests
                 Assert.Single(dialogs.Closed);
             }
             Assert.True(manager.Visible);
+            Assert.True(Dialogs.Reachable(Dialogs.Find<SimpleButton>(manager, "OKButton")));
             Dialogs.Click(manager, "OKButton");
 
             Assert.True(manager.IsDisposed);

@@ -128,6 +128,8 @@ namespace alleBex.Tests
                 {
                     edit.PerformClick();
                 }
+                Assert.True(Dialogs.Reachable(edit.Owner));
+                Assert.True(Dialogs.Reachable(Dialogs.Find<DevExpress.XtraEditors.SimpleButton>(f, "OKButton")));
                 Dialogs.Click(f, "OKButton");
             }))
             {

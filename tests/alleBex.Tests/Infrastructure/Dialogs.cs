@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -82,6 +83,21 @@ namespace alleBex.Tests
         {
             Control button = root.Controls.Find(name, true).FirstOrDefault(c => c is IButtonControl) ?? throw new InvalidOperationException(root.GetType().Name + " has no button " + name);
             ((IButtonControl)button).PerformClick();
+        }
+
+        /// <summary>Whether a click at the control's centre reaches it: inside each parent's client area, the child found there, walking down from its shown form, is the control or inside it.</summary>
+        public static bool Reachable(Control control)
+        {
+            Form form = control.FindForm();
+            Point centre = control.PointToScreen(new Point(control.Width / 2, control.Height / 2));
+            Control at = form;
+            for (Control child = form; child != null; child = at.GetChildAtPoint(at.PointToClient(centre), GetChildAtPointSkip.Invisible))
+            {
+                at = child;
+                if (!at.ClientRectangle.Contains(at.PointToClient(centre)))
+                    return false;
+            }
+            return at == control || control.Contains(at);
         }
 
         /// <summary>Opens the editor of a cell as a click on it does: the view's editor for its focused cell; null where none opens.</summary>
