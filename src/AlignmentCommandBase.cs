@@ -149,6 +149,7 @@ namespace alleBex
                         else
                         {
                             Logger.ShowWarning(CommandBus.Get(), StringHolder.Text);
+                            fixed_reference = null;
                         }
                     }
 
