@@ -479,18 +479,19 @@ namespace alleBex
                     // only this engine's lifetime and not an earlier session's.
                     Watches.StartWatches();
 
-                    powerScriptEditor = PowerShell.Create(InitialSessionState.CreateDefault());
+                    InitialSessionState initialSessionState = InitialSessionState.CreateDefault();
                     // The execution policy is set to Bypass so that user scripts run whatever the
                     // machine-wide policy is.
-                    powerScriptEditor.Runspace.InitialSessionState.ExecutionPolicy = ExecutionPolicy.Bypass;
+                    initialSessionState.ExecutionPolicy = ExecutionPolicy.Bypass;
                     // GetConvention only strips spaces, so the variable name is the token text
-                    // without its spaces.
-                    powerScriptEditor.Runspace.InitialSessionState.Variables.Add(new SessionStateVariableEntry(
-                        ReservedTokens.RevitVersionToken.GetConvention(), Token126.Get(),
+                    // without its spaces and its leading "$".
+                    initialSessionState.Variables.Add(new SessionStateVariableEntry(
+                        ReservedTokens.RevitVersionToken.GetConvention().TrimStart('$'), Token126.Get(),
                         "Version of Revit running the script"));
-                    powerScriptEditor.Runspace.InitialSessionState.Variables.Add(new SessionStateVariableEntry(
-                        ReservedTokens.VersionToken.GetConvention(), InstanceHolder049.Get(),
+                    initialSessionState.Variables.Add(new SessionStateVariableEntry(
+                        ReservedTokens.VersionToken.GetConvention().TrimStart('$'), InstanceHolder049.Get(),
                         "Version of the add-in " + ResourceSource.Value + " running"));
+                    powerScriptEditor = PowerShell.Create(initialSessionState);
 
                     // Make sure its there
                     AppDomain.CurrentDomain.SetData(PowerShellKey, powerScriptEditor);
