@@ -27,11 +27,11 @@ namespace alleBex
             flowLayoutPanel.TabIndex = 0;
 
             // panelControl
-            panelControl.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            panelControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             panelControl.Controls.Add(flowLayoutPanel);
-            panelControl.Location = new System.Drawing.Point(0, 638);
+            panelControl.Location = new System.Drawing.Point(0, 0);
             panelControl.Name = ParameterIds.GetString(68262);
-            panelControl.Size = new System.Drawing.Size(1097, 4);
+            panelControl.Size = new System.Drawing.Size(1097, 637);
             panelControl.TabIndex = 1;
 
             // ButtonPanelForm
