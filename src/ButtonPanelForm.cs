@@ -57,7 +57,7 @@ namespace alleBex
                     Width = 143,
                     Height = 101,
                     Text = command.InternalName,
-                    ImageOptions = { Image = pushButton != null ? ConvertToDrawingImage(pushButton.Image) : ImageHolder.Image }
+                    ImageOptions = { Image = pushButton != null && pushButton.Image != null ? ConvertToDrawingImage(pushButton.Image) : ImageHolder.Image }
                 };
 
                 Autodesk.Windows.RibbonButton windowsButton = RibbonButtonHelper.GetWindowsButton(ribbonButton);
