@@ -40,7 +40,7 @@ namespace alleBex
                     // null Name.
                     return "{0} is required.".LocalizeFormat(GridBinder.GetDisplayName<TableInfo, string>(this, x => x.Name));
                 }
-                else if (Name.Any(data => !char.IsWhiteSpace(data) && data != 65039))
+                else if (Name.Any(data => char.IsControl(data) || data == 65039))
                 {
                     return "{0} contains invalid characters.".LocalizeFormat(GridBinder.GetDisplayName<TableInfo, string>(this, x => x.Name));
                 }
