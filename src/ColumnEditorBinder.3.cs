@@ -145,10 +145,10 @@ namespace alleBex
 
             if (clearCheckFirst)
             {
-                thisRepositoryItemComboBoxEdit.Items.Cast<CheckedListBoxItem>().Apply(DelegateCache.Instance.CheckItem);
+                thisRepositoryItemComboBoxEdit.Items.Cast<CheckedListBoxItem>().Apply(DelegateCache.Instance.UncheckItem);
             }
 
-            thisRepositoryItemComboBoxEdit.Items.Cast<CheckedListBoxItem>().Where(itemFilter.ContainsItem).Apply(DelegateCache.Instance.UncheckItem);
+            thisRepositoryItemComboBoxEdit.Items.Cast<CheckedListBoxItem>().Where(itemFilter.ContainsItem).Apply(DelegateCache.Instance.CheckItem);
         }
 
         public static IEnumerable<string> SplitValues(this RepositoryItemCheckedComboBoxEdit thisCheckedComboBoxEdit, string text)
