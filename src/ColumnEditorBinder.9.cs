@@ -125,20 +125,27 @@ namespace alleBex
         {
             public XtraInputBoxForm InputBoxForm;
             public Control HostControl;
+            private PicturePanelControl resizePanel;
             
             internal void OnFormResize(object sender, EventArgs e) 
             {
                 // The new control is placed flush with the bottom of the client area, at the
-                // height of the host control, and is added on each resize event.
+                // height of the host control, and replaces the one added by the previous resize event.
                 int btnTop = InputBoxForm.ClientSize.Height - HostControl.Height;
-                InputBoxForm.Controls.Add(new PicturePanelControl
+                if (resizePanel != null)
+                {
+                    InputBoxForm.Controls.Remove(resizePanel);
+                    resizePanel.Dispose();
+                }
+                resizePanel = new PicturePanelControl
                 {
                     Anchor = (AnchorStyles)ConstantTable.GetInt32(69564),
                     Top = btnTop,
                     Text = HostControl.Text,
                     Name = HostControl.Name,
                     Width = InputBoxForm.ClientSize.Width / ConstantTable.GetInt32(69568),
-                });
+                };
+                InputBoxForm.Controls.Add(resizePanel);
             }
         }
         
