@@ -157,7 +157,7 @@ namespace alleBex
 
                 // Cells are compared by their string form. The focused row is excluded so an
                 // edited value does not clash with itself.
-                if (Enumerable.Range(0, View.RowCount - 1)
+                if (Enumerable.Range(0, View.RowCount)
                     .Where(row => row != View.FocusedRowHandle)
                     .Any(row => Equals(View.GetRowCellValue(row, gridColumn)?.ToString(), text)))
                 {
