@@ -174,13 +174,12 @@ namespace alleBex
 
         private void OnCustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)
         {
-            var value = View.GetRow(View.FocusedRowHandle);
+            var value = View.GetRow(e.RowHandle);
 
             if (value is T editorObj)
             {
-                // Read-only is checked against the focused column and row, while the custom editor
-                // comes from the event's column.
-                if (!IsReadOnly(View.FocusedColumn, editorObj))
+                // Read-only and the custom editor are both taken from the event's column and row.
+                if (!IsReadOnly(e.Column, editorObj))
                 {
                     var metadata = ResolveColumnInfo(e.Column);
 
