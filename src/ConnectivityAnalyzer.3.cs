@@ -121,10 +121,10 @@ namespace alleBex
 
                 var run = new List<LineElements>();
                 var queue = new Queue<LineElements>();
+                queue.Enqueue(lineElements);
                 var line = connectedLines[lineElements];
                 var j = ConstantTable.ReadInt32(26472);
-                // Only the start line's neighbours are queued. The start line enters the run only
-                // if one of them leads back to it.
+                // The start line is queued first, followed by its neighbours.
                 for (; j < line.Length; j += ConstantTable.ReadInt32(26476))
                 {
                     queue.Enqueue(line[j]);
