@@ -46,6 +46,11 @@ namespace alleBex.Core.Revit.FamilyBrowser
                 }
 
                 var RowFamilyEntry = (FamilyEntry)ContentGridView.GetRow(GridHitInfo.RowHandle);
+                if (RowFamilyEntry == null)
+                {
+                    return;
+                }
+
                 var TooltipTemplate = new string[2];
                 TooltipTemplate[0] = DelegateCache.Instance.GetRowFamilyText(RowFamilyEntry);
                 TooltipTemplate[1] = DelegateCache.Instance.GetRowTypeText(RowFamilyEntry);
