@@ -140,10 +140,9 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
                 // position and copies the digit itself as ordinary text.
                 foundHits.Add((startIndex, bestPropertyName, bestMatch));
 
-                // Scanning resumes after the longest parsed span, or at the same digit when
-                // nothing parsed. In that case FindNextDigit returns the same index again, so an
-                // unparseable digit keeps the outer loop on that position.
-                startIndex = FindNextDigit(lastBestMatch);
+                // Scanning resumes after the longest parsed span, or just past the digit when
+                // nothing parsed, so an unparseable digit is stepped over.
+                startIndex = FindNextDigit(lastBestMatch == startIndex ? startIndex + 1 : lastBestMatch);
             }
 
             if (!foundHits.Any())
