@@ -53,7 +53,7 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
         {
             var parentFullPath = parent.FullName;
             var dirFullPath = dir.FullName;
-            if (String.IsNullOrEmpty(dirFullPath))
+            if (String.IsNullOrEmpty(dirFullPath) || !dir.Exists)
             {
                 ErrorMessage = String.Format(Strings.FamilyBrowserErrorParseDirectoryDoesNotExist, dirFullPath);
                 yield break;
