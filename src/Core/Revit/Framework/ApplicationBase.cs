@@ -490,6 +490,9 @@ namespace alleBex.Core.Revit.Framework
         /// </summary>
         internal static void LogToFile(string logName, bool showMessage = true)
         {
+            if (Logger.Current == null)
+                return;
+
             if (Logger.Current.HasActiveLevel)
             {
                 string prompt = string.Concat(
