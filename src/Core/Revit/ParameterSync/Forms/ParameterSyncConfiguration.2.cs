@@ -95,7 +95,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
                     CopyFromGridColumn.ColumnEdit = new RepositoryItemLookUpEdit
                     {
                         DataSource = worksetLookup,
-                        DisplayMember = "Title",
+                        DisplayMember = "Key",
                         ValueMember = "Value",
                         ShowHeader = false
                     };
