@@ -148,7 +148,8 @@ namespace alleBex.Core.Revit.Points.Forms
 			{
 				// A grid needs at least one offset direction; any other placement passes this
 				// rule.
-				if (GetPointType() != PointType.Grid ||
+				if (!PointPlacementGroupControl.Visible ||
+				    GetPointType() != PointType.Grid ||
 				    GetDirection() != Direction.None)
 				{
 					return null;
@@ -269,9 +270,9 @@ namespace alleBex.Core.Revit.Points.Forms
 
 				generationData.StartingPointNumber = dialog.StartingPointNumberTextEdit.Text;
 				generationData.DefaultPumpType = dialog.FamilyTypeComboBoxEdit.Text;
-				// The host case reads the dynamic-name editor and the other case reads the plain
+				// The dynamic-name editor is read when parameter names exist, otherwise the plain
 				// editor, matching which one was made visible for each case.
-				generationData.Description = familyInstance is null
+				generationData.Description = !dynamicNamesOnly.Any()
 					? dialog.DescriptionTextEdit.Text
 					: dialog.DescriptionDynamicNameTextEdit.Text;
 				generationData.Layer = dialog.LayerTextEdit.Text;
