@@ -89,6 +89,9 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             // names only.
             Project selectedExistingProject = dialog.FindProject(dialog.ProjectComboBoxEdit.Text);
 
+            if (selectedExistingProject == null)
+                return false;
+
             newValues = new CurrentLorbenixProjectInfo(selectedExistingProject.Id, selectedExistingProject.Name);
 
             return true;
