@@ -84,7 +84,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
             WriteToRepositoryItemTokenEdit.ValidateToken += (sender, args) =>
             {
                 // Validate New Parameter Names
-                if (RevitExtensions.IsBlank(args.Description) || args.Description != RevitExtensions.AppendText(args.Description, ""))
+                if (!RevitExtensions.IsBlank(args.Description) && args.Description == RevitExtensions.AppendText(args.Description, ""))
                 {
                     args.Description = RevitExtensions.GetValidParameterName(args.Description, false, ResourceSource.Document);
                     args.IsValid = true;
