@@ -166,7 +166,7 @@ namespace alleBex.Core.Revit.Reporting
             // nulls at each stage; a UniqueId missing from the table gives no ElementId, so the
             // result can be shorter than the grid.
             var uniqueIdentifiers = CollectionHelper.WhereNotNull(ColumnEditorBinder.GetDataRowHandles(DataGridView)
-                .Select(x => DataGridView.GetRowCellValue(x, Resources.CellKey).ToString()));
+                .Select(x => DataGridView.GetRowCellValue(x, Resources.CellKey)?.ToString()));
             var elementIdentifiers = CollectionHelper.WhereNotNull(uniqueIdentifiers
                 .Select(x => CollectionHelper.GetValueOrDefault(UniqueIdToElementId, x, (ElementId)null)));
 
