@@ -279,7 +279,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                     {
                         // excelRow is a field of the enclosing method rather than a loop local so
                         // that the catch block can report the row that failed.
-                        for (excelRow = 1; excelRow <= maxRows; excelRow++)
+                        for (excelRow = 2; excelRow <= maxRows; excelRow++)
                         {
                             var dataRowHasValue = false;
                             var dataRow = this.gridTable.NewRow();
@@ -435,22 +435,22 @@ namespace alleBex.Core.Revit.Reporting.Forms
         {
             // Headers that match none of the type markers are kept whole and treated as string
             // columns.
-            if (StringExtensions.StartsWithInvariant(header, "(String)"))
+            if (StringExtensions.EndsWithInvariant(header, "(String)"))
             {
                 return (RemoveTypeSuffix(header, "(String)"), typeof(string));
             }
 
-            if (StringExtensions.StartsWithInvariant(header, "(Int32)"))
+            if (StringExtensions.EndsWithInvariant(header, "(Int32)"))
             {
                 return (RemoveTypeSuffix(header, "(Int32)"), typeof(int));
             }
 
-            if (StringExtensions.StartsWithInvariant(header, "(Decimal)"))
+            if (StringExtensions.EndsWithInvariant(header, "(Decimal)"))
             {
                 return (RemoveTypeSuffix(header, "(Decimal)"), typeof(decimal));
             }
 
-            if (StringExtensions.StartsWithInvariant(header, "(Boolean)"))
+            if (StringExtensions.EndsWithInvariant(header, "(Boolean)"))
             {
                 return (RemoveTypeSuffix(header, "(Boolean)"), typeof(bool));
             }
