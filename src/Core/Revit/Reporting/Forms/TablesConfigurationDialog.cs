@@ -127,7 +127,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
 
             // If one of the tables is a read only table, do not export ...
 
-            if (selectedRows.Any(x => ChangeTrackerGridExtensions.IsTrackerActive(x)))
+            if (selectedRows.Any(x => x.ReadOnly))
             {
                 Logger.ShowInformation(UI.Strings.TablesConfigurationDialog_OneOfTablesToExportIsReadOnly, ExportTablesButtonItem.ToCaptionString());
                 return;
