@@ -116,7 +116,6 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 SelectionFilter filter = IconLoader.DeepCopy<SelectionFilter>(EditFilter);
                 filter.Operation = OperationList.FirstOrDefault((SelectionFilterOperation operation) => operation.Parent == null);
                 SelectionFilterOperation[] operations = OperationList.ToArray();
-                OperationList.Clear();
                 foreach (var operation in operations)
                     operation.Children = operations.Where((child) => child.Parent == operation).ToArray();
                 filter.IsModified = true;
