@@ -113,23 +113,40 @@ namespace alleBex.Tests
             Started.Ensure();
             object Length(double feet) => new { parameters = new[] { new { name = "Length", spec = "Length", storage = "Double", value = feet } } };
             TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10, fields: Length(10)).Pipe(101, 10, 15, fields: Length(5)).Open();
+            Assert.Equal(new[] { 100 }, SelectPipes(model, "Length", alleBex.Core.Revit.SelectionFilter.SelectionFilterOperator.GreaterThan, alleBex.Core.Revit.SelectionFilter.SelectionFilterOperand.Value, "90\""));
+        }
+
+        /// <summary>A condition against another parameter compares the element's two values, not the other parameter's name.</summary>
+        [Fact]
+        public void SelectionFilter_ConditionAgainstAnotherParameter_SelectsOnlyThePipeWhoseValuesMatch()
+        {
+            Started.Ensure();
+            object Texts(string mark, string comments) => new { parameters = new[] { ModelBuilder.Parameter("Mark", mark), ModelBuilder.Parameter("Comments", comments) } };
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10, fields: Texts("A", "A")).Pipe(101, 10, 20, fields: Texts("A", "B")).Open();
+            Assert.Equal(new[] { 100 }, SelectPipes(model, "Mark", alleBex.Core.Revit.SelectionFilter.SelectionFilterOperator.Equal, alleBex.Core.Revit.SelectionFilter.SelectionFilterOperand.Parameter, "Comments"));
+        }
+
+        /// <summary>Runs a pipe filter of one condition with the Select action and returns the selected ids, checking that the count it reports matches.</summary>
+        private static int[] SelectPipes(TestModel model, string parameterName, alleBex.Core.Revit.SelectionFilter.SelectionFilterOperator comparison, alleBex.Core.Revit.SelectionFilter.SelectionFilterOperand input, string value)
+        {
             var condition = new alleBex.Core.Revit.SelectionFilter.SelectionFilterOperation
             {
                 OperationType = alleBex.Core.Revit.SelectionFilter.SelectionFilterOperationType.Condition,
-                ParameterName = "Length",
-                Operator = alleBex.Core.Revit.SelectionFilter.SelectionFilterOperator.GreaterThan,
-                InputType = alleBex.Core.Revit.SelectionFilter.SelectionFilterOperand.Value,
-                Value = "90\"",
+                ParameterName = parameterName,
+                Operator = comparison,
+                InputType = input,
+                Value = value,
             };
-            var filter = new alleBex.Core.Revit.SelectionFilter.SelectionFilter { Name = "Long pipes", CategoryIds = new[] { (int)BuiltInCategory.OST_PipeCurves } };
+            var filter = new alleBex.Core.Revit.SelectionFilter.SelectionFilter { Name = "Pipes", CategoryIds = new[] { (int)BuiltInCategory.OST_PipeCurves } };
             filter.Operation.Children = new[] { condition };
 
             int count;
             using (new Dialogs { CloseUnexpected = true })
                 count = FilterActionRunner.Apply(filter, alleBex.Core.Revit.SelectionFilter.SelectionFilterAction.Select, null);
 
-            Assert.Equal(1, count);
-            Assert.Equal(new[] { 100 }, model.UIDocument.Selection.GetElementIds().Select(id => id.IntegerValue));
+            int[] selected = model.UIDocument.Selection.GetElementIds().Select(id => id.IntegerValue).ToArray();
+            Assert.Equal(selected.Length, count);
+            return selected;
         }
 
         [Fact]

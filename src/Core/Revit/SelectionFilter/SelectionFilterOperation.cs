@@ -125,10 +125,10 @@ namespace alleBex.Core.Revit.SelectionFilter
         internal string[] ResolveOperandValues(Element element)
         {
             var compareString = Value ?? "";
-            // Operands are resolved only for operators that
-            // SelectionFilterStrings.IsNegatedOperator accepts. Every other operator gets the raw
-            // Value, or an empty string when Value is null, as a single-item array.
-            if (SelectionFilterStrings.IsNegatedOperator(Operator))
+            // Operands are resolved for operators that SelectionFilterStrings.IsNegatedOperator
+            // accepts and for every operator other than IsBlank and IsNotBlank. The rest get the
+            // raw Value, or an empty string when Value is null, as a single-item array.
+            if (SelectionFilterStrings.IsNegatedOperator(Operator) || !Operator.IsIn(SelectionFilterOperator.IsBlank, SelectionFilterOperator.IsNotBlank))
             {
                 switch (InputType)
                 {
@@ -244,6 +244,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             // There is no element here, so the call relies on the earlier return for Parameter
             // input. That input type would otherwise throw inside ResolveOperandValues.
             var values = ResolveOperandValues(null);
+            if (values == null) return default;
             var storageType = StorageType.None;
             var valueKind = UnitSettings.Empty;
             // Positive ids are project or shared parameter elements. Other ids are looked up as
@@ -380,7 +381,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             var comparison = Filter.IsCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
             // Several operands, for example several picked elements, match when any one of them
             // does, as the native filter's OR of rules.
-            return ResolveOperandValues(element).Any(operand => CompareValues(value, operand, valueType, comparison)) ? SelectionFilterMatch.True : SelectionFilterMatch.False;
+            return ResolveOperandValues(element)?.Any(operand => CompareValues(value, operand, valueType, comparison)) == true ? SelectionFilterMatch.True : SelectionFilterMatch.False;
         }
 
         private bool CompareValues(string value, string operand, (StorageType, UnitSettings) valueType, StringComparison comparison)
