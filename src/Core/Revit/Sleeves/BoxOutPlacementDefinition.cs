@@ -105,12 +105,13 @@ namespace alleBex.Core.Revit.Sleeves
         /// <returns>The initialized box out family symbol.</returns>
         public FamilySymbol GetFamilySymbol(Document document)
         {
-            // The symbol is cached after the first successful lookup and never refreshed, so later
-            // calls return it even if the document or the family fields change; a null result is
+            // The symbol is cached after the first successful lookup and looked up again when it is
+            // no longer valid or does not match the document or the family fields; a null result is
             // retried on the next call.
             var symbol = this.BoxOutFamilySymbol;
 
-            if (symbol == null)
+            if (symbol == null || !symbol.IsValidObject || !symbol.Document.Equals(document) ||
+                symbol.FamilyName != this.FamilyName || symbol.Name != this.FamilyType)
             {
                 this.BoxOutFamilySymbol = symbol = RevitExtensions.GetFamilySymbol(
                     document, this.FamilyName, this.FamilyType, this.FilePath);
