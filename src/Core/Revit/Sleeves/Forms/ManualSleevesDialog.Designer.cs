@@ -47,7 +47,6 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             this.ManualGroupControl.Controls.Add(this.FamilyLabel);
             this.ManualGroupControl.Controls.Add(this.TypeComboBoxEdit);
             this.ManualGroupControl.Controls.Add(this.FamilyComboBoxEdit);
-            this.ManualGroupControl.Controls.Add(this.ExtensionValuesGroupControl);
             this.ManualGroupControl.Location = new System.Drawing.Point(22, 107);
             this.ManualGroupControl.Name = "ManualGroupControl";
             this.ManualGroupControl.Size = new System.Drawing.Size(603, 38);
@@ -217,6 +216,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(653, 290);
+            this.Controls.Add(this.ExtensionValuesGroupControl);
             this.Controls.Add(this.LoadFromGroupControl);
             this.Controls.Add(this.ConfigurationFormAction);
             this.Controls.Add(this.ManualGroupControl);
