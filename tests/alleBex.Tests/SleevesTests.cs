@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using alleBex;
+using alleBex.Core.Revit.Sleeves;
+using alleBex.Core.Revit.Sleeves.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using DevExpress.XtraEditors;
@@ -78,6 +80,48 @@ namespace alleBex.Tests
 
             Assert.Equal(new object[] { "Placed" }, offered);
             Assert.Contains("\"PlacementStatus\": \"Placed\"", model.Stored);
+        }
+
+        /// <summary>The manual dialog, opened as the placing command opens it, keeps the saved family and type that are not the first, and its OK returns and stores them with the sizes entered.</summary>
+        [Fact]
+        public void ManualSleevesDialog_KeepsTheSavedFamilyAndType_OkStoresTheSizesEntered()
+        {
+            Started.Ensure();
+            object Sleeve(int family, string component, string subcomponent) => new { family, active = true, parameters = new[] { ModelBuilder.Parameter("#34673", "#34789"), ModelBuilder.Parameter("ESC_SLEEVE_TYPE_COMPONENT", component), ModelBuilder.Parameter("ESC_SLEEVE_SUBCOMPONENT", subcomponent) } };
+            TestModel model = ModelBuilder.Plan()
+                .Add(60, "Family", "OST_GenericModel", "Pipe sleeve")
+                .Add(61, "FamilySymbol", "OST_GenericModel", "Round", Sleeve(60, "Pipe", "Round"))
+                .Add(70, "Family", "OST_GenericModel", "Wall sleeve")
+                .Add(71, "FamilySymbol", "OST_GenericModel", "Thin", Sleeve(70, "Wall", "Thin"))
+                .Add(72, "FamilySymbol", "OST_GenericModel", "Thick", Sleeve(70, "Wall", "Thick"))
+                .Open();
+            var saved = model.Document.GetConfiguration<SleevesConfigurationData>();
+            saved.LastManualFamilyName = "Wall";
+            saved.LastManualFamilyType = "Thick";
+            model.Document.StoreConfigurationData(saved);
+
+            var configuration = model.Document.GetConfiguration<SleevesConfigurationData>();
+            string shown = null;
+            bool reachable = false;
+            using (var dialog = new ManualSleevesDialog(model.Document, configuration, new SleevesSettings(), SleeveBuilder.GetFamilySymbolsByName(false), configuration.PlacementDefinitions))
+            using (Dialogs.Answer<ManualSleevesDialog>(f =>
+            {
+                shown = Dialogs.Find<ComboBoxEdit>(f, "FamilyComboBoxEdit").Text + "/" + Dialogs.Find<ComboBoxEdit>(f, "TypeComboBoxEdit").Text;
+                reachable = new[] { "WidthTextEdit", "HeightTextEdit" }.All(name => Dialogs.Reachable(Dialogs.Find<TextEdit>(f, name)));
+                Dialogs.Find<TextEdit>(f, "WidthTextEdit").EditValue = 0.25;
+                Dialogs.Find<TextEdit>(f, "HeightTextEdit").EditValue = 0.75;
+                Dialogs.Click(f, "OKButton");
+            }))
+            {
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                ManualSleeveParameters result = dialog.SleeveParameters;
+                Assert.Equal("Wall/Thick", shown);
+                Assert.True(reachable);
+                Assert.Equal(new object[] { "Wall", "Thick", 0.25, 0.75 }, new object[] { result.FamilyName, result.FamilyType, result.Width, result.Length });
+            }
+
+            Assert.Contains("\"LastManualWidth\": 0.25", model.Stored);
+            Assert.Contains("\"LastManualHeight\": 0.75", model.Stored);
         }
     }
 }

@@ -91,9 +91,9 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 
         internal static void EnsureSelectedItem(DevExpress.XtraEditors.ComboBoxEdit comboBox)
         {
-            // Items here are compared as ISleeveParameters, so for combos that hold strings
-            // nothing matches and the first item is always selected.
-            if (!comboBox.Properties.Items.OfType<ISleeveParameters>().Contains<object>(comboBox.EditValue))
+            // Items here are compared as objects, so the first item is selected only when the
+            // current value is not among the items.
+            if (!comboBox.Properties.Items.Cast<object>().Contains(comboBox.EditValue))
                 comboBox.SelectedIndex = 0;
         }
 
