@@ -24,6 +24,9 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// </summary>
         public override IEnumerable<SpoolRenameData> GenerateRenames(SpoolRenameDataSource selectedItems)
         {
+            // An empty search text finds nothing to replace, so no item is renamed.
+            if (string.IsNullOrEmpty(FindText)) yield break;
+
             foreach ((SpoolManagerDataBase spoolData, SheetRecord templateItem) in selectedItems)
             {
                 string newName;
@@ -38,7 +41,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
                     }
                     else
                     {
-                        // Ordinal and case-sensitive; throws if FindText is null or empty.
+                        // Ordinal and case-sensitive.
                         newName = templateItem.GetDisplayName().Replace(FindText, ReplaceText);
                     }
 
