@@ -400,7 +400,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             {
                 // ListSourceRowIndex indexes the bound Profiles list, not the visible grid row, so
                 // this stays correct when the grid is sorted or filtered.
-                if (!this.Profiles[e.ListSourceRowIndex].IsEnabledOnPanel1)
+                if (e.ListSourceRowIndex >= 0 && e.ListSourceRowIndex < this.Profiles.Count && !this.Profiles[e.ListSourceRowIndex].IsEnabledOnPanel1)
                 {
                     e.DisplayText = "";
                 }
