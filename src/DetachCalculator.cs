@@ -456,7 +456,7 @@ namespace alleBex
                 if (!second && !third)
                     return thickness + overhang - clearance;
                 if (!second)
-                    return thickness + spacing;
+                    return thickness + overhang - clearance;
                 if (!third)
                     return thickness + inset - clearance - gap;
                 return thickness + spacing;
