@@ -180,7 +180,10 @@ namespace alleBex
                 {
                     pickedElements.AddRange(pickedAssembly.GetMemberIds().Select(new Func<ElementId, Element>(document.GetElement)));
                     // A picked assembly gives its members to the target and is dissolved.
-                    pickedAssembly.Disassemble();
+                    if (pickedAssembly.Id != targetAssembly.Id)
+                    {
+                        pickedAssembly.Disassemble();
+                    }
                 }
                 pickedElements = this.FilterElements(pickedElements);
 
@@ -204,9 +207,9 @@ namespace alleBex
                         .ToList<Element>();
                     // An assembly with nothing left is dissolved rather than set to an empty
                     // member list.
+                    remainingMembers = this.FilterElements(remainingMembers);
                     if (remainingMembers.Any<Element>())
                     {
-                        remainingMembers = this.FilterElements(remainingMembers);
                         // Remaining members are re-filtered so fittings now stranded between moved
                         // parts also leave.
                         otherAssembly.SetMemberIds(RevitExtensions.GetIds(remainingMembers).ToList<ElementId>());
