@@ -195,6 +195,7 @@ namespace alleBex
                 Assembly assembly = AssemblyHolder.LoadedAssembly;
                 string requestedName = InstanceHolder1067.Invoke(args);
                 string resourceName = string.Empty;
+                string matchedKey = string.Empty;
                 IEnumerator enumerator = SharedHolder712.Invoke(InstanceHolder332.Invoke(ResourceMap));
                 try
                 {
@@ -209,6 +210,7 @@ namespace alleBex
                                 return assembly;
                             }
                             resourceName = StringCaster.AsString(SharedHolder563.Invoke(ResourceMap, key));
+                            matchedKey = key;
                             // The first matching key ends the search. Hashtable enumeration order
                             // is unspecified, so when several keys match the requested name, which
                             // one is used is not defined.
@@ -310,9 +312,9 @@ namespace alleBex
                             }
                             assembly = SingletonHolder845.Call(assemblyPath);
                         }
-                        // The result is stored under requestedName, the name the runtime asked
-                        // for.
-                        LayoutBuilder.Invoke(LoadedAssemblies, requestedName, assembly);
+                        // The result is stored under the matched resource map key, the key later
+                        // lookups use.
+                        LayoutBuilder.Invoke(LoadedAssemblies, matchedKey, assembly);
                         return assembly;
                     }
                 }
