@@ -140,6 +140,7 @@ namespace alleBex
             {
                 Marker104.Invoke(released);
             }
+            holder.Group = null;
         }
         /// <summary>
         /// Runs one request: logs usage, may open its own named group, scopes the updaters around
