@@ -161,9 +161,9 @@ namespace alleBex
 
         private static double convertRevitUnitsToInches(PSJSONContract.enum_Units units)
         {
-            // Feet gives 12.0, so 2.5 becomes 30. Every other unit gives 1/25.4, so 25.4 becomes
-            // 1.
-            return units == PSJSONContract.enum_Units.Feet ? 12.0 : 1.0 / 25.4;
+            // Feet gives 12.0, so 2.5 becomes 30. Every other unit gives 304.8 (feet to
+            // millimeters), so 2.5 becomes 762.
+            return units == PSJSONContract.enum_Units.Feet ? 12.0 : 12.0 * 25.4;
         }
 
         /// <summary>
