@@ -164,21 +164,21 @@ namespace alleBex
                 List<string> missingSheets = Marker088.Get();
                 Dictionary<string, IEnumerable<Element>> existingSheets = SharedHolder412.Get();
                 // Each sheet number from the picked items goes to exactly one of two lists. If
-                // model elements in the selection filter's categories already carry the number, it
-                // is added to missingSheets and the loop continues. Otherwise, if a sheet with
-                // that number exists, it is added to existingSheets.
+                // no sheet with that number exists, it is added to missingSheets and the loop
+                // continues. Otherwise it is added to existingSheets together with the model
+                // elements in the selection filter's categories that carry the number.
                 for (int index = ConstantTable.GetInt(70016); index < ArrayHelper.GetLength(sheetNames); index += ConstantTable.GetInt(70020))
                 {
                     string name = sheetNames[index];
                     Element[] matchingElements = InstanceHolder0152.Invoke(SingletonHolder36.Get(InstanceHolder32.Get(document)), RevitExtensions.ToCategoryFilter(selectionFilter.GetBuiltInCategories())).Where(element => NameMatcher.Get(SpoolNameReader.GetName(element), name)).ToArray();
 
-                    if (CollectionHelper.HasItems<Element>(matchingElements))
+                    if (!Holder1243.Invoke(sheetsByNumber, name))
                     {
                         SingletonHolder1184.Invoke(missingSheets, name);
                         continue;
                     }
-                    // In this branch matchingElements has no items, so the dictionary value stored
-                    // below is an empty element array.
+                    // In this branch a sheet with the number exists, so the matching elements are
+                    // stored below as the dictionary value.
                     if (Holder1243.Invoke(sheetsByNumber, name))
                     {
                         DictionarySetter.Invoke(existingSheets, name, matchingElements);
@@ -205,9 +205,8 @@ namespace alleBex
                     if (Logger.Confirm(InstanceHolder586.Get(IJobQueueView.Get(), QueryHelpers.Join(DesignOptionResolver.Invoke(existingSheets), ParameterIds.GetString(4089))), StringHolder.Text))
                     {
                         // Each entry builds a record named after the existing sheet's number and
-                        // title block. It also reassigns the entry's elements to selectedSheet
-                        // before enqueuing, so selectedSheet ends up holding the last entry's
-                        // elements.
+                        // title block. It also assigns the entry's elements to that record
+                        // before enqueuing.
                         foreach (KeyValuePair<string, IEnumerable<Element>> entry in existingSheets)
                         {
                             // SharedValueHolder74 reads the same sheetsByNumber dictionary that
@@ -220,7 +219,7 @@ namespace alleBex
 
                             SheetRecord id = record;
 
-                            selectedSheet.AssignElements(entry.Value);
+                            record.AssignElements(entry.Value);
                             EventSource2<SpoolSheetManager.PackagePreFabTask> queue = Holder512.Get();
                             SpoolSheetManager.PackagePreFabTask task = new SpoolSheetManager.PackagePreFabTask();
                             GarnetRoster.Invoke(task, id);

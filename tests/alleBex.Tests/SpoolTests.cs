@@ -222,6 +222,33 @@ namespace alleBex.Tests
             Assert.Equal(new[] { Named, Named, Named }, new[] { model[8], model[100], model[102] }.Select(SpoolNameReader.GetName));
         }
     
+        /// <summary>
+        /// The user adds a part of a new number and a part of another existing sheet, whose second
+        /// part stays on it: only the new number is offered as a missing sheet, and agreeing to
+        /// create it leaves the other sheet in place (its packaging is declined).
+        /// </summary>
+        [Fact]
+        public void ExportSheets_PartOfAnotherSheet_KeepsThatSheet()
+        {
+            string other = ParameterIds.GetString(21953) + "2";
+            TestModel model = Spooling(ModelBuilder.Plan()
+                .Pipe(100, 0, 10, fields: new { parameters = new[] { SpoolName(Named) } })
+                .Pipe(103, 20, 30, fields: new { parameters = new[] { SpoolName(other) } })
+                .Pipe(104, 40, 50, fields: new { parameters = new[] { SpoolName(other) } })
+                .Pipe(105, 60, 70, fields: new { parameters = new[] { SpoolName(ParameterIds.GetString(21953) + "3") } })
+                .Add(20, "ViewSheet", null, Named, new { sheetNumber = Named, parameters = new[] { SpoolName(Named) } })
+                .Add(21, "ViewSheet", null, other, new { sheetNumber = other, parameters = new[] { SpoolName(other) } })
+                .Open()).Pick(100).PickMany(100, 103, 105);
+
+            using (Dialogs dialogs = Dialogs.Answer<System.Windows.Forms.Form>(AnswerYes))
+            {
+                dialogs.CloseUnexpected = true;
+                Assert.Equal(Result.Succeeded, Commands.Run(new ExportSheetsCommand(), model));
+                Assert.Single(dialogs.Closed);
+            }
+            Assert.NotNull(model[21]);
+        }
+
         /// <summary>Both read the modifier key first, which needs WPF's Keyboard: Mono has no PresentationCore.</summary>
         [Fact]
         public void ModifierKeyCommands_StopOnWpfKeyboardUnderMono()
