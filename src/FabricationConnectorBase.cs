@@ -98,13 +98,13 @@ namespace alleBex
             double totalLength = length + otherLength;
             Connector neighbour = RevitExtensions.FindConnectedConnector(farConnector);
 
-            // The owner of the first connector is deleted, so its far connector's neighbour and
-            // both lengths are read beforehand; afterwards only the other part is touched.
-            doc.Delete(connector.Owner.Id);
-
             var location = other.Owner.Location as LocationCurve;
             if (location != null && location.Curve is Line line)
             {
+                // The owner of the first connector is deleted, so its far connector's neighbour and
+                // both lengths are read beforehand; afterwards only the other part is touched.
+                doc.Delete(connector.Owner.Id);
+
                 // Decides which end of the surviving line stays put. If the far connector lies
                 // along the line direction from the joined end, growth starts at the joined end
                 // and the line is then shifted back by the deleted part's length.
