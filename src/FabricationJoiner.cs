@@ -250,7 +250,8 @@ namespace alleBex
 		/// <summary>
 		/// This is an iterator, so the CommandException for an empty candidate list is raised only
 		/// when the sequence is enumerated, at the ToArray in ApplyConnectionOffsets. The
-		/// FirstOrDefault can yield null when no second connector passes IsInExcludedSet.
+		/// FirstOrDefault can return null when no second connector passes IsInExcludedSet, and
+		/// such a candidate is skipped.
 		/// </summary>
 		private IEnumerable<ConnectorPair> EnumeratePairs()
 		{
@@ -270,10 +271,14 @@ namespace alleBex
 				if (TaskScheduler2.Invoke(excludedIds, ContextHolder020.Invoke(candidate).ElementId))
 				{
 					Line axis = InstanceHolder359.Invoke(ContextHolder020.Invoke(candidate));
-					yield return candidates
+					ConnectorPair selected = candidates
 						.Where(match => SelfHolder91.Call(ContextHolder020.Invoke(match).ElementId, ContextHolder020.Invoke(candidate).ElementId))
 						.OrderBy(match => Holder712.Invoke(InstanceHolder0223.Invoke(axis, ContextHolder109.Invoke(match))))
 						.FirstOrDefault(IsInExcludedSet);
+					if (selected != null)
+					{
+						yield return selected;
+					}
 				}
 			}
 
