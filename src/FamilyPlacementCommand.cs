@@ -31,6 +31,10 @@ namespace alleBex
             DB.Document document = StaticHolder1332.Invoke(uiDocument);
             var familyPath = MessageFormatter.Get(ResourceSource.Value, ParameterIds.GetString(20046), ParameterIds.GetString(107008), ParameterIds.GetString(137600));
             DB.Family family = RevitExtensions.LoadFamily(document, ParameterIds.GetString(137621), familyPath, FamilyLoadOptionsHolder.LoadOptions);
+            if (family == null)
+            {
+                return Result.Failed;
+            }
             // Only the first type of the loaded family is placed; a family with no types makes
             // First throw here, before placement starts.
             DB.FamilySymbol familySymbol = FamilySymbolCaster2.Cast(DualHolder72.Invoke(document, Holder0124.Invoke(family).First()));

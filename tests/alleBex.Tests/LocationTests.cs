@@ -332,7 +332,7 @@ namespace alleBex.Tests
         {
             TestModel model = Grids();
 
-            Assert.Throws<NullReferenceException>(() => Commands.Run(new FamilyPlacementCommand(), model));
+            Assert.Equal(Result.Failed, Commands.Run(new FamilyPlacementCommand(), model));
             Assert.Empty(new FilteredElementCollector(model.Document).OfClass(typeof(Family)).Where(f => f.Name.StartsWith("#")));
         }
     }
