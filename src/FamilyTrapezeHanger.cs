@@ -1217,14 +1217,10 @@ namespace alleBex
                     35340
                 )
             );
-            // The length is the run elevation plus the length parameter currently on the instance,
-            // minus the span, plus a per-hanger term and a scaled term read from the hanger
-            // settings. For example, elevation 10, current 3, span 2, extra 0.5 and a scaled term
-            // of 0.25 give 11.75 before rounding.
-            double length = ObjectHolder088.Call
-            (
-                PlacementRun
-            ).Elevation + currentLength - distance +
+            // The length is the span plus a per-hanger term and a scaled term read from the hanger
+            // settings. For example, span 2, extra 0.5 and a scaled term of 0.25 give 2.75 before
+            // rounding.
+            double length = distance +
             IRecordSink.Invoke
             (
                 this
