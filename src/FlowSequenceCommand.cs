@@ -206,7 +206,7 @@ internal class FlowSequenceCommand : RibbonCommandBase
 			}
 			// The pick filter only allows candidate owners, so First finds a record whose owner
 			// matches the picked element.
-			ElementRecord startRecord = openEnds.First(record => SelfHolder91.Invoke(SharedHolder8.Call(picked.First()), SharedHolder8.Call(record.Owner)));
+			ElementRecord startRecord = openEnds.First(record => record.Owner != null && SelfHolder91.Invoke(SharedHolder8.Call(picked.First()), SharedHolder8.Call(record.Owner)));
 			RevitExtensions.RunInTransaction(document, ParameterIds.GetString(21065), () =>
 			{
 				// Other open ends are filtered by their direction and by the offset of their
