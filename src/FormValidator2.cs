@@ -32,7 +32,7 @@ internal class FormValidator2 : DisposableBase
 		get
 		{
 			ValidateAll();
-			return BuildErrorMessage(null) == null;
+			return BuildErrorMessage(null) != null;
 		}
 	}
 
