@@ -107,7 +107,7 @@ namespace alleBex
 			if (FabRodInfo != null)
 				return FabRodInfo.GetRodEndPosition(rod_id) + XYZ.BasisZ * GetRodLength(rod_id);
 
-			if (GetRodCount() == -1)
+			if (HangerDiameter != -1)
 			{
 				var rod_info = RodOriginsById[rod_id];
 				return rod_info.Item1.Add(XYZ.BasisZ * (HangerDiameter / 2 + ConstantTable.ece0de8cd8f3adb2391640232630edcb740(35708)));
