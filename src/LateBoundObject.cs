@@ -397,6 +397,7 @@ namespace alleBex
                     bmpImage.Width,
                     bmpImage.Height
                 };
+                bmpImage.Dispose();
                 object objPicture = NewLateBinding.LateGet(objShapes, null, ParameterIds.GetString(183878), objArgs, null, null, null);
                 // With the aspect ratio locked, at most one sizing input is applied, in this
                 // priority: width, then height, then width scale, then height scale. Applying a
