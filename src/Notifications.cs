@@ -122,7 +122,7 @@ namespace alleBex
                 (System.ValueTuple<System.Double, System.Boolean, System.Boolean, System.Boolean, System.DateTime>?)
                 System.AppDomain.CurrentDomain.GetData($@"alleBex\Notifications\NotificationsSettings") ??
                 (System.ValueTuple<System.Double, System.Boolean, System.Boolean, System.Boolean, System.DateTime>)
-                (CheckIntervalMinutes, true, false, false, System.DateTime.MinValue);
+                (CheckIntervalMinutes, false, true, false, System.DateTime.MinValue);
             set =>
                 System.AppDomain.CurrentDomain.SetData($@"alleBex\Notifications\NotificationsSettings", value);
         }
@@ -144,6 +144,7 @@ namespace alleBex
             }
             // The service is called off the Revit thread; every change to the UI goes through
             // ExternalEventQueue below.
+            NotificationService.LastNotificationTime = System.DateTime.Now.AddMinutes(System.Math.Max(NotificationService.NotificationSettings.Item1, 1));
             var check = System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
                 try
