@@ -749,8 +749,8 @@ namespace PSJSONContract
         }
 
         /// <summary>
-        /// True when the cut is set to the right or left end, or when its type is the top-left
-        /// louver end offset. An unset CutEnd does not count as an end by itself. The IsEndCut
+        /// True when the cut is set to the right or left end, or when its type is a louver end
+        /// offset from any corner. An unset CutEnd does not count as an end by itself. The IsEndCut
         /// field is not read here.
         /// </summary>
         public bool IsAnEndCut()
@@ -758,8 +758,8 @@ namespace PSJSONContract
             // When CutEnd is null, both comparisons are false, so only CutType can make the result
             // true.
             if (CutEnd == enum_RightLeft.Right || CutEnd == enum_RightLeft.Left || CutType == enum_CutType.NewWay_LouverEndOffsetFromTopLeftCorner
-                || CutType == enum_CutType.NewWay_LouverEndOffsetFromTopLeftCorner || CutType == enum_CutType.NewWay_LouverEndOffsetFromTopLeftCorner
-                || CutType == enum_CutType.NewWay_LouverEndOffsetFromTopLeftCorner
+                || CutType == enum_CutType.NewWay_LouverEndOffsetFromTopRightCorner || CutType == enum_CutType.NewWay_LouverEndOffsetFromBottomRightCorner
+                || CutType == enum_CutType.NewWay_LouverEndOffsetFromBottomLeftCorner
                 || CutType == enum_CutType.NewWay_LouverEndOffsetFromTopLeftCorner) return true;
             return false;
         }
