@@ -590,9 +590,9 @@ namespace PSJSONContract
             if (units == Units)
                 return;
 
-            // Converting to Feet_decimal2 is refused with an exception before any field changes,
+            // Units outside the enum are refused with an exception before any field changes,
             // so the part is left untouched.
-            if (units == enum_Units.Feet_decimal2) {
+            if (!Enum.IsDefined(typeof(enum_Units), units)) {
                 throw new Exception("Unkown Part Units: " + units.ToString() +
                     " - only Feet_Inches, decimal_Feet and  are supported.");
             }
@@ -603,18 +603,16 @@ namespace PSJSONContract
             OuterDiameter = UnitConversion(OuterDiameter);
             WallThickness = UnitConversion(WallThickness);
             
-            // Every cut field goes through the same divisor, including counts and orientations
-            // such as Vane_Count and Neck_Orientation.
+            // Every cut distance goes through the same divisor. Counts and orientations such as
+            // Vane_Count and Neck_Orientation are left as they are.
             foreach (var cut in Cuts) {
                 cut.Duct_Diameter = UnitConversion(cut.Duct_Diameter);
                 cut.Face_Elevation = UnitConversion(cut.Face_Elevation);
                 cut.Mull_Off = UnitConversion(cut.Mull_Off);
-                cut.Neck_Orientation = UnitConversion(cut.Neck_Orientation);
                 cut.Neck_Size = UnitConversion(cut.Neck_Size);
                 cut.Run_Diameter = UnitConversion(cut.Run_Diameter);
                 cut.YStart = UnitConversion(cut.YStart);
                 cut.Start2 = UnitConversion(cut.Start2);
-                cut.Vane_Count = UnitConversion(cut.Vane_Count);
             }
         }
 
