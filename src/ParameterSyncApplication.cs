@@ -515,24 +515,29 @@ namespace alleBex
             // open a new batch instead of joining this one.
             ChangedParameterSyncKey = null;
 
-            if (_cachedMacros.Any())
+            var cachedMacros = new Dictionary<string, (Macro, HashSet<ElementId>, HashSet<ElementId>)>(_cachedMacros);
+            var changedRules = new Dictionary<string, Dictionary<string, HashSet<ElementId>>>(_changedRules);
+            _cachedMacros.Clear();
+            _changedRules.Clear();
+
+            if (cachedMacros.Any())
             {
-                foreach (var pair in _cachedMacros)
+                foreach (var pair in cachedMacros)
                 {
                     var (macro, addedIds, modifiedIds) = pair.Value;
 
-                    // Each macro gets its own temp file named from the rule description. The file
-                    // holds two lines: added element ids, then modified element ids.
-                    var fileName = Path.Combine(Path.GetTempPath(), string.Concat(ExplorerStrings.MacroFilePrefix, pair.Key, ExplorerStrings.MacroFileExtension));
-
-                    var idSets = new HashSet<ElementId>[2];
-                    idSets[0] = addedIds;
-                    idSets[1] = modifiedIds;
-
-                    File.WriteAllText(fileName, string.Join(Environment.NewLine, idSets.Select(set => string.Join(ExplorerStrings.IdSeparator, set.Select(id => id.IntegerValue)))));
-
                     try
                     {
+                        // Each macro gets its own temp file named from the rule description. The file
+                        // holds two lines: added element ids, then modified element ids.
+                        var fileName = Path.Combine(Path.GetTempPath(), string.Concat(ExplorerStrings.MacroFilePrefix, pair.Key, ExplorerStrings.MacroFileExtension));
+
+                        var idSets = new HashSet<ElementId>[2];
+                        idSets[0] = addedIds;
+                        idSets[1] = modifiedIds;
+
+                        File.WriteAllText(fileName, string.Join(Environment.NewLine, idSets.Select(set => string.Join(ExplorerStrings.IdSeparator, set.Select(id => id.IntegerValue)))));
+
                         macro.Execute();
                     }
                     catch (Exception ex)
@@ -543,17 +548,17 @@ namespace alleBex
 
                         hashes.Add(string.Concat(ExplorerStrings.MacroFailed, ex.Message), CollectionHelper.ToHashSet(addedIds.Concat(modifiedIds)));
 
-                        _changedRules.Add(GetGroupKey(pair.Key, ParameterSyncDataRule.RuleTypes.Macro), hashes);
+                        changedRules.Add(GetGroupKey(pair.Key, ParameterSyncDataRule.RuleTypes.Macro), hashes);
                     }
                 }
 
-                _cachedMacros.Clear();
+                cachedMacros.Clear();
             }
 
             // When nothing failed, no message box is shown.
-            if (!_changedRules.Any()) return;
+            if (!changedRules.Any()) return;
 
-            foreach (var pair in _changedRules)
+            foreach (var pair in changedRules)
             {
                 // Each failure reason lists at most 500 element ids. For example, 620 failing
                 // elements show 500 ids and then a note for the remaining 120.
@@ -599,8 +604,8 @@ namespace alleBex
                 SuppressibleMessageBox.ShowSuppressibleMessage(null, title, string.Concat(string.Format(ExplorerStrings.DataUpdaterError_FMT, ruleName), "\n", string.Join("\n", values).Trim()), ruleName, null, null, true, SuppressibleMessageBox.MessageIconKind.Error);
             }
 
-            // The failures are cleared once they have been shown, so the next batch starts empty.
-            _changedRules.Clear();
+            // The failures are taken out before the macros run, so the next batch starts empty.
+            changedRules.Clear();
         }
     }
 }
