@@ -189,8 +189,8 @@ namespace alleBex
                 // there the line only leaves in one direction.
                 List<XYZ> gridPoints = transactionLines.Select(gridLine => ((Line)gridLine.Curve).Direction).ToList();
                 gridPoints.AddRange(transactionLines
-                    .Where(gridLine => point != RevitExtensions.GetEndPoints(gridLine.Curve).Item1)
-                    .Where(gridLine => point != RevitExtensions.GetEndPoints(gridLine.Curve).Item2)
+                    .Where(gridLine => !RevitExtensions.GetEndPoints(gridLine.Curve).Item1.IsAlmostEqualTo(new XYZ(point.X, point.Y, RevitExtensions.GetEndPoints(gridLine.Curve).Item1.Z)))
+                    .Where(gridLine => !RevitExtensions.GetEndPoints(gridLine.Curve).Item2.IsAlmostEqualTo(new XYZ(point.X, point.Y, RevitExtensions.GetEndPoints(gridLine.Curve).Item2.Z)))
                     .Select(gridLine => -((Line)gridLine.Curve).Direction));
 
                 List<XYZ> resultPoints = new List<XYZ>();
