@@ -20,11 +20,11 @@ namespace alleBex
         public virtual bool HandleStartup(UIControlledApplication application)
         {
             // The three filters are combined with a logical AND, so an element must be a family
-            // instance, in the duct curve category and of the point family all at once to trigger
+            // instance, outside the duct curve category and of the point family all at once to trigger
             // the updater.
             ElementFilter[] elementFilters = new ElementFilter[3];
             elementFilters[0] = new ElementClassFilter(typeof(FamilyInstance));
-            elementFilters[1] = new ElementCategoryFilter(BuiltInCategory.OST_DuctCurves);
+            elementFilters[1] = new ElementCategoryFilter(BuiltInCategory.OST_DuctCurves, true);
             elementFilters[2] = new ElementParameterFilter(RevitExtensions.CreateFilterRule(new ElementId(BuiltInParameter.ALL_MODEL_FAMILY_NAME), RevitExtensions.FilterCondition.Equal, RevitFamilyHelper.PointFamilyName));
             LogicalAndFilter parameterFilter = new LogicalAndFilter(elementFilters);
             // The id must stay fixed across sessions, because Revit uses it to match this updater
