@@ -41,6 +41,8 @@ namespace alleBex
                 PauseHolder.Invoke(ConstantTable.GetInt(38612));
             }
             NativeMethods.Initialize();
+            try
+            {
             NativeMethods.ExportOptions options = new NativeMethods.ExportOptions()
             {
                 Factor = ConstantTable.GetDouble(38616),
@@ -48,8 +50,10 @@ namespace alleBex
             };
             {
                 NativeMethods.ExportHandle handle = NativeMethods.Open(path, options, (NativeMethods.ExportFlags)ConstantTable.GetInt(38628), InstanceHolder1099.Invoke((ulong)Holder061.Invoke(options)));
+                try
+                {
                 // Every native call that can fail is followed by a status check, which throws
-                // ExportException. On that path Close and Shutdown are never reached.
+                // ExportException. On that path Close and Shutdown still run in the finally blocks.
                 CheckStatus(handle);
                 {
                     NativeMethods.ExportResult result;
@@ -127,16 +131,24 @@ namespace alleBex
                                     }
 
                                     NativeMethods.EndRows(handle);
-                                    // Close takes the handle by reference, and Shutdown pairs with
-                                    // the Initialize call at the top.
-                                    NativeMethods.Close(ref handle);
-                                    NativeMethods.Shutdown();
                                 }
                             }
                         }
                     }
 
                 }
+                }
+                finally
+                {
+                    // Close takes the handle by reference.
+                    NativeMethods.Close(ref handle);
+                }
+            }
+            }
+            finally
+            {
+                // Shutdown pairs with the Initialize call at the top.
+                NativeMethods.Shutdown();
             }
         }
 
