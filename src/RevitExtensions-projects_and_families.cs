@@ -10,8 +10,8 @@ namespace alleBex
     internal static partial class RevitExtensions
     {
         /// <summary>
-        /// Only loaded links are kept, keyed by linked document title. ToDictionary throws if two
-        /// loaded links share a title.
+        /// Only loaded links are kept, keyed by linked document title. If two loaded links share
+        /// a title, the first one is kept.
         /// </summary>
         public static Dictionary<string, (RevitLinkInstance, Document)> ToLinkedDocumentDictionary(this Document document)
         {
@@ -19,8 +19,9 @@ namespace alleBex
                 .Select(link => (link, link.GetLinkDocument()))
                 .Where(pair => !ReferenceEquals(null, pair.Item2))
                 .OrderBy(pair => pair.Item2.Title)
-                .ToDictionary(pair => pair.Item2.Title,
-                              pair => pair);
+                .GroupBy(pair => pair.Item2.Title)
+                .ToDictionary(group => group.Key,
+                              group => group.First());
         }
 
 
