@@ -16,7 +16,7 @@ namespace alleBex
 
             if (distance < ConstantTable.ReadDouble(41612))
             {
-                return (distance / 25).RoundToInt() * 10d / 10d < tolerance;
+                return distance < tolerance;
             }
 
             return false;
@@ -101,7 +101,7 @@ namespace alleBex
         {
             return points.Select(end =>
             {
-                return (line.Origin, end, line.GetDistanceToPoint(end));
+                return (line.Project(end).XYZPoint, end, line.GetDistanceToPoint(end));
             });
         }
 
