@@ -160,12 +160,12 @@ namespace alleBex
 
         public static XYZ GetMinWorld(this BoundingBoxXYZ bbox)
         {
-            return bbox.Transform.Inverse.OfPoint(bbox.Min);
+            return bbox.Transform.OfPoint(bbox.Min);
         }
 
         public static XYZ GetMaxWorld(this BoundingBoxXYZ bbox)
         {
-            return bbox.Transform.Inverse.OfPoint(bbox.Max);
+            return bbox.Transform.OfPoint(bbox.Max);
         }
 
         public static Outline ToOutline(this BoundingBoxXYZ bbox)
