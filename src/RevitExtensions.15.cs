@@ -86,7 +86,7 @@ namespace alleBex
         {
             IntersectionResult projection = line.Project(point);
 
-            return line.Evaluate(projection.Parameter, ConstantTable.ReadInt32(41980) != 0).GetDirectionTo(point);
+            return line.Evaluate(projection.Parameter, ConstantTable.ReadInt32(41980) != 0);
         }
 
         public static DefinitionFile BindSharedParameters
