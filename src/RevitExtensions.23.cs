@@ -116,10 +116,10 @@ namespace alleBex
 
 					tgtFld.ColumnHeading = srcFld.ColumnHeading;
 
-					// DisplayType is only copied when the target field can total and show min/max.
+					// DisplayType is only copied when the target field can total; min/max types also need min/max support.
 					if (tgtFld.CanTotal())
 					{
-						if (tgtFld.CanDisplayMinMax())
+						if (srcFld.DisplayType == ScheduleFieldDisplayType.Totals || tgtFld.CanDisplayMinMax())
 						{
 							tgtFld.DisplayType = srcFld.DisplayType;
 						}
