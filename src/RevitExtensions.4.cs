@@ -59,9 +59,9 @@ namespace alleBex
                 case ConnectorProfileType.Oval:
                     // Two half ellipses, 0 to π and π to 2π, make the closed loop, since CurveLoop
                     // needs curves joined end to end rather than one closed curve.
-                    profile.Add(Ellipse.CreateCurve(origin, connector.Height, connector.Width,
+                    profile.Add(Ellipse.CreateCurve(origin, connector.Height / 2, connector.Width / 2,
                         yDirection, xDirection, 0, Math.PI));
-                    profile.Add(Ellipse.CreateCurve(origin, connector.Height, connector.Width,
+                    profile.Add(Ellipse.CreateCurve(origin, connector.Height / 2, connector.Width / 2,
                         yDirection, xDirection, Math.PI, 2.0 * Math.PI));
                     break;
 
