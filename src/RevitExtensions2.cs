@@ -105,7 +105,7 @@ namespace alleBex
             const int revitMaxOpenViews = 15;
             int viewsToOpenCount =views.Count();
             // Above 15 sheets the user must confirm. Declining returns false and opens nothing.
-            // Confirming requests every sheet in the array.
+            // Confirming requests only the first 15 sheets in the array.
             if (viewsToOpenCount > revitMaxOpenViews)
             {
 
@@ -118,7 +118,7 @@ namespace alleBex
 
             }
 
-            views.ForEach(view => uiDoc.RequestViewChange(view));
+            views.Take(revitMaxOpenViews).ForEach(view => uiDoc.RequestViewChange(view));
 
             return true;
         }
@@ -241,9 +241,9 @@ namespace alleBex
 
         public static ViewSheet FindSheetByNumber(this Document doc, string sheetNumber)
         {
-            // This is a prefix match that takes the first sheet in collector order, so "P1" also
-            // matches a sheet numbered "P10".
-            return GetAllSheets(doc).FirstOrDefault(s => s.SheetNumber.StartsWith(sheetNumber));
+            // This is an exact match that takes the first sheet in collector order, so "P1" does
+            // not match a sheet numbered "P10".
+            return GetAllSheets(doc).FirstOrDefault(s => s.SheetNumber == sheetNumber);
         }
         
         public static void ReassignSheetElements(this AssemblyInstance instance)
@@ -258,7 +258,7 @@ namespace alleBex
         }
 
         /// <summary>
-        /// This deletes the first sheet whose number starts with sheetNumber, then every assembly
+        /// This deletes the first sheet whose number equals sheetNumber, then every assembly
         /// view tied to elementId. It moves nothing.
         /// </summary>
         public static void MoveElementToSheet(Document doc, string sheetNumber, ElementId elementId)
