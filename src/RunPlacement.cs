@@ -6,7 +6,7 @@ namespace alleBex
     {
         public bool IsNearEnd1(double position)
         {
-            return NumericExtensions.IsBetween(position, End1 - ConnectivityAnalyzer.StandardClearance, End2 + ConnectivityAnalyzer.StandardClearance);
+            return NumericExtensions.IsBetween(position, End1 - ConnectivityAnalyzer.StandardClearance, End1 + ConnectivityAnalyzer.StandardClearance);
         }
 
         public bool IsWithinPlacement(double position)
