@@ -76,9 +76,9 @@ internal class ElementThickness
          var height = wallFoundation.GetParameterValue<double>(ParameterIds.GetString(35619), 0, ParameterScope.Type);
          var depth = wallFoundation.GetParameterValue<double>(ParameterIds.GetString(35632), 0, ParameterScope.Type);
          var width = wallFoundation.GetParameterValue<double>(ParameterIds.GetString(35645), 0, ParameterScope.Type);
-         // The three type parameter values combine as height / (depth * width); a zero depth or
-         // width gives infinity or NaN rather than an exception.
-         _thickness = height / (depth * width);
+         // The three type parameter values combine as height / depth * width; a zero depth
+         // gives infinity or NaN rather than an exception.
+         _thickness = height / depth * width;
          return;
       }
       if (elem is Floor floor)
