@@ -319,9 +319,9 @@ namespace alleBex
         }
         if (!spoolTable.TryGetValue(spoolAssembly.Id, out cachedSpool))
         {
-          // An uncached assembly ends the whole pass, so the remaining changed assemblies are not
+          // An uncached assembly is skipped, and the remaining changed assemblies are still
           // examined.
-          return;
+          continue;
         }
 
         HashSet<ElementId> cachedMemberIds = cachedSpool.Item3;
