@@ -94,23 +94,23 @@ namespace alleBex
 
                         // Each box's two corners are fed through both helpers so min and max grow
                         // independently, axis by axis.
-                        ExpandMin(SingletonHolder443.Invoke(memberBox), ref minPoint, ref maxPoint);
-                        ExpandMax(StaticHolder0194.Invoke(memberBox), ref minPoint, ref maxPoint);
+                        ExpandMin(StaticHolder0194.Invoke(memberBox), ref minPoint, ref maxPoint);
+                        ExpandMax(SingletonHolder443.Invoke(memberBox), ref minPoint, ref maxPoint);
                     }
                 }
                 else
                 {
                     var elementBox = DiscountPolicy.Invoke(element, SingletonHolder375.Call(this));
 
-                    ExpandMin(SingletonHolder443.Invoke(elementBox), ref minPoint, ref maxPoint);
-                    ExpandMax(StaticHolder0194.Invoke(elementBox), ref minPoint, ref maxPoint);
+                    ExpandMin(StaticHolder0194.Invoke(elementBox), ref minPoint, ref maxPoint);
+                    ExpandMax(SingletonHolder443.Invoke(elementBox), ref minPoint, ref maxPoint);
                 }
             }
 
             // The accumulated corners are written into a freshly created box, which is returned.
             var boundingBox = InstanceHolder1285.Call();
-            BoxMaxSetter.Invoke(boundingBox, minPoint);
-            BeaconHolder.Invoke(boundingBox, maxPoint);
+            BoxMaxSetter.Invoke(boundingBox, maxPoint);
+            BeaconHolder.Invoke(boundingBox, minPoint);
 
             return boundingBox;
         }
