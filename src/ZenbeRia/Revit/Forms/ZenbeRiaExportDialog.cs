@@ -93,6 +93,8 @@ namespace alleBex.ZenbeRia.Revit.Forms
 
             if (this.ProjectComboBoxEdit.Properties.Items.Contains(current_setting_value))
                 this.ProjectComboBoxEdit.Text = current_setting_value;
+            else
+                this.ProjectComboBoxEdit.Text = string.Empty;
         }
 
         protected override void Dispose(bool disposing)
