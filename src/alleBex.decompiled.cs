@@ -409,6 +409,8 @@ namespace alleBex
 
                 private T value;
 
+                private TState currentSeed;
+
                 [DebuggerHidden]
                 public GenerateIterator(int state)
                 {
@@ -428,6 +430,7 @@ namespace alleBex
                     {
                         case 0:
                             this.state = -1;
+                            this.currentSeed = generator.Seed;
                             break;
                         default:
                             {
@@ -437,18 +440,17 @@ namespace alleBex
                             {
                                 this.state = -1;
                                 // The next seed is computed lazily from the last value, so
-                                // NextSeed only runs when a further item is requested. Seed is
-                                // written back into the shared Generator, so a second enumeration
-                                // of the same Generate result starts from where the first one
-                                // stopped, not from the original seed.
-                                generator.Seed = generator.NextSeed(this.value);
+                                // NextSeed only runs when a further item is requested. The seed
+                                // is kept per enumerator, so each enumeration of the same
+                                // Generate result starts from the original seed.
+                                this.currentSeed = generator.NextSeed(this.value);
                                 this.value = default(T);
                                 break;
                             }
                     }
                     // Condition is tested on the raw value before ResultSelector, so a failing
                     // value is never projected; if the first value fails, the sequence is empty.
-                    this.value = generator.GetValue(generator.Seed);
+                    this.value = generator.GetValue(this.currentSeed);
                     // Returning false here leaves state at -1, so the sequence stays finished even
                     // if a later value would pass.
                     if (!generator.Condition(this.value))
