@@ -48,7 +48,7 @@ namespace alleBex
                                     )
                                  );
                              }
-                             return false;
+                             return true;
                           })
                          .Where(source =>
                          {
