@@ -63,10 +63,10 @@ namespace alleBex
             {
                 BuiltInCategory builtInCategory = RevitExtensions.GetBuiltInCategory(category);
                 CategoryType categoryType = category.CategoryType;
-                // Analytical and annotation categories that are not tag categories are still
+                // Model, analytical and annotation categories that are not tag categories are still
                 // collected as element categories. Every other non-tag category falls through and
                 // is skipped.
-                if (CollectionHelper.In(categoryType, new CategoryType[] { CategoryType.AnalyticalModel, CategoryType.Annotation }))
+                if (CollectionHelper.In(categoryType, new CategoryType[] { CategoryType.Model, CategoryType.AnalyticalModel, CategoryType.Annotation }))
                 {
                     if (!category.IsTagCategory)
                     {
