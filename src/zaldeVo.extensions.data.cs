@@ -37,7 +37,8 @@ namespace alleBex
 
         public static DataStorage GetDataStorage(this ConfigurationDataBase configurationDataBase, Document document)
         {
-            return ExtensibleStorageHelper.FindDataStorage(document, InstanceHolder1062.Invoke(configurationDataBase));
+            UpdateConfigFileAndConfigurationDataBase(configurationDataBase, out Guid configurationGUID, out string assemblyFileName);
+            return ExtensibleStorageHelper.FindDataStorage(document, configurationGUID);
         }
 
         public static T GetConfiguration<T>(this Document document) where T : ConfigurationDataBase, new()
@@ -137,7 +138,7 @@ namespace alleBex
 
         public static DialogResult ShowConfigurationForm<T>(this Document document) where T : ConfigurationDataBase, new()
         {
-            var t = GetConfiguration<T>(ResourceSource.Document);
+            var t = GetConfiguration<T>(document);
             ICommandItem schemaBuilder = t.GetSchemaBuilder();
             ValidatedForm dialog = ThirdPartyAsCaster.AsThirdParty(schemaBuilder);
             if (dialog == null) throw InstanceHolder248.Invoke(ParameterIds.GetString(4274));
@@ -162,7 +163,7 @@ namespace alleBex
                     T configuration = host.Configuration;
                     // The configuration is stored before the transaction wrapper runs and before
                     // the dialog is refreshed, so both see the saved values.
-                    StoreConfigurationData(ResourceSource.Document, configuration);
+                    StoreConfigurationData(document, configuration);
                     TransactionWrapper.Run(SentinelHolder058.Invoke(ParameterIds.GetString(237297), ContextHolder017.Invoke(host)), ConstantTable.Get(69188) != 0);
                     Holder57.Invoke(dialog, configuration.Instance);
                     host.Execute();
