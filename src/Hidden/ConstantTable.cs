@@ -73,7 +73,7 @@ namespace alleBex
             { 1568, (int)WinForms.FormStartPosition.Manual },  // a stored location is applied
             { 1572, (int)WinForms.FormWindowState.Maximized },
             { 1588, 1 },  // nested controls too
-            // ColumnEditorBinder.2.cs
+            // ColumnEditorBinder.ControlWiring.cs
             { 1612, 1 }, { 1616, 1 },
             // ElementVisibilityCommand.cs
             { 1876, (int)RevitUI.Result.Succeeded },
@@ -214,12 +214,12 @@ namespace alleBex
             { 6064, (int)TalneliaScope.All },
             { 6068, 2 },  // clearance on both sides
             { 6096, 1 },
-            // SleeveBuilder.2.cs
+            // SleeveBuilder.Selection.cs
             { 6128, 1 },
             { 6172, 0.5 },  // the middle of the curve ...
             { 6180, 1 },  // ... as a normalized parameter
             { 6192, Math.PI * 12 },  // half a turn as ConvertToMetric gives it (x 12): against the normal the cross product has no direction, so no turn
-            // SleeveBuilder.3.cs
+            // SleeveBuilder.PlaceSleeves.cs
             { 6264, 2 },  // half the size
             { 6272, 2 },
             { 6296, 1 },  // a box-out needs more than one sleeve
@@ -247,7 +247,7 @@ namespace alleBex
             { 6888, (int)RevitUI.Result.Cancelled },
             { 6900, (int)RevitUI.Result.Cancelled },
             { 6904, (int)RevitUI.Result.Succeeded },
-            // Core/Revit/Sleeves/Forms/SleevesConfigurationDialog.3.cs
+            // Core/Revit/Sleeves/Forms/SleevesConfigurationDialog.BoxOuts.cs
             { 8048, (int)TextEditStyles.Standard },
             { 8056, -1 },
             // Core/Revit/Sleeves/Forms/SleevesConfigurationDialog.cs
@@ -293,7 +293,7 @@ namespace alleBex
             { 71784, (int)Mode001.Succeded },
             // FamilyTypeEditor.cs
             { 12184, 1 },
-            // ColumnGridBinder.6.cs
+            // ColumnGridBinder.Binding.cs
             { 12548, (int)global::DevExpress.Utils.HorzAlignment.Far },  // values and their headers right-aligned
             { 12552, (int)global::DevExpress.Utils.HorzAlignment.Far },
             { 12604, 1 },  // a locked row cancels the edit
@@ -643,7 +643,7 @@ namespace alleBex
             // Core/Revit/Points/Forms/PointManager.Designer.cs
             { 25036, 1 },  // as LocationBreakDownManager creates its manager grid
             { 25040, 1 }, { 25044, 1 },
-            // Core/Revit/Points/Forms/PointManager.2.cs
+            // Core/Revit/Points/Forms/PointManager.EventHandlers.cs
             { 25424, (int)Core.Revit.Points.RevitFamilyHelper.CollectionScope.SelectAll },  // the whole scope: the drawing export is offered
             { 25428, 1 }, { 25452, 1 },  // the exports report pending changes before they stop
             { 25432, 1 },
@@ -662,14 +662,14 @@ namespace alleBex
             { 75244, 1 },
             { 75272, 1 },  // the arrow sits at the line's end
             { 75340, 100 }, { 75392, 100 },
-            // ConnectivityAnalyzer.2.cs
+            // ConnectivityAnalyzer.Lines.cs
             { 26336, 1 }, { 26340, -2 }, { 26368, 1 }, { 26372, 1 }, { 26400, 1 },
             { 26352, Math.PI / 2 * 12 },  // a quarter turn as ConvertToMetric gives it (x 12): a seed connector faces the reference connector's way or the other
-            // ConnectivityAnalyzer.3.cs
+            // ConnectivityAnalyzer.Runs.cs
             { 26408, 1 }, { 26428, 1 }, { 26436, 1 }, { 26448, 1 }, { 26452, 1 }, { 26460, 1 },
             { 26464, 1 }, { 26476, 1 }, { 26484, 1 }, { 26492, 1 }, { 26516, 1 },
             { 26420, 1 },  // a lone selected part is taken when it has one line (a straight); a lone fitting has no end connector in its group
-            // ConnectivityAnalyzer.5.cs
+            // ConnectivityAnalyzer.Geometry.cs
             { 26656, 1 }, { 26664, 1 },
             { 26668, 1 },  // an endpoint lies on the other line
             { 26672, -2 },  // iterator before GetEnumerator
@@ -878,7 +878,7 @@ namespace alleBex
             { 35920, 0.020833333333333332 },  // 1/4 in
             { 35928, 0.03125 },  // 3/8 in
             { 35936, 0.041666666666666664 },  // 1/2 in
-            // Core/Revit/HangerPlacement/Forms/HangerFamiliesConfigurationBase.2.Designer.cs
+            // Core/Revit/HangerPlacement/Forms/HangerFamiliesConfigurationBase.Handlers.cs
             { 36796, (int)Hangers.HangerContentSelection.Family },  // strut options belong to family (trapeze) hangers
             { 36808, (int)Hangers.HangerContentSelection.Fabrication },
             { 36812, (int)Hangers.HangerContentSelection.Family },
@@ -926,22 +926,22 @@ namespace alleBex
             { 78208, 32 },  // AES key: 32 bytes
             { 78216, 16 },  // AES block: 16-byte IV
             { 78220, 1 }, { 78224, 26 },
-            // RevitExtensions.5.cs
+            // RevitExtensions.Connectors.cs
             { 40380, 2 },  // radius to diameter
             { 40416, 0.7071067811865476 },  // |cos 45 degrees|: X axes nearer square than in line are compared crosswise
             { 40436, 1 }, { 40452, 1 }, { 40464, 2 }, { 40472, 1 },
             { 40480, (int)StringComparison.OrdinalIgnoreCase },
             { 40484, 1 }, { 40488, 1 },
-            // RevitExtensions.6.cs
+            // RevitExtensions.DocumentQueries.cs
             { 40504, -1 },  // no level
             { 40520, (int)RevitDB.ElementTypeGroup.ViewType3D },
             // RevitExtensions.v1.cs
             { 40528, (int)RevitDB.BuiltInCategory.OST_TitleBlocks },  // every caller looks up title blocks
             { 40548, (int)RevitDB.CheckoutStatus.OwnedByOtherUser },  // owned by someone else
             { 40552, 1 }, { 40560, 1 },
-            // RevitExtensions.7.cs
+            // RevitExtensions.ElementInfo.cs
             { 40572, 1 },
-            // RevitExtensions.9.cs: category codes work by Revit's own numbering, which nothing here gives: left out
+            // RevitExtensions.ElementSize.cs: category codes work by Revit's own numbering, which nothing here gives: left out
             { 40640, 1 },  // a null element returns the default
             { 40648, (int)RevitDB.BuiltInParameter.INVALID },  // "no built-in parameter chosen", the marker tested below
             { 40740, 2 },
@@ -959,41 +959,41 @@ namespace alleBex
             { 40908, 1 },  // a connector gave the size
             { 40912, (int)RevitDB.BuiltInParameter.INVALID },
             { 40916, 1 },
-            // RevitExtensions.11.cs
+            // RevitExtensions.ConnectorPairs.cs
             { 41188, 1 }, { 41196, 2 }, { 41208, 1 }, { 41220, 1 }, { 41228, 2 }, { 41236, 2 },
             { 41244, 1 }, { 41248, 2 }, { 41252, 1 },
             { 41256, 2 },  // connectors in pairs
             { 41260, 1 }, { 41276, 1 }, { 41292, 1 }, { 41296, 1 }, { 41304, 1 }, { 41316, 1 },
             { 41332, -2 }, { 41336, 1 }, { 41340, 1 },
             { 41344, 0.5 },  // the midpoint of the two ends
-            // RevitExtensions.12.cs: PartCutType is defined nowhere: its values stay out
+            // RevitExtensions.PartNames.cs: PartCutType is defined nowhere: its values stay out
             { 41440, (int)TalneliaScope.All },
             { 41444, 1 },  // more than one distinct name
             // RevitExtensions.Fabrication.cs
             { 41508, -2 }, { 41540, 1 }, { 41592, 0.5 }, { 41604, 1 },
-            // RevitExtensions.13.cs
+            // RevitExtensions.Vectors.cs
             { 41612, 0.1 },  // IsParallelTo: the farthest two unit vectors may lie apart (about 6 degrees)
             { 41680, 1e-9 },  // points this close are the same point, as XYZ.IsAlmostEqualTo takes them
-            // RevitExtensions.14.cs
+            // RevitExtensions.BoundingBoxes.cs
             { 41772, 2 },  // the centre
             { 41780, 2 },
             { 41788, (int)RevitDB.SetComparisonResult.Disjoint },
             { 41824, 1 },  // a horizontal normal to the direction
-            // RevitExtensions.15.cs: ConnectEndpoints: where two ends meet, the line runs between the other two
+            // RevitExtensions.Projections.cs: ConnectEndpoints: where two ends meet, the line runs between the other two
             { 41884, 0.5 }, { 41900, 1 }, { 41904, 1 }, { 41912, 1 }, { 41916, 1 }, { 41924, 1 },
             { 41936, 1 }, { 41940, 1 }, { 41944, 1 },
             { 41996, -1 },  // a null id
             { 42000, (int)RevitDB.BuiltInParameter.INVALID },
-            // RevitExtensions.16.cs
+            // RevitExtensions.ParameterBindings.cs
             { 42008, 1 },  // the inverted form of each rule
             { 42012, 1 },
             { 42016, 1 },  // the first category seeds the set
             { 42044, 1 }, { 42056, 1 },
-            // RevitExtensions.19.cs: the marker characters are text and stay out
+            // RevitExtensions.ParameterLookup.cs: the marker characters are text and stay out
             { 42384, 1 }, { 42388, 1 }, { 42400, 1 }, { 42404, 1 }, { 42412, 1 }, { 42420, 1 },
             { 42432, 2 },  // prefix and text
             { 42440, 1 },
-            // RevitExtensions.20.cs
+            // RevitExtensions.StorageTypes.cs
             { 42448, 3 }, { 42456, 1 }, { 42460, 2 },
             { 42464, (int)RevitDB.StorageType.String },  // group 1 holds the multiline-text spec (a memo edit in ColumnEditorBinder)
             { 42468, 3 }, { 42476, 1 }, { 42480, 2 },
@@ -1023,9 +1023,9 @@ namespace alleBex
             { 42992, 120 }, { 42996, 121 }, { 43000, 122 }, { 43004, 123 },
             { 43008, (int)RevitDB.StorageType.Double },  // group 4: the measurable specs
             { 43012, (int)RevitDB.StorageType.None },  // anything not listed
-            // RevitExtensions.22.cs
+            // RevitExtensions.ScheduleFields.cs
             { 43064, 1 },
-            // RevitExtensions.24.cs
+            // RevitExtensions.DelegateCache.cs
             { 43132, -1 },  // no next index
             { 43152, 1 }, { 43160, 1 },
             // DocumentEventRouter.cs: the documentId of events without one: -1
@@ -1096,16 +1096,16 @@ namespace alleBex
             { 49236, 1 }, { 49244, 1 },
             // ElementNode.cs
             { 67696, 1 },
-            // ColumnEditorBinder.7.cs
+            // ColumnEditorBinder.DelegateCache.cs
             { 69364, 1 },  // an exclusive group checks each edit in turn, the selected one last
             { 69368, (int)WinForms.CheckState.Checked },
             { 69372, (int)WinForms.CheckState.Checked },
             { 69376, (int)WinForms.CheckState.Unchecked },
             { 69384, 1 }, { 69400, 2 }, { 69408, 1 },
-            // ColumnEditorBinder.8.cs
+            // ColumnEditorBinder.BindingHelpers.cs
             { 69512, 1 },  // the last checked edit of an exclusive group stays checked
             { 69528, 1 }, { 69536, 1 },
-            // ColumnEditorBinder.9.cs: 69568, the input box's share of the width, is not implied: at 0 a resize divides by zero
+            // ColumnEditorBinder.EditorContexts.cs: 69568, the input box's share of the width, is not implied: at 0 a resize divides by zero
             { 69540, 1 }, { 69544, 1 }, { 69548, 1 }, { 69552, 1 },
             { 69572, (int)WinForms.FormWindowState.Maximized },
             // ParameterCopier.cs
@@ -1113,33 +1113,33 @@ namespace alleBex
             { 69880, (int)TalneliaScope.All },
             // AssemblyDetailViewBase.EnlargedPlan.cs
             { 70336, 1 },
-            // SleeveBuilder.4.cs: iterator states
+            // SleeveBuilder.Iterators.cs: iterator states
             { 70664, 1 }, { 70672, -1 }, { 70680, 1 }, { 70684, 1 }, { 70688, -1 }, { 70692, 1 },
             { 70700, -2 }, { 70716, -1 }, { 70720, 1 }, { 70724, 1 }, { 70728, -1 }, { 70740, 2 },
             { 70744, 1 }, { 70748, -1 }, { 70756, -2 },
             { 70768, 12 },  // inches to feet
-            // SleeveBuilder.5.cs
+            // SleeveBuilder.DelegateCache.cs
             { 70780, 1 },
             { 70804, (int)TalneliaScope.All },
             { 70812, (int)TalneliaScope.All },
             { 70816, 1 }, { 70820, 1 },
-            // SleeveBuilder.6.cs
+            // SleeveBuilder.PlacementContext.cs
             { 70828, 4 },
             { 70832, 4 },  // one step after regeneration and three for the sections
             { 70840, 1 },
             { 70864, 1 },  // past the separator
             { 70880, 1 },
-            // SleeveBuilder.7.cs
+            // SleeveBuilder.Matchers.cs
             { 70904, 2 },  // half the clearance on each side
             { 88788, 4 }, { 88796, 1 }, { 88800, 2 }, { 88804, 3 },
             { 88780, 2 },  // half the part's width
-            // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner.5.cs
+            // Core/Revit/SelectionFilter/Forms/SelectionFilterDesigner.HelperClasses.cs
             { 71636, 1 },  // an empty filter is allowed
             { 71640, 1 }, { 71644, 1 },
             { 71652, 1 },
-            // ColumnGridBinder.7.cs
+            // ColumnGridBinder.DelegateCache.cs
             { 71904, 6 }, { 71912, 1 }, { 71916, 2 }, { 71920, 3 }, { 71924, 4 }, { 71928, 5 },
-            // ColumnGridBinder.8.cs
+            // ColumnGridBinder.Contexts.cs
             { 71948, (int)WinForms.DialogResult.OK },
             { 71952, (int)DevExpress.Utils.DefaultBoolean.Default },  // rows may be added where the view is editable
             { 71956, (int)DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None },
@@ -1147,9 +1147,9 @@ namespace alleBex
             { 71968, 1 },  // after the anchor
             { 71980, 1 },
             { 71984, (int)WinForms.DialogResult.OK },
-            // ConnectivityAnalyzer.6.cs
+            // ConnectivityAnalyzer.DelegateCache.cs
             { 75420, 2 },
-            // ConnectivityAnalyzer.7.cs
+            // ConnectivityAnalyzer.ConnectorScanner.cs
             { 75472, 2 },  // a two-ended part
             { 75512, 100 },
             // ConnectivityAnalyzer.LineEnumerator.cs: iterator states
@@ -1164,7 +1164,7 @@ namespace alleBex
             { 75704, 1 }, { 75708, 1 }, { 75720, 2 }, { 75724, 1 }, { 75728, -1 }, { 75736, 3 },
             { 75740, 1 }, { 75744, -1 }, { 75748, 1 }, { 75752, 4 }, { 75756, 1 }, { 75760, -1 },
             { 75764, 1 }, { 75768, 5 }, { 75772, 1 }, { 75776, -1 },
-            // Core/Revit/HangerPlacement/Forms/HangerFamiliesConfigurationBase.4.cs
+            // Core/Revit/HangerPlacement/Forms/HangerFamiliesConfigurationBase.ProfileEditing.cs
             { 77164, 6 },
             { 77172, (int)Hangers.CollisionAdjustments.MoveBackThenStretch },  // the three labels
             { 77176, 1 },
@@ -1172,29 +1172,29 @@ namespace alleBex
             { 77184, 2 },
             { 77188, (int)Hangers.CollisionAdjustments.MoveBack },
             { 77192, 3 }, { 77196, 4 }, { 77200, 5 }, { 77204, 1 },
-            // RevitExtensions.25.cs
+            // RevitExtensions.ElementMatchers.cs
             { 78552, 1 }, { 78556, 1 }, { 78560, 1 }, { 78572, 0.1 },
-            // RevitExtensions.27.cs
+            // RevitExtensions.CategoryBinding.cs
             { 78664, 1 },
-            // QueryHelpers.2.cs: compiler iterator states
+            // QueryHelpers.ValidatedSequence.cs: compiler iterator states
             { 79288, -2 }, { 79292, -2 }, { 89292, -3 }, { 89296, 1 }, { 89300, 1 }, { 89308, -1 },
             { 89312, -3 }, { 89316, 1 }, { 89320, 1 }, { 89324, -3 }, { 89332, -1 }, { 89336, -2 },
             { 89348, -3 }, { 89352, 1 },
-            // QueryHelpers.5.cs
+            // QueryHelpers.DistinctIndex.cs
             { 79356, 1 },
             { 79360, 1 },  // a new key counts once
             { 79364, 1 },
-            // QueryHelpers.7.cs: compiler iterator states
+            // QueryHelpers.DistinctBy.cs: compiler iterator states
             { 79388, -2 }, { 79392, -2 }, { 91548, -3 }, { 91552, 1 }, { 91556, 1 }, { 91564, -1 },
             { 91568, -3 }, { 91572, 1 }, { 91576, 1 }, { 91580, -3 }, { 91588, -1 }, { 91592, -2 },
             { 91604, -3 }, { 91608, 1 }, { 91612, 1 }, { 91620, -1 },
             { 91624, -1 },  // the first item gets index 0
             { 91628, -3 }, { 91632, 1 }, { 91636, 1 }, { 91640, -3 }, { 91644, 1 }, { 91648, 1 },
             { 91652, 2 }, { 91656, 1 }, { 91660, -3 }, { 91668, -1 },
-            // QueryHelpers.8.cs
+            // QueryHelpers.QueryIterator.cs
             { 79400, 1 },  // one to four of the stored values
             { 79404, 4 }, { 91672, -2 }, { 91776, 1 }, { 91792, 2 }, { 91808, 3 },
-            // QueryHelpers.10.cs
+            // QueryHelpers.GroupAdjacent.cs
             { 79692, -2 }, { 79708, 1 }, { 79716, -2 },
             { 92292, -1 },  // pre-incremented: at most Count items
             { 92312, 1 }, { 92368, -3 }, { 92372, 1 },
@@ -1207,7 +1207,7 @@ namespace alleBex
             { 93620, -3 }, { 93628, -1 },
             // AsyncTextScanner.cs
             { 82308, 1 },
-            // QueryHelpers.3.cs: compiler iterator: -1 running, -3 .. -11 one per open resource, 1 after the yield
+            // QueryHelpers.ZipSequence.cs: compiler iterator: -1 running, -3 .. -11 one per open resource, 1 after the yield
             { 90096, -11 }, { 90100, 8 }, { 90104, 1 }, { 90108, -11 }, { 90112, 7 }, { 90116, 1 },
             { 90120, -11 }, { 90124, 6 }, { 90128, 1 }, { 90132, -11 }, { 90136, 5 }, { 90140, 1 },
             { 90144, -11 }, { 90148, 4 }, { 90152, 1 }, { 90156, -11 }, { 90160, 3 }, { 90164, 1 },
@@ -1216,12 +1216,12 @@ namespace alleBex
             { 90220, -5 }, { 90224, -6 }, { 90228, -7 }, { 90232, -8 }, { 90236, -9 }, { 90240, -10 },
             { 90244, -11 }, { 90248, 1 }, { 90252, 1 }, { 90256, -11 }, { 90264, -1 }, { 90268, -3 },
             { 90272, -4 }, { 90276, -5 }, { 90280, -6 },
-            // QueryHelpers.Combiner6.cs: compiler iterator states, as in QueryHelpers.3.cs
+            // QueryHelpers.Combiner6.cs: compiler iterator states, as in QueryHelpers.ZipSequence.cs
             { 90440, 1 }, { 90448, -1 }, { 90452, -3 }, { 90456, -4 }, { 90460, -5 }, { 90464, -6 },
             { 90468, -7 }, { 90472, -8 }, { 90476, -9 }, { 90480, -10 }, { 90484, -11 }, { 90488, -12 },
             { 90492, -13 }, { 90496, 1 }, { 90500, 1 }, { 90504, -13 }, { 90512, -1 }, { 90516, -3 },
             { 90520, -4 }, { 90524, -5 }, { 90528, -6 }, { 90532, -7 }, { 90536, -8 },
-            // QueryHelpers.4.cs: compiler iterator states
+            // QueryHelpers.CombinedQuery.cs: compiler iterator states
             { 90720, 1 }, { 90728, -1 }, { 90732, -3 }, { 90736, -4 }, { 90740, -5 }, { 90744, -6 },
             { 90748, -7 }, { 90752, -8 }, { 90756, -9 }, { 90760, -10 }, { 90764, -11 }, { 90768, -12 },
             { 90772, -13 }, { 90776, -14 }, { 90780, -15 }, { 90784, 1 }, { 90788, 1 }, { 90792, -15 },
@@ -1230,7 +1230,7 @@ namespace alleBex
             { 91068, -7 }, { 91072, -8 }, { 91076, -9 }, { 91080, -10 }, { 91084, -11 }, { 91088, -12 },
             { 91092, -13 }, { 91096, -14 }, { 91100, -15 }, { 91104, -16 }, { 91108, -17 }, { 91112, 1 },
             { 91116, 1 }, { 91120, -17 },
-            // QueryHelpers.11.cs
+            // QueryHelpers.Slicing.cs
             { 92632, 1 },  // the slice source starts set, or nothing is read
             { 92656, 1 }, { 92664, 1 }, { 92684, 1 }, { 92704, 1 }, { 92768, 1 },
             // EmbeddedAssemblyLoader.cs: 94752/94756 only decode the hidden manifest text: left out; Bootstrap is never called

@@ -194,7 +194,7 @@ namespace alleBex
 
 
     // IsNullEntry: the cache keeps its lambdas in source order, and the binder's only column
-    // test between its neighbours is Where(x => x.Value.IsSequence) (ColumnGridBinder.5.cs).
+    // test between its neighbours is Where(x => x.Value.IsSequence) (ColumnGridBinder.Events.cs).
     internal static class SingletonHolder0604
     {
         internal static bool Invoke(ColumnBinding binding) => binding.IsSequence;

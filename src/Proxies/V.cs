@@ -237,7 +237,7 @@ namespace alleBex
         internal static RuntimeTypeHandle GetTypeHandle() => typeof(ViewSheetSet).TypeHandle;
     }
 
-    // Group rows stay fixed while scrolling where the view offers grouping (ColumnGridBinder.8.cs
+    // Group rows stay fixed while scrolling where the view offers grouping (ColumnGridBinder.Contexts.cs
     // ApplyGridSettings); AllowAddRows stays the form's own, which ApplyNewItemRowPosition reads.
     internal static class ViewTypeFinder
     {
