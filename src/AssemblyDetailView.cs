@@ -160,9 +160,9 @@ namespace alleBex
             }
             catch (Exception)
             {
-                // If trimming trailing digits leaves nothing, a suffix is appended; otherwise the
-                // name is padded with digits.
-                EagerLantern.Invoke(view, StringExtensions.IsNullOrEmpty(StringExtensions.TrimTrailingDigits(StaticHolder0472.Call(this)))
+                // If the name has no trailing digits, a suffix is appended; otherwise the name is
+                // padded with digits.
+                EagerLantern.Invoke(view, StringExtensions.IsNullOrEmpty(StringExtensions.GetTrailingDigits(StaticHolder0472.Call(this)))
                     ? SentinelHolder058.Call(StaticHolder0472.Call(this), ParameterIds.GetString(22882))
                     : StringExtensions.PadRightDigits(StaticHolder0472.Call(this)));
             }

@@ -48,8 +48,8 @@ namespace alleBex
 
             // Each result is treated as the trailing number: its length is cut off the end to get
             // the prefix, and it is parsed as an int below.
-            var lMatch = StringExtensions.TrimTrailingDigits(leftValue);
-            var rMatch = StringExtensions.TrimTrailingDigits(rightValue);
+            var lMatch = StringExtensions.GetTrailingDigits(leftValue);
+            var rMatch = StringExtensions.GetTrailingDigits(rightValue);
 
             var lPrefix = leftValue.Substring(0, leftValue.Length - lMatch.Length);
             var rPrefix = rightValue.Substring(0, rightValue.Length - rMatch.Length);

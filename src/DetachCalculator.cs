@@ -117,13 +117,13 @@ namespace alleBex
         /// </summary>
         internal static void ProcessFamilyInstances(FamilyInstance[] instances)
         {
-            // Strips trailing digits from the display name and tries to parse the rest as an int.
+            // Takes the trailing digits of the display name and tries to parse them as an int.
             // A successful parse keeps or drops the instance by comparing detachType to a table
             // bound. A null instances array throws from Where.
             FamilyInstance[] detachable = instances.Where(instance =>
             {
                 int detachType;
-                if (int.TryParse(StringExtensions.TrimTrailingDigits(RevitExtensions.GetDisplayName(instance)), out detachType))
+                if (int.TryParse(StringExtensions.GetTrailingDigits(RevitExtensions.GetDisplayName(instance)), out detachType))
                 {
                     return (detachType < ConstantTable.ReadInt32(73856) ? 1 : 0) == ConstantTable.ReadInt32(73860);
                 }

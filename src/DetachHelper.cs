@@ -20,7 +20,7 @@ namespace alleBex
         /// </summary>
         internal static bool IsDetachType(FamilyInstance instance, int detachType)
         {
-            return int.TryParse(StringExtensions.TrimTrailingDigits(RevitExtensions.GetDisplayName(instance)), out int type) && type == detachType;
+            return int.TryParse(StringExtensions.GetTrailingDigits(RevitExtensions.GetDisplayName(instance)), out int type) && type == detachType;
         }
 
         /// <summary>

@@ -244,9 +244,9 @@ namespace alleBex
 						.Where(sym =>
 						{
 							var size = default(int);
-							// Names whose trimmed form does not parse as a size are decided by the
+							// Names whose trailing digits do not parse as a size are decided by the
 							// fixed fallback result instead of the size limit.
-							if (SharedValueHolder124.Invoke(StringExtensions.TrimTrailingDigits(ElementTypeNameReader.Get(sym)), ref size))
+							if (SharedValueHolder124.Invoke(StringExtensions.GetTrailingDigits(ElementTypeNameReader.Get(sym)), ref size))
 							{
 								return (size < ConstantTable.GetInt32(76812) ? 1 : 0) == ConstantTable.GetInt32(76816);
 							}
@@ -260,8 +260,8 @@ namespace alleBex
 						.Select(sym => new
 						{
 							Symbol = sym,
-							BaseName = StaticHolder1145.Get(ElementTypeNameReader.Get(sym), ConstantTable.GetInt32(76824), SentinelHolder110.Get(ElementTypeNameReader.Get(sym)) - SentinelHolder110.Get(StringExtensions.TrimTrailingDigits(ElementTypeNameReader.Get(sym)))),
-							Size = BriskLantern.Invoke(StringExtensions.TrimTrailingDigits(ElementTypeNameReader.Get(sym)))
+							BaseName = StaticHolder1145.Get(ElementTypeNameReader.Get(sym), ConstantTable.GetInt32(76824), SentinelHolder110.Get(ElementTypeNameReader.Get(sym)) - SentinelHolder110.Get(StringExtensions.GetTrailingDigits(ElementTypeNameReader.Get(sym)))),
+							Size = BriskLantern.Invoke(StringExtensions.GetTrailingDigits(ElementTypeNameReader.Get(sym)))
 						})
 						.GroupBy(x => x.BaseName)
 						.Select(grp => QueryHelpers.TakeFirst(QueryHelpers.OrderByValue(grp, x => x.Size)).Symbol);

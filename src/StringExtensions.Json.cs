@@ -12,7 +12,7 @@ namespace alleBex
     }
 
     /// <summary>
-    /// The side of a string that Pad and TrimCharacters work on.
+    /// The side of a string that Pad and TakeCharacters work on.
     /// </summary>
     internal enum StateFlag
     {
@@ -21,7 +21,7 @@ namespace alleBex
     }
 
     /// <summary>
-    /// The kind of characters that Pad and TrimCharacters match: digits or capital letters.
+    /// The kind of characters that Pad and TakeCharacters match: digits or capital letters.
     /// </summary>
     internal enum ToggleState
     {

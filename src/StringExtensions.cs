@@ -321,7 +321,7 @@ namespace alleBex
 
         public static string Pad(this string value, StateFlag side, StringExtensions.CharPredicate predicate, StringExtensions.StringTransform transform, char padChar)
         {
-            string trimmed = TrimCharacters(value, side, predicate);
+            string trimmed = TakeCharacters(value, side, predicate);
             string rest = (int)side == ConstantTable.Get(39644) ? Holder0782.Run(value, SentinelHolder110.Run(trimmed)) : StaticHolder1145.Run(value, ConstantTable.Get(39648), SentinelHolder110.Run(value) - SentinelHolder110.Run(trimmed));
             if ((int)side != ConstantTable.Get(39652))
             {
@@ -331,10 +331,10 @@ namespace alleBex
             return ((SentinelHolder058.Invoke(SingletonHolder1079.Run(StateHolder125.Run(transform, trimmed), SentinelHolder110.Run(trimmed), padChar), rest)));
         }
 
-        public static string TrimCharacters(this string value, StateFlag side, ToggleState charType)
+        public static string TakeCharacters(this string value, StateFlag side, ToggleState charType)
         {
             StringExtensions.CharPredicate predicate = GetCharPredicate(charType);
-            return ((TrimCharacters(value, side, predicate)));
+            return ((TakeCharacters(value, side, predicate)));
         }
 
         public static StringExtensions.CharPredicate GetCharPredicate(ToggleState charType)
@@ -356,7 +356,7 @@ namespace alleBex
             return predicate;
         }
 
-        public static string TrimCharacters(this string value, StateFlag side, StringExtensions.CharPredicate predicate)
+        public static string TakeCharacters(this string value, StateFlag side, StringExtensions.CharPredicate predicate)
         {
             StringExtensions.CharTypeFilter filter = new CharTypeFilter();
             filter.charType = predicate;
@@ -378,14 +378,14 @@ namespace alleBex
             return ((Holder0193.Invoke(ParameterIds.Get(166228), parts)));
         }
 
-        public static string TrimLeadingDigits(this string value)
+        public static string GetLeadingDigits(this string value)
         {
-            return ((TrimCharacters(value, (StateFlag)ConstantTable.Get(39680), (ToggleState)ConstantTable.Get(39684))));
+            return ((TakeCharacters(value, (StateFlag)ConstantTable.Get(39680), (ToggleState)ConstantTable.Get(39684))));
         }
 
-        public static string TrimTrailingDigits(this string value)
+        public static string GetTrailingDigits(this string value)
         {
-            return ((TrimCharacters(value, (StateFlag)ConstantTable.Get(39688), (ToggleState)ConstantTable.Get(39692))));
+            return ((TakeCharacters(value, (StateFlag)ConstantTable.Get(39688), (ToggleState)ConstantTable.Get(39692))));
         }
 
         public static string IncrementPadded(this string value, char padChar = '0')

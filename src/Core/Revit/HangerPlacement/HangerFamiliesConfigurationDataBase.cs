@@ -49,10 +49,10 @@ namespace alleBex.Core.Revit.HangerPlacement
 
             if (getHighestRevision)
             {
-                // Groups symbols by the trailing digits of the family name and keeps the one with
-                // the highest leading number; int.Parse throws if the name without those digits is
-                // not numeric.
-                typeSymbolsWithParameter = typeSymbolsWithParameter.Select(x => (x, x.FamilyName.Substring(ConstantTable.GetInt32(77116), x.FamilyName.Length - StringExtensions.TrimTrailingDigits(x.FamilyName).Length), int.Parse(StringExtensions.TrimTrailingDigits(x.FamilyName)))).GroupBy(x => x.Item2).Select(group => group.OrderByDescending(x => x.Item3).First().Item1);
+                // Groups symbols by the family name without its trailing digits and keeps the one
+                // with the highest trailing number; int.Parse throws if the name has no trailing
+                // digits.
+                typeSymbolsWithParameter = typeSymbolsWithParameter.Select(x => (x, x.FamilyName.Substring(ConstantTable.GetInt32(77116), x.FamilyName.Length - StringExtensions.GetTrailingDigits(x.FamilyName).Length), int.Parse(StringExtensions.GetTrailingDigits(x.FamilyName)))).GroupBy(x => x.Item2).Select(group => group.OrderByDescending(x => x.Item3).First().Item1);
             }
 
             return typeSymbolsWithParameter;
@@ -69,7 +69,7 @@ namespace alleBex.Core.Revit.HangerPlacement
         /// </summary>
         private bool HangerFamilyRevisionCheck(FamilySymbol fs)
         {
-            if (int.TryParse(StringExtensions.TrimTrailingDigits(fs.FamilyName), out var revisionNumber))
+            if (int.TryParse(StringExtensions.GetTrailingDigits(fs.FamilyName), out var revisionNumber))
             {
                 return (revisionNumber < this.HangerFamilyMinimumVersion ? 1 : 0) == ConstantTable.GetInt32(35948);
             }

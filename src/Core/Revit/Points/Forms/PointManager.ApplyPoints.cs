@@ -105,8 +105,8 @@ namespace alleBex.Core.Revit.Points.Forms
         {
             var filter = new PointFilter();
             filter.point = point;
-            // A number with nothing left once trailing digits are trimmed counts as missing.
-            if (filter.point.Number.TrimTrailingDigits().IsNullOrEmpty())
+            // A number without trailing digits counts as missing.
+            if (filter.point.Number.GetTrailingDigits().IsNullOrEmpty())
             {
                 return string.Format(InstanceHolder939.GetString(), NumberGridColumn.Caption);
             }

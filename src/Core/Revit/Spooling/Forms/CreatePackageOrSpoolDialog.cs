@@ -385,9 +385,9 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
         private string GetNameValidationErrorMessage(DynamicNameTextEdit uxName)
         {
-            // Trailing digits are stripped before the emptiness check. A name made only of digits,
-            // such as "123", counts as missing, while "A12" passes.
-            if (!StringExtensions.IsNullOrEmpty(StringExtensions.TrimTrailingDigits(this.NameDynamicNameTextEdit.Text)))
+            // Only the trailing digits are checked for emptiness. A name that ends in digits, such
+            // as "A12" or "123", passes, while "A" counts as missing.
+            if (!StringExtensions.IsNullOrEmpty(StringExtensions.GetTrailingDigits(this.NameDynamicNameTextEdit.Text)))
             {
                 return null;
             }
