@@ -188,7 +188,7 @@ namespace alleBex
                             // The tolerance is reset before each length comparison, so the check
                             // always uses the default.
                             NullableDoubleResetter.ResetToDefault(ref offset);
-                            illDefined = (NumericExtensions.IsLessThan(length, minimumLength, offset) ? 1 : 0) == ConstantTable.GetInt(2552);
+                            illDefined = (NumericExtensions.IsAlmostEqualTo(length, minimumLength, offset) ? 1 : 0) == ConstantTable.GetInt(2552);
                         }
 
                         if (illDefined)

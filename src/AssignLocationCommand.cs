@@ -227,7 +227,7 @@ namespace alleBex
           // The ratio is relative to the child's volume, so a child fully inside its parent gives
           // 1 regardless of the parent's size.
           double ratio = intersectionVolume / child.Volume;
-          if (ratio > threshold || NumericExtensions.IsLessThan(ratio, threshold, null))
+          if (ratio > threshold || NumericExtensions.IsAlmostEqualTo(ratio, threshold, null))
           {
             Children.Add(child);
           }

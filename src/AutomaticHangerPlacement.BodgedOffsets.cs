@@ -226,7 +226,7 @@ namespace alleBex
 				{
 					var current = movement;
 					var candidateDistance = distance;
-					if (NumericExtensions.IsLessThan(current, candidateDistance, tolerance))
+					if (NumericExtensions.IsAlmostEqualTo(current, candidateDistance, tolerance))
 					{
 						if (clashedElement as RevitLinkInstance != null && element as RevitLinkInstance == null)
 						{

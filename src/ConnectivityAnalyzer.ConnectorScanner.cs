@@ -171,14 +171,14 @@ namespace alleBex
 
             /// <summary>
             /// The limit is read from Target on every call, so changes to it affect later checks. A
-            /// tolerance reset to its default is passed to IsLessThan.
+            /// tolerance reset to its default is passed to IsAlmostEqualTo.
             /// </summary>
             internal bool IsWithinRange(double value)
             {
                 double limit = InstanceHolder0202.Invoke(Target);
                 double? tolerance = default;
                 NullableDoubleResetter.ResetToDefault(ref tolerance);
-                return NumericExtensions.IsLessThan(value, limit, tolerance);
+                return NumericExtensions.IsAlmostEqualTo(value, limit, tolerance);
             }
         }
 

@@ -67,15 +67,15 @@ namespace alleBex
             var axis = InstanceHolder1324.Get(frame.Item4);
             double? precision = default;
             NullableDoubleResetter.ResetToDefault(ref precision);
-            // Only when the frame's axis component falls below the threshold does the west
+            // Only when the frame's axis component is almost equal to the table value does the west
             // direction decide the orientation; swapping west and east also swaps each bound pair
             // so they stay matched to their side.
-            if (NumericExtensions.IsLessThan(axis, ConstantTable.GetDouble(26556), precision))
+            if (NumericExtensions.IsAlmostEqualTo(axis, ConstantTable.GetDouble(26556), precision))
             {
                 var westValue = InstanceHolder1324.Get(west);
                 var limit = ConstantTable.GetDouble(26564);
                 NullableDoubleResetter.ResetToDefault(ref precision);
-                if (!NumericExtensions.IsLessThan(westValue, limit, precision))
+                if (!NumericExtensions.IsAlmostEqualTo(westValue, limit, precision))
                 {
                     (west, east) = (east, west);
                     (sw, nw) = (nw, sw);

@@ -79,10 +79,10 @@ namespace alleBex
             var endZ = endPoints.Item2.Z;
 
             XYZ vertical, horizontal;
-            // When the run rises from start to end, the plane is built from world Z and the run
-            // direction; otherwise the supplied orientation pair is used as (vertical,
+            // When the run is level (start and end Z almost equal), the plane is built from world Z
+            // and the run direction; otherwise the supplied orientation pair is used as (vertical,
             // horizontal).
-            if (NumericExtensions.IsLessThan(startZ, endZ, null))
+            if (NumericExtensions.IsAlmostEqualTo(startZ, endZ, null))
             {
                 vertical = XYZ.BasisZ;
                 horizontal = vertical.CrossProduct(RevitExtensions.GetDirection(endPoints.Item1, endPoints.Item2));

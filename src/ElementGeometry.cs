@@ -183,7 +183,7 @@ namespace alleBex
             // are skipped; the remaining faces are ranked by distance from the point to their
             // surface.
             var nearest = PlanarFaces()
-                .Where(f => localDirection == null || !NumericExtensions.IsLessThan(f.FaceNormal.DotProduct(localDirection), 0.0, null))
+                .Where(f => localDirection == null || !NumericExtensions.IsAlmostEqualTo(f.FaceNormal.DotProduct(localDirection), 0.0, null))
                 .Select(f => ProjectToFace(f, localPoint))
                 .OrderBy(t => t.Distance)
                 .ToArray()
@@ -200,7 +200,7 @@ namespace alleBex
                 // Tolerance of its surface.
                 if (requireOnFace)
                 {
-                    return NumericExtensions.IsLessThan(nearest.Distance, Tolerance, 1.0E-9);
+                    return NumericExtensions.IsAlmostEqualTo(nearest.Distance, Tolerance, 1.0E-9);
                 }
                 return true;
             }
@@ -256,7 +256,7 @@ namespace alleBex
             }
 
             var furthest = faces
-                .Where(t => !allowOutside || !NumericExtensions.IsLessThan(t.Score, Tolerance, null))
+                .Where(t => !allowOutside || !NumericExtensions.IsAlmostEqualTo(t.Score, Tolerance, null))
                 .Select(t =>
                 {
                     var result = FindFurthestPoint(t.Face, localDirection);
@@ -308,8 +308,8 @@ namespace alleBex
                     furthestUv = uv;
 
                     // Stops early only when a new best is also a near-stationary point, with
-                    // gradient length below 1e-6.
-                    if (NumericExtensions.IsLessThan(gradient.GetLength(), 1.0E-6, null))
+                    // gradient length within the default tolerance of 1e-6.
+                    if (NumericExtensions.IsAlmostEqualTo(gradient.GetLength(), 1.0E-6, null))
                     {
                         return (face.Evaluate(furthestUv), furthestDistance);
                     }
@@ -399,7 +399,7 @@ namespace alleBex
                     furthestDistance = distance;
                     furthestParameter = parameter;
 
-                    if (NumericExtensions.IsLessThan(slope, 1.0E-6, null))
+                    if (NumericExtensions.IsAlmostEqualTo(slope, 1.0E-6, null))
                     {
                         return (curve.Evaluate(parameter, true), distance);
                     }
@@ -414,14 +414,14 @@ namespace alleBex
                 // previous slope is used to choose a direction instead.
                 double delta = Math.Sign(slope) * step;
 
-                if (NumericExtensions.IsLessThan(delta, 1.0E-9, 1.0E-9))
+                if (NumericExtensions.IsAlmostEqualTo(delta, 1.0E-9, 1.0E-9))
                 {
                     delta = (previousDistance < distance ? -Math.Sign(previousSlope) : Math.Sign(previousSlope)) * step;
                 }
 
                 // A negative delta also passes this test, so the loop stops whenever the chosen
                 // move is not forward.
-                if (NumericExtensions.IsLessThan(delta, 1.0E-9, 1.0E-9))
+                if (NumericExtensions.IsAlmostEqualTo(delta, 1.0E-9, 1.0E-9))
                 {
                     break;
                 }

@@ -397,7 +397,7 @@ namespace alleBex
             {
                 // A curve already within tolerance of the target is left alone. A curve is refused
                 // when it lacks a location curve or its checked id is valid.
-                if (!NumericExtensions.IsLessThan(targetConnector.Origin.DistanceTo(originConnector.Origin), ConstantTable.GetDouble(16456), null))
+                if (!NumericExtensions.IsAlmostEqualTo(targetConnector.Origin.DistanceTo(originConnector.Origin), ConstantTable.GetDouble(16456), null))
                 {
                     var location = curve.Location as LocationCurve;
                     if (location == null || RevitExtensions.IsValid(ObjectHolder117.Invoke(owner)))
@@ -418,11 +418,11 @@ namespace alleBex
                 Line axis = Line.CreateUnbound(originConnector.Origin, originConnector.CoordinateSystem.BasisZ);
                 ElementId partId = part.Id;
                 IntersectionResult projection = axis.Project(targetConnector.Origin);
-                if (NumericExtensions.IsLessThan(projection.Distance, ConstantTable.GetDouble(16468), null)
+                if (NumericExtensions.IsAlmostEqualTo(projection.Distance, ConstantTable.GetDouble(16468), null)
                     && SingletonHolder804.Invoke(part)
                     && SingletonHolder593.Invoke(part, originConnector)
                     && !RevitExtensions.IsValid(ObjectHolder117.Invoke(owner))
-                    && !NumericExtensions.IsLessThan(projection.Parameter, ConstantTable.GetDouble(16476), null))
+                    && !NumericExtensions.IsAlmostEqualTo(projection.Parameter, ConstantTable.GetDouble(16476), null))
                 {
                     ScopeManager.Invoke(part, originConnector, projection.Parameter, ConstantTable.GetInt32(16484) != 0);
                 }

@@ -592,7 +592,7 @@ namespace alleBex
 					{
 						double? tolerance = null;
 						NullableDoubleResetter.ResetToDefault(ref tolerance);
-						if (!NumericExtensions.IsLessThan(value, RevitExtensions.ConvertToMetric(length), tolerance))
+						if (!NumericExtensions.IsAlmostEqualTo(value, RevitExtensions.ConvertToMetric(length), tolerance))
 						{
 							ElementDeleter.Invoke(ReceiptPrinter.Call(this), SharedHolder8.Invoke(part));
 							continue;
@@ -771,7 +771,7 @@ namespace alleBex
 				double firstValue = InstanceHolder1083.Invoke(firstParameter);
 				double secondValue = InstanceHolder1083.Invoke(secondParameter);
 				NullableDoubleResetter.ResetToDefault(ref tolerance);
-				return NumericExtensions.IsLessThan(firstValue, secondValue, tolerance);
+				return NumericExtensions.IsAlmostEqualTo(firstValue, secondValue, tolerance);
 			}
 			// When either parameter is missing, the result is the fixed table value rather than a
 			// comparison.

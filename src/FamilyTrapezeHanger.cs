@@ -1249,7 +1249,7 @@ namespace alleBex
             // by a zero or near-zero step.
             if
             (
-                !NumericExtensions.IsLessThan
+                !NumericExtensions.IsAlmostEqualTo
                 (
                     increment,
                     tolerance,
@@ -1358,7 +1358,7 @@ namespace alleBex
             NullableDoubleResetter.ResetToDefault(ref comparison);
             if
             (
-                !NumericExtensions.IsLessThan
+                !NumericExtensions.IsAlmostEqualTo
                 (
                     increment,
                     tolerance,

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace alleBex {
     static class NumericExtensions { 
         /// <summary>
-        /// Default tolerance used by IsLessThan when no tolerance is passed. It is settable, so
+        /// Default tolerance used by IsAlmostEqualTo when no tolerance is passed. It is settable, so
         /// changing it affects every later call.
         /// </summary>
         public static double IsAlmostEqualToTolerance { get; set; } = 0.0000012;
@@ -16,7 +16,7 @@ namespace alleBex {
         /// True when val and compare differ by less than the tolerance, in either direction. A null
         /// tolerance falls back to the shared IsAlmostEqualToTolerance.
         /// </summary>
-        public static bool IsLessThan(this double val, double compare, double? tolerance = null) {
+        public static bool IsAlmostEqualTo(this double val, double compare, double? tolerance = null) {
             var difference = Math.Abs(val - compare);
             return difference < (tolerance ?? NumericExtensions.IsAlmostEqualToTolerance);
         }
@@ -46,7 +46,7 @@ namespace alleBex {
         /// <summary>
         /// False when val is within the shared IsAlmostEqualToTolerance of zero.
         /// </summary>
-        public static bool IsNotZero(this double val) { return !val.IsLessThan(0); }
+        public static bool IsNotZero(this double val) { return !val.IsAlmostEqualTo(0); }
 
         public static int RoundToInt(this double val) { return (int)Math.Round(val); }
 

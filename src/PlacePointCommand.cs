@@ -218,7 +218,7 @@ namespace alleBex
                     {
                         double angle = viewDirection.AngleTo(candidate);
                         // An almost exact match, within 1e-6 radians, ends the search at once.
-                        if (NumericExtensions.IsLessThan(angle, 1e-6, null))
+                        if (NumericExtensions.IsAlmostEqualTo(angle, 1e-6, null))
                         {
                             return candidate;
                         }
@@ -233,7 +233,7 @@ namespace alleBex
                         // A candidate more than 90° off may only tie the current best and never
                         // improve on it. So an opposite direction is never taken as the first
                         // best, because any angle is less than double.MaxValue.
-                        if (NumericExtensions.IsLessThan(angle, bestAngle, null) && isOpposite)
+                        if (NumericExtensions.IsAlmostEqualTo(angle, bestAngle, null) && isOpposite)
                         {
                             continue;
                         }

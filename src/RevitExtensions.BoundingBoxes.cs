@@ -143,7 +143,7 @@ namespace alleBex
             plane.Project(point, out UV ptParam, out double height);
 
             var projectionPoint = plane.Origin + plane.XVec * ptParam.U + plane.YVec * ptParam.V;
-            if (NumericExtensions.IsLessThan(height, ConstantTable.ReadDouble(41800), ConstantTable.ReadDouble(41808)))
+            if (NumericExtensions.IsAlmostEqualTo(height, ConstantTable.ReadDouble(41800), ConstantTable.ReadDouble(41808)))
                 return projectionPoint.GetLength();
 
             var angle = (projectionPoint - point).AngleTo(XYZ.BasisZ);

@@ -85,10 +85,10 @@ namespace alleBex
                 case ConnectorProfileType.Round:
                     var radius1 = c1.Radius;
                     var radius2 = c2.Radius;
-                    // dia is reset before every IsLessThan call, so no comparison receives a value
+                    // dia is reset before every IsAlmostEqualTo call, so no comparison receives a value
                     // left over from an earlier one.
                     NullableDoubleResetter.ResetToDefault(ref dia);
-                    return NumericExtensions.IsLessThan(radius1, radius2, dia);
+                    return NumericExtensions.IsAlmostEqualTo(radius1, radius2, dia);
 
                 case ConnectorProfileType.Rectangular:
                 case ConnectorProfileType.Oval:
@@ -102,12 +102,12 @@ namespace alleBex
                         var width1 = c1.Width;
                         var width2 = c2.Width;
                         NullableDoubleResetter.ResetToDefault(ref dia);
-                        if (NumericExtensions.IsLessThan(width1, width2, dia))
+                        if (NumericExtensions.IsAlmostEqualTo(width1, width2, dia))
                         {
                             var height1 = c1.Height;
                             var height2 = c2.Height;
                             NullableDoubleResetter.ResetToDefault(ref dia);
-                            return NumericExtensions.IsLessThan(height1, height2, dia);
+                            return NumericExtensions.IsAlmostEqualTo(height1, height2, dia);
                         }
                         return IntConstants.ReadInt32(40424) != 0;
                     }
@@ -117,12 +117,12 @@ namespace alleBex
                     var firstWidth = c1.Width;
                     var secondHeight = c2.Height;
                     NullableDoubleResetter.ResetToDefault(ref dia);
-                    if (NumericExtensions.IsLessThan(firstWidth, secondHeight, dia))
+                    if (NumericExtensions.IsAlmostEqualTo(firstWidth, secondHeight, dia))
                     {
                         var firstHeight = c1.Height;
                         var secondWidth = c2.Width;
                         NullableDoubleResetter.ResetToDefault(ref dia);
-                        return NumericExtensions.IsLessThan(firstHeight, secondWidth, dia);
+                        return NumericExtensions.IsAlmostEqualTo(firstHeight, secondWidth, dia);
                     }
                     return IntConstants.ReadInt32(40428) != 0;
 

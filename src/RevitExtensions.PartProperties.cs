@@ -216,7 +216,7 @@ namespace alleBex
 
             // Rise is absolute, so slope is never negative and connector order does not matter;
             // otherwise 0 is returned without dividing.
-            if (!NumericExtensions.IsLessThan(run, 0.0, HorizontalSlopeTolerance))
+            if (!NumericExtensions.IsAlmostEqualTo(run, 0.0, HorizontalSlopeTolerance))
                 return Math.Abs(startConnector.Origin.Z - endConnector.Origin.Z) / run;
             else
                 return 0;

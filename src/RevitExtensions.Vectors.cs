@@ -31,7 +31,7 @@ namespace alleBex
         public static bool IsPerpendicularTo(this XYZ a, XYZ b, double tolerance = 0.5)
         {
             double angle = ConvertToMetric(a.AngleTo(b));
-            return NumericExtensions.IsLessThan(angle, 0, tolerance) || NumericExtensions.IsLessThan(angle, 180, tolerance);
+            return NumericExtensions.IsAlmostEqualTo(angle, 0, tolerance) || NumericExtensions.IsAlmostEqualTo(angle, 180, tolerance);
         }
 
         // Line

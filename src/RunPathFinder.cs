@@ -178,7 +178,7 @@ internal class RunPathFinder
         {
             // Runs whose value is greater than the target's move between the two sets, so runs
             // beyond the target are reordered before the target itself is handled.
-            foreach (RunPlacement item in InstanceHolder1143.Invoke(this).Where((RunPlacement run) => NumericExtensions.IsLessThan(InstanceHolder223.Call(target), InstanceHolder223.Call(run), null)))
+            foreach (RunPlacement item in InstanceHolder1143.Invoke(this).Where((RunPlacement run) => NumericExtensions.IsAlmostEqualTo(InstanceHolder223.Call(target), InstanceHolder223.Call(run), null)))
             {
                 ObjectHolder095.Call(SentinelHolder087.Invoke(this), item);
                 XRayView.Call(StateHolder94.Invoke(this), item);

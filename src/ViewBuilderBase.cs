@@ -73,11 +73,11 @@ namespace alleBex
         internal XYZ ComputeSheetLocation(View view, double overrideHeight = 0)
         {
             // Override falls back to the crop box X extent, then to Height, when each value is
-            // below its table threshold.
-            if (NumericExtensions.IsLessThan(overrideHeight, ConstantTable.ReadDouble(13864), null))
+            // almost equal to its table value.
+            if (NumericExtensions.IsAlmostEqualTo(overrideHeight, ConstantTable.ReadDouble(13864), null))
             {
                 overrideHeight = view.CropBox.Max.X - view.CropBox.Min.X;
-                if (NumericExtensions.IsLessThan(overrideHeight, ConstantTable.ReadDouble(13872), null))
+                if (NumericExtensions.IsAlmostEqualTo(overrideHeight, ConstantTable.ReadDouble(13872), null))
                 {
                     overrideHeight = this.Height;
                 }
@@ -149,7 +149,7 @@ namespace alleBex
             Document doc = view.Document;
             if (this.PlaceOnSheet
                 && Viewport.CanAddViewToSheet(doc, sheet.Id, view.Id)
-                && !NumericExtensions.IsLessThan(view.CropBox.Max.X, view.CropBox.Min.X, null))
+                && !NumericExtensions.IsAlmostEqualTo(view.CropBox.Max.X, view.CropBox.Min.X, null))
             {
                 RevitExtensions.RunInTransaction(doc, string.Format(ParameterIds.ReadString(66180), this.Title), () =>
                 {
@@ -290,8 +290,8 @@ namespace alleBex
             // direction form the bottom outline.
             double minAngle = lines.Min(line => line.Origin.Z);
             Line[] bottomLines = lines
-                .Where(line => NumericExtensions.IsLessThan(line.Origin.Z, minAngle, InstanceHolder0444.GetTolerance()))
-                .Where(line => NumericExtensions.IsLessThan(line.Direction.Z, ConstantTable.ReadDouble(72144), InstanceHolder0444.GetTolerance()))
+                .Where(line => NumericExtensions.IsAlmostEqualTo(line.Origin.Z, minAngle, InstanceHolder0444.GetTolerance()))
+                .Where(line => NumericExtensions.IsAlmostEqualTo(line.Direction.Z, ConstantTable.ReadDouble(72144), InstanceHolder0444.GetTolerance()))
                 .ToArray();
             // Throws if no line is collinear with Z.
             double height = lines.First(line => RevitExtensions.IsCollinearWith(line.Direction, XYZ.BasisZ, ConstantTable.ReadDouble(72152))).Length;
