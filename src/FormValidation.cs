@@ -76,7 +76,7 @@ namespace alleBex
 
         public EditValidator<T> RequireText(string message) => AddRule(HasText, message, ErrorType.Critical);
 
-        public EditValidator<T> ForbidText(string text) => AddRule(HasText, text + ParameterIds.GetString(5142), ErrorType.Critical);
+        public EditValidator<T> RequireTextFor(string text) => AddRule(HasText, text + ParameterIds.GetString(5142), ErrorType.Critical);
 
         public EditValidator<T> AddRule(Func<T, string> check, ErrorType errorType = ErrorType.Critical)
         {

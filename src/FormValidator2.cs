@@ -67,8 +67,8 @@ internal class FormValidator2 : DisposableBase
 		Validators.Add(editValidator);
 		if (label != null)
 		{
-			// The label caption is passed to ForbidText for this editor.
-			editValidator.ForbidText(label.Text);
+			// The label caption is passed to RequireTextFor for this editor.
+			editValidator.RequireTextFor(label.Text);
 		}
 		return editValidator;
 	}

@@ -107,7 +107,7 @@ namespace alleBex
 
             var pt1 = plane.GetPointFromUV(UVP1);
             var pt2 = plane.GetPointFromUV(UVP2);
-            if (IsDistinctFrom(pt1, pt2))
+            if (IsCoincidentWith(pt1, pt2))
                 return pt1;
 
             var flatLine = Line.CreateUnbound(pt1, pt2 - pt1);

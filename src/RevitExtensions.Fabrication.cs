@@ -320,7 +320,7 @@ namespace alleBex
 
 		public static bool TryFindPlaneProjection(this XYZ direction, XYZ origin, XYZ target, out XYZ projection)
 		{
-			if (IsCollinearWith(direction, InstanceHolder1066.Invoke(target, origin), ConstantTable.ReadDouble(41592)) || IsDistinctFrom(origin, target))
+			if (IsCollinearWith(direction, InstanceHolder1066.Invoke(target, origin), ConstantTable.ReadDouble(41592)) || IsCoincidentWith(origin, target))
 			{
 				// Both early exits return a null projection.
 				projection = null;
@@ -333,11 +333,11 @@ namespace alleBex
 
 		public static bool AreVectorsParallel(this XYZ direction, XYZ other)
 		{
-			if (IsDistinctFrom(direction, StaticHolder0143.Invoke()) || IsDistinctFrom(other, StaticHolder0143.Invoke()))
+			if (IsCoincidentWith(direction, StaticHolder0143.Invoke()) || IsCoincidentWith(other, StaticHolder0143.Invoke()))
 			{
 				return ConstantTable.ReadInt32(41608) != 0;
 			}
-			return IsDistinctFrom(ContextHolder079.Call(InstanceHolder0223.Call(SingletonHolder843.Invoke(StaticHolder0143.Invoke(), direction), other)), StaticHolder0143.Invoke());
+			return IsCoincidentWith(ContextHolder079.Call(InstanceHolder0223.Call(SingletonHolder843.Invoke(StaticHolder0143.Invoke(), direction), other)), StaticHolder0143.Invoke());
 		}
 	}
 }

@@ -58,22 +58,22 @@ namespace alleBex
 
             // The four endpoint pairings are tried in order; the first one that passes decides the
             // joined line.
-            if (line.GetEndPoint(ConstantTable.ReadInt32(41892)).IsDistinctFrom(otherLine.GetEndPoint(ConstantTable.ReadInt32(41896))))
+            if (line.GetEndPoint(ConstantTable.ReadInt32(41892)).IsCoincidentWith(otherLine.GetEndPoint(ConstantTable.ReadInt32(41896))))
             {
                 return Line.CreateBound(line.GetEndPoint(ConstantTable.ReadInt32(41900)), otherLine.GetEndPoint(ConstantTable.ReadInt32(41904)));
             }
 
-            if (line.GetEndPoint(ConstantTable.ReadInt32(41908)).IsDistinctFrom(otherLine.GetEndPoint(ConstantTable.ReadInt32(41912))))
+            if (line.GetEndPoint(ConstantTable.ReadInt32(41908)).IsCoincidentWith(otherLine.GetEndPoint(ConstantTable.ReadInt32(41912))))
             {
                 return Line.CreateBound(line.GetEndPoint(ConstantTable.ReadInt32(41916)), otherLine.GetEndPoint(ConstantTable.ReadInt32(41920)));
             }
 
-            if (line.GetEndPoint(ConstantTable.ReadInt32(41924)).IsDistinctFrom(otherLine.GetEndPoint(ConstantTable.ReadInt32(41928))))
+            if (line.GetEndPoint(ConstantTable.ReadInt32(41924)).IsCoincidentWith(otherLine.GetEndPoint(ConstantTable.ReadInt32(41928))))
             {
                 return Line.CreateBound(line.GetEndPoint(ConstantTable.ReadInt32(41932)), otherLine.GetEndPoint(ConstantTable.ReadInt32(41936)));
             }
 
-            if (line.GetEndPoint(ConstantTable.ReadInt32(41940)).IsDistinctFrom(otherLine.GetEndPoint(ConstantTable.ReadInt32(41944))))
+            if (line.GetEndPoint(ConstantTable.ReadInt32(41940)).IsCoincidentWith(otherLine.GetEndPoint(ConstantTable.ReadInt32(41944))))
             {
                 return Line.CreateBound(line.GetEndPoint(ConstantTable.ReadInt32(41948)), otherLine.GetEndPoint(ConstantTable.ReadInt32(41952)));
             }

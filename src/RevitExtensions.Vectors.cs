@@ -41,7 +41,7 @@ namespace alleBex
         }
 
         // Face
-        public static double GetFaceVParameter(this Face cf, XYZ pt)
+        public static double GetDistanceToSurface(this Face cf, XYZ pt)
         {
             // project the point onto the face's surface
             cf.GetSurface().Project(pt, out UV uv, out double dist);
@@ -57,7 +57,7 @@ namespace alleBex
             return pt.DistanceTo(pt2);
         }
 
-        public static bool IsDistinctFrom(this XYZ pt, XYZ other)
+        public static bool IsCoincidentWith(this XYZ pt, XYZ other)
         {
             // True when the points lie within the table threshold of each other.
             return pt.DistanceTo(other) <= ConstantTable.ReadDouble(41680);
@@ -90,7 +90,7 @@ namespace alleBex
         public static XYZ GetDirectionTo(this XYZ a, XYZ b)
         {
             // Null comes back for a null point or when the points fall within the threshold.
-            if (a == null || b == null || a.IsDistinctFrom(b))
+            if (a == null || b == null || a.IsCoincidentWith(b))
             {
                 return null;
             }

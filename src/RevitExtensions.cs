@@ -285,7 +285,7 @@ namespace alleBex
                 .Where(other => !other.IsConnected && other.Domain == connector.Domain)
                 .OrderBy(other => other.Origin.DistanceTo(connector.Origin))
                 .FirstOrDefault();
-            if (nearest != null && IsDistinctFrom(nearest.Origin, connector.Origin))
+            if (nearest != null && IsCoincidentWith(nearest.Origin, connector.Origin))
             {
                 connector.ConnectTo(nearest);
             }
@@ -333,7 +333,7 @@ namespace alleBex
 
         public static double GetDistance(this Line line, XYZ point) => DistanceToLine(line, point);
 
-        public static double DistanceTo(this Face face, XYZ point) => GetFaceVParameter(face, point);
+        public static double DistanceTo(this Face face, XYZ point) => GetDistanceToSurface(face, point);
 
         public static double GetElevationOnPlane(this Plane plane, XYZ point) => GetRelativeDistance(plane, point);
 

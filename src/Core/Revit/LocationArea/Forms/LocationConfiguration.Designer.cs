@@ -102,27 +102,27 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 .AddControlValidator<DynamicNameTextEdit>(
                     ViewsNamingParametersDynamicNameTextEdit,
                     LabelControlHolder.Label)
-                .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(ViewsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(ViewsNamingParametersLabelControl)));
+                .RequireTextFor(Holder104.Invoke(InstanceHolder0184.Apply(ViewsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(ViewsNamingParametersLabelControl)));
             new FormValidator2(this)
                 .AddControlValidator<DynamicNameTextEdit>(
                     SchedulesNamingParametersDynamicNameTextEdit,
                     LabelControlHolder.Label)
-                .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SchedulesGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SchedulesNamingParametersLabelControl)));
+                .RequireTextFor(Holder104.Invoke(InstanceHolder0184.Apply(SchedulesGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SchedulesNamingParametersLabelControl)));
             new FormValidator2(this)
                 .AddControlValidator<DevExpress.XtraEditors.ComboBoxEdit>(
                     SchedulesFilterByComboBoxEdit,
                     LabelControlHolder.Label)
-                .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SchedulesGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SchedulesFilterByLabelControl)));
+                .RequireTextFor(Holder104.Invoke(InstanceHolder0184.Apply(SchedulesGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SchedulesFilterByLabelControl)));
             new FormValidator2(this)
                 .AddControlValidator<DevExpress.XtraEditors.ComboBoxEdit>(
                     SchedulesApplyParameterComboBoxEdit,
                     LabelControlHolder.Label)
-                .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SchedulesGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SchedulesApplyParameterLabelControl)));
+                .RequireTextFor(Holder104.Invoke(InstanceHolder0184.Apply(SchedulesGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SchedulesApplyParameterLabelControl)));
             new FormValidator2(this)
                 .AddControlValidator<DynamicNameTextEdit>(
                     SheetsNamingParametersDynamicNameTextEdit,
                     LabelControlHolder.Label)
-                .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SheetsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SheetsNamingParametersLabelControl)));
+                .RequireTextFor(Holder104.Invoke(InstanceHolder0184.Apply(SheetsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SheetsNamingParametersLabelControl)));
             new FormValidator2(this)
                 .AddControlValidator<DevExpress.XtraEditors.TextEdit>(
                     SheetsNumberingStartTextEdit,
@@ -130,7 +130,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 .RequireChecked(
                     SheetsNumberingStartCheckEdit,
                     ConstantTable.ReadInt32(33184) != 0)
-                .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SheetsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SheetsNumberingStartCheckEdit)));
+                .RequireTextFor(Holder104.Invoke(InstanceHolder0184.Apply(SheetsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SheetsNumberingStartCheckEdit)));
             new FormValidator2(this)
                 .AddControlValidator<DynamicNameTextEdit>(
                     SheetsNumberingParametersDynamicNameTextEdit,
@@ -138,7 +138,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 .RequireChecked(
                     SheetsNumberingParametersCheckEdit,
                     ConstantTable.ReadInt32(33188) != 0)
-                .ForbidText(Holder104.Invoke(InstanceHolder0184.Apply(SheetsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SheetsNumberingParametersCheckEdit)));
+                .RequireTextFor(Holder104.Invoke(InstanceHolder0184.Apply(SheetsGroupControl), ParameterIds.ReadString(4653), InstanceHolder0184.Apply(SheetsNumberingParametersCheckEdit)));
         }
 
         private void ConfigureStatusGrid()

@@ -50,7 +50,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
             this.Validation
                 .AddControlValidator(this.ProjectComboBoxEdit, LabelControlHolder.Label)
-                .ForbidText(Environment.NewLine);
+                .RequireTextFor(Environment.NewLine);
         }
 
         internal record CurrentLorbenixProjectInfo(string Id, string Name);
