@@ -19,10 +19,7 @@ using System.Runtime.Hosting;
 using Autodesk.Revit.UI;
 using System.Net.Http;
 using Newtonsoft.Json;
-using PropertyRequirement = Newtonsoft.Json.JsonPropertyAttribute;
-using EnumSource = Newtonsoft.Json.JsonConverterAttribute;
-using ImportIgnore = Newtonsoft.Json.JsonIgnoreAttribute;
-using EnumLocalizationSource = Newtonsoft.Json.Converters.StringEnumConverter;
+using Newtonsoft.Json.Converters;
 
 
 
@@ -53,25 +50,25 @@ namespace PSJSONContract
         /// CutTemplateName has no DbName, so anything that maps columns by that attribute has no
         /// column name for it.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CutTemplateName { get; set; }
 
 
         /// <summary>
-        /// The ImportIgnore members are scratch state used while importing and are kept out of the
+        /// The JsonIgnore members are scratch state used while importing and are kept out of the
         /// property mapping.
         /// </summary>
-        [ImportIgnore]
+        [JsonIgnore]
         public object Metadata { get; set; }
 
 
-        [ImportIgnore]
+        [JsonIgnore]
         public string ImportingNotes { get; set; }
 
-        [ImportIgnore]
+        [JsonIgnore]
         public decimal? ImportingDecimalTemp1 { get; set; }
 
-        [ImportIgnore]
+        [JsonIgnore]
         public decimal? ImportingDecimalTemp2 { get; set; }
 
 
@@ -79,8 +76,8 @@ namespace PSJSONContract
         /// CutType is the only enum setting that is not nullable; a new instance holds the enum's
         /// zero value until it is set.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
-        [EnumSource(typeof(EnumLocalizationSource))]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonConverter(typeof(StringEnumConverter))]
         [DbName(CUTTPrefix + "CutType")]
         public enum_CutType  CutType
         {
@@ -102,7 +99,7 @@ namespace PSJSONContract
         /// present. With 0 as the lower bound, zero itself is accepted.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("BaseDiameter")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
@@ -115,7 +112,7 @@ namespace PSJSONContract
         /// the number is not passed through unit conversion.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("BevelAngle")]
         public decimal? BevelAngle { get; set; }
 
@@ -124,24 +121,24 @@ namespace PSJSONContract
         /// unlike BevelAngle. Both must be zero or more when set.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("BevelEndRotation")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public decimal? BevelEndRotation { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("BevelIsFixed")]
         public bool? BevelIsFixed { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("BevelStartRotation")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public decimal? BevelStartRotation { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("C_BlendThroughZero")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
@@ -155,7 +152,7 @@ namespace PSJSONContract
         /// moment.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("ConeHeight")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
@@ -165,14 +162,14 @@ namespace PSJSONContract
 
 
         [MeasureUnitType(enum_MeasureUnitType.Percentage)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("CutCompletionPercent")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public decimal? CutCompletionPercent { get; set; }
 
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("CutName")]
         public string CutName { get; set; }
 
@@ -180,26 +177,26 @@ namespace PSJSONContract
         /// CutOrder may be zero but not negative. Whether zero is the first cut is left to the code
         /// that sorts by it.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("CutOrder")]
         [System.ComponentModel.DataAnnotations.Range(0, int.MaxValue)]
         public int? CutOrder { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Percentage)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("CutStartPercent")]
         [System.ComponentModel.DataAnnotations.Range(0, double.MaxValue)]
         public decimal? CutStartPercent { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("CutSurface")]
-        [EnumSource(typeof(EnumLocalizationSource))]
+        [JsonConverter(typeof(StringEnumConverter))]
         public enum_CutSurface? CutSurface { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("CutterComp")]
-        [EnumSource(typeof(EnumLocalizationSource))]
+        [JsonConverter(typeof(StringEnumConverter))]
         public enum_CutComp? CutterComp { get; set; }
 
 
@@ -207,12 +204,12 @@ namespace PSJSONContract
         /// The property is named CutEnd, but its stored column is "Salvage", so a rename on either
         /// side breaks the mapping. IsAnEndCut reads this value.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("Salvage")]
-        [EnumSource(typeof(EnumLocalizationSource))]
+        [JsonConverter(typeof(StringEnumConverter))]
         public enum_RightLeft? CutEnd { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("DihedralOptimize")]
         public bool? DihedralOptimize { get; set; }
 
@@ -221,7 +218,7 @@ namespace PSJSONContract
         /// "DummyLegCenterLineOffset". With no Range, a negative offset is allowed.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("DummyLegCenterLineOffset")]
         public decimal? ElbowSupportCenterLineOffset { get; set; }
@@ -229,7 +226,7 @@ namespace PSJSONContract
         /// <summary>
         /// ExternalSource uses the CUTT_ prefix, so its column is "CUTT_ExternalSource".
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName(CUTTPrefix + "ExternalSource")]
         public string ExternalSource { get; set; }
 
@@ -238,13 +235,13 @@ namespace PSJSONContract
         /// feed rate passes. The same lower bound applies below to the lead-in and lead-out
         /// overrides, line width and Mate1Diameter.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("FeedRate")]
         [System.ComponentModel.DataAnnotations.Range(0.0001, Double.MaxValue)]
         public decimal? FeedRate { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("FeedRate")]
         public bool? IsEndCut;
@@ -252,31 +249,31 @@ namespace PSJSONContract
         /// <summary>
         /// The column is "CUTT_KerfOffsetClockwise" because of the prefix.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName(CUTTPrefix + "KerfOffsetClockwise")]
         public bool? KerfOffsetClockwise { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("LeadIn")]
-        [EnumSource(typeof(EnumLocalizationSource))]
+        [JsonConverter(typeof(StringEnumConverter))]
         public enum_OnOff? LeadIn { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("LeadInDistOverride")]
         [System.ComponentModel.DataAnnotations.Range(0.0001, Double.MaxValue)]
         public decimal? LeadInDistOverride { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("LeadOutStartDistOverride")]
         [System.ComponentModel.DataAnnotations.Range(0.0001, Double.MaxValue)]
         public decimal? LeadOutStartDistOverride { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("LineWidth")]
         [System.ComponentModel.DataAnnotations.Range(0.0001, Double.MaxValue)]
@@ -287,7 +284,7 @@ namespace PSJSONContract
         /// -180 fails, so a half-turn has to be given as 179 or -179.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("Mate1Angle")]
         [System.ComponentModel.DataAnnotations.Range(-179d, 179d)]
         public decimal? Mate1Angle { get; set; }
@@ -296,7 +293,7 @@ namespace PSJSONContract
 
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1CornerRadius")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
@@ -307,7 +304,7 @@ namespace PSJSONContract
         /// zero.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1Diameter")]
         [System.ComponentModel.DataAnnotations.Range(0.0001, Double.MaxValue)]
@@ -317,26 +314,26 @@ namespace PSJSONContract
         /// The offset and the X and Y sizes have no Range, so negative values pass validation.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1Offset")]
         public decimal? Mate1Offset { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1SweepRadius")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public decimal? Mate1SweepRadius { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1XWidth")]
         public decimal? Mate1XWidth { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Mate1YLength")]
         public decimal? Mate1YLength { get; set; }
@@ -345,20 +342,20 @@ namespace PSJSONContract
         /// <summary>
         /// Like CutTemplateName, this setting has no DbName.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string MateHoleTemplateName { get; set; }
 
         /// <summary>
         /// A step count that is still marked for unit conversion. No Range is set, so negative
         /// values are not rejected here.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("MaxStepsOverride")]
         public int? MaxStepsOverride { get; set; }
 
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("MinFeedRate")]
         public decimal? MinFeedRate { get; set; }
@@ -367,18 +364,18 @@ namespace PSJSONContract
         /// No Range is set, so this limit's sign is not checked here.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("NegBevelLimit")]
         public decimal? NegBevelLimit { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("Note")]
         public string Note { get; set; }
 
         /// <summary>
         /// Zero tabs is valid and differs from an unset value. Negative counts fail.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("NumTabs")]
         [System.ComponentModel.DataAnnotations.Range(0, int.MaxValue)]
         public int? NumTabs { get; set; }
@@ -387,25 +384,25 @@ namespace PSJSONContract
         /// The step-count overrides accept zero. An unset value (null) is how "no override" can be
         /// told apart from an override of zero.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("NumLeadInOutStepsOverride")]
         [System.ComponentModel.DataAnnotations.Range(0, int.MaxValue)]
         public int? NumLeadInOutStepsOverride { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("NumStepsOverride")]
         [System.ComponentModel.DataAnnotations.Range(0, int.MaxValue)]
         public int? NumStepsOverride { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("PierceAngleOverride")]
         [System.ComponentModel.DataAnnotations.Range(0, int.MaxValue)]
         public decimal? PierceAngleOverride { get; set; }
 
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("RootGap")]
         public decimal? RootGap { get; set; }
@@ -415,7 +412,7 @@ namespace PSJSONContract
         /// For example, 45 passes and 45.5 fails.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("RotAboutYStart")]
         [System.ComponentModel.DataAnnotations.Range(-45d, 45d)]
         public decimal? RotAboutYStart { get; set; }
@@ -425,41 +422,41 @@ namespace PSJSONContract
         /// labels.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("RotateAround")]
-        [EnumSource(typeof(EnumLocalizationSource))]
+        [JsonConverter(typeof(StringEnumConverter))]
         public enum_CutSurface? RotateAround { get; set; }
 
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("SizeOnSize")]
         public bool? SizeOnSize { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("SkipCut")]
         public bool? SkipCut { get; set; }
 
         /// <summary>
         /// The smoothing counts have no Range, so negative values are not rejected by validation.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("SmoothingPasses")]
         public int? SmoothingPasses { get; set; }
 
 
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("SmoothingSteps")]
         public int? SmoothingSteps { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("SwitchPathSides")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public bool? SwitchPathSides { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("TabLength")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
@@ -468,7 +465,7 @@ namespace PSJSONContract
         /// <summary>
         /// The property is Through, but its column is "ThroughHole".
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("ThroughHole")]
         public bool? Through { get; set; }
 
@@ -477,7 +474,7 @@ namespace PSJSONContract
         /// unit conversion.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("Tilt")]
         [System.ComponentModel.DataAnnotations.Range(-179d, 179d)]
@@ -488,42 +485,42 @@ namespace PSJSONContract
         /// allowed, which gives a pointed top.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [UnitsConvertRequired(true)]
         [DbName("TopDiameter")]
         [System.ComponentModel.DataAnnotations.Range(0, Double.MaxValue)]
         public decimal? TopDiameter { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("TorchType")]
-        [EnumSource(typeof(EnumLocalizationSource))]
+        [JsonConverter(typeof(StringEnumConverter))]
         public enum_TorchType? TorchType { get; set; }
 
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("TransitionBevel")]
         public bool? TransitionBevel { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("UsePierceOverride")]
         public bool? UsePierceOverride { get; set; }
 
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("Verify")]
         public bool? Verify { get; set; }
 
 
 
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("XAngleStart")]
         public decimal? XAngleStart { get; set; }
 
 
 
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [DbName("YBranchAngle")]
         public decimal? YBranchAngle { get; set; }
 
@@ -533,7 +530,7 @@ namespace PSJSONContract
         /// cannot be left unset.
         /// </summary>
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Include)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Include)]
         [UnitsConvertRequired(true)]
         [DbName("YStart")]
         public decimal YStart { set; get; }
@@ -544,7 +541,7 @@ namespace PSJSONContract
         /// column. This is the only setting marked IgnoreAndPopulate. A null array and an empty array are
         /// different values.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
         [DbName(nameof(GCodes))]
         public PS_JSON_GCodeStep[] GCodes { get; set; }
 
@@ -556,35 +553,35 @@ namespace PSJSONContract
             pipe_2d_uv
         }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
-        [EnumSource(typeof(EnumLocalizationSource))]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonConverter(typeof(StringEnumConverter))]
         public SpoolOriginOptions? PipeSpoolOrigin { get; set; }
 
         /// <summary>
         /// Settings of the older cut format, converted with the part's units.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? Start2 { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? Duct_Diameter { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? Face_Elevation { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? Mull_Off { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? Neck_Orientation { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? Neck_Size { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? Run_Diameter { get; set; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? Vane_Count { get; set; }
 
         private static readonly CutFilterLanguage _cutFilterLanguage = new CutFilterLanguage();

@@ -9,10 +9,6 @@ using System.Windows.Media.Media3D;
 using alleBex;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using PropertyRequirement = Newtonsoft.Json.JsonPropertyAttribute;
-using EnumSource = Newtonsoft.Json.JsonConverterAttribute;
-using ImportIgnore = Newtonsoft.Json.JsonIgnoreAttribute;
-using ChoiceKind01 = Newtonsoft.Json.Formatting;
 
 
 namespace PSJSONContract
@@ -57,7 +53,7 @@ namespace PSJSONContract
 			initWith.CopyTo(this);
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public string Comment
 		{
 			get
@@ -70,8 +66,8 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
-		[EnumSource(typeof(StringEnumConverter))]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonConverter(typeof(StringEnumConverter))]
 		public PS_JSON_GCodeStep.CoordinateSystem? CoordSystem
 		{
 			get
@@ -84,8 +80,8 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
-		[EnumSource(typeof(StringEnumConverter))]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonConverter(typeof(StringEnumConverter))]
 		public enum_CutSurface? CutSurface
 		{
 			get
@@ -98,8 +94,8 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
-		[EnumSource(typeof(StringEnumConverter))]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonConverter(typeof(StringEnumConverter))]
 		public enum_CutComp? CutterComp
 		{
 			get
@@ -112,7 +108,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public double? Feedrate
 		{
 			get
@@ -125,7 +121,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public bool? TorchOn
 		{
 			get
@@ -138,7 +134,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public bool? Leadin
 		{
 			get
@@ -155,7 +151,7 @@ namespace PSJSONContract
 		/// Left out of import, and left out of updateStateWith as well, so it stays attached to the
 		/// step instance.
 		/// </summary>
-		[ImportIgnore]
+		[JsonIgnore]
 		public object Metadata
 		{
 			get
@@ -168,7 +164,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public int? NumTabs
 		{
 			get
@@ -181,7 +177,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public Vector3D? Scale
 		{
 			get
@@ -194,7 +190,7 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public int? stepNumber
 		{
 			get
@@ -207,8 +203,8 @@ namespace PSJSONContract
 			}
 		}
 
-		[PropertyRequirement(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
-		[EnumSource(typeof(StringEnumConverter))]
+		[JsonProperty(Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonConverter(typeof(StringEnumConverter))]
 		public enum_TorchType? TorchType
 		{
 			get
@@ -224,7 +220,7 @@ namespace PSJSONContract
 		/// <summary>
 		/// Stored in JSON under the name U_Ang.
 		/// </summary>
-		[PropertyRequirement(PropertyName="U_Ang", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(PropertyName="U_Ang", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public double? UAngle
 		{
 			get
@@ -240,7 +236,7 @@ namespace PSJSONContract
 		/// <summary>
 		/// Stored in JSON under the name V_Ang.
 		/// </summary>
-		[PropertyRequirement(PropertyName="V_Ang", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(PropertyName="V_Ang", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public double? VAngle
 		{
 			get
@@ -256,7 +252,7 @@ namespace PSJSONContract
 		/// <summary>
 		/// Stored in JSON under the name XYZ.
 		/// </summary>
-		[PropertyRequirement(PropertyName="XYZ", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(PropertyName="XYZ", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public Point3D? Position
 		{
 			get
@@ -273,7 +269,7 @@ namespace PSJSONContract
 		/// Stored in JSON under the name XYZ2. The centring shift moves it only together with
 		/// Position.
 		/// </summary>
-		[PropertyRequirement(PropertyName="XYZ2", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
+		[JsonProperty(PropertyName="XYZ2", Required=Required.Default, DefaultValueHandling=DefaultValueHandling.Ignore)]
 		public Point3D? AuxPosition
 		{
 			get
@@ -448,7 +444,7 @@ namespace PSJSONContract
 		public static bool SerializeToString(List<PS_JSON_GCodeStep> jGCodes, string cutName, out string jStr, out string errors)
 		{
 			errors = string.Empty;
-			jStr = JsonConvert.SerializeObject(jGCodes, ChoiceKind01.None);
+			jStr = JsonConvert.SerializeObject(jGCodes, Formatting.None);
 			return true;
 		}
 

@@ -9,10 +9,6 @@ using alleBexMechanical;
 using Application = alleBex.ZenbeRia.Revit.Application;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using PropertyRequirement = Newtonsoft.Json.JsonPropertyAttribute;
-using EnumSource = Newtonsoft.Json.JsonConverterAttribute;
-using ImportIgnore = Newtonsoft.Json.JsonIgnoreAttribute;
-using ChoiceKind01 = Newtonsoft.Json.Formatting;
 
 namespace PSJSONContract
 {
@@ -95,91 +91,91 @@ namespace PSJSONContract
             Units = enum_Units.Feet0_Inches1;
         }
 
-        [DbName("BarCode"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("BarCode"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string BarCode {
             get { return _BarCode; }
             set { _BarCode = value; }
         }
 
-        [DbName("CADImportID"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("CADImportID"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string CADImportID {
             get { return _CADImportID; }
             set { _CADImportID = value; }
         }
         
-        [ImportIgnore]
+        [JsonIgnore]
         public string ParentCADImportID {
             get { return _ParentCADImportID; }
             set { _ParentCADImportID = value; }
         }
 
         [MaxLength(255)]
-        [DbName("Customer"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("Customer"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string Customer {
             get { return _Customer; }
             set { _Customer = value; }
         }
 
-        [DbName("CutTimeMinutes"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("CutTimeMinutes"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? CutTimeMinutes {
             get { return _CutTimeMinutes; }
             set { _CutTimeMinutes = value; }
         }
 
-        [DbName("CutDate"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("CutDate"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public DateTime? CutDate {
             get { return _CutDate; }
             set { _CutDate = value; }
         }
 
-        [DbName("DateCreated"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("DateCreated"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public DateTime DateCreated {
             get { return _DateCreated; }
             set { _DateCreated = value; }
         }
 
         [MaxLength(255)]
-        [DbName("DesignGroup"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("DesignGroup"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string DesignGroup {
             get { return _DesignGroup; }
             set { _DesignGroup = value; }
         }
 
-        [DbName("DueDate"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("DueDate"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public DateTime DueDate {
             get { return _DueDate; }
             set { _DueDate = value; }
         }
 
-        [ImportIgnore]
+        [JsonIgnore]
         public string Filename {
             get { return _Filename; }
             set { _Filename = value; }
         }
 
         [MaxLength(255)]
-        [DbName("ImportedFrom"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("ImportedFrom"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string ImportedFrom {
             get { return _ImportedFrom; }
             set { _ImportedFrom = value; }
         }
 
-        [DbName("Job"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("Job"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string Job {
             get { return _Job; }
             set { _Job = value; }
         }
 
-        [DbName("LabelTemplateName"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("LabelTemplateName"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string LabelTemplateName {
             get { return _LabelTemplateName; }
             set { _LabelTemplateName = value; }
         }
 
-        [DbName("LastModified"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("LastModified"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public DateTime? LastModified {
             get { return _LastModified; }
             set { _LastModified = value; }
@@ -189,7 +185,7 @@ namespace PSJSONContract
         /// Length is not imported. It comes either from an explicit set or from the end points and
         /// cuts.
         /// </summary>
-        [ImportIgnore]
+        [JsonIgnore]
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
         public decimal Length {
             get {
@@ -225,19 +221,19 @@ namespace PSJSONContract
             set { _Length = value; }
         }
 
-        [DbName("LockPartSeamOnPipeSeam"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("LockPartSeamOnPipeSeam"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public bool LockPartSeamOnPipeSeam {
             get { return _LockPartSeamOnPipeSeam; }
             set { _LockPartSeamOnPipeSeam = value; }
         }
 
-        [DbName("ManualCutOrder"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("ManualCutOrder"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public bool ManualCutOrder {
             get { return _ManualCutOrder; }
             set { _ManualCutOrder = value; }
         }
 
-        [DbName("Manufacturer"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("Manufacturer"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string Manufacturer {
             get { return _Manufacturer; }
@@ -245,52 +241,52 @@ namespace PSJSONContract
         }
 
         [MaxLength(255)]
-        [DbName("Markings"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("Markings"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string Markings {
             get { return _Markings; }
             set { _Markings = value; }
         }
 
-        [DbName("MaterialType"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("MaterialType"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string MaterialType {
             get { return _MaterialType; }
             set { _MaterialType = value; }
         }
 
-        [ImportIgnore]
+        [JsonIgnore]
         public object Metadata {
             get { return _Metadata; }
             set { _Metadata = value; }
         }
 
-        [DbName("Name"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("Name"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string Name {
             get { return _Name; }
             set { _Name = value; }
         }
 
-        [DbName("Notes"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("Notes"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string Notes {
             get { return _Notes; }
             set { _Notes = value; }
         }
-        [ImportIgnore]
+        [JsonIgnore]
         public string ImportingNotes {
             get { return _ImportingNotes; }
             set { _ImportingNotes = value; }
         }
 
         [Range(0, Int32.MaxValue)]
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public int? NumScheduledParts {
             get { return _NumScheduledParts; }
             set { _NumScheduledParts = value; }
         }
 
         [Range(0.0, Double.MaxValue)]
-        [DbName("OuterDiameter"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("OuterDiameter"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
         public decimal OuterDiameter {
             get { return _OuterDiameter; }
@@ -298,7 +294,7 @@ namespace PSJSONContract
         }
 
         [MaxLength(255)]
-        [DbName("PartClass"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("PartClass"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string PartClass {
             get { return _PartClass; }
             set { _PartClass = value; }
@@ -307,7 +303,7 @@ namespace PSJSONContract
         /// <summary>
         /// The range allows -1 as well as non-negative IDs.
         /// </summary>
-        [ImportIgnore]
+        [JsonIgnore]
         [Range(-1, Int64.MaxValue)]
         [DbName("PartID")]
         public long PartID {
@@ -315,32 +311,32 @@ namespace PSJSONContract
             set { _PartID = value; }
         }
 
-        [DbName("PartSpoolID"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("PartSpoolID"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string PartSpoolID {
             get { return _PartSpoolID; }
             set { _PartSpoolID = value; }
         }
 
-        [DbName("PartType"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("PartType"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(255)]
         public string PartType {
             get { return _PartType; }
             set { _PartType = value; }
         }
 
-        [DbName("Priority"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("Priority"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public decimal? Priority {
             get { return _Priority; }
             set { _Priority = value; }
         }
 
-        [ImportIgnore]
+        [JsonIgnore]
         public virtual string Schedule {
             get { return _Schedule; }
             set { _Schedule = value; }
         }
 
-        [DbName("SeamAng"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("SeamAng"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MeasureUnitType(enum_MeasureUnitType.Angle)]
         public decimal? SeamAng {
             get { return _SeamAng; }
@@ -348,13 +344,13 @@ namespace PSJSONContract
         }
 
         [MaxLength(255)]
-        [DbName("SpoolSheet"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("SpoolSheet"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string SpoolSheet {
             get { return _SpoolSheet; }
             set { _SpoolSheet = value; }
         }
 
-        [DbName("SpoolSheetUrl"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("SpoolSheetUrl"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(2048)]
         public string SpoolSheetUrl {
             get { return _SpoolSheetUrl; }
@@ -362,34 +358,34 @@ namespace PSJSONContract
         }
 
         [MaxLength(255)]
-        [DbName("Supplier"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("Supplier"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string Supplier {
             get { return _Supplier; }
             set { _Supplier = value; }
         }
 
-        [DbName("ProjectUrl"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("ProjectUrl"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MaxLength(2048)]
         public string ProjectUrl {
             get { return _ProjectUrl; }
             set { _ProjectUrl = value; }
         }
 
-        [EnumSource(typeof(StringEnumConverter))]
+        [JsonConverter(typeof(StringEnumConverter))]
         [DbName("Units")]
         public enum_Units Units {
             get { return _Units; }
             set { _Units = value; }
         }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
         public PS_JSON_Cut[] Cuts {
             get { return _Cuts; }
             set { _Cuts = value; }
         }
 
         [Range(0.0, Double.MaxValue)]
-        [DbName("WallThickness"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("WallThickness"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
         public decimal WallThickness {
             get { return _WallThickness; }
@@ -397,83 +393,83 @@ namespace PSJSONContract
         }
 
         [MaxLength(2048)]
-        [DbName("CustomField1"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("CustomField1"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CustomField1 {
             get { return _CustomField1; }
             set { _CustomField1 = value; }
         }
 
         [MaxLength(2048)]
-        [DbName("CustomField2"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("CustomField2"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CustomField2 {
             get { return _CustomField2; }
             set { _CustomField2 = value; }
         }
 
         [MaxLength(2048)]
-        [DbName("CustomField3"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("CustomField3"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CustomField3 {
             get { return _CustomField3; }
             set { _CustomField3 = value; }
         }
 
         [MaxLength(2048)]
-        [DbName("CustomField4"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("CustomField4"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CustomField4 {
             get { return _CustomField4; }
             set { _CustomField4 = value; }
         }
 
         [MaxLength(2048)]
-        [DbName("CustomField5"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("CustomField5"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string CustomField5 {
             get { return _CustomField5; }
             set { _CustomField5 = value; }
         }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public bool? IsSetIn {
             get { return _IsSetIn; }
             set { _IsSetIn = value; }
         }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public PS_JSON_PartEnd PartEnd1 {
             get { return _PartEnd1; }
             set { _PartEnd1 = value; }
         }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public PS_JSON_PartEnd PartEnd2 {
             get { return _PartEnd2; }
             set { _PartEnd2 = value; }
         }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public bool? CreateAsPart {
             get { return _CreateAsPart; }
             set { _CreateAsPart = value; }
         }
 
-        [DbName("VendorId"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("VendorId"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string VendorId {
             get { return _VendorId; }
             set { _VendorId = value; }
         }
 
-        [DbName("VendorData"), PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [DbName("VendorData"), JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string VendorData {
             get { return _VendorData; }
             set { _VendorData = value; }
         }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string pipesys {
             get { return _pipesys; }
             set { _pipesys = value; }
         }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public string project_number {
             get { return _project_number; }
             set { _project_number = value; }
@@ -482,7 +478,7 @@ namespace PSJSONContract
         /// <summary>
         /// The distance between the part's two ends, in the part's units.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [MeasureUnitType(enum_MeasureUnitType.Distance)]
         public double cl_length {
             get { return _cl_length; }
@@ -514,7 +510,7 @@ namespace PSJSONContract
         public static bool WritePS_JSON(string filePath, List<PS_JSON_Part> jParts, out string errors) {
             errors = String.Empty;
             try {
-                var joutput = JsonConvert.SerializeObject(jParts, ChoiceKind01.Indented);
+                var joutput = JsonConvert.SerializeObject(jParts, Formatting.Indented);
                 File.WriteAllText(filePath, joutput);
                 return true;
             } catch (Exception ex) {

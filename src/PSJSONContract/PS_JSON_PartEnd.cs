@@ -2,7 +2,6 @@ using alleBex;
 using System;
 using System.Windows.Media.Media3D;
 using Newtonsoft.Json;
-using PropertyRequirement = Newtonsoft.Json.JsonPropertyAttribute;
 
 namespace PSJSONContract
 {
@@ -31,19 +30,19 @@ namespace PSJSONContract
         /// EndPoint is a Point3D struct, so it is never null; an unset end point is read as the
         /// origin (0,0,0).
         /// </summary>
-        [PropertyRequirement(Required = Required.DisallowNull, DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
+        [JsonProperty(Required = Required.DisallowNull, DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
         public Point3D EndPoint { get => _endPoint; set => _endPoint = value; }
 
         /// <summary>
         /// A public field, not a property, unlike the other members.
         /// </summary>
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public PS_JSON_Cut HoleCut_Info;
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public Nullable<bool> CreateMateHole { get => _createMateHole; set => _createMateHole = value; }
 
-        [PropertyRequirement(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(Required = Required.Default, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public Nullable<double> TeeSetInDistFromOD { get => _teeSetInDistFromOD; set => _teeSetInDistFromOD = value; }
         #endregion
 
