@@ -190,7 +190,7 @@ namespace alleBex
             return connectors
                 .Where(x => x.Owner.Id != reference.Owner.Id)
                 .Where(x => RevitExtensions.HasSupportedPartType(x.Owner) == (ConstantTable.ReadInt32(72452) != 0))
-                .Where(x => RevitExtensions.IsCollinearWith(x.Origin, reference.Origin, ConstantTable.ReadDouble(72520)))
+                .Where(x => RevitExtensions.IsCollinearWith(x.CoordinateSystem.BasisZ, reference.CoordinateSystem.BasisZ, ConstantTable.ReadDouble(72520)))
                 .Select(x => (x, x.Origin.DistanceTo(reference.Origin)))
                 .Where(x => !(x.Item2 <= maxDistance) == (ConstantTable.ReadInt32(72456) != 0))
                 .OrderBy(x => x.Item2)

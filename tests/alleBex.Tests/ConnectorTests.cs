@@ -186,5 +186,42 @@ namespace alleBex.Tests
             Assert.Equal(before, new FilteredElementCollector(model.Document).GetElementCount());
             Assert.False(End(model, 100, 1).IsConnected);
         }
+
+        /// <summary>
+        /// The join's partner for an open end is the nearest open end of another straight whose axis
+        /// lies in line with it, within the reconnect tolerance, wherever in the model the two lie.
+        /// </summary>
+        [Fact]
+        public void ConnectorJoin_PartnerOfAnOpenEnd_IsTheFacingEndOfTheNextStraight()
+        {
+            Started.Ensure();
+            object Straight(double x0, double x1) => new
+            {
+                curve = new[] { new[] { x0, 0, 1 }, new[] { x1, 0, 1 } },
+                connectors = new[]
+                {
+                    new { id = 0, origin = new[] { x0, 0, 1 }, direction = new[] { -1.0, 0, 0 }, domain = "DomainPiping", radius = 0.1 },
+                    new { id = 1, origin = new[] { x1, 0, 1 }, direction = new[] { 1.0, 0, 0 }, domain = "DomainPiping", radius = 0.1 },
+                },
+            };
+            TestModel model = ModelBuilder.Plan()
+                .Add(200, "FabricationPart", "OST_FabricationPipework", "Left", Straight(-10, -1))
+                .Add(201, "FabricationPart", "OST_FabricationPipework", "Right", Straight(1, 10)).Open();
+            Connector End(int id, int connector) => ((FabricationPart)model[id]).ConnectorManager.Lookup(connector);
+            Connector[] ends = { End(200, 0), End(200, 1), End(201, 0), End(201, 1) };
+            MethodInfo findNearest = typeof(ConnectorJoinCommand).GetMethod("FindNearestConnector", BindingFlags.NonPublic | BindingFlags.Static);
+            Core.Revit.GlobalUserSettingsDataBase settings = Core.Revit.Framework.ApplicationBase.UserSettingsDataCore;
+            double tolerance = settings.LastUsedReconnectTolerance;
+            settings.LastUsedReconnectTolerance = 5;
+            try
+            {
+                Assert.Same(End(201, 0), findNearest.Invoke(null, new object[] { ends, End(200, 1) }));
+                Assert.Null(findNearest.Invoke(null, new object[] { ends, End(200, 0) }));
+            }
+            finally
+            {
+                settings.LastUsedReconnectTolerance = tolerance;
+            }
+        }
     }
 }
