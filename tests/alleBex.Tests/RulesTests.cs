@@ -134,6 +134,37 @@ namespace alleBex.Tests
             }
         }
 
+        /// <summary>
+        /// The renumbering options dialog: the run box alone orders by selection, and the
+        /// starting-element box, which checks the run box, by run; unchecking the run box clears
+        /// both. Options set on the dialog show again as they were.
+        /// </summary>
+        [Fact]
+        public void RenumberDialog_OrderChosenByTheBoxes_AndStoredOptionsShownAgain()
+        {
+            using (var dialog = new Core.Revit.Renumber.Forms.RenumberDialog())
+            {
+                CheckEdit run = Dialogs.Find<CheckEdit>(dialog, "SelectRunCheckEdit");
+                CheckEdit element = Dialogs.Find<CheckEdit>(dialog, "SelectElementCheckEdit");
+                Dialogs.Find<RadioGroup>(dialog, "RenumberByRadioGroup").SelectedIndex = 0;
+
+                run.Checked = true;
+                Assert.Equal(RenumberOrderMode.BySelection, dialog.Options.OrderMode);
+                element.Checked = true;
+                Assert.True(run.Checked);
+                Assert.Equal(RenumberOrderMode.ByRun, dialog.Options.OrderMode);
+                run.Checked = false;
+                Assert.Equal(RenumberOrderMode.None, dialog.Options.OrderMode);
+
+                foreach (RenumberOrderMode order in new[] { RenumberOrderMode.BySelection, RenumberOrderMode.ByRun, RenumberOrderMode.None })
+                {
+                    dialog.Options = new RenumberOptionsConfigurationData { OrderMode = order, CollectionMode = RenumberCollectionMode.BySpool };
+                    Assert.Equal(order, dialog.Options.OrderMode);
+                }
+                Assert.Equal(1, Dialogs.Find<RadioGroup>(dialog, "RenumberByRadioGroup").SelectedIndex);
+            }
+        }
+
         /// <summary>The command's settings, as RunRenumber would have loaded them.</summary>
         private static RenumberCommand2 Renumbering(RenumberCollectionMode mode, RenumberConfigurationData rules)
         {

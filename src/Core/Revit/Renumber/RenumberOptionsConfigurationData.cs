@@ -26,13 +26,13 @@ namespace alleBex.Core.Revit.Renumber
         internal override ICommandItem GetSchemaBuilder() => SingletonHolder0911.Create();
 
         /// <summary>
-        /// Used when nothing is stored: order by sequence over the entire project. Trim drops the
+        /// Used when nothing is stored: no order, elements taken as they are. Trim drops the
         /// surrounding line breaks so the XML starts at its root element.
         /// </summary>
         internal override string DefaultConfigurationData => @"
 <RenumberOptionsConfigurationData>
-    <OrderMode>BySequence</OrderMode>
-    <CollectionMode>EntireProject</CollectionMode>
+    <OrderMode>None</OrderMode>
+    <CollectionMode>Normal</CollectionMode>
 </RenumberOptionsConfigurationData>
 ".Trim(' ', '\r', '\n');
         #endregion

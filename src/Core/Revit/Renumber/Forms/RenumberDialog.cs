@@ -48,7 +48,8 @@ namespace alleBex.Core.Revit.Renumber.Forms
 
 
         /// <summary>
-        /// Checking either box also checks the other; unchecking one leaves the other as it is.
+        /// Checking the starting-element box also checks the run box, and unchecking the run box
+        /// also unchecks the starting-element box.
         /// </summary>
         private void CheckEdit_CheckedChanged(object sender, EventArgs e)
         {
@@ -63,7 +64,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
 
             if (Equals(sender, SelectRunCheckEdit))
             {
-                if (SelectRunCheckEdit.IsChecked())
+                if (!SelectRunCheckEdit.IsChecked())
                 {
                     SelectElementCheckEdit.Checked = SelectRunCheckEdit.Checked;
                 }
@@ -92,11 +93,11 @@ namespace alleBex.Core.Revit.Renumber.Forms
             }
             set
             {
-                RenumberByRadioGroup.EditValue = (int)value.CollectionMode;
+                RenumberByRadioGroup.EditValue = value.CollectionMode;
                 // With None both boxes end up unchecked, so the getter maps that state
                 // back to None.
                 SelectElementCheckEdit.Checked = value.OrderMode == RenumberOrderMode.ByRun;
-                SelectRunCheckEdit.Checked = value.OrderMode == RenumberOrderMode.BySelection;
+                SelectRunCheckEdit.Checked = value.OrderMode != RenumberOrderMode.None;
             }
         }
         public string Title => string.Format(Properties.Resources.RenumberDialogTitle, new RenumberCommand().InternalName);
