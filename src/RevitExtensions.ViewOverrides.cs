@@ -117,17 +117,16 @@ namespace alleBex
             {
                 if (includeElements)
                 {
-                    // This collects every non-type element in the whole document that is not
-                    // already hidden in the view, not only those the view shows.
-                    elementIds.AddRange(new FilteredElementCollector(document).WhereElementIsNotElementType()
+                    // The elements that the view shows and that are not already hidden in it.
+                    elementIds.AddRange(new FilteredElementCollector(document, view.Id).WhereElementIsNotElementType()
                                             .Where(f => !f.IsHidden(view))
                                             .Select(f => f.Id));
                 }
                 if (includeLinks)
                 {
-                    // This second collection is limited to the view, so ids found by both
-                    // collectors are added twice to the list.
-                    elementIds.AddRange(new FilteredElementCollector(document, view.Id).WhereElementIsNotElementType()
+                    // The linked models that the view shows; one shown by both collectors is
+                    // added twice to the list.
+                    elementIds.AddRange(new FilteredElementCollector(document, view.Id).OfClass(typeof(RevitLinkInstance))
                                             .ToElementIds());
                 }
             }

@@ -168,5 +168,27 @@ namespace alleBex.Tests
             Assert.False(filter.TryPickReference(model.UIDocument, Autodesk.Revit.UI.Selection.ObjectType.Element, "Pick", out reference));
             Assert.Null(reference);
         }
+
+        /// <summary>
+        /// Hiding with no list of elements (the selection filter's reserved name): the links alone
+        /// hide only linked models (here none); everything hides what the view shows, and leaves
+        /// other views and their own elements alone.
+        /// </summary>
+        [Fact]
+        public void HideElements_NoList_HidesWhatTheViewShows_AndLinksAloneOnlyLinks()
+        {
+            TestModel model = ModelBuilder.Plan().Pipe(100, 0, 10)
+                .Add(400, "View3D", "OST_Views", "3D")
+                .Add(401, "FamilyInstance", "OST_DetailComponents", "Detail", new { ownerView = 400 }).Open();
+            View view = model.Document.ActiveView;
+
+            RevitExtensions.HideElements(view, null, false, true);
+            Assert.False(model[100].IsHidden(view));
+
+            RevitExtensions.HideElements(view);
+            Assert.True(model[100].IsHidden(view));
+            Assert.False(model[400].IsHidden(view));
+            Assert.False(model[401].IsHidden(view));
+        }
     }
 }
