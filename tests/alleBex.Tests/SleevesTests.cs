@@ -123,5 +123,18 @@ namespace alleBex.Tests
             Assert.Contains("\"LastManualWidth\": 0.25", model.Stored);
             Assert.Contains("\"LastManualHeight\": 0.75", model.Stored);
         }
+
+        /// <summary>
+        /// Before sleeves are placed the user is asked about the linked models chosen as sources:
+        /// one that the model does not hold loaded is an issue; with none chosen there is none.
+        /// </summary>
+        [Fact]
+        public void SleevesConfiguration_ChosenLinkNotLoaded_IsALinkedModelIssue()
+        {
+            TestModel model = PipeThroughWall();
+
+            Assert.False(new SleevesConfigurationData().HasLinkedModelIssues(model.Document));
+            Assert.True(new SleevesConfigurationData { LinkedModelSources = new[] { "Structure" } }.HasLinkedModelIssues(model.Document));
+        }
     }
 }

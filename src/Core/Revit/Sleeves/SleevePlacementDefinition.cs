@@ -137,9 +137,7 @@ namespace alleBex.Core.Revit.Sleeves
             // Only the Value option carries a real factor; for index-based options the width and
             // length factors take fixed constants instead of the stored index.
             parameters.IncrementWidthFactor = IncrementWidthBy == IncrementByOption.Value ? IncrementWidthValue : ConstantProvider.GetDouble(6480);
-            // Length reuses the width value, since this rule keeps no separate length factor in
-            // use here.
-            parameters.IncrementLengthFactor = IncrementWidthBy == IncrementByOption.Value ? IncrementWidthValue : ConstantProvider.GetDouble(6492);
+            parameters.IncrementLengthFactor = IncrementWidthBy == IncrementByOption.Value ? IncrementLengthValue : ConstantProvider.GetDouble(6492);
             return parameters;
         }
 

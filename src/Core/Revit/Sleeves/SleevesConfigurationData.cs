@@ -52,8 +52,8 @@ namespace alleBex.Core.Revit.Sleeves
         internal override string DefaultConfigurationData => ConfigUIHelper.SerializedObject<SleevesConfigurationData>().XmlContent;
 
         /// <summary>
-        /// Returns false when LinkedModelSources is empty. Each source re-reads the document's
-        /// linked models.
+        /// True when a source in LinkedModelSources is not among the document's loaded linked
+        /// models; false when LinkedModelSources is empty. Each source re-reads the linked models.
         /// </summary>
         public bool HasLinkedModelIssues(Document document)
         {
@@ -63,7 +63,7 @@ namespace alleBex.Core.Revit.Sleeves
             {
                 var linkedModels = document.GetAllLinkedDocuments().Values;
 
-                return linkedModels.Any(x => x.Document == DocumentHolder.Document);
+                return !linkedModels.Any(x => x.Document.Title == source);
             }
         }
 
