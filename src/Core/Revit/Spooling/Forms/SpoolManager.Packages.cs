@@ -31,7 +31,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // GenerateSheet call.
             var spoolIdsToBeProcessed = spoolsToProcess.Select(s => s.SpoolId).ToArray();
             var packagesToProcess = ColumnEditorBinder.GetSelectedRows<SheetRecord>(PreFabPackagesGridView).ToArray();
-            var errorMessages = new HashSet<string>();
+            var errorMessages = new List<string>();
             var generatedSheets = new List<ViewSheet>();
 
             var title = "Processing Spools...";
@@ -63,6 +63,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             {
                 // Update dialog with status information
                 dialog.Advance(processedCount++, $"Processing: {spoolManagerData.SpoolName}...");
+                int earlierErrorCount = errorMessages.Count;
                 // Each spool gets its own transaction, so a failure in one spool's validation
                 // does not roll back the work already committed for earlier spools.
                 RevitExtensions.ExecuteTransaction(ResourceSource.ActiveDocument,
@@ -103,10 +104,9 @@ namespace alleBex.Core.Revit.Spooling.Forms
                     }
                 }
 
-                // errorMessages is shared across the whole run, so this is the first error
-                // from any spool processed so far, not necessarily one from this spool; null
-                // when nothing has failed yet.
-                spoolManagerData.SetPendingActionText(errorMessages.FirstOrDefault());
+                // errorMessages is shared across the whole run, so only the errors added for this
+                // spool are read; null when this spool has none.
+                spoolManagerData.SetPendingActionText(errorMessages.Skip(earlierErrorCount).FirstOrDefault());
                 // The assembly instance is fetched again here rather than reused from inside
                 // the transaction, because that local only exists in the lambda.
                 spoolManagerData.SetCustomStatus(spoolManagerData.Spool, spoolManagerData.SpoolStatus);
