@@ -247,9 +247,9 @@ namespace alleBex.Core.Revit.Points.Forms
             /// Each column is found by its header in the first row; each following row up to the
             /// first empty one becomes a new point, its cells written to the grid fields.
             /// </summary>
-            internal static void Import(PointManager owner, string path, Dictionary<ImportColumns, (string, string)> columns)
+            internal static void Import(PointManager owner, string title, Dictionary<ImportColumns, (string, string)> columns)
             {
-                if (!SpreadsheetDialogs.OpenSpreadsheet(path, out ObjectSession session, out ChildEntry workbook, out LateBoundObject sheet))
+                if (!SpreadsheetDialogs.OpenSpreadsheetWithDialog(owner, title, out ObjectSession session, out ChildEntry workbook, out LateBoundObject sheet))
                 {
                     return;
                 }

@@ -159,8 +159,7 @@ namespace alleBex.Core.Revit.Points.Forms
         private void ImportPointsClick(object sender, ItemClickEventArgs e)
         {
             var self = this;
-            // The import path is read from the button caption, so the caption must hold a path
-            // when clicked.
+            // The button caption is the title of the dialog that asks for the worksheet.
             var sourcePath = this.ImportPointsButtonItem.Caption;
             // Each import column maps to a header label and the grid field it fills.
             var importColumns = new Dictionary<ImportPoints.ImportColumns, (string, string)>();
