@@ -69,9 +69,9 @@ namespace alleBex
 
             dataTable.Columns.Add("entity_code");
             dataTable.Columns.Add("phase_abbrevation");
+            dataTable.Columns.Add("phase_code");
             dataTable.Columns.Add("step_type");
             dataTable.Columns.Add(ColumnHeaders.ColumnLabel);
-            dataTable.Columns.Add("phase_code");
             dataTable.Columns.Add("condition_code");
             dataTable.Columns.Add("condition_description");
             dataTable.Columns.Add("assembly_needed", typeof(bool));

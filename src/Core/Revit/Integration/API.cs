@@ -127,7 +127,7 @@ namespace alleBex.Core.Revit.Integration
 
             List<Element> elementsList = [.. (elements ?? []).Concat(
                 (elementIds ?? []).Where(eid => eid.IsValidElementId())
-                .Select(document.GetElement)).Where(e => e.IsValidObject).DistinctBy(e => e.Id)];
+                .Select(document.GetElement)).Where(e => e != null && e.IsValidObject).DistinctBy(e => e.Id)];
 
             return definition.ProcessElements(elementsList,
                 onElementProcessed);

@@ -23,7 +23,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             // The ?? only covers null. A non-null EditValue must already be a boxed double, or the
             // cast throws InvalidCastException. Dividing by 304.8 turns a millimetre value into
             // feet.
-            profile.Spacing = (double)(SpacingTextEdit.EditValue ?? 36512.0 / 304.8);
+            profile.Spacing = (double)(SpacingTextEdit.EditValue ?? 3651.2 / 304.8);
             profile.EndDistance = (double)(FromEndTextEdit.EditValue ?? 0.5 / 12.0);
             profile.StrutWidthRounding = (double)(WidthRoundingComboBoxEdit.EditValue ?? 1.0);
             profile.AlignHangerToBottomOfInsulation = AlignToInsulationCheckEdit.Checked;
