@@ -8,7 +8,7 @@ namespace alleBex.Core.Revit.Settings
 {
     /// <summary>
     /// Keeps a report table among the document's tables, where ReportingApplication.GetTable finds it by name; the
-    /// field names go with it as its description.
+    /// records' JSON that LoadTable gives goes with it as its description.
     /// </summary>
     internal static class alleBexSchemaUtility
     {

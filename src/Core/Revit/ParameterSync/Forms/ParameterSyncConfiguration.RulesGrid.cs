@@ -115,8 +115,8 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             {
                 text2 = barButtonItem.Caption;
             }
-            // The command is passed to TransactionWrapper.Run before PostEditor and before the
-            // rule checks, so it still runs if the user later cancels or the checks fail.
+            // TransactionWrapper.Run only records the click in the usage log; nothing is changed
+            // in the model before the rule checks and the confirmation.
             TransactionWrapper.Run(string.Concat(caption, text, text2), true == true);
 
             // Commits any in-progress cell edit so the rule values read below include it.
