@@ -207,16 +207,16 @@ namespace alleBex.Tests
             TestModel model = ModelBuilder.Plan()
                 .Add(200, "FabricationPart", "OST_FabricationPipework", "Left", Straight(-10, -1))
                 .Add(201, "FabricationPart", "OST_FabricationPipework", "Right", Straight(1, 10)).Open();
-            Connector End(int id, int connector) => ((FabricationPart)model[id]).ConnectorManager.Lookup(connector);
-            Connector[] ends = { End(200, 0), End(200, 1), End(201, 0), End(201, 1) };
+            Connector PartEnd(int id, int connector) => ((FabricationPart)model[id]).ConnectorManager.Lookup(connector);
+            Connector[] ends = { PartEnd(200, 0), PartEnd(200, 1), PartEnd(201, 0), PartEnd(201, 1) };
             MethodInfo findNearest = typeof(ConnectorJoinCommand).GetMethod("FindNearestConnector", BindingFlags.NonPublic | BindingFlags.Static);
             Core.Revit.GlobalUserSettingsDataBase settings = Core.Revit.Framework.ApplicationBase.UserSettingsDataCore;
             double tolerance = settings.LastUsedReconnectTolerance;
             settings.LastUsedReconnectTolerance = 5;
             try
             {
-                Assert.Same(End(201, 0), findNearest.Invoke(null, new object[] { ends, End(200, 1) }));
-                Assert.Null(findNearest.Invoke(null, new object[] { ends, End(200, 0) }));
+                Assert.Same(PartEnd(201, 0), findNearest.Invoke(null, new object[] { ends, PartEnd(200, 1) }));
+                Assert.Null(findNearest.Invoke(null, new object[] { ends, PartEnd(200, 0) }));
             }
             finally
             {
