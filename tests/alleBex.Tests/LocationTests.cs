@@ -163,6 +163,51 @@ namespace alleBex.Tests
             manager.Close();
         }
 
+        /// <summary>
+        /// The grid's layout button (its navigator is hidden, so the test presses it) opens the grid
+        /// states: Save As keeps, under the name typed, the layout that the grid showed, here without
+        /// its first column, and shows it.
+        /// </summary>
+        [Fact]
+        public void LocationBreakdown_LayoutSavedAs_HoldsTheColumnsTheGridShowed()
+        {
+            Started.Ensure();
+            string path = GridStateStore.StorageKey;
+            string saved = System.IO.File.Exists(path) ? System.IO.File.ReadAllText(path) : null;
+            using (new Dialogs { CloseUnexpected = true })
+                Commands.Run(new LocationBreakdownCommand(), Grids());
+            LocationBreakdownManager manager = Application.OpenForms.OfType<LocationBreakdownManager>().Single();
+            try
+            {
+                var grid = Dialogs.Find<DevExpress.XtraGrid.GridControl>(manager, "LocationBreakdownGridControl");
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+                view.Columns["LocationName"].Visible = false;
+                IEnumerable<Control> all(Control control) => control.Controls.Cast<Control>().SelectMany(child => all(child).Prepend(child));
+                Button layouts = all(grid).OfType<Button>().Single(button => Equals((button.Tag as NavigatorCustomButton)?.Tag, ElementButtons.GridStates));
+                using (Dialogs.Answer<Core.Revit.UI.Forms.GridStateDialog>(d =>
+                {
+                    using (Dialogs.Answer<XtraInputBoxForm>(box => { box.Editor.EditValue = "Mine"; box.AcceptButton.PerformClick(); }))
+                        Dialogs.Click(d, "SaveAsButton");
+                    Dialogs.Click(d, "OKButton");
+                }))
+                {
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(layouts, new object[] { EventArgs.Empty });
+                }
+                GridState mine = GridStateStore.Current.Find(GridLayoutNames.GetLayoutName(view, null)).Single(state => state.Name == "Mine");
+                Assert.False(mine.Columns.Single(column => column.Name == "LocationNameColumn").Visible);
+                Assert.False(view.Columns["LocationName"].Visible);
+                manager.Close();
+            }
+            finally
+            {
+                if (saved == null)
+                    System.IO.File.Delete(path);
+                else
+                    System.IO.File.WriteAllText(path, saved);
+                GridStateStore.Current.Clear();
+            }
+        }
+
         /// <summary>The fields of a location box; titleBlock is the title block it keeps.</summary>
         private static object[] Box(string name, string layout, string scopeBox, string titleBlock = "") => new[]
         {

@@ -200,9 +200,9 @@ namespace alleBex.Core.Revit.UI.Forms
             }
 
             state.Name = name;
-            // Captures the layout from OriginalState into the named entry before the list and
-            // selection are rebuilt.
-            state.Save(OriginalState);
+            // Captures the layout that the view showed when the dialog opened (CurrentState) into
+            // the named entry before the list and selection are rebuilt.
+            state.Save(CurrentState);
 
             UpdateComboBoxEdit();
 
