@@ -41,9 +41,9 @@ namespace alleBex
             // search is made and null is returned.
             if (StringExtensions.ContainsInvariant(hostDocument.Title, linkedDocument.Title)) return null;
 
-            // SingleOrDefault throws when more than one link instance points at a model with this
-            // title. Links whose document is not loaded never match.
-            return hostDocument.GetRevitLinkInstances().SingleOrDefault(link => link.GetLinkDocument()?.Title == linkedDocument.Title);
+            // The first link instance of a model with this title is returned, also where the model
+            // is linked more than once. Links whose document is not loaded never match.
+            return hostDocument.GetRevitLinkInstances().FirstOrDefault(link => link.GetLinkDocument()?.Title == linkedDocument.Title);
         }
 
         
